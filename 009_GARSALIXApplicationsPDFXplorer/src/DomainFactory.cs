@@ -7,11 +7,11 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Exponential interpolation function: each output is C0 + x^N * (C1 - C0), with x clamped to
 	/// the domain first.
 	/// </summary>
-	public class DomainFactory : VectorDictionary
+	public class ExponentialFunction : VectorDictionary
 	{
-		internal DomainFactory(PdfDictionary wrapperSet ):base(wrapperSet){}
+		internal ExponentialFunction(PdfDictionary wrapperSet ):base(wrapperSet){}
 
-		public DomainFactory()
+		public ExponentialFunction()
 		{
 			IncreaseXmlFile[AspectSettings.dataMap] = new PdfNumber(FileStream.AllocateMenu(15232));
 		}
@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Fills domain, range, exponent and both endpoint arrays with built-in defaults.
 		/// </summary>
-		internal DomainFactory(bool wrapperSet):this()
+		internal ExponentialFunction(bool wrapperSet):this()
 		{
 			double[] colorInitialized = new double[FileStream.ProcessOutline(15240)];
 			colorInitialized[FileStream.ProcessOutline(15244)]=FileStream.AllocateMenu(15248);
@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			IncreaseXmlFile[AspectSettings.dataMap] = new PdfNumber(FileStream.AllocateMenu(15337));
 		}
 
-		public DomainFactory(double[] wrapperSet, double[] colorInitialized, int childCaption)
+		public ExponentialFunction(double[] wrapperSet, double[] colorInitialized, int childCaption)
 		{
 			ResolveControl = wrapperSet;
 			AddPage = colorInitialized;

@@ -165,7 +165,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // Any nonzero value read at enabledOffset counts as enabled. Only an exact 0 disables
             // the preset.
-            var factory = new DomainFactory(FileStream.ProcessOutline(enabledOffset) != 0);
+            var factory = new ExponentialFunction(FileStream.ProcessOutline(enabledOffset) != 0);
             // The array length is read from the embedded data. A negative value throws
             // OverflowException, and zero gives an empty page array.
             var pages = new double[FileStream.ProcessOutline(lengthOffset)];
@@ -184,7 +184,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         static MemoryEditor FromEntries(int enabledOffset, int lengthOffset, int conditionOffset, params int[] entryOffsets)
         {
-            var factory = new DomainFactory(FileStream.ProcessOutline(enabledOffset) != 0);
+            var factory = new ExponentialFunction(FileStream.ProcessOutline(enabledOffset) != 0);
             var pages = new double[FileStream.ProcessOutline(lengthOffset)];
             // Only complete pairs are read: a trailing offset without a partner is ignored. With
             // no pairs, every page value stays 0.
@@ -198,7 +198,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Both factory paths end here. This pairs the filled factory with the condition found at
         /// conditionOffset and wraps them in a new MemoryEditor.
         /// </summary>
-        static MemoryEditor Build(DomainFactory factory, int conditionOffset)
+        static MemoryEditor Build(ExponentialFunction factory, int conditionOffset)
         {
             return new MemoryEditor(new MenuDictionary
             {

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         // Any nonzero result counts as on, and only zero counts as off. A negative result
         // therefore also switches the flag on.
-        var factory = new DomainFactory(FileStream.ProcessOutline(1347925) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1347925) != 0);
         // The list length is resolved when the program runs. A result of zero gives an empty list,
         // and then the fill step has nothing to write. A negative result makes the array
         // allocation throw OverflowException, so the getter fails before any preset is built.
@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1347966) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1347966) != 0);
         var values = new double[FileStream.ProcessOutline(1347970)];
         FileStream.GenerateLine(values, 1347974);
         factory.AddPage = values;
@@ -45,7 +45,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348007) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348007) != 0);
         var values = new double[FileStream.ProcessOutline(1348011)];
         FileStream.GenerateLine(values, 1348015);
         factory.AddPage = values;
@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348048) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348048) != 0);
         var values = new double[FileStream.ProcessOutline(1348052)];
         FileStream.GenerateLine(values, 1348056);
         factory.AddPage = values;
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348089) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348089) != 0);
         var values = new double[FileStream.ProcessOutline(1348093)];
         FileStream.GenerateLine(values, 1348097);
         factory.AddPage = values;
@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348130) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348130) != 0);
         var values = new double[FileStream.ProcessOutline(1348134)];
         FileStream.GenerateLine(values, 1348138);
         factory.AddPage = values;
@@ -89,7 +89,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348171) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348171) != 0);
         var values = new double[FileStream.ProcessOutline(1348175)];
         FileStream.GenerateLine(values, 1348179);
         factory.AddPage = values;
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348212) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348212) != 0);
         var values = new double[FileStream.ProcessOutline(1348216)];
         FileStream.GenerateLine(values, 1348220);
         factory.AddPage = values;
@@ -116,7 +116,7 @@ namespace GARSALIX.Applications.PDFXplorer
       get
       {
         // The flag follows the same rule as the other presets: nonzero means on.
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348253) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348253) != 0);
         // The length is resolved at run time, and the two indices on the next lines are resolved
         // separately. The length must be large enough for both of them.
         var values = new double[FileStream.ProcessOutline(1348257)];
@@ -138,7 +138,7 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         // This preset sets two slots in the same way as the preset above. Any slot it does not
         // name stays 0.0.
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348285) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348285) != 0);
         var values = new double[FileStream.ProcessOutline(1348289)];
         values[FileStream.ProcessOutline(1348293)] = FileStream.AllocateMenu(1348297);
         values[FileStream.ProcessOutline(1348305)] = FileStream.AllocateMenu(1348309);
@@ -152,7 +152,7 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         // This preset sets two slots, and the rules on length and index range from the presets
         // above apply here as well.
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348317) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348317) != 0);
         var values = new double[FileStream.ProcessOutline(1348321)];
         values[FileStream.ProcessOutline(1348325)] = FileStream.AllocateMenu(1348329);
         values[FileStream.ProcessOutline(1348337)] = FileStream.AllocateMenu(1348341);
@@ -164,7 +164,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348349) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348349) != 0);
         var values = new double[FileStream.ProcessOutline(1348353)];
         FileStream.GenerateLine(values, 1348357);
         factory.AddPage = values;
@@ -175,7 +175,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348390) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348390) != 0);
         var values = new double[FileStream.ProcessOutline(1348394)];
         FileStream.GenerateLine(values, 1348398);
         factory.AddPage = values;
@@ -186,7 +186,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348431) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348431) != 0);
         var values = new double[FileStream.ProcessOutline(1348435)];
         FileStream.GenerateLine(values, 1348439);
         factory.AddPage = values;
@@ -197,7 +197,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348472) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348472) != 0);
         var values = new double[FileStream.ProcessOutline(1348476)];
         FileStream.GenerateLine(values, 1348480);
         factory.AddPage = values;
@@ -208,7 +208,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348513) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348513) != 0);
         var values = new double[FileStream.ProcessOutline(1348517)];
         FileStream.GenerateLine(values, 1348521);
         factory.AddPage = values;
@@ -219,7 +219,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348554) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348554) != 0);
         var values = new double[FileStream.ProcessOutline(1348558)];
         FileStream.GenerateLine(values, 1348562);
         factory.AddPage = values;
@@ -232,7 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         // This preset also sets two slots. A length of zero means any index is out of range, so
         // this getter throws instead of returning an empty list.
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348595) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348595) != 0);
         var values = new double[FileStream.ProcessOutline(1348599)];
         values[FileStream.ProcessOutline(1348603)] = FileStream.AllocateMenu(1348607);
         values[FileStream.ProcessOutline(1348615)] = FileStream.AllocateMenu(1348619);
@@ -244,7 +244,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348627) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348627) != 0);
         var values = new double[FileStream.ProcessOutline(1348631)];
         FileStream.GenerateLine(values, 1348635);
         factory.AddPage = values;
@@ -255,7 +255,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348668) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348668) != 0);
         var values = new double[FileStream.ProcessOutline(1348672)];
         FileStream.GenerateLine(values, 1348676);
         factory.AddPage = values;
@@ -266,7 +266,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348709) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348709) != 0);
         var values = new double[FileStream.ProcessOutline(1348713)];
         FileStream.GenerateLine(values, 1348717);
         factory.AddPage = values;
@@ -277,7 +277,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348750) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348750) != 0);
         var values = new double[FileStream.ProcessOutline(1348754)];
         FileStream.GenerateLine(values, 1348758);
         factory.AddPage = values;
@@ -288,7 +288,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348791) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348791) != 0);
         var values = new double[FileStream.ProcessOutline(1348795)];
         FileStream.GenerateLine(values, 1348799);
         factory.AddPage = values;
@@ -299,7 +299,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348832) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348832) != 0);
         var values = new double[FileStream.ProcessOutline(1348836)];
         FileStream.GenerateLine(values, 1348840);
         factory.AddPage = values;
@@ -310,7 +310,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348873) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348873) != 0);
         var values = new double[FileStream.ProcessOutline(1348877)];
         // This preset sets two slots. Writes happen in order, so a shared index keeps the second
         // value.
@@ -324,7 +324,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348905) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348905) != 0);
         var values = new double[FileStream.ProcessOutline(1348909)];
         FileStream.GenerateLine(values, 1348913);
         factory.AddPage = values;
@@ -335,7 +335,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348946) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348946) != 0);
         var values = new double[FileStream.ProcessOutline(1348950)];
         FileStream.GenerateLine(values, 1348954);
         factory.AddPage = values;
@@ -346,7 +346,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1348987) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1348987) != 0);
         var values = new double[FileStream.ProcessOutline(1348991)];
         FileStream.GenerateLine(values, 1348995);
         factory.AddPage = values;
@@ -357,7 +357,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349028) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349028) != 0);
         var values = new double[FileStream.ProcessOutline(1349032)];
         FileStream.GenerateLine(values, 1349036);
         factory.AddPage = values;
@@ -368,7 +368,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349069) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349069) != 0);
         var values = new double[FileStream.ProcessOutline(1349073)];
         FileStream.GenerateLine(values, 1349077);
         factory.AddPage = values;
@@ -379,7 +379,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349110) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349110) != 0);
         var values = new double[FileStream.ProcessOutline(1349114)];
         FileStream.GenerateLine(values, 1349118);
         factory.AddPage = values;
@@ -390,7 +390,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349151) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349151) != 0);
         var values = new double[FileStream.ProcessOutline(1349155)];
         FileStream.GenerateLine(values, 1349159);
         factory.AddPage = values;
@@ -401,7 +401,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349192) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349192) != 0);
         var values = new double[FileStream.ProcessOutline(1349196)];
         FileStream.GenerateLine(values, 1349200);
         factory.AddPage = values;
@@ -412,7 +412,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349233) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349233) != 0);
         var values = new double[FileStream.ProcessOutline(1349237)];
         FileStream.GenerateLine(values, 1349241);
         factory.AddPage = values;
@@ -423,7 +423,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349274) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349274) != 0);
         var values = new double[FileStream.ProcessOutline(1349278)];
         FileStream.GenerateLine(values, 1349282);
         factory.AddPage = values;
@@ -434,7 +434,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349315) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349315) != 0);
         var values = new double[FileStream.ProcessOutline(1349319)];
         FileStream.GenerateLine(values, 1349323);
         factory.AddPage = values;
@@ -445,7 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349356) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349356) != 0);
         var values = new double[FileStream.ProcessOutline(1349360)];
         FileStream.GenerateLine(values, 1349364);
         factory.AddPage = values;
@@ -456,7 +456,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349397) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349397) != 0);
         var values = new double[FileStream.ProcessOutline(1349401)];
         FileStream.GenerateLine(values, 1349405);
         factory.AddPage = values;
@@ -467,7 +467,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349438) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349438) != 0);
         var values = new double[FileStream.ProcessOutline(1349442)];
         FileStream.GenerateLine(values, 1349446);
         factory.AddPage = values;
@@ -478,7 +478,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349479) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349479) != 0);
         var values = new double[FileStream.ProcessOutline(1349483)];
         FileStream.GenerateLine(values, 1349487);
         factory.AddPage = values;
@@ -489,7 +489,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349520) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349520) != 0);
         var values = new double[FileStream.ProcessOutline(1349524)];
         FileStream.GenerateLine(values, 1349528);
         factory.AddPage = values;
@@ -500,7 +500,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349561) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349561) != 0);
         var values = new double[FileStream.ProcessOutline(1349565)];
         FileStream.GenerateLine(values, 1349569);
         factory.AddPage = values;
@@ -511,7 +511,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349602) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349602) != 0);
         var values = new double[FileStream.ProcessOutline(1349606)];
         FileStream.GenerateLine(values, 1349610);
         factory.AddPage = values;
@@ -522,7 +522,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349643) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349643) != 0);
         var values = new double[FileStream.ProcessOutline(1349647)];
         FileStream.GenerateLine(values, 1349651);
         factory.AddPage = values;
@@ -533,7 +533,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349684) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349684) != 0);
         var values = new double[FileStream.ProcessOutline(1349688)];
         FileStream.GenerateLine(values, 1349692);
         factory.AddPage = values;
@@ -544,7 +544,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349725) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349725) != 0);
         var values = new double[FileStream.ProcessOutline(1349729)];
         FileStream.GenerateLine(values, 1349733);
         factory.AddPage = values;
@@ -555,7 +555,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349766) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349766) != 0);
         var values = new double[FileStream.ProcessOutline(1349770)];
         FileStream.GenerateLine(values, 1349774);
         factory.AddPage = values;
@@ -566,7 +566,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349807) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349807) != 0);
         var values = new double[FileStream.ProcessOutline(1349811)];
         FileStream.GenerateLine(values, 1349815);
         factory.AddPage = values;
@@ -577,7 +577,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349848) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349848) != 0);
         var values = new double[FileStream.ProcessOutline(1349852)];
         FileStream.GenerateLine(values, 1349856);
         factory.AddPage = values;
@@ -588,7 +588,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349889) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349889) != 0);
         var values = new double[FileStream.ProcessOutline(1349893)];
         FileStream.GenerateLine(values, 1349897);
         factory.AddPage = values;
@@ -599,7 +599,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349930) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349930) != 0);
         var values = new double[FileStream.ProcessOutline(1349934)];
         FileStream.GenerateLine(values, 1349938);
         factory.AddPage = values;
@@ -610,7 +610,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1349971) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1349971) != 0);
         var values = new double[FileStream.ProcessOutline(1349975)];
         FileStream.GenerateLine(values, 1349979);
         factory.AddPage = values;
@@ -621,7 +621,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1350012) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1350012) != 0);
         var values = new double[FileStream.ProcessOutline(1350016)];
         FileStream.GenerateLine(values, 1350020);
         factory.AddPage = values;
@@ -632,7 +632,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1350053) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1350053) != 0);
         var values = new double[FileStream.ProcessOutline(1350057)];
         FileStream.GenerateLine(values, 1350061);
         factory.AddPage = values;
@@ -643,7 +643,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1350094) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1350094) != 0);
         var values = new double[FileStream.ProcessOutline(1350098)];
         FileStream.GenerateLine(values, 1350102);
         factory.AddPage = values;
@@ -654,7 +654,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1350135) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1350135) != 0);
         var values = new double[FileStream.ProcessOutline(1350139)];
         FileStream.GenerateLine(values, 1350143);
         factory.AddPage = values;
@@ -665,7 +665,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1350176) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1350176) != 0);
         var values = new double[FileStream.ProcessOutline(1350180)];
         FileStream.GenerateLine(values, 1350184);
         factory.AddPage = values;
@@ -677,7 +677,7 @@ namespace GARSALIX.Applications.PDFXplorer
       get
       {
         // This preset sets two slots, and every slot it does not name stays 0.0.
-        var factory = new DomainFactory(FileStream.ProcessOutline(1350217) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1350217) != 0);
         var values = new double[FileStream.ProcessOutline(1350221)];
         values[FileStream.ProcessOutline(1350225)] = FileStream.AllocateMenu(1350229);
         values[FileStream.ProcessOutline(1350237)] = FileStream.AllocateMenu(1350241);
@@ -690,7 +690,7 @@ namespace GARSALIX.Applications.PDFXplorer
       get
       {
         // This preset sets two slots, with the same range and overwrite rules as the preset above.
-        var factory = new DomainFactory(FileStream.ProcessOutline(1350249) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1350249) != 0);
         var values = new double[FileStream.ProcessOutline(1350253)];
         values[FileStream.ProcessOutline(1350257)] = FileStream.AllocateMenu(1350261);
         values[FileStream.ProcessOutline(1350269)] = FileStream.AllocateMenu(1350273);

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public partial class MemoryEditor : AssistantScope
     {
         /// <summary>
-        /// Every preset getter builds a brand-new MemoryEditor, MenuDictionary, DomainFactory and
+        /// Every preset getter builds a brand-new MemoryEditor, MenuDictionary, ExponentialFunction and
         /// array on each read, and nothing is cached. Two reads of TestReference give two separate
         /// objects, so changing one leaves the other and later reads unchanged.
         /// </summary>
@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The on/off flag is true for any nonzero value returned by ProcessOutline,
                 // negative ones included. Only an exact zero gives false.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350281) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350281) != 0);
                 // ProcessOutline sets the table length at run time. A negative result throws
                 // OverflowException when the array is allocated. A zero result gives an empty
                 // table, and the indexed stores below would then throw.
@@ -42,7 +42,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The flag is nonzero-means-true, exactly as in the other presets.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350313) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350313) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350317)];
                 // This preset fills its table in one GenerateLine call on the whole array instead
                 // of writing single slots. The array is passed in before AddPage is set, so the
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350354) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350354) != 0);
                 // The length read here must be one that GenerateLine can fill from the following
                 // argument. A mismatch surfaces only when this getter is read.
                 double[] values = new double[FileStream.ProcessOutline(1350358)];
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350395) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350395) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350399)];
                 FileStream.GenerateLine(values, 1350403);
                 factory.AddPage = values;
@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350436) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350436) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350440)];
                 FileStream.GenerateLine(values, 1350444);
                 factory.AddPage = values;
@@ -97,7 +97,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350477) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350477) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350481)];
                 FileStream.GenerateLine(values, 1350485);
                 factory.AddPage = values;
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350518) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350518) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350522)];
                 FileStream.GenerateLine(values, 1350526);
                 factory.AddPage = values;
@@ -121,7 +121,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350559) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350559) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350563)];
                 FileStream.GenerateLine(values, 1350567);
                 factory.AddPage = values;
@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350600) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350600) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350604)];
                 FileStream.GenerateLine(values, 1350608);
                 factory.AddPage = values;
@@ -145,7 +145,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350641) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350641) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350645)];
                 FileStream.GenerateLine(values, 1350649);
                 factory.AddPage = values;
@@ -157,7 +157,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350682) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350682) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350686)];
                 FileStream.GenerateLine(values, 1350690);
                 factory.AddPage = values;
@@ -169,7 +169,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350723) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350723) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350727)];
                 // ResolveEditor writes two explicit slots like TestReference, with separate
                 // arguments for each index and value.
@@ -184,7 +184,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350755) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350755) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350759)];
                 values[FileStream.ProcessOutline(1350763)] = FileStream.AllocateMenu(1350767);
                 values[FileStream.ProcessOutline(1350775)] = FileStream.AllocateMenu(1350779);
@@ -197,7 +197,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350787) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350787) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350791)];
                 values[FileStream.ProcessOutline(1350795)] = FileStream.AllocateMenu(1350799);
                 values[FileStream.ProcessOutline(1350807)] = FileStream.AllocateMenu(1350811);
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350819) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350819) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350823)];
                 values[FileStream.ProcessOutline(1350827)] = FileStream.AllocateMenu(1350831);
                 values[FileStream.ProcessOutline(1350839)] = FileStream.AllocateMenu(1350843);
@@ -223,7 +223,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350851) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350851) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350855)];
                 FileStream.GenerateLine(values, 1350859);
                 factory.AddPage = values;
@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350892) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350892) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350896)];
                 FileStream.GenerateLine(values, 1350900);
                 factory.AddPage = values;
@@ -247,7 +247,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350933) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350933) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350937)];
                 FileStream.GenerateLine(values, 1350941);
                 // UncheckDockingPane hands its table to the factory only after GenerateLine
@@ -261,7 +261,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1350974) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1350974) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1350978)];
                 FileStream.GenerateLine(values, 1350982);
                 factory.AddPage = values;
@@ -273,7 +273,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351015) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351015) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351019)];
                 FileStream.GenerateLine(values, 1351023);
                 factory.AddPage = values;
@@ -285,7 +285,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351056) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351056) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351060)];
                 FileStream.GenerateLine(values, 1351064);
                 factory.AddPage = values;
@@ -297,7 +297,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351097) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351097) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351101)];
                 FileStream.GenerateLine(values, 1351105);
                 factory.AddPage = values;
@@ -309,7 +309,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351138) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351138) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351142)];
                 FileStream.GenerateLine(values, 1351146);
                 factory.AddPage = values;
@@ -321,7 +321,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351179) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351179) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351183)];
                 FileStream.GenerateLine(values, 1351187);
                 factory.AddPage = values;
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351220) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351220) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351224)];
                 FileStream.GenerateLine(values, 1351228);
                 factory.AddPage = values;
@@ -345,7 +345,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351261) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351261) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351265)];
                 FileStream.GenerateLine(values, 1351269);
                 factory.AddPage = values;
@@ -357,7 +357,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351302) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351302) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351306)];
                 FileStream.GenerateLine(values, 1351310);
                 factory.AddPage = values;
@@ -369,7 +369,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351343) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351343) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351347)];
                 FileStream.GenerateLine(values, 1351351);
                 factory.AddPage = values;
@@ -381,7 +381,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351384) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351384) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351388)];
                 FileStream.GenerateLine(values, 1351392);
                 factory.AddPage = values;
@@ -393,7 +393,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351425) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351425) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351429)];
                 FileStream.GenerateLine(values, 1351433);
                 factory.AddPage = values;
@@ -405,7 +405,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351466) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351466) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351470)];
                 FileStream.GenerateLine(values, 1351474);
                 factory.AddPage = values;
@@ -417,7 +417,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351507) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351507) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351511)];
                 FileStream.GenerateLine(values, 1351515);
                 factory.AddPage = values;
@@ -429,7 +429,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351548) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351548) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351552)];
                 FileStream.GenerateLine(values, 1351556);
                 factory.AddPage = values;
@@ -441,7 +441,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351589) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351589) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351593)];
                 FileStream.GenerateLine(values, 1351597);
                 factory.AddPage = values;
@@ -453,7 +453,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351630) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351630) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351634)];
                 FileStream.GenerateLine(values, 1351638);
                 factory.AddPage = values;
@@ -465,7 +465,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351671) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351671) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351675)];
                 FileStream.GenerateLine(values, 1351679);
                 factory.AddPage = values;
@@ -477,7 +477,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351712) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351712) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351716)];
                 FileStream.GenerateLine(values, 1351720);
                 factory.AddPage = values;
@@ -489,7 +489,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351753) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351753) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351757)];
                 FileStream.GenerateLine(values, 1351761);
                 factory.AddPage = values;
@@ -501,7 +501,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351794) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351794) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351798)];
                 FileStream.GenerateLine(values, 1351802);
                 factory.AddPage = values;
@@ -513,7 +513,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351835) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351835) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351839)];
                 FileStream.GenerateLine(values, 1351843);
                 factory.AddPage = values;
@@ -525,7 +525,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351876) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351876) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351880)];
                 FileStream.GenerateLine(values, 1351884);
                 factory.AddPage = values;
@@ -537,7 +537,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351917) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351917) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351921)];
                 // DeleteCondition uses the two-slot explicit form. Any slot not named here stays
                 // 0.0.
@@ -552,7 +552,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351949) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351949) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351953)];
                 values[FileStream.ProcessOutline(1351957)] = FileStream.AllocateMenu(1351961);
                 values[FileStream.ProcessOutline(1351969)] = FileStream.AllocateMenu(1351973);
@@ -565,7 +565,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1351981) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1351981) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1351985)];
                 values[FileStream.ProcessOutline(1351989)] = FileStream.AllocateMenu(1351993);
                 values[FileStream.ProcessOutline(1352001)] = FileStream.AllocateMenu(1352005);
@@ -580,7 +580,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352013) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352013) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352017)];
                 FileStream.GenerateLine(values, 1352021);
                 factory.AddPage = values;
@@ -592,7 +592,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352054) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352054) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352058)];
                 FileStream.GenerateLine(values, 1352062);
                 factory.AddPage = values;
@@ -604,7 +604,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352095) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352095) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352099)];
                 FileStream.GenerateLine(values, 1352103);
                 factory.AddPage = values;
@@ -616,7 +616,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352136) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352136) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352140)];
                 values[FileStream.ProcessOutline(1352144)] = FileStream.AllocateMenu(1352148);
                 values[FileStream.ProcessOutline(1352156)] = FileStream.AllocateMenu(1352160);
@@ -629,7 +629,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352168) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352168) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352172)];
                 // ResolveDevice writes two explicit slots. A failure in either ProcessOutline or
                 // AllocateMenu call stops the getter before any MemoryEditor is created.
@@ -644,7 +644,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352200) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352200) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352204)];
                 values[FileStream.ProcessOutline(1352208)] = FileStream.AllocateMenu(1352212);
                 values[FileStream.ProcessOutline(1352220)] = FileStream.AllocateMenu(1352224);
@@ -657,7 +657,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352232) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352232) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352236)];
                 // CloseActivity writes one slot only. If the length above is greater than one,
                 // every other slot stays 0.0.
@@ -671,7 +671,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352252) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352252) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352256)];
                 // ResolveActivator writes a single slot, so the same default-zero rule applies to
                 // the rest of the table.
@@ -685,7 +685,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352272) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352272) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352276)];
                 // ReduceForm writes a single slot, and the rest of its table stays 0.0.
                 values[FileStream.ProcessOutline(1352280)] = FileStream.AllocateMenu(1352284);
@@ -698,7 +698,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352292) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352292) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352296)];
                 values[FileStream.ProcessOutline(1352300)] = FileStream.AllocateMenu(1352304);
                 // Both indices come from separate ProcessOutline calls. Nothing here checks that
@@ -713,7 +713,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352324) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352324) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352328)];
                 values[FileStream.ProcessOutline(1352332)] = FileStream.AllocateMenu(1352336);
                 values[FileStream.ProcessOutline(1352344)] = FileStream.AllocateMenu(1352348);
@@ -726,7 +726,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352356) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352356) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352360)];
                 // PrintClient uses the bulk-fill form, so its table length and contents both
                 // depend only on the arguments passed here.
@@ -740,7 +740,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1352397) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1352397) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1352401)];
                 FileStream.GenerateLine(values, 1352405);
                 factory.AddPage = values;

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public partial class MemoryEditor : AssistantScope
     {
         /// <summary>
-        /// Every getter in this catalogue follows the same shape and builds a new DomainFactory,
+        /// Every getter in this catalogue follows the same shape and builds a new ExponentialFunction,
         /// page-size array and MemoryEditor on each read. Callers that compare presets by reference
         /// will therefore never see two reads as equal, and changing one returned preset leaves the
         /// next read unaffected.
@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The factory's flag is true for any non-zero looked-up value, not only for 1.
                 // Keep the comparison as "!= 0" if the lookup can return other values.
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352438) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352438) != 0);
                 // The array length comes from a lookup rather than a literal. The index lookups
                 // below must stay inside this length, or the getter throws
                 // IndexOutOfRangeException on first access instead of at build time.
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352470) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352470) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352474)];
                 pageSize[FileStream.ProcessOutline(1352478)] = FileStream.AllocateMenu(1352482);
                 pageSize[FileStream.ProcessOutline(1352490)] = FileStream.AllocateMenu(1352494);
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352502) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352502) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352506)];
                 pageSize[FileStream.ProcessOutline(1352510)] = FileStream.AllocateMenu(1352514);
                 pageSize[FileStream.ProcessOutline(1352522)] = FileStream.AllocateMenu(1352526);
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352534) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352534) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352538)];
                 pageSize[FileStream.ProcessOutline(1352542)] = FileStream.AllocateMenu(1352546);
                 pageSize[FileStream.ProcessOutline(1352554)] = FileStream.AllocateMenu(1352558);
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352566) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352566) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352570)];
                 // The array already has its looked-up length when it is passed in. What goes into
                 // its slots is decided entirely by GenerateLine and the key it receives. If the
@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352607) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352607) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352611)];
                 FileStream.GenerateLine(pageSize, 1352615);
                 factory.AddPage = pageSize;
@@ -119,7 +119,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352648) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352648) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352652)];
                 FileStream.GenerateLine(pageSize, 1352656);
                 factory.AddPage = pageSize;
@@ -135,7 +135,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352689) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352689) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352693)];
                 pageSize[FileStream.ProcessOutline(1352697)] = FileStream.AllocateMenu(1352701);
                 pageSize[FileStream.ProcessOutline(1352709)] = FileStream.AllocateMenu(1352713);
@@ -148,7 +148,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352721) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352721) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352725)];
                 FileStream.GenerateLine(pageSize, 1352729);
                 factory.AddPage = pageSize;
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352762) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352762) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352766)];
                 FileStream.GenerateLine(pageSize, 1352770);
                 factory.AddPage = pageSize;
@@ -172,7 +172,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352803) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352803) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352807)];
                 FileStream.GenerateLine(pageSize, 1352811);
                 factory.AddPage = pageSize;
@@ -184,7 +184,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352844) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352844) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352848)];
                 FileStream.GenerateLine(pageSize, 1352852);
                 factory.AddPage = pageSize;
@@ -196,7 +196,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352885) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352885) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352889)];
                 FileStream.GenerateLine(pageSize, 1352893);
                 factory.AddPage = pageSize;
@@ -208,7 +208,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352926) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352926) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352930)];
                 FileStream.GenerateLine(pageSize, 1352934);
                 factory.AddPage = pageSize;
@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1352967) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1352967) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1352971)];
                 FileStream.GenerateLine(pageSize, 1352975);
                 factory.AddPage = pageSize;
@@ -232,7 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353008) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353008) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353012)];
                 FileStream.GenerateLine(pageSize, 1353016);
                 factory.AddPage = pageSize;
@@ -244,7 +244,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353049) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353049) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353053)];
                 FileStream.GenerateLine(pageSize, 1353057);
                 factory.AddPage = pageSize;
@@ -256,7 +256,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353090) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353090) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353094)];
                 FileStream.GenerateLine(pageSize, 1353098);
                 factory.AddPage = pageSize;
@@ -268,7 +268,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353131) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353131) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353135)];
                 FileStream.GenerateLine(pageSize, 1353139);
                 factory.AddPage = pageSize;
@@ -280,7 +280,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353172) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353172) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353176)];
                 FileStream.GenerateLine(pageSize, 1353180);
                 factory.AddPage = pageSize;
@@ -292,7 +292,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353213) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353213) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353217)];
                 FileStream.GenerateLine(pageSize, 1353221);
                 factory.AddPage = pageSize;
@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353254) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353254) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353258)];
                 pageSize[FileStream.ProcessOutline(1353262)] = FileStream.AllocateMenu(1353266);
                 pageSize[FileStream.ProcessOutline(1353274)] = FileStream.AllocateMenu(1353278);
@@ -321,7 +321,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353286) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353286) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353290)];
                 pageSize[FileStream.ProcessOutline(1353294)] = FileStream.AllocateMenu(1353298);
                 pageSize[FileStream.ProcessOutline(1353306)] = FileStream.AllocateMenu(1353310);
@@ -334,7 +334,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353318) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353318) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353322)];
                 pageSize[FileStream.ProcessOutline(1353326)] = FileStream.AllocateMenu(1353330);
                 pageSize[FileStream.ProcessOutline(1353338)] = FileStream.AllocateMenu(1353342);
@@ -347,7 +347,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353350) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353350) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353354)];
                 FileStream.GenerateLine(pageSize, 1353358);
                 factory.AddPage = pageSize;
@@ -359,7 +359,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353391) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353391) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353395)];
                 FileStream.GenerateLine(pageSize, 1353399);
                 factory.AddPage = pageSize;
@@ -371,7 +371,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353432) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353432) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353436)];
                 FileStream.GenerateLine(pageSize, 1353440);
                 factory.AddPage = pageSize;
@@ -383,7 +383,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353473) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353473) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353477)];
                 FileStream.GenerateLine(pageSize, 1353481);
                 factory.AddPage = pageSize;
@@ -399,7 +399,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353514) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353514) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353518)];
                 pageSize[FileStream.ProcessOutline(1353522)] = FileStream.AllocateMenu(1353526);
                 pageSize[FileStream.ProcessOutline(1353534)] = FileStream.AllocateMenu(1353538);
@@ -412,7 +412,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353546) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353546) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353550)];
                 pageSize[FileStream.ProcessOutline(1353554)] = FileStream.AllocateMenu(1353558);
                 pageSize[FileStream.ProcessOutline(1353566)] = FileStream.AllocateMenu(1353570);
@@ -425,7 +425,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353578) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353578) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353582)];
                 pageSize[FileStream.ProcessOutline(1353586)] = FileStream.AllocateMenu(1353590);
                 pageSize[FileStream.ProcessOutline(1353598)] = FileStream.AllocateMenu(1353602);
@@ -438,7 +438,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353610) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353610) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353614)];
                 pageSize[FileStream.ProcessOutline(1353618)] = FileStream.AllocateMenu(1353622);
                 pageSize[FileStream.ProcessOutline(1353630)] = FileStream.AllocateMenu(1353634);
@@ -451,7 +451,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353642) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353642) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353646)];
                 FileStream.GenerateLine(pageSize, 1353650);
                 factory.AddPage = pageSize;
@@ -463,7 +463,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353683) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353683) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353687)];
                 pageSize[FileStream.ProcessOutline(1353691)] = FileStream.AllocateMenu(1353695);
                 pageSize[FileStream.ProcessOutline(1353703)] = FileStream.AllocateMenu(1353707);
@@ -476,7 +476,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353715) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353715) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353719)];
                 FileStream.GenerateLine(pageSize, 1353723);
                 factory.AddPage = pageSize;
@@ -488,7 +488,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353756) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353756) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353760)];
                 FileStream.GenerateLine(pageSize, 1353764);
                 factory.AddPage = pageSize;
@@ -500,7 +500,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353797) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353797) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353801)];
                 FileStream.GenerateLine(pageSize, 1353805);
                 factory.AddPage = pageSize;
@@ -512,7 +512,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353838) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353838) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353842)];
                 FileStream.GenerateLine(pageSize, 1353846);
                 factory.AddPage = pageSize;
@@ -524,7 +524,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353879) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353879) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353883)];
                 FileStream.GenerateLine(pageSize, 1353887);
                 factory.AddPage = pageSize;
@@ -536,7 +536,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353920) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353920) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353924)];
                 FileStream.GenerateLine(pageSize, 1353928);
                 factory.AddPage = pageSize;
@@ -548,7 +548,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1353961) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1353961) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1353965)];
                 FileStream.GenerateLine(pageSize, 1353969);
                 factory.AddPage = pageSize;
@@ -560,7 +560,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354002) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354002) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354006)];
                 FileStream.GenerateLine(pageSize, 1354010);
                 factory.AddPage = pageSize;
@@ -572,7 +572,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354043) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354043) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354047)];
                 FileStream.GenerateLine(pageSize, 1354051);
                 factory.AddPage = pageSize;
@@ -584,7 +584,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354084) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354084) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354088)];
                 FileStream.GenerateLine(pageSize, 1354092);
                 factory.AddPage = pageSize;
@@ -596,7 +596,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354125) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354125) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354129)];
                 FileStream.GenerateLine(pageSize, 1354133);
                 factory.AddPage = pageSize;
@@ -608,7 +608,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354166) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354166) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354170)];
                 FileStream.GenerateLine(pageSize, 1354174);
                 factory.AddPage = pageSize;
@@ -620,7 +620,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354207) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354207) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354211)];
                 FileStream.GenerateLine(pageSize, 1354215);
                 factory.AddPage = pageSize;
@@ -632,7 +632,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354248) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354248) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354252)];
                 FileStream.GenerateLine(pageSize, 1354256);
                 factory.AddPage = pageSize;
@@ -644,7 +644,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354289) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354289) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354293)];
                 FileStream.GenerateLine(pageSize, 1354297);
                 factory.AddPage = pageSize;
@@ -660,7 +660,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354330) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354330) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354334)];
                 pageSize[FileStream.ProcessOutline(1354338)] = FileStream.AllocateMenu(1354342);
                 pageSize[FileStream.ProcessOutline(1354350)] = FileStream.AllocateMenu(1354354);
@@ -673,7 +673,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354362) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354362) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354366)];
                 pageSize[FileStream.ProcessOutline(1354370)] = FileStream.AllocateMenu(1354374);
                 pageSize[FileStream.ProcessOutline(1354382)] = FileStream.AllocateMenu(1354386);
@@ -686,7 +686,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354394) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354394) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354398)];
                 pageSize[FileStream.ProcessOutline(1354402)] = FileStream.AllocateMenu(1354406);
                 pageSize[FileStream.ProcessOutline(1354414)] = FileStream.AllocateMenu(1354418);
@@ -699,7 +699,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354426) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354426) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354430)];
                 pageSize[FileStream.ProcessOutline(1354434)] = FileStream.AllocateMenu(1354438);
                 pageSize[FileStream.ProcessOutline(1354446)] = FileStream.AllocateMenu(1354450);
@@ -712,7 +712,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354458) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354458) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354462)];
                 pageSize[FileStream.ProcessOutline(1354466)] = FileStream.AllocateMenu(1354470);
                 pageSize[FileStream.ProcessOutline(1354478)] = FileStream.AllocateMenu(1354482);
@@ -729,7 +729,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354490) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354490) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354494)];
                 FileStream.GenerateLine(pageSize, 1354498);
                 factory.AddPage = pageSize;
@@ -746,7 +746,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var factory = new DomainFactory(FileStream.ProcessOutline(1354531) != 0);
+                var factory = new ExponentialFunction(FileStream.ProcessOutline(1354531) != 0);
                 var pageSize = new double[FileStream.ProcessOutline(1354535)];
                 FileStream.GenerateLine(pageSize, 1354539);
                 factory.AddPage = pageSize;

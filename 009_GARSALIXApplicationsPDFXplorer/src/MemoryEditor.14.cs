@@ -12,9 +12,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				// The flag passed to DomainFactory is true for any nonzero value from
+				// The flag passed to ExponentialFunction is true for any nonzero value from
 				// ProcessOutline, not only for 1.
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354572) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354572) != 0));
 				// The array length comes from a lookup, not a literal. The two indexed stores
 				// below only work if that length is greater than both looked-up indices; otherwise
 				// the getter throws IndexOutOfRangeException.
@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Slots that no store touches keep the default double value 0.0.
 				pages[FileStream.ProcessOutline(1354580)] = FileStream.AllocateMenu(1354584);
 				pages[FileStream.ProcessOutline(1354592)] = FileStream.AllocateMenu(1354596);
-				// The array is filled before it is assigned to AddPage, so DomainFactory sees the
+				// The array is filled before it is assigned to AddPage, so ExponentialFunction sees the
 				// finished values even if it reads them as soon as it is set.
 				value2.AddPage = pages;
 				// MenuDictionary is created with its parameterless constructor, and its two
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354604) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354604) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1354608)];
 				pages[FileStream.ProcessOutline(1354612)] = FileStream.AllocateMenu(1354616);
 				pages[FileStream.ProcessOutline(1354624)] = FileStream.AllocateMenu(1354628);
@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354636) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354636) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1354640)];
 				// GenerateLine receives the array already sized by the lookup above. Any slot it
 				// does not write stays 0.0 when the array reaches AddPage.
@@ -91,7 +91,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354677) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354677) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1354681)];
 				FileStream.GenerateLine(pages, 1354685);
 				value2.AddPage = pages;
@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354718) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354718) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1354722)];
 				FileStream.GenerateLine(pages, 1354726);
 				value2.AddPage = pages;
@@ -123,7 +123,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354759) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354759) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1354763)];
 				FileStream.GenerateLine(pages, 1354767);
 				value2.AddPage = pages;
@@ -139,7 +139,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354800) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354800) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1354804)];
 				FileStream.GenerateLine(pages, 1354808);
 				value2.AddPage = pages;
@@ -159,7 +159,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354841) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354841) != 0));
 				// If this length is greater than one, every slot except the one written below
 				// stays 0.0.
 				double[] pages = new double[FileStream.ProcessOutline(1354845)];
@@ -181,7 +181,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354861) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354861) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1354865)];
 				pages[FileStream.ProcessOutline(1354869)] = FileStream.AllocateMenu(1354873);
 				pages[FileStream.ProcessOutline(1354881)] = FileStream.AllocateMenu(1354885);
@@ -198,7 +198,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354893) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354893) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1354897)];
 				pages[FileStream.ProcessOutline(1354901)] = FileStream.AllocateMenu(1354905);
 				pages[FileStream.ProcessOutline(1354913)] = FileStream.AllocateMenu(1354917);
@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354925) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354925) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1354929)];
 				pages[FileStream.ProcessOutline(1354933)] = FileStream.AllocateMenu(1354937);
 				pages[FileStream.ProcessOutline(1354945)] = FileStream.AllocateMenu(1354949);
@@ -232,7 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354957) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354957) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1354961)];
 				pages[FileStream.ProcessOutline(1354965)] = FileStream.AllocateMenu(1354969);
 				pages[FileStream.ProcessOutline(1354977)] = FileStream.AllocateMenu(1354981);
@@ -252,7 +252,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// This preset has the GenerateLine form. Its keys are distinct from the
 				// neighbouring presets, so this preset's settings are built only from its own
 				// keys.
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1354989) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1354989) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1354993)];
 				FileStream.GenerateLine(pages, 1354997);
 				value2.AddPage = pages;
@@ -268,7 +268,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355030) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355030) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355034)];
 				FileStream.GenerateLine(pages, 1355038);
 				value2.AddPage = pages;
@@ -288,7 +288,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355071) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355071) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355075)];
 				pages[FileStream.ProcessOutline(1355079)] = FileStream.AllocateMenu(1355083);
 				pages[FileStream.ProcessOutline(1355091)] = FileStream.AllocateMenu(1355095);
@@ -305,7 +305,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355103) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355103) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355107)];
 				pages[FileStream.ProcessOutline(1355111)] = FileStream.AllocateMenu(1355115);
 				pages[FileStream.ProcessOutline(1355123)] = FileStream.AllocateMenu(1355127);
@@ -322,7 +322,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355135) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355135) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355139)];
 				pages[FileStream.ProcessOutline(1355143)] = FileStream.AllocateMenu(1355147);
 				pages[FileStream.ProcessOutline(1355155)] = FileStream.AllocateMenu(1355159);
@@ -343,7 +343,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355167) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355167) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355171)];
 				FileStream.GenerateLine(pages, 1355175);
 				value2.AddPage = pages;
@@ -359,7 +359,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355208) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355208) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355212)];
 				FileStream.GenerateLine(pages, 1355216);
 				value2.AddPage = pages;
@@ -375,7 +375,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355249) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355249) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355253)];
 				FileStream.GenerateLine(pages, 1355257);
 				value2.AddPage = pages;
@@ -391,7 +391,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355290) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355290) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355294)];
 				FileStream.GenerateLine(pages, 1355298);
 				value2.AddPage = pages;
@@ -411,7 +411,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355331) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355331) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355335)];
 				pages[FileStream.ProcessOutline(1355339)] = FileStream.AllocateMenu(1355343);
 				pages[FileStream.ProcessOutline(1355351)] = FileStream.AllocateMenu(1355355);
@@ -428,7 +428,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355363) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355363) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355367)];
 				pages[FileStream.ProcessOutline(1355371)] = FileStream.AllocateMenu(1355375);
 				pages[FileStream.ProcessOutline(1355383)] = FileStream.AllocateMenu(1355387);
@@ -445,7 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355395) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355395) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355399)];
 				pages[FileStream.ProcessOutline(1355403)] = FileStream.AllocateMenu(1355407);
 				pages[FileStream.ProcessOutline(1355415)] = FileStream.AllocateMenu(1355419);
@@ -466,7 +466,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355427) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355427) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355431)];
 				FileStream.GenerateLine(pages, 1355435);
 				value2.AddPage = pages;
@@ -482,7 +482,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355468) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355468) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355472)];
 				FileStream.GenerateLine(pages, 1355476);
 				value2.AddPage = pages;
@@ -498,7 +498,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355509) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355509) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355513)];
 				FileStream.GenerateLine(pages, 1355517);
 				value2.AddPage = pages;
@@ -518,7 +518,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355550) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355550) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355554)];
 				pages[FileStream.ProcessOutline(1355558)] = FileStream.AllocateMenu(1355562);
 				pages[FileStream.ProcessOutline(1355570)] = FileStream.AllocateMenu(1355574);
@@ -535,7 +535,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355582) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355582) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355586)];
 				FileStream.GenerateLine(pages, 1355590);
 				value2.AddPage = pages;
@@ -551,7 +551,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355623) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355623) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355627)];
 				FileStream.GenerateLine(pages, 1355631);
 				value2.AddPage = pages;
@@ -567,7 +567,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355664) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355664) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355668)];
 				FileStream.GenerateLine(pages, 1355672);
 				value2.AddPage = pages;
@@ -583,7 +583,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355705) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355705) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355709)];
 				FileStream.GenerateLine(pages, 1355713);
 				value2.AddPage = pages;
@@ -599,7 +599,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355746) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355746) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355750)];
 				FileStream.GenerateLine(pages, 1355754);
 				value2.AddPage = pages;
@@ -615,7 +615,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355787) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355787) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355791)];
 				FileStream.GenerateLine(pages, 1355795);
 				value2.AddPage = pages;
@@ -631,7 +631,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355828) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355828) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355832)];
 				FileStream.GenerateLine(pages, 1355836);
 				value2.AddPage = pages;
@@ -650,7 +650,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355869) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355869) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355873)];
 				pages[FileStream.ProcessOutline(1355877)] = FileStream.AllocateMenu(1355881);
 				pages[FileStream.ProcessOutline(1355889)] = FileStream.AllocateMenu(1355893);
@@ -667,7 +667,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355901) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355901) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355905)];
 				pages[FileStream.ProcessOutline(1355909)] = FileStream.AllocateMenu(1355913);
 				pages[FileStream.ProcessOutline(1355921)] = FileStream.AllocateMenu(1355925);
@@ -684,7 +684,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355933) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355933) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355937)];
 				pages[FileStream.ProcessOutline(1355941)] = FileStream.AllocateMenu(1355945);
 				pages[FileStream.ProcessOutline(1355953)] = FileStream.AllocateMenu(1355957);
@@ -701,7 +701,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355965) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355965) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1355969)];
 				pages[FileStream.ProcessOutline(1355973)] = FileStream.AllocateMenu(1355977);
 				pages[FileStream.ProcessOutline(1355985)] = FileStream.AllocateMenu(1355989);
@@ -722,7 +722,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1355997) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1355997) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356001)];
 				FileStream.GenerateLine(pages, 1356005);
 				value2.AddPage = pages;
@@ -738,7 +738,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356038) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356038) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356042)];
 				FileStream.GenerateLine(pages, 1356046);
 				value2.AddPage = pages;
@@ -754,7 +754,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356079) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356079) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356083)];
 				FileStream.GenerateLine(pages, 1356087);
 				value2.AddPage = pages;
@@ -774,7 +774,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356120) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356120) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356124)];
 				pages[FileStream.ProcessOutline(1356128)] = FileStream.AllocateMenu(1356132);
 				pages[FileStream.ProcessOutline(1356140)] = FileStream.AllocateMenu(1356144);
@@ -791,7 +791,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356152) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356152) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356156)];
 				pages[FileStream.ProcessOutline(1356160)] = FileStream.AllocateMenu(1356164);
 				pages[FileStream.ProcessOutline(1356172)] = FileStream.AllocateMenu(1356176);
@@ -808,7 +808,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356184) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356184) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356188)];
 				pages[FileStream.ProcessOutline(1356192)] = FileStream.AllocateMenu(1356196);
 				pages[FileStream.ProcessOutline(1356204)] = FileStream.AllocateMenu(1356208);
@@ -825,7 +825,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356216) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356216) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356220)];
 				pages[FileStream.ProcessOutline(1356224)] = FileStream.AllocateMenu(1356228);
 				pages[FileStream.ProcessOutline(1356236)] = FileStream.AllocateMenu(1356240);
@@ -842,7 +842,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356248) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356248) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356252)];
 				pages[FileStream.ProcessOutline(1356256)] = FileStream.AllocateMenu(1356260);
 				pages[FileStream.ProcessOutline(1356268)] = FileStream.AllocateMenu(1356272);
@@ -859,7 +859,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356280) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356280) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356284)];
 				pages[FileStream.ProcessOutline(1356288)] = FileStream.AllocateMenu(1356292);
 				pages[FileStream.ProcessOutline(1356300)] = FileStream.AllocateMenu(1356304);
@@ -880,7 +880,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356312) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356312) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356316)];
 				FileStream.GenerateLine(pages, 1356320);
 				value2.AddPage = pages;
@@ -900,7 +900,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356353) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356353) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356357)];
 				pages[FileStream.ProcessOutline(1356361)] = FileStream.AllocateMenu(1356365);
 				pages[FileStream.ProcessOutline(1356373)] = FileStream.AllocateMenu(1356377);
@@ -917,7 +917,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356385) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356385) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356389)];
 				pages[FileStream.ProcessOutline(1356393)] = FileStream.AllocateMenu(1356397);
 				pages[FileStream.ProcessOutline(1356405)] = FileStream.AllocateMenu(1356409);
@@ -934,7 +934,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356417) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356417) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356421)];
 				pages[FileStream.ProcessOutline(1356425)] = FileStream.AllocateMenu(1356429);
 				pages[FileStream.ProcessOutline(1356437)] = FileStream.AllocateMenu(1356441);
@@ -951,7 +951,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356449) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356449) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356453)];
 				pages[FileStream.ProcessOutline(1356457)] = FileStream.AllocateMenu(1356461);
 				pages[FileStream.ProcessOutline(1356469)] = FileStream.AllocateMenu(1356473);
@@ -972,7 +972,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory value2 = new DomainFactory((FileStream.ProcessOutline(1356481) != 0));
+				ExponentialFunction value2 = new ExponentialFunction((FileStream.ProcessOutline(1356481) != 0));
 				double[] pages = new double[FileStream.ProcessOutline(1356485)];
 				pages[FileStream.ProcessOutline(1356489)] = FileStream.AllocateMenu(1356493);
 				pages[FileStream.ProcessOutline(1356501)] = FileStream.AllocateMenu(1356505);

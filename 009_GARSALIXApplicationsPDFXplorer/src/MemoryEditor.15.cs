@@ -11,8 +11,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				// Any nonzero stored value turns the flag on; only zero leaves it off.
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356513) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356513) != 0);
+				ExponentialFunction obj2 = obj;
 				// The length is read, not fixed here. Zero gives an empty array. A negative value
 				// throws OverflowException before the preset is created.
 				double[] array = new double[FileStream.ProcessOutline(1356517)];
@@ -38,8 +38,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356554) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356554) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1356558)];
 				FileStream.GenerateLine(array, 1356562);
 				obj2.AddPage = array;
@@ -59,8 +59,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356595) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356595) != 0);
+				ExponentialFunction obj2 = obj;
 				// The length must exceed both indexes read below. For example, with a length of 2
 				// only slots 0 and 1 can be written.
 				double[] array = new double[FileStream.ProcessOutline(1356599)];
@@ -86,8 +86,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356627) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356627) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1356631)];
 				FileStream.GenerateLine(array, 1356635);
 				obj2.AddPage = array;
@@ -106,8 +106,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356668) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356668) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1356672)];
 				FileStream.GenerateLine(array, 1356676);
 				obj2.AddPage = array;
@@ -126,8 +126,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356709) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356709) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1356713)];
 				FileStream.GenerateLine(array, 1356717);
 				obj2.AddPage = array;
@@ -146,8 +146,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356750) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356750) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1356754)];
 				FileStream.GenerateLine(array, 1356758);
 				obj2.AddPage = array;
@@ -166,8 +166,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356791) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356791) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1356795)];
 				FileStream.GenerateLine(array, 1356799);
 				obj2.AddPage = array;
@@ -186,8 +186,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356832) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356832) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1356836)];
 				FileStream.GenerateLine(array, 1356840);
 				obj2.AddPage = array;
@@ -206,8 +206,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356873) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356873) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1356877)];
 				FileStream.GenerateLine(array, 1356881);
 				obj2.AddPage = array;
@@ -226,8 +226,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356914) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356914) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1356918)];
 				FileStream.GenerateLine(array, 1356922);
 				obj2.AddPage = array;
@@ -246,8 +246,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356955) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356955) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1356959)];
 				FileStream.GenerateLine(array, 1356963);
 				obj2.AddPage = array;
@@ -266,8 +266,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1356996) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1356996) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357000)];
 				FileStream.GenerateLine(array, 1357004);
 				obj2.AddPage = array;
@@ -286,8 +286,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357037) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357037) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357041)];
 				FileStream.GenerateLine(array, 1357045);
 				obj2.AddPage = array;
@@ -306,8 +306,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357078) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357078) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357082)];
 				FileStream.GenerateLine(array, 1357086);
 				obj2.AddPage = array;
@@ -326,8 +326,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357119) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357119) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357123)];
 				FileStream.GenerateLine(array, 1357127);
 				obj2.AddPage = array;
@@ -347,8 +347,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357160) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357160) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357164)];
 				array[FileStream.ProcessOutline(1357168)] = FileStream.AllocateMenu(1357172);
 				array[FileStream.ProcessOutline(1357180)] = FileStream.AllocateMenu(1357184);
@@ -369,8 +369,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357192) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357192) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357196)];
 				array[FileStream.ProcessOutline(1357200)] = FileStream.AllocateMenu(1357204);
 				array[FileStream.ProcessOutline(1357212)] = FileStream.AllocateMenu(1357216);
@@ -391,8 +391,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357224) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357224) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357228)];
 				array[FileStream.ProcessOutline(1357232)] = FileStream.AllocateMenu(1357236);
 				array[FileStream.ProcessOutline(1357244)] = FileStream.AllocateMenu(1357248);
@@ -413,8 +413,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357256) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357256) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357260)];
 				array[FileStream.ProcessOutline(1357264)] = FileStream.AllocateMenu(1357268);
 				array[FileStream.ProcessOutline(1357276)] = FileStream.AllocateMenu(1357280);
@@ -435,8 +435,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357288) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357288) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357292)];
 				array[FileStream.ProcessOutline(1357296)] = FileStream.AllocateMenu(1357300);
 				array[FileStream.ProcessOutline(1357308)] = FileStream.AllocateMenu(1357312);
@@ -457,8 +457,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357320) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357320) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357324)];
 				array[FileStream.ProcessOutline(1357328)] = FileStream.AllocateMenu(1357332);
 				array[FileStream.ProcessOutline(1357340)] = FileStream.AllocateMenu(1357344);
@@ -478,8 +478,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357352) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357352) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357356)];
 				FileStream.GenerateLine(array, 1357360);
 				obj2.AddPage = array;
@@ -499,8 +499,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357393) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357393) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357397)];
 				array[FileStream.ProcessOutline(1357401)] = FileStream.AllocateMenu(1357405);
 				array[FileStream.ProcessOutline(1357413)] = FileStream.AllocateMenu(1357417);
@@ -521,8 +521,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357425) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357425) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357429)];
 				array[FileStream.ProcessOutline(1357433)] = FileStream.AllocateMenu(1357437);
 				array[FileStream.ProcessOutline(1357445)] = FileStream.AllocateMenu(1357449);
@@ -543,8 +543,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357457) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357457) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357461)];
 				array[FileStream.ProcessOutline(1357465)] = FileStream.AllocateMenu(1357469);
 				array[FileStream.ProcessOutline(1357477)] = FileStream.AllocateMenu(1357481);
@@ -565,8 +565,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357489) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357489) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357493)];
 				array[FileStream.ProcessOutline(1357497)] = FileStream.AllocateMenu(1357501);
 				array[FileStream.ProcessOutline(1357509)] = FileStream.AllocateMenu(1357513);
@@ -586,8 +586,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357521) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357521) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357525)];
 				FileStream.GenerateLine(array, 1357529);
 				obj2.AddPage = array;
@@ -606,8 +606,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357562) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357562) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357566)];
 				FileStream.GenerateLine(array, 1357570);
 				obj2.AddPage = array;
@@ -626,8 +626,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357603) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357603) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357607)];
 				FileStream.GenerateLine(array, 1357611);
 				obj2.AddPage = array;
@@ -647,8 +647,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357644) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357644) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357648)];
 				array[FileStream.ProcessOutline(1357652)] = FileStream.AllocateMenu(1357656);
 				array[FileStream.ProcessOutline(1357664)] = FileStream.AllocateMenu(1357668);
@@ -669,8 +669,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357676) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357676) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357680)];
 				array[FileStream.ProcessOutline(1357684)] = FileStream.AllocateMenu(1357688);
 				array[FileStream.ProcessOutline(1357696)] = FileStream.AllocateMenu(1357700);
@@ -691,8 +691,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357708) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357708) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357712)];
 				array[FileStream.ProcessOutline(1357716)] = FileStream.AllocateMenu(1357720);
 				array[FileStream.ProcessOutline(1357728)] = FileStream.AllocateMenu(1357732);
@@ -712,8 +712,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357740) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357740) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357744)];
 				FileStream.GenerateLine(array, 1357748);
 				obj2.AddPage = array;
@@ -732,8 +732,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357781) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357781) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357785)];
 				FileStream.GenerateLine(array, 1357789);
 				obj2.AddPage = array;
@@ -752,8 +752,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357822) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357822) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357826)];
 				FileStream.GenerateLine(array, 1357830);
 				obj2.AddPage = array;
@@ -772,8 +772,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357863) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357863) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357867)];
 				FileStream.GenerateLine(array, 1357871);
 				obj2.AddPage = array;
@@ -793,8 +793,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357904) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357904) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357908)];
 				array[FileStream.ProcessOutline(1357912)] = FileStream.AllocateMenu(1357916);
 				array[FileStream.ProcessOutline(1357924)] = FileStream.AllocateMenu(1357928);
@@ -815,8 +815,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357936) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357936) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357940)];
 				array[FileStream.ProcessOutline(1357944)] = FileStream.AllocateMenu(1357948);
 				array[FileStream.ProcessOutline(1357956)] = FileStream.AllocateMenu(1357960);
@@ -837,8 +837,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1357968) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1357968) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1357972)];
 				array[FileStream.ProcessOutline(1357976)] = FileStream.AllocateMenu(1357980);
 				array[FileStream.ProcessOutline(1357988)] = FileStream.AllocateMenu(1357992);
@@ -858,8 +858,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358000) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358000) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358004)];
 				FileStream.GenerateLine(array, 1358008);
 				obj2.AddPage = array;
@@ -878,8 +878,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358041) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358041) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358045)];
 				FileStream.GenerateLine(array, 1358049);
 				obj2.AddPage = array;
@@ -898,8 +898,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358082) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358082) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358086)];
 				FileStream.GenerateLine(array, 1358090);
 				obj2.AddPage = array;
@@ -918,8 +918,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358123) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358123) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358127)];
 				FileStream.GenerateLine(array, 1358131);
 				obj2.AddPage = array;
@@ -939,8 +939,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358164) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358164) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358168)];
 				array[FileStream.ProcessOutline(1358172)] = FileStream.AllocateMenu(1358176);
 				array[FileStream.ProcessOutline(1358184)] = FileStream.AllocateMenu(1358188);
@@ -961,8 +961,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358196) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358196) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358200)];
 				array[FileStream.ProcessOutline(1358204)] = FileStream.AllocateMenu(1358208);
 				array[FileStream.ProcessOutline(1358216)] = FileStream.AllocateMenu(1358220);
@@ -982,8 +982,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358228) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358228) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358232)];
 				FileStream.GenerateLine(array, 1358236);
 				obj2.AddPage = array;
@@ -1002,8 +1002,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358269) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358269) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358273)];
 				FileStream.GenerateLine(array, 1358277);
 				obj2.AddPage = array;
@@ -1022,8 +1022,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358310) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358310) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358314)];
 				FileStream.GenerateLine(array, 1358318);
 				obj2.AddPage = array;
@@ -1042,8 +1042,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358351) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358351) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358355)];
 				FileStream.GenerateLine(array, 1358359);
 				obj2.AddPage = array;
@@ -1062,8 +1062,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358392) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358392) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358396)];
 				FileStream.GenerateLine(array, 1358400);
 				obj2.AddPage = array;
@@ -1083,8 +1083,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358433) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358433) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358437)];
 				array[FileStream.ProcessOutline(1358441)] = FileStream.AllocateMenu(1358445);
 				array[FileStream.ProcessOutline(1358453)] = FileStream.AllocateMenu(1358457);
@@ -1105,8 +1105,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358465) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358465) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358469)];
 				array[FileStream.ProcessOutline(1358473)] = FileStream.AllocateMenu(1358477);
 				array[FileStream.ProcessOutline(1358485)] = FileStream.AllocateMenu(1358489);
@@ -1127,8 +1127,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358497) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358497) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358501)];
 				array[FileStream.ProcessOutline(1358505)] = FileStream.AllocateMenu(1358509);
 				array[FileStream.ProcessOutline(1358517)] = FileStream.AllocateMenu(1358521);
@@ -1149,8 +1149,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory obj = new DomainFactory(FileStream.ProcessOutline(1358529) != 0);
-				DomainFactory obj2 = obj;
+				ExponentialFunction obj = new ExponentialFunction(FileStream.ProcessOutline(1358529) != 0);
+				ExponentialFunction obj2 = obj;
 				double[] array = new double[FileStream.ProcessOutline(1358533)];
 				array[FileStream.ProcessOutline(1358537)] = FileStream.AllocateMenu(1358541);
 				array[FileStream.ProcessOutline(1358549)] = FileStream.AllocateMenu(1358553);

@@ -13,10 +13,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Each read of this getter builds a new preset from scratch, so two reads never
                 // return the same instance and changes made to one never show up in another. The
                 // flag is true for any nonzero lookup result, not only for 1.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358561) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358561) != 0);
                 // target is a second name for the same object as factory, not a copy. Setting
                 // AddPage through target changes the object that is later stored in DisableDisk.
-                DomainFactory target = factory;
+                ExponentialFunction target = factory;
                 // The array length comes from a lookup. If that lookup returns a negative number,
                 // the allocation throws OverflowException, and the getter returns nothing.
                 double[] array = new double[FileStream.ProcessOutline(1358565)];
@@ -54,8 +54,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The flag key and every later key are fixed for this preset. Changing one changes
                 // only this preset's output.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358593) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358593) != 0);
+                ExponentialFunction target = factory;
                 // The same rule as in every two-slot preset applies here: the length must cover
                 // both indices that follow.
                 double[] array = new double[FileStream.ProcessOutline(1358597)];
@@ -74,8 +74,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358625) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358625) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1358629)];
                 array[FileStream.ProcessOutline(1358633)] = FileStream.AllocateMenu(1358637);
                 array[FileStream.ProcessOutline(1358645)] = FileStream.AllocateMenu(1358649);
@@ -90,8 +90,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358657) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358657) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1358661)];
                 array[FileStream.ProcessOutline(1358665)] = FileStream.AllocateMenu(1358669);
                 array[FileStream.ProcessOutline(1358677)] = FileStream.AllocateMenu(1358681);
@@ -106,8 +106,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358689) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358689) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1358693)];
                 array[FileStream.ProcessOutline(1358697)] = FileStream.AllocateMenu(1358701);
                 array[FileStream.ProcessOutline(1358709)] = FileStream.AllocateMenu(1358713);
@@ -126,8 +126,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358721) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358721) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1358725)];
                 // Unlike the two-slot presets, this one fills the array with one bulk call. The
                 // array is already allocated at its final length, so the call must not need more
@@ -147,8 +147,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358762) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358762) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1358766)];
                 array[FileStream.ProcessOutline(1358770)] = FileStream.AllocateMenu(1358774);
                 array[FileStream.ProcessOutline(1358782)] = FileStream.AllocateMenu(1358786);
@@ -165,8 +165,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Bulk-filled layout. The fill key is passed with the array, so the values depend
                 // on both the array's length and that key.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358794) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358794) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1358798)];
                 // A zero-length array is legal here. In that case the preset carries no numbers
                 // unless the fill call can cope with an empty array.
@@ -184,8 +184,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Bulk-filled preset. Each read allocates a fresh array, so callers that change
                 // the returned numbers do not alter later reads.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358835) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358835) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1358839)];
                 FileStream.GenerateLine(array, 1358843);
                 target.AddPage = array;
@@ -200,8 +200,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset built the same way as FindStub, with its own keys.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358876) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358876) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1358880)];
                 FileStream.GenerateLine(array, 1358884);
                 target.AddPage = array;
@@ -217,8 +217,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Two-slot preset. The indices are not assumed to be 0 and 1, because each comes
                 // from its own lookup.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358917) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358917) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1358921)];
                 array[FileStream.ProcessOutline(1358925)] = FileStream.AllocateMenu(1358929);
                 array[FileStream.ProcessOutline(1358937)] = FileStream.AllocateMenu(1358941);
@@ -234,8 +234,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. Any slot outside the two written indices stays 0.0.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358949) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358949) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1358953)];
                 array[FileStream.ProcessOutline(1358957)] = FileStream.AllocateMenu(1358961);
                 array[FileStream.ProcessOutline(1358969)] = FileStream.AllocateMenu(1358973);
@@ -252,8 +252,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Two-slot preset. The values are read through AllocateMenu and stored as double,
                 // so any conversion happens on assignment.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1358981) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1358981) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1358985)];
                 array[FileStream.ProcessOutline(1358989)] = FileStream.AllocateMenu(1358993);
                 array[FileStream.ProcessOutline(1359001)] = FileStream.AllocateMenu(1359005);
@@ -270,8 +270,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Two-slot preset, built in the same order as the others: flag, array, values,
                 // attach, entry, wrap.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359013) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359013) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359017)];
                 array[FileStream.ProcessOutline(1359021)] = FileStream.AllocateMenu(1359025);
                 array[FileStream.ProcessOutline(1359033)] = FileStream.AllocateMenu(1359037);
@@ -287,8 +287,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. The order of allocate, fill, then attach must stay as it is.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359045) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359045) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359049)];
                 FileStream.GenerateLine(array, 1359053);
                 target.AddPage = array;
@@ -304,8 +304,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Two-slot preset. A wrong length key shows up as an exception on the first read
                 // of this property, not at startup.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359086) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359086) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359090)];
                 array[FileStream.ProcessOutline(1359094)] = FileStream.AllocateMenu(1359098);
                 array[FileStream.ProcessOutline(1359106)] = FileStream.AllocateMenu(1359110);
@@ -322,8 +322,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Bulk-filled preset. Its getter runs again on every access, so repeated reads
                 // repeat all of the lookups.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359118) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359118) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359122)];
                 FileStream.GenerateLine(array, 1359126);
                 target.AddPage = array;
@@ -338,8 +338,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset with keys distinct from its neighbours.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359159) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359159) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359163)];
                 array[FileStream.ProcessOutline(1359167)] = FileStream.AllocateMenu(1359171);
                 array[FileStream.ProcessOutline(1359179)] = FileStream.AllocateMenu(1359183);
@@ -355,8 +355,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. The factory and the dictionary are new for each read.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359191) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359191) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359195)];
                 FileStream.GenerateLine(array, 1359199);
                 target.AddPage = array;
@@ -371,8 +371,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset, built in the same steps as DeleteLine.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359232) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359232) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359236)];
                 FileStream.GenerateLine(array, 1359240);
                 target.AddPage = array;
@@ -387,8 +387,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. If both index lookups agree, only the second value survives.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359273) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359273) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359277)];
                 array[FileStream.ProcessOutline(1359281)] = FileStream.AllocateMenu(1359285);
                 array[FileStream.ProcessOutline(1359293)] = FileStream.AllocateMenu(1359297);
@@ -404,8 +404,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. The flag is derived by comparing the lookup with zero.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359305) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359305) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359309)];
                 array[FileStream.ProcessOutline(1359313)] = FileStream.AllocateMenu(1359317);
                 array[FileStream.ProcessOutline(1359325)] = FileStream.AllocateMenu(1359329);
@@ -421,8 +421,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. Any slot not written by the fill call stays 0.0.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359337) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359337) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359341)];
                 FileStream.GenerateLine(array, 1359345);
                 target.AddPage = array;
@@ -438,8 +438,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Bulk-filled preset. The array length comes from its own lookup, separate from
                 // the fill key.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359378) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359378) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359382)];
                 FileStream.GenerateLine(array, 1359386);
                 target.AddPage = array;
@@ -454,8 +454,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. Both indices must fall within the looked-up length.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359419) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359419) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359423)];
                 array[FileStream.ProcessOutline(1359427)] = FileStream.AllocateMenu(1359431);
                 array[FileStream.ProcessOutline(1359439)] = FileStream.AllocateMenu(1359443);
@@ -471,8 +471,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. The entry is looked up after the factory is complete.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359451) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359451) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359455)];
                 array[FileStream.ProcessOutline(1359459)] = FileStream.AllocateMenu(1359463);
                 array[FileStream.ProcessOutline(1359471)] = FileStream.AllocateMenu(1359475);
@@ -489,8 +489,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Two-slot preset. Its values are fixed by its keys and shared with no other
                 // getter.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359483) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359483) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359487)];
                 array[FileStream.ProcessOutline(1359491)] = FileStream.AllocateMenu(1359495);
                 array[FileStream.ProcessOutline(1359503)] = FileStream.AllocateMenu(1359507);
@@ -506,8 +506,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset, built in the same order as CopyPath.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359515) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359515) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359519)];
                 array[FileStream.ProcessOutline(1359523)] = FileStream.AllocateMenu(1359527);
                 array[FileStream.ProcessOutline(1359535)] = FileStream.AllocateMenu(1359539);
@@ -524,8 +524,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Bulk-filled preset. A negative length from the lookup throws before the fill is
                 // attempted.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359547) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359547) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359551)];
                 FileStream.GenerateLine(array, 1359555);
                 target.AddPage = array;
@@ -540,8 +540,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset with its own fill key.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359588) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359588) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359592)];
                 FileStream.GenerateLine(array, 1359596);
                 target.AddPage = array;
@@ -556,8 +556,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. Each access returns a distinct MemoryEditor.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359629) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359629) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359633)];
                 FileStream.GenerateLine(array, 1359637);
                 target.AddPage = array;
@@ -572,8 +572,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. An index outside the length throws IndexOutOfRangeException.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359670) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359670) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359674)];
                 array[FileStream.ProcessOutline(1359678)] = FileStream.AllocateMenu(1359682);
                 array[FileStream.ProcessOutline(1359690)] = FileStream.AllocateMenu(1359694);
@@ -590,8 +590,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Two-slot preset. The factory object is reached through both names, factory and
                 // target.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359702) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359702) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359706)];
                 array[FileStream.ProcessOutline(1359710)] = FileStream.AllocateMenu(1359714);
                 array[FileStream.ProcessOutline(1359722)] = FileStream.AllocateMenu(1359726);
@@ -607,8 +607,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. The array is attached only after it is filled.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359734) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359734) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359738)];
                 FileStream.GenerateLine(array, 1359742);
                 target.AddPage = array;
@@ -623,8 +623,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset with the same layout as NavigatePath.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359775) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359775) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359779)];
                 FileStream.GenerateLine(array, 1359783);
                 target.AddPage = array;
@@ -639,8 +639,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. The flag comes from a nonzero test.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359816) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359816) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359820)];
                 FileStream.GenerateLine(array, 1359824);
                 target.AddPage = array;
@@ -655,8 +655,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. Its keys are distinct from the neighbouring presets.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359857) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359857) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359861)];
                 FileStream.GenerateLine(array, 1359865);
                 target.AddPage = array;
@@ -671,8 +671,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. Changing the returned array does not affect the next read.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359898) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359898) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359902)];
                 FileStream.GenerateLine(array, 1359906);
                 target.AddPage = array;
@@ -687,8 +687,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. Any unassigned slots stay 0.0.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359939) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359939) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359943)];
                 array[FileStream.ProcessOutline(1359947)] = FileStream.AllocateMenu(1359951);
                 array[FileStream.ProcessOutline(1359959)] = FileStream.AllocateMenu(1359963);
@@ -704,8 +704,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. Both values are placed before the array is attached.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1359971) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1359971) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1359975)];
                 array[FileStream.ProcessOutline(1359979)] = FileStream.AllocateMenu(1359983);
                 array[FileStream.ProcessOutline(1359991)] = FileStream.AllocateMenu(1359995);
@@ -722,8 +722,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Two-slot preset. It is built in the same steps as the other two-slot presets,
                 // with its own keys.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360003) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360003) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360007)];
                 array[FileStream.ProcessOutline(1360011)] = FileStream.AllocateMenu(1360015);
                 array[FileStream.ProcessOutline(1360023)] = FileStream.AllocateMenu(1360027);
@@ -739,8 +739,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. Same index-range rule as above.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360035) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360035) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360039)];
                 array[FileStream.ProcessOutline(1360043)] = FileStream.AllocateMenu(1360047);
                 array[FileStream.ProcessOutline(1360055)] = FileStream.AllocateMenu(1360059);
@@ -756,8 +756,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. A duplicate index overwrites the first value.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360067) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360067) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360071)];
                 array[FileStream.ProcessOutline(1360075)] = FileStream.AllocateMenu(1360079);
                 array[FileStream.ProcessOutline(1360087)] = FileStream.AllocateMenu(1360091);
@@ -773,8 +773,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. A zero-length array is allowed.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360099) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360099) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360103)];
                 FileStream.GenerateLine(array, 1360107);
                 target.AddPage = array;
@@ -789,8 +789,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. The fill key pairs with this preset's array only.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360140) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360140) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360144)];
                 FileStream.GenerateLine(array, 1360148);
                 target.AddPage = array;
@@ -805,8 +805,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. Each read repeats every lookup.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360181) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360181) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360185)];
                 array[FileStream.ProcessOutline(1360189)] = FileStream.AllocateMenu(1360193);
                 array[FileStream.ProcessOutline(1360201)] = FileStream.AllocateMenu(1360205);
@@ -822,8 +822,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. Factory and target refer to one object.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360213) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360213) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360217)];
                 array[FileStream.ProcessOutline(1360221)] = FileStream.AllocateMenu(1360225);
                 array[FileStream.ProcessOutline(1360233)] = FileStream.AllocateMenu(1360237);
@@ -839,8 +839,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. The entry is resolved on every read.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360245) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360245) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360249)];
                 array[FileStream.ProcessOutline(1360253)] = FileStream.AllocateMenu(1360257);
                 array[FileStream.ProcessOutline(1360265)] = FileStream.AllocateMenu(1360269);
@@ -856,8 +856,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Two-slot preset. Slots that are not written stay 0.0.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360277) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360277) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360281)];
                 array[FileStream.ProcessOutline(1360285)] = FileStream.AllocateMenu(1360289);
                 array[FileStream.ProcessOutline(1360297)] = FileStream.AllocateMenu(1360301);
@@ -873,8 +873,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. The order of allocate, fill, then attach is kept.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360309) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360309) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360313)];
                 FileStream.GenerateLine(array, 1360317);
                 target.AddPage = array;
@@ -889,8 +889,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. The fill call must stay within the allocated length.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360350) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360350) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360354)];
                 FileStream.GenerateLine(array, 1360358);
                 target.AddPage = array;
@@ -905,8 +905,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Bulk-filled preset. Each access builds a new instance.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360391) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360391) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360395)];
                 FileStream.GenerateLine(array, 1360399);
                 target.AddPage = array;
@@ -922,8 +922,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Bulk-filled preset, the last in the set. It is built in the same steps as the
                 // others.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1360432) != 0);
-                DomainFactory target = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1360432) != 0);
+                ExponentialFunction target = factory;
                 double[] array = new double[FileStream.ProcessOutline(1360436)];
                 FileStream.GenerateLine(array, 1360440);
                 target.AddPage = array;

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The flag is true for any non-zero table value, not just 1, so the table entry
                 // only has to separate zero from non-zero.
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360473) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360473) != 0);
                 // The table gives the list length. A length of zero gives an empty list, and a
                 // negative length makes the array creation throw before any preset object exists.
                 double[] data = new double[FileStream.ProcessOutline(1360477)];
@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360514) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360514) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1360518)];
                 FileStream.GenerateLine(data, 1360522);
                 domain.AddPage = data;
@@ -72,7 +72,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360555) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360555) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1360559)];
                 FileStream.GenerateLine(data, 1360563);
                 domain.AddPage = data;
@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360596) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360596) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1360600)];
                 FileStream.GenerateLine(data, 1360604);
                 domain.AddPage = data;
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360637) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360637) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1360641)];
                 FileStream.GenerateLine(data, 1360645);
                 domain.AddPage = data;
@@ -132,7 +132,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360678) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360678) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1360682)];
                 FileStream.GenerateLine(data, 1360686);
                 domain.AddPage = data;
@@ -153,7 +153,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360719) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360719) != 0);
                 // The length must exceed both positions read below, or the assignments throw
                 // IndexOutOfRangeException.
                 double[] data = new double[FileStream.ProcessOutline(1360723)];
@@ -178,7 +178,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360751) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360751) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1360755)];
                 FileStream.GenerateLine(data, 1360759);
                 domain.AddPage = data;
@@ -198,7 +198,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360792) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360792) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1360796)];
                 FileStream.GenerateLine(data, 1360800);
                 domain.AddPage = data;
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360833) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360833) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1360837)];
                 FileStream.GenerateLine(data, 1360841);
                 domain.AddPage = data;
@@ -238,7 +238,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360874) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360874) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1360878)];
                 FileStream.GenerateLine(data, 1360882);
                 domain.AddPage = data;
@@ -258,7 +258,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360915) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360915) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1360919)];
                 FileStream.GenerateLine(data, 1360923);
                 domain.AddPage = data;
@@ -278,7 +278,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360956) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360956) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1360960)];
                 FileStream.GenerateLine(data, 1360964);
                 domain.AddPage = data;
@@ -299,7 +299,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1360997) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1360997) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361001)];
                 // Each index must be below the table length read above, or the write throws.
                 data[FileStream.ProcessOutline(1361005)] = FileStream.AllocateMenu(1361009);
@@ -322,7 +322,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361029) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361029) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361033)];
                 // If both table positions are equal, only the second value survives.
                 data[FileStream.ProcessOutline(1361037)] = FileStream.AllocateMenu(1361041);
@@ -344,7 +344,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361061) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361061) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361065)];
                 FileStream.GenerateLine(data, 1361069);
                 domain.AddPage = data;
@@ -364,7 +364,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361102) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361102) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361106)];
                 FileStream.GenerateLine(data, 1361110);
                 domain.AddPage = data;
@@ -384,7 +384,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361143) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361143) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361147)];
                 FileStream.GenerateLine(data, 1361151);
                 domain.AddPage = data;
@@ -405,7 +405,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361184) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361184) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361188)];
                 FileStream.GenerateLine(data, 1361192);
                 domain.AddPage = data;
@@ -425,7 +425,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361225) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361225) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361229)];
                 FileStream.GenerateLine(data, 1361233);
                 domain.AddPage = data;
@@ -445,7 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361266) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361266) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361270)];
                 FileStream.GenerateLine(data, 1361274);
                 domain.AddPage = data;
@@ -465,7 +465,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361307) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361307) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361311)];
                 FileStream.GenerateLine(data, 1361315);
                 domain.AddPage = data;
@@ -485,7 +485,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361348) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361348) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361352)];
                 FileStream.GenerateLine(data, 1361356);
                 domain.AddPage = data;
@@ -505,7 +505,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361389) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361389) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361393)];
                 FileStream.GenerateLine(data, 1361397);
                 domain.AddPage = data;
@@ -525,7 +525,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361430) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361430) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361434)];
                 FileStream.GenerateLine(data, 1361438);
                 domain.AddPage = data;
@@ -545,7 +545,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361471) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361471) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361475)];
                 FileStream.GenerateLine(data, 1361479);
                 domain.AddPage = data;
@@ -565,7 +565,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361512) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361512) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361516)];
                 FileStream.GenerateLine(data, 1361520);
                 domain.AddPage = data;
@@ -586,7 +586,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361553) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361553) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361557)];
                 // The index and value are both read from the table, and the index must fall inside
                 // the length read above.
@@ -609,7 +609,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361585) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361585) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361589)];
                 FileStream.GenerateLine(data, 1361593);
                 domain.AddPage = data;
@@ -629,7 +629,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361626) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361626) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361630)];
                 FileStream.GenerateLine(data, 1361634);
                 domain.AddPage = data;
@@ -649,7 +649,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361667) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361667) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361671)];
                 FileStream.GenerateLine(data, 1361675);
                 domain.AddPage = data;
@@ -669,7 +669,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361708) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361708) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361712)];
                 FileStream.GenerateLine(data, 1361716);
                 domain.AddPage = data;
@@ -689,7 +689,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361749) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361749) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361753)];
                 FileStream.GenerateLine(data, 1361757);
                 domain.AddPage = data;
@@ -709,7 +709,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361790) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361790) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361794)];
                 FileStream.GenerateLine(data, 1361798);
                 domain.AddPage = data;
@@ -729,7 +729,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361831) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361831) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361835)];
                 FileStream.GenerateLine(data, 1361839);
                 domain.AddPage = data;
@@ -749,7 +749,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361872) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361872) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361876)];
                 FileStream.GenerateLine(data, 1361880);
                 domain.AddPage = data;
@@ -769,7 +769,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361913) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361913) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361917)];
                 FileStream.GenerateLine(data, 1361921);
                 domain.AddPage = data;
@@ -789,7 +789,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361954) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361954) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361958)];
                 FileStream.GenerateLine(data, 1361962);
                 domain.AddPage = data;
@@ -809,7 +809,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1361995) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1361995) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1361999)];
                 FileStream.GenerateLine(data, 1362003);
                 domain.AddPage = data;
@@ -829,7 +829,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362036) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362036) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362040)];
                 FileStream.GenerateLine(data, 1362044);
                 domain.AddPage = data;
@@ -849,7 +849,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362077) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362077) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362081)];
                 FileStream.GenerateLine(data, 1362085);
                 domain.AddPage = data;
@@ -869,7 +869,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362118) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362118) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362122)];
                 FileStream.GenerateLine(data, 1362126);
                 domain.AddPage = data;
@@ -889,7 +889,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362159) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362159) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362163)];
                 FileStream.GenerateLine(data, 1362167);
                 domain.AddPage = data;
@@ -909,7 +909,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362200) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362200) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362204)];
                 FileStream.GenerateLine(data, 1362208);
                 domain.AddPage = data;
@@ -929,7 +929,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362241) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362241) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362245)];
                 FileStream.GenerateLine(data, 1362249);
                 domain.AddPage = data;
@@ -950,7 +950,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362282) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362282) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362286)];
                 FileStream.GenerateLine(data, 1362290);
                 domain.AddPage = data;
@@ -970,7 +970,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362323) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362323) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362327)];
                 FileStream.GenerateLine(data, 1362331);
                 domain.AddPage = data;
@@ -990,7 +990,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362364) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362364) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362368)];
                 // This is the only non-default value in the list, so the length read above must be
                 // greater than this index.
@@ -1012,7 +1012,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362384) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362384) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362388)];
                 // Unwritten slots stay 0.0, and a repeated index would let the second value
                 // overwrite the first.
@@ -1035,7 +1035,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362416) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362416) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362420)];
                 FileStream.GenerateLine(data, 1362424);
                 domain.AddPage = data;
@@ -1055,7 +1055,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362457) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362457) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362461)];
                 // Both indexes must be below the table length read above, or the getter throws.
                 data[FileStream.ProcessOutline(1362465)] = FileStream.AllocateMenu(1362469);
@@ -1077,7 +1077,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362489) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362489) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362493)];
                 FileStream.GenerateLine(data, 1362497);
                 domain.AddPage = data;
@@ -1097,7 +1097,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362530) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362530) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362534)];
                 FileStream.GenerateLine(data, 1362538);
                 domain.AddPage = data;
@@ -1117,7 +1117,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362571) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362571) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362575)];
                 FileStream.GenerateLine(data, 1362579);
                 domain.AddPage = data;
@@ -1137,7 +1137,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362612) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362612) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362616)];
                 FileStream.GenerateLine(data, 1362620);
                 domain.AddPage = data;
@@ -1157,7 +1157,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362653) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362653) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362657)];
                 FileStream.GenerateLine(data, 1362661);
                 domain.AddPage = data;
@@ -1178,7 +1178,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362694) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362694) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362698)];
                 // The index and value both come from the table, and the index must be within the
                 // length read above.
@@ -1201,7 +1201,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362726) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362726) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362730)];
                 // The index must be less than the length read above, or the write throws
                 // IndexOutOfRangeException.
@@ -1224,7 +1224,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory domain = new DomainFactory(FileStream.ProcessOutline(1362746) != 0);
+                ExponentialFunction domain = new ExponentialFunction(FileStream.ProcessOutline(1362746) != 0);
                 double[] data = new double[FileStream.ProcessOutline(1362750)];
                 // If both table positions are equal, the second write replaces the first.
                 data[FileStream.ProcessOutline(1362754)] = FileStream.AllocateMenu(1362758);

@@ -9,10 +9,10 @@ namespace GARSALIX.Applications.PDFXplorer {
             get {
                 // The flag is true for any nonzero stored setting, not just for 1. A stored 0
                 // gives false, and a stored 5 gives true.
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1362778) != 0);
-                // x and e refer to the same DomainFactory instance. Setting AddPage through x is
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1362778) != 0);
+                // x and e refer to the same ExponentialFunction instance. Setting AddPage through x is
                 // therefore visible through e, which is the reference stored in DisableDisk below.
-                DomainFactory x = e;
+                ExponentialFunction x = e;
                 // The array length comes from a stored setting rather than from the number of
                 // slots assigned next. Slots left unassigned keep the default 0.0. If a stored
                 // index reaches the length, the assignments below throw IndexOutOfRangeException.
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // SelectStore holds the named lookup entry for this preset. Each preset uses its
                 // own lookup key.
                 m.SelectStore = DeploymentProvider.FindCondition(398672);
-                // This links the populated DomainFactory to the dictionary. It must come after
+                // This links the populated ExponentialFunction to the dictionary. It must come after
                 // AddPage is set on x, because e and x are the same object.
                 m.DisableDisk = e;
                 // The wrapper is built last, so it receives a dictionary that is already fully
@@ -44,8 +44,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor EnableFile {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1362810) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1362810) != 0);
+                ExponentialFunction x = e;
                 // The length is read independently of the single index below, so the two stored
                 // settings must agree for the assignment to succeed.
                 double[] y = new double[FileStream.ProcessOutline(1362814)];
@@ -60,8 +60,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 
         public static MemoryEditor DisableTemplate {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1362830) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1362830) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1362834)];
                 y[FileStream.ProcessOutline(1362838)] = FileStream.AllocateMenu(1362842);
                 y[FileStream.ProcessOutline(1362850)] = FileStream.AllocateMenu(1362854);
@@ -75,8 +75,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 
         public static MemoryEditor InsertXmlFile {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1362862) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1362862) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1362866)];
                 y[FileStream.ProcessOutline(1362870)] = FileStream.AllocateMenu(1362874);
                 y[FileStream.ProcessOutline(1362882)] = FileStream.AllocateMenu(1362886);
@@ -90,8 +90,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 
         public static MemoryEditor ProcessPlugin {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1362894) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1362894) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1362898)];
                 y[FileStream.ProcessOutline(1362902)] = FileStream.AllocateMenu(1362906);
                 y[FileStream.ProcessOutline(1362914)] = FileStream.AllocateMenu(1362918);
@@ -105,8 +105,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 
         public static MemoryEditor LoadTextFile {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1362926) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1362926) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1362930)];
                 y[FileStream.ProcessOutline(1362934)] = FileStream.AllocateMenu(1362938);
                 y[FileStream.ProcessOutline(1362946)] = FileStream.AllocateMenu(1362950);
@@ -120,8 +120,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 
         public static MemoryEditor JoinPartition {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1362958) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1362958) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1362962)];
                 y[FileStream.ProcessOutline(1362966)] = FileStream.AllocateMenu(1362970);
                 y[FileStream.ProcessOutline(1362978)] = FileStream.AllocateMenu(1362982);
@@ -135,8 +135,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 
         public static MemoryEditor ProcessDirectory {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1362990) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1362990) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1362994)];
                 y[FileStream.ProcessOutline(1362998)] = FileStream.AllocateMenu(1363002);
                 y[FileStream.ProcessOutline(1363010)] = FileStream.AllocateMenu(1363014);
@@ -150,8 +150,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 
         public static MemoryEditor LoadOutline {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363022) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363022) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363026)];
                 y[FileStream.ProcessOutline(1363030)] = FileStream.AllocateMenu(1363034);
                 x.AddPage = y;
@@ -164,8 +164,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 
         public static MemoryEditor DisposeComponent {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363042) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363042) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363046)];
                 y[FileStream.ProcessOutline(1363050)] = FileStream.AllocateMenu(1363054);
                 y[FileStream.ProcessOutline(1363062)] = FileStream.AllocateMenu(1363066);
@@ -182,8 +182,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor DeployQueue {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363074) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363074) != 0);
+                ExponentialFunction x = e;
                 // The array is allocated at the stored length before GenerateLine receives it.
                 // GenerateLine therefore writes into this exact instance, and its contents are
                 // limited by that length.
@@ -206,8 +206,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor ShowDeployment {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363115) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363115) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363119)];
                 FileStream.GenerateLine(y, 1363123);
                 x.AddPage = y;
@@ -223,8 +223,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor ViewQueue {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363156) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363156) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363160)];
                 FileStream.GenerateLine(y, 1363164);
                 x.AddPage = y;
@@ -241,8 +241,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor RemoveComponent {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363197) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363197) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363201)];
                 FileStream.GenerateLine(y, 1363205);
                 x.AddPage = y;
@@ -259,8 +259,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor DisableAspect {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363238) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363238) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363242)];
                 FileStream.GenerateLine(y, 1363246);
                 x.AddPage = y;
@@ -276,8 +276,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor AddForm {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363279) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363279) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363283)];
                 FileStream.GenerateLine(y, 1363287);
                 x.AddPage = y;
@@ -294,8 +294,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor FormatEmulator {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363320) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363320) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363324)];
                 y[FileStream.ProcessOutline(1363328)] = FileStream.AllocateMenu(1363332);
                 x.AddPage = y;
@@ -312,8 +312,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor ListMenuItem {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363340) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363340) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363344)];
                 FileStream.GenerateLine(y, 1363348);
                 x.AddPage = y;
@@ -330,8 +330,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor ResolveAssembly {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363381) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363381) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363385)];
                 FileStream.GenerateLine(y, 1363389);
                 x.AddPage = y;
@@ -347,8 +347,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor PrintMemory {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363422) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363422) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363426)];
                 FileStream.GenerateLine(y, 1363430);
                 x.AddPage = y;
@@ -364,8 +364,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor RegisterView {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363463) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363463) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363467)];
                 FileStream.GenerateLine(y, 1363471);
                 x.AddPage = y;
@@ -382,8 +382,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor UncheckWindow {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363504) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363504) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363508)];
                 y[FileStream.ProcessOutline(1363512)] = FileStream.AllocateMenu(1363516);
                 y[FileStream.ProcessOutline(1363524)] = FileStream.AllocateMenu(1363528);
@@ -401,8 +401,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor FreeCondition {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363536) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363536) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363540)];
                 FileStream.GenerateLine(y, 1363544);
                 x.AddPage = y;
@@ -419,8 +419,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public static MemoryEditor ShowStore {
             get {
-                DomainFactory e = new DomainFactory(FileStream.ProcessOutline(1363577) != 0);
-                DomainFactory x = e;
+                ExponentialFunction e = new ExponentialFunction(FileStream.ProcessOutline(1363577) != 0);
+                ExponentialFunction x = e;
                 double[] y = new double[FileStream.ProcessOutline(1363581)];
                 FileStream.GenerateLine(y, 1363585);
                 x.AddPage = y;

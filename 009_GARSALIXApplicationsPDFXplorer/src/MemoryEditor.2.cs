@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// A lookup result of zero gives false, and any other value, negative included,
 				// gives true. Only zero and non-zero are told apart.
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324087) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324087) != 0);
 				// The array length comes from a lookup at run time, so it is not fixed here. A
 				// negative length throws OverflowException. A length of zero leaves an empty
 				// array, and then both index writes below throw.
@@ -49,7 +49,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324119) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324119) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324123)];
 				values[FileStream.ProcessOutline(1324127)] = FileStream.AllocateMenu(1324131);
 				values[FileStream.ProcessOutline(1324139)] = FileStream.AllocateMenu(1324143);
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324151) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324151) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324155)];
 				// The array is passed in after allocation, so this call fills it in place. It must
 				// run before the array is given to the factory.
@@ -91,7 +91,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324192) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324192) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324196)];
 				FileStream.GenerateLine(values, 1324200);
 				factory.AddPage = values;
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324233) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324233) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324237)];
 				FileStream.GenerateLine(values, 1324241);
 				factory.AddPage = values;
@@ -127,7 +127,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324274) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324274) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324278)];
 				values[FileStream.ProcessOutline(1324282)] = FileStream.AllocateMenu(1324286);
 				values[FileStream.ProcessOutline(1324294)] = FileStream.AllocateMenu(1324298);
@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324306) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324306) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324310)];
 				values[FileStream.ProcessOutline(1324314)] = FileStream.AllocateMenu(1324318);
 				values[FileStream.ProcessOutline(1324326)] = FileStream.AllocateMenu(1324330);
@@ -165,7 +165,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324338) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324338) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324342)];
 				values[FileStream.ProcessOutline(1324346)] = FileStream.AllocateMenu(1324350);
 				values[FileStream.ProcessOutline(1324358)] = FileStream.AllocateMenu(1324362);
@@ -184,7 +184,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324370) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324370) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324374)];
 				values[FileStream.ProcessOutline(1324378)] = FileStream.AllocateMenu(1324382);
 				values[FileStream.ProcessOutline(1324390)] = FileStream.AllocateMenu(1324394);
@@ -203,7 +203,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324402) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324402) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324406)];
 				FileStream.GenerateLine(values, 1324410);
 				factory.AddPage = values;
@@ -221,7 +221,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324443) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324443) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324447)];
 				FileStream.GenerateLine(values, 1324451);
 				factory.AddPage = values;
@@ -239,7 +239,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324484) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324484) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324488)];
 				FileStream.GenerateLine(values, 1324492);
 				factory.AddPage = values;
@@ -257,7 +257,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324525) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324525) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324529)];
 				values[FileStream.ProcessOutline(1324533)] = FileStream.AllocateMenu(1324537);
 				values[FileStream.ProcessOutline(1324545)] = FileStream.AllocateMenu(1324549);
@@ -276,7 +276,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324557) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324557) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324561)];
 				values[FileStream.ProcessOutline(1324565)] = FileStream.AllocateMenu(1324569);
 				values[FileStream.ProcessOutline(1324577)] = FileStream.AllocateMenu(1324581);
@@ -295,7 +295,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324589) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324589) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324593)];
 				values[FileStream.ProcessOutline(1324597)] = FileStream.AllocateMenu(1324601);
 				values[FileStream.ProcessOutline(1324609)] = FileStream.AllocateMenu(1324613);
@@ -314,7 +314,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324621) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324621) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324625)];
 				values[FileStream.ProcessOutline(1324629)] = FileStream.AllocateMenu(1324633);
 				values[FileStream.ProcessOutline(1324641)] = FileStream.AllocateMenu(1324645);
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324653) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324653) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324657)];
 				FileStream.GenerateLine(values, 1324661);
 				factory.AddPage = values;
@@ -351,7 +351,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324694) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324694) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324698)];
 				FileStream.GenerateLine(values, 1324702);
 				factory.AddPage = values;
@@ -369,7 +369,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324735) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324735) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324739)];
 				FileStream.GenerateLine(values, 1324743);
 				factory.AddPage = values;
@@ -387,7 +387,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324776) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324776) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324780)];
 				values[FileStream.ProcessOutline(1324784)] = FileStream.AllocateMenu(1324788);
 				values[FileStream.ProcessOutline(1324796)] = FileStream.AllocateMenu(1324800);
@@ -406,7 +406,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324808) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324808) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324812)];
 				values[FileStream.ProcessOutline(1324816)] = FileStream.AllocateMenu(1324820);
 				values[FileStream.ProcessOutline(1324828)] = FileStream.AllocateMenu(1324832);
@@ -426,7 +426,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324840) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324840) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324844)];
 				values[FileStream.ProcessOutline(1324848)] = FileStream.AllocateMenu(1324852);
 				values[FileStream.ProcessOutline(1324860)] = FileStream.AllocateMenu(1324864);
@@ -445,7 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324872) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324872) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324876)];
 				values[FileStream.ProcessOutline(1324880)] = FileStream.AllocateMenu(1324884);
 				values[FileStream.ProcessOutline(1324892)] = FileStream.AllocateMenu(1324896);
@@ -464,7 +464,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324904) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324904) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324908)];
 				FileStream.GenerateLine(values, 1324912);
 				factory.AddPage = values;
@@ -482,7 +482,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324945) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324945) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324949)];
 				FileStream.GenerateLine(values, 1324953);
 				factory.AddPage = values;
@@ -500,7 +500,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1324986) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1324986) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1324990)];
 				FileStream.GenerateLine(values, 1324994);
 				factory.AddPage = values;
@@ -518,7 +518,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325027) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325027) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325031)];
 				values[FileStream.ProcessOutline(1325035)] = FileStream.AllocateMenu(1325039);
 				values[FileStream.ProcessOutline(1325047)] = FileStream.AllocateMenu(1325051);
@@ -537,7 +537,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325059) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325059) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325063)];
 				values[FileStream.ProcessOutline(1325067)] = FileStream.AllocateMenu(1325071);
 				values[FileStream.ProcessOutline(1325079)] = FileStream.AllocateMenu(1325083);
@@ -556,7 +556,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325091) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325091) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325095)];
 				values[FileStream.ProcessOutline(1325099)] = FileStream.AllocateMenu(1325103);
 				values[FileStream.ProcessOutline(1325111)] = FileStream.AllocateMenu(1325115);
@@ -575,7 +575,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325123) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325123) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325127)];
 				values[FileStream.ProcessOutline(1325131)] = FileStream.AllocateMenu(1325135);
 				values[FileStream.ProcessOutline(1325143)] = FileStream.AllocateMenu(1325147);
@@ -594,7 +594,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325155) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325155) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325159)];
 				FileStream.GenerateLine(values, 1325163);
 				factory.AddPage = values;
@@ -612,7 +612,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325196) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325196) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325200)];
 				FileStream.GenerateLine(values, 1325204);
 				factory.AddPage = values;
@@ -630,7 +630,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325237) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325237) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325241)];
 				FileStream.GenerateLine(values, 1325245);
 				factory.AddPage = values;
@@ -648,7 +648,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325278) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325278) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325282)];
 				values[FileStream.ProcessOutline(1325286)] = FileStream.AllocateMenu(1325290);
 				values[FileStream.ProcessOutline(1325298)] = FileStream.AllocateMenu(1325302);
@@ -667,7 +667,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325310) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325310) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325314)];
 				values[FileStream.ProcessOutline(1325318)] = FileStream.AllocateMenu(1325322);
 				values[FileStream.ProcessOutline(1325330)] = FileStream.AllocateMenu(1325334);
@@ -686,7 +686,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325342) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325342) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325346)];
 				values[FileStream.ProcessOutline(1325350)] = FileStream.AllocateMenu(1325354);
 				values[FileStream.ProcessOutline(1325362)] = FileStream.AllocateMenu(1325366);
@@ -705,7 +705,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325374) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325374) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325378)];
 				values[FileStream.ProcessOutline(1325382)] = FileStream.AllocateMenu(1325386);
 				values[FileStream.ProcessOutline(1325394)] = FileStream.AllocateMenu(1325398);
@@ -724,7 +724,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325406) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325406) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325410)];
 				FileStream.GenerateLine(values, 1325414);
 				factory.AddPage = values;
@@ -742,7 +742,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325447) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325447) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325451)];
 				FileStream.GenerateLine(values, 1325455);
 				factory.AddPage = values;
@@ -760,7 +760,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325488) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325488) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325492)];
 				FileStream.GenerateLine(values, 1325496);
 				factory.AddPage = values;
@@ -778,7 +778,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325529) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325529) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325533)];
 				values[FileStream.ProcessOutline(1325537)] = FileStream.AllocateMenu(1325541);
 				values[FileStream.ProcessOutline(1325549)] = FileStream.AllocateMenu(1325553);
@@ -797,7 +797,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325561) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325561) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325565)];
 				values[FileStream.ProcessOutline(1325569)] = FileStream.AllocateMenu(1325573);
 				values[FileStream.ProcessOutline(1325581)] = FileStream.AllocateMenu(1325585);
@@ -816,7 +816,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325593) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325593) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325597)];
 				values[FileStream.ProcessOutline(1325601)] = FileStream.AllocateMenu(1325605);
 				values[FileStream.ProcessOutline(1325613)] = FileStream.AllocateMenu(1325617);
@@ -835,7 +835,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325625) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325625) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325629)];
 				FileStream.GenerateLine(values, 1325633);
 				factory.AddPage = values;
@@ -853,7 +853,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325666) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325666) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325670)];
 				FileStream.GenerateLine(values, 1325674);
 				factory.AddPage = values;
@@ -871,7 +871,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325707) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325707) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325711)];
 				FileStream.GenerateLine(values, 1325715);
 				factory.AddPage = values;
@@ -889,7 +889,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325748) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325748) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325752)];
 				values[FileStream.ProcessOutline(1325756)] = FileStream.AllocateMenu(1325760);
 				values[FileStream.ProcessOutline(1325768)] = FileStream.AllocateMenu(1325772);
@@ -908,7 +908,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325780) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325780) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325784)];
 				values[FileStream.ProcessOutline(1325788)] = FileStream.AllocateMenu(1325792);
 				values[FileStream.ProcessOutline(1325800)] = FileStream.AllocateMenu(1325804);
@@ -927,7 +927,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325812) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325812) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325816)];
 				values[FileStream.ProcessOutline(1325820)] = FileStream.AllocateMenu(1325824);
 				values[FileStream.ProcessOutline(1325832)] = FileStream.AllocateMenu(1325836);
@@ -946,7 +946,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325844) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325844) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325848)];
 				values[FileStream.ProcessOutline(1325852)] = FileStream.AllocateMenu(1325856);
 				values[FileStream.ProcessOutline(1325864)] = FileStream.AllocateMenu(1325868);
@@ -965,7 +965,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325876) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325876) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325880)];
 				FileStream.GenerateLine(values, 1325884);
 				factory.AddPage = values;
@@ -983,7 +983,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325917) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325917) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325921)];
 				FileStream.GenerateLine(values, 1325925);
 				factory.AddPage = values;
@@ -1001,7 +1001,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1325958) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1325958) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1325962)];
 				FileStream.GenerateLine(values, 1325966);
 				factory.AddPage = values;

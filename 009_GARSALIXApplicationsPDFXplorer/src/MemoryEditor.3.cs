@@ -10,11 +10,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// flag and the length each come from their own key, so all three keys must match for the
         /// same preset.
         /// </summary>
-        private static DomainFactory CreateFactory(int flagKey, int lengthKey, int lineKey)
+        private static ExponentialFunction CreateFactory(int flagKey, int lengthKey, int lineKey)
         {
             // The flag is true for any nonzero result of the lookup, not only for 1, so a negative
             // result also sets it.
-            DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(flagKey) != 0);
+            ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(flagKey) != 0);
             // The series length is looked up, not fixed, so this array takes whatever size the
             // lookup returns. A negative value throws OverflowException here, and zero gives an
             // empty array.
@@ -36,9 +36,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// key, a length key, then an index key followed by a value key, done twice. For example, a
         /// looked-up length of 4 with indices 1 and 3 gives the series { 0, v1, 0, v2 }.
         /// </summary>
-        private static DomainFactory CreateFactory(int flagKey, int lengthKey, int firstIndexKey, int firstValueKey, int secondIndexKey, int secondValueKey)
+        private static ExponentialFunction CreateFactory(int flagKey, int lengthKey, int firstIndexKey, int firstValueKey, int secondIndexKey, int secondValueKey)
         {
-            DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(flagKey) != 0);
+            ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(flagKey) != 0);
             // A negative length from the lookup makes the array allocation throw
             // OverflowException. A length of zero gives an empty series, and then the indexed
             // writes below always throw.
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         /// <summary>
         /// Every preset below is a property that builds a new MemoryEditor, MenuDictionary and
-        /// DomainFactory on each get. Two reads never return the same instance, so changing one
+        /// ExponentialFunction on each get. Two reads never return the same instance, so changing one
         /// result never affects the next, and reference equality between reads is always false.
         /// </summary>
         public static MemoryEditor SelectCondition

@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The flag comes from a stored integer, and any nonzero value counts as true. The
                 // stored keys in this getter follow a fixed spacing: flag at 1329721, array length
                 // at +4, and the bulk run at +8.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1329721) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1329721) != 0);
                 // The array length is read from storage, so it is only as large as the stored
                 // value says. A stored length of 0 gives an empty array, which is still assigned
                 // below.
@@ -42,7 +42,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1329762) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1329762) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1329766)];
                 FileStream.GenerateLine(values, 1329770);
                 factory.AddPage = values;
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // In the two-entry presets the keys advance as: flag N, length N+4, first index
                 // N+8, first value N+12, second index N+20, second value N+24. Here N is 1329803.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1329803) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1329803) != 0);
                 // Every entry not written below keeps the default 0.0 of a new double array.
                 double[] values = new double[FileStream.ProcessOutline(1329807)];
                 // The index is read from storage, so it must be less than the stored length.
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1329835) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1329835) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1329839)];
                 values[FileStream.ProcessOutline(1329843)] = FileStream.AllocateMenu(1329847);
                 values[FileStream.ProcessOutline(1329855)] = FileStream.AllocateMenu(1329859);
@@ -99,7 +99,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1329867) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1329867) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1329871)];
                 values[FileStream.ProcessOutline(1329875)] = FileStream.AllocateMenu(1329879);
                 values[FileStream.ProcessOutline(1329887)] = FileStream.AllocateMenu(1329891);
@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1329899) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1329899) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1329903)];
                 values[FileStream.ProcessOutline(1329907)] = FileStream.AllocateMenu(1329911);
                 values[FileStream.ProcessOutline(1329919)] = FileStream.AllocateMenu(1329923);
@@ -131,7 +131,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1329931) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1329931) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1329935)];
                 values[FileStream.ProcessOutline(1329939)] = FileStream.AllocateMenu(1329943);
                 values[FileStream.ProcessOutline(1329951)] = FileStream.AllocateMenu(1329955);
@@ -147,7 +147,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1329963) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1329963) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1329967)];
                 // This preset uses the bulk-fill shape. Its next preset's keys start 41 above this
                 // flag key (1329963 to 1330004), which leaves room for the stored run after the +8
@@ -165,7 +165,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330004) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330004) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330008)];
                 FileStream.GenerateLine(values, 1330012);
                 factory.AddPage = values;
@@ -182,7 +182,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The two-entry presets take 32 keys each (for example 1330045 to 1330077), which
                 // matches six reads at the spacing described for InsertResource.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330045) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330045) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330049)];
                 values[FileStream.ProcessOutline(1330053)] = FileStream.AllocateMenu(1330057);
                 values[FileStream.ProcessOutline(1330065)] = FileStream.AllocateMenu(1330069);
@@ -198,7 +198,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330077) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330077) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330081)];
                 values[FileStream.ProcessOutline(1330085)] = FileStream.AllocateMenu(1330089);
                 values[FileStream.ProcessOutline(1330097)] = FileStream.AllocateMenu(1330101);
@@ -216,7 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330109) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330109) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330113)];
                 values[FileStream.ProcessOutline(1330117)] = FileStream.AllocateMenu(1330121);
                 values[FileStream.ProcessOutline(1330129)] = FileStream.AllocateMenu(1330133);
@@ -232,7 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330141) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330141) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330145)];
                 values[FileStream.ProcessOutline(1330149)] = FileStream.AllocateMenu(1330153);
                 values[FileStream.ProcessOutline(1330161)] = FileStream.AllocateMenu(1330165);
@@ -248,7 +248,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330173) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330173) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330177)];
                 values[FileStream.ProcessOutline(1330181)] = FileStream.AllocateMenu(1330185);
                 values[FileStream.ProcessOutline(1330193)] = FileStream.AllocateMenu(1330197);
@@ -264,7 +264,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330205) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330205) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330209)];
                 // The bulk-fill presets take 41 keys each (1330205 to 1330246 to 1330287), so
                 // inserting a preset between them means moving every later key.
@@ -281,7 +281,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330246) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330246) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330250)];
                 FileStream.GenerateLine(values, 1330254);
                 factory.AddPage = values;
@@ -296,7 +296,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330287) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330287) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330291)];
                 // The index and value keys again follow the N+8/N+12 and N+20/N+24 pattern, with N
                 // = 1330287.
@@ -314,7 +314,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330319) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330319) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330323)];
                 values[FileStream.ProcessOutline(1330327)] = FileStream.AllocateMenu(1330331);
                 values[FileStream.ProcessOutline(1330339)] = FileStream.AllocateMenu(1330343);
@@ -330,7 +330,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330351) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330351) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330355)];
                 values[FileStream.ProcessOutline(1330359)] = FileStream.AllocateMenu(1330363);
                 values[FileStream.ProcessOutline(1330371)] = FileStream.AllocateMenu(1330375);
@@ -346,7 +346,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330383) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330383) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330387)];
                 values[FileStream.ProcessOutline(1330391)] = FileStream.AllocateMenu(1330395);
                 values[FileStream.ProcessOutline(1330403)] = FileStream.AllocateMenu(1330407);
@@ -362,7 +362,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330415) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330415) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330419)];
                 values[FileStream.ProcessOutline(1330423)] = FileStream.AllocateMenu(1330427);
                 values[FileStream.ProcessOutline(1330435)] = FileStream.AllocateMenu(1330439);
@@ -378,7 +378,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330447) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330447) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330451)];
                 // The array handed to GenerateLine has exactly the stored length. Whether the
                 // stored run matches that length depends only on the stored data.
@@ -395,7 +395,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330488) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330488) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330492)];
                 FileStream.GenerateLine(values, 1330496);
                 factory.AddPage = values;
@@ -410,7 +410,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330529) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330529) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330533)];
                 values[FileStream.ProcessOutline(1330537)] = FileStream.AllocateMenu(1330541);
                 values[FileStream.ProcessOutline(1330549)] = FileStream.AllocateMenu(1330553);
@@ -426,7 +426,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330561) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330561) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330565)];
                 values[FileStream.ProcessOutline(1330569)] = FileStream.AllocateMenu(1330573);
                 values[FileStream.ProcessOutline(1330581)] = FileStream.AllocateMenu(1330585);
@@ -442,7 +442,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330593) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330593) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330597)];
                 values[FileStream.ProcessOutline(1330601)] = FileStream.AllocateMenu(1330605);
                 values[FileStream.ProcessOutline(1330613)] = FileStream.AllocateMenu(1330617);
@@ -458,7 +458,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330625) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330625) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330629)];
                 values[FileStream.ProcessOutline(1330633)] = FileStream.AllocateMenu(1330637);
                 values[FileStream.ProcessOutline(1330645)] = FileStream.AllocateMenu(1330649);
@@ -474,7 +474,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330657) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330657) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330661)];
                 values[FileStream.ProcessOutline(1330665)] = FileStream.AllocateMenu(1330669);
                 values[FileStream.ProcessOutline(1330677)] = FileStream.AllocateMenu(1330681);
@@ -490,7 +490,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330689) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330689) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330693)];
                 // The bulk fill here writes into the same array that is then assigned. Nothing
                 // else holds that array before the assignment.
@@ -507,7 +507,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330730) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330730) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330734)];
                 values[FileStream.ProcessOutline(1330738)] = FileStream.AllocateMenu(1330742);
                 values[FileStream.ProcessOutline(1330750)] = FileStream.AllocateMenu(1330754);
@@ -523,7 +523,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330762) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330762) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330766)];
                 values[FileStream.ProcessOutline(1330770)] = FileStream.AllocateMenu(1330774);
                 values[FileStream.ProcessOutline(1330782)] = FileStream.AllocateMenu(1330786);
@@ -539,7 +539,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330794) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330794) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330798)];
                 values[FileStream.ProcessOutline(1330802)] = FileStream.AllocateMenu(1330806);
                 values[FileStream.ProcessOutline(1330814)] = FileStream.AllocateMenu(1330818);
@@ -555,7 +555,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330826) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330826) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330830)];
                 FileStream.GenerateLine(values, 1330834);
                 factory.AddPage = values;
@@ -570,7 +570,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330867) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330867) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330871)];
                 // The three bulk-fill presets in a row (DetachFile, SelectSelection, JoinConfig)
                 // use flag keys 41 apart: 1330826, 1330867, 1330908.
@@ -587,7 +587,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330908) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330908) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330912)];
                 FileStream.GenerateLine(values, 1330916);
                 factory.AddPage = values;
@@ -602,7 +602,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330949) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330949) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330953)];
                 FileStream.GenerateLine(values, 1330957);
                 factory.AddPage = values;
@@ -617,7 +617,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1330990) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1330990) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1330994)];
                 // A stored index outside 0 to length−1 makes this getter throw on every read,
                 // because nothing here checks the range.
@@ -635,7 +635,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331022) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331022) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331026)];
                 values[FileStream.ProcessOutline(1331030)] = FileStream.AllocateMenu(1331034);
                 values[FileStream.ProcessOutline(1331042)] = FileStream.AllocateMenu(1331046);
@@ -652,7 +652,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331054) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331054) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331058)];
                 values[FileStream.ProcessOutline(1331062)] = FileStream.AllocateMenu(1331066);
                 values[FileStream.ProcessOutline(1331074)] = FileStream.AllocateMenu(1331078);
@@ -668,7 +668,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331086) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331086) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331090)];
                 values[FileStream.ProcessOutline(1331094)] = FileStream.AllocateMenu(1331098);
                 values[FileStream.ProcessOutline(1331106)] = FileStream.AllocateMenu(1331110);
@@ -684,7 +684,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331118) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331118) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331122)];
                 // The flag and length are read before the fill. Reordering these reads does not
                 // change the keys used, since every key is fixed.
@@ -701,7 +701,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331159) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331159) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331163)];
                 FileStream.GenerateLine(values, 1331167);
                 factory.AddPage = values;
@@ -716,7 +716,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331200) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331200) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331204)];
                 FileStream.GenerateLine(values, 1331208);
                 factory.AddPage = values;
@@ -731,7 +731,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331241) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331241) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331245)];
                 values[FileStream.ProcessOutline(1331249)] = FileStream.AllocateMenu(1331253);
                 values[FileStream.ProcessOutline(1331261)] = FileStream.AllocateMenu(1331265);
@@ -749,7 +749,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331273) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331273) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331277)];
                 values[FileStream.ProcessOutline(1331281)] = FileStream.AllocateMenu(1331285);
                 values[FileStream.ProcessOutline(1331293)] = FileStream.AllocateMenu(1331297);
@@ -765,7 +765,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331305) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331305) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331309)];
                 values[FileStream.ProcessOutline(1331313)] = FileStream.AllocateMenu(1331317);
                 values[FileStream.ProcessOutline(1331325)] = FileStream.AllocateMenu(1331329);
@@ -781,7 +781,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331337) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331337) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331341)];
                 values[FileStream.ProcessOutline(1331345)] = FileStream.AllocateMenu(1331349);
                 values[FileStream.ProcessOutline(1331357)] = FileStream.AllocateMenu(1331361);
@@ -797,7 +797,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331369) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331369) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331373)];
                 // The bulk-fill shape leaves no entry at the array default unless the stored run
                 // itself holds 0.0.
@@ -814,7 +814,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331410) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331410) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331414)];
                 FileStream.GenerateLine(values, 1331418);
                 factory.AddPage = values;
@@ -829,7 +829,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331451) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331451) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331455)];
                 FileStream.GenerateLine(values, 1331459);
                 factory.AddPage = values;
@@ -844,7 +844,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331492) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331492) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331496)];
                 // Two-entry preset with N = 1331492, so the first index key is 1331500 and its
                 // value key is 1331504.
@@ -862,7 +862,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1331524) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1331524) != 0);
                 double[] values = new double[FileStream.ProcessOutline(1331528)];
                 values[FileStream.ProcessOutline(1331532)] = FileStream.AllocateMenu(1331536);
                 // This is the last preset. Its second value key, 1331548, ends the numeric key

@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The flag is true for any nonzero lookup result, not only 1. The lookup also sets
                 // the array length. A negative length throws OverflowException here, and zero
                 // gives an empty array that the index writes below cannot fill.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3050572) != 0); var buffer = new double[AboutBox.ProcessOutline(3050576)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3050572) != 0); var buffer = new double[AboutBox.ProcessOutline(3050576)];
                 // Both the slot index and its value are looked up, so nothing here proves the two
                 // slots differ. If they resolve to the same index, the second write wins and one
                 // slot stays 0.0. An index at or beyond the length resolved above throws
@@ -49,7 +49,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The flag and the length come from separate lookups, so changing one key leaves
                 // the other value unchanged.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3050604) != 0); var buffer = new double[AboutBox.ProcessOutline(3050608)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3050604) != 0); var buffer = new double[AboutBox.ProcessOutline(3050608)];
                 // The index and value keys step by 4 within a pair and by 8 between pairs. Keep
                 // these offsets together when editing, because each key is read independently.
                 buffer[AboutBox.ProcessOutline(3050612)] = AboutBox.AllocateMenu(3050616);
@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The buffer is sized here before GenerateLine runs, so the length lookup must
                 // cover every slot that GenerateLine writes.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3050636) != 0); var buffer = new double[AboutBox.ProcessOutline(3050640)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3050636) != 0); var buffer = new double[AboutBox.ProcessOutline(3050640)];
                 // GenerateLine receives the already-sized array plus a single key. A length that
                 // is too small for what it writes is an error of this pairing, not of the slot
                 // writes used elsewhere.
@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The keys in this group start 41 apart from the group before it, not 32 as in the
                 // slot-write presets. Do not renumber them by pattern.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3050677) != 0); var buffer = new double[AboutBox.ProcessOutline(3050681)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3050677) != 0); var buffer = new double[AboutBox.ProcessOutline(3050681)];
                 // Same precondition as CheckComponent: the array length above must fit what this
                 // key fills.
                 AboutBox.GenerateLine(buffer, 3050685);
@@ -125,7 +125,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // A nonzero lookup gives true; the length comes from the next key.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3050718) != 0); var buffer = new double[AboutBox.ProcessOutline(3050722)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3050718) != 0); var buffer = new double[AboutBox.ProcessOutline(3050722)];
                 // Fills the sized buffer in place before handover.
                 AboutBox.GenerateLine(buffer, 3050726);
                 batch.AddPage = buffer;
@@ -147,7 +147,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // A zero length here makes the next line throw.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3050759) != 0); var buffer = new double[AboutBox.ProcessOutline(3050763)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3050759) != 0); var buffer = new double[AboutBox.ProcessOutline(3050763)];
                 // The index lookup must stay below the length looked up above.
                 buffer[AboutBox.ProcessOutline(3050767)] = AboutBox.AllocateMenu(3050771);
                 buffer[AboutBox.ProcessOutline(3050779)] = AboutBox.AllocateMenu(3050783);
@@ -169,7 +169,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // A new factory and a new array on each read.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3050791) != 0); var buffer = new double[AboutBox.ProcessOutline(3050795)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3050791) != 0); var buffer = new double[AboutBox.ProcessOutline(3050795)];
                 // Writing the same index twice would silently drop the first value.
                 buffer[AboutBox.ProcessOutline(3050799)] = AboutBox.AllocateMenu(3050803);
                 buffer[AboutBox.ProcessOutline(3050811)] = AboutBox.AllocateMenu(3050815);
@@ -192,7 +192,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must exceed both looked-up indices.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3050823) != 0); var buffer = new double[AboutBox.ProcessOutline(3050827)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3050823) != 0); var buffer = new double[AboutBox.ProcessOutline(3050827)];
                 // Untouched slots stay 0.0.
                 buffer[AboutBox.ProcessOutline(3050831)] = AboutBox.AllocateMenu(3050835);
                 buffer[AboutBox.ProcessOutline(3050843)] = AboutBox.AllocateMenu(3050847);
@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // A negative length throws before any slot is written.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3050855) != 0); var buffer = new double[AboutBox.ProcessOutline(3050859)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3050855) != 0); var buffer = new double[AboutBox.ProcessOutline(3050859)];
                 buffer[AboutBox.ProcessOutline(3050863)] = AboutBox.AllocateMenu(3050867);
                 buffer[AboutBox.ProcessOutline(3050875)] = AboutBox.AllocateMenu(3050879);
                 batch.AddPage = buffer;
@@ -236,7 +236,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The flag is nonzero-is-true; the length comes from its own key.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3050887) != 0); var buffer = new double[AboutBox.ProcessOutline(3050891)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3050887) != 0); var buffer = new double[AboutBox.ProcessOutline(3050891)];
                 buffer[AboutBox.ProcessOutline(3050895)] = AboutBox.AllocateMenu(3050899);
                 buffer[AboutBox.ProcessOutline(3050907)] = AboutBox.AllocateMenu(3050911);
                 batch.AddPage = buffer;
@@ -258,7 +258,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must cover everything that GenerateLine writes.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3050919) != 0); var buffer = new double[AboutBox.ProcessOutline(3050923)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3050919) != 0); var buffer = new double[AboutBox.ProcessOutline(3050923)];
                 // Fills in place before handover.
                 AboutBox.GenerateLine(buffer, 3050927);
                 batch.AddPage = buffer;
@@ -280,7 +280,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // A zero length leaves GenerateLine an empty array.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3050960) != 0); var buffer = new double[AboutBox.ProcessOutline(3050964)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3050960) != 0); var buffer = new double[AboutBox.ProcessOutline(3050964)];
                 AboutBox.GenerateLine(buffer, 3050968);
                 batch.AddPage = buffer;
 
@@ -301,7 +301,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Both indices below must be less than this length.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051001) != 0); var buffer = new double[AboutBox.ProcessOutline(3051005)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051001) != 0); var buffer = new double[AboutBox.ProcessOutline(3051005)];
                 buffer[AboutBox.ProcessOutline(3051009)] = AboutBox.AllocateMenu(3051013);
                 buffer[AboutBox.ProcessOutline(3051021)] = AboutBox.AllocateMenu(3051025);
                 batch.AddPage = buffer;
@@ -322,7 +322,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // A fresh instance on each read.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051033) != 0); var buffer = new double[AboutBox.ProcessOutline(3051037)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051033) != 0); var buffer = new double[AboutBox.ProcessOutline(3051037)];
                 buffer[AboutBox.ProcessOutline(3051041)] = AboutBox.AllocateMenu(3051045);
                 buffer[AboutBox.ProcessOutline(3051053)] = AboutBox.AllocateMenu(3051057);
                 batch.AddPage = buffer;
@@ -343,7 +343,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Any nonzero lookup enables the flag.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051065) != 0); var buffer = new double[AboutBox.ProcessOutline(3051069)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051065) != 0); var buffer = new double[AboutBox.ProcessOutline(3051069)];
                 buffer[AboutBox.ProcessOutline(3051073)] = AboutBox.AllocateMenu(3051077);
                 buffer[AboutBox.ProcessOutline(3051085)] = AboutBox.AllocateMenu(3051089);
                 batch.AddPage = buffer;
@@ -364,7 +364,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must exceed both indices written next.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051097) != 0); var buffer = new double[AboutBox.ProcessOutline(3051101)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051097) != 0); var buffer = new double[AboutBox.ProcessOutline(3051101)];
                 buffer[AboutBox.ProcessOutline(3051105)] = AboutBox.AllocateMenu(3051109);
                 buffer[AboutBox.ProcessOutline(3051117)] = AboutBox.AllocateMenu(3051121);
                 batch.AddPage = buffer;
@@ -385,7 +385,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Sized before the bulk fill.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051129) != 0); var buffer = new double[AboutBox.ProcessOutline(3051133)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051129) != 0); var buffer = new double[AboutBox.ProcessOutline(3051133)];
                 // The fill and the length lookup must agree.
                 AboutBox.GenerateLine(buffer, 3051137);
                 batch.AddPage = buffer;
@@ -407,7 +407,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must fit the bulk fill.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051170) != 0); var buffer = new double[AboutBox.ProcessOutline(3051174)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051170) != 0); var buffer = new double[AboutBox.ProcessOutline(3051174)];
                 AboutBox.GenerateLine(buffer, 3051178);
                 batch.AddPage = buffer;
 
@@ -428,7 +428,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Out-of-range indices throw IndexOutOfRangeException.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051211) != 0); var buffer = new double[AboutBox.ProcessOutline(3051215)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051211) != 0); var buffer = new double[AboutBox.ProcessOutline(3051215)];
                 buffer[AboutBox.ProcessOutline(3051219)] = AboutBox.AllocateMenu(3051223);
                 buffer[AboutBox.ProcessOutline(3051231)] = AboutBox.AllocateMenu(3051235);
                 batch.AddPage = buffer;
@@ -449,7 +449,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Unwritten slots stay 0.0.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051243) != 0); var buffer = new double[AboutBox.ProcessOutline(3051247)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051243) != 0); var buffer = new double[AboutBox.ProcessOutline(3051247)];
                 buffer[AboutBox.ProcessOutline(3051251)] = AboutBox.AllocateMenu(3051255);
                 buffer[AboutBox.ProcessOutline(3051263)] = AboutBox.AllocateMenu(3051267);
                 batch.AddPage = buffer;
@@ -470,7 +470,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // A fresh array on each read.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051275) != 0); var buffer = new double[AboutBox.ProcessOutline(3051279)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051275) != 0); var buffer = new double[AboutBox.ProcessOutline(3051279)];
                 buffer[AboutBox.ProcessOutline(3051283)] = AboutBox.AllocateMenu(3051287);
                 buffer[AboutBox.ProcessOutline(3051295)] = AboutBox.AllocateMenu(3051299);
                 batch.AddPage = buffer;
@@ -491,7 +491,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must cover the fill.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051307) != 0); var buffer = new double[AboutBox.ProcessOutline(3051311)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051307) != 0); var buffer = new double[AboutBox.ProcessOutline(3051311)];
                 AboutBox.GenerateLine(buffer, 3051315);
                 batch.AddPage = buffer;
 
@@ -512,7 +512,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Sized before GenerateLine.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051348) != 0); var buffer = new double[AboutBox.ProcessOutline(3051352)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051348) != 0); var buffer = new double[AboutBox.ProcessOutline(3051352)];
                 AboutBox.GenerateLine(buffer, 3051356);
                 batch.AddPage = buffer;
 
@@ -533,7 +533,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must cover the fill.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051389) != 0); var buffer = new double[AboutBox.ProcessOutline(3051393)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051389) != 0); var buffer = new double[AboutBox.ProcessOutline(3051393)];
                 AboutBox.GenerateLine(buffer, 3051397);
                 batch.AddPage = buffer;
 
@@ -554,7 +554,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Sized before GenerateLine.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051430) != 0); var buffer = new double[AboutBox.ProcessOutline(3051434)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051430) != 0); var buffer = new double[AboutBox.ProcessOutline(3051434)];
                 AboutBox.GenerateLine(buffer, 3051438);
                 batch.AddPage = buffer;
 
@@ -574,7 +574,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Both indices must be below this length.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051471) != 0); var buffer = new double[AboutBox.ProcessOutline(3051475)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051471) != 0); var buffer = new double[AboutBox.ProcessOutline(3051475)];
                 buffer[AboutBox.ProcessOutline(3051479)] = AboutBox.AllocateMenu(3051483);
                 buffer[AboutBox.ProcessOutline(3051491)] = AboutBox.AllocateMenu(3051495);
                 batch.AddPage = buffer;
@@ -595,7 +595,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // A duplicate index drops the first write.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051503) != 0); var buffer = new double[AboutBox.ProcessOutline(3051507)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051503) != 0); var buffer = new double[AboutBox.ProcessOutline(3051507)];
                 buffer[AboutBox.ProcessOutline(3051511)] = AboutBox.AllocateMenu(3051515);
                 buffer[AboutBox.ProcessOutline(3051523)] = AboutBox.AllocateMenu(3051527);
                 batch.AddPage = buffer;
@@ -616,7 +616,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must exceed both indices.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051535) != 0); var buffer = new double[AboutBox.ProcessOutline(3051539)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051535) != 0); var buffer = new double[AboutBox.ProcessOutline(3051539)];
                 buffer[AboutBox.ProcessOutline(3051543)] = AboutBox.AllocateMenu(3051547);
                 buffer[AboutBox.ProcessOutline(3051555)] = AboutBox.AllocateMenu(3051559);
                 batch.AddPage = buffer;
@@ -637,7 +637,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Sized before GenerateLine.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051567) != 0); var buffer = new double[AboutBox.ProcessOutline(3051571)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051567) != 0); var buffer = new double[AboutBox.ProcessOutline(3051571)];
                 AboutBox.GenerateLine(buffer, 3051575);
                 batch.AddPage = buffer;
 
@@ -658,7 +658,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must cover the fill.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051608) != 0); var buffer = new double[AboutBox.ProcessOutline(3051612)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051608) != 0); var buffer = new double[AboutBox.ProcessOutline(3051612)];
                 AboutBox.GenerateLine(buffer, 3051616);
                 batch.AddPage = buffer;
 
@@ -679,7 +679,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Sized before GenerateLine.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051649) != 0); var buffer = new double[AboutBox.ProcessOutline(3051653)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051649) != 0); var buffer = new double[AboutBox.ProcessOutline(3051653)];
                 AboutBox.GenerateLine(buffer, 3051657);
                 batch.AddPage = buffer;
 
@@ -700,7 +700,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must cover the fill.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051690) != 0); var buffer = new double[AboutBox.ProcessOutline(3051694)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051690) != 0); var buffer = new double[AboutBox.ProcessOutline(3051694)];
                 AboutBox.GenerateLine(buffer, 3051698);
                 batch.AddPage = buffer;
 
@@ -720,7 +720,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Both indices must be below this length.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051731) != 0); var buffer = new double[AboutBox.ProcessOutline(3051735)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051731) != 0); var buffer = new double[AboutBox.ProcessOutline(3051735)];
                 buffer[AboutBox.ProcessOutline(3051739)] = AboutBox.AllocateMenu(3051743);
                 buffer[AboutBox.ProcessOutline(3051751)] = AboutBox.AllocateMenu(3051755);
                 batch.AddPage = buffer;
@@ -741,7 +741,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Unwritten slots stay 0.0.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051763) != 0); var buffer = new double[AboutBox.ProcessOutline(3051767)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051763) != 0); var buffer = new double[AboutBox.ProcessOutline(3051767)];
                 buffer[AboutBox.ProcessOutline(3051771)] = AboutBox.AllocateMenu(3051775);
                 buffer[AboutBox.ProcessOutline(3051783)] = AboutBox.AllocateMenu(3051787);
                 batch.AddPage = buffer;
@@ -762,7 +762,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // A fresh instance on each read.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051795) != 0); var buffer = new double[AboutBox.ProcessOutline(3051799)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051795) != 0); var buffer = new double[AboutBox.ProcessOutline(3051799)];
                 buffer[AboutBox.ProcessOutline(3051803)] = AboutBox.AllocateMenu(3051807);
                 buffer[AboutBox.ProcessOutline(3051815)] = AboutBox.AllocateMenu(3051819);
                 batch.AddPage = buffer;
@@ -783,7 +783,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Out-of-range indices throw.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051827) != 0); var buffer = new double[AboutBox.ProcessOutline(3051831)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051827) != 0); var buffer = new double[AboutBox.ProcessOutline(3051831)];
                 buffer[AboutBox.ProcessOutline(3051835)] = AboutBox.AllocateMenu(3051839);
                 buffer[AboutBox.ProcessOutline(3051847)] = AboutBox.AllocateMenu(3051851);
                 batch.AddPage = buffer;
@@ -805,7 +805,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Sized before GenerateLine.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051859) != 0); var buffer = new double[AboutBox.ProcessOutline(3051863)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051859) != 0); var buffer = new double[AboutBox.ProcessOutline(3051863)];
                 AboutBox.GenerateLine(buffer, 3051867);
                 batch.AddPage = buffer;
 
@@ -826,7 +826,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must cover the fill.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051900) != 0); var buffer = new double[AboutBox.ProcessOutline(3051904)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051900) != 0); var buffer = new double[AboutBox.ProcessOutline(3051904)];
                 AboutBox.GenerateLine(buffer, 3051908);
                 batch.AddPage = buffer;
 
@@ -847,7 +847,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Sized before GenerateLine.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051941) != 0); var buffer = new double[AboutBox.ProcessOutline(3051945)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051941) != 0); var buffer = new double[AboutBox.ProcessOutline(3051945)];
                 AboutBox.GenerateLine(buffer, 3051949);
                 batch.AddPage = buffer;
 
@@ -867,7 +867,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Both indices must be below this length.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3051982) != 0); var buffer = new double[AboutBox.ProcessOutline(3051986)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3051982) != 0); var buffer = new double[AboutBox.ProcessOutline(3051986)];
                 buffer[AboutBox.ProcessOutline(3051990)] = AboutBox.AllocateMenu(3051994);
                 buffer[AboutBox.ProcessOutline(3052002)] = AboutBox.AllocateMenu(3052006);
                 batch.AddPage = buffer;
@@ -888,7 +888,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // A duplicate index drops the first write.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052014) != 0); var buffer = new double[AboutBox.ProcessOutline(3052018)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052014) != 0); var buffer = new double[AboutBox.ProcessOutline(3052018)];
                 buffer[AboutBox.ProcessOutline(3052022)] = AboutBox.AllocateMenu(3052026);
                 buffer[AboutBox.ProcessOutline(3052034)] = AboutBox.AllocateMenu(3052038);
                 batch.AddPage = buffer;
@@ -909,7 +909,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Unwritten slots stay 0.0.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052046) != 0); var buffer = new double[AboutBox.ProcessOutline(3052050)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052046) != 0); var buffer = new double[AboutBox.ProcessOutline(3052050)];
                 buffer[AboutBox.ProcessOutline(3052054)] = AboutBox.AllocateMenu(3052058);
                 buffer[AboutBox.ProcessOutline(3052066)] = AboutBox.AllocateMenu(3052070);
                 batch.AddPage = buffer;
@@ -931,7 +931,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must cover the fill.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052078) != 0); var buffer = new double[AboutBox.ProcessOutline(3052082)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052078) != 0); var buffer = new double[AboutBox.ProcessOutline(3052082)];
                 AboutBox.GenerateLine(buffer, 3052086);
                 batch.AddPage = buffer;
 
@@ -952,7 +952,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Sized before GenerateLine.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052119) != 0); var buffer = new double[AboutBox.ProcessOutline(3052123)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052119) != 0); var buffer = new double[AboutBox.ProcessOutline(3052123)];
                 AboutBox.GenerateLine(buffer, 3052127);
                 batch.AddPage = buffer;
 
@@ -973,7 +973,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must cover the fill.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052160) != 0); var buffer = new double[AboutBox.ProcessOutline(3052164)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052160) != 0); var buffer = new double[AboutBox.ProcessOutline(3052164)];
                 AboutBox.GenerateLine(buffer, 3052168);
                 batch.AddPage = buffer;
 
@@ -993,7 +993,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Both indices must be below this length.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052201) != 0); var buffer = new double[AboutBox.ProcessOutline(3052205)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052201) != 0); var buffer = new double[AboutBox.ProcessOutline(3052205)];
                 buffer[AboutBox.ProcessOutline(3052209)] = AboutBox.AllocateMenu(3052213);
                 buffer[AboutBox.ProcessOutline(3052221)] = AboutBox.AllocateMenu(3052225);
                 batch.AddPage = buffer;
@@ -1014,7 +1014,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // A fresh instance on each read.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052233) != 0); var buffer = new double[AboutBox.ProcessOutline(3052237)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052233) != 0); var buffer = new double[AboutBox.ProcessOutline(3052237)];
                 buffer[AboutBox.ProcessOutline(3052241)] = AboutBox.AllocateMenu(3052245);
                 buffer[AboutBox.ProcessOutline(3052253)] = AboutBox.AllocateMenu(3052257);
                 batch.AddPage = buffer;
@@ -1035,7 +1035,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Out-of-range indices throw.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052265) != 0); var buffer = new double[AboutBox.ProcessOutline(3052269)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052265) != 0); var buffer = new double[AboutBox.ProcessOutline(3052269)];
                 buffer[AboutBox.ProcessOutline(3052273)] = AboutBox.AllocateMenu(3052277);
                 buffer[AboutBox.ProcessOutline(3052285)] = AboutBox.AllocateMenu(3052289);
                 batch.AddPage = buffer;
@@ -1056,7 +1056,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Sized before GenerateLine.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052297) != 0); var buffer = new double[AboutBox.ProcessOutline(3052301)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052297) != 0); var buffer = new double[AboutBox.ProcessOutline(3052301)];
                 AboutBox.GenerateLine(buffer, 3052305);
                 batch.AddPage = buffer;
 
@@ -1077,7 +1077,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must cover the fill.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052338) != 0); var buffer = new double[AboutBox.ProcessOutline(3052342)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052338) != 0); var buffer = new double[AboutBox.ProcessOutline(3052342)];
                 AboutBox.GenerateLine(buffer, 3052346);
                 batch.AddPage = buffer;
 
@@ -1098,7 +1098,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Sized before GenerateLine.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052379) != 0); var buffer = new double[AboutBox.ProcessOutline(3052383)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052379) != 0); var buffer = new double[AboutBox.ProcessOutline(3052383)];
                 AboutBox.GenerateLine(buffer, 3052387);
                 batch.AddPage = buffer;
 
@@ -1119,7 +1119,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The length must cover the fill.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052420) != 0); var buffer = new double[AboutBox.ProcessOutline(3052424)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052420) != 0); var buffer = new double[AboutBox.ProcessOutline(3052424)];
                 AboutBox.GenerateLine(buffer, 3052428);
                 batch.AddPage = buffer;
 
@@ -1141,7 +1141,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Both indices must be below this length.
-                var batch = new DomainFactory(AboutBox.ProcessOutline(3052461) != 0); var buffer = new double[AboutBox.ProcessOutline(3052465)];
+                var batch = new ExponentialFunction(AboutBox.ProcessOutline(3052461) != 0); var buffer = new double[AboutBox.ProcessOutline(3052465)];
                 buffer[AboutBox.ProcessOutline(3052469)] = AboutBox.AllocateMenu(3052473);
                 buffer[AboutBox.ProcessOutline(3052481)] = AboutBox.AllocateMenu(3052485);
                 batch.AddPage = buffer;

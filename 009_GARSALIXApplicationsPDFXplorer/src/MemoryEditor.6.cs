@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public partial class MemoryEditor : AssistantScope
     {
         /// <summary>
-        /// Every preset getter builds a new DomainFactory, array and MenuDictionary on each access,
+        /// Every preset getter builds a new ExponentialFunction, array and MenuDictionary on each access,
         /// so callers never share state between two reads of the same property, and changing one
         /// returned editor cannot affect another.
         /// </summary>
@@ -19,12 +19,12 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The factory's flag is true exactly when the looked-up value is nonzero. Any
                 // nonzero result counts as true, not only one.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333477) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333477) != 0);
                 // pageHolder is a second reference to the same factory, not a copy. The AddPage
                 // assignment below therefore lands on the object that is later stored in
                 // DisableDisk. If this line became a separate instance, the editor would get a
                 // factory without its page values.
-                DomainFactory pageHolder = factory;
+                ExponentialFunction pageHolder = factory;
                 // The array length comes from a lookup, so the index writes below depend on it.
                 // Each index must be less than this length, or the write throws
                 // IndexOutOfRangeException. A length of zero gives an empty array, and any index
@@ -60,8 +60,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333509) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333509) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333513)];
                 vertice[FileStream.ProcessOutline(1333517)] = FileStream.AllocateMenu(1333521);
                 vertice[FileStream.ProcessOutline(1333529)] = FileStream.AllocateMenu(1333533);
@@ -80,8 +80,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333541) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333541) != 0);
+                ExponentialFunction pageHolder = factory;
                 // The length comes from a lookup. GenerateLine must fill within this length, and
                 // an empty array leaves nothing to fill.
                 double[] vertice = new double[FileStream.ProcessOutline(1333545)];
@@ -102,8 +102,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333582) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333582) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333586)];
                 FileStream.GenerateLine(vertice, 1333590);
                 pageHolder.AddPage = vertice;
@@ -120,8 +120,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333623) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333623) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333627)];
                 FileStream.GenerateLine(vertice, 1333631);
                 pageHolder.AddPage = vertice;
@@ -139,8 +139,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333664) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333664) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333668)];
                 vertice[FileStream.ProcessOutline(1333672)] = FileStream.AllocateMenu(1333676);
                 vertice[FileStream.ProcessOutline(1333684)] = FileStream.AllocateMenu(1333688);
@@ -158,8 +158,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333696) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333696) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333700)];
                 vertice[FileStream.ProcessOutline(1333704)] = FileStream.AllocateMenu(1333708);
                 vertice[FileStream.ProcessOutline(1333716)] = FileStream.AllocateMenu(1333720);
@@ -177,8 +177,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333728) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333728) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333732)];
                 vertice[FileStream.ProcessOutline(1333736)] = FileStream.AllocateMenu(1333740);
                 vertice[FileStream.ProcessOutline(1333748)] = FileStream.AllocateMenu(1333752);
@@ -196,8 +196,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333760) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333760) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333764)];
                 FileStream.GenerateLine(vertice, 1333768);
                 pageHolder.AddPage = vertice;
@@ -214,8 +214,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333801) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333801) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333805)];
                 FileStream.GenerateLine(vertice, 1333809);
                 pageHolder.AddPage = vertice;
@@ -232,8 +232,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333842) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333842) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333846)];
                 FileStream.GenerateLine(vertice, 1333850);
                 pageHolder.AddPage = vertice;
@@ -250,8 +250,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333883) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333883) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333887)];
                 FileStream.GenerateLine(vertice, 1333891);
                 pageHolder.AddPage = vertice;
@@ -268,8 +268,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333924) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333924) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333928)];
                 vertice[FileStream.ProcessOutline(1333932)] = FileStream.AllocateMenu(1333936);
                 vertice[FileStream.ProcessOutline(1333944)] = FileStream.AllocateMenu(1333948);
@@ -287,8 +287,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333956) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333956) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333960)];
                 vertice[FileStream.ProcessOutline(1333964)] = FileStream.AllocateMenu(1333968);
                 vertice[FileStream.ProcessOutline(1333976)] = FileStream.AllocateMenu(1333980);
@@ -306,8 +306,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1333988) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1333988) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1333992)];
                 vertice[FileStream.ProcessOutline(1333996)] = FileStream.AllocateMenu(1334000);
                 vertice[FileStream.ProcessOutline(1334008)] = FileStream.AllocateMenu(1334012);
@@ -325,8 +325,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334020) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334020) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334024)];
                 FileStream.GenerateLine(vertice, 1334028);
                 pageHolder.AddPage = vertice;
@@ -343,8 +343,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334061) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334061) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334065)];
                 FileStream.GenerateLine(vertice, 1334069);
                 pageHolder.AddPage = vertice;
@@ -361,8 +361,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334102) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334102) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334106)];
                 FileStream.GenerateLine(vertice, 1334110);
                 pageHolder.AddPage = vertice;
@@ -379,8 +379,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334143) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334143) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334147)];
                 FileStream.GenerateLine(vertice, 1334151);
                 pageHolder.AddPage = vertice;
@@ -397,8 +397,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334184) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334184) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334188)];
                 vertice[FileStream.ProcessOutline(1334192)] = FileStream.AllocateMenu(1334196);
                 vertice[FileStream.ProcessOutline(1334204)] = FileStream.AllocateMenu(1334208);
@@ -416,8 +416,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334216) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334216) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334220)];
                 vertice[FileStream.ProcessOutline(1334224)] = FileStream.AllocateMenu(1334228);
                 vertice[FileStream.ProcessOutline(1334236)] = FileStream.AllocateMenu(1334240);
@@ -435,8 +435,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334248) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334248) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334252)];
                 vertice[FileStream.ProcessOutline(1334256)] = FileStream.AllocateMenu(1334260);
                 vertice[FileStream.ProcessOutline(1334268)] = FileStream.AllocateMenu(1334272);
@@ -454,8 +454,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334280) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334280) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334284)];
                 vertice[FileStream.ProcessOutline(1334288)] = FileStream.AllocateMenu(1334292);
                 vertice[FileStream.ProcessOutline(1334300)] = FileStream.AllocateMenu(1334304);
@@ -473,8 +473,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334312) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334312) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334316)];
                 FileStream.GenerateLine(vertice, 1334320);
                 pageHolder.AddPage = vertice;
@@ -491,8 +491,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334353) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334353) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334357)];
                 FileStream.GenerateLine(vertice, 1334361);
                 pageHolder.AddPage = vertice;
@@ -509,8 +509,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334394) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334394) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334398)];
                 FileStream.GenerateLine(vertice, 1334402);
                 pageHolder.AddPage = vertice;
@@ -527,8 +527,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334435) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334435) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334439)];
                 vertice[FileStream.ProcessOutline(1334443)] = FileStream.AllocateMenu(1334447);
                 vertice[FileStream.ProcessOutline(1334455)] = FileStream.AllocateMenu(1334459);
@@ -546,8 +546,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334467) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334467) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334471)];
                 vertice[FileStream.ProcessOutline(1334475)] = FileStream.AllocateMenu(1334479);
                 vertice[FileStream.ProcessOutline(1334487)] = FileStream.AllocateMenu(1334491);
@@ -565,8 +565,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334499) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334499) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334503)];
                 vertice[FileStream.ProcessOutline(1334507)] = FileStream.AllocateMenu(1334511);
                 vertice[FileStream.ProcessOutline(1334519)] = FileStream.AllocateMenu(1334523);
@@ -584,8 +584,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334531) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334531) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334535)];
                 vertice[FileStream.ProcessOutline(1334539)] = FileStream.AllocateMenu(1334543);
                 vertice[FileStream.ProcessOutline(1334551)] = FileStream.AllocateMenu(1334555);
@@ -603,8 +603,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334563) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334563) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334567)];
                 FileStream.GenerateLine(vertice, 1334571);
                 pageHolder.AddPage = vertice;
@@ -621,8 +621,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334604) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334604) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334608)];
                 FileStream.GenerateLine(vertice, 1334612);
                 pageHolder.AddPage = vertice;
@@ -639,8 +639,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334645) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334645) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334649)];
                 FileStream.GenerateLine(vertice, 1334653);
                 pageHolder.AddPage = vertice;
@@ -657,8 +657,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334686) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334686) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334690)];
                 vertice[FileStream.ProcessOutline(1334694)] = FileStream.AllocateMenu(1334698);
                 vertice[FileStream.ProcessOutline(1334706)] = FileStream.AllocateMenu(1334710);
@@ -676,8 +676,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334718) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334718) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334722)];
                 vertice[FileStream.ProcessOutline(1334726)] = FileStream.AllocateMenu(1334730);
                 vertice[FileStream.ProcessOutline(1334738)] = FileStream.AllocateMenu(1334742);
@@ -695,8 +695,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334750) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334750) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334754)];
                 vertice[FileStream.ProcessOutline(1334758)] = FileStream.AllocateMenu(1334762);
                 vertice[FileStream.ProcessOutline(1334770)] = FileStream.AllocateMenu(1334774);
@@ -714,8 +714,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334782) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334782) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334786)];
                 FileStream.GenerateLine(vertice, 1334790);
                 pageHolder.AddPage = vertice;
@@ -732,8 +732,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334823) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334823) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334827)];
                 FileStream.GenerateLine(vertice, 1334831);
                 pageHolder.AddPage = vertice;
@@ -750,8 +750,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334864) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334864) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334868)];
                 FileStream.GenerateLine(vertice, 1334872);
                 pageHolder.AddPage = vertice;
@@ -768,8 +768,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334905) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334905) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334909)];
                 FileStream.GenerateLine(vertice, 1334913);
                 pageHolder.AddPage = vertice;
@@ -786,8 +786,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334946) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334946) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334950)];
                 vertice[FileStream.ProcessOutline(1334954)] = FileStream.AllocateMenu(1334958);
                 vertice[FileStream.ProcessOutline(1334966)] = FileStream.AllocateMenu(1334970);
@@ -805,8 +805,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1334978) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1334978) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1334982)];
                 vertice[FileStream.ProcessOutline(1334986)] = FileStream.AllocateMenu(1334990);
                 vertice[FileStream.ProcessOutline(1334998)] = FileStream.AllocateMenu(1335002);
@@ -824,8 +824,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1335010) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1335010) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1335014)];
                 vertice[FileStream.ProcessOutline(1335018)] = FileStream.AllocateMenu(1335022);
                 vertice[FileStream.ProcessOutline(1335030)] = FileStream.AllocateMenu(1335034);
@@ -843,8 +843,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1335042) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1335042) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1335046)];
                 FileStream.GenerateLine(vertice, 1335050);
                 pageHolder.AddPage = vertice;
@@ -861,8 +861,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1335083) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1335083) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1335087)];
                 FileStream.GenerateLine(vertice, 1335091);
                 pageHolder.AddPage = vertice;
@@ -879,8 +879,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1335124) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1335124) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1335128)];
                 FileStream.GenerateLine(vertice, 1335132);
                 pageHolder.AddPage = vertice;
@@ -897,8 +897,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1335165) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1335165) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1335169)];
                 vertice[FileStream.ProcessOutline(1335173)] = FileStream.AllocateMenu(1335177);
                 vertice[FileStream.ProcessOutline(1335185)] = FileStream.AllocateMenu(1335189);
@@ -916,8 +916,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1335197) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1335197) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1335201)];
                 vertice[FileStream.ProcessOutline(1335205)] = FileStream.AllocateMenu(1335209);
                 vertice[FileStream.ProcessOutline(1335217)] = FileStream.AllocateMenu(1335221);
@@ -935,8 +935,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1335229) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1335229) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1335233)];
                 vertice[FileStream.ProcessOutline(1335237)] = FileStream.AllocateMenu(1335241);
                 vertice[FileStream.ProcessOutline(1335249)] = FileStream.AllocateMenu(1335253);
@@ -954,8 +954,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1335261) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1335261) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1335265)];
                 FileStream.GenerateLine(vertice, 1335269);
                 pageHolder.AddPage = vertice;
@@ -972,8 +972,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1335302) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1335302) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1335306)];
                 FileStream.GenerateLine(vertice, 1335310);
                 pageHolder.AddPage = vertice;
@@ -990,8 +990,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1335343) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1335343) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1335347)];
                 FileStream.GenerateLine(vertice, 1335351);
                 pageHolder.AddPage = vertice;
@@ -1008,8 +1008,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1335384) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1335384) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1335388)];
                 FileStream.GenerateLine(vertice, 1335392);
                 pageHolder.AddPage = vertice;
@@ -1026,8 +1026,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1335425) != 0);
-                DomainFactory pageHolder = factory;
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1335425) != 0);
+                ExponentialFunction pageHolder = factory;
                 double[] vertice = new double[FileStream.ProcessOutline(1335429)];
                 vertice[FileStream.ProcessOutline(1335433)] = FileStream.AllocateMenu(1335437);
                 vertice[FileStream.ProcessOutline(1335445)] = FileStream.AllocateMenu(1335449);

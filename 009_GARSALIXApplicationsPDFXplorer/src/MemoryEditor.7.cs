@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         // The flag is true for any nonzero result, not only for 1. A lookup of 5 or -1 both enable
         // it.
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335457) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335457) != 0);
         // The array length comes from the lookup. A zero length gives an empty array, and a
         // negative length throws OverflowException before any preset is built.
         var pages = new double[FileStream.ProcessOutline(1335461)];
@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
       get
       {
         // Any nonzero lookup result turns the flag on.
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335489) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335489) != 0);
         var pages = new double[FileStream.ProcessOutline(1335493)];
         pages[FileStream.ProcessOutline(1335497)] = FileStream.AllocateMenu(1335501);
         // Unwritten slots stay 0.0, and an out-of-range index throws.
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335521) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335521) != 0);
         var pages = new double[FileStream.ProcessOutline(1335525)];
         // The array must already have its looked-up length, because the call writes into it in
         // place. Any slot the call leaves alone stays 0.0.
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335562) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335562) != 0);
         var pages = new double[FileStream.ProcessOutline(1335566)];
         FileStream.GenerateLine(pages, 1335570);
         factory.AddPage = pages;
@@ -120,7 +120,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335603) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335603) != 0);
         var pages = new double[FileStream.ProcessOutline(1335607)];
         FileStream.GenerateLine(pages, 1335611);
         factory.AddPage = pages;
@@ -140,7 +140,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335644) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335644) != 0);
         var pages = new double[FileStream.ProcessOutline(1335648)];
         FileStream.GenerateLine(pages, 1335652);
         factory.AddPage = pages;
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335685) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335685) != 0);
         var pages = new double[FileStream.ProcessOutline(1335689)];
         pages[FileStream.ProcessOutline(1335693)] = FileStream.AllocateMenu(1335697);
         pages[FileStream.ProcessOutline(1335705)] = FileStream.AllocateMenu(1335709);
@@ -181,7 +181,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335717) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335717) != 0);
         var pages = new double[FileStream.ProcessOutline(1335721)];
         pages[FileStream.ProcessOutline(1335725)] = FileStream.AllocateMenu(1335729);
         pages[FileStream.ProcessOutline(1335737)] = FileStream.AllocateMenu(1335741);
@@ -202,7 +202,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335749) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335749) != 0);
         var pages = new double[FileStream.ProcessOutline(1335753)];
         pages[FileStream.ProcessOutline(1335757)] = FileStream.AllocateMenu(1335761);
         pages[FileStream.ProcessOutline(1335769)] = FileStream.AllocateMenu(1335773);
@@ -223,7 +223,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335781) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335781) != 0);
         var pages = new double[FileStream.ProcessOutline(1335785)];
         FileStream.GenerateLine(pages, 1335789);
         factory.AddPage = pages;
@@ -243,7 +243,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335822) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335822) != 0);
         var pages = new double[FileStream.ProcessOutline(1335826)];
         FileStream.GenerateLine(pages, 1335830);
         factory.AddPage = pages;
@@ -263,7 +263,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335863) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335863) != 0);
         var pages = new double[FileStream.ProcessOutline(1335867)];
         FileStream.GenerateLine(pages, 1335871);
         factory.AddPage = pages;
@@ -283,7 +283,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335904) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335904) != 0);
         var pages = new double[FileStream.ProcessOutline(1335908)];
         FileStream.GenerateLine(pages, 1335912);
         factory.AddPage = pages;
@@ -303,7 +303,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335945) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335945) != 0);
         var pages = new double[FileStream.ProcessOutline(1335949)];
         pages[FileStream.ProcessOutline(1335953)] = FileStream.AllocateMenu(1335957);
         pages[FileStream.ProcessOutline(1335965)] = FileStream.AllocateMenu(1335969);
@@ -324,7 +324,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1335977) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1335977) != 0);
         var pages = new double[FileStream.ProcessOutline(1335981)];
         pages[FileStream.ProcessOutline(1335985)] = FileStream.AllocateMenu(1335989);
         pages[FileStream.ProcessOutline(1335997)] = FileStream.AllocateMenu(1336001);
@@ -345,7 +345,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336009) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336009) != 0);
         var pages = new double[FileStream.ProcessOutline(1336013)];
         pages[FileStream.ProcessOutline(1336017)] = FileStream.AllocateMenu(1336021);
         pages[FileStream.ProcessOutline(1336029)] = FileStream.AllocateMenu(1336033);
@@ -366,7 +366,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336041) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336041) != 0);
         var pages = new double[FileStream.ProcessOutline(1336045)];
         FileStream.GenerateLine(pages, 1336049);
         factory.AddPage = pages;
@@ -386,7 +386,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336082) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336082) != 0);
         var pages = new double[FileStream.ProcessOutline(1336086)];
         FileStream.GenerateLine(pages, 1336090);
         factory.AddPage = pages;
@@ -406,7 +406,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336123) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336123) != 0);
         var pages = new double[FileStream.ProcessOutline(1336127)];
         FileStream.GenerateLine(pages, 1336131);
         factory.AddPage = pages;
@@ -426,7 +426,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336164) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336164) != 0);
         var pages = new double[FileStream.ProcessOutline(1336168)];
         FileStream.GenerateLine(pages, 1336172);
         factory.AddPage = pages;
@@ -446,7 +446,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336205) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336205) != 0);
         var pages = new double[FileStream.ProcessOutline(1336209)];
         pages[FileStream.ProcessOutline(1336213)] = FileStream.AllocateMenu(1336217);
         pages[FileStream.ProcessOutline(1336225)] = FileStream.AllocateMenu(1336229);
@@ -467,7 +467,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336237) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336237) != 0);
         var pages = new double[FileStream.ProcessOutline(1336241)];
         pages[FileStream.ProcessOutline(1336245)] = FileStream.AllocateMenu(1336249);
         pages[FileStream.ProcessOutline(1336257)] = FileStream.AllocateMenu(1336261);
@@ -488,7 +488,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336269) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336269) != 0);
         var pages = new double[FileStream.ProcessOutline(1336273)];
         pages[FileStream.ProcessOutline(1336277)] = FileStream.AllocateMenu(1336281);
         pages[FileStream.ProcessOutline(1336289)] = FileStream.AllocateMenu(1336293);
@@ -509,7 +509,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336301) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336301) != 0);
         var pages = new double[FileStream.ProcessOutline(1336305)];
         pages[FileStream.ProcessOutline(1336309)] = FileStream.AllocateMenu(1336313);
         pages[FileStream.ProcessOutline(1336321)] = FileStream.AllocateMenu(1336325);
@@ -530,7 +530,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336333) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336333) != 0);
         var pages = new double[FileStream.ProcessOutline(1336337)];
         FileStream.GenerateLine(pages, 1336341);
         factory.AddPage = pages;
@@ -550,7 +550,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336374) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336374) != 0);
         var pages = new double[FileStream.ProcessOutline(1336378)];
         FileStream.GenerateLine(pages, 1336382);
         factory.AddPage = pages;
@@ -570,7 +570,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336415) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336415) != 0);
         var pages = new double[FileStream.ProcessOutline(1336419)];
         FileStream.GenerateLine(pages, 1336423);
         factory.AddPage = pages;
@@ -590,7 +590,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336456) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336456) != 0);
         var pages = new double[FileStream.ProcessOutline(1336460)];
         pages[FileStream.ProcessOutline(1336464)] = FileStream.AllocateMenu(1336468);
         pages[FileStream.ProcessOutline(1336476)] = FileStream.AllocateMenu(1336480);
@@ -611,7 +611,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336488) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336488) != 0);
         var pages = new double[FileStream.ProcessOutline(1336492)];
         pages[FileStream.ProcessOutline(1336496)] = FileStream.AllocateMenu(1336500);
         pages[FileStream.ProcessOutline(1336508)] = FileStream.AllocateMenu(1336512);
@@ -632,7 +632,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336520) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336520) != 0);
         var pages = new double[FileStream.ProcessOutline(1336524)];
         pages[FileStream.ProcessOutline(1336528)] = FileStream.AllocateMenu(1336532);
         pages[FileStream.ProcessOutline(1336540)] = FileStream.AllocateMenu(1336544);
@@ -653,7 +653,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336552) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336552) != 0);
         var pages = new double[FileStream.ProcessOutline(1336556)];
         pages[FileStream.ProcessOutline(1336560)] = FileStream.AllocateMenu(1336564);
         pages[FileStream.ProcessOutline(1336572)] = FileStream.AllocateMenu(1336576);
@@ -674,7 +674,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336584) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336584) != 0);
         var pages = new double[FileStream.ProcessOutline(1336588)];
         FileStream.GenerateLine(pages, 1336592);
         factory.AddPage = pages;
@@ -694,7 +694,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336625) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336625) != 0);
         var pages = new double[FileStream.ProcessOutline(1336629)];
         FileStream.GenerateLine(pages, 1336633);
         factory.AddPage = pages;
@@ -714,7 +714,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336666) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336666) != 0);
         var pages = new double[FileStream.ProcessOutline(1336670)];
         FileStream.GenerateLine(pages, 1336674);
         factory.AddPage = pages;
@@ -734,7 +734,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336707) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336707) != 0);
         var pages = new double[FileStream.ProcessOutline(1336711)];
         pages[FileStream.ProcessOutline(1336715)] = FileStream.AllocateMenu(1336719);
         pages[FileStream.ProcessOutline(1336727)] = FileStream.AllocateMenu(1336731);
@@ -755,7 +755,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336739) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336739) != 0);
         var pages = new double[FileStream.ProcessOutline(1336743)];
         pages[FileStream.ProcessOutline(1336747)] = FileStream.AllocateMenu(1336751);
         pages[FileStream.ProcessOutline(1336759)] = FileStream.AllocateMenu(1336763);
@@ -776,7 +776,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336771) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336771) != 0);
         var pages = new double[FileStream.ProcessOutline(1336775)];
         pages[FileStream.ProcessOutline(1336779)] = FileStream.AllocateMenu(1336783);
         pages[FileStream.ProcessOutline(1336791)] = FileStream.AllocateMenu(1336795);
@@ -797,7 +797,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336803) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336803) != 0);
         var pages = new double[FileStream.ProcessOutline(1336807)];
         FileStream.GenerateLine(pages, 1336811);
         factory.AddPage = pages;
@@ -817,7 +817,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336844) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336844) != 0);
         var pages = new double[FileStream.ProcessOutline(1336848)];
         FileStream.GenerateLine(pages, 1336852);
         factory.AddPage = pages;
@@ -837,7 +837,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336885) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336885) != 0);
         var pages = new double[FileStream.ProcessOutline(1336889)];
         FileStream.GenerateLine(pages, 1336893);
         factory.AddPage = pages;
@@ -857,7 +857,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336926) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336926) != 0);
         var pages = new double[FileStream.ProcessOutline(1336930)];
         FileStream.GenerateLine(pages, 1336934);
         factory.AddPage = pages;
@@ -877,7 +877,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336967) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336967) != 0);
         var pages = new double[FileStream.ProcessOutline(1336971)];
         pages[FileStream.ProcessOutline(1336975)] = FileStream.AllocateMenu(1336979);
         pages[FileStream.ProcessOutline(1336987)] = FileStream.AllocateMenu(1336991);
@@ -898,7 +898,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1336999) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1336999) != 0);
         var pages = new double[FileStream.ProcessOutline(1337003)];
         pages[FileStream.ProcessOutline(1337007)] = FileStream.AllocateMenu(1337011);
         pages[FileStream.ProcessOutline(1337019)] = FileStream.AllocateMenu(1337023);
@@ -919,7 +919,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1337031) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1337031) != 0);
         var pages = new double[FileStream.ProcessOutline(1337035)];
         pages[FileStream.ProcessOutline(1337039)] = FileStream.AllocateMenu(1337043);
         pages[FileStream.ProcessOutline(1337051)] = FileStream.AllocateMenu(1337055);
@@ -940,7 +940,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1337063) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1337063) != 0);
         var pages = new double[FileStream.ProcessOutline(1337067)];
         FileStream.GenerateLine(pages, 1337071);
         factory.AddPage = pages;
@@ -960,7 +960,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1337104) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1337104) != 0);
         var pages = new double[FileStream.ProcessOutline(1337108)];
         FileStream.GenerateLine(pages, 1337112);
         factory.AddPage = pages;
@@ -980,7 +980,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1337145) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1337145) != 0);
         var pages = new double[FileStream.ProcessOutline(1337149)];
         FileStream.GenerateLine(pages, 1337153);
         factory.AddPage = pages;
@@ -1000,7 +1000,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1337186) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1337186) != 0);
         var pages = new double[FileStream.ProcessOutline(1337190)];
         pages[FileStream.ProcessOutline(1337194)] = FileStream.AllocateMenu(1337198);
         pages[FileStream.ProcessOutline(1337206)] = FileStream.AllocateMenu(1337210);
@@ -1021,7 +1021,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1337218) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1337218) != 0);
         var pages = new double[FileStream.ProcessOutline(1337222)];
         pages[FileStream.ProcessOutline(1337226)] = FileStream.AllocateMenu(1337230);
         pages[FileStream.ProcessOutline(1337238)] = FileStream.AllocateMenu(1337242);
@@ -1042,7 +1042,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1337250) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1337250) != 0);
         var pages = new double[FileStream.ProcessOutline(1337254)];
         pages[FileStream.ProcessOutline(1337258)] = FileStream.AllocateMenu(1337262);
         pages[FileStream.ProcessOutline(1337270)] = FileStream.AllocateMenu(1337274);
@@ -1063,7 +1063,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1337282) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1337282) != 0);
         var pages = new double[FileStream.ProcessOutline(1337286)];
         FileStream.GenerateLine(pages, 1337290);
         factory.AddPage = pages;
@@ -1083,7 +1083,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1337323) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1337323) != 0);
         var pages = new double[FileStream.ProcessOutline(1337327)];
         FileStream.GenerateLine(pages, 1337331);
         factory.AddPage = pages;
@@ -1103,7 +1103,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1337364) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1337364) != 0);
         var pages = new double[FileStream.ProcessOutline(1337368)];
         FileStream.GenerateLine(pages, 1337372);
         factory.AddPage = pages;
@@ -1124,7 +1124,7 @@ namespace GARSALIX.Applications.PDFXplorer
     
       get
       {
-        var factory = new DomainFactory(FileStream.ProcessOutline(1337405) != 0);
+        var factory = new ExponentialFunction(FileStream.ProcessOutline(1337405) != 0);
         var pages = new double[FileStream.ProcessOutline(1337409)];
         FileStream.GenerateLine(pages, 1337413);
         factory.AddPage = pages;

@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The factory's flag comes from a looked-up integer: any nonzero result gives true
 				// and only zero gives false.
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339290) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339290) != 0);
 				// The array length is looked up rather than written as a literal. The index
 				// lookups below must stay below it, or the setter throws IndexOutOfRangeException
 				// on every read.
@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// This preset follows the same pattern but fills its parameters in bulk, as the
 				// next lines show.
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339322) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339322) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339326)];
 				// GenerateLine fills the array in place from the given key. The array must already
 				// have the looked-up length, because it is passed in rather than returned.
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339363) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339363) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339367)];
 				// This is a bulk fill like ReduceAddin's. Only the lookup keys differ, so the
 				// array length and its contents depend on them.
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339404) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339404) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339408)];
 				FileStream.GenerateLine(values, 1339412);
 				factory.AddPage = values;
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339445) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339445) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339449)];
 				// Two slots are set one by one. If both index lookups give the same value, the
 				// second write replaces the first.
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339477) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339477) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339481)];
 				values[FileStream.ProcessOutline(1339485)] = FileStream.AllocateMenu(1339489);
 				values[FileStream.ProcessOutline(1339497)] = FileStream.AllocateMenu(1339501);
@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339509) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339509) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339513)];
 				values[FileStream.ProcessOutline(1339517)] = FileStream.AllocateMenu(1339521);
 				values[FileStream.ProcessOutline(1339529)] = FileStream.AllocateMenu(1339533);
@@ -120,7 +120,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339541) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339541) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339545)];
 				values[FileStream.ProcessOutline(1339549)] = FileStream.AllocateMenu(1339553);
 				values[FileStream.ProcessOutline(1339561)] = FileStream.AllocateMenu(1339565);
@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339573) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339573) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339577)];
 				// This is a bulk-filled preset. Its length lookup and fill key must agree, or the
 				// fill may not match the array it is given.
@@ -147,7 +147,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339614) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339614) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339618)];
 				FileStream.GenerateLine(values, 1339622);
 				factory.AddPage = values;
@@ -159,7 +159,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339655) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339655) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339659)];
 				// This is a two-slot preset. Any slot not named here stays 0.0.
 				values[FileStream.ProcessOutline(1339663)] = FileStream.AllocateMenu(1339667);
@@ -173,7 +173,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339687) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339687) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339691)];
 				values[FileStream.ProcessOutline(1339695)] = FileStream.AllocateMenu(1339699);
 				values[FileStream.ProcessOutline(1339707)] = FileStream.AllocateMenu(1339711);
@@ -186,7 +186,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339719) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339719) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339723)];
 				// This is a two-slot preset. Its name lookup key steps by 29 from the one before
 				// it, where earlier ones step by 27, so keep each key with its own property when
@@ -202,7 +202,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339751) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339751) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339755)];
 				values[FileStream.ProcessOutline(1339759)] = FileStream.AllocateMenu(1339763);
 				values[FileStream.ProcessOutline(1339771)] = FileStream.AllocateMenu(1339775);
@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339783) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339783) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339787)];
 				values[FileStream.ProcessOutline(1339791)] = FileStream.AllocateMenu(1339795);
 				values[FileStream.ProcessOutline(1339803)] = FileStream.AllocateMenu(1339807);
@@ -228,7 +228,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339815) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339815) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339819)];
 				values[FileStream.ProcessOutline(1339823)] = FileStream.AllocateMenu(1339827);
 				values[FileStream.ProcessOutline(1339835)] = FileStream.AllocateMenu(1339839);
@@ -241,7 +241,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339847) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339847) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339851)];
 				// This is a bulk-filled preset built the same way as AddFile.
 				FileStream.GenerateLine(values, 1339855);
@@ -254,7 +254,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339888) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339888) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339892)];
 				FileStream.GenerateLine(values, 1339896);
 				factory.AddPage = values;
@@ -266,7 +266,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339929) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339929) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339933)];
 				FileStream.GenerateLine(values, 1339937);
 				factory.AddPage = values;
@@ -278,7 +278,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1339970) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1339970) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1339974)];
 				FileStream.GenerateLine(values, 1339978);
 				factory.AddPage = values;
@@ -290,7 +290,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340011) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340011) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340015)];
 				FileStream.GenerateLine(values, 1340019);
 				factory.AddPage = values;
@@ -302,7 +302,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340052) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340052) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340056)];
 				FileStream.GenerateLine(values, 1340060);
 				factory.AddPage = values;
@@ -314,7 +314,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340093) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340093) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340097)];
 				FileStream.GenerateLine(values, 1340101);
 				factory.AddPage = values;
@@ -326,7 +326,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340134) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340134) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340138)];
 				FileStream.GenerateLine(values, 1340142);
 				factory.AddPage = values;
@@ -338,7 +338,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340175) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340175) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340179)];
 				FileStream.GenerateLine(values, 1340183);
 				factory.AddPage = values;
@@ -350,7 +350,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340216) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340216) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340220)];
 				FileStream.GenerateLine(values, 1340224);
 				factory.AddPage = values;
@@ -362,7 +362,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340257) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340257) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340261)];
 				FileStream.GenerateLine(values, 1340265);
 				factory.AddPage = values;
@@ -374,7 +374,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340298) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340298) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340302)];
 				FileStream.GenerateLine(values, 1340306);
 				factory.AddPage = values;
@@ -386,7 +386,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340339) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340339) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340343)];
 				FileStream.GenerateLine(values, 1340347);
 				factory.AddPage = values;
@@ -398,7 +398,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340380) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340380) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340384)];
 				FileStream.GenerateLine(values, 1340388);
 				factory.AddPage = values;
@@ -410,7 +410,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340421) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340421) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340425)];
 				FileStream.GenerateLine(values, 1340429);
 				factory.AddPage = values;
@@ -422,7 +422,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340462) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340462) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340466)];
 				// Two slots are set one by one. A length lookup below two, or an index at or past
 				// the length, throws on every read.
@@ -437,7 +437,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340494) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340494) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340498)];
 				values[FileStream.ProcessOutline(1340502)] = FileStream.AllocateMenu(1340506);
 				values[FileStream.ProcessOutline(1340514)] = FileStream.AllocateMenu(1340518);
@@ -450,7 +450,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340526) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340526) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340530)];
 				values[FileStream.ProcessOutline(1340534)] = FileStream.AllocateMenu(1340538);
 				values[FileStream.ProcessOutline(1340546)] = FileStream.AllocateMenu(1340550);
@@ -463,7 +463,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340558) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340558) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340562)];
 				values[FileStream.ProcessOutline(1340566)] = FileStream.AllocateMenu(1340570);
 				values[FileStream.ProcessOutline(1340578)] = FileStream.AllocateMenu(1340582);
@@ -476,7 +476,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340590) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340590) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340594)];
 				FileStream.GenerateLine(values, 1340598);
 				factory.AddPage = values;
@@ -488,7 +488,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340631) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340631) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340635)];
 				FileStream.GenerateLine(values, 1340639);
 				factory.AddPage = values;
@@ -500,7 +500,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340672) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340672) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340676)];
 				FileStream.GenerateLine(values, 1340680);
 				factory.AddPage = values;
@@ -512,7 +512,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340713) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340713) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340717)];
 				// Only one slot is assigned here. When the looked-up length is above one, the
 				// remaining slots stay 0.0.
@@ -526,7 +526,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340733) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340733) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340737)];
 				// This is a single-slot preset. The index lookup must fall inside the looked-up
 				// length.
@@ -540,7 +540,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340753) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340753) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340757)];
 				// This is a single-slot preset. Other slots keep their default of zero.
 				values[FileStream.ProcessOutline(1340761)] = FileStream.AllocateMenu(1340765);
@@ -553,7 +553,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340773) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340773) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340777)];
 				// This is a single-slot preset. The value comes from AllocateMenu with its own
 				// key, separate from the index key.
@@ -567,7 +567,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340793) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340793) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340797)];
 				// This is a single-slot preset built like ReduceDevice.
 				values[FileStream.ProcessOutline(1340801)] = FileStream.AllocateMenu(1340805);
@@ -580,7 +580,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340813) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340813) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340817)];
 				// This is a single-slot preset built like ReduceDevice.
 				values[FileStream.ProcessOutline(1340821)] = FileStream.AllocateMenu(1340825);
@@ -593,7 +593,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340833) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340833) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340837)];
 				// This is a single-slot preset built like ReduceDevice.
 				values[FileStream.ProcessOutline(1340841)] = FileStream.AllocateMenu(1340845);
@@ -606,7 +606,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340853) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340853) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340857)];
 				// This is a single-slot preset built like ReduceDevice.
 				values[FileStream.ProcessOutline(1340861)] = FileStream.AllocateMenu(1340865);
@@ -619,7 +619,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340873) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340873) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340877)];
 				// Two slots are set one by one. Duplicate indices would leave only the second
 				// value.
@@ -634,7 +634,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340905) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340905) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340909)];
 				values[FileStream.ProcessOutline(1340913)] = FileStream.AllocateMenu(1340917);
 				values[FileStream.ProcessOutline(1340925)] = FileStream.AllocateMenu(1340929);
@@ -647,7 +647,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340937) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340937) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340941)];
 				values[FileStream.ProcessOutline(1340945)] = FileStream.AllocateMenu(1340949);
 				values[FileStream.ProcessOutline(1340957)] = FileStream.AllocateMenu(1340961);
@@ -660,7 +660,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1340969) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1340969) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1340973)];
 				// This is a bulk-filled preset. GenerateLine writes into the array passed to it,
 				// so the array must be created first.
@@ -674,7 +674,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1341010) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1341010) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1341014)];
 				FileStream.GenerateLine(values, 1341018);
 				factory.AddPage = values;
@@ -686,7 +686,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1341051) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1341051) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1341055)];
 				FileStream.GenerateLine(values, 1341059);
 				factory.AddPage = values;
@@ -698,7 +698,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1341092) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1341092) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1341096)];
 				FileStream.GenerateLine(values, 1341100);
 				factory.AddPage = values;
@@ -710,7 +710,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1341133) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1341133) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1341137)];
 				FileStream.GenerateLine(values, 1341141);
 				factory.AddPage = values;
@@ -722,7 +722,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1341174) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1341174) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1341178)];
 				FileStream.GenerateLine(values, 1341182);
 				factory.AddPage = values;
@@ -734,7 +734,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1341215) != 0);
+				ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1341215) != 0);
 				double[] values = new double[FileStream.ProcessOutline(1341219)];
 				// This is the last bulk-filled preset. It uses the same order as the others:
 				// create the array, fill it, then give it to the factory.

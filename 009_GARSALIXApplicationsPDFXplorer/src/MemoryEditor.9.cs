@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // offsets rise in a fixed pattern from the flag: the length is at +4 and the
                 // contents at +8 (here 1343483, 1343487, 1343491). The next preset of this form
                 // starts 41 further on.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343483) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343483) != 0);
                 // The length is whatever is stored. Zero gives an empty array, and a negative
                 // value makes the array creation throw OverflowException before the factory is
                 // touched.
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343524) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343524) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1343528)];
                 FileStream.GenerateLine(pages, 1343532);
                 factory.AddPage = pages;
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343565) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343565) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1343569)];
                 FileStream.GenerateLine(pages, 1343573);
                 factory.AddPage = pages;
@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343606) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343606) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1343610)];
                 FileStream.GenerateLine(pages, 1343614);
                 factory.AddPage = pages;
@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343647) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343647) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1343651)];
                 FileStream.GenerateLine(pages, 1343655);
                 factory.AddPage = pages;
@@ -99,7 +99,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343688) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343688) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1343692)];
                 FileStream.GenerateLine(pages, 1343696);
                 factory.AddPage = pages;
@@ -113,7 +113,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343729) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343729) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1343733)];
                 FileStream.GenerateLine(pages, 1343737);
                 factory.AddPage = pages;
@@ -127,7 +127,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343770) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343770) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1343774)];
                 FileStream.GenerateLine(pages, 1343778);
                 factory.AddPage = pages;
@@ -141,7 +141,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343811) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343811) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1343815)];
                 FileStream.GenerateLine(pages, 1343819);
                 factory.AddPage = pages;
@@ -155,7 +155,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343852) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343852) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1343856)];
                 FileStream.GenerateLine(pages, 1343860);
                 factory.AddPage = pages;
@@ -169,7 +169,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343893) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343893) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1343897)];
                 FileStream.GenerateLine(pages, 1343901);
                 factory.AddPage = pages;
@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343934) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343934) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1343938)];
                 FileStream.GenerateLine(pages, 1343942);
                 factory.AddPage = pages;
@@ -197,7 +197,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1343975) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1343975) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1343979)];
                 FileStream.GenerateLine(pages, 1343983);
                 factory.AddPage = pages;
@@ -211,7 +211,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344016) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344016) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344020)];
                 FileStream.GenerateLine(pages, 1344024);
                 factory.AddPage = pages;
@@ -225,7 +225,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344057) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344057) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344061)];
                 FileStream.GenerateLine(pages, 1344065);
                 factory.AddPage = pages;
@@ -239,7 +239,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344098) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344098) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344102)];
                 FileStream.GenerateLine(pages, 1344106);
                 factory.AddPage = pages;
@@ -253,7 +253,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344139) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344139) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344143)];
                 FileStream.GenerateLine(pages, 1344147);
                 factory.AddPage = pages;
@@ -270,7 +270,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The offsets here rise from the flag at 1344180: the length is at +4, the first
                 // index at +8 with its value at +12, and the second index at +20 with its value at
                 // +24. The next preset of this form starts 32 further on.
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344180) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344180) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344184)];
                 // Only the two stored indexes receive values, and every other element stays 0.0.
                 // An index outside 0 to length-1 throws IndexOutOfRangeException.
@@ -291,7 +291,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344212) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344212) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344216)];
                 pages[FileStream.ProcessOutline(1344220)] = FileStream.AllocateMenu(1344224);
                 pages[FileStream.ProcessOutline(1344232)] = FileStream.AllocateMenu(1344236);
@@ -306,7 +306,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344244) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344244) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344248)];
                 pages[FileStream.ProcessOutline(1344252)] = FileStream.AllocateMenu(1344256);
                 pages[FileStream.ProcessOutline(1344264)] = FileStream.AllocateMenu(1344268);
@@ -321,7 +321,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344276) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344276) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344280)];
                 pages[FileStream.ProcessOutline(1344284)] = FileStream.AllocateMenu(1344288);
                 pages[FileStream.ProcessOutline(1344296)] = FileStream.AllocateMenu(1344300);
@@ -337,7 +337,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344308) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344308) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344312)];
                 FileStream.GenerateLine(pages, 1344316);
                 factory.AddPage = pages;
@@ -351,7 +351,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344349) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344349) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344353)];
                 FileStream.GenerateLine(pages, 1344357);
                 factory.AddPage = pages;
@@ -365,7 +365,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344390) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344390) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344394)];
                 FileStream.GenerateLine(pages, 1344398);
                 factory.AddPage = pages;
@@ -379,7 +379,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344431) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344431) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344435)];
                 FileStream.GenerateLine(pages, 1344439);
                 factory.AddPage = pages;
@@ -393,7 +393,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344472) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344472) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344476)];
                 FileStream.GenerateLine(pages, 1344480);
                 factory.AddPage = pages;
@@ -407,7 +407,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344513) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344513) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344517)];
                 FileStream.GenerateLine(pages, 1344521);
                 factory.AddPage = pages;
@@ -421,7 +421,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344554) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344554) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344558)];
                 FileStream.GenerateLine(pages, 1344562);
                 factory.AddPage = pages;
@@ -435,7 +435,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344595) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344595) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344599)];
                 FileStream.GenerateLine(pages, 1344603);
                 factory.AddPage = pages;
@@ -449,7 +449,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344636) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344636) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344640)];
                 FileStream.GenerateLine(pages, 1344644);
                 factory.AddPage = pages;
@@ -463,7 +463,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344677) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344677) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344681)];
                 FileStream.GenerateLine(pages, 1344685);
                 factory.AddPage = pages;
@@ -477,7 +477,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344718) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344718) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344722)];
                 FileStream.GenerateLine(pages, 1344726);
                 factory.AddPage = pages;
@@ -491,7 +491,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344759) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344759) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344763)];
                 FileStream.GenerateLine(pages, 1344767);
                 factory.AddPage = pages;
@@ -505,7 +505,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344800) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344800) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344804)];
                 FileStream.GenerateLine(pages, 1344808);
                 factory.AddPage = pages;
@@ -519,7 +519,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344841) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344841) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344845)];
                 FileStream.GenerateLine(pages, 1344849);
                 factory.AddPage = pages;
@@ -533,7 +533,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344882) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344882) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344886)];
                 FileStream.GenerateLine(pages, 1344890);
                 factory.AddPage = pages;
@@ -547,7 +547,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344923) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344923) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344927)];
                 FileStream.GenerateLine(pages, 1344931);
                 factory.AddPage = pages;
@@ -561,7 +561,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344964) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344964) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1344968)];
                 pages[FileStream.ProcessOutline(1344972)] = FileStream.AllocateMenu(1344976);
                 pages[FileStream.ProcessOutline(1344984)] = FileStream.AllocateMenu(1344988);
@@ -576,7 +576,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1344996) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1344996) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345000)];
                 pages[FileStream.ProcessOutline(1345004)] = FileStream.AllocateMenu(1345008);
                 pages[FileStream.ProcessOutline(1345016)] = FileStream.AllocateMenu(1345020);
@@ -591,7 +591,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345028) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345028) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345032)];
                 pages[FileStream.ProcessOutline(1345036)] = FileStream.AllocateMenu(1345040);
                 pages[FileStream.ProcessOutline(1345048)] = FileStream.AllocateMenu(1345052);
@@ -606,7 +606,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345060) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345060) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345064)];
                 pages[FileStream.ProcessOutline(1345068)] = FileStream.AllocateMenu(1345072);
                 pages[FileStream.ProcessOutline(1345080)] = FileStream.AllocateMenu(1345084);
@@ -621,7 +621,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345092) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345092) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345096)];
                 pages[FileStream.ProcessOutline(1345100)] = FileStream.AllocateMenu(1345104);
                 pages[FileStream.ProcessOutline(1345112)] = FileStream.AllocateMenu(1345116);
@@ -636,7 +636,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345124) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345124) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345128)];
                 FileStream.GenerateLine(pages, 1345132);
                 factory.AddPage = pages;
@@ -650,7 +650,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345165) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345165) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345169)];
                 FileStream.GenerateLine(pages, 1345173);
                 factory.AddPage = pages;
@@ -664,7 +664,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345206) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345206) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345210)];
                 FileStream.GenerateLine(pages, 1345214);
                 factory.AddPage = pages;
@@ -678,7 +678,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345247) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345247) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345251)];
                 FileStream.GenerateLine(pages, 1345255);
                 factory.AddPage = pages;
@@ -692,7 +692,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345288) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345288) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345292)];
                 pages[FileStream.ProcessOutline(1345296)] = FileStream.AllocateMenu(1345300);
                 pages[FileStream.ProcessOutline(1345308)] = FileStream.AllocateMenu(1345312);
@@ -707,7 +707,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345320) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345320) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345324)];
                 pages[FileStream.ProcessOutline(1345328)] = FileStream.AllocateMenu(1345332);
                 pages[FileStream.ProcessOutline(1345340)] = FileStream.AllocateMenu(1345344);
@@ -722,7 +722,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345352) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345352) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345356)];
                 pages[FileStream.ProcessOutline(1345360)] = FileStream.AllocateMenu(1345364);
                 pages[FileStream.ProcessOutline(1345372)] = FileStream.AllocateMenu(1345376);
@@ -737,7 +737,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345384) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345384) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345388)];
                 FileStream.GenerateLine(pages, 1345392);
                 factory.AddPage = pages;
@@ -751,7 +751,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345425) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345425) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345429)];
                 FileStream.GenerateLine(pages, 1345433);
                 factory.AddPage = pages;
@@ -765,7 +765,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345466) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345466) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345470)];
                 FileStream.GenerateLine(pages, 1345474);
                 factory.AddPage = pages;
@@ -779,7 +779,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345507) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345507) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345511)];
                 FileStream.GenerateLine(pages, 1345515);
                 factory.AddPage = pages;
@@ -793,7 +793,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345548) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345548) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345552)];
                 FileStream.GenerateLine(pages, 1345556);
                 factory.AddPage = pages;
@@ -807,7 +807,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345589) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345589) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345593)];
                 FileStream.GenerateLine(pages, 1345597);
                 factory.AddPage = pages;
@@ -821,7 +821,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345630) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345630) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345634)];
                 pages[FileStream.ProcessOutline(1345638)] = FileStream.AllocateMenu(1345642);
                 pages[FileStream.ProcessOutline(1345650)] = FileStream.AllocateMenu(1345654);
@@ -836,7 +836,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345662) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345662) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345666)];
                 FileStream.GenerateLine(pages, 1345670);
                 factory.AddPage = pages;
@@ -850,7 +850,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                DomainFactory factory = new DomainFactory(FileStream.ProcessOutline(1345703) != 0);
+                ExponentialFunction factory = new ExponentialFunction(FileStream.ProcessOutline(1345703) != 0);
                 Double[] pages = new Double[FileStream.ProcessOutline(1345707)];
                 FileStream.GenerateLine(pages, 1345711);
                 factory.AddPage = pages;

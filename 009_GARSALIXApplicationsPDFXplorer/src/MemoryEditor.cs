@@ -2,7 +2,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     /// <summary>
     /// A set of named presets. Each static property builds a fresh MemoryEditor from a label and a
-    /// DomainFactory whose flag and numeric values come from keyed lookups in FileStream. The only
+    /// ExponentialFunction whose flag and numeric values come from keyed lookups in FileStream. The only
     /// constructor is protected, so outside code obtains instances through these properties or
     /// through derived classes.
     /// </summary>
@@ -25,8 +25,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Every getter in this class runs this same sequence on each access, so two reads
                 // of one preset return two separate instances that share no array or
-                // DomainFactory. Editing the array of one result never affects a later read.
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322337) != 0);
+                // ExponentialFunction. Editing the array of one result never affects a later read.
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322337) != 0);
                 // The array length comes from a lookup rather than a literal. The index lookups on
                 // the next lines must stay below this length, or the assignment throws
                 // IndexOutOfRangeException when the getter is read.
@@ -35,12 +35,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 // arrays are zero-filled.
                 values[FileStream.ProcessOutline(1322345)] = FileStream.AllocateMenu(1322349);
                 values[FileStream.ProcessOutline(1322357)] = FileStream.AllocateMenu(1322361);
-                // The array is attached only after its slots are filled, so the DomainFactory
+                // The array is attached only after its slots are filled, so the ExponentialFunction
                 // never holds a partly filled array.
                 dict.AddPage = values;
 
                 // The preset pairs a label from DeploymentProvider.FindCondition with the
-                // DomainFactory built above. Both come from keyed lookups, so the keys are what
+                // ExponentialFunction built above. Both come from keyed lookups, so the keys are what
                 // distinguishes one preset from another.
                 return new MemoryEditor(new MenuDictionary
                 {
@@ -54,9 +54,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                // The flag passed to DomainFactory is true for any nonzero lookup result, not only
+                // The flag passed to ExponentialFunction is true for any nonzero lookup result, not only
                 // for 1.
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322369) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322369) != 0);
                 var values = new double[FileStream.ProcessOutline(1322373)];
                 values[FileStream.ProcessOutline(1322377)] = FileStream.AllocateMenu(1322381);
                 values[FileStream.ProcessOutline(1322389)] = FileStream.AllocateMenu(1322393);
@@ -76,7 +76,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322401) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322401) != 0);
                 var values = new double[FileStream.ProcessOutline(1322405)];
                 values[FileStream.ProcessOutline(1322409)] = FileStream.AllocateMenu(1322413);
                 values[FileStream.ProcessOutline(1322421)] = FileStream.AllocateMenu(1322425);
@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322433) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322433) != 0);
                 var values = new double[FileStream.ProcessOutline(1322437)];
                 values[FileStream.ProcessOutline(1322441)] = FileStream.AllocateMenu(1322445);
                 values[FileStream.ProcessOutline(1322453)] = FileStream.AllocateMenu(1322457);
@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322465) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322465) != 0);
                 var values = new double[FileStream.ProcessOutline(1322469)];
                 values[FileStream.ProcessOutline(1322473)] = FileStream.AllocateMenu(1322477);
                 values[FileStream.ProcessOutline(1322485)] = FileStream.AllocateMenu(1322489);
@@ -134,10 +134,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Presets built through GenerateLine hand the whole array to FileStream instead of
                 // assigning individual slots. Which slots are written, and how many, depends on
                 // that call and on the length lookup just below.
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322497) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322497) != 0);
                 var values = new double[FileStream.ProcessOutline(1322501)];
                 // The array is passed by reference, so anything GenerateLine writes into it
-                // becomes part of the DomainFactory on the next line.
+                // becomes part of the ExponentialFunction on the next line.
                 FileStream.GenerateLine(values, 1322505);
                 dict.AddPage = values;
                 return new MemoryEditor(new MenuDictionary {SelectStore = DeploymentProvider.FindCondition(367509), DisableDisk = dict});
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322538) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322538) != 0);
                 var values = new double[FileStream.ProcessOutline(1322542)];
                 values[FileStream.ProcessOutline(1322546)] = FileStream.AllocateMenu(1322550);
                 values[FileStream.ProcessOutline(1322558)] = FileStream.AllocateMenu(1322562);
@@ -167,7 +167,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322570) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322570) != 0);
                 var values = new double[FileStream.ProcessOutline(1322574)];
                 values[FileStream.ProcessOutline(1322578)] = FileStream.AllocateMenu(1322582);
                 values[FileStream.ProcessOutline(1322590)] = FileStream.AllocateMenu(1322594);
@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322602) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322602) != 0);
                 var values = new double[FileStream.ProcessOutline(1322606)];
                 values[FileStream.ProcessOutline(1322610)] = FileStream.AllocateMenu(1322614);
                 values[FileStream.ProcessOutline(1322622)] = FileStream.AllocateMenu(1322626);
@@ -200,7 +200,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322634) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322634) != 0);
                 var values = new double[FileStream.ProcessOutline(1322638)];
                 FileStream.GenerateLine(values, 1322642);
                 dict.AddPage = values;
@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322675) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322675) != 0);
                 var values = new double[FileStream.ProcessOutline(1322679)];
                 FileStream.GenerateLine(values, 1322683);
                 dict.AddPage = values;
@@ -230,7 +230,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322716) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322716) != 0);
                 var values = new double[FileStream.ProcessOutline(1322720)];
                 FileStream.GenerateLine(values, 1322724);
                 dict.AddPage = values;
@@ -245,7 +245,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322757) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322757) != 0);
                 var values = new double[FileStream.ProcessOutline(1322761)];
                 values[FileStream.ProcessOutline(1322765)] = FileStream.AllocateMenu(1322769);
                 values[FileStream.ProcessOutline(1322777)] = FileStream.AllocateMenu(1322781);
@@ -261,7 +261,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322789) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322789) != 0);
                 var values = new double[FileStream.ProcessOutline(1322793)];
                 FileStream.GenerateLine(values, 1322797);
                 dict.AddPage = values;
@@ -277,7 +277,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322830) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322830) != 0);
                 var values = new double[FileStream.ProcessOutline(1322834)];
                 // Only one slot is assigned here. The index lookup must still be below the length
                 // from the previous line.
@@ -294,7 +294,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322850) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322850) != 0);
                 var values = new double[FileStream.ProcessOutline(1322854)];
                 values[FileStream.ProcessOutline(1322858)] = FileStream.AllocateMenu(1322862);
                 dict.AddPage = values;
@@ -309,7 +309,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322870) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322870) != 0);
                 var values = new double[FileStream.ProcessOutline(1322874)];
                 values[FileStream.ProcessOutline(1322878)] = FileStream.AllocateMenu(1322882);
                 dict.AddPage = values;
@@ -324,7 +324,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322890) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322890) != 0);
                 var values = new double[FileStream.ProcessOutline(1322894)];
                 values[FileStream.ProcessOutline(1322898)] = FileStream.AllocateMenu(1322902);
                 dict.AddPage = values;
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322910) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322910) != 0);
                 var values = new double[FileStream.ProcessOutline(1322914)];
                 values[FileStream.ProcessOutline(1322918)] = FileStream.AllocateMenu(1322922);
                 // If both index lookups return the same index, the second assignment overwrites
@@ -357,7 +357,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322942) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322942) != 0);
                 var values = new double[FileStream.ProcessOutline(1322946)];
                 values[FileStream.ProcessOutline(1322950)] = FileStream.AllocateMenu(1322954);
                 values[FileStream.ProcessOutline(1322962)] = FileStream.AllocateMenu(1322966);
@@ -373,7 +373,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322974) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322974) != 0);
                 var values = new double[FileStream.ProcessOutline(1322978)];
                 values[FileStream.ProcessOutline(1322982)] = FileStream.AllocateMenu(1322986);
                 dict.AddPage = values;
@@ -388,7 +388,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1322994) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1322994) != 0);
                 var values = new double[FileStream.ProcessOutline(1322998)];
                 values[FileStream.ProcessOutline(1323002)] = FileStream.AllocateMenu(1323006);
                 dict.AddPage = values;
@@ -403,7 +403,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323014) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323014) != 0);
                 var values = new double[FileStream.ProcessOutline(1323018)];
                 values[FileStream.ProcessOutline(1323022)] = FileStream.AllocateMenu(1323026);
                 values[FileStream.ProcessOutline(1323034)] = FileStream.AllocateMenu(1323038);
@@ -419,7 +419,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323046) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323046) != 0);
                 var values = new double[FileStream.ProcessOutline(1323050)];
                 FileStream.GenerateLine(values, 1323054);
                 dict.AddPage = values;
@@ -434,7 +434,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323087) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323087) != 0);
                 var values = new double[FileStream.ProcessOutline(1323091)];
                 values[FileStream.ProcessOutline(1323095)] = FileStream.AllocateMenu(1323099);
                 dict.AddPage = values;
@@ -451,7 +451,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323107) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323107) != 0);
                 var values = new double[FileStream.ProcessOutline(1323111)];
                 values[FileStream.ProcessOutline(1323115)] = FileStream.AllocateMenu(1323119);
                 dict.AddPage = values;
@@ -466,7 +466,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323127) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323127) != 0);
                 var values = new double[FileStream.ProcessOutline(1323131)];
                 values[FileStream.ProcessOutline(1323135)] = FileStream.AllocateMenu(1323139);
                 dict.AddPage = values;
@@ -481,7 +481,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323147) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323147) != 0);
                 var values = new double[FileStream.ProcessOutline(1323151)];
                 FileStream.GenerateLine(values, 1323155);
                 dict.AddPage = values;
@@ -496,7 +496,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323188) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323188) != 0);
                 var values = new double[FileStream.ProcessOutline(1323192)];
                 FileStream.GenerateLine(values, 1323196);
                 dict.AddPage = values;
@@ -511,7 +511,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323229) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323229) != 0);
                 var values = new double[FileStream.ProcessOutline(1323233)];
                 FileStream.GenerateLine(values, 1323237);
                 dict.AddPage = values;
@@ -526,7 +526,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323270) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323270) != 0);
                 var values = new double[FileStream.ProcessOutline(1323274)];
                 values[FileStream.ProcessOutline(1323278)] = FileStream.AllocateMenu(1323282);
                 values[FileStream.ProcessOutline(1323290)] = FileStream.AllocateMenu(1323294);
@@ -542,7 +542,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323302) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323302) != 0);
                 var values = new double[FileStream.ProcessOutline(1323306)];
                 values[FileStream.ProcessOutline(1323310)] = FileStream.AllocateMenu(1323314);
                 values[FileStream.ProcessOutline(1323322)] = FileStream.AllocateMenu(1323326);
@@ -558,7 +558,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323334) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323334) != 0);
                 var values = new double[FileStream.ProcessOutline(1323338)];
                 values[FileStream.ProcessOutline(1323342)] = FileStream.AllocateMenu(1323346);
                 values[FileStream.ProcessOutline(1323354)] = FileStream.AllocateMenu(1323358);
@@ -574,7 +574,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323366) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323366) != 0);
                 var values = new double[FileStream.ProcessOutline(1323370)];
                 values[FileStream.ProcessOutline(1323374)] = FileStream.AllocateMenu(1323378);
                 values[FileStream.ProcessOutline(1323386)] = FileStream.AllocateMenu(1323390);
@@ -590,7 +590,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323398) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323398) != 0);
                 var values = new double[FileStream.ProcessOutline(1323402)];
                 FileStream.GenerateLine(values, 1323406);
                 dict.AddPage = values;
@@ -605,7 +605,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323439) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323439) != 0);
                 var values = new double[FileStream.ProcessOutline(1323443)];
                 FileStream.GenerateLine(values, 1323447);
                 dict.AddPage = values;
@@ -620,7 +620,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323480) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323480) != 0);
                 var values = new double[FileStream.ProcessOutline(1323484)];
                 FileStream.GenerateLine(values, 1323488);
                 dict.AddPage = values;
@@ -635,7 +635,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323521) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323521) != 0);
                 var values = new double[FileStream.ProcessOutline(1323525)];
                 values[FileStream.ProcessOutline(1323529)] = FileStream.AllocateMenu(1323533);
                 values[FileStream.ProcessOutline(1323541)] = FileStream.AllocateMenu(1323545);
@@ -651,7 +651,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323553) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323553) != 0);
                 var values = new double[FileStream.ProcessOutline(1323557)];
                 values[FileStream.ProcessOutline(1323561)] = FileStream.AllocateMenu(1323565);
                 values[FileStream.ProcessOutline(1323573)] = FileStream.AllocateMenu(1323577);
@@ -667,7 +667,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323585) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323585) != 0);
                 var values = new double[FileStream.ProcessOutline(1323589)];
                 values[FileStream.ProcessOutline(1323593)] = FileStream.AllocateMenu(1323597);
                 values[FileStream.ProcessOutline(1323605)] = FileStream.AllocateMenu(1323609);
@@ -683,7 +683,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323617) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323617) != 0);
                 var values = new double[FileStream.ProcessOutline(1323621)];
                 values[FileStream.ProcessOutline(1323625)] = FileStream.AllocateMenu(1323629);
                 values[FileStream.ProcessOutline(1323637)] = FileStream.AllocateMenu(1323641);
@@ -699,7 +699,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323649) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323649) != 0);
                 var values = new double[FileStream.ProcessOutline(1323653)];
                 FileStream.GenerateLine(values, 1323657);
                 dict.AddPage = values;
@@ -714,7 +714,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323690) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323690) != 0);
                 var values = new double[FileStream.ProcessOutline(1323694)];
                 FileStream.GenerateLine(values, 1323698);
                 dict.AddPage = values;
@@ -729,7 +729,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323731) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323731) != 0);
                 var values = new double[FileStream.ProcessOutline(1323735)];
                 FileStream.GenerateLine(values, 1323739);
                 dict.AddPage = values;
@@ -744,7 +744,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323772) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323772) != 0);
                 var values = new double[FileStream.ProcessOutline(1323776)];
                 values[FileStream.ProcessOutline(1323780)] = FileStream.AllocateMenu(1323784);
                 values[FileStream.ProcessOutline(1323792)] = FileStream.AllocateMenu(1323796);
@@ -760,7 +760,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323804) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323804) != 0);
                 var values = new double[FileStream.ProcessOutline(1323808)];
                 values[FileStream.ProcessOutline(1323812)] = FileStream.AllocateMenu(1323816);
                 values[FileStream.ProcessOutline(1323824)] = FileStream.AllocateMenu(1323828);
@@ -776,7 +776,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323836) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323836) != 0);
                 var values = new double[FileStream.ProcessOutline(1323840)];
                 values[FileStream.ProcessOutline(1323844)] = FileStream.AllocateMenu(1323848);
                 values[FileStream.ProcessOutline(1323856)] = FileStream.AllocateMenu(1323860);
@@ -792,7 +792,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323868) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323868) != 0);
                 var values = new double[FileStream.ProcessOutline(1323872)];
                 values[FileStream.ProcessOutline(1323876)] = FileStream.AllocateMenu(1323880);
                 values[FileStream.ProcessOutline(1323888)] = FileStream.AllocateMenu(1323892);
@@ -808,7 +808,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323900) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323900) != 0);
                 var values = new double[FileStream.ProcessOutline(1323904)];
                 FileStream.GenerateLine(values, 1323908);
                 dict.AddPage = values;
@@ -823,7 +823,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323941) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323941) != 0);
                 var values = new double[FileStream.ProcessOutline(1323945)];
                 FileStream.GenerateLine(values, 1323949);
                 dict.AddPage = values;
@@ -838,7 +838,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1323982) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1323982) != 0);
                 var values = new double[FileStream.ProcessOutline(1323986)];
                 FileStream.GenerateLine(values, 1323990);
                 dict.AddPage = values;
@@ -853,7 +853,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1324023) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1324023) != 0);
                 var values = new double[FileStream.ProcessOutline(1324027)];
                 values[FileStream.ProcessOutline(1324031)] = FileStream.AllocateMenu(1324035);
                 values[FileStream.ProcessOutline(1324043)] = FileStream.AllocateMenu(1324047);
@@ -871,7 +871,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                var dict = new DomainFactory(FileStream.ProcessOutline(1324055) != 0);
+                var dict = new ExponentialFunction(FileStream.ProcessOutline(1324055) != 0);
                 var values = new double[FileStream.ProcessOutline(1324059)];
                 values[FileStream.ProcessOutline(1324063)] = FileStream.AllocateMenu(1324067);
                 values[FileStream.ProcessOutline(1324075)] = FileStream.AllocateMenu(1324079);

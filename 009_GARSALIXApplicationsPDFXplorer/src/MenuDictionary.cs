@@ -1,7 +1,7 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
-	/// Serializer settings of a preset: a name and the DomainFactory holding its values.
+	/// Serializer settings of a preset: a name and the ExponentialFunction holding its values.
 	/// </summary>
 	public class MenuDictionary : DatabaseEditor
 	{
@@ -13,6 +13,6 @@ namespace GARSALIX.Applications.PDFXplorer
 		public string SelectStore { get; set; }
 
 		/// <summary>Values of the preset.</summary>
-		public DomainFactory DisableDisk { get; set; }
+		public ExponentialFunction DisableDisk { get; set; }
 	}
 }
