@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private ReferenceManager activeWrapper;
 
         // Page declarations
-        private DiskManager[] nextUrl;
+        private CrossReferenceEntry[] nextUrl;
         private List<ReferenceManager> activePropStore = new List<ReferenceManager>();
         private List<long> rootVariable = new List<long>();
         private int versionMap;
@@ -1109,17 +1109,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal PdfDictionary[] DeleteEditor(int[] keywordsID, bool getNormalized, bool allowExtra)
         {
-            DiskManager[] backup = nextUrl;
+            CrossReferenceEntry[] backup = nextUrl;
 
             // clone the disks deep copies, so that the calling task does not destroy our saved data
             if (getNormalized && allowExtra)
             {
-                DiskManager[] TempDisks = new DiskManager[this.nextUrl.Length];
+                CrossReferenceEntry[] TempDisks = new CrossReferenceEntry[this.nextUrl.Length];
                 for (int i = 0; i < TempDisks.Length; i++)
                 {
                     if (this.nextUrl[i] != null)
                     {
-                        TempDisks[i] = new DiskManager(this.nextUrl[i]);
+                        TempDisks[i] = new CrossReferenceEntry(this.nextUrl[i]);
                     }
                 }
                 this.nextUrl = TempDisks;
@@ -1193,7 +1193,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ObjectReference oid = TASK[AspectSettings.userDataInitialized] as ObjectReference;
                     while (oid != null)
                     {
-                        DiskManager Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
+                        CrossReferenceEntry Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
                         //null test
                         if (Disk == null)
                             break;
@@ -1218,7 +1218,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             ObjectReference curente = TASK3[resource_type] as ObjectReference;
                             if (curente != null)
                             {
-                                DiskManager Disk = this.nextUrl[(int)curente.BatchBuildEditor];
+                                CrossReferenceEntry Disk = this.nextUrl[(int)curente.BatchBuildEditor];
                                 //null test
                                 if (Disk == null)
                                     break;
@@ -1258,7 +1258,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ObjectReference oid = TASK[AspectSettings.userDataInitialized] as ObjectReference;
                     while (oid != null)
                     {
-                        DiskManager Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
+                        CrossReferenceEntry Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
                         //null test
                         if (Disk == null)
                             break;
@@ -1283,7 +1283,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             ObjectReference curente = TASK3[AspectSettings.queryList] as ObjectReference;
                             if (curente != null)
                             {
-                                DiskManager Disk = this.nextUrl[(int)curente.BatchBuildEditor];
+                                CrossReferenceEntry Disk = this.nextUrl[(int)curente.BatchBuildEditor];
                                 //null test
                                 if (Disk == null)
                                     break;
@@ -1321,7 +1321,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ObjectReference oid = TASK[AspectSettings.userDataInitialized] as ObjectReference;
                 while (oid != null)
                 {
-                    DiskManager Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
+                    CrossReferenceEntry Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
                     //null test
                     if (Disk == null)
                         break;
@@ -1346,7 +1346,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         ObjectReference curente = TASK3[AspectSettings.captionHeader] as ObjectReference;
                         if (curente != null)
                         {
-                            DiskManager Disk = this.nextUrl[(int)curente.BatchBuildEditor];
+                            CrossReferenceEntry Disk = this.nextUrl[(int)curente.BatchBuildEditor];
                             //null test
                             if (Disk != null)
                             {
@@ -1374,7 +1374,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ObjectReference curente = TASK[AspectSettings.captionHeader] as ObjectReference;
                 if (curente != null)
                 {
-                    DiskManager Disk = this.nextUrl[(int)curente.BatchBuildEditor];
+                    CrossReferenceEntry Disk = this.nextUrl[(int)curente.BatchBuildEditor];
                     if (Disk != null)
                     {
                         if (Disk.DeleteDomain == null)
@@ -1440,7 +1440,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ObjectReference input = BASE_TASK[keywords] as ObjectReference;
             if (input != null)
             {
-                DiskManager Disk = this.nextUrl[(int)input.BatchBuildEditor];
+                CrossReferenceEntry Disk = this.nextUrl[(int)input.BatchBuildEditor];
                 if (Disk != null)
                 {
                     if (Disk.DeleteDomain == null)
@@ -1537,7 +1537,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return activeWrapper; }
         }
 
-        public DiskManager[] ExitTemplate
+        public CrossReferenceEntry[] ExitTemplate
         {
             get { return nextUrl; }
         }
@@ -1630,13 +1630,13 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (nextUrl == null)
             {
-                nextUrl = new DiskManager[keywordsID];
+                nextUrl = new CrossReferenceEntry[keywordsID];
             }
             else
             {
                 if (keywordsID > nextUrl.Length)
                 {
-                    DiskManager[] newDisks = new DiskManager[keywordsID];
+                    CrossReferenceEntry[] newDisks = new CrossReferenceEntry[keywordsID];
                     System.Array.Copy(nextUrl, 0, newDisks, 0, nextUrl.Length);
                     nextUrl = newDisks;
                 }
@@ -1813,7 +1813,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     if (nextUrl[number] == null)
                     {
-                        nextUrl[number] = new DiskManager(offset + windowAvailable, generation, kind);
+                        nextUrl[number] = new CrossReferenceEntry(offset + windowAvailable, generation, kind);
                     }
                     number += QueueHelper.SearchFile(1668401);
                 }
@@ -1939,7 +1939,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     int generation = LenSrc != 0 ? generationField : 0;
-                    nextUrl[number] = new DiskManager(offset, generation, cType);
+                    nextUrl[number] = new CrossReferenceEntry(offset, generation, cType);
                 }
             } // for (i
 
@@ -2340,7 +2340,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     continue;
                 }
 
-                nextUrl[previousOffset] = new DiskManager(previousBuf_os, (int)previousRange, (char)1);
+                nextUrl[previousOffset] = new CrossReferenceEntry(previousBuf_os, (int)previousRange, (char)1);
             }
 
             // update all resources
@@ -2354,7 +2354,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            nextUrl[0] = new DiskManager(0L, 0, (char)1);
+            nextUrl[0] = new CrossReferenceEntry(0L, 0, (char)1);
 
             return true;
         }
@@ -2369,7 +2369,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (RefNameSymbol != null)
             {
                 // load main disk
-                DiskManager Disk = nextUrl[(int)RefNameSymbol.BatchBuildEditor];
+                CrossReferenceEntry Disk = nextUrl[(int)RefNameSymbol.BatchBuildEditor];
 
                 firstPropStore = new ServerProvider(Disk.DeleteDomain as PdfDictionary);
             }

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private ReferenceManager previousLock;
 		private CipherBase uriSet;
 		private Assistant urlCollection;
-		private DiskManager[] urlLength;
+		private CrossReferenceEntry[] urlLength;
 		private byte[] firstPropStore;
 		private byte[] linePosition;
 		#endregion
@@ -1201,11 +1201,11 @@ namespace GARSALIX.Applications.PDFXplorer
             if (previousLock)
             {
 				this.urlLength
-					= new DiskManager[ret.IncreaseXmlFile.Length];
+					= new CrossReferenceEntry[ret.IncreaseXmlFile.Length];
 				for(int cnt=QueueHelper.SearchFile(1670028); 
                     cnt<this.urlLength.Length; cnt+=QueueHelper.SearchFile(1670040))
 					this.urlLength[cnt] 
-						= new DiskManager(ret.IncreaseXmlFile[cnt],QueueHelper.SearchFile(1670032),
+						= new CrossReferenceEntry(ret.IncreaseXmlFile[cnt],QueueHelper.SearchFile(1670032),
                         (char)QueueHelper.SearchFile(1670036));
 				if(this.lastHandler!=null)
 					this.urlLength[QueueHelper.SearchFile(1670044)].DeleteDomain
@@ -1744,7 +1744,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Get the disk addresses of each object.
 		/// </summary>
-		internal DiskManager[] DisableAddin 
+		internal CrossReferenceEntry[] DisableAddin 
 		{
 			get{return (this.urlLength!=null)?this.urlLength:this.urlCollection.ExitTemplate;} 
 		}

@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Cross-reference entry: the offset (or, for a packed object, the number of its object
 	/// stream), the generation, the kind character, and the object once it is loaded.
 	/// </summary>
-	public class DiskManager
+	public class CrossReferenceEntry
 	{
 		private long offset;
 
@@ -12,14 +12,14 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private char kind;
 
-		public DiskManager(long offset, int generation, char kind)
+		public CrossReferenceEntry(long offset, int generation, char kind)
 		{
 			this.offset = offset;
 			this.generation = generation;
 			this.kind = kind;
 		}
 
-		public DiskManager(DiskManager source) : this(source.offset, source.generation, source.kind)
+		public CrossReferenceEntry(CrossReferenceEntry source) : this(source.offset, source.generation, source.kind)
 		{
 			DeleteDomain = source.DeleteDomain;
 		}

@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void DeleteProject(object sender, CustomColumnDataEventArgs e)
 		{
-			DiskManager entry = e.Row as DiskManager;
+			CrossReferenceEntry entry = e.Row as CrossReferenceEntry;
 			if (!e.IsGetData || entry == null)
 			{
 				return;

@@ -1708,7 +1708,7 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       editor = lastHandler.Control as StoreEditor;
       GridView view = sender as GridView;
-      DiskManager entry = view.FocusedRowObject as DiskManager;
+      CrossReferenceEntry entry = view.FocusedRowObject as CrossReferenceEntry;
       ReferenceManager dictionary = null;
       long objectNumber = QueueHelper.SearchFile(2661055);
       if (entry != null && entry.DeleteDomain != null)
