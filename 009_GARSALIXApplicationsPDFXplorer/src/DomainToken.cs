@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// A read-only view that joins the signed byte ranges of the file into one stream. Seek and
 	/// Position are inert, so it can only be read forward. To start over, call DetachSolution.
 	/// </summary>
-	class DomainToken : Stream
+	class SignedRangesStream : Stream
 	{
 		// fields
 		private Stream baseStream;
@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private int rangeIndex;
 
 		// constructors
-		internal DomainToken(Stream stream, long[] byteRanges)
+		internal SignedRangesStream(Stream stream, long[] byteRanges)
 		{
 			if (byteRanges == null)
 			{
