@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Inclusive code point bounds for CJK unified ideograph blocks; each min and max pair marks
 	/// one block.
 	/// </summary>
-	internal class DatabaseProvider
+	internal class CjkIdeographRanges
 	{
 		internal const int cMinCJKUnifiedIdeographs = (int)0x00004E00;
 		internal const int cMaxCJKUnifiedIdeographs = (int)0x00009FFF;
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal const int cMinCJKUnifiedExtensionH = (int)0x00031350;
 		internal const int cMaxCJKUnifiedExtensionH = (int)0x000323AF;
 
-		public DatabaseProvider()
+		public CjkIdeographRanges()
 		{
 		}
 	}
