@@ -33,12 +33,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		for (int windowAvailable = LoadConnection, lastHandler = QueueHelper.SearchFile(1670584); lastHandler < windowAvailable; lastHandler += QueueHelper.SearchFile(1670652)) {
 			ViewEditor previousLock = null;
 			firstCategory = QueueHelper.SearchFile(1670580) != 0;
-			ConnectionList m_hoverEffect = CopyProcess.IncreaseDomain(lastHandler);
-			ReferenceType hoverBrush = m_hoverEffect[AspectSettings.timerToken] as ReferenceType;
-			// If the timerToken value exists but is not a ReferenceType, it is wrapped as the
+			PdfDictionary m_hoverEffect = CopyProcess.IncreaseDomain(lastHandler);
+			PdfArray hoverBrush = m_hoverEffect[AspectSettings.timerToken] as PdfArray;
+			// If the timerToken value exists but is not a PdfArray, it is wrapped as the
 			// first item of a new list, so no existing value is lost.
 			if (( (hoverBrush == null) ? 1 : 0) == 1) {
-				hoverBrush = new ReferenceType();
+				hoverBrush = new PdfArray();
 				hoverBrush.CheckDeployment(m_hoverEffect[AspectSettings.timerToken]);
 			}
 			
@@ -63,12 +63,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			
 			bool outlineData = QueueHelper.SearchFile(1670600) != 0;
 			int i = QueueHelper.SearchFile(1670604);
-			ReferenceType hmpPath = m_hoverEffect[AspectSettings.rootName] as ReferenceType;
+			PdfArray hmpPath = m_hoverEffect[AspectSettings.rootName] as PdfArray;
 			if ((hmpPath == null ? QueueHelper.SearchFile(1670612) : (hmpPath.JoinTextFile > QueueHelper.SearchFile(1670608) ? 1 : 0)) != 0) {
 				// The index advances only when the current item is kept. Removing an item shifts
 				// the next one into the same index, so advancing after a removal would skip it.
 				while (!( i >= hmpPath.JoinTextFile )) {
-					ConnectionList category = hmpPath[i] as ConnectionList;
+					PdfDictionary category = hmpPath[i] as PdfDictionary;
 					if (category != null) {
 						string workingList = category.BuildEmulator(AspectSettings.logDisposed, string.Empty);
 						if (workingList == LineManager.ExtractControl(14638)) {
@@ -163,12 +163,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			
 			DomainDesigner widget = lastHandler.UncheckDevice[windowAvailable].SelectFile;
-			ConnectionList annot = lastHandler.UncheckDevice[windowAvailable].BuildAssistant[AspectSettings.lockCollection] as ConnectionList;
+			PdfDictionary annot = lastHandler.UncheckDevice[windowAvailable].BuildAssistant[AspectSettings.lockCollection] as PdfDictionary;
 			if ((annot == null ? QueueHelper.SearchFile(1670668) : (widget != null ? 1 : 0)) != 0) {
 				int previousLock = QueueHelper.SearchFile(1670672);
-				ReferenceType ap = DeploymentSettings.LoadOutline(annot);
+				PdfArray ap = DeploymentSettings.LoadOutline(annot);
 				
-				ImageLoader data = DeploymentSettings.DeployEditor(annot, AspectSettings.queryList) as ImageLoader;
+				PdfNumber data = DeploymentSettings.DeployEditor(annot, AspectSettings.queryList) as PdfNumber;
 				if (data != null) {
 					previousLock = (int)data.EditPage;
 					// A negative value keeps a negative remainder after %, so it is shifted up to
@@ -232,14 +232,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		Assistant firstCategory = CopyProcess;
 		int[] lastHandler = new int[QueueHelper.SearchFile(1670716)];
 		lastHandler[QueueHelper.SearchFile(1670720)] = keywordsID;
-		ConnectionList[] previousLock = firstCategory.DeleteEditor(lastHandler, QueueHelper.SearchFile(1670724) != 0, QueueHelper.SearchFile(1670728) != 0);
+		PdfDictionary[] previousLock = firstCategory.DeleteEditor(lastHandler, QueueHelper.SearchFile(1670724) != 0, QueueHelper.SearchFile(1670728) != 0);
 		
 		FileLayout i = new FileLayout(previousLock[QueueHelper.SearchFile(1670732)] as ReferenceManager, QueueHelper.SearchFile(1670736), QueueHelper.SearchFile(1670740) != 0, QueueHelper.SearchFile(1670744) != 0);
 		i.ResolvePackage(windowAvailable);
 		return i.InsertActivity;
 	}
 
-	public ConnectionList AttachToolbox(int keywordsID) {
+	public PdfDictionary AttachToolbox(int keywordsID) {
 		if ((keywordsID < QueueHelper.SearchFile(1670748) ? QueueHelper.SearchFile(1670756) : ((keywordsID < CopyProcess.NavigateStub ? 1 : 0) == QueueHelper.SearchFile(1670752) ? 1 : 0)) != 0) {
 			throw new ArgumentOutOfRangeException(LineManager.ExtractControl(496590));
 		}
@@ -247,11 +247,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		Assistant firstCategory = CopyProcess;
 		int[] lastHandler = new int[QueueHelper.SearchFile(1670760)];
 		lastHandler[QueueHelper.SearchFile(1670764)] = keywordsID;
-		ConnectionList[] previousLock = firstCategory.DeleteEditor(lastHandler, QueueHelper.SearchFile(1670768) != 0, QueueHelper.SearchFile(1670772) != 0);
+		PdfDictionary[] previousLock = firstCategory.DeleteEditor(lastHandler, QueueHelper.SearchFile(1670768) != 0, QueueHelper.SearchFile(1670772) != 0);
 		return previousLock[QueueHelper.SearchFile(1670776)];
 	}
 
-	public void QuoteRegistry(string keywordsID, StubScope windowAvailable = null, bool firstCategory = false) {
+	public void QuoteRegistry(string keywordsID, CipherBase windowAvailable = null, bool firstCategory = false) {
 		// File.Create truncates an existing file. The finally block disposes it even when writing
 		// throws.
 		System.IO.FileStream lastHandler = System.IO.File.Create(keywordsID);
@@ -269,7 +269,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 	}
 
-	public void QuoteRegistry(Stream keywordsID, StubScope windowAvailable = null, bool firstCategory = false) {
+	public void QuoteRegistry(Stream keywordsID, CipherBase windowAvailable = null, bool firstCategory = false) {
 		// The same random byte array is passed twice to JoinEmulator and handed to windowAvailable
 		// before its CopyProcess runs.
 		Random workAfter = OpenStream();
@@ -293,12 +293,12 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     private void TestNetwork() {
 		if (m_managerCache == null) {
-			m_managerCache = new BuilderEditor(null, new ConnectionList());
-			ConnectionList firstCategory = CopyProcess.JoinEmulator[AspectSettings.keywordsSet] as ConnectionList;
+			m_managerCache = new BuilderEditor(null, new PdfDictionary());
+			PdfDictionary firstCategory = CopyProcess.JoinEmulator[AspectSettings.keywordsSet] as PdfDictionary;
 			if (firstCategory != null) {
-				ReferenceType lastHandler = firstCategory[AspectSettings.categoryCache] as ReferenceType;
+				PdfArray lastHandler = firstCategory[AspectSettings.categoryCache] as PdfArray;
 				for (int previousLock = QueueHelper.SearchFile(1670788); lastHandler != null && previousLock < lastHandler.JoinTextFile; previousLock += QueueHelper.SearchFile(1670796)) {
-					ConnectionList m_hoverEffect = lastHandler[previousLock] as ConnectionList;
+					PdfDictionary m_hoverEffect = lastHandler[previousLock] as PdfDictionary;
 					if (m_hoverEffect != null) {
 						if (m_hoverEffect[AspectSettings.userDataInitialized] == null) {
 							m_hoverEffect[AspectSettings.userDataInitialized] = firstCategory;
@@ -322,11 +322,11 @@ namespace GARSALIX.Applications.PDFXplorer
 	}
 
 	private void IncreaseDomain() {
-		ConnectionList firstCategory = CopyProcess.JoinEmulator[AspectSettings.keywordsSet] as ConnectionList;
+		PdfDictionary firstCategory = CopyProcess.JoinEmulator[AspectSettings.keywordsSet] as PdfDictionary;
 		if (firstCategory != null) {
-			ReferenceType lastHandler = firstCategory[AspectSettings.categoryCache] as ReferenceType;
+			PdfArray lastHandler = firstCategory[AspectSettings.categoryCache] as PdfArray;
 			for (int previousLock = QueueHelper.SearchFile(1670804); lastHandler != null && previousLock < lastHandler.JoinTextFile; previousLock += QueueHelper.SearchFile(1670812)) {
-				ConnectionList m_hoverEffect = lastHandler[previousLock] as ConnectionList;
+				PdfDictionary m_hoverEffect = lastHandler[previousLock] as PdfDictionary;
 				if (m_hoverEffect != null) {
 					m_hoverEffect[AspectSettings.userDataInitialized] = null;
 					m_hoverEffect.NavigateStub = QueueHelper.SearchFile(1670808) != 0;

@@ -19,9 +19,9 @@ namespace GARSALIX.Applications.PDFXplorer
         public ActionProvider() : base()
         {
             BuildAssistant[AspectSettings.logDisposed] = AspectSettings.optionsToken;
-            BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(new double[2] { 1.5, 1.5 });
-            BuildAssistant[AspectSettings.namesCache] = new ReferenceType(new double[3]);
-            BuildAssistant[AspectSettings.reasonCollection] = new ReferenceType(new double[3]);
+            BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(new double[2] { 1.5, 1.5 });
+            BuildAssistant[AspectSettings.namesCache] = new PdfArray(new double[3]);
+            BuildAssistant[AspectSettings.reasonCollection] = new PdfArray(new double[3]);
             category = VectorToken.Created;
             FormatRegistry(false);
         }
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Loading path: settings come from the dictionary as read, so the look is not rebuilt
         /// here; only a stored template view is wrapped again.
         /// </summary>
-        internal ActionProvider(ConnectionList dictionary) : base(dictionary)
+        internal ActionProvider(PdfDictionary dictionary) : base(dictionary)
         {
             category = VectorToken.Loaded;
             ViewEditor categoryin = dictionary[AspectSettings.firstCaption] as ViewEditor;
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get {
                 ConditionContext categoryout = null;
-                ReferenceType point = BuildAssistant[AspectSettings.reasonCollection] as ReferenceType;
+                PdfArray point = BuildAssistant[AspectSettings.reasonCollection] as PdfArray;
 
                 if (point != null)
                 {
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (value != null)
                     {
                         double[] retVal = value.UncheckTextFile;
-                        BuildAssistant[AspectSettings.reasonCollection] = new ReferenceType(retVal);
+                        BuildAssistant[AspectSettings.reasonCollection] = new PdfArray(retVal);
                     }
                     else
                     {
@@ -95,7 +95,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get { 
                 MethodSerializer categoryout = null;
-                ReferenceType point = BuildAssistant[AspectSettings.namesCache] as ReferenceType;
+                PdfArray point = BuildAssistant[AspectSettings.namesCache] as PdfArray;
 
                 if (point != null)
                 {
@@ -128,7 +128,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         throw new System.ArgumentOutOfRangeException("thumbSize", "Must have values defined for A4 page");
                     }
                     double[] retVal = value.UncheckTextFile;
-                    BuildAssistant[AspectSettings.namesCache] = new ReferenceType(retVal);
+                    BuildAssistant[AspectSettings.namesCache] = new PdfArray(retVal);
                 }
                 else
                 {
@@ -144,7 +144,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public double AttachDirectory{
             get {
                 double category = 0;
-                ConnectionList point = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+                PdfDictionary point = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
                 if (point != null)
                 {
                     category = point.EnableSelection("space", 0);
@@ -160,16 +160,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 if (value != AttachDirectory)
                 {
-                    ConnectionList point = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+                    PdfDictionary point = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
                     // The id dictionary is created only when first needed and tagged with its own
                     // header name.
                     if (point == null)
                     {
-                        point = new ConnectionList();
+                        point = new PdfDictionary();
                         BuildAssistant[AspectSettings.idCollection] = point;
                         point[AspectSettings.managerHeader] = AspectSettings.managerHeader;
                     }
-                    point[AspectSettings.firstSyncObject] = new ImageLoader(value);
+                    point[AspectSettings.firstSyncObject] = new PdfNumber(value);
                     FormatRegistry(false);
                 }
             }
@@ -217,10 +217,10 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewEditor docsPathquery = new ViewEditor();
             docsPathquery[AspectSettings.dataCount] = AspectSettings.lineInstance;
             docsPathquery[AspectSettings.logDisposed] = AspectSettings.rootNames;
-            docsPathquery[AspectSettings.addressAvailable] = new ImageLoader(0);
-            ReferenceType versionList = new ReferenceType();
+            docsPathquery[AspectSettings.addressAvailable] = new PdfNumber(0);
+            PdfArray versionList = new PdfArray();
             versionList.CheckDeployment(AspectSettings.nextGenerator);
-            ConnectionList _captionHeader = new ConnectionList();
+            PdfDictionary _captionHeader = new PdfDictionary();
             _captionHeader[AspectSettings.versionList] = versionList;
 
             string toggleFilter = "";
@@ -230,9 +230,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 ReferenceManager toggleEditor = new ReferenceManager();
                 toggleEditor[AspectSettings.dataCount] = AspectSettings.addressSet;
-                toggleEditor[AspectSettings.lineEnabled] = new ImageLoader(ResolvePackage);
-                toggleEditor[AspectSettings.optionsInitialized] = new ImageLoader(ResolvePackage);
-                ConnectionList _rowObject = new ConnectionList();
+                toggleEditor[AspectSettings.lineEnabled] = new PdfNumber(ResolvePackage);
+                toggleEditor[AspectSettings.optionsInitialized] = new PdfNumber(ResolvePackage);
+                PdfDictionary _rowObject = new PdfDictionary();
                 _rowObject["template"] = toggleEditor;
                 _captionHeader[AspectSettings.addressSet] = _rowObject;
                 toggleFilter = "sprite";
@@ -259,10 +259,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 default: break;
             }
             double[] rangeFrame = new double[] { x, y };
-            docsPathquery[AspectSettings.sessionHandle] = new ReferenceType(rangeFrame);
+            docsPathquery[AspectSettings.sessionHandle] = new PdfArray(rangeFrame);
 
             double[] canvasRect = ClientHelper.RebuildToolbar(rangeFrame, orientation);
-            docsPathquery[AspectSettings.lineList] = new ReferenceType(canvasRect);
+            docsPathquery[AspectSettings.lineList] = new PdfArray(canvasRect);
 
             docsPathquery.UnregisterActivator = new BitmapEventArgs();
             PaneSerializer.SearchFile(docsPathquery.UnregisterActivator, toggleFilter);
@@ -294,7 +294,7 @@ namespace GARSALIX.Applications.PDFXplorer
             docsPathquery.UnregisterActivator = TemplateResolver.ToggleBitmap(docsPathquery.UnregisterActivator);
             docsPathquery[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 
-            ConnectionList categoryout = new ConnectionList();
+            PdfDictionary categoryout = new PdfDictionary();
             categoryout[AspectSettings.containerDisposed] = docsPathquery;
             // One object is stored under both keys, so a change to it shows in both.
             ViewEditor param = QuoteSymbol();
@@ -313,10 +313,10 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewEditor docsPathquery = new ViewEditor();
             docsPathquery[AspectSettings.dataCount] = AspectSettings.lineInstance;
             docsPathquery[AspectSettings.logDisposed] = AspectSettings.rootNames;
-            docsPathquery[AspectSettings.addressAvailable] = new ImageLoader(0);
-            ReferenceType versionList = new ReferenceType();
+            docsPathquery[AspectSettings.addressAvailable] = new PdfNumber(0);
+            PdfArray versionList = new PdfArray();
             versionList.CheckDeployment(AspectSettings.nextGenerator);
-            ConnectionList _captionHeader = new ConnectionList();
+            PdfDictionary _captionHeader = new PdfDictionary();
             _captionHeader[AspectSettings.versionList] = versionList;
             docsPathquery[AspectSettings.captionHeader] = _captionHeader;
 
@@ -338,15 +338,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 default: break;
             }
             double[] rangeFrame = new double[] { x, y };
-            docsPathquery[AspectSettings.sessionHandle] = new ReferenceType(rangeFrame);
+            docsPathquery[AspectSettings.sessionHandle] = new PdfArray(rangeFrame);
 
             double[] canvasRect = ClientHelper.RebuildToolbar(rangeFrame, toggleTempFile);
-            docsPathquery[AspectSettings.lineList] = new ReferenceType(canvasRect);
+            docsPathquery[AspectSettings.lineList] = new PdfArray(canvasRect);
 
             docsPathquery.UnregisterActivator = new BitmapEventArgs();
             if (_category != null)
             {
-                ConnectionList _rowObject = new ConnectionList();
+                PdfDictionary _rowObject = new PdfDictionary();
                 _captionHeader[AspectSettings.lineInstance] = _rowObject;
                 _rowObject["template"] = _category.GenerateView;
                 // Scale factors are page size over template size; a template with zero width or
@@ -433,7 +433,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    ReferenceType arrTypes = DeleteTemplate.GenerateView[AspectSettings.outputInitialized] as ReferenceType;
+                    PdfArray arrTypes = DeleteTemplate.GenerateView[AspectSettings.outputInitialized] as PdfArray;
                     if (arrTypes != null)
                     {
                         // With an array, the names are joined, each followed by hyphenechn, so the

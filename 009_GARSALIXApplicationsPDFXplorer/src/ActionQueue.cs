@@ -21,9 +21,9 @@ namespace GARSALIX.Applications.PDFXplorer
             : base()
         {
             this.category = (VectorToken)QueueHelper.SearchFile(0x285139);
-            ConnectionList tgtProps = new ConnectionList();
+            PdfDictionary tgtProps = new PdfDictionary();
             tgtProps[AspectSettings.managerHeader] = AspectSettings.namesCache;
-            tgtProps[AspectSettings.filterHandle] = new ImageLoader(QueueHelper.ToggleAssistant(0x28513d));
+            tgtProps[AspectSettings.filterHandle] = new PdfNumber(QueueHelper.ToggleAssistant(0x28513d));
             this.BuildAssistant[AspectSettings.generatorSet] = tgtProps;
             this.BuildAssistant[AspectSettings.nodeToken] = new GroupEditor(LineManager.ExtractControl(0x98dd7));
             this.userDataCount = QueueHelper.ToggleAssistant(0x285145);
@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Loading from an existing dictionary keeps its stored entries and does not rebuild the
         /// content.
         /// </summary>
-        internal ActionQueue(ConnectionList keywordsID)
+        internal ActionQueue(PdfDictionary keywordsID)
             : base(keywordsID)
         {
             this.category = (VectorToken)QueueHelper.SearchFile(0x285151);
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 int value = QueueHelper.SearchFile(0x285049);
-                ConnectionList src = this.BuildAssistant[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary src = this.BuildAssistant[AspectSettings.generatorSet] as PdfDictionary;
 
                 if (null != src)
                 {
@@ -74,18 +74,18 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = QueueHelper.SearchFile(0x28505d);
                 }
 
-                ConnectionList src =this.BuildAssistant[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary src =this.BuildAssistant[AspectSettings.generatorSet] as PdfDictionary;
 
                 // The sub-dictionary is created on demand so a setter call works on objects loaded
                 // without it.
                 if (null == src)
                 {
-                    src = new ConnectionList();
+                    src = new PdfDictionary();
                     src[AspectSettings.managerHeader] = AspectSettings.namesCache;
                     this.BuildAssistant[AspectSettings.generatorSet] = src;
                 }
 
-                src[AspectSettings.filterHandle] = new ImageLoader((double)value);
+                src[AspectSettings.filterHandle] = new PdfNumber((double)value);
 
                 // Every change rebuilds the page content so the stored stream never lags behind
                 // the mode.
@@ -104,12 +104,12 @@ namespace GARSALIX.Applications.PDFXplorer
                     ViewEditor saveController = new ViewEditor();
                     saveController[AspectSettings.dataCount] = AspectSettings.lineInstance;
                     saveController[AspectSettings.logDisposed] = AspectSettings.rootNames;
-                    saveController[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(0x285065));
+                    saveController[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(0x285065));
 
-                    ReferenceType paytableList = new ReferenceType();
+                    PdfArray paytableList = new PdfArray();
                     paytableList.CheckDeployment(AspectSettings.nextGenerator);
 
-                    ConnectionList controllerList = new ConnectionList();
+                    PdfDictionary controllerList = new PdfDictionary();
                     controllerList[AspectSettings.versionList] = paytableList;
                     String windowHandle = "";
                     DomainDesigner assertionList = this.SelectFile;
@@ -129,11 +129,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         ReferenceManager addressMap = new ReferenceManager();
                         addressMap[AspectSettings.dataCount] = AspectSettings.addressSet;
-                        addressMap[AspectSettings.lineEnabled] = new ImageLoader(this.ResolvePackage);
-                        addressMap[AspectSettings.optionsInitialized] = new ImageLoader(this.ResolvePackage);
+                        addressMap[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
+                        addressMap[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
 
 
-                        ConnectionList canvasList = new ConnectionList();
+                        PdfDictionary canvasList = new PdfDictionary();
                         canvasList[LineManager.ExtractControl(0x98d56)] = addressMap;
                         controllerList[AspectSettings.addressSet] = canvasList;
 
@@ -186,9 +186,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     // Size is stored after any swap, so later mark positions use the rotated
                     // dimensions.
                     double[] borderSwitch = new double[]{ imageCount, compoundCount };
-                    saveController[AspectSettings.sessionHandle] = new ReferenceType(borderSwitch);
+                    saveController[AspectSettings.sessionHandle] = new PdfArray(borderSwitch);
                     double[] guidesFiletype = ClientHelper.RebuildToolbar(borderSwitch, contextHandle);
-                    saveController[AspectSettings.lineList] = new ReferenceType(guidesFiletype);
+                    saveController[AspectSettings.lineList] = new PdfArray(guidesFiletype);
 
                     RegistryType configurator = new RegistryType(saveController);
                     configurator.CopyProcess();
@@ -231,7 +231,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     printList = new PathLoader(this.ShowConnection);
                 }
 
-                ReferenceType Medialist = this.BuildAssistant[AspectSettings.addressID] as ReferenceType;
+                PdfArray Medialist = this.BuildAssistant[AspectSettings.addressID] as PdfArray;
 
                 // Marks are placed only when the stored position array is present and non-empty.
                 if (Medialist!=null && Medialist.JoinTextFile > QueueHelper.SearchFile(0x2850e9))
@@ -266,7 +266,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 saveController.UnregisterActivator = TemplateResolver.ToggleBitmap(saveController.UnregisterActivator);
                 saveController[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 
-                ConnectionList optsItems = new ConnectionList();
+                PdfDictionary optsItems = new PdfDictionary();
                 optsItems[AspectSettings.containerDisposed] = saveController;
                 this.BuildAssistant[AspectSettings.previousNames] = optsItems;
 

@@ -461,7 +461,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             short n = (short)QueueHelper.SearchFile(76817);
             int format = QueueHelper.SearchFile(76821);
-            BitmapResolver fmt = null;
+            StreamBuffer fmt = null;
             int idx = QueueHelper.SearchFile(76825);
             int m = QueueHelper.SearchFile(76829);
             // The value of n depends on the source image's pixel format, and it is read before any
@@ -511,7 +511,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 // After conversion the data is wrapped as indexed, and a palette is derived from
                 // it. The format, index and extra settings then come from the options.
-                ConfigStream indexed = new ConfigStream(keywordsID.urlLength, keywordsID.firstPropStore, source, QueueHelper.SearchFile(76877) != 0);
+                Group4Encoder indexed = new Group4Encoder(keywordsID.urlLength, keywordsID.firstPropStore, source, QueueHelper.SearchFile(76877) != 0);
                 fmt = indexed.NavigateAssembly();
                 lastHandler = QueueHelper.SearchFile(76881);
                 idx = (int)windowAvailable.SelectResource;

@@ -30,8 +30,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 			set { windowAvailable = value; }
 		}
 
-		internal override ComponentLoader RebuildToolbar( ) {
-            ReferenceType blendField = null;
+		internal override PdfObject RebuildToolbar( ) {
+            PdfArray blendField = null;
 
 			// A blend is produced only when both sources are present; otherwise null is returned.
 			if ( ( keywordsID == null ? QueueHelper.SearchFile(1428022) : ( windowAvailable != null ? 1 : 0 ) ) != 0 ) {
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 					points2 = points2p;
 				}
 
-				blendField = new ReferenceType( );
+				blendField = new PdfArray( );
 				// Uses the shorter of the two component lists, so extra components on the longer
 				// side are dropped.
 				int min = System.Math.Min( points1.Length, points2.Length );
@@ -65,8 +65,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 				// Each step adds the first source's value before the second's, so the result
 				// alternates between the two, starting with the first.
 				for ( int i = QueueHelper.SearchFile(1428186); i < min; i += QueueHelper.SearchFile(1428190) ) {
-					blendField.CheckDeployment( new ImageLoader( points1[i] ) );
-					blendField.CheckDeployment( new ImageLoader( points2[i] ) );
+					blendField.CheckDeployment( new PdfNumber( points1[i] ) );
+					blendField.CheckDeployment( new PdfNumber( points2[i] ) );
 				}
 			}
 

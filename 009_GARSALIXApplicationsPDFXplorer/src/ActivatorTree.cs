@@ -3,7 +3,7 @@ using System.IO;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    public class ActivatorTree: ConditionEditor
+    public class ActivatorTree: StandardSecurityHandler
     {
         /// <summary>
         /// Flag in order to track the disable addin state.
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void UncheckDevice(byte[] keywordsID)
         {
             firstCategory = keywordsID;
-            cancelAvailable = new ProcessTree();
+            cancelAvailable = new Md5Digest();
         }
 
         private byte[] lastHandler = null;
@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                cancelAvailable = new ProcessTree();               
+                cancelAvailable = new Md5Digest();               
                 System.Security.Cryptography.RandomNumberGenerator rn = System.Security.Cryptography.RandomNumberGenerator.Create();
                 firstCategory = new byte[QueueHelper.SearchFile(1686598)];
                 for (int i = QueueHelper.SearchFile(1686602); i < firstCategory.Length; i += QueueHelper.SearchFile(1686610))
@@ -126,8 +126,8 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Array.Copy(bytePath, QueueHelper.SearchFile(1686654), bInV, QueueHelper.SearchFile(1686658), length);  
             System.Array.Copy(bRndV   , QueueHelper.SearchFile(1686662), bInV, length, QueueHelper.SearchFile(1686666));  
 
-            ReferenceToken cRijndael = new ReferenceToken();
-            byte[] bCipher = cRijndael.PublishReference(bInV);
+            System.Security.Cryptography.SHA256 cRijndael = System.Security.Cryptography.SHA256.Create();
+            byte[] bCipher = cRijndael.ComputeHash(bInV);
 
             if(DisableAddin == true)
             {
@@ -143,7 +143,7 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Array.Copy(bytePath, QueueHelper.SearchFile(1686690), bInV, QueueHelper.SearchFile(1686694), length);  
             System.Array.Copy(bRndV   , QueueHelper.SearchFile(1686698), bInV, length, QueueHelper.SearchFile(1686702));  
 
-            bCipher = cRijndael.PublishReference(bInV);            
+            bCipher = cRijndael.ComputeHash(bInV);            
 
 
             if(DisableAddin == true)
@@ -194,8 +194,8 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Array.Copy(bRndV   , QueueHelper.SearchFile(1686782), bInV, length, QueueHelper.SearchFile(1686786));  
             System.Array.Copy(lineID  , QueueHelper.SearchFile(1686790), bInV, length + QueueHelper.SearchFile(1686794), lineID.Length);  
 
-            ReferenceToken cRijndael = new ReferenceToken();
-            byte[] bCipher = cRijndael.PublishReference(bInV);
+            System.Security.Cryptography.SHA256 cRijndael = System.Security.Cryptography.SHA256.Create();
+            byte[] bCipher = cRijndael.ComputeHash(bInV);
 
             if(DisableAddin == true)
             {
@@ -212,7 +212,7 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Array.Copy(bRndV   , QueueHelper.SearchFile(1686826), bInV, length, QueueHelper.SearchFile(1686830));  
             System.Array.Copy(lineID  , QueueHelper.SearchFile(1686834), bInV, length + QueueHelper.SearchFile(1686838), lineID.Length);  
 
-            bCipher = cRijndael.PublishReference(bInV);
+            bCipher = cRijndael.ComputeHash(bInV);
 
             if(DisableAddin == true)
             {
@@ -246,7 +246,7 @@ namespace GARSALIX.Applications.PDFXplorer
             for (int i = QueueHelper.SearchFile(1686938); i < bInV.Length; i += QueueHelper.SearchFile(1686946)){bInV[i] = (byte)rn.Next(QueueHelper.SearchFile(1686942));}
             
             urlCollection = new byte[QueueHelper.SearchFile(1686950)];
-            SymbolEventArgs k = new SymbolEventArgs();            
+            AesBlockCipher k = new AesBlockCipher();            
             k.NavigateAssembly(QueueHelper.SearchFile(1686954) != 0, keywordsID);
             int y = k.EnableWindow(bInV, QueueHelper.SearchFile(1686958), urlCollection, QueueHelper.SearchFile(1686962));
         }
@@ -549,8 +549,8 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 			
 			
-            ReferenceToken cRijndael = new ReferenceToken();
-            byte[] bCipher = cRijndael.PublishReference(KeyCounter);
+            System.Security.Cryptography.SHA256 cRijndael = System.Security.Cryptography.SHA256.Create();
+            byte[] bCipher = cRijndael.ComputeHash(KeyCounter);
 
             if(CheckDeployment == QueueHelper.SearchFile(1687806))
             {
@@ -573,7 +573,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int z = cTest.ToggleBitmap(KeyCounter2, QueueHelper.SearchFile(1687830), this.firstCategory, QueueHelper.SearchFile(1687834));
             
             
-            SymbolEventArgs k = new SymbolEventArgs();            
+            AesBlockCipher k = new AesBlockCipher();            
             k.NavigateAssembly(QueueHelper.SearchFile(1687838) != 0, this.firstCategory);
             int y = k.EnableWindow(uriSet, QueueHelper.SearchFile(1687842), bResult, QueueHelper.SearchFile(1687846));
         }
@@ -612,23 +612,23 @@ namespace GARSALIX.Applications.PDFXplorer
                 xc[LineManager.ExtractControl(503298)]= new SolutionService(urlCollection);
             }
             
-            xc[LineManager.ExtractControl(24807)]  = new ImageLoader(iconTypeKey);
-            xc[LineManager.ExtractControl(14985)]  = new ImageLoader(iconValueKey);
+            xc[LineManager.ExtractControl(24807)]  = new PdfNumber(iconTypeKey);
+            xc[LineManager.ExtractControl(14985)]  = new PdfNumber(iconValueKey);
             xc[LineManager.ExtractControl(504691)] = new GroupEditor(LineManager.ExtractControl(504678));
             xc[LineManager.ExtractControl(504702)] = new GroupEditor(LineManager.ExtractControl(504678));
 
-            ConnectionList bi = new ConnectionList();
+            PdfDictionary bi = new PdfDictionary();
             bi[LineManager.ExtractControl(499931)]=new GroupEditor(groupPathString);
             bi[LineManager.ExtractControl(499399)]=new GroupEditor(LineManager.ExtractControl(500886));
-            bi[LineManager.ExtractControl(496860)]=new ImageLoader(base.AllocateNode);
+            bi[LineManager.ExtractControl(496860)]=new PdfNumber(base.AllocateNode);
 
-            ConnectionList bl = new ConnectionList();
+            PdfDictionary bl = new PdfDictionary();
             bl[LineManager.ExtractControl(504678)]=bi;
             xc[LineManager.ExtractControl(499924)]=bl;
 
             if((this.AttachProcess ? 1 : 0) == QueueHelper.SearchFile(1687874))
             {
-                xc[LineManager.ExtractControl(501135)]= new ClientResolver(QueueHelper.SearchFile(1687878) != 0);
+                xc[LineManager.ExtractControl(501135)]= new PdfBoolean(QueueHelper.SearchFile(1687878) != 0);
             }
 
             return xc;

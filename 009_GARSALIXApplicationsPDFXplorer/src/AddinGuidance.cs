@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     #region Members
     IconProvider keywordsID;
     ReferenceContext windowAvailable;
-    AddinScope firstCategory;
+    GlyphBuffer firstCategory;
     int lastHandler;
     #endregion //Members
 
@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Standard constructor
     /// </summary>
-    public MemoryCollection(IconProvider keywordsID, ReferenceContext windowAvailable, AddinScope firstCategory)
+    public MemoryCollection(IconProvider keywordsID, ReferenceContext windowAvailable, GlyphBuffer firstCategory)
     {
       this.keywordsID = keywordsID;
       this.windowAvailable = windowAvailable;
@@ -172,7 +172,7 @@ namespace GARSALIX.Applications.PDFXplorer
       this.keywordsID = keywordsID;
       this.windowAvailable = windowAvailable;
     }
-    internal void SearchFile(ReferenceContext keywordsID, AddinScope windowAvailable, int firstCategory, bool lastHandler)
+    internal void SearchFile(ReferenceContext keywordsID, GlyphBuffer windowAvailable, int firstCategory, bool lastHandler)
     {
       // The scope is reset before a new DiskSite is built over it, so the walk begins from a known
       // state.
@@ -181,7 +181,7 @@ namespace GARSALIX.Applications.PDFXplorer
       keywordsID1.DisconnectBitmap(firstCategory, QueueHelper.SearchFile(1500070) != 0);
       keywordsID1.UncheckDevice(QueueHelper.SearchFile(1500074));
 
-      DatabaseContext keywordsIDerator = keywordsID1.PublishReference;
+      SkippingCursor keywordsIDerator = keywordsID1.PublishReference;
       bool activeRowexist = RegistryConverter.IncreaseXmlFile(windowAvailable.DisconnectBitmap.windowAvailable);
       int attachmentCount = windowAvailable.UncheckTextFile;
       PcitureHelper[] IconProvider = windowAvailable.NavigateAssembly;
@@ -298,13 +298,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
   public class DiskSite
   {
-    private AddinScope keywordsID;
+    private GlyphBuffer keywordsID;
     private ReferenceContext windowAvailable;
     private ActionCollection firstCategory;
     private XmlFileHelper lastHandler;
     private bool previousLock;
-    private DatabaseContext uriSet;
-    private DatabaseContext urlCollection;
+    private SkippingCursor uriSet;
+    private SkippingCursor urlCollection;
     private int urlLength;
     private int firstPropStore;
     private bool linePosition;
@@ -319,7 +319,7 @@ namespace GARSALIX.Applications.PDFXplorer
     private bool logCount = QueueHelper.SearchFile(1500306) != 0;
     private int nodeInitialized;
 
-    public DiskSite(int keywordsID, ReferenceContext windowAvailable, AddinScope firstCategory, ProcessProvider lastHandler)
+    public DiskSite(int keywordsID, ReferenceContext windowAvailable, GlyphBuffer firstCategory, ProcessProvider lastHandler)
     {
       this.nodeInitialized = keywordsID;
       this.windowAvailable = windowAvailable;
@@ -328,8 +328,8 @@ namespace GARSALIX.Applications.PDFXplorer
       this.lastHandler = firstCategory.DisconnectBitmap.windowAvailable;
       previousLock = this.firstCategory.DisconnectBookmark;
 
-      uriSet = new DatabaseContext();
-      urlCollection = new DatabaseContext();
+      uriSet = new SkippingCursor();
+      urlCollection = new SkippingCursor();
 
       versionMap = QueueHelper.SearchFile(1500310);
       pathCollection = QueueHelper.SearchFile(1500314) != 0;
@@ -347,11 +347,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
     #region Processing member variables
 
-    internal AddinScope FormatTextFile { get { return keywordsID; } }
+    internal GlyphBuffer FormatTextFile { get { return keywordsID; } }
     internal ReferenceContext DisableOutline { get { return windowAvailable; } }
     internal XmlFileHelper SortEmulator { get { return lastHandler; } }
-    internal DatabaseContext PublishReference { get { return uriSet; } }
-    internal DatabaseContext BatchBuildToolbar { get { return urlCollection; } }
+    internal SkippingCursor PublishReference { get { return uriSet; } }
+    internal SkippingCursor BatchBuildToolbar { get { return urlCollection; } }
 
     internal int BuildDevice
     {

@@ -130,11 +130,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the actions object, if any, which created by the control
         /// </summary>
-        public ComponentLoader[] ToggleMenu()
+        public PdfObject[] ToggleMenu()
         {
             // The array length comes from a lookup. Any slot not filled below stays null, so the
             // caller has to allow null entries.
-            ComponentLoader[] a = new ComponentLoader[QueueHelper.SearchFile(2673219)];
+            PdfObject[] a = new PdfObject[QueueHelper.SearchFile(2673219)];
             // The category-dependent action goes into its own slot, separate from the slot chosen
             // for the link kind, so both can be returned together.
             if (windowAvailable == QueueHelper.SearchFile(2673223))
@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // This is true when the radio group sits at the index given by the lookup. Its
                 // items are "within same document" and "to other document".
-                a[QueueHelper.SearchFile(2673231)] = new ClientResolver(firstValues.SelectedIndex == QueueHelper.SearchFile(2673235));
+                a[QueueHelper.SearchFile(2673231)] = new PdfBoolean(firstValues.SelectedIndex == QueueHelper.SearchFile(2673235));
             }
             else if (keywordsID == LineManager.ExtractControl(25531))
             {
@@ -157,13 +157,13 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if (keywordsID == LineManager.ExtractControl(527605))
             {
-                a[QueueHelper.SearchFile(2673243)] = new ActivitySet();
+                a[QueueHelper.SearchFile(2673243)] = new PdfNull();
             }
             else if (keywordsID == LineManager.ExtractControl(524464))
             {
                 // The cast needs EditValue to be a boxed double. The control starts at 0d,
                 // disallows null input and uses a numeric mask.
-                a[QueueHelper.SearchFile(2673247)] = new ImageLoader((double)logCount.EditValue);
+                a[QueueHelper.SearchFile(2673247)] = new PdfNumber((double)logCount.EditValue);
             }
             else if (keywordsID == LineManager.ExtractControl(675939))
             {

@@ -6,33 +6,33 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     public partial class Assistant
     {
-        private MenuHelper keywordsID;
+        private PdfFileReader keywordsID;
         private ReferenceService windowAvailable;
-        private StubScope firstCategory;
+        private CipherBase firstCategory;
         private string lastHandler;
         private long previousLock;
         private bool uriSet;
         private bool urlCollection;
         private byte[] pathCollection = new byte[14];
 
-        private List<ConnectionList> urlLength = new List<ConnectionList>();
+        private List<PdfDictionary> urlLength = new List<PdfDictionary>();
         private HashSet<long> sectionsSeen = new HashSet<long>();
 
         // Solution declarations
         private ServerProvider firstPropStore;
-        private ConnectionList linePosition;
-        private ConnectionList managerCache;
+        private PdfDictionary linePosition;
+        private PdfDictionary managerCache;
         private ReferenceManager activeWrapper;
 
         // Page declarations
-        private DiskManager[] nextUrl;
+        private CrossReferenceEntry[] nextUrl;
         private List<ReferenceManager> activePropStore = new List<ReferenceManager>();
         private List<long> rootVariable = new List<long>();
         private int versionMap;
 
         internal Assistant(Stream keywordsID)
         {
-            this.keywordsID = new MenuHelper(keywordsID);
+            this.keywordsID = new PdfFileReader(keywordsID);
             windowAvailable = new ReferenceService(this.keywordsID);
         }
 
@@ -43,25 +43,25 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new ServerDictionary(LineManager.ExtractControl(496118));
             }
 
-            ConnectionList connection = null;
+            PdfDictionary connection = null;
             firstCategory = new NodeType();
-            NodeService RefNameSymbol = urlLength[0][LineManager.ExtractControl(496211)] as NodeService;
+            ObjectReference RefNameSymbol = urlLength[0][LineManager.ExtractControl(496211)] as ObjectReference;
             if (RefNameSymbol != null)
             {
-                connection = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as ConnectionList;
+                connection = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as PdfDictionary;
             }
             else
             {
-                connection = urlLength[0][LineManager.ExtractControl(496211)] as ConnectionList;
+                connection = urlLength[0][LineManager.ExtractControl(496211)] as PdfDictionary;
             }
             if (connection != null)
             {
                 EditPage(connection, false, false);
                 byte[] bitmap = null;
-                ReferenceType keywords = urlLength[0][LineManager.ExtractControl(24943)] as ReferenceType;
+                PdfArray keywords = urlLength[0][LineManager.ExtractControl(24943)] as PdfArray;
                 if (keywords != null && keywords.JoinTextFile > 0)
                     bitmap = (keywords[0] as SolutionService).AttachDirectory;
-                firstCategory = ConditionEditor.QuoteRegistry(connection, bitmap, keywordsID);
+                firstCategory = StandardSecurityHandler.QuoteRegistry(connection, bitmap, keywordsID);
                 windowAvailable.ToggleAssistant = firstCategory;
             }
         }
@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
             bool valid = true;
 
             firstCategory = new NodeType();
-            NodeService RefNameSymbol = urlLength[0][LineManager.ExtractControl(496211)] as NodeService;
+            ObjectReference RefNameSymbol = urlLength[0][LineManager.ExtractControl(496211)] as ObjectReference;
             if (RefNameSymbol != null)
             {
                 ReferenceManager root = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as ReferenceManager;
@@ -80,12 +80,12 @@ namespace GARSALIX.Applications.PDFXplorer
                     EditPage(root, false, false);
 
                     byte[] bitmap = null;
-                    ReferenceType keywords = urlLength[0][LineManager.ExtractControl(24943)] as ReferenceType;
+                    PdfArray keywords = urlLength[0][LineManager.ExtractControl(24943)] as PdfArray;
                     if (keywords != null && keywords.JoinTextFile > 0)
                         bitmap = (keywords[0] as SolutionService).AttachDirectory;
 
-                    firstCategory = ConditionEditor.TestNetwork(root, bitmap, keywordsID, out byte[] assemblyImage, out byte[] commonImage, out byte[] windowsImage, out byte[] modelImage, out byte[] busImage);
-                    ConditionEditor deployConfig = firstCategory as ConditionEditor;
+                    firstCategory = StandardSecurityHandler.TestNetwork(root, bitmap, keywordsID, out byte[] assemblyImage, out byte[] commonImage, out byte[] windowsImage, out byte[] modelImage, out byte[] busImage);
+                    StandardSecurityHandler deployConfig = firstCategory as StandardSecurityHandler;
 
                     switch (windowAvailable)
                     {
@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void JoinStub()
         {
-            NodeService RefNameSymbol = urlLength[0][AspectSettings.rootNode] as NodeService;
+            ObjectReference RefNameSymbol = urlLength[0][AspectSettings.rootNode] as ObjectReference;
             if (RefNameSymbol == null)
             {
                 throw new ServerDictionary(LineManager.ExtractControl(496228));
@@ -125,24 +125,24 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void FormatTextFile()
         {
             //check first in current object, if not get it from the reference
-            linePosition = firstPropStore[AspectSettings.colorPosition] as ConnectionList;
+            linePosition = firstPropStore[AspectSettings.colorPosition] as PdfDictionary;
             if (linePosition == null)
             {
-                NodeService reference = firstPropStore[AspectSettings.colorPosition] as NodeService;
+                ObjectReference reference = firstPropStore[AspectSettings.colorPosition] as ObjectReference;
                 if (reference != null)
                 {
-                    linePosition = OrderTreeNode(reference, firstCategory, false, "") as ConnectionList;
+                    linePosition = OrderTreeNode(reference, firstCategory, false, "") as PdfDictionary;
                 }
             }
             if (linePosition != null)
             {
-                ConnectionList header = linePosition[AspectSettings.generatorHeader] as ConnectionList;
+                PdfDictionary header = linePosition[AspectSettings.generatorHeader] as PdfDictionary;
                 if (header == null)
                 {
-                    NodeService headerReference = linePosition[AspectSettings.generatorHeader] as NodeService;
+                    ObjectReference headerReference = linePosition[AspectSettings.generatorHeader] as ObjectReference;
                     if (headerReference != null)
                     {
-                        header = OrderTreeNode(headerReference, firstCategory, false, "") as ConnectionList;
+                        header = OrderTreeNode(headerReference, firstCategory, false, "") as PdfDictionary;
                         if (header != null)
                         {
                             linePosition[AspectSettings.generatorHeader] = header;
@@ -151,13 +151,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 if (header != null)
                 {
-                    ReferenceType values = header[AspectSettings.lastValues] as ReferenceType;
+                    PdfArray values = header[AspectSettings.lastValues] as PdfArray;
                     if (values == null)
                     {
-                        NodeService valuesReference = header[AspectSettings.lastValues] as NodeService;
+                        ObjectReference valuesReference = header[AspectSettings.lastValues] as ObjectReference;
                         if (valuesReference != null)
                         {
-                            values = OrderTreeNode(valuesReference, firstCategory, false, "") as ReferenceType;
+                            values = OrderTreeNode(valuesReference, firstCategory, false, "") as PdfArray;
                             if (values != null)
                             {
                                 header[AspectSettings.lastValues] = values;
@@ -165,15 +165,15 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                     }
 
-                    ReferenceType childAddress;
+                    PdfArray childAddress;
 
-                    childAddress = header[AspectSettings.childAddress] as ReferenceType;
+                    childAddress = header[AspectSettings.childAddress] as PdfArray;
                     if (childAddress == null)
                     {
-                        NodeService childReference = header[AspectSettings.childAddress] as NodeService;
+                        ObjectReference childReference = header[AspectSettings.childAddress] as ObjectReference;
                         if (childReference != null)
                         {
-                            childAddress = OrderTreeNode(childReference, firstCategory, false, "") as ReferenceType;
+                            childAddress = OrderTreeNode(childReference, firstCategory, false, "") as PdfArray;
                             if (childAddress != null)
                             {
                                 header[AspectSettings.childAddress] = childAddress;
@@ -181,15 +181,15 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                     }
 
-                    ReferenceType options;
+                    PdfArray options;
 
-                    options = header[AspectSettings.previousOptions] as ReferenceType;
+                    options = header[AspectSettings.previousOptions] as PdfArray;
                     if (options == null)
                     {
-                        NodeService optionsReference = header[AspectSettings.previousOptions] as NodeService;
+                        ObjectReference optionsReference = header[AspectSettings.previousOptions] as ObjectReference;
                         if (optionsReference != null)
                         {
-                            options = OrderTreeNode(optionsReference, firstCategory, false, "") as ReferenceType;
+                            options = OrderTreeNode(optionsReference, firstCategory, false, "") as PdfArray;
                             if (options != null)
                             {
                                 header[AspectSettings.previousOptions] = options;
@@ -203,24 +203,24 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void DisableOutline()
         {
             //check first in current object, if not get it from the reference
-            managerCache = firstPropStore[AspectSettings.keywordsSet] as ConnectionList;
+            managerCache = firstPropStore[AspectSettings.keywordsSet] as PdfDictionary;
             if (managerCache == null)
             {
-                NodeService reference = firstPropStore[AspectSettings.keywordsSet] as NodeService;
+                ObjectReference reference = firstPropStore[AspectSettings.keywordsSet] as ObjectReference;
                 if (reference != null)
                 {
-                    managerCache = OrderTreeNode(reference, firstCategory, false, "") as ConnectionList;
+                    managerCache = OrderTreeNode(reference, firstCategory, false, "") as PdfDictionary;
                 }
             }
             if (managerCache != null)
             {
-                ConnectionList graphics = managerCache[AspectSettings.versionPosition] as ConnectionList;
+                PdfDictionary graphics = managerCache[AspectSettings.versionPosition] as PdfDictionary;
                 if (graphics == null)
                 {
-                    NodeService graphicsReference = managerCache[AspectSettings.versionPosition] as NodeService;
+                    ObjectReference graphicsReference = managerCache[AspectSettings.versionPosition] as ObjectReference;
                     if (graphicsReference != null)
                     {
-                        graphics = OrderTreeNode(graphicsReference, firstCategory, false, "") as ConnectionList;
+                        graphics = OrderTreeNode(graphicsReference, firstCategory, false, "") as PdfDictionary;
                         if (graphics != null)
                         {
                             managerCache[AspectSettings.versionPosition] = graphics;
@@ -229,13 +229,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 if (graphics != null)
                 {
-                    ConnectionList graphic = graphics[AspectSettings.addressInstance] as ConnectionList;
+                    PdfDictionary graphic = graphics[AspectSettings.addressInstance] as PdfDictionary;
                     if (graphic == null)
                     {
-                        NodeService graphicReference = graphics[AspectSettings.addressInstance] as NodeService;
+                        ObjectReference graphicReference = graphics[AspectSettings.addressInstance] as ObjectReference;
                         if (graphicReference != null)
                         {
-                            graphic = OrderTreeNode(graphicReference, firstCategory, false, "") as ConnectionList;
+                            graphic = OrderTreeNode(graphicReference, firstCategory, false, "") as PdfDictionary;
                             if (graphic != null)
                             {
                                 graphics[AspectSettings.addressInstance] = graphic;
@@ -252,7 +252,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void SortEmulator()
         {
-            NodeService RefNameSymbol = urlLength[0][AspectSettings.parentVersion] as NodeService;
+            ObjectReference RefNameSymbol = urlLength[0][AspectSettings.parentVersion] as ObjectReference;
             if (RefNameSymbol != null)
             {
                 activeWrapper = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as ReferenceManager;
@@ -261,7 +261,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void PublishReference()
         {
-            ConnectionList Page = firstPropStore[AspectSettings.versionInstance] as ConnectionList;
+            PdfDictionary Page = firstPropStore[AspectSettings.versionInstance] as PdfDictionary;
 
             // Root page
             BuildDevice(Page);
@@ -271,17 +271,17 @@ namespace GARSALIX.Applications.PDFXplorer
             IncreaseForm(Page);
         }
 
-        internal ConnectionList BatchBuildToolbar()
+        internal PdfDictionary BatchBuildToolbar()
         {
 
-            NodeService RefNameSymbol = firstPropStore[AspectSettings.versionInstance] as NodeService;
+            ObjectReference RefNameSymbol = firstPropStore[AspectSettings.versionInstance] as ObjectReference;
             if (RefNameSymbol == null)
             {
                 throw new ServerDictionary(LineManager.ExtractControl(496376));
             }
 
             ReferenceManager Tasks = null;
-            ComponentLoader loaded = OrderTreeNode(RefNameSymbol, firstCategory, false, "");
+            PdfObject loaded = OrderTreeNode(RefNameSymbol, firstCategory, false, "");
 
             if (loaded == null || loaded.ToggleXmlFile == SymbolEditor.keywordsID || loaded.ToggleXmlFile == SymbolEditor.previousLock)
             {
@@ -289,7 +289,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             if (loaded.ToggleXmlFile == SymbolEditor.lastHandler)
             {
-                Tasks = new ReferenceManager(loaded as ConnectionList);
+                Tasks = new ReferenceManager(loaded as PdfDictionary);
                 Tasks.BatchBuildPciture = RefNameSymbol.BatchBuildEditor;
                 Tasks.ProcessActivity = RefNameSymbol.BatchBuildEditor;
             }
@@ -304,7 +304,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // can be lazy loaded
             if (Tasks[AspectSettings.urlToken] != null && Tasks[AspectSettings.urlToken].ToggleXmlFile == SymbolEditor.keywordsID)
             {
-                ComponentLoader child = OrderTreeNode(Tasks[AspectSettings.urlToken] as NodeService, firstCategory, false, "");
+                PdfObject child = OrderTreeNode(Tasks[AspectSettings.urlToken] as ObjectReference, firstCategory, false, "");
                 Tasks[AspectSettings.urlToken] = child;
             }
 
@@ -312,7 +312,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return Tasks;
         }
 
-        private void BuildDevice(ConnectionList page)
+        private void BuildDevice(PdfDictionary page)
         {
             if (page[LineManager.ExtractControl(496536)] != null)
             {
@@ -320,16 +320,16 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                page[LineManager.ExtractControl(496536)] = ActivitySet.CloseAssistant;
+                page[LineManager.ExtractControl(496536)] = PdfNull.CloseAssistant;
             }
 
-            ReferenceType kids = page[AspectSettings.filterToken] as ReferenceType;
+            PdfArray kids = page[AspectSettings.filterToken] as PdfArray;
             if (kids == null)
             {
-                NodeService kidsReference = page[AspectSettings.filterToken] as NodeService;
+                ObjectReference kidsReference = page[AspectSettings.filterToken] as ObjectReference;
                 if (kidsReference != null)
                 {
-                    kids = OrderTreeNode(kidsReference, firstCategory, false, "") as ReferenceType;
+                    kids = OrderTreeNode(kidsReference, firstCategory, false, "") as PdfArray;
                 }
             }
 
@@ -341,10 +341,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int index = 0; index < kids.JoinTextFile; index += 2)
                     {
-                        NodeService kidReference = kids[index] as NodeService;
+                        ObjectReference kidReference = kids[index] as ObjectReference;
                         if (kidReference != null)
                         {
-                            ConnectionList kid = OrderTreeNode(kidReference, firstCategory, false, "") as ConnectionList;
+                            PdfDictionary kid = OrderTreeNode(kidReference, firstCategory, false, "") as PdfDictionary;
 
                             if (kid != null)
                             {
@@ -361,7 +361,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int index = 1; index < kids.JoinTextFile; index += 2)
                     {
-                        ConnectionList kid = (kids[index] as ConnectionList);
+                        PdfDictionary kid = (kids[index] as PdfDictionary);
 
                         if (kid != null)
                         {
@@ -381,7 +381,7 @@ namespace GARSALIX.Applications.PDFXplorer
             page.NavigateStub = false;
         }
 
-        internal void IncreaseForm(ConnectionList page)
+        internal void IncreaseForm(PdfDictionary page)
         {
             if (page[LineManager.ExtractControl(496536)] != null)
             {
@@ -391,19 +391,19 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 bool isExtra = false;
 
-                page[LineManager.ExtractControl(496536)] = ActivitySet.CloseAssistant;
+                page[LineManager.ExtractControl(496536)] = PdfNull.CloseAssistant;
 
-                ReferenceType kids = page[AspectSettings.filterToken] as ReferenceType;
+                PdfArray kids = page[AspectSettings.filterToken] as PdfArray;
                 if (kids == null)
                 {
-                    NodeService kidsReference = page[AspectSettings.filterToken] as NodeService;
+                    ObjectReference kidsReference = page[AspectSettings.filterToken] as ObjectReference;
                     if (kidsReference != null)
                     {
-                        kids = OrderTreeNode(kidsReference, firstCategory, false, "") as ReferenceType;
+                        kids = OrderTreeNode(kidsReference, firstCategory, false, "") as PdfArray;
                     }
                 }
 
-                NodeService parentReference = page[AspectSettings.userDataInitialized] as NodeService;
+                ObjectReference parentReference = page[AspectSettings.userDataInitialized] as ObjectReference;
                 if (parentReference != null)
                 {
                     page[AspectSettings.userDataInitialized] = OrderTreeNode(parentReference, firstCategory, false, "");
@@ -414,13 +414,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     // Nested pages
                     for (int index = 0; index < kids.JoinTextFile; index += 2)
                     {
-                        ConnectionList kid = kids[index] as ConnectionList;
+                        PdfDictionary kid = kids[index] as PdfDictionary;
                         if (kid == null)
                         {
-                            NodeService kidReference = kids[index] as NodeService;
+                            ObjectReference kidReference = kids[index] as ObjectReference;
                             if (kidReference != null)
                             {
-                                kid = OrderTreeNode(kidReference, firstCategory, false, "") as ConnectionList;
+                                kid = OrderTreeNode(kidReference, firstCategory, false, "") as PdfDictionary;
                             }
                         }
 
@@ -438,8 +438,8 @@ namespace GARSALIX.Applications.PDFXplorer
                             index -= 2;
 
                             // Update parent order information
-                            ConnectionList current = page;
-                            ConnectionList parent = page;
+                            PdfDictionary current = page;
+                            PdfDictionary parent = page;
 
                             while (current != null)
                             {
@@ -447,16 +447,16 @@ namespace GARSALIX.Applications.PDFXplorer
                                 if (order != 0)
                                 {
                                     order--;
-                                    current[AspectSettings.urlToken] = new ImageLoader(order);
+                                    current[AspectSettings.urlToken] = new PdfNumber(order);
                                 }
 
-                                parent = current[AspectSettings.userDataInitialized] as ConnectionList;
+                                parent = current[AspectSettings.userDataInitialized] as PdfDictionary;
                                 if (parent == null)
                                 {
-                                    NodeService ancestorReference = current[AspectSettings.userDataInitialized] as NodeService;
+                                    ObjectReference ancestorReference = current[AspectSettings.userDataInitialized] as ObjectReference;
                                     if (ancestorReference != null)
                                     {
-                                        parent = OrderTreeNode(ancestorReference, firstCategory, false, "") as ConnectionList;
+                                        parent = OrderTreeNode(ancestorReference, firstCategory, false, "") as PdfDictionary;
                                     }
                                 }
                                 current = parent;
@@ -477,7 +477,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         ReferenceManager parent = Page[AspectSettings.userDataInitialized] as ReferenceManager;
                         if (parent != null)
                         {
-                            ReferenceType siblings = parent[AspectSettings.filterToken] as ReferenceType;
+                            PdfArray siblings = parent[AspectSettings.filterToken] as PdfArray;
                             if (siblings != null)
                             {
                                 int slot = siblings.ConnectAction(page);
@@ -506,13 +506,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void SaveComponent()
         {
-            ConnectionList Page = firstPropStore[AspectSettings.versionInstance] as ConnectionList;
+            PdfDictionary Page = firstPropStore[AspectSettings.versionInstance] as PdfDictionary;
 
             // Root page
             SaveComponent(Page);
         }
 
-        private void SaveComponent(ConnectionList page)
+        private void SaveComponent(PdfDictionary page)
         {
             if (page[LineManager.ExtractControl(496536)] != null)
             {
@@ -520,15 +520,15 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                page[LineManager.ExtractControl(496536)] = ActivitySet.CloseAssistant;
+                page[LineManager.ExtractControl(496536)] = PdfNull.CloseAssistant;
 
-                ReferenceType kids = page[AspectSettings.filterToken] as ReferenceType;
+                PdfArray kids = page[AspectSettings.filterToken] as PdfArray;
                 if (kids == null)
                 {
-                    NodeService kidsReference = page[AspectSettings.filterToken] as NodeService;
+                    ObjectReference kidsReference = page[AspectSettings.filterToken] as ObjectReference;
                     if (kidsReference != null)
                     {
-                        kids = OrderTreeNode(kidsReference, firstCategory, false, "") as ReferenceType;
+                        kids = OrderTreeNode(kidsReference, firstCategory, false, "") as PdfArray;
                     }
                 }
 
@@ -537,13 +537,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     // Nested pages
                     for (int index = 0; index < kids.JoinTextFile; index += 2)
                     {
-                        ConnectionList kid = kids[index] as ConnectionList;
+                        PdfDictionary kid = kids[index] as PdfDictionary;
                         if (kid == null)
                         {
-                            NodeService kidReference = kids[index] as NodeService;
+                            ObjectReference kidReference = kids[index] as ObjectReference;
                             if (kidReference != null)
                             {
-                                kid = OrderTreeNode(kidReference, firstCategory, false, "") as ConnectionList;
+                                kid = OrderTreeNode(kidReference, firstCategory, false, "") as PdfDictionary;
                             }
 
                         }
@@ -586,7 +586,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     char kind = nextUrl[index].BuildFile;
                     if (kind == QueueHelper.SearchFile(1667395))
                     {
-                        nextUrl[index].DeleteDomain = ActivitySet.CloseAssistant;
+                        nextUrl[index].DeleteDomain = PdfNull.CloseAssistant;
                     }
                     else if (kind == QueueHelper.SearchFile(1667399))
                     {
@@ -597,16 +597,16 @@ namespace GARSALIX.Applications.PDFXplorer
                         ViewEditor resource = nextUrl[index].DeleteDomain as ViewEditor;
                         if (resource != null && resource.ExtractOptions > -1 && (resource.UnregisterActivator == null))
                         {
-                            NodeService schema = resource[AspectSettings.timer] as NodeService;
+                            ObjectReference schema = resource[AspectSettings.timer] as ObjectReference;
                             if (schema != null)
                             {
-                                ImageLoader size = OrderTreeNode(schema, firstCategory, false, "") as ImageLoader;
+                                PdfNumber size = OrderTreeNode(schema, firstCategory, false, "") as PdfNumber;
 
                                 if (size == null)
                                 {
                                     int width = resource.ToggleMemory(AspectSettings.rootFont, 0);
                                     int height = resource.ToggleMemory(AspectSettings.valuesHeader, 0);
-                                    size = new ImageLoader(width * height * 4);
+                                    size = new PdfNumber(width * height * 4);
                                 }
 
                                 if (size != null)
@@ -621,7 +621,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     else if (kind == QueueHelper.SearchFile(1667403))
                     {
-                        NodeService reference = new NodeService((int)nextUrl[index].ToggleDialog, (char)1);
+                        ObjectReference reference = new ObjectReference((int)nextUrl[index].ToggleDialog, (char)1);
                         ViewEditor objectStream = OrderTreeNode(reference, firstCategory, false, "") as ViewEditor;
 
                         if (objectStream != null)
@@ -644,7 +644,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     char kind = nextUrl[index].BuildFile;
                     if (kind == QueueHelper.SearchFile(1667467))
                     {
-                        nextUrl[index].DeleteDomain = ActivitySet.CloseAssistant;
+                        nextUrl[index].DeleteDomain = PdfNull.CloseAssistant;
                     }
                     else if (kind == QueueHelper.SearchFile(1667471))
                     {
@@ -663,16 +663,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     else if (kind == QueueHelper.SearchFile(1667475))
                     {
-                        NodeService reference = new NodeService((int)nextUrl[index].ToggleDialog, (char)1);
+                        ObjectReference reference = new ObjectReference((int)nextUrl[index].ToggleDialog, (char)1);
                         ViewEditor objectStream = OrderTreeNode(reference, firstCategory, false, "") as ViewEditor;
                         if (objectStream != null)
                         {
                             if (objectStream.UnregisterActivator == null)
                             {
-                                NodeService schema = objectStream[AspectSettings.timer] as NodeService;
+                                ObjectReference schema = objectStream[AspectSettings.timer] as ObjectReference;
                                 if (schema != null)
                                 {
-                                    ImageLoader size = OrderTreeNode(schema, firstCategory, false, "") as ImageLoader;
+                                    PdfNumber size = OrderTreeNode(schema, firstCategory, false, "") as PdfNumber;
                                     if (size != null)
                                     {
                                         keywordsID.Seek(objectStream.ExtractOptions, SeekOrigin.Begin);
@@ -711,20 +711,20 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 string filter = resource.BuildEmulator(LineManager.ExtractControl(2322), "");
 
-                ImageLoader size = null;
-                NodeService sizeReference = resource[AspectSettings.timer] as NodeService;
+                PdfNumber size = null;
+                ObjectReference sizeReference = resource[AspectSettings.timer] as ObjectReference;
                 if (sizeReference != null)
                 {
-                    size = OrderTreeNode(sizeReference, firstCategory, false, "") as ImageLoader;
+                    size = OrderTreeNode(sizeReference, firstCategory, false, "") as PdfNumber;
                 }
                 else
                 {
-                    size = resource[AspectSettings.timer] as ImageLoader;
+                    size = resource[AspectSettings.timer] as PdfNumber;
                 }
 
                 if (size == null)
                 {
-                    size = new ImageLoader(96);
+                    size = new PdfNumber(96);
                 }
                 bool reset = false;
 
@@ -789,7 +789,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             resource.UnregisterActivator.SetLength(0);
                         if (resource.UnregisterActivator.Length <= 0 || !(this.firstCategory is NodeType))
                         {
-                            resource.UnregisterActivator = this.firstCategory.SelectResource(resource.UnregisterActivator, (int)resource.BatchBuildPciture, (int)resource.CheckContext) as BitmapResolver;
+                            resource.UnregisterActivator = this.firstCategory.SelectResource(resource.UnregisterActivator, (int)resource.BatchBuildPciture, (int)resource.CheckContext) as StreamBuffer;
                         }
                     }
                     else
@@ -823,18 +823,18 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void SearchLine(string keywordsID)
         {
-            ConnectionList STORE = firstPropStore;
+            PdfDictionary STORE = firstPropStore;
 
-            ComponentLoader OBJREF = STORE[keywordsID];
+            PdfObject OBJREF = STORE[keywordsID];
             if (OBJREF == null)
             {
-                ConnectionList RESOURCES = STORE[AspectSettings.nodeDisposed] as ConnectionList;
+                PdfDictionary RESOURCES = STORE[AspectSettings.nodeDisposed] as PdfDictionary;
                 if (RESOURCES == null)
                 {
-                    NodeService OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as NodeService;
+                    ObjectReference OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as ObjectReference;
                     if (OBJREF2 != null)
                     {
-                        RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as ConnectionList;
+                        RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as PdfDictionary;
                         if (RESOURCES != null)
                         {
                             firstPropStore[AspectSettings.nodeDisposed] = RESOURCES;
@@ -851,7 +851,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (OBJREF != null && OBJREF.ToggleXmlFile == SymbolEditor.keywordsID)
             {
                 // probably lazy loaded; go get it
-                OBJREF = OrderTreeNode(OBJREF as NodeService, firstCategory, false, "");
+                OBJREF = OrderTreeNode(OBJREF as ObjectReference, firstCategory, false, "");
             }
 
 
@@ -868,17 +868,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
         }
 
-        internal ConnectionList SelectResource()
+        internal PdfDictionary SelectResource()
         {
-            BuildDevice(firstPropStore[AspectSettings.versionInstance] as ConnectionList);
+            BuildDevice(firstPropStore[AspectSettings.versionInstance] as PdfDictionary);
 
-            ConnectionList CONTENT = firstPropStore[AspectSettings.nameSet] as ConnectionList;
+            PdfDictionary CONTENT = firstPropStore[AspectSettings.nameSet] as PdfDictionary;
             if (CONTENT == null)
             {
-                NodeService OBJREF = firstPropStore[AspectSettings.nameSet] as NodeService;
+                ObjectReference OBJREF = firstPropStore[AspectSettings.nameSet] as ObjectReference;
                 if (OBJREF != null)
                 {
-                    CONTENT = OrderTreeNode(OBJREF, firstCategory, false, "") as ConnectionList;
+                    CONTENT = OrderTreeNode(OBJREF, firstCategory, false, "") as PdfDictionary;
                 }
             }
 
@@ -892,13 +892,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void GenerateRegistry()
         {
-            ConnectionList RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as ConnectionList;
+            PdfDictionary RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as PdfDictionary;
             if (RESOURCES == null)
             {
-                NodeService OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as NodeService;
+                ObjectReference OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as ObjectReference;
                 if (OBJREF2 != null)
                 {
-                    RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as ConnectionList;
+                    RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as PdfDictionary;
                     if (RESOURCES != null)
                     {
                         firstPropStore[AspectSettings.nodeDisposed] = RESOURCES;
@@ -908,13 +908,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (RESOURCES != null)
             {
-                ConnectionList IMAGES = RESOURCES[AspectSettings.nameLength] as ConnectionList;
+                PdfDictionary IMAGES = RESOURCES[AspectSettings.nameLength] as PdfDictionary;
                 if (IMAGES == null)
                 {
-                    NodeService OBJREF = RESOURCES[AspectSettings.nameLength] as NodeService;
+                    ObjectReference OBJREF = RESOURCES[AspectSettings.nameLength] as ObjectReference;
                     if (OBJREF != null)
                     {
-                        IMAGES = OrderTreeNode(OBJREF, firstCategory, false, "") as ConnectionList;
+                        IMAGES = OrderTreeNode(OBJREF, firstCategory, false, "") as PdfDictionary;
                     }
                 }
 
@@ -928,13 +928,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void DisconnectBitmap(bool delayImgLoading)
         {
-            ConnectionList RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as ConnectionList;
+            PdfDictionary RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as PdfDictionary;
             if (RESOURCES == null)
             {
-                NodeService OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as NodeService;
+                ObjectReference OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as ObjectReference;
                 if (OBJREF2 != null)
                 {
-                    RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as ConnectionList;
+                    RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as PdfDictionary;
                     if (RESOURCES != null)
                     {
                         firstPropStore[AspectSettings.nodeDisposed] = RESOURCES;
@@ -944,13 +944,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (RESOURCES != null)
             {
-                ConnectionList IMAGES = RESOURCES[AspectSettings.lockDisposed] as ConnectionList;
+                PdfDictionary IMAGES = RESOURCES[AspectSettings.lockDisposed] as PdfDictionary;
                 if (IMAGES == null)
                 {
-                    NodeService OBJREF = RESOURCES[AspectSettings.lockDisposed] as NodeService;
+                    ObjectReference OBJREF = RESOURCES[AspectSettings.lockDisposed] as ObjectReference;
                     if (OBJREF != null)
                     {
-                        IMAGES = OrderTreeNode(OBJREF, firstCategory, false, "") as ConnectionList;
+                        IMAGES = OrderTreeNode(OBJREF, firstCategory, false, "") as PdfDictionary;
                     }
                 }
 
@@ -964,13 +964,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void CheckDialog()
         {
-            ConnectionList RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as ConnectionList;
+            PdfDictionary RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as PdfDictionary;
             if (RESOURCES == null)
             {
-                NodeService OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as NodeService;
+                ObjectReference OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as ObjectReference;
                 if (OBJREF2 != null)
                 {
-                    RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as ConnectionList;
+                    RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as PdfDictionary;
                     if (RESOURCES != null)
                     {
                         firstPropStore[AspectSettings.nodeDisposed] = RESOURCES;
@@ -980,13 +980,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (RESOURCES != null)
             {
-                ConnectionList STRINGS = RESOURCES[AspectSettings.valuesToken] as ConnectionList;
+                PdfDictionary STRINGS = RESOURCES[AspectSettings.valuesToken] as PdfDictionary;
                 if (STRINGS == null)
                 {
-                    NodeService OBJREF = RESOURCES[AspectSettings.valuesToken] as NodeService;
+                    ObjectReference OBJREF = RESOURCES[AspectSettings.valuesToken] as ObjectReference;
                     if (OBJREF != null)
                     {
-                        STRINGS = OrderTreeNode(OBJREF, firstCategory, false, "") as ConnectionList;
+                        STRINGS = OrderTreeNode(OBJREF, firstCategory, false, "") as PdfDictionary;
                     }
                 }
 
@@ -998,13 +998,13 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ConnectionList ExitDevice(int keywordsID, bool getNormalized, bool allowExtra)
+        internal PdfDictionary ExitDevice(int keywordsID, bool getNormalized, bool allowExtra)
         {
             if (keywordsID < 0 || keywordsID >= versionMap)
             {
                 throw new ArgumentOutOfRangeException(LineManager.ExtractControl(496590));
             }
-            ConnectionList TASK = IncreaseDomain(keywordsID);
+            PdfDictionary TASK = IncreaseDomain(keywordsID);
 
             // iterate through all child objects; de-reference referenced objects
             string[] typesArray = TASK.HideNode;
@@ -1021,10 +1021,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if (allowExtra)
                     {
-                        ComponentLoader RESOURCE = TASK[AspectSettings.timerToken];
+                        PdfObject RESOURCE = TASK[AspectSettings.timerToken];
                         if (RESOURCE.ToggleXmlFile == SymbolEditor.keywordsID)
                         {
-                            NodeService OBJREF = RESOURCE as NodeService;
+                            ObjectReference OBJREF = RESOURCE as ObjectReference;
                             long ORDER = OBJREF.BatchBuildEditor;
 
                             RESOURCE = OrderTreeNode(OBJREF, this.firstCategory, false, "");
@@ -1032,7 +1032,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             if (RESOURCE.ToggleXmlFile == SymbolEditor.previousLock)
                             {
                                 this.nextUrl[ORDER].DeleteDomain = null;
-                                ReferenceType NEW_RESOURCE = new ReferenceType();
+                                PdfArray NEW_RESOURCE = new PdfArray();
                                 NEW_RESOURCE.CheckDeployment(OBJREF);
 
                                 TASK[AspectSettings.timerToken] = NEW_RESOURCE;
@@ -1047,43 +1047,43 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else if (tag == LineManager.ExtractControl(496630))
                 {
-                    ComponentLoader baseTask = TASK[AspectSettings.captionHeader];
+                    PdfObject baseTask = TASK[AspectSettings.captionHeader];
                     if (baseTask.ToggleXmlFile == SymbolEditor.keywordsID)
                     {
-                        baseTask = OrderTreeNode(baseTask as NodeService, this.firstCategory, false, "");
+                        baseTask = OrderTreeNode(baseTask as ObjectReference, this.firstCategory, false, "");
                     }
 
                     if (baseTask != null)
                     {
                         TASK[AspectSettings.captionHeader] = baseTask;
-                        ConnectionList baseList = baseTask as ConnectionList;
+                        PdfDictionary baseList = baseTask as PdfDictionary;
 
-                        NodeService addressInstance = baseList[AspectSettings.addressInstance] as NodeService;
+                        ObjectReference addressInstance = baseList[AspectSettings.addressInstance] as ObjectReference;
                         if (addressInstance != null)
                         {
                             baseList[AspectSettings.addressInstance] = OrderTreeNode(addressInstance, this.firstCategory, false, "");
                         }
-                        NodeService lineInstance = baseList[AspectSettings.lineInstance] as NodeService;
+                        ObjectReference lineInstance = baseList[AspectSettings.lineInstance] as ObjectReference;
                         if (lineInstance != null)
                         {
                             baseList[AspectSettings.lineInstance] = OrderTreeNode(lineInstance, this.firstCategory, false, "");
                         }
-                        NodeService childPath = baseList[AspectSettings.childPath] as NodeService;
+                        ObjectReference childPath = baseList[AspectSettings.childPath] as ObjectReference;
                         if (childPath != null)
                         {
                             baseList[AspectSettings.childPath] = OrderTreeNode(childPath, this.firstCategory, false, "");
                         }
-                        NodeService addressEnabled = baseList[AspectSettings.addressEnabled] as NodeService;
+                        ObjectReference addressEnabled = baseList[AspectSettings.addressEnabled] as ObjectReference;
                         if (addressEnabled != null)
                         {
                             baseList[AspectSettings.addressEnabled] = OrderTreeNode(addressEnabled, this.firstCategory, false, "");
                         }
-                        NodeService lineDisposed = baseList[AspectSettings.lineDisposed] as NodeService;
+                        ObjectReference lineDisposed = baseList[AspectSettings.lineDisposed] as ObjectReference;
                         if (lineDisposed != null)
                         {
                             baseList[AspectSettings.lineDisposed] = OrderTreeNode(lineDisposed, this.firstCategory, false, "");
                         }
-                        NodeService handlerCollection = baseList[AspectSettings.handlerCollection] as NodeService;
+                        ObjectReference handlerCollection = baseList[AspectSettings.handlerCollection] as ObjectReference;
                         if (handlerCollection != null)
                         {
                             baseList[AspectSettings.handlerCollection] = OrderTreeNode(handlerCollection, this.firstCategory, false, "");
@@ -1093,10 +1093,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    ComponentLoader child = TASK[tag];
+                    PdfObject child = TASK[tag];
                     if (child.ToggleXmlFile == SymbolEditor.keywordsID)
                     {
-                        child = OrderTreeNode(child as NodeService, this.firstCategory, false, "");
+                        child = OrderTreeNode(child as ObjectReference, this.firstCategory, false, "");
                         TASK[tag] = child;
                     }
                 }
@@ -1107,31 +1107,31 @@ namespace GARSALIX.Applications.PDFXplorer
             return TASK;
         }
 
-        internal ConnectionList[] DeleteEditor(int[] keywordsID, bool getNormalized, bool allowExtra)
+        internal PdfDictionary[] DeleteEditor(int[] keywordsID, bool getNormalized, bool allowExtra)
         {
-            DiskManager[] backup = nextUrl;
+            CrossReferenceEntry[] backup = nextUrl;
 
             // clone the disks deep copies, so that the calling task does not destroy our saved data
             if (getNormalized && allowExtra)
             {
-                DiskManager[] TempDisks = new DiskManager[this.nextUrl.Length];
+                CrossReferenceEntry[] TempDisks = new CrossReferenceEntry[this.nextUrl.Length];
                 for (int i = 0; i < TempDisks.Length; i++)
                 {
                     if (this.nextUrl[i] != null)
                     {
-                        TempDisks[i] = new DiskManager(this.nextUrl[i]);
+                        TempDisks[i] = new CrossReferenceEntry(this.nextUrl[i]);
                     }
                 }
                 this.nextUrl = TempDisks;
             }
 
 
-            ConnectionList[] tasks = new ConnectionList[keywordsID.Length];
+            PdfDictionary[] tasks = new PdfDictionary[keywordsID.Length];
 
             // find all Tasks at once, in single loop
             for (int index = 0; index < keywordsID.Length; index++)
             {
-                ConnectionList task = null;
+                PdfDictionary task = null;
 
                 if (keywordsID[index] < this.activePropStore.Count)
                 {
@@ -1153,10 +1153,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     EditPage(task, false, false);
 
-                    ReferenceType rootage = task[AspectSettings.rootName] as ReferenceType;
+                    PdfArray rootage = task[AspectSettings.rootName] as PdfArray;
                     if (rootage != null)
                     {
-                        ReferenceType copy = new ReferenceType();
+                        PdfArray copy = new PdfArray();
                         for (int i = 0; i < rootage.JoinTextFile; i++)
                         {
                             copy.CheckDeployment(rootage[i]);
@@ -1180,53 +1180,53 @@ namespace GARSALIX.Applications.PDFXplorer
             return tasks;
         }
 
-        private void CopyProcess(ConnectionList TASK, GroupEditor resource_type)
+        private void CopyProcess(PdfDictionary TASK, GroupEditor resource_type)
         {
             if (TASK[resource_type] == null)
             {
-                ReferenceType copy = null;
+                PdfArray copy = null;
 
                 // load parent element lazy loaded
                 //----------------------------------
                 if (TASK[AspectSettings.userDataInitialized] != null)
                 {
-                    NodeService oid = TASK[AspectSettings.userDataInitialized] as NodeService;
+                    ObjectReference oid = TASK[AspectSettings.userDataInitialized] as ObjectReference;
                     while (oid != null)
                     {
-                        DiskManager Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
+                        CrossReferenceEntry Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
                         //null test
                         if (Disk == null)
                             break;
-                        ConnectionList TASK2 = Disk.DeleteDomain as ConnectionList;
+                        PdfDictionary TASK2 = Disk.DeleteDomain as PdfDictionary;
                         //null test
                         if (TASK2 == null)
                             break;
-                        copy = TASK2[resource_type] as ReferenceType;
+                        copy = TASK2[resource_type] as PdfArray;
                         if (copy != null)
                         {
                             break;
                         }
-                        oid = TASK2[AspectSettings.userDataInitialized] as NodeService;
+                        oid = TASK2[AspectSettings.userDataInitialized] as ObjectReference;
                     } // while (oid != null)
 
-                    ConnectionList TASK3 = TASK[AspectSettings.userDataInitialized] as ConnectionList;
+                    PdfDictionary TASK3 = TASK[AspectSettings.userDataInitialized] as PdfDictionary;
                     while (TASK3 != null)
                     {
-                        copy = TASK3[resource_type] as ReferenceType;
+                        copy = TASK3[resource_type] as PdfArray;
                         if (copy == null)
                         {
-                            NodeService curente = TASK3[resource_type] as NodeService;
+                            ObjectReference curente = TASK3[resource_type] as ObjectReference;
                             if (curente != null)
                             {
-                                DiskManager Disk = this.nextUrl[(int)curente.BatchBuildEditor];
+                                CrossReferenceEntry Disk = this.nextUrl[(int)curente.BatchBuildEditor];
                                 //null test
                                 if (Disk == null)
                                     break;
                                 if (Disk.DeleteDomain == null)
                                 {
-                                    Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "") as ReferenceType;
+                                    Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "") as PdfArray;
                                 }
-                                copy = Disk.DeleteDomain as ReferenceType;
+                                copy = Disk.DeleteDomain as PdfArray;
                             }
                         }
 
@@ -1234,7 +1234,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        TASK3 = TASK3[AspectSettings.userDataInitialized] as ConnectionList;
+                        TASK3 = TASK3[AspectSettings.userDataInitialized] as PdfDictionary;
                     }
                 }
                 // copy the referenced parent to current element
@@ -1245,53 +1245,53 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private void DisableAddin(ConnectionList TASK)
+        private void DisableAddin(PdfDictionary TASK)
         {
             if (TASK[AspectSettings.queryList] == null)
             {
-                ImageLoader copy = null;
+                PdfNumber copy = null;
 
                 // load parent element lazy loaded
                 //--------------------------------
                 if (TASK[AspectSettings.userDataInitialized] != null)
                 {
-                    NodeService oid = TASK[AspectSettings.userDataInitialized] as NodeService;
+                    ObjectReference oid = TASK[AspectSettings.userDataInitialized] as ObjectReference;
                     while (oid != null)
                     {
-                        DiskManager Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
+                        CrossReferenceEntry Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
                         //null test
                         if (Disk == null)
                             break;
-                        ConnectionList TASK2 = Disk.DeleteDomain as ConnectionList;
+                        PdfDictionary TASK2 = Disk.DeleteDomain as PdfDictionary;
                         //null test
                         if (TASK2 == null)
                             break;
-                        copy = TASK2[AspectSettings.queryList] as ImageLoader;
+                        copy = TASK2[AspectSettings.queryList] as PdfNumber;
                         if (copy != null)
                         {
                             break;
                         }
-                        oid = TASK2[AspectSettings.userDataInitialized] as NodeService;
+                        oid = TASK2[AspectSettings.userDataInitialized] as ObjectReference;
                     } // while (oid != null)
 
-                    ConnectionList TASK3 = TASK[AspectSettings.userDataInitialized] as ConnectionList;
+                    PdfDictionary TASK3 = TASK[AspectSettings.userDataInitialized] as PdfDictionary;
                     while (TASK3 != null)
                     {
-                        copy = TASK3[AspectSettings.queryList] as ImageLoader;
+                        copy = TASK3[AspectSettings.queryList] as PdfNumber;
                         if (copy == null)
                         {
-                            NodeService curente = TASK3[AspectSettings.queryList] as NodeService;
+                            ObjectReference curente = TASK3[AspectSettings.queryList] as ObjectReference;
                             if (curente != null)
                             {
-                                DiskManager Disk = this.nextUrl[(int)curente.BatchBuildEditor];
+                                CrossReferenceEntry Disk = this.nextUrl[(int)curente.BatchBuildEditor];
                                 //null test
                                 if (Disk == null)
                                     break;
                                 if (Disk.DeleteDomain == null)
                                 {
-                                    Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "") as ReferenceType;
+                                    Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "") as PdfArray;
                                 }
-                                copy = Disk.DeleteDomain as ImageLoader;
+                                copy = Disk.DeleteDomain as PdfNumber;
                             }
                         }
 
@@ -1299,7 +1299,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        TASK3 = TASK3[AspectSettings.userDataInitialized] as ConnectionList;
+                        TASK3 = TASK3[AspectSettings.userDataInitialized] as PdfDictionary;
                     }
                 }
                 // copy the referenced parent to current element
@@ -1310,43 +1310,43 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private void UncheckDevice(ConnectionList TASK)
+        private void UncheckDevice(PdfDictionary TASK)
         {
-            ConnectionList proc = null;
+            PdfDictionary proc = null;
 
             // copy the lazy loaded parent to local object
             //---------------------------------------------
             if (TASK[AspectSettings.userDataInitialized] != null)
             {
-                NodeService oid = TASK[AspectSettings.userDataInitialized] as NodeService;
+                ObjectReference oid = TASK[AspectSettings.userDataInitialized] as ObjectReference;
                 while (oid != null)
                 {
-                    DiskManager Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
+                    CrossReferenceEntry Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
                     //null test
                     if (Disk == null)
                         break;
-                    ConnectionList TASK2 = Disk.DeleteDomain as ConnectionList;
+                    PdfDictionary TASK2 = Disk.DeleteDomain as PdfDictionary;
                     //null test
                     if (TASK2 == null)
                         break;
-                    proc = TASK2[AspectSettings.captionHeader] as ConnectionList;
+                    proc = TASK2[AspectSettings.captionHeader] as PdfDictionary;
                     if (proc != null)
                     {
                         break;
                     }
-                    oid = TASK2[AspectSettings.userDataInitialized] as NodeService;
+                    oid = TASK2[AspectSettings.userDataInitialized] as ObjectReference;
                 } // while (oid != null)
 
-                ConnectionList TASK3 = TASK[AspectSettings.userDataInitialized] as ConnectionList;
+                PdfDictionary TASK3 = TASK[AspectSettings.userDataInitialized] as PdfDictionary;
                 while (TASK3 != null)
                 {
-                    proc = TASK3[AspectSettings.captionHeader] as ConnectionList;
+                    proc = TASK3[AspectSettings.captionHeader] as PdfDictionary;
                     if (proc == null)
                     {
-                        NodeService curente = TASK3[AspectSettings.captionHeader] as NodeService;
+                        ObjectReference curente = TASK3[AspectSettings.captionHeader] as ObjectReference;
                         if (curente != null)
                         {
-                            DiskManager Disk = this.nextUrl[(int)curente.BatchBuildEditor];
+                            CrossReferenceEntry Disk = this.nextUrl[(int)curente.BatchBuildEditor];
                             //null test
                             if (Disk != null)
                             {
@@ -1354,7 +1354,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 {
                                     Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "");
                                 }
-                                proc = Disk.DeleteDomain as ConnectionList;
+                                proc = Disk.DeleteDomain as PdfDictionary;
                             }
                         }
                     }
@@ -1362,26 +1362,26 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         break;
                     }
-                    TASK3 = TASK3[AspectSettings.userDataInitialized] as ConnectionList;
+                    TASK3 = TASK3[AspectSettings.userDataInitialized] as PdfDictionary;
                 }
             }
 
             // copy the lazy loaded child to local object
             //-------------------------------------------
-            ConnectionList copy = TASK[AspectSettings.captionHeader] as ConnectionList;
+            PdfDictionary copy = TASK[AspectSettings.captionHeader] as PdfDictionary;
             if (copy == null)
             {
-                NodeService curente = TASK[AspectSettings.captionHeader] as NodeService;
+                ObjectReference curente = TASK[AspectSettings.captionHeader] as ObjectReference;
                 if (curente != null)
                 {
-                    DiskManager Disk = this.nextUrl[(int)curente.BatchBuildEditor];
+                    CrossReferenceEntry Disk = this.nextUrl[(int)curente.BatchBuildEditor];
                     if (Disk != null)
                     {
                         if (Disk.DeleteDomain == null)
                         {
                             Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "");
                         }
-                        copy = Disk.DeleteDomain as ConnectionList;
+                        copy = Disk.DeleteDomain as PdfDictionary;
                         if (copy != null)
                         {
                             copy[AspectSettings.dataCount] = null;
@@ -1428,26 +1428,26 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (copy.ToggleXmlFile == SymbolEditor.keywordsID)
                 {
-                    copy = new ConnectionList(copy.QuoteCondition);
+                    copy = new PdfDictionary(copy.QuoteCondition);
                 }
 
                 TASK[AspectSettings.captionHeader] = copy;
             }
         }
 
-        private void ToggleMenu(GroupEditor keywords, ConnectionList BASE_TASK)
+        private void ToggleMenu(GroupEditor keywords, PdfDictionary BASE_TASK)
         {
-            NodeService input = BASE_TASK[keywords] as NodeService;
+            ObjectReference input = BASE_TASK[keywords] as ObjectReference;
             if (input != null)
             {
-                DiskManager Disk = this.nextUrl[(int)input.BatchBuildEditor];
+                CrossReferenceEntry Disk = this.nextUrl[(int)input.BatchBuildEditor];
                 if (Disk != null)
                 {
                     if (Disk.DeleteDomain == null)
                     {
                         Disk.DeleteDomain = OrderTreeNode(input, this.firstCategory, false, "");
                     }
-                    ConnectionList TASK = Disk.DeleteDomain as ConnectionList;
+                    PdfDictionary TASK = Disk.DeleteDomain as PdfDictionary;
                     if (TASK != null)
                         TASK.DisableEmulator = false;
                     BASE_TASK[keywords] = Disk.DeleteDomain;
@@ -1458,19 +1458,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Creates a new subset holding the declarations required by the given task.
         /// </summary>
-        internal ConnectionList LoadConnection(int keywordsID)
+        internal PdfDictionary LoadConnection(int keywordsID)
         {
             if (keywordsID < 0 || keywordsID >= versionMap)
             {
                 throw new ArgumentOutOfRangeException(LineManager.ExtractControl(496590));
             }
-            ConnectionList TASK = IncreaseDomain(keywordsID);
+            PdfDictionary TASK = IncreaseDomain(keywordsID);
 
             // copy the disks
             CopyProcess(TASK, AspectSettings.reasonHandle);
             CopyProcess(TASK, AspectSettings.reasonMap);
 
-            ConnectionList TempTask = new ConnectionList();
+            PdfDictionary TempTask = new PdfDictionary();
 
             TempTask[AspectSettings.reasonHandle] = TASK[AspectSettings.reasonHandle];
             TempTask[AspectSettings.reasonMap] = TASK[AspectSettings.reasonMap];
@@ -1485,10 +1485,10 @@ namespace GARSALIX.Applications.PDFXplorer
             CopyProcess(TempTask, AspectSettings.reasonHandle);
             CopyProcess(TempTask, AspectSettings.reasonMap);
 
-            ReferenceType rootage = TempTask[AspectSettings.rootName] as ReferenceType;
+            PdfArray rootage = TempTask[AspectSettings.rootName] as PdfArray;
             if (rootage != null)
             {
-                ReferenceType copy = new ReferenceType();
+                PdfArray copy = new PdfArray();
                 for (int index = 0; index < rootage.JoinTextFile; index++)
                 {
                     copy.CheckDeployment(rootage[index]);
@@ -1503,7 +1503,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get { return windowAvailable; }
         }
-        internal StubScope GenerateView
+        internal CipherBase GenerateView
         {
             get { return firstCategory; }
         }
@@ -1524,11 +1524,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get { return firstPropStore; }
         }
-        internal ConnectionList NavigateTextFile
+        internal PdfDictionary NavigateTextFile
         {
             get { return linePosition; }
         }
-        internal ConnectionList AllocateView
+        internal PdfDictionary AllocateView
         {
             get { return managerCache; }
         }
@@ -1537,7 +1537,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return activeWrapper; }
         }
 
-        public DiskManager[] ExitTemplate
+        public CrossReferenceEntry[] ExitTemplate
         {
             get { return nextUrl; }
         }
@@ -1599,7 +1599,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // load the ROOT
                 ReferenceManager Root = null;
-                NodeService OBJREF = this.urlLength[0][AspectSettings.rootNode] as NodeService;
+                ObjectReference OBJREF = this.urlLength[0][AspectSettings.rootNode] as ObjectReference;
                 if (OBJREF != null)
                 {
                     Root = OrderTreeNode(OBJREF, this.firstCategory, false, "") as ReferenceManager;
@@ -1609,11 +1609,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 disksValid = (Root != null);
                 if (disksValid)
                 {
-                    NodeService RefNameSymbol = Root[AspectSettings.versionInstance] as NodeService;
+                    ObjectReference RefNameSymbol = Root[AspectSettings.versionInstance] as ObjectReference;
                     disksValid = (RefNameSymbol != null);
                     if (disksValid && getNormalized)
                     {
-                        ConnectionList Tasks = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as ReferenceManager;
+                        PdfDictionary Tasks = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as ReferenceManager;
                         disksValid = (Tasks != null);
                     }
                 } // if (Root != null)
@@ -1630,13 +1630,13 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (nextUrl == null)
             {
-                nextUrl = new DiskManager[keywordsID];
+                nextUrl = new CrossReferenceEntry[keywordsID];
             }
             else
             {
                 if (keywordsID > nextUrl.Length)
                 {
-                    DiskManager[] newDisks = new DiskManager[keywordsID];
+                    CrossReferenceEntry[] newDisks = new CrossReferenceEntry[keywordsID];
                     System.Array.Copy(nextUrl, 0, newDisks, 0, nextUrl.Length);
                     nextUrl = newDisks;
                 }
@@ -1667,7 +1667,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (SearchNode(keywordsID, windowAvailable, firstCategory))
             {
-                ConnectionList Section = urlLength[urlLength.Count - 1];
+                PdfDictionary Section = urlLength[urlLength.Count - 1];
                 long Solution = (long)Section.EnableSelection(LineManager.ExtractControl(496651), -1);
                 if (Solution > 0)
                 {
@@ -1813,7 +1813,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     if (nextUrl[number] == null)
                     {
-                        nextUrl[number] = new DiskManager(offset + windowAvailable, generation, kind);
+                        nextUrl[number] = new CrossReferenceEntry(offset + windowAvailable, generation, kind);
                     }
                     number += QueueHelper.SearchFile(1668401);
                 }
@@ -1831,7 +1831,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 return false;
             }
 
-            ConnectionList trailer = this.windowAvailable.DeleteDomain(keywordsID, QueueHelper.SearchFile(1668433), QueueHelper.SearchFile(1668437));
+            PdfDictionary trailer = this.windowAvailable.DeleteDomain(keywordsID, QueueHelper.SearchFile(1668433), QueueHelper.SearchFile(1668437));
             if (trailer == null)
             {
                 return false;
@@ -1871,7 +1871,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             bool loaded = false;
 
-            ReferenceType widths = section[LineManager.ExtractControl(14995)] as ReferenceType;
+            PdfArray widths = section[LineManager.ExtractControl(14995)] as PdfArray;
             if (widths != null)
             {
                 int typeWidth = widths.SplitActivator(0);
@@ -1879,7 +1879,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int generationWidth = widths.SplitActivator(8);
 
                 BitmapEventArgs weblogDSN = section.Enable as BitmapEventArgs;
-                ReferenceType ExtraWidgets = section[LineManager.ExtractControl(496679)] as ReferenceType;
+                PdfArray ExtraWidgets = section[LineManager.ExtractControl(496679)] as PdfArray;
                 if (ExtraWidgets == null)
                 {
                     loaded = QuoteAssembly(weblogDSN, 0, windowAvailable, typeWidth, offsetWidth, generationWidth, firstCategory);
@@ -1939,7 +1939,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     int generation = LenSrc != 0 ? generationField : 0;
-                    nextUrl[number] = new DiskManager(offset, generation, cType);
+                    nextUrl[number] = new CrossReferenceEntry(offset, generation, cType);
                 }
             } // for (i
 
@@ -1983,7 +1983,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 weblogDSN.Seek(databaseLength + offsets[index], SeekOrigin.Begin);
 
-                ComponentLoader resource = reader.LoadOutline(pathCollection, numbers[index]);
+                PdfObject resource = reader.LoadOutline(pathCollection, numbers[index]);
 
                 if (nextUrl[numbers[index]] != null)
                 {
@@ -2010,11 +2010,11 @@ namespace GARSALIX.Applications.PDFXplorer
                         case SymbolEditor.lastHandler:
                         case SymbolEditor.frameDirectory:
                         case SymbolEditor.windowTemplate:
-                            AttachToolbox(nextUrl[index].DeleteDomain as ConnectionList);
+                            AttachToolbox(nextUrl[index].DeleteDomain as PdfDictionary);
                             break;
 
                         case SymbolEditor.previousLock:
-                            QuoteRegistry(nextUrl[index].DeleteDomain as ReferenceType);
+                            QuoteRegistry(nextUrl[index].DeleteDomain as PdfArray);
                             break;
                     }
                 }
@@ -2028,7 +2028,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private void AttachToolbox(ConnectionList TASK)
+        private void AttachToolbox(PdfDictionary TASK)
         {
             string[] tags = TASK.HideNode;
             foreach (string tag in tags)
@@ -2037,28 +2037,28 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     case SymbolEditor.keywordsID:
                         {
-                            ComponentLoader pdfbuf = OrderTreeNode(TASK[tag] as NodeService, firstCategory, false, "");
+                            PdfObject pdfbuf = OrderTreeNode(TASK[tag] as ObjectReference, firstCategory, false, "");
                             if (pdfbuf == null)
                             {
                                 // read error
-                                pdfbuf = ActivitySet.CloseAssistant;
+                                pdfbuf = PdfNull.CloseAssistant;
                             }
                             TASK[tag] = pdfbuf;
                         }
                         break;
 
                     case SymbolEditor.lastHandler:
-                        AttachToolbox(TASK[tag] as ConnectionList);
+                        AttachToolbox(TASK[tag] as PdfDictionary);
                         break;
 
                     case SymbolEditor.previousLock:
-                        QuoteRegistry(TASK[tag] as ReferenceType);
+                        QuoteRegistry(TASK[tag] as PdfArray);
                         break;
                 }
             }
         }
 
-        private void QuoteRegistry(ReferenceType items)
+        private void QuoteRegistry(PdfArray items)
         {
             for (int index = 0; index < items.JoinTextFile; index++)
             {
@@ -2066,22 +2066,22 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     case SymbolEditor.keywordsID:
                         {
-                            ComponentLoader item = OrderTreeNode(items[index] as NodeService, firstCategory, false, "");
+                            PdfObject item = OrderTreeNode(items[index] as ObjectReference, firstCategory, false, "");
                             if (item == null)
                             {
                                 // read error
-                                item = ActivitySet.CloseAssistant;
+                                item = PdfNull.CloseAssistant;
                             }
                             items[index] = item;
                         }
                         break;
 
                     case SymbolEditor.lastHandler:
-                        AttachToolbox(items[index] as ConnectionList);
+                        AttachToolbox(items[index] as PdfDictionary);
                         break;
 
                     case SymbolEditor.previousLock:
-                        QuoteRegistry(items[index] as ReferenceType);
+                        QuoteRegistry(items[index] as PdfArray);
                         break;
                 }
             }
@@ -2094,19 +2094,19 @@ namespace GARSALIX.Applications.PDFXplorer
             return rootVariable.IndexOf(seekPos);
         }
 
-        internal ConnectionList IncreaseDomain(int keywordsID)
+        internal PdfDictionary IncreaseDomain(int keywordsID)
         {
             if (keywordsID < 0 || keywordsID >= versionMap)
             {
                 throw new ArgumentOutOfRangeException(LineManager.ExtractControl(496590));
             }
-            ConnectionList Tasks = this.firstPropStore[AspectSettings.versionInstance] as ConnectionList;
+            PdfDictionary Tasks = this.firstPropStore[AspectSettings.versionInstance] as PdfDictionary;
             int level = 0;
-            ConnectionList TASK = IncreaseDomain(Tasks, keywordsID, ref level);
+            PdfDictionary TASK = IncreaseDomain(Tasks, keywordsID, ref level);
             return TASK;
         }
 
-        private ConnectionList IncreaseDomain(ConnectionList TASKS, int windowAvailable, ref int firstCategory)
+        private PdfDictionary IncreaseDomain(PdfDictionary TASKS, int windowAvailable, ref int firstCategory)
         {
             // if is is a task and asked index is equal to current count, stop discovering
             if (TASKS.BuildEmulator(LineManager.ExtractControl(25211), "") == LineManager.ExtractControl(496776) || TASKS[AspectSettings.filterToken] == null)
@@ -2122,13 +2122,13 @@ namespace GARSALIX.Applications.PDFXplorer
             // current object has asked task; return it
             if (windowAvailable >= firstCategory && windowAvailable < (firstCategory + tasksCount))
             {
-                ReferenceType RESOURCE = TASKS[AspectSettings.filterToken] as ReferenceType;
+                PdfArray RESOURCE = TASKS[AspectSettings.filterToken] as PdfArray;
                 if (RESOURCE == null)
                 {
-                    NodeService Tasks = TASKS[AspectSettings.filterToken] as NodeService;
+                    ObjectReference Tasks = TASKS[AspectSettings.filterToken] as ObjectReference;
                     if (Tasks != null)
                     {
-                        RESOURCE = OrderTreeNode(Tasks, this.firstCategory, false, "") as ReferenceType;
+                        RESOURCE = OrderTreeNode(Tasks, this.firstCategory, false, "") as PdfArray;
                     }
                 }
                 if (RESOURCE == null)
@@ -2136,16 +2136,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     return null;
                 }
 
-                ConnectionList Task = null;
+                PdfDictionary Task = null;
                 for (int index = 0; index < RESOURCE.JoinTextFile; index += 2)
                 {
-                    Task = RESOURCE[index] as ConnectionList;
+                    Task = RESOURCE[index] as PdfDictionary;
                     if (Task == null)
                     {
-                        NodeService reference = RESOURCE[index] as NodeService;
+                        ObjectReference reference = RESOURCE[index] as ObjectReference;
                         if (reference != null)
                         {
-                            Task = OrderTreeNode(reference, this.firstCategory, false, "") as ConnectionList;
+                            Task = OrderTreeNode(reference, this.firstCategory, false, "") as PdfDictionary;
                         }
                     }
 
@@ -2185,11 +2185,11 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             // temp variables
-            ComponentLoader keywordsEntry = null;
-            ComponentLoader outputEntry = null;
-            ComponentLoader rootEntry = null;
-            ComponentLoader versionEntry = null;
-            ComponentLoader idEntry = null;
+            PdfObject keywordsEntry = null;
+            PdfObject outputEntry = null;
+            PdfObject rootEntry = null;
+            PdfObject versionEntry = null;
+            PdfObject idEntry = null;
 
             long position = 0L;
             long previousOffset = 0;
@@ -2229,7 +2229,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         maxOffset = previousOffset;
                     }
 
-                    ConnectionList found = ClearDomain(ref keywordsEntry, ref outputEntry);
+                    PdfDictionary found = ClearDomain(ref keywordsEntry, ref outputEntry);
                     if (found != null && found.BuildEmulator(AspectSettings.dataCount, "") == LineManager.ExtractControl(496800))
                     {
                         if (found[AspectSettings.keywordsCollection] != null)
@@ -2259,7 +2259,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         ViewEditor Page = new ViewEditor(found.QuoteCondition);
 
-                        Page[AspectSettings.uriEnabled] = new ImageLoader(maxOffset + 1);
+                        Page[AspectSettings.uriEnabled] = new PdfNumber(maxOffset + 1);
 
                         ViewEditor Edit = found as ViewEditor;
                         if (Edit != null)
@@ -2279,7 +2279,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if (token == ProjectSite.availableResource)
                 {
-                    ConnectionList dictionary = windowAvailable.DeleteDomain(pathCollection, 0, 0);
+                    PdfDictionary dictionary = windowAvailable.DeleteDomain(pathCollection, 0, 0);
                     if (dictionary[AspectSettings.keywordsCollection] != null)
                     {
                         keywordsEntry = dictionary[AspectSettings.keywordsCollection];
@@ -2305,9 +2305,9 @@ namespace GARSALIX.Applications.PDFXplorer
                         idEntry = dictionary[AspectSettings.idAvailable];
                     }
 
-                    ConnectionList section = new ConnectionList();
+                    PdfDictionary section = new PdfDictionary();
 
-                    section[AspectSettings.uriEnabled] = new ImageLoader(maxOffset + 1);
+                    section[AspectSettings.uriEnabled] = new PdfNumber(maxOffset + 1);
                     section[AspectSettings.rootNode] = rootEntry;
                     section[AspectSettings.keywordsCollection] = keywordsEntry;
                     section[AspectSettings.parentVersion] = versionEntry;
@@ -2340,7 +2340,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     continue;
                 }
 
-                nextUrl[previousOffset] = new DiskManager(previousBuf_os, (int)previousRange, (char)1);
+                nextUrl[previousOffset] = new CrossReferenceEntry(previousBuf_os, (int)previousRange, (char)1);
             }
 
             // update all resources
@@ -2354,24 +2354,24 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            nextUrl[0] = new DiskManager(0L, 0, (char)1);
+            nextUrl[0] = new CrossReferenceEntry(0L, 0, (char)1);
 
             return true;
         }
 
         internal void PublishSolution()
         {
-            ConnectionList Tasks = urlLength[1];
+            PdfDictionary Tasks = urlLength[1];
 
             // load the main application reference
             //------------------------------------
-            NodeService RefNameSymbol = Tasks[AspectSettings.rootNode] as NodeService;
+            ObjectReference RefNameSymbol = Tasks[AspectSettings.rootNode] as ObjectReference;
             if (RefNameSymbol != null)
             {
                 // load main disk
-                DiskManager Disk = nextUrl[(int)RefNameSymbol.BatchBuildEditor];
+                CrossReferenceEntry Disk = nextUrl[(int)RefNameSymbol.BatchBuildEditor];
 
-                firstPropStore = new ServerProvider(Disk.DeleteDomain as ConnectionList);
+                firstPropStore = new ServerProvider(Disk.DeleteDomain as PdfDictionary);
             }
         }
     }

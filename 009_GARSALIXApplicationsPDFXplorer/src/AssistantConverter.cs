@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
         protected bool isLoading;
         protected VectorToken category;
         private Guid identifier;
-        protected ConnectionList xmlTemplateTable;
+        protected PdfDictionary xmlTemplateTable;
         protected bool initialized;
         private PageResolver startingCondition;
         private PageResolver handlingCondition;
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.identifier = Guid.NewGuid();
             this.xmlTemplateTable = new ReferenceManager();
             this.xmlTemplateTable[AspectSettings.dataCount] = AspectSettings.parentColor;
-            this.xmlTemplateTable[AspectSettings.previousVersion] = new ImageLoader(QueueHelper.ToggleAssistant(2644526));
+            this.xmlTemplateTable[AspectSettings.previousVersion] = new PdfNumber(QueueHelper.ToggleAssistant(2644526));
             // The creation time is written to the table here, and ChangeDomain below writes it
             // again through its own key.
             this.xmlTemplateTable[AspectSettings.timerList] = new SolutionService(TreeNodeAttribute.ToggleBitmap(DateTime.Now));
@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] position = new double[QueueHelper.SearchFile(2644534)];
             position[QueueHelper.SearchFile(2644538)] = QueueHelper.ToggleAssistant(2644542);
             position[QueueHelper.SearchFile(2644550)] = QueueHelper.ToggleAssistant(2644554);
-            this.xmlTemplateTable[AspectSettings.versionInitialized] = new ReferenceType(position);
+            this.xmlTemplateTable[AspectSettings.versionInitialized] = new PdfArray(position);
 
             // The decorator starts with fixed defaults until a resource or a position read from a
             // file replaces it.
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="source"> An instance from which settings are copied. </param>
         /// <param name="copyResult"> A value indicates whether result of other instance is copied or not. </param>
-        internal AssistantConverter(ConnectionList source, bool copyResult)
+        internal AssistantConverter(PdfDictionary source, bool copyResult)
         {
             this.identifier = Guid.NewGuid();
             // The given table is used directly, not copied, so later changes made through this
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets the settings table of action of diagram.
         /// </summary>
-        internal ConnectionList BuildAssistant
+        internal PdfDictionary BuildAssistant
         {
             get
             {
@@ -139,7 +139,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets Settings table of the action.
         /// </summary>
-        public ConnectionList CopyMenu
+        public PdfDictionary CopyMenu
         {
             get
             {
@@ -354,7 +354,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // A new settings table, holding only the mapping's view, replaces any
                         // earlier parent entry. Setting null removes the entry, so the table never
                         // points to a mapping that has been dropped.
-                        ConnectionList actualSettings = new ConnectionList();
+                        PdfDictionary actualSettings = new PdfDictionary();
                         actualSettings[AspectSettings.containerDisposed] = this.parentMapping.GenerateView;
                         this.xmlTemplateTable[AspectSettings.previousNames] = actualSettings;
                         this.initialized = QueueHelper.SearchFile(2643950) != 0;
@@ -440,7 +440,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 // The new category is written to the table first and then copied to the parent
                 // mapping, so the two stay equal while a parent mapping exists.
-                this.xmlTemplateTable[AspectSettings.queryList] = new ImageLoader(value);
+                this.xmlTemplateTable[AspectSettings.queryList] = new PdfNumber(value);
                 if (this.parentMapping != null)
                 {
                     this.parentMapping.OpenStream = value;
@@ -709,7 +709,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // returned object does not change the action until it is assigned back through
                 // this setter.
                 DomainDesigner result = null;
-                ReferenceType firstWindow = this.xmlTemplateTable[AspectSettings.versionInitialized] as ReferenceType;
+                PdfArray firstWindow = this.xmlTemplateTable[AspectSettings.versionInitialized] as PdfArray;
                 if (firstWindow != null)
                 {   
                     result = new DomainDesigner(firstWindow);
@@ -807,7 +807,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="value"> A value indicates whether the change is done deeply or not. </param>
         public void SortBitmap(bool value)
         {
-            ConnectionList actualSettings = this.xmlTemplateTable[AspectSettings.previousNames] as ConnectionList;
+            PdfDictionary actualSettings = this.xmlTemplateTable[AspectSettings.previousNames] as PdfDictionary;
             // The style is refreshed when there is no parent settings entry, or when a deep change
             // is requested. In other cases the parent is left to drive the refresh.
             if (actualSettings == null || value == true)
@@ -840,7 +840,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="source">Setting table of the node.</param>
         /// <returns>Created action.</returns>
-        internal static AssistantConverter ExitPackage(ConnectionList source)
+        internal static AssistantConverter ExitPackage(PdfDictionary source)
         {
             // Builds the concrete action for a settings table, based on its kind string. A missing
             // kind reads as an empty string, matches no branch, and falls through to a plain
@@ -868,7 +868,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Two kinds pick their subclass from a value inside a nested table. If that table
                 // is missing, the value stays empty and the second subclass is used.
                 string documentMethodCheck = string.Empty;
-                ConnectionList associationTable = source[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary associationTable = source[AspectSettings.generatorSet] as PdfDictionary;
                 if (associationTable != null)
                 {
                     documentMethodCheck = associationTable.BuildEmulator(AspectSettings.managerHeader, string.Empty);
@@ -934,7 +934,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else if (documentCheck == LineManager.ExtractControl(503353))
             {
                 string documentMethodCheck = string.Empty;
-                ConnectionList associationTable = source[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary associationTable = source[AspectSettings.generatorSet] as PdfDictionary;
                 if (associationTable != null)
                 {
                     documentMethodCheck = associationTable.BuildEmulator(AspectSettings.managerHeader, string.Empty);
@@ -1006,7 +1006,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(29211), LineManager.ExtractControl(29234));
                 }
                 double[] inputGuard = option.UncheckTextFile; 
-                this.BuildAssistant[AspectSettings.namesCache] = new ReferenceType(inputGuard); 
+                this.BuildAssistant[AspectSettings.namesCache] = new PdfArray(inputGuard); 
             }
             else
             {
@@ -1024,7 +1024,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal virtual MethodSerializer BatchBuildPciture()
         {
             MethodSerializer result = null;
-            ReferenceType inputGuard = this.BuildAssistant[AspectSettings.namesCache] as ReferenceType;
+            PdfArray inputGuard = this.BuildAssistant[AspectSettings.namesCache] as PdfArray;
             if (inputGuard != null)
             {
                 double[] mark = inputGuard.IncreaseDomain();
@@ -1073,7 +1073,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal virtual void DeleteIcon()
         {
-            ConnectionList actualSettings = this.xmlTemplateTable[AspectSettings.previousNames] as ConnectionList;
+            PdfDictionary actualSettings = this.xmlTemplateTable[AspectSettings.previousNames] as PdfDictionary;
             if (actualSettings != null)
             {
                 ViewEditor path = actualSettings[AspectSettings.containerDisposed] as ViewEditor;
@@ -1097,7 +1097,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal virtual void LoadReference()
         {
-            ConnectionList parentSetting = this.xmlTemplateTable[AspectSettings.firstName] as ConnectionList;
+            PdfDictionary parentSetting = this.xmlTemplateTable[AspectSettings.firstName] as PdfDictionary;
             if (parentSetting != null)
             {   
                 this.CopyCommand(parentSetting, LineManager.ExtractControl(24812), ref this.startingCondition);
@@ -1112,7 +1112,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // This step runs after the nested condition table is read. An entry stored under the
             // separate key therefore takes precedence over the unsuccessful-ending condition
             // loaded above.
-            ConnectionList unintializedObjectList = this.BuildAssistant[AspectSettings.idHeader] as ConnectionList;
+            PdfDictionary unintializedObjectList = this.BuildAssistant[AspectSettings.idHeader] as PdfDictionary;
             if (unintializedObjectList != null)
             {
                 this.unsuccessfulEndingCondition = PageResolver.OpenNetwork(unintializedObjectList);
@@ -1125,11 +1125,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="source">Setting table in which reference is read to.</param>
         /// <param name="key">Key of reference.</param>
         /// <param name="target">Copied reference being copied to.</param>
-        protected void CopyCommand(ConnectionList source, string key, ref PageResolver target)
+        protected void CopyCommand(PdfDictionary source, string key, ref PageResolver target)
         {
             // A missing key, or a key whose value is not a table, leaves the target unchanged.
             // Conditions that are absent from the settings keep any value they already had.
-            ConnectionList rule = source[key] as ConnectionList;
+            PdfDictionary rule = source[key] as PdfDictionary;
             if (rule != null)
             {
                 target = PageResolver.OpenNetwork(rule);
@@ -1147,10 +1147,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // created on first use, so actions with no conditions carry no nested entry.
             if (target != null)
             {
-                ConnectionList parent = this.xmlTemplateTable[AspectSettings.firstName] as ConnectionList;
+                PdfDictionary parent = this.xmlTemplateTable[AspectSettings.firstName] as PdfDictionary;
                 if (parent == null)
                 {
-                    parent = new ConnectionList();
+                    parent = new PdfDictionary();
                     this.xmlTemplateTable[AspectSettings.firstName] = parent;
                 }
                 parent[source] = target.ToggleBitmap;
@@ -1160,7 +1160,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Clearing a condition removes its key. When the nested table's count reaches the
                 // checked value, the table itself is removed, so an empty condition table is never
                 // left behind.
-                ConnectionList parent = this.xmlTemplateTable[AspectSettings.firstName] as ConnectionList;
+                PdfDictionary parent = this.xmlTemplateTable[AspectSettings.firstName] as PdfDictionary;
                 if (parent != null)
                 {
                     parent[source] = null;
@@ -1189,7 +1189,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="tableId">Identifier of setting table.</param>
         internal void UnregisterEditor(int tableId)
         {
-            ConnectionList configuration = this.xmlTemplateTable[AspectSettings.previousNames] as ConnectionList;
+            PdfDictionary configuration = this.xmlTemplateTable[AspectSettings.previousNames] as PdfDictionary;
             if (configuration != null)
             {
                 string[] subKeys = configuration.HideNode;
@@ -1198,7 +1198,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int index = QueueHelper.SearchFile(2644134); index < subKeys.Length; index += QueueHelper.SearchFile(2644138))
                 {
                     GroupEditor key = AspectSettings.HideOutline(subKeys[index]);
-                    ConnectionList value = configuration[key] as ConnectionList;
+                    PdfDictionary value = configuration[key] as PdfDictionary;
                     if (value != null) 
                     {
                         this.OpenReference(value, tableId);
@@ -1207,14 +1207,14 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ReferenceType RemovePage()
+        internal PdfArray RemovePage()
         {
             // The default vector is used for any category not listed below. The listed categories
             // extend it with one or both position values taken from SelectFile.
             double[] defaultValues = new double[QueueHelper.SearchFile(2644142)];
             defaultValues[QueueHelper.SearchFile(2644146)] = QueueHelper.ToggleAssistant(2644150);
             defaultValues[QueueHelper.SearchFile(2644158)] = QueueHelper.ToggleAssistant(2644162);
-            ReferenceType FirstVersion = new ReferenceType(defaultValues);
+            PdfArray FirstVersion = new PdfArray(defaultValues);
             // Each branch accepts two category values, so both forms of a category give the same
             // vector.
             int kind = this.ClearFile;
@@ -1224,7 +1224,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 values[QueueHelper.SearchFile(2644202)] = QueueHelper.ToggleAssistant(2644206);
                 values[QueueHelper.SearchFile(2644214)] = QueueHelper.ToggleAssistant(2644218);
                 values[QueueHelper.SearchFile(2644226)] = this.SelectFile.DeployEditor;
-                FirstVersion = new ReferenceType(values);
+                FirstVersion = new PdfArray(values);
             }
             else if (kind == QueueHelper.SearchFile(2644178) || kind == QueueHelper.SearchFile(2644190))
             {
@@ -1233,7 +1233,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 values[QueueHelper.SearchFile(2644246)] = QueueHelper.ToggleAssistant(2644250);
                 values[QueueHelper.SearchFile(2644258)] = this.SelectFile.DeployEditor;
                 values[QueueHelper.SearchFile(2644262)] = this.SelectFile.LoadOutline;
-                FirstVersion = new ReferenceType(values);
+                FirstVersion = new PdfArray(values);
             }
             else if (kind == QueueHelper.SearchFile(2644182) || kind == QueueHelper.SearchFile(2644194))
             {
@@ -1241,7 +1241,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 values[QueueHelper.SearchFile(2644270)] = QueueHelper.ToggleAssistant(2644274);
                 values[QueueHelper.SearchFile(2644282)] = QueueHelper.ToggleAssistant(2644286);
                 values[QueueHelper.SearchFile(2644294)] = this.SelectFile.LoadOutline;
-                FirstVersion = new ReferenceType(values);
+                FirstVersion = new PdfArray(values);
             }
             return FirstVersion;
         }
@@ -1255,16 +1255,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="source">Setting table presenting an action were removed. </param>
         /// <param name="tableId">Identifier of setting table.</param>
-        private void OpenReference(ConnectionList source, int tableId)
+        private void OpenReference(PdfDictionary source, int tableId)
         {
-            Dictionary<ConnectionList, ConnectionList> replacedSettings = new Dictionary<ConnectionList, ConnectionList>();
+            Dictionary<PdfDictionary, PdfDictionary> replacedSettings = new Dictionary<PdfDictionary, PdfDictionary>();
             // A shape-kind table is handled directly. Any other table is treated as a container,
             // and the shape of each of its child tables is handled. The dictionary is shared
             // across all children in one call.
             string kind = source.BuildEmulator(AspectSettings.logDisposed, string.Empty);
             if (kind == LineManager.ExtractControl(15898))
             {
-                ConnectionList shapeSetting = source[AspectSettings.captionHeader] as ConnectionList;
+                PdfDictionary shapeSetting = source[AspectSettings.captionHeader] as PdfDictionary;
                 if (shapeSetting != null)
                 {
                     DeploymentSettings.ToggleAssistant(shapeSetting, replacedSettings, tableId);
@@ -1277,10 +1277,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int index = QueueHelper.SearchFile(2644298); index < keyList.Length; index += QueueHelper.SearchFile(2644302))
                 {
                     key = AspectSettings.HideOutline(keyList[index]);
-                    ConnectionList value = source[key] as ConnectionList;
+                    PdfDictionary value = source[key] as PdfDictionary;
                     if (value != null)
                     {
-                        ConnectionList shapeSetting = value[AspectSettings.captionHeader] as ConnectionList;
+                        PdfDictionary shapeSetting = value[AspectSettings.captionHeader] as PdfDictionary;
                         if (shapeSetting != null) 
                         {
                             DeploymentSettings.ToggleAssistant(shapeSetting, replacedSettings, tableId);
@@ -1302,7 +1302,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // flag never adds an entry to the table.
             int appearance = QueueHelper.SearchFile(2644306);
             
-            ImageLoader scaleLoader = this.xmlTemplateTable[AspectSettings.previousVersion] as ImageLoader;
+            PdfNumber scaleLoader = this.xmlTemplateTable[AspectSettings.previousVersion] as PdfNumber;
             if (scaleLoader != null)
             {
                 appearance = (int)scaleLoader.EditPage;
@@ -1324,10 +1324,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // If the table has no appearance entry, one is created and stored before any change.
             // The entry is then changed in place, so later reads through DetachReference see the
             // update.
-            ImageLoader scaleLoader = this.xmlTemplateTable[AspectSettings.previousVersion] as ImageLoader;
+            PdfNumber scaleLoader = this.xmlTemplateTable[AspectSettings.previousVersion] as PdfNumber;
             if (scaleLoader == null)
             {
-                scaleLoader = new ImageLoader();
+                scaleLoader = new PdfNumber();
                 this.xmlTemplateTable[AspectSettings.previousVersion] = scaleLoader;
             }
             int appearance = (int)scaleLoader.EditPage;
@@ -1503,7 +1503,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int tableId = QueueHelper.SearchFile(2644334);
                 if (int.TryParse(xatt, out tableId))
                 {
-                    this.BuildAssistant[AspectSettings.lastData] = new ImageLoader(tableId);
+                    this.BuildAssistant[AspectSettings.lastData] = new PdfNumber(tableId);
                 }
             }
             if (node.Attributes.TryGetValue(nameCache.GetName(LineManager.ExtractControl(627894)), out xatt))

@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#region Members
 
 		private DriveInvoker keywordsID;
-		private BuilderCollection windowAvailable;
+		private BitReader windowAvailable;
 
 		private int firstCategory = 0;
 		private int lastHandler;
@@ -24,13 +24,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		#region Constructors
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public AssistantHelper(ConnectionList keywordsID) : this(keywordsID, QueueHelper.SearchFile(1856788) == 0 ? false : true)
+		public AssistantHelper(PdfDictionary keywordsID) : this(keywordsID, QueueHelper.SearchFile(1856788) == 0 ? false : true)
 		{}
 		
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		internal AssistantHelper(ConnectionList keywordsID, bool windowAvailable)
+		internal AssistantHelper(PdfDictionary keywordsID, bool windowAvailable)
 		{
 			// The starting value is read before LoadOutline runs, because LoadOutline copies it
 			// into the settings object.
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal void LoadOutline
 			(
-			ConnectionList keywordsID,
+			PdfDictionary keywordsID,
 			bool windowAvailable
 			)
 		{
@@ -109,14 +109,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.keywordsID.ExitProject = QueueHelper.SearchFile(1856632);
 			this.keywordsID.AttachView = QueueHelper.SearchFile(1856636);
 			// The flag picks the concrete output type, either ControlManager or the base
-			// BuilderCollection, for the lifetime of this helper.
+			// BitReader, for the lifetime of this helper.
 			if (windowAvailable)
 			{
 				this.windowAvailable = new ControlManager();
 			}
 			else
 			{
-				this.windowAvailable = new BuilderCollection();
+				this.windowAvailable = new BitReader();
 			}
 		}
 
@@ -173,8 +173,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			byte[] rawChunk = new byte [QueueHelper.SearchFile(1856768)];
 
 			// Setup the output coder.
-			BitmapSerializer bitCoder =
-				new BitmapSerializer(windowAvailable);
+			LzwOutputBuffer bitCoder =
+				new LzwOutputBuffer(windowAvailable);
 			// The coder writes through the bit serializer into the caller's output stream; nothing
 			// is written until data is appended.
 			XmlFileCollection outCoder =

@@ -13,23 +13,23 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The first field is an optional outside list that mirrors the settings of the entries;
         /// the second is the flat store of key and settings pairs.
         /// </summary>
-        private ReferenceType workspace;
-        private ReferenceType key;
+        private PdfArray workspace;
+        private PdfArray key;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="AssistantSet"/>
         /// class.
         /// </summary>
         /// <param name="reader">The reader.</param>
-        internal AssistantSet(ConnectionList reader)
+        internal AssistantSet(PdfDictionary reader)
         {
             // The store is read from a fixed two-level path; when either level is missing the
             // collection starts with an empty store.
-            ConnectionList preferences = reader[AspectSettings.nodeDisposed] as ConnectionList;
+            PdfDictionary preferences = reader[AspectSettings.nodeDisposed] as PdfDictionary;
             if (preferences != null)
             {
-                ConnectionList preferencesData = preferences[
-                    AspectSettings.lockDisposed] as ConnectionList;
+                PdfDictionary preferencesData = preferences[
+                    AspectSettings.lockDisposed] as PdfDictionary;
                 if (preferencesData != null)
                 {
                     this.key = this.RebuildToolbar(preferencesData);
@@ -38,10 +38,10 @@ namespace GARSALIX.Applications.PDFXplorer
             
             if (this.key == null)
             {
-                this.key = new ReferenceType();
+                this.key = new PdfArray();
             }
             
-            this.workspace = reader[LineManager.ExtractControl(2014)] as ReferenceType;
+            this.workspace = reader[LineManager.ExtractControl(2014)] as PdfArray;
             // The store holds entries as pairs, the node store at an even slot and its settings
             // right after, so entry n sits at slots 2n and 2n+1.
             for (
@@ -49,9 +49,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 u < this.key.JoinTextFile; 
                 u += QueueHelper.SearchFile(2932))
             {
-                ConnectionList text = 
+                PdfDictionary text = 
                     this.key[u + 
-                        QueueHelper.SearchFile(2924)] as ConnectionList;
+                        QueueHelper.SearchFile(2924)] as PdfDictionary;
                 DirectoryInfo image = new DirectoryInfo(text);
                 image.RebuildToolbar = this.key[u] as SolutionService;
                 // base.InsertItem is called directly because the override would write the pair
@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets the stored preferences.
         /// </summary>
         /// <value>The stored preferences.</value>
-        internal ReferenceType SearchFile
+        internal PdfArray SearchFile
         {
             get { return this.key; }
         }
@@ -75,9 +75,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="reader">The preferences.</param>
         /// <returns>An entity store instance representing
         /// the same information as <paramref name="reader"/>.</returns>
-        private ReferenceType RebuildToolbar(ConnectionList reader)
+        private PdfArray RebuildToolbar(PdfDictionary reader)
         {
-            ReferenceType editorPreferences = new ReferenceType();
+            PdfArray editorPreferences = new PdfArray();
             this.ToggleDialog(editorPreferences, reader);
             return editorPreferences;
         }
@@ -93,12 +93,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="keywordsID">
         /// The preferences.
         /// </param>
-        private void ToggleDialog(ReferenceType windowAvailable, ConnectionList keywordsID)
+        private void ToggleDialog(PdfArray windowAvailable, PdfDictionary keywordsID)
         {
             // Flattens a nested tree: pairs at this level are copied first, then each child list
             // is walked recursively, so output order is depth-first.
-            ReferenceType editorRestarting = 
-                keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+            PdfArray editorRestarting = 
+                keywordsID[AspectSettings.nodeDisposed] as PdfArray;
             if (editorRestarting != null)
             {
                 for (
@@ -108,9 +108,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     SolutionService text = 
                         editorRestarting[u] as SolutionService;
-                    ConnectionList image = 
+                    PdfDictionary image = 
                         editorRestarting[
-                            u + QueueHelper.SearchFile(2776)] as ConnectionList;
+                            u + QueueHelper.SearchFile(2776)] as PdfDictionary;
                     // A pair whose settings part is not a list is skipped entirely, so key and
                     // settings stay aligned in the output.
                     if (image != null)
@@ -121,8 +121,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            ReferenceType data = keywordsID[
-                AspectSettings.filterToken] as ReferenceType;
+            PdfArray data = keywordsID[
+                AspectSettings.filterToken] as PdfArray;
             if (data != null)
             {
                 for (
@@ -130,8 +130,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     u < data.JoinTextFile; 
                     u += QueueHelper.SearchFile(2788))
                 {
-                    ConnectionList workspace = 
-                        data[u] as ConnectionList;
+                    PdfDictionary workspace = 
+                        data[u] as PdfDictionary;
                     this.ToggleDialog(windowAvailable, workspace);
                 }
             }

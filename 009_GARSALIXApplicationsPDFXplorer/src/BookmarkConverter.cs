@@ -6,13 +6,13 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class         BookmarkConverter : System.Collections.ObjectModel.Collection < BitmapHelper >
     {
-        private ReferenceType           keywordsID ;
+        private PdfArray           keywordsID ;
 
         public BookmarkConverter ()
         {
-            keywordsID = new ReferenceType () ;
+            keywordsID = new PdfArray () ;
         }
-        internal BookmarkConverter (ReferenceType keywordsID)
+        internal BookmarkConverter (PdfArray keywordsID)
         {
             this.keywordsID = keywordsID ;
 
@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
             //
             for (int   i = QueueHelper.SearchFile (12632) ; i < keywordsID.JoinTextFile ; i += QueueHelper.SearchFile (12636))
             {
-                ConnectionList    viewportID = keywordsID[i] as ConnectionList ;
+                PdfDictionary    viewportID = keywordsID[i] as PdfDictionary ;
                 if (viewportID != null)
                 {
                     BitmapHelper     viewport = new BitmapHelper (viewportID) ;
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
         }
-        internal ReferenceType           ExtractControl
+        internal PdfArray           ExtractControl
         {
             get
             {

@@ -17,10 +17,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Loads the optional propStoreDisposed entry. When it is absent, ToggleDialog stays null.
         /// </summary>
-        internal BookmarkType(ConnectionList objectMetadata)
+        internal BookmarkType(PdfDictionary objectMetadata)
             : base(objectMetadata)
         {
-            ComponentLoader recorderOffset = objectMetadata[AspectSettings.propStoreDisposed];
+            PdfObject recorderOffset = objectMetadata[AspectSettings.propStoreDisposed];
             if (recorderOffset != null)
             {
                 observableEditor = BitmapInvoker.DeleteEditor(recorderOffset);
@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                keywordsID[AspectSettings.filterHandle] = new ClientResolver(value);
+                keywordsID[AspectSettings.filterHandle] = new PdfBoolean(value);
             }
         }
 
@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                keywordsID[AspectSettings.queryCollection] = new ClientResolver(value);
+                keywordsID[AspectSettings.queryCollection] = new PdfBoolean(value);
             }
         }
     }

@@ -13,23 +13,23 @@ namespace GARSALIX.Applications.PDFXplorer
         private bool disableSort = false;
         private Dictionary<string, object> nameAvailable = null;
         private FormLayout layoutFirst = null;
-        private ConnectionList parent = null;
+        private PdfDictionary parent = null;
         private ClientSerializer iocontext = null;
         private DialogScope samples = null;
         private ImageSet imageSet = null;
 
         internal BuilderEditor(ClientSerializer iocontext,
-            ConnectionList parent)
+            PdfDictionary parent)
         {
             this.iocontext = iocontext;
             this.parent =
                 parent[AspectSettings.keywordsSet] as
-                ConnectionList;
+                PdfDictionary;
             if (this.parent == null)
             {
                 this.parent = new ReferenceManager();
                 this.parent[AspectSettings.categoryCache] =
-                    new ReferenceType();
+                    new PdfArray();
                 parent[AspectSettings.keywordsSet] = this.parent;
             }
             this.samples = new DialogScope(this);
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }//LoadOutline
 
-        public ConnectionList ToggleBitmap
+        public PdfDictionary ToggleBitmap
         {
             get
             {
@@ -123,7 +123,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 this.parent[AspectSettings.windowID] =
-                    new ClientResolver(value);
+                    new PdfBoolean(value);
             }
         }//AttachView
 
@@ -150,11 +150,11 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                ConnectionList finalSample = null;
-                ReferenceType toLevel =
+                PdfDictionary finalSample = null;
+                PdfArray toLevel =
                     this.parent[AspectSettings.categoryCache]
-                        as ReferenceType;
-                List<ConnectionList>
+                        as PdfArray;
+                List<PdfDictionary>
                     levels = source.CheckDialog;
                 // The walk only runs when the first level of the source path passes the
                 // ConnectAction check against the root list.
@@ -173,9 +173,9 @@ namespace GARSALIX.Applications.PDFXplorer
                         for (int j = QueueHelper.SearchFile(20037); j < toLevel.JoinTextFile;
                             j += QueueHelper.SearchFile(20045))
                         {
-                            ConnectionList level =
+                            PdfDictionary level =
                                 toLevel[j]
-                                    as ConnectionList;
+                                    as PdfDictionary;
                             if (level != null)
                             {
                                 string fromLevel =
@@ -192,7 +192,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                     // it.
                                     toLevel = finalSample[
                                         AspectSettings.filterToken] as
-                                        ReferenceType;
+                                        PdfArray;
                                     break;
                                 }//if
                             }//if
@@ -203,35 +203,35 @@ namespace GARSALIX.Applications.PDFXplorer
                             // under the existing node instead of adding the node a second time.
                             if (i + QueueHelper.SearchFile(20049) == levels.Count)
                             {
-                                ConnectionList
+                                PdfDictionary
                                     matchLevel = ConditionLayout.
                                     DeleteDomain
                                     (finalSample);
-                                ConnectionList
+                                PdfDictionary
                                     matchValue =
                                     ConditionLayout.
                                     DeleteDomain
                                         (levels
                                             [i]);
-                                ReferenceType fromList =
+                                PdfArray fromList =
                                     finalSample[
                                             AspectSettings.filterToken]
                                         as
-                                        ReferenceType;
-                                ReferenceType toList =
+                                        PdfArray;
+                                PdfArray toList =
                                     levels[i]
                                             [
                                                 AspectSettings.
                                                     filterToken]
                                         as
-                                        ReferenceType;
+                                        PdfArray;
                                 for (int j = QueueHelper.SearchFile(20053);
                                     j < toList.JoinTextFile;
                                     j += QueueHelper.SearchFile(20057))
                                 {
-                                    ConnectionList value =
+                                    PdfDictionary value =
                                         toList[j]
-                                            as ConnectionList;
+                                            as PdfDictionary;
                                     fromList.CheckDeployment(
                                         value);
                                     // Each moved child's parent link is set to the surviving node,
@@ -285,15 +285,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void CheckBookmark(AssemblyInvoker sample)
         {
-            ConnectionList currentLevel = sample.GenerateRegistry;
-            ConnectionList nextLevel =
+            PdfDictionary currentLevel = sample.GenerateRegistry;
+            PdfDictionary nextLevel =
                 currentLevel[AspectSettings.userDataInitialized] as
-                ConnectionList;
+                PdfDictionary;
             while (nextLevel != null)
             {
-                ReferenceType list =
+                PdfArray list =
                     nextLevel[AspectSettings.filterToken] as
-                    ReferenceType;
+                    PdfArray;
                 if (list != null)
                 {
                     // The parent link is cleared before removal so the detached node holds no
@@ -314,7 +314,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         currentLevel[
                                 AspectSettings
                                     .userDataInitialized] as
-                            ConnectionList;
+                            PdfDictionary;
                 }//if
                 else
                 {
@@ -325,8 +325,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // removed from the root category list.
             if (currentLevel != null)
             {
-                ReferenceType infoTo =
-                    this.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType;
+                PdfArray infoTo =
+                    this.ToggleBitmap[AspectSettings.categoryCache] as PdfArray;
                 infoTo.ExitIcon(currentLevel);
             }//if
         }//CheckBookmark()
@@ -341,17 +341,17 @@ namespace GARSALIX.Applications.PDFXplorer
             if (this.parent == null)
                 return;
             this.samples.Clear();
-            ReferenceType infoFrom =
+            PdfArray infoFrom =
                 this.parent[AspectSettings.categoryCache] as
-                ReferenceType;
+                PdfArray;
             // Runs backwards because DisposeDockingPane removes entries in place; a forward loop
             // would skip the entry after each removal.
             for (int i = infoFrom.JoinTextFile - QueueHelper.SearchFile(20069);
                 (i < QueueHelper.SearchFile(20081) ? 1 : 0) == QueueHelper.SearchFile(20085);
                 i -= QueueHelper.SearchFile(20077))
             {
-                ConnectionList level =
-                    infoFrom[i] as ConnectionList;
+                PdfDictionary level =
+                    infoFrom[i] as PdfDictionary;
                 if (level != null)
                 {
                     level[AspectSettings.userDataInitialized] =
@@ -379,19 +379,19 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.iocontext.ExitTemplate.
                             Count; k += QueueHelper.SearchFile(20141))
                     {
-                        // Each owner's root entry may be a ReferenceType or a NodeService; a
-                        // NodeService is resolved through OrderTreeNode first.
-                        ConnectionList level =
+                        // Each owner's root entry may be a PdfArray or a ObjectReference; a
+                        // ObjectReference is resolved through OrderTreeNode first.
+                        PdfDictionary level =
                             this.iocontext.ExitTemplate[k].
                                 GenerateView;
-                        ReferenceType temp =
+                        PdfArray temp =
                             level[AspectSettings.rootName] as
-                            ReferenceType;
+                            PdfArray;
                         if (temp == null)
                         {
-                            NodeService node =
+                            ObjectReference node =
                                 level[AspectSettings.rootName]
-                                    as NodeService;
+                                    as ObjectReference;
                             if (node != null)
                             {
                                 temp =
@@ -405,7 +405,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                                 GenerateView,
                                             QueueHelper.SearchFile(20109) != 0,
                                             "") as
-                                        ReferenceType;
+                                        PdfArray;
                             }//if
                         }//if
                         if (temp != null)
@@ -433,7 +433,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                         ReferenceManager;
                                 if (activator != null)
                                 {
-                                    NodeService node =
+                                    ObjectReference node =
                                         null;
                                     for (int l = QueueHelper.SearchFile(20121);
                                         l <
@@ -443,7 +443,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                         node =
                                             temp[l]
                                                 as
-                                                NodeService;
+                                                ObjectReference;
                                         if (
                                             (byte) (
                                              node ==
@@ -492,9 +492,9 @@ namespace GARSALIX.Applications.PDFXplorer
             // The root list is read again because it may have been replaced while the samples were
             // being rebuilt.
             infoFrom = this.parent[AspectSettings.categoryCache] as
-                ReferenceType;
-            Dictionary<ConnectionList, bool>
-                log = new Dictionary<ConnectionList, bool>();
+                PdfArray;
+            Dictionary<PdfDictionary, bool>
+                log = new Dictionary<PdfDictionary, bool>();
             // A new random stamp is passed down the whole walk, so every SaveSymbol call in one
             // reset gets the same value.
             Random rand = new Random();
@@ -510,7 +510,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.samples.Clear();
             this.parent = new ReferenceManager();
             this.parent[AspectSettings.categoryCache] =
-                new ReferenceType();
+                new PdfArray();
             this.iocontext.LoadConnection.DisconnectBitmap
                 [AspectSettings.keywordsSet] = this.parent;
         }//OpenOutline()
@@ -520,16 +520,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// calling SaveSymbol with the given stamp. visited keeps a node that appears more than
         /// once from being handled again, and stops the recursion on cycles.
         /// </summary>
-        internal void JoinStub(ReferenceType list,
+        internal void JoinStub(PdfArray list,
             bool state,
-            Dictionary<ConnectionList, bool> visited,
+            Dictionary<PdfDictionary, bool> visited,
             int stamp)
         {
             for (int i = QueueHelper.SearchFile(20165); i < list.JoinTextFile;
                 i += QueueHelper.SearchFile(20181))
             {
-                ConnectionList level =
-                    list[i] as ConnectionList;
+                PdfDictionary level =
+                    list[i] as PdfDictionary;
                 // Entries that are not category nodes are skipped, and so are nodes already in
                 // visited.
                 if (
@@ -548,9 +548,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     // The node is marked before recursion, so a cycle back to it is not followed.
                     visited[level] =
                         QueueHelper.SearchFile(20177) != 0;
-                    ReferenceType children =
+                    PdfArray children =
                         level[AspectSettings.filterToken]
-                            as ReferenceType;
+                            as PdfArray;
                     if (children != null)
                     {
                         JoinStub(children,
@@ -558,9 +558,9 @@ namespace GARSALIX.Applications.PDFXplorer
                             visited,
                             stamp);
                     }//if
-                    ConnectionList value =
+                    PdfDictionary value =
                         level[AspectSettings.previousNames]
-                            as ConnectionList;
+                            as PdfDictionary;
                     // The previous-names entry and its disposed-container entry are updated as
                     // well, so they stay in step with the node.
                     if (value != null)
@@ -570,12 +570,12 @@ namespace GARSALIX.Applications.PDFXplorer
                         value.SaveSymbol(
                             state,
                             stamp);
-                        ConnectionList value2 =
+                        PdfDictionary value2 =
                             value[
                                     AspectSettings
                                         .containerDisposed
                                 ] as
-                                ConnectionList;
+                                PdfDictionary;
                         if (value2 != null)
                         {
                             value2.NavigateStub =
@@ -1001,33 +1001,33 @@ namespace GARSALIX.Applications.PDFXplorer
         /// are dropped, and so is their whole subtree.
         /// </summary>
         private void BuildDevice
-            (ReferenceType target,
-                ConnectionList source)
+            (PdfArray target,
+                PdfDictionary source)
         {
-            ComponentLoader
+            PdfObject
                 preference = source[AspectSettings.currentFilter];
             if (preference != null)
             {
-                ConnectionList
-                    sample = new ConnectionList();
+                PdfDictionary
+                    sample = new PdfDictionary();
                 sample[AspectSettings.currentFilter] = preference;
-                ReferenceType
+                PdfArray
                     children =
                         source[AspectSettings.filterToken]
-                            as ReferenceType;
+                            as PdfArray;
                 if (children != null)
                 {
-                    ReferenceType
-                        childCategory = new ReferenceType();
+                    PdfArray
+                        childCategory = new PdfArray();
                     sample[AspectSettings.filterToken] =
                         childCategory;
                     for (int i = QueueHelper.SearchFile(20469); i <
                         children.JoinTextFile; i += QueueHelper.SearchFile(20473))
                     {
-                        ConnectionList
+                        PdfDictionary
                             child =
                                 children[i] as
-                                ConnectionList;
+                                PdfDictionary;
                         BuildDevice(childCategory, child);
                     }//for i
                 }//if
@@ -1077,14 +1077,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 QueueHelper.SearchFile(20509)) == QueueHelper.SearchFile(20513))
             {
                 writer.WriteStartElement(LineManager.ExtractControl(31003));
-                ReferenceType infoFrom =
-                    this.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType;
+                PdfArray infoFrom =
+                    this.ToggleBitmap[AspectSettings.categoryCache] as PdfArray;
                 if (infoFrom != null)
                 {
                     for (int i = QueueHelper.SearchFile(20517); i < infoFrom.JoinTextFile; i += QueueHelper.SearchFile(20521))
                     {
-                        ConnectionList level =
-                            infoFrom[i] as ConnectionList;
+                        PdfDictionary level =
+                            infoFrom[i] as PdfDictionary;
                         SaveComponent(writer, level);
                     }//for
                 }//if
@@ -1116,20 +1116,20 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private void SaveComponent
             (XmlWriter writer,
-                ConnectionList level)
+                PdfDictionary level)
         {
             string name =
                 level.BuildEmulator(LineManager.ExtractControl(24365), "");
             string value =
                 level.BuildEmulator(LineManager.ExtractControl(24807), "");
-            ReferenceType values =
+            PdfArray values =
                 level[
                         AspectSettings
                             .propStoreCollection] as
-                    ReferenceType;
-            ReferenceType children =
+                    PdfArray;
+            PdfArray children =
                 level[AspectSettings.filterToken] as
-                ReferenceType;
+                PdfArray;
             // A node is written when it has a name, or when it has children, so unnamed branches
             // still keep their subtrees.
             if ((byte)
@@ -1143,8 +1143,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int i = QueueHelper.SearchFile(20553); i < children.JoinTextFile; i += QueueHelper.SearchFile(20557))
                     {
-                        ConnectionList child =
-                            children[i] as ConnectionList;
+                        PdfDictionary child =
+                            children[i] as PdfDictionary;
                         SaveComponent(writer, child);
                     }//for i
                 }//if
@@ -1190,14 +1190,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 WriteStartElement(LineManager.ExtractControl(31003));
             writer.
                 WriteAttributeString(LineManager.ExtractControl(31201), LineManager.ExtractControl(31349), LineManager.ExtractControl(31408));
-            ReferenceType infoFrom =
-                this.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType;
+            PdfArray infoFrom =
+                this.ToggleBitmap[AspectSettings.categoryCache] as PdfArray;
             if (infoFrom != null)
             {
                 for (int i = QueueHelper.SearchFile(20573); i < infoFrom.JoinTextFile; i += QueueHelper.SearchFile(20577))
                 {
-                    ConnectionList level =
-                        infoFrom[i] as ConnectionList;
+                    PdfDictionary level =
+                        infoFrom[i] as PdfDictionary;
                     this.UncheckTextFile(writer, level);
                 }//for i
             }//if
@@ -1211,20 +1211,20 @@ namespace GARSALIX.Applications.PDFXplorer
         /// name is kept in an attribute on a generic or parent-named element.
         /// </summary>
         private void UncheckTextFile
-            (XmlWriter writer, ConnectionList level)
+            (XmlWriter writer, PdfDictionary level)
         {
             string name =
                 level.BuildEmulator(LineManager.ExtractControl(24365), "");
             string value =
                 level.BuildEmulator(LineManager.ExtractControl(24807), "");
-            ReferenceType values =
+            PdfArray values =
                 level[
                         AspectSettings
                             .propStoreCollection] as
-                    ReferenceType;
-            ReferenceType children =
+                    PdfArray;
+            PdfArray children =
                 level[AspectSettings.filterToken] as
-                ReferenceType;
+                PdfArray;
             // Unnamed nodes are skipped together with their whole subtree, unlike SaveComponent.
             if (name != "")
             {
@@ -1253,8 +1253,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int i = QueueHelper.SearchFile(20581); i < children.JoinTextFile; i += QueueHelper.SearchFile(20585))
                     {
-                        ConnectionList child =
-                            children[i] as ConnectionList;
+                        PdfDictionary child =
+                            children[i] as PdfDictionary;
                         UncheckTextFile(writer, child);
                     }//for i
                 }//if

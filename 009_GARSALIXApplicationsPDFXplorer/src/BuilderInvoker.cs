@@ -15,28 +15,28 @@ namespace GARSALIX.Applications.PDFXplorer
 		private int m_attachView;
 		private DatabaseTable m_exitProject;
 
-		internal BuilderInvoker(ConnectionList keywordsID) {
-			ReferenceType lastHandler = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.reasonHandle) as ReferenceType;
+		internal BuilderInvoker(PdfDictionary keywordsID) {
+			PdfArray lastHandler = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.reasonHandle) as PdfArray;
 			if (lastHandler != null)
 				this.m_deleteDomain = new DomainDesigner(lastHandler);
 
-			ReferenceType previousLock = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.reasonMap) as ReferenceType;
+			PdfArray previousLock = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.reasonMap) as PdfArray;
 			if (previousLock != null)
 				this.m_deployEditor = new DomainDesigner(previousLock);
 
-			ReferenceType m_hoverEffect = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.logLength) as ReferenceType;
+			PdfArray m_hoverEffect = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.logLength) as PdfArray;
 			if (m_hoverEffect != null)
 				this.m_loadOutline = new DomainDesigner(m_hoverEffect);
 
-			ReferenceType hoverBrush = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.currentQuery) as ReferenceType;
+			PdfArray hoverBrush = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.currentQuery) as PdfArray;
 			if (hoverBrush != null)
 				this.m_toggleBitmap = new DomainDesigner(hoverBrush);
 
-			ReferenceType workAfter = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.windowInitialized) as ReferenceType;
+			PdfArray workAfter = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.windowInitialized) as PdfArray;
 			if (workAfter != null)
 				this.m_increaseXmlFile = new DomainDesigner(workAfter);
 
-			ImageLoader scopeKeyword = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.queryList) as ImageLoader;
+			PdfNumber scopeKeyword = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.queryList) as PdfNumber;
 			// The rotation is stored raw here and is not normalised, unlike values assigned
 			// through the AttachView setter.
 			if (scopeKeyword != null)

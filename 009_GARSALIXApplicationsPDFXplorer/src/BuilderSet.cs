@@ -504,7 +504,7 @@ namespace GARSALIX.Applications.PDFXplorer
             Rectangle area = new Rectangle(key.ReplaceFile, key.FreeBitmap, key.ClearDisk, key.RemoveFile);
             IconCollection iconCollection1 = this.wrapperInitialized.IncreaseDomain(area);
             DomainDesigner domainDesigner = keyValuePair.Key.CheckPlugin.ExitTemplate.ViewToolbox.SplitBookmark(iconCollection1);
-            ConnectionList copyMenu = keyValuePair.Key.CheckPlugin.ExitTemplate.CopyMenu;
+            PdfDictionary copyMenu = keyValuePair.Key.CheckPlugin.ExitTemplate.CopyMenu;
             GroupEditor versionInitialized = AspectSettings.versionInitialized;
             double[] numArray = new double[4];
             int index1 = 0;
@@ -519,8 +519,8 @@ namespace GARSALIX.Applications.PDFXplorer
             int index4 = 3;
             double buildFile = domainDesigner.BuildFile;
             numArray[index4] = buildFile;
-            ReferenceType referenceType = new ReferenceType(numArray);
-            copyMenu[versionInitialized] = (ComponentLoader) referenceType;
+            PdfArray referenceType = new PdfArray(numArray);
+            copyMenu[versionInitialized] = (PdfObject) referenceType;
             keyValuePair.Key.CheckPlugin.UncheckTextFile(clearDisk, iconCollection1);
           }
         }

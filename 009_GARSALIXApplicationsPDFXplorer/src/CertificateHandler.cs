@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Public Properties
 
-		public ConnectionList LoadOutline { get { return keywordsID; } }
+		public PdfDictionary LoadOutline { get { return keywordsID; } }
 
 		public string ToggleBitmap
 		{
@@ -135,7 +135,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Internal Methods
 
-		internal virtual byte[] BuildFile(DialogFactory keywordsID) { return null; }
+		internal virtual byte[] BuildFile(SubStream keywordsID) { return null; }
 
 		internal virtual int DeleteDomain() { return QueueHelper.SearchFile(24249); }
 
@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		#region Internal Constructors
 
-		internal ContextList(ConnectionList keywordsID)
+		internal ContextList(PdfDictionary keywordsID)
 		{
 			DeployEditor = new Deployment(keywordsID);
 			DeployEditor.NavigateStub = QueueHelper.SearchFile(24609) != 0;
@@ -156,7 +156,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Public Properties
 
-		public ConnectionList JoinStub { get { return DeployEditor; } }
+		public PdfDictionary JoinStub { get { return DeployEditor; } }
 
 		/// <summary>
 		/// The certificate is resolved lazily, only on first read, and then cached. A null result
@@ -195,7 +195,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public string FormatTextFile()
 		{
 			string result = null;
-			MenuLayout EditPage = DeployEditor[AspectSettings.timerToken] as MenuLayout;
+			PdfString EditPage = DeployEditor[AspectSettings.timerToken] as PdfString;
 			if (EditPage != null) {
 				result = EditPage.EditPage;
 			}
@@ -234,7 +234,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public byte[] PublishReference(Stream keywordsID)
 		{
 			long[] certOffset = IncreaseForm();
-			var lastHandler = new DialogFactory(keywordsID, certOffset);
+			var lastHandler = new SubStream(keywordsID, certOffset);
 			return lastHandler.ToggleDialog();
 		}
 
@@ -247,9 +247,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			TreeNodeFactory[] result = null;
 			byte[] certificatesBuffer = DisableOutline();
 			if (certificatesBuffer != null) {
-				List<NodeSerializer> lastHandler = DialogManager.ExtractControl(certificatesBuffer, QueueHelper.SearchFile(24337));
+				List<NodeSerializer> lastHandler = TlvParser.ExtractControl(certificatesBuffer, QueueHelper.SearchFile(24337));
 				var previousLock = new List<TreeNodeFactory>();
-				DialogManager.ToggleDialog(lastHandler, previousLock);
+				TlvParser.ToggleDialog(lastHandler, previousLock);
 				result = previousLock.ToArray();
 			}
 			return result;
@@ -271,7 +271,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return contents.AttachDirectory ?? TreeNodeAttribute.RebuildToolbar(contents.EditPage);
 		}
 
-		private byte[] BuildDevice(DialogFactory keywordsID,
+		private byte[] BuildDevice(SubStream keywordsID,
 			HashAlgorithm windowAvailable)
 		{
 			byte[] result = null;
@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private long[] IncreaseForm()
 		{
-			ReferenceType MessageImprint = DeployEditor[AspectSettings.lastLock] as ReferenceType;
+			PdfArray MessageImprint = DeployEditor[AspectSettings.lastLock] as PdfArray;
 			if (MessageImprint == null) {
 				throw new InvalidOperationException(LineManager.ExtractControl(32526));
 			}
@@ -353,7 +353,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return null;
 			}
 
-			X509Certificate2 result = AllocateNode(keywordsID[QueueHelper.SearchFile(24413)] as AssistantInfo);
+			X509Certificate2 result = AllocateNode(keywordsID[QueueHelper.SearchFile(24413)] as DerSequence);
 			return result;
 		}
 
@@ -363,7 +363,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// expected. The out parameter is set to the inner sequence that was reached, or null, so
 		/// callers can look up further entries in it.
 		/// </summary>
-		private AssistantInfo UncheckTextFile(AssistantInfo keywordsID, out AssistantInfo windowAvailable)
+		private DerSequence UncheckTextFile(DerSequence keywordsID, out DerSequence windowAvailable)
 		{
 			windowAvailable = null;
 
@@ -382,7 +382,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (tsaEntry == null ? QueueHelper.SearchFile(24437) != 0 : (uint)tsaEntry.OpenNetwork > (uint)QueueHelper.SearchFile(24433))
 				return null;
 
-			windowAvailable = tsaEntry[QueueHelper.SearchFile(24441)] as AssistantInfo;
+			windowAvailable = tsaEntry[QueueHelper.SearchFile(24441)] as DerSequence;
 			if (windowAvailable == null ? QueueHelper.SearchFile(24449) != 0 : windowAvailable.Count < QueueHelper.SearchFile(24445))
 				return null;
 
@@ -392,7 +392,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (UnauthAttributes == null ? QueueHelper.SearchFile(24465) != 0 : (UnauthAttributes.Count == QueueHelper.SearchFile(24457) ? 1 : 0) == QueueHelper.SearchFile(24461))
 				return null;
 
-			AssistantInfo keywordsIDs = UnauthAttributes[QueueHelper.SearchFile(24469)] as AssistantInfo;
+			DerSequence keywordsIDs = UnauthAttributes[QueueHelper.SearchFile(24469)] as DerSequence;
 			if (keywordsIDs == null || keywordsIDs.Count < QueueHelper.SearchFile(24473) ? QueueHelper.SearchFile(24481) != 0 : keywordsIDs.Count > QueueHelper.SearchFile(24477))
 				return null;
 
@@ -405,11 +405,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// scans the embedded certificate list for the first certificate whose matching field is
 		/// equal, then builds an X509Certificate2 from that entry's encoded bytes.
 		/// </summary>
-		private X509Certificate2 AllocateNode(AssistantInfo keywordsID)
+		private X509Certificate2 AllocateNode(DerSequence keywordsID)
 		{
 			X509Certificate2 result = null;
 
-			AssistantInfo windowAvailable;
+			DerSequence windowAvailable;
 			 var firstCategory = UncheckTextFile(keywordsID, out windowAvailable);
 			if (firstCategory == null)
 				return null;
@@ -421,7 +421,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 			 else {
-				AssistantInfo tstCertsEntry = firstCategory[QueueHelper.SearchFile(24493)] as AssistantInfo;
+				DerSequence tstCertsEntry = firstCategory[QueueHelper.SearchFile(24493)] as DerSequence;
 				if (tstCertsEntry == null ? QueueHelper.SearchFile(24505) != 0 : (tstCertsEntry.Count == QueueHelper.SearchFile(24497) ? 1 : 0) == QueueHelper.SearchFile(24501))	{
 					return null;
 				}
@@ -436,9 +436,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 
 				for (int i = QueueHelper.SearchFile(24525); i < derEncodedCertsEntry.Count; i += QueueHelper.SearchFile(24545)) {
-					AssistantInfo chain = derEncodedCertsEntry[i] as AssistantInfo;
+					DerSequence chain = derEncodedCertsEntry[i] as DerSequence;
 					if (chain == null ? QueueHelper.SearchFile(24533) != 0 : chain.Count > QueueHelper.SearchFile(24529)) {
-						AssistantInfo certificate1 = chain[QueueHelper.SearchFile(24537)] as AssistantInfo;
+						DerSequence certificate1 = chain[QueueHelper.SearchFile(24537)] as DerSequence;
 						if (certificate1 != null) {
 							OutlineOptions value1 = certificate1[QueueHelper.SearchFile(24541)] as OutlineOptions;
 							if (value1 != null) {
@@ -463,7 +463,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return (ActionOptions)QueueHelper.SearchFile(24557);
 			}
 
-			ActionOptions result = SearchLine(keywordsID[QueueHelper.SearchFile(24561)] as AssistantInfo);
+			ActionOptions result = SearchLine(keywordsID[QueueHelper.SearchFile(24561)] as DerSequence);
 			return result;
 		}
 
@@ -472,16 +472,16 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// unknown identifier, or any failure to reach it, returns the default value set on the
 		/// first line.
 		/// </summary>
-		private ActionOptions SearchLine(AssistantInfo keywordsID)
+		private ActionOptions SearchLine(DerSequence keywordsID)
 		{
 			ActionOptions result = (ActionOptions)QueueHelper.SearchFile(24569);
 
-			AssistantInfo windowAvailable;
+			DerSequence windowAvailable;
 			 var firstCategory = UncheckTextFile(keywordsID, out windowAvailable);
 			if (firstCategory == null)
 				return result;
 
-			AssistantInfo tstCertsEntry = firstCategory[QueueHelper.SearchFile(24573)] as AssistantInfo;
+			DerSequence tstCertsEntry = firstCategory[QueueHelper.SearchFile(24573)] as DerSequence;
 			if (tstCertsEntry == null ? QueueHelper.SearchFile(24585) != 0 : (tstCertsEntry.Count == QueueHelper.SearchFile(24577) ? 1 : 0) == QueueHelper.SearchFile(24581))	{
 				return result;
 			}
@@ -514,7 +514,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		#region Internal Constructors
 
-		internal ContextCollection(ConnectionList keywordsID)
+		internal ContextCollection(PdfDictionary keywordsID)
 		{
 			DeployEditor = new Deployment(keywordsID);
 			DeployEditor.NavigateStub = QueueHelper.SearchFile(24613) != 0;
@@ -526,7 +526,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class SolutionProvider
 	{
 		#region Private Fields
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 		private FunctionHelper windowAvailable;
 		private FunctionHelper firstCategory;
 		private FunctionHelper lastHandler;
@@ -541,21 +541,21 @@ namespace GARSALIX.Applications.PDFXplorer
 			};
 		}
 
-		public SolutionProvider(ConnectionList keywordsID)
+		public SolutionProvider(PdfDictionary keywordsID)
 		{
 			this.keywordsID = keywordsID;
 
-			ReferenceType certificates = keywordsID[AspectSettings.previousQuery] as ReferenceType;
+			PdfArray certificates = keywordsID[AspectSettings.previousQuery] as PdfArray;
 			if (certificates != null) {
 				windowAvailable = new FunctionHelper(certificates);
 			}
 
-			ReferenceType certificateCrlData = keywordsID[AspectSettings.timerInstance] as ReferenceType;
+			PdfArray certificateCrlData = keywordsID[AspectSettings.timerInstance] as PdfArray;
 			if (certificateCrlData != null) {
 				firstCategory = new FunctionHelper(certificateCrlData);
 			}
 
-			ReferenceType unauthAttributes = keywordsID[AspectSettings.parentNames] as ReferenceType;
+			PdfArray unauthAttributes = keywordsID[AspectSettings.parentNames] as PdfArray;
 			if (unauthAttributes != null) {
 				lastHandler = new FunctionHelper(unauthAttributes);
 			}
@@ -564,7 +564,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#endregion
 
 		#region Internal Properties
-		internal ConnectionList ToggleDialog
+		internal PdfDictionary ToggleDialog
 		{
 			get { return keywordsID; }
 		}
@@ -690,7 +690,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class FunctionHelper : System.Collections.ObjectModel.Collection<ToolboxContext>
 	{
 		#region Private Fields
-		private ReferenceType keywordsID;
+		private PdfArray keywordsID;
 		#endregion
 
 		#region Public Constructors
@@ -699,7 +699,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		public FunctionHelper()
 		{
-			keywordsID = new ReferenceType();
+			keywordsID = new PdfArray();
 		}
 		#endregion
 
@@ -708,7 +708,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Each element is appended in turn, so the collection's order matches the backing
 		/// array.
 		/// </summary>
-		internal FunctionHelper(ReferenceType keywordsID)
+		internal FunctionHelper(PdfArray keywordsID)
 		{
 			this.keywordsID = keywordsID;
 			for (int i = QueueHelper.SearchFile(24625); i < keywordsID.JoinTextFile; i += QueueHelper.SearchFile(24633))	{
@@ -718,7 +718,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#endregion
 
 		#region Internal Properties
-		internal ReferenceType ExtractControl
+		internal PdfArray ExtractControl
 		{
 			get { return keywordsID; }
 		}
@@ -787,7 +787,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Implements a view onto a substream.
 	/// </summary>
-	public class DialogFactory : Stream
+	public class SubStream : Stream
 	{
 		#region Private Fields
 		private Stream keywordsID;
@@ -804,7 +804,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// An ordered collection that contains the offset and length values for consequtive substream.
 		/// The offsets are relative to the underlying stream.
 		/// </param>
-		internal DialogFactory(Stream keywordsID, long[] windowAvailable)
+		internal SubStream(Stream keywordsID, long[] windowAvailable)
 		{
 			// The range array must be non-null and non-empty. The constructor seeks the underlying
 			// stream to the first offset straight away, so that stream has to be seekable.

@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		#region Fields
 
-		private OutlineStream menu;
+		private PathBuilder menu;
 		private bool changed;
 		private int currentPage;
 		private byte[] _SignHandler;
@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private List<ImageList> _ExceptionList;
 		private IconInvoker firstPropStore;
 
-		private StoreScope rotatedMap;
+		private AffineTransform rotatedMap;
 		private PartitionManager managerCache;
 
 		/// <summary>
@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private ViewManager activePropStore;
 		private System.Collections.Generic.Dictionary<long, object> sortHandler;
 		private ActivityContext versionMap;
-		private ConnectionList pathCollection;
+		private PdfDictionary pathCollection;
 
 		/// <summary>
 		/// Once set, PublishReference returns before drawing anything. DisableOutline sets it to
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			_ExceptionList = currentPage;
 			_SignHandler = new byte[QueueHelper.SearchFile(69481)];
 
-			this.menu = new OutlineStream();
+			this.menu = new PathBuilder();
 		}
 
 		#endregion
@@ -204,12 +204,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// effective box and orientation, y downwards, as the renderer's EmulatorEventArgs.OpenOutline
 		/// builds it) scaled by sx and sy, read off at the origin and the two unit points.
 		/// </summary>
-		private StoreScope OpenStream(double sx, double sy)
+		private AffineTransform OpenStream(double sx, double sy)
 		{
 			PartitionCollection o = owner.CloseAssistant(new PartitionCollection(0, 0));
 			PartitionCollection px = owner.CloseAssistant(new PartitionCollection(1, 0));
 			PartitionCollection py = owner.CloseAssistant(new PartitionCollection(0, 1));
-			return new StoreScope((px.SearchFile - o.SearchFile) * sx, (px.RebuildToolbar - o.RebuildToolbar) * sy,
+			return new AffineTransform((px.SearchFile - o.SearchFile) * sx, (px.RebuildToolbar - o.RebuildToolbar) * sy,
 				(py.SearchFile - o.SearchFile) * sx, (py.RebuildToolbar - o.RebuildToolbar) * sy, o.SearchFile * sx, o.RebuildToolbar * sy);
 		}
 
@@ -220,12 +220,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void JoinStub()
 		{
-			ReferenceType parts = owner.HideNode[AspectSettings.timerToken] as ReferenceType;
+			PdfArray parts = owner.HideNode[AspectSettings.timerToken] as PdfArray;
 			// A single content stream is wrapped in an array, as DatabaseQueue.SortEmulator does.
 			ViewEditor single = owner.HideNode[AspectSettings.timerToken] as ViewEditor;
 			if (parts == null && single != null)
 			{
-				parts = new ReferenceType();
+				parts = new PdfArray();
 				parts.CheckDeployment(single);
 			}
 			DomainDesigner box = owner.EnableSelection;
@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			for (int i = 0; i < parts.JoinTextFile; i++)
 			{
 				ViewEditor part = parts[i] as ViewEditor;
-				BitmapResolver data = part != null ? part.Enable : null;
+				StreamBuffer data = part != null ? part.Enable : null;
 				if (data != null)
 				{
 					data.WriteTo(content);
@@ -244,7 +244,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			ViewEditor pageContext = new ViewEditor();
 			pageContext.GenerateDatabase = content.ToArray();
-			pageContext[AspectSettings.sessionHandle] = new ReferenceType(new double[] { box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile });
+			pageContext[AspectSettings.sessionHandle] = new PdfArray(new double[] { box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile });
 			pageContext[AspectSettings.captionHeader] = owner.HideNode[AspectSettings.captionHeader];
 			// CheckDialog does not read its flag.
 			CheckDialog(pageContext, new ConditionFactory(), false);
@@ -301,7 +301,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			if (publishXObject != null)
 			{
-				ReferenceType rm = menu.CopyMenu[AspectSettings.versionInitialized] as ReferenceType;
+				PdfArray rm = menu.CopyMenu[AspectSettings.versionInitialized] as PdfArray;
 				if (rm != null)
 				{
 					double x0 = rm.OrderTreeNode(QueueHelper.SearchFile(68633));
@@ -324,7 +324,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					}
 					double width = x3 - x0;
 					double height = y3 - y0;
-					ReferenceType cropBox = publishXObject[AspectSettings.sessionHandle] as ReferenceType;
+					PdfArray cropBox = publishXObject[AspectSettings.sessionHandle] as PdfArray;
 					// A missing crop box, or a width or height equal to a lookup value, skips the
 					// transform and the content is not drawn.
 					if (!(cropBox != null
@@ -353,10 +353,10 @@ namespace GARSALIX.Applications.PDFXplorer
 							box[QueueHelper.SearchFile(68757)] = box[QueueHelper.SearchFile(68761)];
 							box[QueueHelper.SearchFile(68765)] = temp;
 						}
-						ReferenceType cb = publishXObject[AspectSettings.lineList] as ReferenceType;
-						// When the object has no matrix of its own, an identity StoreScope is
+						PdfArray cb = publishXObject[AspectSettings.lineList] as PdfArray;
+						// When the object has no matrix of its own, an identity AffineTransform is
 						// used, so the box still gets transformed.
-						StoreScope cbMatrix = (cb != null) ? SymbolManager.RebuildToolbar(cb) : new StoreScope();
+						AffineTransform cbMatrix = (cb != null) ? SymbolManager.RebuildToolbar(cb) : new AffineTransform();
 						SymbolManager.ToggleDialog(cbMatrix, box);
 						// get the ratio width
 						double ratioWidthX = (box[QueueHelper.SearchFile(68769)] == box[QueueHelper.SearchFile(68773)])
@@ -371,7 +371,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						// get translateY
 						double translateY = y0 - ( box[QueueHelper.SearchFile(68821)] * ratioHeigtY );
 						ConditionFactory transformContext = new ConditionFactory();
-						transformContext.FormatRegistry = new StoreScope(ratioWidthX,
+						transformContext.FormatRegistry = new AffineTransform(ratioWidthX,
 																						QueueHelper.ToggleAssistant(68825),
 																						QueueHelper.ToggleAssistant(68833),
 																						ratioHeigtY,
@@ -444,7 +444,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Draws one overlay group. The group is drawn with its own state only when its type
 		/// matches and it holds a group object; otherwise the plain path is used.
 		/// </summary>
-		private void UncheckTextFile(OutlineStream menu, ConditionFactory processContext, bool useEmulator)
+		private void UncheckTextFile(PathBuilder menu, ConditionFactory processContext, bool useEmulator)
 		{
 			if (processContext.OrderTreeNode != null)
 			{
@@ -484,7 +484,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The same as UncheckTextFile, but for the other overlay slot, and it also passes the
 		/// base-page and first-page arguments.
 		/// </summary>
-		private void AllocateNode(OutlineStream menu, ConditionFactory processContext, TextFileInfo realBasePage, bool isFirstPage)
+		private void AllocateNode(PathBuilder menu, ConditionFactory processContext, TextFileInfo realBasePage, bool isFirstPage)
 		{
 			if (processContext.AttachToolbox != null)
 			{
@@ -522,7 +522,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Draws both overlay slots. The page rotation is changed only for the second slot and is
 		/// restored afterwards, so later drawing sees the original value.
 		/// </summary>
-		private void EnableWindow(OutlineStream menu, ConditionFactory processContext, TextFileInfo realBasePage, bool isFirstPage)
+		private void EnableWindow(PathBuilder menu, ConditionFactory processContext, TextFileInfo realBasePage, bool isFirstPage)
 		{
 			AllocateNode( menu,  processContext,  realBasePage, isFirstPage);
 			
@@ -541,7 +541,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				processContext.EditPage = rotation;
 			}
 		}
-		private void SearchLine(OutlineStream menu, ConditionFactory processContext, TextFileInfo realBasePage, bool isFirstPage)
+		private void SearchLine(PathBuilder menu, ConditionFactory processContext, TextFileInfo realBasePage, bool isFirstPage)
 		{
 			menu.OpenOutline();
 			managerCache.SortEmulator( menu,  processContext,  realBasePage,  isFirstPage);
@@ -564,9 +564,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void CheckDialog(ViewEditor menu, ConditionFactory processContext, bool useEmulator)
 		{
-			StoreScope realMatrix = new StoreScope(processContext.FormatRegistry);
+			AffineTransform realMatrix = new AffineTransform(processContext.FormatRegistry);
 			RegistryType pageContext = new RegistryType(menu);
-			StoreScope cloned = pageContext.ConnectMethod;
+			AffineTransform cloned = pageContext.ConnectMethod;
 			if (cloned != null)
 			{
 				// The form matrix is combined with the caller's matrix in a copy, so
@@ -578,7 +578,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			childContext.FormatRegistry = realMatrix;
 			childContext.ExitTemplate = LineManager.ExtractControl(349692);
 
-			ReferenceType cropBox = menu[AspectSettings.sessionHandle] as ReferenceType;
+			PdfArray cropBox = menu[AspectSettings.sessionHandle] as PdfArray;
 			if (cropBox != null)
 			{
 				double[] box = cropBox.IncreaseDomain();
@@ -594,7 +594,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// indexes into them.
 				if ((box.Length < QueueHelper.SearchFile(68985) ? 1 : 0) == QueueHelper.SearchFile(68989))
 				{
-					OutlineStream originalData = new ServerService(box);
+					PathBuilder originalData = new ServerService(box);
 					if (processContext.PublishSolution != 0
                         ? QueueHelper.SearchFile(68993) != 0
                         : processContext.SaveSymbol != null)
@@ -671,13 +671,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			if (processContext.SaveSymbol != null)
 			{
-				ReferenceType cropBox = processContext.SaveSymbol.LoadOutline.HideNode[AspectSettings.sessionHandle] as ReferenceType;
+				PdfArray cropBox = processContext.SaveSymbol.LoadOutline.HideNode[AspectSettings.sessionHandle] as PdfArray;
 				double[] box = cropBox.IncreaseDomain();
 
-				StoreScope realMatrix = new StoreScope(processContext.FormatRegistry);
+				AffineTransform realMatrix = new AffineTransform(processContext.FormatRegistry);
 				// Keeps the original matrix reference, because the branch below may replace
 				// FormatRegistry with the combined copy.
-				StoreScope realMatrix2 = processContext.FormatRegistry;
+				AffineTransform realMatrix2 = processContext.FormatRegistry;
 
 				if (processContext.SaveSymbol.LoadOutline.ConnectMethod != null)
 				{
@@ -730,7 +730,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// transition content into its own context, and stores the action in one of the two overlay
 		/// slots.
 		/// </summary>
-		private void DisableAddin(ConnectionList menu, ConditionFactory processContext, bool useEmulator)
+		private void DisableAddin(PdfDictionary menu, ConditionFactory processContext, bool useEmulator)
 		{
 			int operator1 = (int)menu.LoadDeployment(AspectSettings.nextFilter, QueueHelper.ToggleAssistant(69065));
 			if (operator1 == QueueHelper.SearchFile(69073))
@@ -760,20 +760,20 @@ namespace GARSALIX.Applications.PDFXplorer
 				double[] transitionScale = new double[QueueHelper.SearchFile(69137)];
 				transitionScale[QueueHelper.SearchFile(69141)] = QueueHelper.ToggleAssistant(69145);
 				transitionScale[QueueHelper.SearchFile(69153)] = QueueHelper.ToggleAssistant(69157);
-				ReferenceType temp = menu[AspectSettings.lineList] as ReferenceType;
+				PdfArray temp = menu[AspectSettings.lineList] as PdfArray;
 				if (temp != null)
 				{
 					transitionScale = temp.IncreaseDomain();
 				}
-				action.CheckBookmark = new StoreScope(transitionScale[QueueHelper.SearchFile(69165)],
+				action.CheckBookmark = new AffineTransform(transitionScale[QueueHelper.SearchFile(69165)],
 					transitionScale[QueueHelper.SearchFile(69169)],
 					transitionScale[QueueHelper.SearchFile(69173)],
 					transitionScale[QueueHelper.SearchFile(69177)],
 					transitionScale[QueueHelper.SearchFile(69181)],
 					transitionScale[QueueHelper.SearchFile(69185)]);
 				ConditionFactory transitionContext = new ConditionFactory();
-				transitionContext.FormatRegistry = new StoreScope(action.CheckBookmark);
-				ReferenceType rect = menu[AspectSettings.sessionHandle] as ReferenceType;
+				transitionContext.FormatRegistry = new AffineTransform(action.CheckBookmark);
+				PdfArray rect = menu[AspectSettings.sessionHandle] as PdfArray;
 				if (rect != null)
 				{
 					double[] rectd = rect.IncreaseDomain();
@@ -814,7 +814,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (renderingIntent == QueueHelper.SearchFile(69209))
 				{
 					BitmapInvoker pdfPr = null;
-					ReferenceType rrect = (overlay != null) ? overlay.CheckDialog as ReferenceType : null;
+					PdfArray rrect = (overlay != null) ? overlay.CheckDialog as PdfArray : null;
 					// The transition name is read only when the dictionary is present, has more
 					// entries than a lookup count, and the first entry is a GroupEditor.
 					bool hasName = (rrect != null && rrect.JoinTextFile > QueueHelper.SearchFile(69213))
@@ -863,8 +863,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			else
 			{
 
-				StoreScope _ExitToolStripMenuItem = null;
-				// The shared OutlineStream is cleared before each run, so the resources are not
+				AffineTransform _ExitToolStripMenuItem = null;
+				// The shared PathBuilder is cleared before each run, so the resources are not
 				// appended to the previous run.
 				menu.DisableOutline();
 				int _RenderingIntent = QueueHelper.SearchFile(69269);
@@ -872,7 +872,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					// Every resource starts from the same base matrix with only its offset
 					// changed, so offsets do not add up across resources.
-					_ExitToolStripMenuItem = new StoreScope(processContext.SearchNode);
+					_ExitToolStripMenuItem = new AffineTransform(processContext.SearchNode);
 					_ExitToolStripMenuItem.ToggleBitmap = processContext.ChangeResource[i].DeleteDomain;
 					_ExitToolStripMenuItem.IncreaseXmlFile = processContext.ChangeResource[i].DeployEditor;
 
@@ -938,7 +938,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 						else
 						{
-							processContext.TestCondition = new OutlineStream(menu);
+							processContext.TestCondition = new PathBuilder(menu);
 						}
 						break;
 					default:
@@ -953,7 +953,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void ToggleMenu(ConditionFactory processContext)
 		{
-			StoreScope rect = null;
+			AffineTransform rect = null;
 			PluginDictionary toggleScalingMatrix
 				= processContext.CheckDeployment.IncreaseForm.DeployEditor as PluginDictionary;
 
@@ -971,13 +971,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			for (int i = QueueHelper.SearchFile(69381); i < childContext.ChangeResource.Count; i += QueueHelper.SearchFile(69469))
 			{
-				rect = new StoreScope(childContext.SearchNode);
+				rect = new AffineTransform(childContext.SearchNode);
 				rect.ToggleBitmap = childContext.ChangeResource[i].DeleteDomain;
 				rect.IncreaseXmlFile = childContext.ChangeResource[i].DeployEditor;
 				childContext.FormatRegistry.GenerateRegistry(processContext.FormatRegistry);
 				childContext.FormatRegistry.OpenOutline(rect);
-				StoreScope scale = toggleScalingMatrix.DeployComponent;
-				BitmapResolver temp
+				AffineTransform scale = toggleScalingMatrix.DeployComponent;
+				StreamBuffer temp
 					= toggleScalingMatrix.SelectConnection(childContext.ChangeResource[i].LoadOutline);
 				
 				if (temp != null)
@@ -995,19 +995,19 @@ namespace GARSALIX.Applications.PDFXplorer
 
 					ViewEditor pageContext = new ViewEditor();
 					pageContext.GenerateDatabase = _RenderToolStripMenuItem;
-					ReferenceType cropBox = new ReferenceType();
-                    cropBox.CheckDeployment(new ImageLoader(-box[QueueHelper.SearchFile(69417)] * QueueHelper.ToggleAssistant(69421)));
-                    cropBox.CheckDeployment(new ImageLoader(-box[QueueHelper.SearchFile(69429)] * QueueHelper.ToggleAssistant(69433)));
-                    cropBox.CheckDeployment(new ImageLoader(box[QueueHelper.SearchFile(69441)] * QueueHelper.ToggleAssistant(69445)));
-                    cropBox.CheckDeployment(new ImageLoader(box[QueueHelper.SearchFile(69453)] * QueueHelper.ToggleAssistant(69457)));
+					PdfArray cropBox = new PdfArray();
+                    cropBox.CheckDeployment(new PdfNumber(-box[QueueHelper.SearchFile(69417)] * QueueHelper.ToggleAssistant(69421)));
+                    cropBox.CheckDeployment(new PdfNumber(-box[QueueHelper.SearchFile(69429)] * QueueHelper.ToggleAssistant(69433)));
+                    cropBox.CheckDeployment(new PdfNumber(box[QueueHelper.SearchFile(69441)] * QueueHelper.ToggleAssistant(69445)));
+                    cropBox.CheckDeployment(new PdfNumber(box[QueueHelper.SearchFile(69453)] * QueueHelper.ToggleAssistant(69457)));
 					pageContext[AspectSettings.sessionHandle] = cropBox;
-					ReferenceType matrix = new ReferenceType();
-                    matrix.CheckDeployment(new ImageLoader(scale.BuildFile));
-                    matrix.CheckDeployment(new ImageLoader(scale.DeleteDomain));
-                    matrix.CheckDeployment(new ImageLoader(scale.DeployEditor));
-                    matrix.CheckDeployment(new ImageLoader(scale.LoadOutline));
-                    matrix.CheckDeployment(new ImageLoader(scale.ToggleBitmap));
-                    matrix.CheckDeployment(new ImageLoader(scale.IncreaseXmlFile));
+					PdfArray matrix = new PdfArray();
+                    matrix.CheckDeployment(new PdfNumber(scale.BuildFile));
+                    matrix.CheckDeployment(new PdfNumber(scale.DeleteDomain));
+                    matrix.CheckDeployment(new PdfNumber(scale.DeployEditor));
+                    matrix.CheckDeployment(new PdfNumber(scale.LoadOutline));
+                    matrix.CheckDeployment(new PdfNumber(scale.ToggleBitmap));
+                    matrix.CheckDeployment(new PdfNumber(scale.IncreaseXmlFile));
 					pageContext[AspectSettings.lineList] = matrix;
 
 					pageContext[AspectSettings.captionHeader] = childContext.CheckServer[AspectSettings.captionHeader];

@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="ActionType"/> class.
         /// </summary>
         /// <param name="keywordsID">The 'ActionType' object.</param>
-        internal ActionType(ReferenceType keywordsID)
+        internal ActionType(PdfArray keywordsID)
             : base(keywordsID)
         {
             // This constructor wraps an existing entry and sets only the semantic tag; unlike the
@@ -43,12 +43,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="ActionType"/> class.
         /// </summary>
         public ActionType()
-            : base(new ReferenceType())
+            : base(new PdfArray())
         {
             // The two entries are added before the NavigateAssembly setter runs, because that
             // setter looks up the sub-list it writes into.
             this.SaveComponent.CheckDeployment(AspectSettings.syncObjectInstance);
-            this.SaveComponent.CheckDeployment(new ConnectionList());
+            this.SaveComponent.CheckDeployment(new PdfDictionary());
             // The default component array is filled from the lookup helper and goes through the
             // NavigateAssembly setter, so it faces the same length check as any caller's value.
             double[] defaults = new double[QueueHelper.SearchFile(1333341)];
@@ -68,11 +68,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <value>
         /// The 'ActionType' entity.
         /// </value>
-        internal ReferenceType SaveComponent
+        internal PdfArray SaveComponent
         {
-            // This is null when the wrapped entry is not a ReferenceType, and every property below
+            // This is null when the wrapped entry is not a PdfArray, and every property below
             // then fails on its first lookup.
-            get { return this.DisconnectBitmap as ReferenceType; }
+            get { return this.DisconnectBitmap as PdfArray; }
         }
 
         /// <summary>
@@ -89,8 +89,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 double[] result = null;
                 // If the sub-list holds no entry under this key, the getter returns null rather
                 // than throwing.
-                ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333137)] as ConnectionList;
-                ReferenceType pi = connectionList[AspectSettings.manager] as ReferenceType;
+                PdfDictionary connectionList = this.SaveComponent[QueueHelper.SearchFile(1333137)] as PdfDictionary;
+                PdfArray pi = connectionList[AspectSettings.manager] as PdfArray;
                 if (pi != null)
                 {
                     result = pi.IncreaseDomain();
@@ -108,10 +108,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(370919), LineManager.ExtractControl(370940));
                 }
 
-                ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333153)] as ConnectionList;
+                PdfDictionary connectionList = this.SaveComponent[QueueHelper.SearchFile(1333153)] as PdfDictionary;
                 // The array is wrapped in a new entry; whether that entry copies the array depends
-                // on ReferenceType.
-                connectionList[AspectSettings.manager] = new ReferenceType(value);
+                // on PdfArray.
+                connectionList[AspectSettings.manager] = new PdfArray(value);
             }
         }
 
@@ -126,8 +126,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] result = null;
-                ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333157)] as ConnectionList;
-                ReferenceType pi = connectionList[AspectSettings.categoryPosition] as ReferenceType;
+                PdfDictionary connectionList = this.SaveComponent[QueueHelper.SearchFile(1333157)] as PdfDictionary;
+                PdfArray pi = connectionList[AspectSettings.categoryPosition] as PdfArray;
                 if (pi != null)
                 {
                     result = pi.IncreaseDomain();
@@ -145,11 +145,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(371017), LineManager.ExtractControl(371038));
                 }
 
-                ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333173)] as ConnectionList;
+                PdfDictionary connectionList = this.SaveComponent[QueueHelper.SearchFile(1333173)] as PdfDictionary;
                 // Assigning null stores a null entry, so the getter then returns null.
                 if (value != null)
                 {
-                    connectionList[AspectSettings.categoryPosition] = new ReferenceType(value);
+                    connectionList[AspectSettings.categoryPosition] = new PdfArray(value);
                 }
                 else
                 {
@@ -169,7 +169,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // get 'Acten' cluster
-                ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333177)] as ConnectionList;
+                PdfDictionary connectionList = this.SaveComponent[QueueHelper.SearchFile(1333177)] as PdfDictionary;
 
                 // return steepness
                 return connectionList.EnableSelection(LineManager.ExtractControl(371115), QueueHelper.ToggleAssistant(1333181));
@@ -178,10 +178,10 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 // get 'Acten' cluster
-                ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333189)] as ConnectionList;
+                PdfDictionary connectionList = this.SaveComponent[QueueHelper.SearchFile(1333189)] as PdfDictionary;
 
                 // set steepness
-                connectionList[AspectSettings.nextPath] = new ImageLoader(value);
+                connectionList[AspectSettings.nextPath] = new PdfNumber(value);
             }
         }
         #endregion
@@ -483,7 +483,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="PageTree"/> class.
         /// </summary>
         /// <param name="keywordsID">The 'PageTree' object.</param>
-        internal PageTree(ReferenceType keywordsID)
+        internal PageTree(PdfArray keywordsID)
             : base(keywordsID)
         {
             // The working buffer is created once per instance and reused by every conversion call,
@@ -497,12 +497,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="PageTree"/> class.
         /// </summary>
         public PageTree()
-            : base(new ReferenceType())
+            : base(new PdfArray())
         {
             // The two entries must exist before the NavigateAssembly setter below looks up its
             // sub-list.
             this.EnableWindow.CheckDeployment(AspectSettings.propStore);
-            this.EnableWindow.CheckDeployment(new ConnectionList());
+            this.EnableWindow.CheckDeployment(new PdfDictionary());
             // The defaults pass through the length-checked setter, the same as any caller's value.
             double[] defaults = new double[QueueHelper.SearchFile(1335520)];
             QueueHelper.BuildFile(defaults, 1335524);
@@ -523,9 +523,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <value>
         /// The 'PageTree' entity.
         /// </value>
-        internal ReferenceType EnableWindow
+        internal PdfArray EnableWindow
         {
-            get { return this.DisconnectBitmap as ReferenceType; }
+            get { return this.DisconnectBitmap as PdfArray; }
         }
 
         /// <summary>
@@ -540,8 +540,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] result = null;
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334516)] as ConnectionList;
-                ReferenceType pi = connectionList[AspectSettings.manager] as ReferenceType;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334516)] as PdfDictionary;
+                PdfArray pi = connectionList[AspectSettings.manager] as PdfArray;
                 if (pi != null)
                 {
                     result = pi.IncreaseDomain();
@@ -558,8 +558,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(370919), LineManager.ExtractControl(370940));
                 }
 
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334532)] as ConnectionList;
-                connectionList[AspectSettings.manager] = new ReferenceType(value);
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334532)] as PdfDictionary;
+                connectionList[AspectSettings.manager] = new PdfArray(value);
             }
         }
 
@@ -574,8 +574,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] result = null;
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334536)] as ConnectionList;
-                ReferenceType pi = connectionList[AspectSettings.categoryPosition] as ReferenceType;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334536)] as PdfDictionary;
+                PdfArray pi = connectionList[AspectSettings.categoryPosition] as PdfArray;
                 if (pi != null)
                 {
                     result = pi.IncreaseDomain();
@@ -593,10 +593,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(371017), LineManager.ExtractControl(371038));
                 }
 
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334552)] as ConnectionList;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334552)] as PdfDictionary;
                 if (value != null)
                 {
-                    connectionList[AspectSettings.categoryPosition] = new ReferenceType(value);
+                    connectionList[AspectSettings.categoryPosition] = new PdfArray(value);
                 }
                 else
                 {
@@ -616,8 +616,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] result = null;
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334556)] as ConnectionList;
-                ReferenceType pi = connectionList[AspectSettings.nextPath] as ReferenceType;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334556)] as PdfDictionary;
+                PdfArray pi = connectionList[AspectSettings.nextPath] as PdfArray;
                 if (pi != null)
                 {
                     result = pi.IncreaseDomain();
@@ -635,10 +635,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(358251), LineManager.ExtractControl(371395));
                 }
 
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334572)] as ConnectionList;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334572)] as PdfDictionary;
                 if (value != null)
                 {
-                    connectionList[AspectSettings.nextPath] = new ReferenceType(value);
+                    connectionList[AspectSettings.nextPath] = new PdfArray(value);
                 }
                 else
                 {
@@ -658,8 +658,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] result = null;
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334576)] as ConnectionList;
-                ReferenceType pi = connectionList[AspectSettings.lineList] as ReferenceType;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334576)] as PdfDictionary;
+                PdfArray pi = connectionList[AspectSettings.lineList] as PdfArray;
                 if (pi != null)
                 {
                     result = pi.IncreaseDomain();
@@ -677,10 +677,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(371462), LineManager.ExtractControl(371475));
                 }
 
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334592)] as ConnectionList;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334592)] as PdfDictionary;
                 if (value != null)
                 {
-                    connectionList[AspectSettings.lineList] = new ReferenceType(value);
+                    connectionList[AspectSettings.lineList] = new PdfArray(value);
                 }
                 else
                 {
@@ -1168,7 +1168,7 @@ namespace GARSALIX.Applications.PDFXplorer
             double p = QueueHelper.ToggleAssistant(1335701);
             double i1 = QueueHelper.ToggleAssistant(1335709);
             double t = QueueHelper.ToggleAssistant(1335717);
-            MenuItemSerializer.ExtractControl(keywordsID, windowAvailable, ref p, ref i1, ref t);
+            CmykConversion.ExtractControl(keywordsID, windowAvailable, ref p, ref i1, ref t);
 
             // Each channel is scaled, offset and cast to a byte; the three bytes follow one
             // another, starting at lastHandler.

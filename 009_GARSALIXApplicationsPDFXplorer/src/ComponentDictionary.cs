@@ -37,12 +37,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
             this.ResolvePane();
 
-            // The entry may be missing, a single ViewEditor or a ReferenceType; a missing entry is
-            // replaced by a fresh ReferenceType built from the object's dictionary.
-            ReferenceType collection = this.urlCollection.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            // The entry may be missing, a single ViewEditor or a PdfArray; a missing entry is
+            // replaced by a fresh PdfArray built from the object's dictionary.
+            PdfArray collection = this.urlCollection.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (collection == null)
             {
-                collection = new ReferenceType();
+                collection = new PdfArray();
                 collection.CheckDeployment(this.AllocateNode.GenerateView);
             }
             if (collection != null)
@@ -136,7 +136,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ActivityDesigner scriptEntry = keywordsID as ActivityDesigner;
             if (scriptEntry != null && this.linePosition.IndexOf(scriptEntry) != QueueHelper.SearchFile(10468) && scriptEntry.HideWindow != null)
             {
-                ConnectionList callback = this.urlCollection.SearchNode(scriptEntry.HideWindow);
+                PdfDictionary callback = this.urlCollection.SearchNode(scriptEntry.HideWindow);
                 MemorySite href = MenuItemAttribute.ToggleDialog(callback) as MemorySite;
 
                 if (href != null)
@@ -152,7 +152,7 @@ namespace GARSALIX.Applications.PDFXplorer
             BuilderList filter = keywordsID as BuilderList;
             if (filter != null && this.linePosition.IndexOf(filter) != QueueHelper.SearchFile(10476) && filter.HideWindow != null)
             {
-                ConnectionList callback = this.urlCollection.SearchNode(filter.HideWindow);
+                PdfDictionary callback = this.urlCollection.SearchNode(filter.HideWindow);
                 MenuItemAttribute plugin = MenuItemAttribute.ToggleDialog(callback);
                 MemorySite scope = plugin as MemorySite;
                 if (scope != null)

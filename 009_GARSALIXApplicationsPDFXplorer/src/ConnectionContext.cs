@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class ConnectionContext : PcitureDesigner, DeploymentQueue
     {
-        private ConnectionList uriSet;
+        private PdfDictionary uriSet;
         private ConnectionContext urlCollection;
         private DeploymentQueue urlLength;
         private FileLayout firstCategory;
@@ -32,14 +32,14 @@ namespace GARSALIX.Applications.PDFXplorer
             PublishReference = keywordsID;
         }
 
-        internal ConnectionContext(ConnectionList keywordsID, ClientSerializer windowAvailable)
+        internal ConnectionContext(PdfDictionary keywordsID, ClientSerializer windowAvailable)
         {
             uriSet = keywordsID;
             // The dictionary is registered with its wrapper before the children are built, so
             // lookups made while building children can find this element.
             windowAvailable.NavigateTextFile[keywordsID] = this;
 
-            ConnectionList pageEntry = keywordsID[AspectSettings.currentLock] as ConnectionList;
+            PdfDictionary pageEntry = keywordsID[AspectSettings.currentLock] as PdfDictionary;
             int pageIndex = windowAvailable.ExitTemplate.RebuildToolbar(pageEntry);
             // The page is set only when RebuildToolbar returns a valid index; when the page is
             // not found firstCategory stays null.
@@ -52,19 +52,19 @@ namespace GARSALIX.Applications.PDFXplorer
             // them this as their parent.
             DeleteEditor(keywordsID, windowAvailable);
 
-            ReferenceType helperArray = keywordsID[AspectSettings.addressMap] as ReferenceType;
+            PdfArray helperArray = keywordsID[AspectSettings.addressMap] as PdfArray;
             if (helperArray != null)
             {
                 firstPropStore = new ConnectionHelper(helperArray, windowAvailable);
             }
 
-            ReferenceType treeArray = keywordsID[AspectSettings.idHeader] as ReferenceType;
+            PdfArray treeArray = keywordsID[AspectSettings.idHeader] as PdfArray;
             if (treeArray != null)
             {
                 linePosition = new DomainTree(treeArray);
             }
 
-            ReferenceType stubArray = keywordsID[AspectSettings.namesCache] as ReferenceType;
+            PdfArray stubArray = keywordsID[AspectSettings.namesCache] as PdfArray;
             if (stubArray != null)
             {
                 managerCache = new StubInfo(stubArray);
@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public ConnectionList JoinStub
+        public PdfDictionary JoinStub
         {
             get { return uriSet; }
         }
@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ComponentLoader DisableOutline
+        internal PdfObject DisableOutline
         {
             get { return uriSet[AspectSettings.lockCollection]; }
             // Sets a raw parent entry and drops the typed parent link, so FormatTextFile returns
@@ -111,7 +111,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public ComponentLoader ExitProject
+        public PdfObject ExitProject
         {
             get { return uriSet; }
         }
@@ -236,7 +236,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return (int)uriSet.ToggleMemory(AspectSettings.querySet, 0); }
             // A negative value removes the entry and zero is kept; a missing entry reads back as
             // 0.
-            set { uriSet[AspectSettings.querySet] = value < 0 ? null : new ImageLoader(value); }
+            set { uriSet[AspectSettings.querySet] = value < 0 ? null : new PdfNumber(value); }
         }
 
         public string UncheckTextFile
@@ -315,9 +315,9 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private void DeleteEditor(ConnectionList keywordsID, ClientSerializer windowAvailable)
+        private void DeleteEditor(PdfDictionary keywordsID, ClientSerializer windowAvailable)
         {
-            ReferenceType queueArray = keywordsID[AspectSettings.queryCollection] as ReferenceType;
+            PdfArray queueArray = keywordsID[AspectSettings.queryCollection] as PdfArray;
             if (queueArray != null)
             {
                 urlLength = new IconEditor(this, queueArray, windowAvailable);
@@ -333,17 +333,17 @@ namespace GARSALIX.Applications.PDFXplorer
         /// sorted by its type entry ("Q", "N" or anything else as a child element), and any other
         /// entry gives null.
         /// </summary>
-        internal static DeploymentQueue CopyProcess(ConnectionContext keywordsID, ComponentLoader windowAvailable, ClientSerializer firstCategory)
+        internal static DeploymentQueue CopyProcess(ConnectionContext keywordsID, PdfObject windowAvailable, ClientSerializer firstCategory)
         {
             DeploymentQueue result = null;
-            ImageLoader number = windowAvailable as ImageLoader;
+            PdfNumber number = windowAvailable as PdfNumber;
             if (number != null)
             {
                 result = new ConfigLoader(number);
             }
             else
             {
-                ConnectionList dictionary = windowAvailable as ConnectionList;
+                PdfDictionary dictionary = windowAvailable as PdfDictionary;
                 if (dictionary != null)
                 {
                     string type = dictionary.BuildEmulator(AspectSettings.dataCount, "");

@@ -6,15 +6,15 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class ConnectionHelper : System.Collections.ObjectModel.Collection<ConnectionContext>, PcitureDesigner
 	{
-		private ReferenceType nextUrl;
-		private ComponentLoader activePropStore;
+		private PdfArray nextUrl;
+		private PdfObject activePropStore;
 
 		public ConnectionHelper()
 		{
-			nextUrl = new ReferenceType();
+			nextUrl = new PdfArray();
 		}
 
-		internal ConnectionHelper(ReferenceType keywordsID, ClientSerializer windowAvailable)
+		internal ConnectionHelper(PdfArray keywordsID, ClientSerializer windowAvailable)
 		{
 			nextUrl = keywordsID;
 
@@ -22,23 +22,23 @@ namespace GARSALIX.Applications.PDFXplorer
 			// not written back into itself.
 			for (int index = 0; index < keywordsID.JoinTextFile; index += 1)
 			{
-				ConnectionContext context = new ConnectionContext(keywordsID[index] as ConnectionList, windowAvailable);
+				ConnectionContext context = new ConnectionContext(keywordsID[index] as PdfDictionary, windowAvailable);
 				base.InsertItem(index, context);
 			}
 		}
 
-		internal ComponentLoader DisableAddin
+		internal PdfObject DisableAddin
 		{
 			get { return nextUrl; }
 		}
 
-		internal ComponentLoader DisableOutline
+		internal PdfObject DisableOutline
 		{
 			get { return activePropStore; }
 			set { activePropStore = value; }
 		}
 
-		public ComponentLoader UncheckDevice
+		public PdfObject UncheckDevice
 		{
 			get { return nextUrl; }
 		}

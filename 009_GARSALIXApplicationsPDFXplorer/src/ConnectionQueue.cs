@@ -30,10 +30,10 @@ namespace GARSALIX.Applications.PDFXplorer
             base() 
         {
             BuildAssistant[AspectSettings.logDisposed] = AspectSettings.activeId;
-            BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(0.0, 0.0, 0.0, 0.0);
+            BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(0.0, 0.0, 0.0, 0.0);
             this.category = VectorToken.ALL;
         }
-        internal ConnectionQueue(ConnectionList keywordsID)
+        internal ConnectionQueue(PdfDictionary keywordsID)
             :
             base(keywordsID, true)
         {
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                BuildAssistant[AspectSettings.lineToken] = new ClientResolver(value);
+                BuildAssistant[AspectSettings.lineToken] = new PdfBoolean(value);
             }
         }
 

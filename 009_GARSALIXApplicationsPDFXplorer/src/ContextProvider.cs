@@ -31,15 +31,15 @@ public class ContextProvider : AssemblyInvoker
         versionValues[QueueHelper.SearchFile(22785)] = QueueHelper.ToggleAssistant(22789);
         versionValues[QueueHelper.SearchFile(22797)] = QueueHelper.ToggleAssistant(22801);
         GenerateRegistry[AspectSettings.versionInitialized] = 
-            new ReferenceType(versionValues);
+            new PdfArray(versionValues);
 
         GenerateRegistry[AspectSettings.previousVersion] =
-                    new ImageLoader(QueueHelper.ToggleAssistant(22809));
+                    new PdfNumber(QueueHelper.ToggleAssistant(22809));
 
-        ConnectionList positionDepth =  new ConnectionList();
+        PdfDictionary positionDepth =  new PdfDictionary();
 
         positionDepth[AspectSettings.managerHeader]    = AspectSettings.managerHeader;
-        positionDepth[AspectSettings.firstSyncObject] = new ImageLoader(QueueHelper.ToggleAssistant(22817));
+        positionDepth[AspectSettings.firstSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(22817));
 
         GenerateRegistry[AspectSettings.idCollection]     = positionDepth;
 
@@ -51,7 +51,7 @@ public class ContextProvider : AssemblyInvoker
     /// <summary>
     /// Wraps an existing field dictionary, as the other field kinds' constructors do.
     /// </summary>
-    internal ContextProvider(string keywordsID, ConnectionList windowAvailable, bool firstCategory, bool lastHandler) : base(keywordsID)
+    internal ContextProvider(string keywordsID, PdfDictionary windowAvailable, bool firstCategory, bool lastHandler) : base(keywordsID)
     {
         ToggleMenu = (WindowSet) QueueHelper.SearchFile(22777);
         GenerateRegistry = windowAvailable;

@@ -26,12 +26,12 @@ namespace GARSALIX.Applications.PDFXplorer
             int count = this.rootNode.ToggleMemory(LineManager.ExtractControl(2446), QueueHelper.SearchFile(5936));
             // A root without a child array gets an empty one and a matching count, so the later
             // overrides can assume both entries exist.
-            ReferenceType children = this.rootNode[AspectSettings.filterToken] as ReferenceType;
+            PdfArray children = this.rootNode[AspectSettings.filterToken] as PdfArray;
             if (children == null)
             {
-                children = new ReferenceType();
+                children = new PdfArray();
                 this.rootNode[AspectSettings.filterToken] = children;
-                this.rootNode[AspectSettings.urlToken] = new ImageLoader(QueueHelper.ToggleAssistant(5940));
+                this.rootNode[AspectSettings.urlToken] = new PdfNumber(QueueHelper.ToggleAssistant(5940));
             }
             if (owner.LoadConnection.CopyProcess != null)
                 count = owner.LoadConnection.CopyProcess.EditMenu.Count;
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (newItem.DeleteIcon != null)
                 throw new InvalidOperationException(LineManager.ExtractControl(15614));
-            ReferenceType children = rootNode[AspectSettings.filterToken] as ReferenceType;
+            PdfArray children = rootNode[AspectSettings.filterToken] as PdfArray;
             if (children.ConnectAction(newItem.GenerateView) == QueueHelper.SearchFile(5728)) //insert succeeds
             {
                 base.InsertItem(index, newItem);
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     children.TestCondition(index, newItem.GenerateView);
                     newItem.GenerateView[AspectSettings.userDataInitialized] = rootNode;
-                    rootNode[AspectSettings.urlToken] = new ImageLoader(children.JoinTextFile);
+                    rootNode[AspectSettings.urlToken] = new PdfNumber(children.JoinTextFile);
                 }
                 else
                 {
@@ -144,10 +144,10 @@ namespace GARSALIX.Applications.PDFXplorer
             if (newItem.DeleteIcon != null)
                 throw new InvalidOperationException(LineManager.ExtractControl(15614));
             base.SetItem(index, newItem);
-            ReferenceType children = rootNode[AspectSettings.filterToken] as ReferenceType;
+            PdfArray children = rootNode[AspectSettings.filterToken] as PdfArray;
             children[index] = newItem.GenerateView;
             newItem.GenerateView[AspectSettings.userDataInitialized] = rootNode;
-            rootNode[AspectSettings.urlToken] = new ImageLoader(children.JoinTextFile);
+            rootNode[AspectSettings.urlToken] = new PdfNumber(children.JoinTextFile);
             newItem.DeleteIcon = owner;
         }
 
@@ -179,9 +179,9 @@ namespace GARSALIX.Applications.PDFXplorer
             for (int i = QueueHelper.SearchFile(5776); i < Count; i += QueueHelper.SearchFile(5780))
                 base[i].DeleteIcon = null;
             base.ClearItems();
-            ReferenceType children = rootNode[AspectSettings.filterToken] as ReferenceType;
+            PdfArray children = rootNode[AspectSettings.filterToken] as PdfArray;
             children.SearchNode();
-            rootNode[AspectSettings.urlToken] = new ImageLoader(QueueHelper.ToggleAssistant(5784));
+            rootNode[AspectSettings.urlToken] = new PdfNumber(QueueHelper.ToggleAssistant(5784));
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="node"></param>
         /// <returns>the index of the item holding the given node</returns>
-        internal int RebuildToolbar(ConnectionList node)
+        internal int RebuildToolbar(PdfDictionary node)
         {
             for (int i = QueueHelper.SearchFile(5792); i < Count; i += QueueHelper.SearchFile(5796))
             {
@@ -204,10 +204,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
         public FileLayout ToggleDialog()
         {
-            return ToggleDialog(PartitionFactory.lineCache);
+            return ToggleDialog(PageSize.lineCache);
         }
 
-        public FileLayout ToggleDialog(PartitionFactory kind)
+        public FileLayout ToggleDialog(PageSize kind)
         {
             FileLayout layout = new FileLayout(kind);
             this.Add(layout);
@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         // places the node beside its neighbour in the tree and updates the counts of the ancestors
-        void ToggleAssistant(int index, ConnectionList node)
+        void ToggleAssistant(int index, PdfDictionary node)
         {
             FileLayout neighbour = null;
             int offset = QueueHelper.SearchFile(5804);
@@ -229,10 +229,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 neighbour = base[index + QueueHelper.SearchFile(5820)];
                 offset = QueueHelper.SearchFile(5824);
             }
-            ConnectionList parent = neighbour.HideNode[AspectSettings.userDataInitialized] as ConnectionList;
+            PdfDictionary parent = neighbour.HideNode[AspectSettings.userDataInitialized] as PdfDictionary;
             if (parent != null) //node not root
             {
-                ReferenceType siblings = parent[AspectSettings.filterToken] as ReferenceType;
+                PdfArray siblings = parent[AspectSettings.filterToken] as PdfArray;
                 if (siblings != null)
                 {
                     int position = siblings.ConnectAction(neighbour.HideNode);
@@ -247,12 +247,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 // all pages beneath it.
                 while (parent != null) //accomodate ancestor
                 {
-                    ImageLoader count = parent[AspectSettings.urlToken] as ImageLoader;
+                    PdfNumber count = parent[AspectSettings.urlToken] as PdfNumber;
                     if (count != null)
                     {
-                        parent[AspectSettings.urlToken] = new ImageLoader(count.EditPage + QueueHelper.ToggleAssistant(5840));
+                        parent[AspectSettings.urlToken] = new PdfNumber(count.EditPage + QueueHelper.ToggleAssistant(5840));
                     }
-                    parent = parent[AspectSettings.userDataInitialized] as ConnectionList;
+                    parent = parent[AspectSettings.userDataInitialized] as PdfDictionary;
                 }
             }
         }
@@ -260,20 +260,20 @@ namespace GARSALIX.Applications.PDFXplorer
         //balance the connectiontree in case of a removal
         void BuildFile(FileLayout layout)
         {
-            ConnectionList emptied = null;
-            ConnectionList child = layout.HideNode;
-            ConnectionList parent = child[AspectSettings.userDataInitialized] as ConnectionList;
+            PdfDictionary emptied = null;
+            PdfDictionary child = layout.HideNode;
+            PdfDictionary parent = child[AspectSettings.userDataInitialized] as PdfDictionary;
             while (parent != null)
             {
                 emptied = null;
-                ImageLoader count = parent[AspectSettings.urlToken] as ImageLoader;
+                PdfNumber count = parent[AspectSettings.urlToken] as PdfNumber;
                 if (count != null)
                 {
                     double remaining = count.EditPage - QueueHelper.ToggleAssistant(5848);
-                    parent[AspectSettings.urlToken] = new ImageLoader(remaining);
+                    parent[AspectSettings.urlToken] = new PdfNumber(remaining);
                     emptied = (remaining == QueueHelper.ToggleAssistant(5856) ? parent : null);
                 }
-                ReferenceType children = parent[AspectSettings.filterToken] as ReferenceType;
+                PdfArray children = parent[AspectSettings.filterToken] as PdfArray;
                 // With no child array the branch is skipped. Otherwise a non-null child is removed
                 // from its parent and its parent link is cleared.
                 if (children == null ? QueueHelper.SearchFile(5864) != 0 : child != null) //node not leaf
@@ -282,7 +282,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     child[AspectSettings.userDataInitialized] = null;
                 }
                 child = emptied;
-                parent = parent[AspectSettings.userDataInitialized] as ConnectionList;
+                parent = parent[AspectSettings.userDataInitialized] as PdfDictionary;
             }
         }
         private void DeleteDomain(SelectionLayout items, FileLayout layout)
@@ -304,7 +304,7 @@ namespace GARSALIX.Applications.PDFXplorer
         //Build the tree again from the flat list of nodes
         public void DeployEditor()
         {
-            ReferenceType children = rootNode[AspectSettings.filterToken] as ReferenceType;
+            PdfArray children = rootNode[AspectSettings.filterToken] as PdfArray;
             if (children.JoinTextFile > QueueHelper.SearchFile(5880))
             {
                 LoadOutline(children, rootNode);
@@ -316,9 +316,9 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         //Build Internal Node
-        private void LoadOutline(ReferenceType children, ConnectionList parent)
+        private void LoadOutline(PdfArray children, PdfDictionary parent)
         {
-            ReferenceType r = new ReferenceType();
+            PdfArray r = new PdfArray();
             int nNodes = QueueHelper.SearchFile(5884);
             int k = children.JoinTextFile;
             // The children are split evenly across the nodes, and the last node takes the
@@ -336,13 +336,13 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 ReferenceManager node = new ReferenceManager();
                 node[AspectSettings.dataCount] = AspectSettings.versionInstance;
-                node[AspectSettings.urlToken] = new ImageLoader(nodeFanout[j]);
-                ReferenceType t = new ReferenceType();
+                node[AspectSettings.urlToken] = new PdfNumber(nodeFanout[j]);
+                PdfArray t = new PdfArray();
                 node[AspectSettings.filterToken] = t;
                 node[AspectSettings.userDataInitialized] = parent;
                 for (int l = index; l < index + nodeFanout[j]; l += QueueHelper.SearchFile(5908))
                 {
-                    ConnectionList u = children[l] as ConnectionList;
+                    PdfDictionary u = children[l] as PdfDictionary;
                     if (u != null)
                     {
                         t.CheckDeployment(u);
@@ -369,9 +369,9 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         //Build Leaf Node
-        private void ToggleBitmap(ReferenceType children, ConnectionList parent)
+        private void ToggleBitmap(PdfArray children, PdfDictionary parent)
         {
-            ReferenceType r = new ReferenceType();
+            PdfArray r = new PdfArray();
             int nMax = QueueHelper.SearchFile(5920);
             int nTotal = children.JoinTextFile;
             int index = QueueHelper.SearchFile(5924);
@@ -382,13 +382,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 int count = Math.Min(nTotal, nMax);
                 ReferenceManager node = new ReferenceManager();
                 node[AspectSettings.dataCount] = AspectSettings.versionInstance;
-                node[AspectSettings.urlToken] = new ImageLoader(count);
-                ReferenceType t = new ReferenceType();
+                node[AspectSettings.urlToken] = new PdfNumber(count);
+                PdfArray t = new PdfArray();
                 node[AspectSettings.filterToken] = t;
                 node[AspectSettings.userDataInitialized] = parent;
                 for (int j = index; j < index + count; j += QueueHelper.SearchFile(5928))
                 {
-                    ConnectionList u = children[j] as ConnectionList;
+                    PdfDictionary u = children[j] as PdfDictionary;
                     if (u != null)
                     {
                         t.CheckDeployment(u);

@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Graphic model designer constructor
         /// </summary>
         /// <param name="model">A graphic model</param>
-        internal DatabaseDesigner(ConnectionList model)
+        internal DatabaseDesigner(PdfDictionary model)
             : base(model, true)
         {
         }
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         value = FileStream.AllocateMenu(2419603);
                     }
-                    BuildAssistant[AspectSettings.lineEnabled] = new ImageLoader(value);
+                    BuildAssistant[AspectSettings.lineEnabled] = new PdfNumber(value);
                     FormatRegistry(true);
                 }
 

@@ -1,181 +1,184 @@
-using System;
-using System.ComponentModel;
-using System.IO;
-
 namespace GARSALIX.Applications.PDFXplorer
 {
-    public class DatabaseEditor<T> : ActivatorFactory where T : struct
+    /// <summary>
+    /// Base class for serializers that write scalar values to bytes.
+    /// </summary>
+    public partial class DatabaseEditor
     {
-        private object keywordsID;
+        protected byte[] m_Buffer;
+        protected string m_Id;
+        protected string m_IdToSave;
+        private PdfObject m_Descriptor;
+        protected string m_UniqueId;
+        protected StoreStream m_NodeType;
 
-        public DatabaseEditor(int keywordsID, int windowAvailable)
-            : this(QueueHelper.SearchFile(74241), QueueHelper.SearchFile(74245), keywordsID, windowAvailable)
-        { }
-
-        public DatabaseEditor()
-            : this(QueueHelper.SearchFile(74249), QueueHelper.SearchFile(74253), QueueHelper.SearchFile(74257), QueueHelper.SearchFile(74261))
-        { }
-
-        internal DatabaseEditor(
-            int keywordsID,
-            int windowAvailable,
-            int firstCategory,
-            int lastHandler)
-            : this(null, keywordsID, windowAvailable, firstCategory, lastHandler)
-        { }
-
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        public DatabaseEditor(T[] keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock )
+        internal DatabaseEditor(PdfObject descriptor)
         {
-            nextUrl = QueueHelper.SearchFile(74265) != 0;
-            if (typeof(T) == typeof(byte))
-            {
-                // A byte array passed in is wrapped, as the int branch wraps the caller's pixels.
-                pathCollection = new PathEventArgs((object)keywordsID as byte[], windowAvailable, firstCategory, lastHandler, previousLock);
-                // The array is cached here so JoinTextFile can return it without going through the
-                // wrapped object. It has to be refreshed whenever the wrapped object replaces its
-                // buffer.
-                this.keywordsID = (pathCollection as PathEventArgs).JoinTextFile;
-            }
-            else if (typeof(T) == typeof(int))
-            {
-                int[] pixels = (object)keywordsID as int[];
-                pathCollection = new DatabaseResolver(pixels, windowAvailable, firstCategory, lastHandler, previousLock);
-                this.keywordsID = (pathCollection as DatabaseResolver).JoinTextFile;
-            }
-            else throw new ArgumentOutOfRangeException(LineManager.ExtractControl(350674));
-            // Layout, size and flags are copied from the wrapped object so this instance reports
-            // the same shape as the buffer it delegates to.
-            urlCollection = pathCollection.ConnectAction;
-            linePosition = pathCollection.ExitTemplate;
-            urlLength = lastHandler;
-            firstPropStore = previousLock;
+            m_Descriptor = descriptor;
+            m_NodeType = StoreStream.None;
+            // The unique id combines a looked-up prefix with a new uppercase GUID, so each
+            // instance differs unless a subclass overrides EditDockingPane.
+            m_UniqueId = DeploymentProvider.FindCondition(365538)
+                + System.Guid.NewGuid().ToString(DeploymentProvider.FindCondition(345960)).ToUpper();
+            m_Id = DeploymentProvider.FindCondition(365547);
+            m_IdToSave = DeploymentProvider.FindCondition(29636);
+            // This buffer is shared by every call to SaveClient(double[]), so the results are
+            // copied out immediately into a new VectorService.
+            m_Buffer = new byte[FileStream.ProcessOutline(1319641)];
         }
 
-        public T[] JoinTextFile
-            => keywordsID as T[];
-
-        internal override bool ReplaceFunction
+        internal string InsertGroup
         {
-            get => pathCollection.ReplaceFunction;
-            set => pathCollection.ReplaceFunction = value;
-        }
-
-        internal override void CheckDialog( int keywordsID, int windowAvailable, int firstCategory, int lastHandler)
-        {
-            // The stored width and height are set before the resize is forwarded, so they match
-            // the new dimensions even if the forwarded call throws afterwards.
-            urlLength = firstCategory;
-            firstPropStore = lastHandler;
-            pathCollection.CheckDialog(keywordsID, windowAvailable, firstCategory, lastHandler);
-            // The wrapped object may allocate a new array on resize, so the cached reference is
-            // refreshed. Without this, JoinTextFile would keep returning the old buffer.
-            if (typeof(T) == typeof(byte))
+            get
             {
-                this.keywordsID = (pathCollection as PathEventArgs).JoinTextFile;
-            }
-            else if (typeof(T) == typeof(int))
-            {
-                this.keywordsID = (pathCollection as DatabaseResolver).JoinTextFile;
+                return m_Id;
             }
         }
 
-        internal override ReferenceStack AttachProcess()
+        internal string IncreaseStub
         {
-            return pathCollection.AttachProcess();
-        }
-
-        internal override bool DisableAddin(int keywordsID, int windowAvailable)
-        {
-            return pathCollection.DisableAddin(keywordsID, windowAvailable);
-        }
-
-        internal override void JoinEmulator(Stream keywordsID, int [] windowAvailable, int [] firstCategory)
-        {
-            int width = managerCache.ToggleDialog;
-            int height = managerCache.ToggleAssistant;
-            // rowLength is a byte count for both pixel types, because Buffer.BlockCopy measures
-            // offsets and lengths in bytes even when the source is an int array.
-            int rowLength = width * QueueHelper.SearchFile(74113);
-            byte swap;
-            byte [] row = new byte [rowLength];
-            if (typeof(T) == typeof(byte))
+            get
             {
-                byte[] pixels = (object)JoinTextFile as byte[];
-                for (int line = QueueHelper.SearchFile(74117); line < height; line += QueueHelper.SearchFile(74145))
-                {
-                    // line * rowLength is the byte offset of the row in the flat buffer. This
-                    // assumes rows are stored back to back with no padding.
-                    Buffer.BlockCopy(pixels, line * rowLength, row, QueueHelper.SearchFile(74121), rowLength);
-                    // Channels are reordered in the scratch row and never in the stored pixels, so
-                    // the image itself is left unchanged by writing.
-                    for (int index = QueueHelper.SearchFile(74125); index < row.Length; index += QueueHelper.SearchFile(74137))
-                    {
-                        swap = row[index + QueueHelper.SearchFile(74129)];
-                        row[index + QueueHelper.SearchFile(74133)] = row[index];
-                        row[index] = swap;
-                    }
-                    keywordsID.Write(row, QueueHelper.SearchFile(74141), rowLength);
-                }
-            }
-            else
-            {
-                int [] pixels = (object)JoinTextFile as int [];
-                for (int line = QueueHelper.SearchFile(74149); line < height; line += QueueHelper.SearchFile(74193))
-                {
-                    Buffer.BlockCopy(pixels, line * rowLength, row, QueueHelper.SearchFile(74153), rowLength);
-                    // For int pixels the bytes of each element are rotated within the group rather
-                    // than just swapped in pairs. The byte order therefore follows the machine's
-                    // little-endian layout of the int.
-                    for (int index = QueueHelper.SearchFile(74157); index < row.Length; index += QueueHelper.SearchFile(74185))
-                    {
-                        swap = row[index];
-                        row[index] = row[index + QueueHelper.SearchFile(74161)];
-                        row[index + QueueHelper.SearchFile(74165)] = row[index + QueueHelper.SearchFile(74169)];
-                        row[index + QueueHelper.SearchFile(74173)] = row[index + QueueHelper.SearchFile(74177)];
-                        row[index + QueueHelper.SearchFile(74181)] = swap;
-                    }
-                    keywordsID.Write(row, QueueHelper.SearchFile(74189), rowLength);
-                }
+                return m_IdToSave;
             }
         }
 
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        public override void ToggleMenu(int keywordsID, byte[] windowAvailable, int firstCategory, int lastHandler)
+        internal PdfObject RegisterSymbol
         {
-            // The caller's buffer must have room for rowLength bytes starting at firstCategory, or
-            // BlockCopy throws.
-            int rowLength = managerCache.ToggleDialog * QueueHelper.SearchFile(74197);
-            byte swap;
-            if (typeof(T) == typeof(byte))
+            get
             {
-                byte [] byteBitmap = (object)JoinTextFile as byte [];
-                
-                // keywordsID selects the row. Its byte offset is row number times rowLength, so it
-                // must be below the image height.
-                Buffer.BlockCopy(byteBitmap, keywordsID * rowLength, windowAvailable, firstCategory, rowLength);
-                // The swap works in place inside the caller's buffer, only over the range just
-                // copied, so bytes outside that range are untouched.
-                for (int y = firstCategory; y < rowLength + firstCategory; y += QueueHelper.SearchFile(74209))
-                {
-                    swap = windowAvailable[y + QueueHelper.SearchFile(74201)];
-                    windowAvailable[y + QueueHelper.SearchFile(74205)] = windowAvailable[y];
-                    windowAvailable[y] = swap;
-                }
+                return m_Descriptor;
             }
-            else
+            set
             {
-                int[] intBitmap = (object)JoinTextFile as int[];
-                Buffer.BlockCopy(intBitmap, keywordsID * rowLength, windowAvailable, firstCategory, rowLength);
-                for (int index = firstCategory; index < rowLength + firstCategory; index += QueueHelper.SearchFile(74237))
-                {
-                    swap = windowAvailable[index];
-                    windowAvailable[index] = windowAvailable[index + QueueHelper.SearchFile(74213)];
-                    windowAvailable[index + QueueHelper.SearchFile(74217)] = windowAvailable[index + QueueHelper.SearchFile(74221)];
-                    windowAvailable[index + QueueHelper.SearchFile(74225)] = windowAvailable[index + QueueHelper.SearchFile(74229)];
-                    windowAvailable[index + QueueHelper.SearchFile(74233)] = swap;
-                }
+                m_Descriptor = value;
             }
+        }
+
+        /// <summary>
+        /// Gets the descriptor of the serializer.
+        /// </summary>
+        public PdfObject DisconnectBitmap
+        {
+            get
+            {
+                return m_Descriptor;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the unique id of the serializer.
+        /// </summary>
+        public virtual string EditDockingPane
+        {
+            get
+            {
+                return m_UniqueId;
+            }
+            set
+            {
+                m_UniqueId = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets the node type.
+        /// </summary>
+        public StoreStream RebuildMethod
+        {
+            get
+            {
+                return m_NodeType;
+            }
+        }
+
+        /// <summary>
+        /// Returns the scalar count.
+        /// </summary>
+        public virtual int FormatConfig
+        {
+            get { return FileStream.ProcessOutline(1319517); }
+        }
+
+        internal virtual StoreStream GenerateDialog
+        {
+            get { return StoreStream.None; }
+        }
+
+        /// <summary>
+        /// Not reentrant: concurrent calls on one instance overwrite the shared m_Buffer before its
+        /// bytes are read.
+        /// </summary>
+        internal virtual VectorService SaveClient(double[] input)
+        {
+            SaveClient(input, FileStream.ProcessOutline(1319525), m_Buffer, FileStream.ProcessOutline(1319529));
+
+            // Only three bytes are read back, so subclasses write three output bytes.
+            VectorService result = new VectorService(
+                m_Buffer[FileStream.ProcessOutline(1319533)],
+                m_Buffer[FileStream.ProcessOutline(1319537)],
+                m_Buffer[FileStream.ProcessOutline(1319541)]);
+
+            return result;
+        }
+
+        /// <summary>
+        /// Serializes an object to a byte array.
+        /// </summary>
+        /// <param name="input">The input data.</param>
+        /// <param name="input_offset">The input offset from where to serialize.</param>
+        /// <param name="output">The output data.</param>
+        /// <param name="output_offset">The output offset to begin from.</param>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public void SaveClient(double[] input, int input_offset, byte[] output, int output_offset)
+        {
+            // This overload forwards to the five-argument SaveClient with a cache index from a
+            // lookup. Subclasses with per-slot caches receive that index.
+            SaveClient(input, input_offset, output, output_offset, FileStream.ProcessOutline(1319545));
+        }
+
+        /// <summary>
+        /// Serializes an object to a byte array.
+        /// </summary>
+        /// <param name="input">The input data.</param>
+        /// <param name="input_offset">The input offset from where to serialize.</param>
+        /// <param name="output">The output data.</param>
+        /// <param name="output_offset">The output offset to begin from.</param>
+        /// <param name="capacity">The index of the cache to use.</param>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public virtual void SaveClient(double[] input, int input_offset, byte[] output, int output_offset, int capacity)
+        {
+        }
+
+        internal virtual void EnableCommand(double[] input, int input_offset, double[] output, int output_offset)
+        {
+        }
+
+        /// <summary>
+        /// Resets the serializer.
+        /// </summary>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public virtual void ClearPage()
+        {
+        }
+
+        /// <summary>
+        /// The base returns null; callers must handle serializers that cannot build a token.
+        /// </summary>
+        internal virtual BookmarkSerializer NavigateOptions(double[] input)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Creates a serializer for a descriptor.
+        /// </summary>
+        /// <param name="descriptor">The descriptor.</param>
+        /// <returns>The serializer.</returns>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public static DatabaseEditor ToggleCommand(PdfObject descriptor)
+        {
+            return ToggleCommand(descriptor, FileStream.ProcessOutline(1319549));
         }
     }
 }

@@ -20,9 +20,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		private ServerProvider firstCategory;
 		private ReferenceManager lastHandler;
 		private ReferenceManager previousLock;
-		private StubScope uriSet;
+		private CipherBase uriSet;
 		private Assistant urlCollection;
-		private DiskManager[] urlLength;
+		private CrossReferenceEntry[] urlLength;
 		private byte[] firstPropStore;
 		private byte[] linePosition;
 		#endregion
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// dummy structure for streams.
 			ReferenceManager first = new ReferenceManager();
 			first[AspectSettings.dataCount] = AspectSettings.versionInstance;
-			first[AspectSettings.urlToken] = new ImageLoader(QueueHelper.ToggleAssistant(1670572));
+			first[AspectSettings.urlToken] = new PdfNumber(QueueHelper.ToggleAssistant(1670572));
 			this.firstCategory = new ServerProvider();
 			this.firstCategory[AspectSettings.dataCount] = AspectSettings.filterAvailable;
 			this.firstCategory[AspectSettings.parentCaption] 
@@ -103,10 +103,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				// parameter.
 				if(pdfParser.GenerateView is NodeType)
 					ret = (ToolbarStack)QueueHelper.SearchFile(1669336);
-				else if(pdfParser.GenerateView is MenuSite)
+				else if(pdfParser.GenerateView is Rc4SecurityHandler)
 				{
 					ret = (ToolbarStack)QueueHelper.SearchFile(1669340);
-					windowAvailable = (pdfParser.GenerateView as MenuSite).AllocateNode;
+					windowAvailable = (pdfParser.GenerateView as Rc4SecurityHandler).AllocateNode;
 				}
 				else if(pdfParser.GenerateView is ActivatorTree)
 				{
@@ -184,7 +184,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Get the count of PDF indirect objects in this document.
 		/// </summary>
-		/// <returns>Length of the network Id ReferenceType.</returns>
+		/// <returns>Length of the network Id PdfArray.</returns>
 		public int CheckBookmark() 
 		{
 			return this.urlCollection.ExitTemplate.Length;
@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// resolved to a stream when needed.
 			if(extra==null) 
 			{
-				NodeService node = this.urlCollection.JoinEmulator[AspectSettings.uriInstance] as NodeService;
+				ObjectReference node = this.urlCollection.JoinEmulator[AspectSettings.uriInstance] as ObjectReference;
 				if(node != null)
 					extra = this.urlCollection.OrderTreeNode(node, this.uriSet,
                         QueueHelper.SearchFile(1669388)!=0, "") as ViewEditor;
@@ -242,16 +242,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public FormAttribute FormatTextFile(int keywordsID, IconCollection windowAvailable, bool firstCategory = false, bool lastHandler = false)
 		{
-            ConnectionList pi = this.urlCollection.LoadConnection(keywordsID);
+            PdfDictionary pi = this.urlCollection.LoadConnection(keywordsID);
             
 			// When a region is given, both its corners are mapped through the page box and
 			// rotation, and the page box is replaced with the result. If neither box key holds an
 			// array, rpRef is null and this step throws.
 			if(windowAvailable!=null)
 			{
-                ReferenceType rpRef = pi[AspectSettings.reasonMap] as ReferenceType;
+                PdfArray rpRef = pi[AspectSettings.reasonMap] as PdfArray;
 				if(rpRef==null)
-					rpRef = pi[AspectSettings.reasonHandle] as ReferenceType;
+					rpRef = pi[AspectSettings.reasonHandle] as PdfArray;
 				// The four edges are read from the box array in the order top, left, bottom and
 				// right.
 				double top = rpRef.OrderTreeNode(QueueHelper.SearchFile(1669396));
@@ -278,10 +278,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			if(firstCategory||lastHandler)
 			{
 				ViewEditor ce = null;
-				ReferenceType covers = pi[AspectSettings.timerToken] as ReferenceType;
+				PdfArray covers = pi[AspectSettings.timerToken] as PdfArray;
 				if(covers==null)
 				{
-					covers = new ReferenceType();
+					covers = new PdfArray();
 					// A single content entry that is not an array is wrapped in a new array, so
 					// later steps can append to it.
 					if(pi[AspectSettings.timerToken]!=null)
@@ -291,7 +291,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
                     // The existing content array is copied into a new one before it is changed, so
                     // the original array object is left untouched.
-                    ReferenceType newCovers = new ReferenceType();
+                    PdfArray newCovers = new PdfArray();
 					newCovers.ChangeResource(covers);
 					pi[AspectSettings.timerToken] = newCovers;
 					covers = newCovers;
@@ -304,7 +304,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				bool addMediaBox = QueueHelper.SearchFile(1669416)!=0;
 				int pageNum = QueueHelper.SearchFile(1669420);
-				ReferenceType kids = pi[AspectSettings.rootName] as ReferenceType;
+				PdfArray kids = pi[AspectSettings.rootName] as PdfArray;
 				if(kids != null && kids.JoinTextFile > QueueHelper.SearchFile(1669424)) 
 				{
 					if(firstCategory)
@@ -313,7 +313,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						// the index moves forward only when nothing was removed.
 						while(pageNum < kids.JoinTextFile) 
 						{
-							ConnectionList kidsPi = kids[pageNum] as ConnectionList;
+							PdfDictionary kidsPi = kids[pageNum] as PdfDictionary;
 							if(kidsPi!=null) 
 							{
 								int kidsType = kidsPi.ToggleMemory(AspectSettings.previousVersion,
@@ -353,7 +353,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						pageNum = QueueHelper.SearchFile(1669480);
 						while(pageNum < kids.JoinTextFile) 
 						{
-							ConnectionList kidsPi = kids[pageNum] as ConnectionList;
+							PdfDictionary kidsPi = kids[pageNum] as PdfDictionary;
 							if(kidsPi!=null) 
 							{
 								int kidsType = kidsPi.ToggleMemory(AspectSettings.previousVersion,
@@ -414,8 +414,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			// them.
 			pi[AspectSettings.rootName] = null;
             FormAttribute ret = new FormAttribute(pi);
-            ConnectionList catalogPi 
-				= pi[LineManager.ExtractControl(496891)] as ConnectionList;
+            PdfDictionary catalogPi 
+				= pi[LineManager.ExtractControl(496891)] as PdfDictionary;
 			if(catalogPi!=null)
 				ret.AllocateCondition = new DatabaseTable(catalogPi,this.urlCollection);
 			return ret; 
@@ -459,23 +459,23 @@ namespace GARSALIX.Applications.PDFXplorer
 			// number itself is rejected.
 			if(keywordsID<QueueHelper.SearchFile(1669548)||keywordsID>=urlCollection.NavigateStub) 
 				throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(496590));
-			ConnectionList[] indData 
+			PdfDictionary[] indData 
 				= this.urlCollection.DeleteEditor(new int[]{keywordsID},
 				QueueHelper.SearchFile(1669568)!=0,QueueHelper.SearchFile(1669572)!=0);
             System.Collections.Generic.List<string> ret 
 				= new System.Collections.Generic.List<string>();
-			ConnectionList pages 
+			PdfDictionary pages 
 				= indData[QueueHelper.SearchFile(1669576)][AspectSettings.captionHeader]
-                as ConnectionList;
+                as PdfDictionary;
 			if(pages!=null)
             { 
-				ConnectionList kids = pages[AspectSettings.handlerCollection] as ConnectionList;
+				PdfDictionary kids = pages[AspectSettings.handlerCollection] as PdfDictionary;
 				if(kids!=null)
 				{
 					string[] kidIds = kids.HideNode;
 					foreach(string id in kidIds)
 					{
-						ConnectionList pi = kids[id] as ConnectionList;
+						PdfDictionary pi = kids[id] as PdfDictionary;
 						if(pi!=null)
 						{
 							string type = pi.BuildEmulator(AspectSettings.dataCount,"");
@@ -505,17 +505,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		public CommandEditor SortEmulator(int keywordsID, string windowAvailable) 
 		{
 			CommandEditor ret = null;
-			ConnectionList pi = this.urlCollection.LoadConnection(keywordsID);
+			PdfDictionary pi = this.urlCollection.LoadConnection(keywordsID);
 
 			// Content may be a single stream or an array. A single stream is wrapped in an array,
 			// so both go through the same loop.
-			ReferenceType rb = pi[AspectSettings.timerToken] as ReferenceType;
+			PdfArray rb = pi[AspectSettings.timerToken] as PdfArray;
 			if(rb==null)
 			{
 				ViewEditor pb = pi[AspectSettings.timerToken] as ViewEditor;
 				if(pb!=null)
 				{
-					rb = new ReferenceType();
+					rb = new PdfArray();
 					rb.CheckDeployment(pb);
 				}
 			}
@@ -550,8 +550,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					contentStreamDictionary[AspectSettings.outputInitialized]
 						= AspectSettings.fontMap;
 
-					ConnectionList pi2 
-                        = new ConnectionList();
+					PdfDictionary pi2 
+                        = new PdfDictionary();
 					pi2[AspectSettings.timerToken] = contentStreamDictionary;
 					pi2[AspectSettings.captionHeader] = tokenAssembler.GenerateDatabase;
 					// Box and rotation entries are copied from the source page, so the new page
@@ -614,13 +614,13 @@ namespace GARSALIX.Applications.PDFXplorer
             if (keywordsID < QueueHelper.SearchFile(1669684)
                 || keywordsID >= urlCollection.NavigateStub)
                 throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(496590));
-			ConnectionList[] pageObject 
+			PdfDictionary[] pageObject 
 				= this.urlCollection.DeleteEditor(new int[]{keywordsID},
                 QueueHelper.SearchFile(1669704)!=0,QueueHelper.SearchFile(1669708)!=0);
 			BuilderInvoker ret = new BuilderInvoker(pageObject[QueueHelper.SearchFile(1669712)]);
-			ConnectionList m 
+			PdfDictionary m 
 				= pageObject[QueueHelper.SearchFile(1669716)][LineManager.ExtractControl(496891)]
-                as ConnectionList;
+                as PdfDictionary;
 			if(m!=null)
 				ret.ExitProject = new DatabaseTable(m,this.urlCollection);
 			return ret;
@@ -651,8 +651,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				TemplateEventArgs pin = ret[cntr].OpenNetwork as TemplateEventArgs;
 				if(pin!=null)
 				{
-					NodeService rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669852)]
-						as NodeService;
+					ObjectReference rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669852)]
+						as ObjectReference;
 					if(rpin!=null)
 					{
 						int pipId 
@@ -660,7 +660,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						if(pipId>=QueueHelper.SearchFile(1669856))
 						{
 							pin.DeleteDomain[QueueHelper.SearchFile(1669864)]
-								= new ImageLoader((double)pipId);
+								= new PdfNumber((double)pipId);
 							ProjectCollection iaia
 								= new ProjectCollection(pin.DeleteDomain);
 							ret[cntr].OpenNetwork = iaia;
@@ -681,10 +681,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		public SelectionLayout SearchLine()
 		{
 			ClientSerializer builder = new ClientSerializer();
-			ConnectionList outlines = this.urlCollection.SelectResource();
+			PdfDictionary outlines = this.urlCollection.SelectResource();
 			if(outlines!=null)
 			{
-				ConnectionList first = outlines[AspectSettings.windowHeader] as ConnectionList;
+				PdfDictionary first = outlines[AspectSettings.windowHeader] as PdfDictionary;
 				this.SelectResource(first, builder.EditMenu);
 			}
 			SelectionLayout ret = builder.EditMenu;
@@ -703,9 +703,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <returns>A PDF file stream for each page object.</returns>
 		public FileLayout[] PublishReference(int[] keywordsID, bool windowAvailable)
 		{
-            ConnectionList[] psPages = this.urlCollection.DeleteEditor(keywordsID, 
+            PdfDictionary[] psPages = this.urlCollection.DeleteEditor(keywordsID, 
                 QueueHelper.SearchFile(1669720)!=0, windowAvailable);
-            ConnectionList pp 
+            PdfDictionary pp 
 				= null;
             FileLayout[] ret = new FileLayout[keywordsID.Length];
             for (int cntr=QueueHelper.SearchFile(1669724); 
@@ -717,7 +717,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if(pp[AspectSettings.reasonMap]==null)
 					pp[AspectSettings.reasonMap] = pp[AspectSettings.reasonHandle];
 				if(pp[AspectSettings.queryList]==null)
-					pp[AspectSettings.queryList] = new ImageLoader(QueueHelper.ToggleAssistant(1669728));
+					pp[AspectSettings.queryList] = new PdfNumber(QueueHelper.ToggleAssistant(1669728));
                 FileLayout qp = new FileLayout((object)pp as ReferenceManager,
                     QueueHelper.SearchFile(1669736),
                     QueueHelper.SearchFile(1669740)!=0, QueueHelper.SearchFile(1669744)!=0);
@@ -756,8 +756,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					if(pin!=null)
 					{
 						long pageId = QueueHelper.SearchFile(1669760);
-                        NodeService rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669764)]
-                            as NodeService;
+                        ObjectReference rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669764)]
+                            as ObjectReference;
                         if (rpin != null)
 							pageId = rpin.BatchBuildEditor;
 						else
@@ -775,7 +775,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							if(pipId>=QueueHelper.SearchFile(1669780)) 
 							{
                                 pin.DeleteDomain[QueueHelper.SearchFile(1669788)]
-                                    = new ImageLoader((double)pipId);
+                                    = new PdfNumber((double)pipId);
                                 ProjectCollection iaia
                                     = new ProjectCollection(pin.DeleteDomain);
                                 pia.ReduceDialog = iaia; 
@@ -816,8 +816,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				if(pin!=null)
 				{
 					long pageId = QueueHelper.SearchFile(1669812);
-					NodeService rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669816)]
-                        as NodeService;
+					ObjectReference rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669816)]
+                        as ObjectReference;
 					if(rpin != null)
 						pageId = rpin.BatchBuildEditor;
 					else
@@ -834,7 +834,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         if (pipId >= QueueHelper.SearchFile(1669832))
 						{
 							pin.DeleteDomain[QueueHelper.SearchFile(1669840)]
-								= new ImageLoader((double)pipId);
+								= new PdfNumber((double)pipId);
                             ProjectCollection iaia
                                     = new ProjectCollection(pin.DeleteDomain);
 							keywordsID.ResolvePane = iaia; 
@@ -844,7 +844,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}		
 
-		private void SelectResource(ConnectionList keywordsID, SelectionLayout windowAvailable)
+		private void SelectResource(PdfDictionary keywordsID, SelectionLayout windowAvailable)
 		{
 			// Siblings are walked in a loop, while children are handled by recursion. Very deep
 			// outlines use stack space, but long sibling chains do not.
@@ -852,14 +852,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The next sibling is read before the current item is wrapped, so the walk does
 				// not depend on the new item.
-				ConnectionList next = keywordsID[AspectSettings.wrapperSet] as ConnectionList;
+				PdfDictionary next = keywordsID[AspectSettings.wrapperSet] as PdfDictionary;
 				DeviceSettings item = new DeviceSettings(keywordsID);
 				windowAvailable.Add(item);
 				TemplateEventArgs pin = item.ListActivity as TemplateEventArgs;
 				if(pin!=null)
 				{
-					NodeService rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669876)]
-						as NodeService;
+					ObjectReference rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669876)]
+						as ObjectReference;
 					if(rpin!=null)
 					{
 						int pipId 
@@ -867,7 +867,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						if(pipId>=QueueHelper.SearchFile(1669880))
 						{
 							pin.DeleteDomain[QueueHelper.SearchFile(1669888)]
-								= new ImageLoader((double)pipId);
+								= new PdfNumber((double)pipId);
 							ProjectCollection iaia
 								= new ProjectCollection(pin.DeleteDomain);
 							item.ListActivity = iaia;
@@ -884,8 +884,8 @@ namespace GARSALIX.Applications.PDFXplorer
 						pin = action.ResolvePane as TemplateEventArgs;
 						if(pin!=null)
 						{
-							NodeService rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669892)]
-								as NodeService;
+							ObjectReference rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669892)]
+								as ObjectReference;
 							if(rpin!=null)
 							{
 								int pipId 
@@ -893,7 +893,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								if(pipId>=QueueHelper.SearchFile(1669896))
 								{
 									pin.DeleteDomain[QueueHelper.SearchFile(1669904)]
-										= new ImageLoader((double)pipId);
+										= new PdfNumber((double)pipId);
 									ProjectCollection iaia
 										= new ProjectCollection(pin.DeleteDomain);
 									action.ResolvePane = iaia;
@@ -902,7 +902,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 					}
 				}
-				this.SelectResource(keywordsID[AspectSettings.windowHeader] as ConnectionList, item.LoadOutline);
+				this.SelectResource(keywordsID[AspectSettings.windowHeader] as PdfDictionary, item.LoadOutline);
 				keywordsID = next;
 			}
 		}
@@ -1044,7 +1044,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="saveAllObjs">Flag to determine if all objects should be saved.
 		/// 0 = Save all. 1 = save only converted objects if read previously</param>
 		internal void JoinEmulator(Stream keywordsID, byte[] windowAvailable, byte[] firstCategory, 
-			StubScope lastHandler, bool previousLock, int uriSet)
+			CipherBase lastHandler, bool previousLock, int uriSet)
 		{
 			this.JoinEmulator(keywordsID,windowAvailable,firstCategory,lastHandler,
 				previousLock,uriSet,QueueHelper.SearchFile(1669976)!=0); 
@@ -1062,7 +1062,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="saveAllObjs">Flag to determine if all objects should be saved.
 		/// 0 = Save all. 1 = save only converted objects if read previously</param>
 		internal void JoinEmulator(Stream keywordsID, byte[] windowAvailable, byte[] firstCategory, 
-			StubScope lastHandler, bool previousLock, int uriSet, bool urlCollection)
+			CipherBase lastHandler, bool previousLock, int uriSet, bool urlCollection)
 		{
 			// The header has to be written before any object, because object offsets are taken
 			// from the stream position.
@@ -1101,10 +1101,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="Xref"></param>
 		/// <returns></returns>
 		private MethodStream AllocateView(
-			Stream keywordsID, StubScope windowAvailable, bool firstCategory,
+			Stream keywordsID, CipherBase windowAvailable, bool firstCategory,
             int lastHandler, bool previousLock)
 		{
-			StubScope rd = windowAvailable;
+			CipherBase rd = windowAvailable;
 			if(windowAvailable==null)
 				rd = new NodeType();
             MethodStream ret 
@@ -1201,11 +1201,11 @@ namespace GARSALIX.Applications.PDFXplorer
             if (previousLock)
             {
 				this.urlLength
-					= new DiskManager[ret.IncreaseXmlFile.Length];
+					= new CrossReferenceEntry[ret.IncreaseXmlFile.Length];
 				for(int cnt=QueueHelper.SearchFile(1670028); 
                     cnt<this.urlLength.Length; cnt+=QueueHelper.SearchFile(1670040))
 					this.urlLength[cnt] 
-						= new DiskManager(ret.IncreaseXmlFile[cnt],QueueHelper.SearchFile(1670032),
+						= new CrossReferenceEntry(ret.IncreaseXmlFile[cnt],QueueHelper.SearchFile(1670032),
                         (char)QueueHelper.SearchFile(1670036));
 				if(this.lastHandler!=null)
 					this.urlLength[QueueHelper.SearchFile(1670044)].DeleteDomain
@@ -1248,12 +1248,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		private void ExitTemplate(MethodStream keywordsID, long windowAvailable,
 			long firstCategory, byte[] lastHandler, byte[] previousLock, bool uriSet)
 		{
-			ReferenceType ids = new ReferenceType();
+			PdfArray ids = new PdfArray();
 			ids.CheckDeployment(
-				new MenuLayout(TreeNodeAttribute.ToggleAssistant(lastHandler,
+				new PdfString(TreeNodeAttribute.ToggleAssistant(lastHandler,
                 QueueHelper.SearchFile(1670076), QueueHelper.SearchFile(1670080))));
 			ids.CheckDeployment(
-				new MenuLayout(TreeNodeAttribute.ToggleAssistant(previousLock,
+				new PdfString(TreeNodeAttribute.ToggleAssistant(previousLock,
                 QueueHelper.SearchFile(1670084), QueueHelper.SearchFile(1670088))));
 			// A plain trailer dictionary is written when no cross-reference position was given or
 			// when no cross-reference stream is requested. Otherwise the trailer keys are placed
@@ -1261,8 +1261,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			if(firstCategory<QueueHelper.SearchFile(1670092)||false == uriSet) 
             { 
                 PaneSerializer.SearchFile(keywordsID.LoadOutline, LineManager.ExtractControl(497334));
-                ConnectionList rret = new ConnectionList();
-				rret[AspectSettings.uriEnabled] = new ImageLoader((double)(keywordsID.IncreaseXmlFile.Length));
+                PdfDictionary rret = new PdfDictionary();
+				rret[AspectSettings.uriEnabled] = new PdfNumber((double)(keywordsID.IncreaseXmlFile.Length));
 				rret[AspectSettings.rootNode] = this.firstCategory;
 				if(this.lastHandler!=null)
 					rret[AspectSettings.parentVersion] = this.lastHandler;
@@ -1273,7 +1273,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// file, as set when loading.
 				if((ulong)firstCategory>(ulong)QueueHelper.SearchFile(1670104))
                     rret[AspectSettings.idAvailable] 
-                        = new ImageLoader((double)(Math.Abs(firstCategory)));
+                        = new PdfNumber((double)(Math.Abs(firstCategory)));
                 rret[AspectSettings.nextOutput] = ids;
                 rret.NavigateTextFile(keywordsID, QueueHelper.SearchFile(1670108));
             }
@@ -1292,10 +1292,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				else
 					rop = this.SearchNode(keywordsID);
 				rop[AspectSettings.rootNode] = this.firstCategory;
-				rop[AspectSettings.uriEnabled] = new ImageLoader((double)keywordsID.IncreaseXmlFile.Length);
+				rop[AspectSettings.uriEnabled] = new PdfNumber((double)keywordsID.IncreaseXmlFile.Length);
 				if((ulong)firstCategory>(ulong)QueueHelper.SearchFile(1670112))
                     rop[AspectSettings.idAvailable] 
-                        = new ImageLoader((double)(Math.Abs(firstCategory)));
+                        = new PdfNumber((double)(Math.Abs(firstCategory)));
 				rop[AspectSettings.nextOutput] = ids;
 				// The stream dictionary is written with a fresh scope object assigned to the
 				// output stream.
@@ -1313,7 +1313,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PaneSerializer.SearchFile(keywordsID.LoadOutline,
                 LineManager.ExtractControl(497376)); 
 		}
-		internal MethodStream EditMenu(Stream keywordsID, StubScope windowAvailable, long firstCategory, int lastHandler)
+		internal MethodStream EditMenu(Stream keywordsID, CipherBase windowAvailable, long firstCategory, int lastHandler)
 		{
 			// The header is written, and text-only output disabled, only when the starting object
 			// number equals the compared value.
@@ -1341,7 +1341,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The node gets its number before its children are visited, so a parent always has a
 			// lower number than its kids.
 			firstCategory = keywordsID.EditMenu(windowAvailable,firstCategory);
-			ReferenceType pdfPageRef = keywordsID[AspectSettings.filterToken] as ReferenceType;
+			PdfArray pdfPageRef = keywordsID[AspectSettings.filterToken] as PdfArray;
 			if(pdfPageRef!=null)
 			{
 				for(int cntr=QueueHelper.SearchFile(1670144); 
@@ -1381,7 +1381,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				this.lastHandler.NavigateTextFile(keywordsID,this.lastHandler.BatchBuildEditor);
 			if(this.previousLock!=null)
 			{
-				StubScope swap = keywordsID.ToggleBitmap;
+				CipherBase swap = keywordsID.ToggleBitmap;
 				keywordsID.ToggleBitmap = new NodeType();
 				this.previousLock.NavigateTextFile(keywordsID,this.previousLock.BatchBuildEditor); 
 				keywordsID.ToggleBitmap = swap;
@@ -1406,7 +1406,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="Producer"></param>
 		/// <param name="Encrypt"></param>
 		internal void JoinTextFile(Stream keywordsID, byte[] windowAvailable, 
-			byte[] firstCategory, StubScope lastHandler, long previousLock)
+			byte[] firstCategory, CipherBase lastHandler, long previousLock)
 		{
 			// Before the rewrite, the stream is repositioned and a single byte is written there.
 			keywordsID.Seek(QueueHelper.SearchFile(1670168),
@@ -1418,12 +1418,12 @@ namespace GARSALIX.Applications.PDFXplorer
             this.ExitTemplate(sd, xrefPos, this.windowAvailable,
                 windowAvailable, firstCategory, QueueHelper.SearchFile(1670184) != 0);
         }
-		private MethodStream FindDialog(Stream keywordsID, StubScope windowAvailable, long firstCategory)
+		private MethodStream FindDialog(Stream keywordsID, CipherBase windowAvailable, long firstCategory)
 		{
 			// The output identifier comes from a fresh time-seeded Random, not from the document's
 			// own generator.
 			Random rand = new Random();
-			StubScope rd = windowAvailable;
+			CipherBase rd = windowAvailable;
 			if(windowAvailable==null)
 				rd = new NodeType();
             MethodStream ret 
@@ -1555,14 +1555,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			ret.UnregisterActivator = TemplateResolver.ToggleBitmap(ms);
 			ret[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 			ret[AspectSettings.dataCount] = AspectSettings.lastName;
-			ret[AspectSettings.firstSyncObject] = new ReferenceType(new double[]{
+			ret[AspectSettings.firstSyncObject] = new PdfArray(new double[]{
 				QueueHelper.ToggleAssistant(1670380),
 				cntr,
 				QueueHelper.ToggleAssistant(1670396)});
 			
-			ReferenceType xref = new ReferenceType();
-			xref.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(1670404)));
-			xref.CheckDeployment(new ImageLoader((double)(keywordsID.IncreaseXmlFile.Length)));
+			PdfArray xref = new PdfArray();
+			xref.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(1670404)));
+			xref.CheckDeployment(new PdfNumber((double)(keywordsID.IncreaseXmlFile.Length)));
 			ret[AspectSettings.valuesMap] = xref;
 			if(this.lastHandler!=null)
 				ret[AspectSettings.parentVersion] = this.lastHandler;
@@ -1580,8 +1580,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				cntr+=QueueHelper.SearchFile(1670420);
 			}
 			byte[] tempBuffer = new byte[cntr];
-			ReferenceType xref 
-				= new ReferenceType();
+			PdfArray xref 
+				= new PdfArray();
             BitmapEventArgs ms 
 				= new BitmapEventArgs();
 			for(int cnt=QueueHelper.SearchFile(1670432); cnt<keywordsID.IncreaseXmlFile.Length; 
@@ -1598,8 +1598,8 @@ namespace GARSALIX.Applications.PDFXplorer
 						numFlagged += QueueHelper.SearchFile(1670444);
 						intCntr += QueueHelper.SearchFile(1670448);
 					}
-					xref.CheckDeployment(new ImageLoader((double)cnt));
-					xref.CheckDeployment(new ImageLoader((double)numFlagged));
+					xref.CheckDeployment(new PdfNumber((double)cnt));
+					xref.CheckDeployment(new PdfNumber((double)numFlagged));
 					intCntr=cnt;
 					for(; intCntr<cnt+numFlagged; intCntr+=QueueHelper.SearchFile(1670472))
                     {
@@ -1619,7 +1619,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ret.UnregisterActivator = TemplateResolver.ToggleBitmap(ms);
 			ret[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 			ret[AspectSettings.dataCount] = AspectSettings.lastName;
-			ret[AspectSettings.firstSyncObject] = new ReferenceType(new double[]{
+			ret[AspectSettings.firstSyncObject] = new PdfArray(new double[]{
 				QueueHelper.ToggleAssistant(1670488),
 				cntr,
 				QueueHelper.ToggleAssistant(1670504)});
@@ -1680,8 +1680,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					sot.UnregisterActivator = strStream;
 					sot[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 					sot[AspectSettings.dataCount] = AspectSettings.queryPosition ;
-					sot[AspectSettings.containerDisposed] = new ImageLoader((double)(streamRunningCounter));
-					sot[AspectSettings.windowHeader] = new ImageLoader((double)(tempBuffer.Length));
+					sot[AspectSettings.containerDisposed] = new PdfNumber((double)(streamRunningCounter));
+					sot[AspectSettings.windowHeader] = new PdfNumber((double)(tempBuffer.Length));
 					long startLoc = sot.AllocateTemplate(tempSd,firstCategory);
 					ret.Add(sot);
 					// The shared memory buffer is reused for the next object stream, so its length
@@ -1729,7 +1729,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Get the information dictionary reference.
 		/// </summary>
-		public StubScope DeleteEditor 
+		public CipherBase DeleteEditor 
 		{
 			get{return this.uriSet;} 
 		}
@@ -1744,7 +1744,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Get the disk addresses of each object.
 		/// </summary>
-		internal DiskManager[] DisableAddin 
+		internal CrossReferenceEntry[] DisableAddin 
 		{
 			get{return (this.urlLength!=null)?this.urlLength:this.urlCollection.ExitTemplate;} 
 		}

@@ -39,9 +39,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The raw bytes are parsed into a flat list, turned into node descriptions, and only
             // the top level is added here; deeper levels wait until a branch is opened.
-            List<NodeSerializer> result = DialogManager.ExtractControl(data, QueueHelper.SearchFile(2663323));
+            List<NodeSerializer> result = TlvParser.ExtractControl(data, QueueHelper.SearchFile(2663323));
             List<TreeNodeFactory> descriptions = new List<TreeNodeFactory>();
-            DialogManager.ToggleDialog(result, descriptions);
+            TlvParser.ToggleDialog(result, descriptions);
             // Old nodes are cleared after parsing, so a parse that throws leaves the previous tree
             // on screen.
             treeList.Nodes.Clear();
@@ -129,7 +129,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // As with the other collection cases, the cast is trusted to succeed for
                         // this resource type, and AddChildNodes relies on the same pairing to read
                         // the items back.
-                        AssistantInfo packages = resource as AssistantInfo;
+                        DerSequence packages = resource as DerSequence;
                         suffix = packages.Count == QueueHelper.SearchFile(2663391) ? LineManager.ExtractControl(341388) : LineManager.ExtractControl(666274);
                         nodeText = string.Format(LineManager.ExtractControl(666492), packages.Count, suffix);
                         valueText = LineManager.ExtractControl(666529);
@@ -186,7 +186,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int resourceType = (int)resource.ExitProject;
                 if (resourceType == QueueHelper.SearchFile(2663447))
                 {
-                    AssistantInfo packages = resource as AssistantInfo;
+                    DerSequence packages = resource as DerSequence;
                     for (int i = QueueHelper.SearchFile(2663455); i < packages.Count; i += QueueHelper.SearchFile(2663459))
                         AddNode(parentNode, packages[i]);
                 }

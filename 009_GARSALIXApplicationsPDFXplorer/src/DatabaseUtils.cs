@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         protected bool OpenOutline(DiskSite keywordsID, DialogConverter windowAvailable, int[] firstCategory, int lastHandler, int previousLock, ref int uriSet)
         {
-            DatabaseContext routingEmulator = keywordsID.BatchBuildToolbar;
+            SkippingCursor routingEmulator = keywordsID.BatchBuildToolbar;
             // The scan starts one step before the first input position, so the glyph under the
             // cursor is not tested again as backtrack context.
             routingEmulator.IncreaseXmlFile(previousLock - QueueHelper.SearchFile(1506166));
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         protected virtual bool LoadOutline(DiskSite keywordsID, DialogConverter windowAvailable, int[] firstCategory, int lastHandler, ref int previousLock)
         {
-            DatabaseContext routingEmulator = keywordsID.BatchBuildToolbar;
+            SkippingCursor routingEmulator = keywordsID.BatchBuildToolbar;
             routingEmulator.IncreaseXmlFile(keywordsID.FormatTextFile.AllocateTemplate);
             routingEmulator.LoadOutline(windowAvailable.BuildFile, windowAvailable.DeleteDomain);
             routingEmulator.ToggleBitmap(firstCategory, QueueHelper.SearchFile(1506206));
@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static void JoinStub(DiskSite keywordsID, int windowAvailable, int[] firstCategory, int[] lastHandler, int previousLock)
         {
-            AddinScope controlStore = keywordsID.FormatTextFile;
+            GlyphBuffer controlStore = keywordsID.FormatTextFile;
 
             int num = controlStore.AllocateTemplate;
             int cachedClipboardSize;
@@ -845,7 +845,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private bool SaveComponent(DiskSite keywordsID, int windowAvailable, int[] firstCategory, int lastHandler, int previousLock, int uriSet)
         {
-            AddinScope controlStore = keywordsID.FormatTextFile;
+            GlyphBuffer controlStore = keywordsID.FormatTextFile;
             controlStore.TestNetwork(controlStore.SelectResource, lastHandler);
             bool flag = controlStore.NavigateAssembly[firstCategory[QueueHelper.SearchFile(1506762)]].JoinTextFile();
             bool flag2 = controlStore.NavigateAssembly[firstCategory[QueueHelper.SearchFile(1506766)]].DeleteEditor();
@@ -906,7 +906,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 num2 = controlInfo.TestCondition();
                 num3 = controlInfo.SearchNode();
                 num4 += num3;
-                AddinScope num6 = controlStore;
+                GlyphBuffer num6 = controlStore;
                 int selectResource = controlStore.SelectResource;
                 num6.SelectResource = selectResource + QueueHelper.SearchFile(1506838);
             }

@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Field for IDs dictionary
         /// </summary>
-        private ConnectionList windowAvailable;
+        private PdfDictionary windowAvailable;
 
         /// <summary>
         /// Field for Encrypt dictionary
@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Field for Info dictionary
         /// </summary>
-        private ComponentLoader lastHandler;
+        private PdfObject lastHandler;
 
         /// <summary>
         /// Field for ID arrays
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="keywordsID">File identifiers dictionary</param>
         /// <param name="windowAvailable">Original document id</param>
-        public DeploymentResolver(ConnectionList keywordsID, byte[] windowAvailable)
+        public DeploymentResolver(PdfDictionary keywordsID, byte[] windowAvailable)
             : this(keywordsID, windowAvailable, (ActionSet)null)
         {
         }
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="keywordsID">File identifiers dictionary</param>
         /// <param name="windowAvailable">Original document id</param>
         /// <param name="firstCategory">Cross reference handler instance</param>
-        internal DeploymentResolver(ConnectionList keywordsID, byte[] windowAvailable, ActionSet firstCategory)
+        internal DeploymentResolver(PdfDictionary keywordsID, byte[] windowAvailable, ActionSet firstCategory)
             : base((GARSALIX.Components.PDF4NET.Graphics.Operators.PDFContentStreamOperatorType)QueueHelper.SearchFile(1653241))
         {
             // Arguments are stored as given, with no null check; only the HideNode setter rejects
@@ -72,7 +72,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets a dictionary containing two byte-string file identifiers
         /// </summary>
-        public ConnectionList HideNode
+        public PdfDictionary HideNode
         {
             get
             {
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets an information dictionary
         /// </summary>
-        public ComponentLoader FormatRegistry
+        public PdfObject FormatRegistry
         {
             get
             {
@@ -167,7 +167,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Overwrites the dictionary entry with the encrypt dictionary. This must run
                     // before the loop below, so the written dictionary carries the replaced entry.
-                    windowAvailable[AspectSettings.childPath] = (ComponentLoader)firstCategory;
+                    windowAvailable[AspectSettings.childPath] = (PdfObject)firstCategory;
                 }
                 // Write out dictionary beginning
                 PaneSerializer.SearchFile(keywordsID, LineManager.ExtractControl(423405));
@@ -180,7 +180,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     QueueHelper.SearchFile(1653205) != 0);
 
                 // Update dictionary
-                foreach (KeyValuePair<GroupEditor, ComponentLoader> pair in windowAvailable.QuoteCondition)
+                foreach (KeyValuePair<GroupEditor, PdfObject> pair in windowAvailable.QuoteCondition)
                 {
                     // Write out
                     PaneSerializer.SearchFile(keywordsID, pair.Key.EditPage);

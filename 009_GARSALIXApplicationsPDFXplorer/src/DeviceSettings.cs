@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class DeviceSettings
 	{
 		#region Fields
-		ConnectionList dictionary = null; 
+		PdfDictionary dictionary = null; 
 		DeviceSettings parent = null; 
 		SelectionLayout children = null; 
 		PageResolver action = null; 
@@ -24,14 +24,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		public DeviceSettings()
 			: this(new ReferenceManager())
 		{
-			this.dictionary[AspectSettings.urlToken] = new ImageLoader(15);
+			this.dictionary[AspectSettings.urlToken] = new PdfNumber(15);
 		}
 
 		/// <summary>
 		/// Wraps the given dictionary without copying it, so every change made through this item is
 		/// written straight into the document.
 		/// </summary>
-		internal DeviceSettings(ConnectionList source)
+		internal DeviceSettings(PdfDictionary source)
 		{
 			this.children = new SelectionLayout(this); 
 
@@ -39,18 +39,18 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			if (source[AspectSettings.idHeader] != null)
 			{
-				this.action = PageResolver.OpenNetwork(source[AspectSettings.idHeader] as ConnectionList); 
+				this.action = PageResolver.OpenNetwork(source[AspectSettings.idHeader] as PdfDictionary); 
 			}
 
 			if (this.dictionary[AspectSettings.fontCache] != null)
 			{
-				ReferenceType array = this.dictionary[AspectSettings.fontCache] as ReferenceType;
+				PdfArray array = this.dictionary[AspectSettings.fontCache] as PdfArray;
 				if (array != null)
 				{
-					// An array whose first element is an ImageLoader is read as a
+					// An array whose first element is an PdfNumber is read as a
 					// ProjectCollection, any other array as a TemplateEventArgs; an empty array
 					// still has its element 0 read.
-					if (array[0] is ImageLoader)
+					if (array[0] is PdfNumber)
 					{
 						this.destination = new ProjectCollection(array);
 					}
@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Properties
 
-		internal ConnectionList ToggleAssistant
+		internal PdfDictionary ToggleAssistant
 		{
 			get { return this.dictionary; }
 			set { this.dictionary = value; }
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Provides access to the collection of properties for this item. 
 		/// </summary>
-		public ConnectionList BuildFile
+		public PdfDictionary BuildFile
 		{
 			get { return this.dictionary; }
 		}
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The color is stored as three values from 0 to 1; each is scaled to 0-255 and
 				// rounded, so 0.5 becomes 128. Anything other than three values reads as 255, 255,
 				// 0.
-				ReferenceType highlightValues = this.dictionary[AspectSettings.namesCache] as ReferenceType;
+				PdfArray highlightValues = this.dictionary[AspectSettings.namesCache] as PdfArray;
 				if ((highlightValues != null) && (highlightValues.JoinTextFile == 3))
 				{
 					double [] values = highlightValues.IncreaseDomain();
@@ -176,7 +176,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				if (value != null)
 				{
-					this.dictionary[AspectSettings.namesCache] = new ReferenceType(value.UncheckTextFile);
+					this.dictionary[AspectSettings.namesCache] = new PdfArray(value.UncheckTextFile);
 				}
 				else
 				{
@@ -208,7 +208,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						iConv = 0; 
 					}
-					this.dictionary[AspectSettings.previousVersion] = new ImageLoader(iConv); 
+					this.dictionary[AspectSettings.previousVersion] = new PdfNumber(iConv); 
 				}
 			}
 		}
@@ -291,7 +291,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Writing an unchanged count is skipped, so flipping a zero count has no effect.
 				if (value != this.ExitProject)
 				{
-					this.dictionary[AspectSettings.urlToken] = new ImageLoader(value); 
+					this.dictionary[AspectSettings.urlToken] = new PdfNumber(value); 
 				}
 			}
 		}

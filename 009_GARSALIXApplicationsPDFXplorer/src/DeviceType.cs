@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Used when loading an existing element. DeleteIcon restores the wrapper from the stored
         /// appearance string.
         /// </summary>
-        internal DeviceType(ConnectionList keywordsID) : base(keywordsID)
+        internal DeviceType(PdfDictionary keywordsID) : base(keywordsID)
         {
             category = (VectorToken)QueueHelper.SearchFile(2647286);
             DeleteIcon();
@@ -84,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 MethodSerializer result = null;
-                ReferenceType a = BuildAssistant[AspectSettings.namesCache] as ReferenceType;
+                PdfArray a = BuildAssistant[AspectSettings.namesCache] as PdfArray;
                 if (a != null)
                 {
                     double[] b = a.IncreaseDomain();
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] dBls = value.UncheckTextFile;
-                    BuildAssistant[AspectSettings.namesCache] = new ReferenceType(dBls);
+                    BuildAssistant[AspectSettings.namesCache] = new PdfArray(dBls);
                 }
                 else
                 {
@@ -140,10 +140,10 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 MethodSerializer result = null;
-                ConnectionList test = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+                PdfDictionary test = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
                 if (test != null)
                 {
-                    ReferenceType a = test[AspectSettings.timerCollection] as ReferenceType;
+                    PdfArray a = test[AspectSettings.timerCollection] as PdfArray;
                     if (a != null)
                     {
                         double[] b = a.IncreaseDomain();
@@ -171,10 +171,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The nested list is created on first use and tagged with its type key before any
                 // entry is added.
-                ConnectionList test = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+                PdfDictionary test = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
                 if (test == null)
                 {
-                    test = new ConnectionList();
+                    test = new PdfDictionary();
                     BuildAssistant[AspectSettings.idCollection] = test;
                     test[AspectSettings.managerHeader] = AspectSettings.managerHeader;
                 }
@@ -192,7 +192,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] dBls = value.UncheckTextFile;
-                    test[AspectSettings.timerCollection] = new ReferenceType(dBls);
+                    test[AspectSettings.timerCollection] = new PdfArray(dBls);
                 }
                 else
                 {
@@ -211,7 +211,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double result = QueueHelper.ToggleAssistant(2646359);
-                ConnectionList offs = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+                PdfDictionary offs = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
                 if (offs != null)
                 {
                     result = offs.EnableSelection("windowSize", QueueHelper.ToggleAssistant(2646367));
@@ -230,15 +230,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if ((value == AttachDirectory ? 1 : 0) == QueueHelper.SearchFile(2646383))
                 {
-                    ConnectionList offs = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+                    PdfDictionary offs = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
                     if (offs == null)
                     {
-                        offs = new ConnectionList();
+                        offs = new PdfDictionary();
                         BuildAssistant[AspectSettings.idCollection] = offs;
                         offs[AspectSettings.managerHeader] = AspectSettings.managerHeader;
                     }
 
-                    offs[AspectSettings.firstSyncObject] = new ImageLoader(value);
+                    offs[AspectSettings.firstSyncObject] = new PdfNumber(value);
                     FormatRegistry(QueueHelper.SearchFile(2646387) != 0);
                 }
             }
@@ -433,7 +433,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Without a recognised inset name, activeWrapper keeps its previous value.
             if (text != "")
             {
-                ConnectionList maskA = ConditionLayout.ToggleDialog(BuildAssistant, text);
+                PdfDictionary maskA = ConditionLayout.ToggleDialog(BuildAssistant, text);
                 if (maskA != null)
                 {
                     activeWrapper = OptionsTree.PublishImage(maskA);
@@ -455,14 +455,14 @@ namespace GARSALIX.Applications.PDFXplorer
             BuildAssistant[AspectSettings.containerList] = new SolutionService(atlas);
             if (keywordsID != null)
             {
-                ConnectionList all = BuildAssistant[AspectSettings.versionPosition] as ConnectionList;
+                PdfDictionary all = BuildAssistant[AspectSettings.versionPosition] as PdfDictionary;
                 if (all == null)
                 {
-                    all = new ConnectionList();
+                    all = new PdfDictionary();
                     BuildAssistant[AspectSettings.versionPosition] = all;
                 }
 
-                ConnectionList targets = new ConnectionList();
+                PdfDictionary targets = new PdfDictionary();
                 targets[keywordsID.IncreaseDomain] = keywordsID.TestNetwork;
                 // The resource map under addressInstance is replaced outright, so only the current
                 // wrapper is referenced.
@@ -545,16 +545,16 @@ namespace GARSALIX.Applications.PDFXplorer
             // instead of appended to.
             RemoveFile = new LineEditor(subtleLn, subtleLt);
             RemoveFile.InsertActivity.BuildFile();
-            ReferenceType background = RemovePage();
+            PdfArray background = RemovePage();
             parentMapping.GenerateView[AspectSettings.lineList] = background;
-            ConnectionList presentSub = parentMapping.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+            PdfDictionary presentSub = parentMapping.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
             if (presentSub == null)
             {
-                presentSub = new ConnectionList();
+                presentSub = new PdfDictionary();
                 parentMapping.GenerateView[AspectSettings.captionHeader] = presentSub;
             }
 
-            ReferenceType add = new ReferenceType();
+            PdfArray add = new PdfArray();
             add.CheckDeployment(AspectSettings.nextGenerator);
             add.CheckDeployment(AspectSettings.sessionInitialized);
             add.CheckDeployment(AspectSettings.versionCache);
@@ -570,9 +570,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 ReferenceManager line = new ReferenceManager();
                 line[AspectSettings.dataCount] = AspectSettings.addressSet;
-                line[AspectSettings.lineEnabled] = new ImageLoader(ResolvePackage);
-                line[AspectSettings.optionsInitialized] = new ImageLoader(ResolvePackage);
-                ConnectionList strokeSub = new ConnectionList();
+                line[AspectSettings.lineEnabled] = new PdfNumber(ResolvePackage);
+                line[AspectSettings.optionsInitialized] = new PdfNumber(ResolvePackage);
+                PdfDictionary strokeSub = new PdfDictionary();
                 strokeSub["Stroke"] = line;
                 presentSub[AspectSettings.addressSet] = strokeSub;
                 PaneSerializer.SearchFile(parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, "q\n");
@@ -598,14 +598,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
             }
 
-            ConnectionList all = BuildAssistant[AspectSettings.versionPosition] as ConnectionList;
+            PdfDictionary all = BuildAssistant[AspectSettings.versionPosition] as PdfDictionary;
             if (all == null)
             {
-                all = new ConnectionList();
+                all = new PdfDictionary();
                 BuildAssistant[AspectSettings.versionPosition] = all;
             }
 
-            ConnectionList targets = new ConnectionList();
+            PdfDictionary targets = new PdfDictionary();
             all[AspectSettings.addressInstance] = targets;
             targets[SearchMemory.IncreaseDomain] = SearchMemory.TestNetwork;
             string text = CheckServer(SearchMemory, CloseDisk);
@@ -634,10 +634,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // chosen wrapper.
             backFill1.ExitDevice(buildEmulator);
             ResourceLoader cached = ResourceLoader.AttachView(buildEmulator, backFill1, nameDisposed);
-            ConnectionList del = presentSub[AspectSettings.addressInstance] as ConnectionList;
+            PdfDictionary del = presentSub[AspectSettings.addressInstance] as PdfDictionary;
             if (del == null)
             {
-                del = new ConnectionList();
+                del = new PdfDictionary();
                 presentSub[AspectSettings.addressInstance] = del;
             }
 

@@ -4,16 +4,16 @@ namespace GARSALIX.Applications.PDFXplorer {
  /// Collection mirrored into an underlying array; adds and removals are applied to both.
  /// </summary>
  public class Directory : System.Collections.ObjectModel.Collection<EditorManager> {
-  private ReferenceType keywordsID;
+  private PdfArray keywordsID;
   public Directory() {
-   this.keywordsID = new ReferenceType();
+   this.keywordsID = new PdfArray();
   }
-  internal Directory(ReferenceType keywordsID) {
+  internal Directory(PdfArray keywordsID) {
    this.keywordsID = keywordsID;
    // Non-dictionary entries are skipped and each wrapped entry is appended to the end of the
    // list.
    for (int memento = QueueHelper.SearchFile(12512); memento < keywordsID.JoinTextFile; memento += QueueHelper.SearchFile(12516)) {
-    ConnectionList array = keywordsID[memento] as ConnectionList;
+    PdfDictionary array = keywordsID[memento] as PdfDictionary;
     if (array != null) {
      EditorManager port = new EditorManager(array);
      // Calling base here avoids re-inserting into the array the item was read from.
@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer {
     }
    }
   }
-  internal ReferenceType ExtractControl {
+  internal PdfArray ExtractControl {
    get {
     return this.keywordsID;
    }

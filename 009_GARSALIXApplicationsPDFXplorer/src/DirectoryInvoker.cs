@@ -25,13 +25,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the DirectoryInvoker class.
         /// </summary>
-        internal DirectoryInvoker(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+        internal DirectoryInvoker(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
             : base((DriveStack)QueueHelper.SearchFile(48601), keywordsID, windowAvailable)
         {
             // The list is always created, so UncheckTextFile is never null after construction,
             // even when no file list is stored.
             this.firstPropStore = new System.Collections.Generic.List<string>();
-            ReferenceType checkSite = keywordsID.InsertActivity(LineManager.ExtractControl(341062), null);
+            PdfArray checkSite = keywordsID.InsertActivity(LineManager.ExtractControl(341062), null);
             if (checkSite != null)
             {
                 // Only string entries are copied into the list; entries of any other type are
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     this.firstPropStore = value;
                     // If no stored list exists yet, nothing is written, so the change is not
                     // persisted until that entry exists.
-                    ReferenceType reasonMaster = this.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType;
+                    PdfArray reasonMaster = this.ToggleBitmap[AspectSettings.categoryCache] as PdfArray;
                     if (reasonMaster != null)
                     {
                         reasonMaster.SearchNode();
@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The setter writes one of two whole constants instead of masking, so other bits
                 // in the field are overwritten.
                 int n = value ? QueueHelper.SearchFile(48593) : QueueHelper.SearchFile(48589);
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 

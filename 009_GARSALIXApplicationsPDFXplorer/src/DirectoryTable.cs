@@ -93,8 +93,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// Each slot is filled only when its condition holds; slots with no match stay null, and
         /// callers get the array as is.
         /// </summary>
-        public ComponentLoader[] ToggleMenu() {
-            ComponentLoader[] results = new ComponentLoader[FileStream.ProcessOutline(2442272)];
+        public PdfObject[] ToggleMenu() {
+            PdfObject[] results = new PdfObject[FileStream.ProcessOutline(2442272)];
             // The declaration entry depends on the mode character stored by PrintNode, not on the
             // chosen type.
             if (this.colorInitialized == FileStream.ProcessOutline(2442276)) {
@@ -105,13 +105,13 @@ namespace GARSALIX.Applications.PDFXplorer {
             // type was ever chosen, no value entry is made.
             string type = this.wrapperSet;
             if (type == DeploymentProvider.FindCondition(600562)) {
-                results[FileStream.ProcessOutline(2442284)] = new ClientResolver(this.namesToken.SelectedIndex == FileStream.ProcessOutline(2442288));
+                results[FileStream.ProcessOutline(2442284)] = new PdfBoolean(this.namesToken.SelectedIndex == FileStream.ProcessOutline(2442288));
             } else if (type == DeploymentProvider.FindCondition(25707)) {
                 results[FileStream.ProcessOutline(2442292)] = new GroupEditor(DeploymentProvider.FindCondition(2002) + this.activeLog.Text);
             } else if (type == DeploymentProvider.FindCondition(449900)) {
-                results[FileStream.ProcessOutline(2442296)] = new ActivitySet();
+                results[FileStream.ProcessOutline(2442296)] = new PdfNull();
             } else if (type == DeploymentProvider.FindCondition(418921)) {
-                results[FileStream.ProcessOutline(2442300)] = new ImageLoader((double)this.currentColor.EditValue);
+                results[FileStream.ProcessOutline(2442300)] = new PdfNumber((double)this.currentColor.EditValue);
             } else if (type == DeploymentProvider.FindCondition(600571)) {
                 results[FileStream.ProcessOutline(2442304)] = new SolutionService(this.activeLog.Text);
             }

@@ -31,10 +31,10 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] firstValues = new double[QueueHelper.SearchFile(2653802)];
             firstValues[QueueHelper.SearchFile(2653806)] = QueueHelper.ToggleAssistant(2653810);
             firstValues[QueueHelper.SearchFile(2653818)] = QueueHelper.ToggleAssistant(2653822);
-            this.BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(firstValues);
+            this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(firstValues);
             double[] secondValues = new double[QueueHelper.SearchFile(2653830)];
             secondValues[QueueHelper.SearchFile(2653834)] = QueueHelper.ToggleAssistant(2653838);
-            this.BuildAssistant[AspectSettings.namesCache] = new ReferenceType(secondValues);
+            this.BuildAssistant[AspectSettings.namesCache] = new PdfArray(secondValues);
             // The default value set here is read by FormatRegistry through ClearFile and the
             // bounds swap.
             this.category = (VectorToken)QueueHelper.SearchFile(2653846);
@@ -45,11 +45,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="DiskAttribute"/> class.
         /// </summary>
         /// <param name="keywordsID">The object dictionary.</param>
-        internal DiskAttribute(ConnectionList keywordsID)
+        internal DiskAttribute(PdfDictionary keywordsID)
             : base(keywordsID)
         {
             this.category = (VectorToken)QueueHelper.SearchFile(2653854);
-            ConnectionList parentXObject = keywordsID[AspectSettings.idCollection] as ConnectionList;
+            PdfDictionary parentXObject = keywordsID[AspectSettings.idCollection] as PdfDictionary;
             if (parentXObject != null)
             {
                 // The QueueScope gets a back-reference to this element so changes made through it
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 MethodSerializer returnValue = null;
-                ReferenceType coords = this.BuildAssistant[AspectSettings.reasonCollection] as ReferenceType;
+                PdfArray coords = this.BuildAssistant[AspectSettings.reasonCollection] as PdfArray;
                 if (coords != null)
                 {
                     double[] realList = coords.IncreaseDomain();
@@ -126,7 +126,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // Only the raw component array is kept; the colour object is rebuilt from
                         // it on the next read.
                         double[] units = value.UncheckTextFile;
-                        this.BuildAssistant[AspectSettings.reasonCollection] = new ReferenceType(units);
+                        this.BuildAssistant[AspectSettings.reasonCollection] = new PdfArray(units);
                     }
                     else
                     {
@@ -207,11 +207,11 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewEditor parentXObject = new ViewEditor();
             parentXObject[AspectSettings.dataCount] = AspectSettings.lineInstance;
             parentXObject[AspectSettings.logDisposed] = AspectSettings.rootNames;
-            parentXObject[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2653478));
-            ReferenceType reason = new ReferenceType();
+            parentXObject[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2653478));
+            PdfArray reason = new PdfArray();
             reason.CheckDeployment(AspectSettings.nextGenerator);
 
-            ConnectionList addressActivated = new ConnectionList();
+            PdfDictionary addressActivated = new PdfDictionary();
             addressActivated[AspectSettings.versionList] = reason;
             String positionTitle = LineManager.ExtractControl(630744);
             // The extra state dictionary is added only for some ResolvePackage values. In that
@@ -222,10 +222,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 ReferenceManager annotOffset = new ReferenceManager();
                 annotOffset[AspectSettings.dataCount] = AspectSettings.addressSet;
-                annotOffset[AspectSettings.lineEnabled] = new ImageLoader(this.ResolvePackage);
-                annotOffset[AspectSettings.optionsInitialized] = new ImageLoader(this.ResolvePackage);
+                annotOffset[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
+                annotOffset[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
 
-                ConnectionList lineActivated = new ConnectionList();
+                PdfDictionary lineActivated = new PdfDictionary();
                 lineActivated[LineManager.ExtractControl(626006)] = annotOffset;
                 addressActivated[AspectSettings.addressSet] = lineActivated;
                 positionTitle = LineManager.ExtractControl(626023);
@@ -248,13 +248,13 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] bounds = new double[QueueHelper.SearchFile(2653530)];
             bounds[QueueHelper.SearchFile(2653534)] = modify;
             bounds[QueueHelper.SearchFile(2653538)] = decompress;
-            parentXObject[AspectSettings.sessionHandle] = new ReferenceType(bounds);
+            parentXObject[AspectSettings.sessionHandle] = new PdfArray(bounds);
 
             // The transform is derived from the possibly swapped bounds and the same ClearFile
             // value. It must therefore be computed after the swap above.
             double[] space = ClientHelper.RebuildToolbar(bounds, doneFile);
 
-            parentXObject[AspectSettings.lineList] = new ReferenceType(space);
+            parentXObject[AspectSettings.lineList] = new PdfArray(space);
 
             parentXObject.UnregisterActivator = new BitmapEventArgs();
             PaneSerializer.SearchFile(parentXObject.UnregisterActivator, positionTitle);
@@ -348,7 +348,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             parentXObject[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 
-            ConnectionList baseXObject = new ConnectionList();
+            PdfDictionary baseXObject = new PdfDictionary();
             baseXObject[AspectSettings.containerDisposed] = parentXObject;
             // The normal appearance is replaced on every rebuild, so earlier appearance entries
             // are discarded.
@@ -422,7 +422,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 Boolean directionDeveloped = QueueHelper.SearchFile(2653734) != 0;
-                ConnectionList directionSet = this.BuildAssistant[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary directionSet = this.BuildAssistant[AspectSettings.generatorSet] as PdfDictionary;
                 if (directionSet != null)
                 {
                     // The style attribute is written depending on a count taken from the

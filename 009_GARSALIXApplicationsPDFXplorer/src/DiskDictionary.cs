@@ -5,12 +5,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		// Constructor
 		public DiskDictionary()
 		{
-			keywordsID[AspectSettings.dataCount] = (ComponentLoader)AspectSettings.idList;
+			keywordsID[AspectSettings.dataCount] = (PdfObject)AspectSettings.idList;
 		}
 
 		/// <summary>
 		/// Uses the given connection list as is, without reading shared settings.
 		/// </summary>
-		internal DiskDictionary(ConnectionList keywordsID) { this.keywordsID = keywordsID; }
+		internal DiskDictionary(PdfDictionary keywordsID) { this.keywordsID = keywordsID; }
 	}
 }

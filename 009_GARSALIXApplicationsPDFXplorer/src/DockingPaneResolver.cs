@@ -4,14 +4,14 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class DockingPaneResolver : VectorDictionary
 	{
 		
-		internal DockingPaneResolver(ConnectionList keywordsID) : base(keywordsID)
+		internal DockingPaneResolver(PdfDictionary keywordsID) : base(keywordsID)
 		{
 		}
 		
 		
 		public DockingPaneResolver() : base()
 		{
-			((VectorDictionary)this).IncreaseXmlFile[AspectSettings.rootAddress] = (ComponentLoader)new ImageLoader(QueueHelper.ToggleAssistant(14580));
+			((VectorDictionary)this).IncreaseXmlFile[AspectSettings.rootAddress] = (PdfObject)new PdfNumber(QueueHelper.ToggleAssistant(14580));
 		}
 		
 		/// <summary>
@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			AttachView = a;
 			ToggleBitmap = QueueHelper.ToggleAssistant(14673);
 			DeployEditor = new double[QueueHelper.SearchFile(14681)];
-			((VectorDictionary)this).IncreaseXmlFile[AspectSettings.rootAddress] = (ComponentLoader)new ImageLoader(QueueHelper.ToggleAssistant(14685));
+			((VectorDictionary)this).IncreaseXmlFile[AspectSettings.rootAddress] = (PdfObject)new PdfNumber(QueueHelper.ToggleAssistant(14685));
 		}
 		
 		
@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			DeployEditor = keywordsID;
 			LoadOutline = windowAvailable;
 			ToggleBitmap = firstCategory;
-			((VectorDictionary)this).IncreaseXmlFile[AspectSettings.rootAddress] = (ComponentLoader)new ImageLoader(QueueHelper.ToggleAssistant(14693));
+			((VectorDictionary)this).IncreaseXmlFile[AspectSettings.rootAddress] = (PdfObject)new PdfNumber(QueueHelper.ToggleAssistant(14693));
 		}
 		
 		
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public double[] DeployEditor {
 			get {
 				double[] result = null;
-				ReferenceType gdkWindowByPath = ((VectorDictionary)this).IncreaseXmlFile[AspectSettings.syncObjectInitialized] as ReferenceType;
+				PdfArray gdkWindowByPath = ((VectorDictionary)this).IncreaseXmlFile[AspectSettings.syncObjectInitialized] as PdfArray;
 				if (gdkWindowByPath != null)
 				{
 					result = gdkWindowByPath.IncreaseDomain();
@@ -64,11 +64,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			set {
 				if (value != null)
 				{
-					((VectorDictionary)this).IncreaseXmlFile[AspectSettings.syncObjectInitialized] = (ComponentLoader)new ReferenceType(value);
+					((VectorDictionary)this).IncreaseXmlFile[AspectSettings.syncObjectInitialized] = (PdfObject)new PdfArray(value);
 				}
 				else
 				{
-					((VectorDictionary)this).IncreaseXmlFile[AspectSettings.syncObjectInitialized] = (ComponentLoader)null;
+					((VectorDictionary)this).IncreaseXmlFile[AspectSettings.syncObjectInitialized] = (PdfObject)null;
 				}
 			}
 		}
@@ -76,7 +76,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public double[] LoadOutline {
 			get {
 				double[] result = null;
-				ReferenceType gdkWindowByPath = ((VectorDictionary)this).IncreaseXmlFile[AspectSettings.reasonSet] as ReferenceType;
+				PdfArray gdkWindowByPath = ((VectorDictionary)this).IncreaseXmlFile[AspectSettings.reasonSet] as PdfArray;
 				if (gdkWindowByPath != null)
 				{
 					result = gdkWindowByPath.IncreaseDomain();
@@ -87,11 +87,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			set {
 				if (value != null)
 				{
-					((VectorDictionary)this).IncreaseXmlFile[AspectSettings.reasonSet] = (ComponentLoader)new ReferenceType(value);
+					((VectorDictionary)this).IncreaseXmlFile[AspectSettings.reasonSet] = (PdfObject)new PdfArray(value);
 				}
 				else
 				{
-					((VectorDictionary)this).IncreaseXmlFile[AspectSettings.reasonSet] = (ComponentLoader)null;
+					((VectorDictionary)this).IncreaseXmlFile[AspectSettings.reasonSet] = (PdfObject)null;
 				}
 			}
 		}
@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 			set {
-				((VectorDictionary)this).IncreaseXmlFile[AspectSettings.containerDisposed] = (ComponentLoader)new ImageLoader(value);
+				((VectorDictionary)this).IncreaseXmlFile[AspectSettings.containerDisposed] = (PdfObject)new PdfNumber(value);
 			}
 		}
 

@@ -6,11 +6,11 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	public partial class DomainDesigner
 	{
-		private ReferenceType ImageDefines;
+		private PdfArray ImageDefines;
 
 		public DomainDesigner()
 		{
-			ImageDefines = new ReferenceType(new double[QueueHelper.SearchFile(1434862)]);
+			ImageDefines = new PdfArray(new double[QueueHelper.SearchFile(1434862)]);
 		}
 
 		public DomainDesigner(PartitionCollection path, PartitionCollection path_extent) : this()
@@ -32,15 +32,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>
 		/// Swaps entries so that the smaller value of each pair comes first; this reorders the
-		/// passed ReferenceType in place.
+		/// passed PdfArray in place.
 		/// </summary>
-		internal DomainDesigner(ReferenceType path)
+		internal DomainDesigner(PdfArray path)
 		{
 			double[] relative = path.IncreaseDomain();
 			
 			if (relative[QueueHelper.SearchFile(1434886)] > relative[QueueHelper.SearchFile(1434890)])
 			{
-				ComponentLoader file_handle = path[QueueHelper.SearchFile(1434894)];
+				PdfObject file_handle = path[QueueHelper.SearchFile(1434894)];
 				
 				path[QueueHelper.SearchFile(1434898)] = path[QueueHelper.SearchFile(1434902)];
 				path[QueueHelper.SearchFile(1434906)] = file_handle;
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			
 			if (relative[QueueHelper.SearchFile(1434910)] > relative[QueueHelper.SearchFile(1434914)])
 			{
-				ComponentLoader file_handle = path[QueueHelper.SearchFile(1434918)];
+				PdfObject file_handle = path[QueueHelper.SearchFile(1434918)];
 				
 				path[QueueHelper.SearchFile(1434922)] = path[QueueHelper.SearchFile(1434926)];
 				path[QueueHelper.SearchFile(1434930)] = file_handle;
@@ -79,10 +79,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				path[QueueHelper.SearchFile(1434978)] = file_handle;
 			}
 			
-			ImageDefines = new ReferenceType(path);
+			ImageDefines = new PdfArray(path);
 		}
 
-		internal ReferenceType ExtractControl
+		internal PdfArray ExtractControl
 		{
 			get
 			{
@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			internal set
 			{
-				ImageDefines[QueueHelper.SearchFile(1434682)] = new ImageLoader(value);
+				ImageDefines[QueueHelper.SearchFile(1434682)] = new PdfNumber(value);
 			}
 		}
 
@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			internal set
 			{
-				ImageDefines[QueueHelper.SearchFile(1434690)] = new ImageLoader(value);
+				ImageDefines[QueueHelper.SearchFile(1434690)] = new PdfNumber(value);
 			}
 		}
 
@@ -135,8 +135,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					throw new ArgumentNullException(LineManager.ExtractControl(415156));
 				}
 				
-				ImageDefines[QueueHelper.SearchFile(1434702)] = new ImageLoader(value.SearchFile);
-				ImageDefines[QueueHelper.SearchFile(1434706)] = new ImageLoader(value.RebuildToolbar);
+				ImageDefines[QueueHelper.SearchFile(1434702)] = new PdfNumber(value.SearchFile);
+				ImageDefines[QueueHelper.SearchFile(1434706)] = new PdfNumber(value.RebuildToolbar);
 			}
 		}
 
@@ -148,7 +148,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			internal set
 			{
-				ImageDefines[QueueHelper.SearchFile(1434714)] = new ImageLoader(value);
+				ImageDefines[QueueHelper.SearchFile(1434714)] = new PdfNumber(value);
 			}
 		}
 
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			internal set
 			{
-				ImageDefines[QueueHelper.SearchFile(1434722)] = new ImageLoader(value);
+				ImageDefines[QueueHelper.SearchFile(1434722)] = new PdfNumber(value);
 			}
 		}
 
@@ -177,8 +177,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					throw new ArgumentNullException(LineManager.ExtractControl(415161));
 				}
 				
-				ImageDefines[QueueHelper.SearchFile(1434734)] = new ImageLoader(value.SearchFile);
-				ImageDefines[QueueHelper.SearchFile(1434738)] = new ImageLoader(value.RebuildToolbar);
+				ImageDefines[QueueHelper.SearchFile(1434734)] = new PdfNumber(value.SearchFile);
+				ImageDefines[QueueHelper.SearchFile(1434738)] = new PdfNumber(value.RebuildToolbar);
 			}
 		}
 

@@ -7,7 +7,7 @@ public class DomainSet : GroupQueue
 public DomainSet()
 {
 }
-internal DomainSet(ConnectionList keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
+internal DomainSet(PdfDictionary keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
 {
 }
 internal PluginConverter ExtractOptions
@@ -38,7 +38,7 @@ va_Serializer = ac_Damper;
 }
 this.RemoveFile = new LineEditor(bc_Configuration, va_Serializer);
 this.RemoveFile.InsertActivity.BuildFile();
-ReferenceType bl_Manager = this.RemovePage();
+PdfArray bl_Manager = this.RemovePage();
 this.parentMapping.GenerateView[AspectSettings.lineList] = bl_Manager;
 this.EnableSelection(this.parentMapping);
 double[] fr_Stream = this.LoadDeployment(this.parentMapping, QueueHelper.SearchFile(18217) != 0);
@@ -52,13 +52,13 @@ if (this.SearchMemory == null ? QueueHelper.SearchFile(18257) != 0 : this.Extrac
 {
 return;
 }
-ConnectionList er_Filter = this.BuildAssistant[AspectSettings.versionPosition] as ConnectionList;
+PdfDictionary er_Filter = this.BuildAssistant[AspectSettings.versionPosition] as PdfDictionary;
 if (er_Filter == null)
 {
-er_Filter = new ConnectionList();
+er_Filter = new PdfDictionary();
 this.BuildAssistant[AspectSettings.versionPosition] = er_Filter;
 }
-ConnectionList to_Element = new ConnectionList();
+PdfDictionary to_Element = new PdfDictionary();
 // Each call replaces this entry with a fresh list, dropping anything stored under it before.
 er_Filter[AspectSettings.addressInstance] = to_Element;
 to_Element[this.SearchMemory.IncreaseDomain] = this.SearchMemory.TestNetwork;
@@ -92,20 +92,20 @@ ld_Provider = sd_Info.RegisterConfig();
 }
 // This runs on whichever font was finally chosen, after the choice is made.
 ld_Provider.ExitDevice(se_Provider);
-ConnectionList dd_Item = this.parentMapping.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+PdfDictionary dd_Item = this.parentMapping.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
 if (dd_Item == null)
 {
-dd_Item = new ConnectionList();
+dd_Item = new PdfDictionary();
 this.parentMapping.GenerateView[AspectSettings.captionHeader] = dd_Item;
 }
-ConnectionList ad_Helper = dd_Item[AspectSettings.addressInstance] as ConnectionList;
+PdfDictionary ad_Helper = dd_Item[AspectSettings.addressInstance] as PdfDictionary;
 if (ad_Helper == null)
 {
-ad_Helper = new ConnectionList();
+ad_Helper = new PdfDictionary();
 dd_Item[AspectSettings.addressInstance] = ad_Helper;
 }
 ad_Helper[ld_Provider.IncreaseDomain] = ld_Provider.TestNetwork;
-ReferenceType mo_Pane = new ReferenceType();
+PdfArray mo_Pane = new PdfArray();
 mo_Pane.CheckDeployment(AspectSettings.nextGenerator);
 mo_Pane.CheckDeployment(AspectSettings.sessionInitialized);
 mo_Pane.CheckDeployment(AspectSettings.versionCache);

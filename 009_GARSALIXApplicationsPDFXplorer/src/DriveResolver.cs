@@ -4,9 +4,9 @@ using GARSALIX.Components.PDF4NET.Graphics.Operators;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    class DriveResolver : ToolboxEditor
+    class DriveResolver : ContentStreamParser
     {
-        private ControlResolver nestedResolver;
+        private ContentExtractor nestedResolver;
         private ComponentDictionary target;
 
         /// <summary>
@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.target = target;
             if (target.EnableWindow)
             {
-                this.nestedResolver = new ControlResolver(file, QueueHelper.SearchFile(6904), data);
+                this.nestedResolver = new ContentExtractor(file, QueueHelper.SearchFile(6904), data);
                 DirectorySite directorySite = new DirectorySite(null);
                 // The directory site takes its view value from the file, and its two flags come
                 // from nonzero lookups.
@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The nested resolver sees the instruction first, so any state it collects for this
         /// instruction is already in its ViewToolbox when the branches below read it.
         /// </summary>
-        public override void LoadReference(PDFContentStreamOperatorType operatorType, double[] operands, List<ComponentLoader> resources)
+        public override void LoadReference(PDFContentStreamOperatorType operatorType, double[] operands, List<PdfObject> resources)
         {
             // The nested resolver exists only when the target had EnableWindow set at
             // construction. Every branch that reads ViewToolbox checks it for null and falls back
@@ -249,7 +249,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else if ((int)operatorType == QueueHelper.SearchFile(6584))
             {
                 GroupEditor name = null;
-                ComponentLoader resource = null;
+                PdfObject resource = null;
                 if (resources.Count > QueueHelper.SearchFile(6588))
                 {
                     name = resources[QueueHelper.SearchFile(6592)] as GroupEditor;
@@ -272,7 +272,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else if ((int)operatorType == QueueHelper.SearchFile(6596))
             {
                 GroupEditor name = null;
-                ComponentLoader resource = null;
+                PdfObject resource = null;
                 if (resources.Count > QueueHelper.SearchFile(6600))
                 {
                     name = resources[QueueHelper.SearchFile(6604)] as GroupEditor;
@@ -365,13 +365,13 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if ((int)operatorType == QueueHelper.SearchFile(6700))
             {
-                ReferenceType array = null;
+                PdfArray array = null;
                 if (resources.Count > QueueHelper.SearchFile(6704))
                 {
-                    array = resources[QueueHelper.SearchFile(6708)] as ReferenceType;
+                    array = resources[QueueHelper.SearchFile(6708)] as PdfArray;
                 }
 
-                // IncreaseDomain is called only when the resource is a ReferenceType, and a null
+                // IncreaseDomain is called only when the resource is a PdfArray, and a null
                 // value array is passed otherwise.
                 double[] values = array != null ? array.IncreaseDomain() : null;
                 cached = new ProcessFactory(values, operands[QueueHelper.SearchFile(6712)]);
@@ -428,7 +428,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     FileManager file = timerMap as FileManager;
                     // The tree is built only when the name resolves to a connection list. With no
                     // resources or no match it stays null.
-                    ConnectionList connections = file.ChangeResource(name);
+                    PdfDictionary connections = file.ChangeResource(name);
                     if (connections != null)
                     {
                         tree = OptionsTree.PublishImage(connections);
@@ -460,10 +460,10 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if ((int)operatorType == QueueHelper.SearchFile(6788))
             {
-                ReferenceType reference = null;
+                PdfArray reference = null;
                 if (resources.Count > QueueHelper.SearchFile(6792))
                 {
-                    reference = resources[QueueHelper.SearchFile(6796)] as ReferenceType;
+                    reference = resources[QueueHelper.SearchFile(6796)] as PdfArray;
                 }
 
                 PageTextToken token = null;
@@ -519,17 +519,17 @@ namespace GARSALIX.Applications.PDFXplorer
                     // ActionSet.
                     actions = nestedResolver.ViewToolbox[QueueHelper.SearchFile(6880)] as ActionSet;
                     nestedResolver.ViewToolbox.Clear();
-                    cached = new DeploymentResolver((ConnectionList)actions.DisableAddin.SortEmulator, actions.DisableAddin.GenerateRegistry.DisconnectBitmap(), actions);
+                    cached = new DeploymentResolver((PdfDictionary)actions.DisableAddin.SortEmulator, actions.DisableAddin.GenerateRegistry.DisconnectBitmap(), actions);
                 }
                 else
                 {
                     // Otherwise the data is rebuilt from this instruction's own parameters and its
                     // layout is loaded through CopyMenu.
-                    ConnectionList connections = fontCount.DeleteDomain(parentNames, QueueHelper.SearchFile(6884), QueueHelper.SearchFile(6888));
+                    PdfDictionary connections = fontCount.DeleteDomain(parentNames, QueueHelper.SearchFile(6884), QueueHelper.SearchFile(6888));
 
                     GroupEditor name = connections[AspectSettings.propStoreDisposed] as GroupEditor;
                     DriveLayout layout = CopyMenu(timerMap as FileManager, connections, QueueHelper.SearchFile(6892) != 0, null);
-                    ComponentLoader child = connections[AspectSettings.childPath];
+                    PdfObject child = connections[AspectSettings.childPath];
 
                     // The buffer is sized to the exact stream length so WriteTo fills it with no
                     // slack at the end.

@@ -78,12 +78,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		public static int[] IncreaseXmlFile(DomainDesigner box, int rotation, double resolutionX, double resolutionY)
 		{
-			StoreScope transform = new StoreScope();
+			AffineTransform transform = new AffineTransform();
 			double scaleX = resolutionX / QueueHelper.ToggleAssistant(67537);
 			double scaleY = resolutionY / QueueHelper.ToggleAssistant(67545);
 			transform.JoinStub(-box.SearchFile, -box.BuildFile);
-			transform.OpenOutline(StoreScope.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67553) != 0);
-			transform.OpenOutline(StoreScope.EnableWindow(rotation), QueueHelper.SearchFile(67557) != 0);
+			transform.OpenOutline(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67553) != 0);
+			transform.OpenOutline(AffineTransform.EnableWindow(rotation), QueueHelper.SearchFile(67557) != 0);
 
 			double[] rectangle = transform.SelectResource(box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile);
 			int[] coordinates = new int[QueueHelper.SearchFile(67561)];
@@ -107,14 +107,14 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// Step order matters: translate the box origin to zero, then scale with Y negated,
 			// then rotate. Reordering these changes the resulting rectangle.
-			this.transform = new StoreScope();
+			this.transform = new AffineTransform();
 			// Resolution is divided by a fixed unit and multiplied by the page's ClearDisk factor,
 			// so the same resolution gives larger bounds when that factor is larger.
 			double scaleX = (scale * resolutionX) / QueueHelper.ToggleAssistant(67597);
 			double scaleY = (scale * resolutionY) / QueueHelper.ToggleAssistant(67605);
 			this.transform.JoinStub(-pageBox.SearchFile, -pageBox.BuildFile);
-			this.transform.OpenOutline(StoreScope.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67613) != 0);
-			this.transform.OpenOutline(StoreScope.EnableWindow(this.page.OpenStream), QueueHelper.SearchFile(67617) != 0);
+			this.transform.OpenOutline(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67613) != 0);
+			this.transform.OpenOutline(AffineTransform.EnableWindow(this.page.OpenStream), QueueHelper.SearchFile(67617) != 0);
 
 			double[] rectangle = this.transform.SelectResource(pageBox.SearchFile, pageBox.RebuildToolbar, pageBox.ToggleAssistant, pageBox.BuildFile);
 			ReferenceInfo bounds = new ReferenceInfo(rectangle[QueueHelper.SearchFile(67621)], rectangle[QueueHelper.SearchFile(67625)], rectangle[QueueHelper.SearchFile(67629)], rectangle[QueueHelper.SearchFile(67633)]);
@@ -466,7 +466,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The crop box entry is temporarily replaced by one moved to the origin: min/max make
 			// it valid even when the corners are reversed. For example, corners (100,50)-(400,300)
 			// become 0,0,300,250. The original entry is put back after drawing.
-			ReferenceType cropBox = converter.CopyMenu[AspectSettings.versionInitialized] as ReferenceType;
+			PdfArray cropBox = converter.CopyMenu[AspectSettings.versionInitialized] as PdfArray;
 			if (cropBox != null)
 			{
 				double[] values = new double[QueueHelper.SearchFile(67909)];
@@ -487,7 +487,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				normalized[QueueHelper.SearchFile(67989)] = bottom;
 				normalized[QueueHelper.SearchFile(67993)] = right;
 				normalized[QueueHelper.SearchFile(67997)] = top;
-				converter.CopyMenu[AspectSettings.versionInitialized] = new ReferenceType(normalized);
+				converter.CopyMenu[AspectSettings.versionInitialized] = new PdfArray(normalized);
 			}
 
 			StoreType store = new StoreType(designer);
@@ -653,7 +653,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			short orientation = (short)QueueHelper.SearchFile(68149);
 			int colorMode = QueueHelper.SearchFile(68153);
-			BitmapResolver pixelSource = null;
+			StreamBuffer pixelSource = null;
 			if ((int)target.ConnectAction == QueueHelper.SearchFile(68157))
 			{
 				orientation = (short)QueueHelper.SearchFile(68161);
@@ -696,7 +696,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					target = lineSet;
 				}
 
-				ConfigStream pixelStream = new ConfigStream(target.urlLength, target.firstPropStore, pixels, QueueHelper.SearchFile(68201) != 0);
+				Group4Encoder pixelStream = new Group4Encoder(target.urlLength, target.firstPropStore, pixels, QueueHelper.SearchFile(68201) != 0);
 				pixelSource = pixelStream.NavigateAssembly();
 
 				bleed = QueueHelper.SearchFile(68205);
@@ -744,7 +744,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		private FileLayout page;
-		private StoreScope transform;
+		private AffineTransform transform;
 		private ClientEditor processor;
 		private volatile bool cancelled;
 		private LineResolver context;

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    internal partial class EditorDictionary : ToolboxEditor
+    internal partial class EditorDictionary : ContentStreamParser
     {
         #region Constants and Fields
         string docId;
         double[] stackBoundaries;
-        ConnectionList pathRequestor = null;
+        PdfDictionary pathRequestor = null;
         ActivityContext stackSelector;
         TextFileInfo documentInfo;
         int updateStackNumber = 0;
@@ -19,8 +19,8 @@ namespace GARSALIX.Applications.PDFXplorer
         int fileSize;
         List<ImageList> fileLength;
         private Stack<ConditionFactory> conditionPool;
-        private OutlineStream foreColorList;
-        private OutlineStream secondaryOutline;
+        private PathBuilder foreColorList;
+        private PathBuilder secondaryOutline;
         protected OutlineLayout categoryCount;
         private IconInvoker documentCache;
         Dictionary<string, BitmapInvoker> driverAttached;
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         #region Constructors and Destructors
 
-        internal EditorDictionary(Dictionary<long, object> documentId, int fileSize, List<ImageList> datatable, byte[] bytes, ActivityContext keysStack, ConnectionList lastUpdateOn, bool isCreator, int respectForeignKeys)
+        internal EditorDictionary(Dictionary<long, object> documentId, int fileSize, List<ImageList> datatable, byte[] bytes, ActivityContext keysStack, PdfDictionary lastUpdateOn, bool isCreator, int respectForeignKeys)
             : base(null, bytes)
         {
             this.docId = Guid.NewGuid().ToString();
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // instance through Peek.
             this.captionDisposed.Pop();
             this.captionDisposed.Push(new ConditionFactory());
-            this.foreColorList = new OutlineStream();
+            this.foreColorList = new PathBuilder();
             this.driverAttached = new Dictionary<string, BitmapInvoker>();
             this.detectData = new Dictionary<string, object>();
             this.resourceObjects = documentId;
@@ -76,7 +76,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.respectEncryption = respectForeignKeys;
         }
 
-        internal EditorDictionary(ConditionFactory windowId, Dictionary<long, object> lastState, int updateDocumentRequired, List<ImageList> datatable, byte[] bytes, ActivityContext lastEditCurrent, ConnectionList lastUpdateOn, bool isCreator, int respectForeignKeys)
+        internal EditorDictionary(ConditionFactory windowId, Dictionary<long, object> lastState, int updateDocumentRequired, List<ImageList> datatable, byte[] bytes, ActivityContext lastEditCurrent, PdfDictionary lastUpdateOn, bool isCreator, int respectForeignKeys)
             : base(null, windowId, bytes)
         {
             // The pool must exist before the call on line 86, because BatchBuildPciture reads
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The new top is built from windowId, so state changes made while reading this content
             // do not write back into the caller's object.
             this.captionDisposed.Push(this.BatchBuildPciture(windowId));
-            this.foreColorList = new OutlineStream();
+            this.foreColorList = new PathBuilder();
             this.driverAttached = new Dictionary<string, BitmapInvoker>();
             this.detectData = new Dictionary<string, object>();
             this.resourceObjects = lastState;
@@ -227,7 +227,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Names that match none of the fixed values are looked up through the owning
                 // FileManager. This cast throws if timerMap is something else, and it fails with a
                 // null reference if timerMap is null.
-                ComponentLoader solutionInstance = (this.timerMap as FileManager).TestCondition(windowId);
+                PdfObject solutionInstance = (this.timerMap as FileManager).TestCondition(windowId);
                 maintenanceUtils.OrderTreeNode = BitmapInvoker.DeleteEditor(solutionInstance, this.respectEncryption);
             }
 
@@ -315,7 +315,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                ComponentLoader solutionInstance = (this.timerMap as FileManager).TestCondition(windowId);
+                PdfObject solutionInstance = (this.timerMap as FileManager).TestCondition(windowId);
                 bundleMonitor.AttachToolbox = BitmapInvoker.DeleteEditor(solutionInstance, this.respectEncryption);
             }
 
@@ -368,7 +368,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private ServerType ReplaceFile(MethodConverter windowId, GroupEditor lastState)
         {
-            ConnectionList localObject = (this.timerMap as FileManager).DisposeDockingPane(lastState);
+            PdfDictionary localObject = (this.timerMap as FileManager).DisposeDockingPane(lastState);
             return this.ReplaceFile(windowId, localObject);
         }
 
@@ -376,10 +376,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Builds the form object and, when possible, its placement. A null dictionary, or a
         /// missing target entry, returns null.
         /// </summary>
-        private ServerType ReplaceFile(MethodConverter windowId, ConnectionList lastState)
+        private ServerType ReplaceFile(MethodConverter windowId, PdfDictionary lastState)
         {
             ServerType resultTrace = null;
-            StoreScope point = null;
+            AffineTransform point = null;
             if (lastState != null)
             {
                 // When the entry at nextFilter is present, the placement is read from lineList
@@ -387,13 +387,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 // lineDisposed, so the object itself is built from that inner dictionary.
                 if (lastState[AspectSettings.nextFilter] != null)
                 {
-                    ReferenceType localValue = lastState[AspectSettings.lineList] as ReferenceType;
+                    PdfArray localValue = lastState[AspectSettings.lineList] as PdfArray;
                     if (localValue != null)
                     {
                         // The six values are taken from fixed indexes of the array. The array must
                         // hold at least the largest index used, or the indexing throws.
                         double[] current = localValue.IncreaseDomain();
-                        point = new StoreScope(
+                        point = new AffineTransform(
                             current[QueueHelper.SearchFile(67077)],
                             current[QueueHelper.SearchFile(67081)],
                             current[QueueHelper.SearchFile(67085)],
@@ -402,7 +402,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             current[QueueHelper.SearchFile(67097)]);
                     }
 
-                    lastState = lastState[AspectSettings.lineDisposed] as ConnectionList;
+                    lastState = lastState[AspectSettings.lineDisposed] as PdfDictionary;
                 }
 
                 if (lastState != null)
@@ -413,9 +413,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (resultTrace != null)
             {
-                // With an explicit placement, the same StoreScope instance is assigned to both
+                // With an explicit placement, the same AffineTransform instance is assigned to both
                 // fields, so changing one changes the other. Without a placement, the first field
-                // gets a default StoreScope and the second is built from windowId.FormatRegistry.
+                // gets a default AffineTransform and the second is built from windowId.FormatRegistry.
                 if (point != null)
                 {
                     resultTrace.OpenOutline = point;
@@ -423,8 +423,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    resultTrace.OpenOutline = new StoreScope();
-                    resultTrace.JoinStub = new StoreScope(windowId.FormatRegistry);
+                    resultTrace.OpenOutline = new AffineTransform();
+                    resultTrace.JoinStub = new AffineTransform(windowId.FormatRegistry);
                 }
             }
 
@@ -435,7 +435,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Handles one text operand. Nothing happens while CheckDeployment is null. ChangeResource
         /// is reset on every call, so entries from the previous operand do not carry over.
         /// </summary>
-        private void FindDatabase(ComponentLoader windowId)
+        private void FindDatabase(PdfObject windowId)
         {
             ConditionFactory fileReaderFilter = captionDisposed.Peek() as ConditionFactory;
             if (fileReaderFilter.CheckDeployment == null)
@@ -446,7 +446,7 @@ namespace GARSALIX.Applications.PDFXplorer
             fileReaderFilter.ChangeResource = new List<PathDictionary>();
             if ((int)windowId.ToggleXmlFile == QueueHelper.SearchFile(67121))
             {
-                ReferenceType textElements = windowId as ReferenceType;
+                PdfArray textElements = windowId as PdfArray;
                 for (int i = QueueHelper.SearchFile(67125); i < textElements.JoinTextFile; i += QueueHelper.SearchFile(67145))
                 {
                     if ((int)textElements[i].ToggleXmlFile == QueueHelper.SearchFile(67129))
@@ -458,7 +458,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // A numeric element in an array operand becomes an adjustment. It is
                         // negated and scaled by ClearFile and a constant factor before
                         // CloseAssistant applies it.
-                        this.CloseAssistant(fileReaderFilter, -((ImageLoader)textElements[i]).EditPage * fileReaderFilter.ClearFile * QueueHelper.ToggleAssistant(67137));
+                        this.CloseAssistant(fileReaderFilter, -((PdfNumber)textElements[i]).EditPage * fileReaderFilter.ClearFile * QueueHelper.ToggleAssistant(67137));
                     }
                 }
             }
@@ -529,7 +529,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Decides whether content tagged with windowId is visible. When pathRequestor is null, or
         /// the type entry matches neither recognised value, the default from line 462 is returned.
         /// </summary>
-        internal bool DisableEmulator(ConnectionList windowId, ActivityContext lastState)
+        internal bool DisableEmulator(PdfDictionary windowId, ActivityContext lastState)
         {
             bool checkMonitordaemonHandler = QueueHelper.SearchFile(67361) != 0;
             if (pathRequestor != null)
@@ -541,16 +541,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else if (linkBrowser == LineManager.ExtractControl(14352))
                 {
-                    ReferenceType operators = windowId[AspectSettings.sessionHeader] as ReferenceType;
+                    PdfArray operators = windowId[AspectSettings.sessionHeader] as PdfArray;
                     if (operators == null)
                     {
                         // The member list may be stored as a single dictionary instead of an
-                        // array. In that case it is wrapped in a one-element ReferenceType so both
+                        // array. In that case it is wrapped in a one-element PdfArray so both
                         // forms go through the same loop.
-                        ConnectionList changedFlag = windowId[AspectSettings.sessionHeader] as ConnectionList;
+                        PdfDictionary changedFlag = windowId[AspectSettings.sessionHeader] as PdfDictionary;
                         if (changedFlag != null)
                         {
-                            operators = new ReferenceType();
+                            operators = new PdfArray();
                             operators.CheckDeployment(changedFlag);
                         }
                     }
@@ -562,7 +562,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         bool[] operatorsValues = new bool[operators.JoinTextFile];
                         for (int i = QueueHelper.SearchFile(67365); i < operators.JoinTextFile; i += QueueHelper.SearchFile(67369))
                         {
-                            operatorsValues[i] = ToggleXmlFile(operators[i] as ConnectionList, lastState);
+                            operatorsValues[i] = ToggleXmlFile(operators[i] as PdfDictionary, lastState);
                         }
 
                         // The policy is read with a default, so when the entry is missing the
@@ -621,7 +621,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Finds the visibility of one content group for the usage context in lastState. For one
         /// context value it returns a fixed answer and skips the dictionary.
         /// </summary>
-        private bool ToggleXmlFile(ConnectionList windowId, ActivityContext lastState)
+        private bool ToggleXmlFile(PdfDictionary windowId, ActivityContext lastState)
         {
             if ((int)lastState == QueueHelper.SearchFile(67429))
             {
@@ -632,10 +632,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // The starting value comes from the group's own entry. The later checks can only
             // overwrite it, so the most specific matching entry wins.
             bool checkHandlerProperties = valueHandling == LineManager.ExtractControl(349088);
-            ConnectionList pathHandling = windowId[AspectSettings.logSet] as ConnectionList;
+            PdfDictionary pathHandling = windowId[AspectSettings.logSet] as PdfDictionary;
             if (pathHandling != null)
             {
-                ConnectionList errorHandling = pathHandling[AspectSettings.filterInstance] as ConnectionList;
+                PdfDictionary errorHandling = pathHandling[AspectSettings.filterInstance] as PdfDictionary;
                 if (errorHandling != null)
                 {
                     string firstOperatorType = errorHandling.BuildEmulator(AspectSettings.lastWrapper, "");
@@ -653,7 +653,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // A context matching neither value keeps the result from the general entry.
                 if ((int)lastState == QueueHelper.SearchFile(67445))
                 {
-                    ConnectionList endorsementHandling = pathHandling[AspectSettings.idInitialized] as ConnectionList;
+                    PdfDictionary endorsementHandling = pathHandling[AspectSettings.idInitialized] as PdfDictionary;
                     if (endorsementHandling != null)
                     {
                         string firstOperatorType = endorsementHandling.BuildEmulator(AspectSettings.nodeEnabled, "");
@@ -669,7 +669,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else if ((int)lastState == QueueHelper.SearchFile(67449))
                 {
-                    ConnectionList errorHandling1 = pathHandling[AspectSettings.handlerHandle] as ConnectionList;
+                    PdfDictionary errorHandling1 = pathHandling[AspectSettings.handlerHandle] as PdfDictionary;
                     if (errorHandling1 != null)
                     {
                         string operatorType = errorHandling1.BuildEmulator(AspectSettings.currentMessage, "");

@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The image is built only from the trimmed memo text, encoded as UTF-8. The path
                 // field is checked only for being non-blank and is otherwise used later by
                 // ToggleMenu.
-                ReferenceService service = new ReferenceService(new DialogAttribute(Encoding.UTF8.GetBytes(text)));
+                ReferenceService service = new ReferenceService(new FixedCapacityStream(Encoding.UTF8.GetBytes(text)));
                 imageObject = service.BuildFile(new byte[0], 0, 0);
                 // On a null result the dialog stays open and the earlier image is replaced by
                 // null, so a failed retry discards a previous success.
@@ -87,9 +87,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Entry 1 is the image from the last load, or null if no load ran or the last one failed.
         /// Callers must handle both nulls.
         /// </summary>
-        public ComponentLoader[] ToggleMenu()
+        public PdfObject[] ToggleMenu()
         {
-            ComponentLoader[] entries = new ComponentLoader[2];
+            PdfObject[] entries = new PdfObject[2];
             if (mode == 1)
             {
                 // The reference text is a fixed prefix followed by the path exactly as typed,
@@ -250,7 +250,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         #region ControlVariables
         char mode;
-		ReferenceType imageObject;
+		PdfArray imageObject;
 		private DevExpress.XtraEditors.LabelControl labelTitle;
 		private DevExpress.XtraEditors.LabelControl labelHint;
 		private DevExpress.XtraEditors.LabelControl labelPath;

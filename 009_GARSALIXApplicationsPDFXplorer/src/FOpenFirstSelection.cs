@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// reference alongside the document.
         /// </summary>
         private char sourceFile;
-        private ConnectionList ForQueue;
+        private PdfDictionary ForQueue;
 
         private string firstExtension = null;
         private System.ComponentModel.IContainer newContentType = null;
@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     query = query.Substring((int)QueueHelper.SearchFile(2672159));
                 }
                   
-                ReferenceService doc = new ReferenceService(new DialogAttribute(System.Text.Encoding.UTF8.GetBytes(query)));
+                ReferenceService doc = new ReferenceService(new FixedCapacityStream(System.Text.Encoding.UTF8.GetBytes(query)));
                 ForQueue = doc.DeleteDomain(new byte[(int)QueueHelper.SearchFile(2672163)], (int)QueueHelper.SearchFile(2672167), (int)QueueHelper.SearchFile(2672171));
 
                 // A null result means the text did not parse; the dialog stays open so the user
@@ -94,9 +94,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Call only after the dialog closed successfully; before that, the document slot holds
         /// null.
         /// </summary>
-        public ComponentLoader[] ToggleMenu()
+        public PdfObject[] ToggleMenu()
         {
-            ComponentLoader[] nPDFDocument = new ComponentLoader[(int)QueueHelper.SearchFile(2672183)];
+            PdfObject[] nPDFDocument = new PdfObject[(int)QueueHelper.SearchFile(2672183)];
 
             if (sourceFile == QueueHelper.SearchFile(2672187))
             {

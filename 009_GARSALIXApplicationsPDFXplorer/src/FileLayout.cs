@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (colorPartition != null)
                 this.urlCollection = new AspectDesigner(colorPartition);
 
-            ReferenceType dirtyFields = navigateSound[AspectSettings.colorCount] as ReferenceType;
+            PdfArray dirtyFields = navigateSound[AspectSettings.colorCount] as PdfArray;
             if (dirtyFields != null)
                 this.reasonList = new BookmarkConverter(dirtyFields);
 
@@ -87,7 +87,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Default constructor.
         /// </summary>
         public FileLayout()
-            : this(PartitionFactory.lineCache)
+            : this(PageSize.lineCache)
         {
         }
 
@@ -95,24 +95,24 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Creates a new blank page. The box is built from the given size, or from the built-in
         /// defaults when vector is null.
         /// </summary>
-        public FileLayout(PartitionFactory vector)
+        public FileLayout(PageSize vector)
             : base(new ReferenceManager())
         {
             // The partition is created before the content list so its stream can be added as the
             // page's only content entry.
             this.activeWrapper = new PartitionType(this, QueueHelper.SearchFile(5668) != 0, QueueHelper.SearchFile(5672) != 0);
-            this.GenerateView[AspectSettings.dataCount] = (ComponentLoader)AspectSettings.lastData;
-            this.GenerateView[AspectSettings.captionHeader] = (ComponentLoader)new ConnectionList();
-            ReferenceType a = new ReferenceType();
-            this.GenerateView[AspectSettings.timerToken] = (ComponentLoader)a;
+            this.GenerateView[AspectSettings.dataCount] = (PdfObject)AspectSettings.lastData;
+            this.GenerateView[AspectSettings.captionHeader] = (PdfObject)new PdfDictionary();
+            PdfArray a = new PdfArray();
+            this.GenerateView[AspectSettings.timerToken] = (PdfObject)a;
             a.CheckDeployment(this.activeWrapper.OpenNetwork);
 
             // Default extent. It is replaced by vector's size when one is given.
             double b = QueueHelper.ToggleAssistant(5676), e = QueueHelper.ToggleAssistant(5684);
             if (vector != null)
             {
-                b = vector.AttachProcess;
-                e = vector.JoinEmulator;
+                b = vector.Width;
+                e = vector.Height;
             }
             // This goes through the LoadDeployment setter, so the box is also written into the
             // dictionary and pushed to the partitions.
@@ -145,12 +145,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new ArgumentNullException(LineManager.ExtractControl(15607));
 
             this.firstCategory = new ReferenceManager();
-            System.Collections.Generic.Dictionary<GroupEditor, ComponentLoader>.Enumerator enumerator = elementWidth.GenerateView.QuoteCondition.GetEnumerator();
+            System.Collections.Generic.Dictionary<GroupEditor, PdfObject>.Enumerator enumerator = elementWidth.GenerateView.QuoteCondition.GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())
                 {
-                    KeyValuePair<GroupEditor, ComponentLoader> entry = enumerator.Current;
+                    KeyValuePair<GroupEditor, PdfObject> entry = enumerator.Current;
                     this.firstCategory[entry.Key] = entry.Value.RegisterConfig();
                 }
             }
@@ -162,11 +162,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // Box and orientation may be inherited in the source rather than stored on it. The
             // effective values are written explicitly so the copy stands alone.
             if (this.firstCategory[AspectSettings.reasonHandle] == null && elementWidth.LoadDeployment != null)
-                this.firstCategory[AspectSettings.reasonHandle] = (ComponentLoader)elementWidth.LoadDeployment.ExtractControl;
+                this.firstCategory[AspectSettings.reasonHandle] = (PdfObject)elementWidth.LoadDeployment.ExtractControl;
             if (this.firstCategory[AspectSettings.reasonMap] == null && elementWidth.ToggleMemory != null)
-                this.firstCategory[AspectSettings.reasonMap] = (ComponentLoader)elementWidth.ToggleMemory.ExtractControl;
+                this.firstCategory[AspectSettings.reasonMap] = (PdfObject)elementWidth.ToggleMemory.ExtractControl;
             if (this.firstCategory[AspectSettings.queryList] == null)
-                this.firstCategory[AspectSettings.queryList] = (ComponentLoader)new ImageLoader((double)elementWidth.OpenStream);
+                this.firstCategory[AspectSettings.queryList] = (PdfObject)new PdfNumber((double)elementWidth.OpenStream);
 
             this.OrderTreeNode(this.GenerateView);
 
@@ -182,7 +182,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (colorPartition != null)
                 this.urlCollection = new AspectDesigner(colorPartition);
 
-            ReferenceType dirtyFields = this.firstCategory[AspectSettings.colorCount] as ReferenceType;
+            PdfArray dirtyFields = this.firstCategory[AspectSettings.colorCount] as PdfArray;
             if (dirtyFields != null)
                 this.reasonList = new BookmarkConverter(dirtyFields);
 
@@ -193,9 +193,9 @@ namespace GARSALIX.Applications.PDFXplorer
             this.TestNetwork(null);
             // Page-level entries are rebound to the target's DeleteIcon data when the source has
             // one, otherwise to an empty list.
-            this.ClearDomain(elementWidth.DeleteIcon != null ? elementWidth.DeleteIcon.NavigateStub.ToggleBitmap : new ConnectionList());
+            this.ClearDomain(elementWidth.DeleteIcon != null ? elementWidth.DeleteIcon.NavigateStub.ToggleBitmap : new PdfDictionary());
 
-            ConnectionList deleteIcon = elementWidth.DeleteIcon != null && elementWidth.DeleteIcon.TestCondition != null ? elementWidth.DeleteIcon.TestCondition.BuildFile : new ConnectionList();
+            PdfDictionary deleteIcon = elementWidth.DeleteIcon != null && elementWidth.DeleteIcon.TestCondition != null ? elementWidth.DeleteIcon.TestCondition.BuildFile : new PdfDictionary();
             this.SaveConfig(deleteIcon);
         }
 
@@ -221,13 +221,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private void OrderTreeNode(ReferenceManager navigateSound)
         {
-            ConnectionList trailer = navigateSound[AspectSettings.captionHeader] as ConnectionList;
+            PdfDictionary trailer = navigateSound[AspectSettings.captionHeader] as PdfDictionary;
             // The captionHeader dictionary must not carry its own dataCount marker, so that key is
             // cleared on every load.
             if (trailer != null)
-                trailer[AspectSettings.dataCount] = (ComponentLoader)null;
+                trailer[AspectSettings.dataCount] = (PdfObject)null;
 
-            ReferenceType reasonField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.reasonHandle) as ReferenceType;
+            PdfArray reasonField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.reasonHandle) as PdfArray;
             if (reasonField != null)
             {
                 // A box needs at least four numbers. More are allowed; SplitActivator uses only
@@ -242,7 +242,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else
                 this.LoadDeployment = new DomainDesigner(QueueHelper.ToggleAssistant(4772), QueueHelper.ToggleAssistant(4780), QueueHelper.ToggleAssistant(4788), QueueHelper.ToggleAssistant(4796));
 
-            ReferenceType pageField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.reasonMap) as ReferenceType;
+            PdfArray pageField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.reasonMap) as PdfArray;
             if (pageField != null)
             {
                 if (pageField.JoinTextFile >= 4)
@@ -269,20 +269,20 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ServerDictionary(LineManager.ExtractControl(14495));
             }
 
-            ReferenceType driveField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.logLength) as ReferenceType;
+            PdfArray driveField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.logLength) as PdfArray;
             // Unlike the two boxes above, these optional boxes must have exactly four entries.
             // Anything else is ignored rather than rejected.
             if (driveField != null && driveField.JoinTextFile == 4)
                 this.rootVariable = new DomainDesigner(driveField);
-            ReferenceType versionField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.currentQuery) as ReferenceType;
+            PdfArray versionField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.currentQuery) as PdfArray;
             if (versionField != null && versionField.JoinTextFile == 4)
                 versionMap = new DomainDesigner(versionField);
 
-            ReferenceType sizeField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.windowInitialized) as ReferenceType;
+            PdfArray sizeField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.windowInitialized) as PdfArray;
             if (sizeField != null && sizeField.JoinTextFile == 4)
                 pathCollection = new DomainDesigner(sizeField);
 
-            ImageLoader modeField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.queryList) as ImageLoader;
+            PdfNumber modeField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.queryList) as PdfNumber;
             if (modeField != null)
             {
                 // Normalizes a possibly negative value into 0..3. Example: -5 % 4 = -1, and adding
@@ -301,7 +301,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Builds a box from the first numeric entries in the array. Non-numeric entries are
         /// skipped, and slots that are never filled keep the defaults set above.
         /// </summary>
-        private DomainDesigner SplitActivator(ReferenceType navigateSound)
+        private DomainDesigner SplitActivator(PdfArray navigateSound)
         {
             double[] margins = new double[QueueHelper.SearchFile(4872)];
             margins[QueueHelper.SearchFile(4876)] = QueueHelper.ToggleAssistant(4880);
@@ -310,7 +310,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int j = 0;
             for (int i = 0; i < navigateSound.JoinTextFile; i++)
             {
-                ImageLoader number = navigateSound[i] as ImageLoader;
+                PdfNumber number = navigateSound[i] as PdfNumber;
                 if (number != null)
                 {
                     margins[j] = number.EditPage;
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Sets flags on the target when the current page appears in any of the three given arrays.
         /// Entries are matched by reference identity against the page's own ProcessActivity.
         /// </summary>
-        private void AttachToolbox(StubInvoker navigateSound, ReferenceType dispose, ReferenceType toggleMemory, ReferenceType pdfHandler)
+        private void AttachToolbox(StubInvoker navigateSound, PdfArray dispose, PdfArray toggleMemory, PdfArray pdfHandler)
         {
             ReferenceManager height = navigateSound.RebuildToolbar as ReferenceManager;
 
@@ -342,7 +342,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (dispose != null)
                 for (int i = 0; i < dispose.JoinTextFile; i++)
                 {
-                    NodeService font = dispose[i] as NodeService;
+                    ObjectReference font = dispose[i] as ObjectReference;
                     if (font != null && font.BatchBuildEditor == height.ProcessActivity)
                         navigateSound.DeleteDomain = (ControlService)QueueHelper.SearchFile(5016);
                 }
@@ -352,7 +352,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (toggleMemory != null)
                 for (int i = 0; i < toggleMemory.JoinTextFile; i++)
                 {
-                    NodeService resource = toggleMemory[i] as NodeService;
+                    ObjectReference resource = toggleMemory[i] as ObjectReference;
                     if (resource != null && resource.BatchBuildEditor == height.ProcessActivity)
                         navigateSound.DeleteDomain = (ControlService)QueueHelper.SearchFile(5036);
                 }
@@ -360,7 +360,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (pdfHandler != null)
                 for (int i = 0; i < pdfHandler.JoinTextFile; i++)
                 {
-                    NodeService content = pdfHandler[i] as NodeService;
+                    ObjectReference content = pdfHandler[i] as ObjectReference;
                     if (content != null && content.BatchBuildEditor == height.ProcessActivity)
                         navigateSound.DeployEditor = QueueHelper.SearchFile(5052) != 0;
                 }
@@ -373,30 +373,30 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void QuoteRegistry(int navigateSound)
         {
-            ReferenceType timerDocuments = null;
+            PdfArray timerDocuments = null;
             if (this.GenerateView[AspectSettings.timerToken] == null)
             {
-                timerDocuments = new ReferenceType();
-                GenerateView[AspectSettings.timerToken] = (ComponentLoader)timerDocuments;
+                timerDocuments = new PdfArray();
+                GenerateView[AspectSettings.timerToken] = (PdfObject)timerDocuments;
             }
             else
-                timerDocuments = this.GenerateView[AspectSettings.timerToken] as ReferenceType;
+                timerDocuments = this.GenerateView[AspectSettings.timerToken] as PdfArray;
 
             // The entry existed but was not an array: it is wrapped as the only element, and the
             // array replaces it.
             if (timerDocuments == null)
             {
-                timerDocuments = new ReferenceType();
+                timerDocuments = new PdfArray();
                 ViewEditor viewer = this.GenerateView[AspectSettings.timerToken] as ViewEditor;
                 if (viewer != null)
                     timerDocuments.CheckDeployment(viewer);
                 else
                 {
-                    NodeService navigator = this.GenerateView[AspectSettings.timerToken] as NodeService;
+                    ObjectReference navigator = this.GenerateView[AspectSettings.timerToken] as ObjectReference;
                     if (navigator != null)
                         timerDocuments.CheckDeployment(navigator);
                 }
-                this.GenerateView[AspectSettings.timerToken] = (ComponentLoader)timerDocuments;
+                this.GenerateView[AspectSettings.timerToken] = (PdfObject)timerDocuments;
             }
 
             // Every existing content stream is given FunctionToken.firstCategory treatment before
@@ -447,41 +447,41 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void TestNetwork(Assistant navigateSound)
         {
-            ReferenceType documentList = this.GenerateView[AspectSettings.rootName] as ReferenceType;
+            PdfArray documentList = this.GenerateView[AspectSettings.rootName] as PdfArray;
             if (documentList == null)
             {
-                NodeService document = this.GenerateView[AspectSettings.rootName] as NodeService;
+                ObjectReference document = this.GenerateView[AspectSettings.rootName] as ObjectReference;
                 if (document != null)
-                    documentList = navigateSound.OrderTreeNode(document, navigateSound.GenerateView, QueueHelper.SearchFile(5120) != 0, "") as ReferenceType;
+                    documentList = navigateSound.OrderTreeNode(document, navigateSound.GenerateView, QueueHelper.SearchFile(5120) != 0, "") as PdfArray;
             }
             if (documentList != null)
             {
                 for (int i = 0; i < documentList.JoinTextFile; i++)
                 {
                     AssistantConverter idDocumentsCollection = null;
-                    ConnectionList document = documentList[i] as ConnectionList;
+                    PdfDictionary document = documentList[i] as PdfDictionary;
                     if (document == null)
                     {
-                        NodeService documentNavigator = documentList[i] as NodeService;
+                        ObjectReference documentNavigator = documentList[i] as ObjectReference;
                         if (documentNavigator != null)
-                            document = navigateSound.OrderTreeNode(documentNavigator, navigateSound.GenerateView, QueueHelper.SearchFile(5128) != 0, "") as ConnectionList;
+                            document = navigateSound.OrderTreeNode(documentNavigator, navigateSound.GenerateView, QueueHelper.SearchFile(5128) != 0, "") as PdfDictionary;
                     }
                     if (document != null)
                     {
                         // Each item gets a back link to this page dictionary before it is
                         // classified.
-                        document[AspectSettings.lockCollection] = (ComponentLoader)this.GenerateView;
+                        document[AspectSettings.lockCollection] = (PdfObject)this.GenerateView;
                         string a = document.BuildEmulator(AspectSettings.logDisposed, "");
 
                         if (a == "" && document.BuildEmulator(AspectSettings.dataCount, "") != LineManager.ExtractControl(14625))
                         {
-                            ReferenceType referencesArray = document[AspectSettings.filterToken] as ReferenceType;
+                            PdfArray referencesArray = document[AspectSettings.filterToken] as PdfArray;
                             if (referencesArray != null)
                             {
                                 int k = 0;
                                 for (int j = 0; j < referencesArray.JoinTextFile; j++)
                                 {
-                                    ConnectionList reference = referencesArray[j] as ConnectionList;
+                                    PdfDictionary reference = referencesArray[j] as PdfDictionary;
                                     if (reference != null)
                                     {
                                         // Children are inserted right after position i in order,
@@ -549,7 +549,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void IncreaseDomain()
         {
-            ConnectionList sizeField = this.firstCategory[AspectSettings.firstName] as ConnectionList;
+            PdfDictionary sizeField = this.firstCategory[AspectSettings.firstName] as PdfDictionary;
             if (sizeField != null)
             {
                 this.EditPage(sizeField, LineManager.ExtractControl(14653), ref this.nodeInitialized);
@@ -557,9 +557,9 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private void EditPage(ConnectionList navigateSound, string dispose, ref PageResolver toggleMemory)
+        private void EditPage(PdfDictionary navigateSound, string dispose, ref PageResolver toggleMemory)
         {
-            ConnectionList valueField = navigateSound[dispose] as ConnectionList;
+            PdfDictionary valueField = navigateSound[dispose] as PdfDictionary;
             if (valueField != null)
                 toggleMemory = PageResolver.OpenNetwork(valueField);
         }
@@ -572,22 +572,22 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (dispose != null)
             {
-                ConnectionList signatureField = this.firstCategory[AspectSettings.firstName] as ConnectionList;
+                PdfDictionary signatureField = this.firstCategory[AspectSettings.firstName] as PdfDictionary;
                 if (signatureField == null)
                 {
-                    signatureField = new ConnectionList();
-                    this.firstCategory[AspectSettings.firstName] = (ComponentLoader)signatureField;
+                    signatureField = new PdfDictionary();
+                    this.firstCategory[AspectSettings.firstName] = (PdfObject)signatureField;
                 }
-                signatureField[navigateSound] = (ComponentLoader)dispose.ToggleBitmap;
+                signatureField[navigateSound] = (PdfObject)dispose.ToggleBitmap;
             }
             else
             {
-                ConnectionList signatureField = this.firstCategory[AspectSettings.firstName] as ConnectionList;
+                PdfDictionary signatureField = this.firstCategory[AspectSettings.firstName] as PdfDictionary;
                 if (signatureField != null)
                 {
-                    signatureField[navigateSound] = (ComponentLoader)null;
+                    signatureField[navigateSound] = (PdfObject)null;
                     if (signatureField.PublishImage == 0)
-                        this.firstCategory[AspectSettings.firstName] = (ComponentLoader)null;
+                        this.firstCategory[AspectSettings.firstName] = (PdfObject)null;
                 }
             }
         }
@@ -597,7 +597,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// list entry with the rebuilt item. The flag is set before and reset after, which brackets
         /// the batch of Add calls.
         /// </summary>
-        internal void ClearDomain(ConnectionList navigateSound)
+        internal void ClearDomain(PdfDictionary navigateSound)
         {
             this.firstPropStore.RebuildToolbar = QueueHelper.SearchFile(5208) != 0;
             for (int i = 0; i < this.urlLength.Count; i++)
@@ -605,10 +605,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 string name = this.urlLength[i].BuildAssistant.BuildEmulator(LineManager.ExtractControl(2322), "");
                 if (name == LineManager.ExtractControl(14638))
                 {
-                    ConnectionList memory = ConditionLayout.ToggleAssistant(this.urlLength[i].BuildAssistant, navigateSound);
+                    PdfDictionary memory = ConditionLayout.ToggleAssistant(this.urlLength[i].BuildAssistant, navigateSound);
                     if (memory != null)
                     {
-                        memory[AspectSettings.keywordsSet] = (ComponentLoader)navigateSound;
+                        memory[AspectSettings.keywordsSet] = (PdfObject)navigateSound;
                         AssemblyInvoker nodes = ConditionLayout.DeployEditor(memory, QueueHelper.SearchFile(5216) != 0, QueueHelper.SearchFile(5220) != 0);
                         // Only the first built item replaces the old entry. The remaining built
                         // items are still registered with firstPropStore.
@@ -627,14 +627,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// from the default configuration of the optional-content properties in navigateSound (the
         /// three arrays Assistant.FormatTextFile resolves).
         /// </summary>
-        internal void SaveConfig(ConnectionList navigateSound)
+        internal void SaveConfig(PdfDictionary navigateSound)
         {
-            ConnectionList config = navigateSound[AspectSettings.generatorHeader] as ConnectionList;
-            ReferenceType on = config != null ? config[AspectSettings.lastValues] as ReferenceType : null;
-            ReferenceType off = config != null ? config[AspectSettings.childAddress] as ReferenceType : null;
-            ReferenceType locked = config != null ? config[AspectSettings.previousOptions] as ReferenceType : null;
-            ConnectionList resources = this.SaveSymbol();
-            ConnectionList names = resources != null ? resources[AspectSettings.handlerCollection] as ConnectionList : null;
+            PdfDictionary config = navigateSound[AspectSettings.generatorHeader] as PdfDictionary;
+            PdfArray on = config != null ? config[AspectSettings.lastValues] as PdfArray : null;
+            PdfArray off = config != null ? config[AspectSettings.childAddress] as PdfArray : null;
+            PdfArray locked = config != null ? config[AspectSettings.previousOptions] as PdfArray : null;
+            PdfDictionary resources = this.SaveSymbol();
+            PdfDictionary names = resources != null ? resources[AspectSettings.handlerCollection] as PdfDictionary : null;
             if (names == null)
                 return;
             foreach (string name in names.HideNode)
@@ -655,10 +655,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void QuoteCondition(int navigateSound)
         {
-            ConnectionList signature = this.SaveSymbol();
+            PdfDictionary signature = this.SaveSymbol();
             if (signature != null)
             {
-                Dictionary<ConnectionList, ConnectionList> table = new Dictionary<ConnectionList, ConnectionList>();
+                Dictionary<PdfDictionary, PdfDictionary> table = new Dictionary<PdfDictionary, PdfDictionary>();
                 DeploymentSettings.ToggleAssistant(signature, table, navigateSound);
             }
 
@@ -688,16 +688,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal override DiskOptions DisableAddin(string navigateSound)
         {
-            return this.BatchBuildEditor[this.SaveSymbol()?[AspectSettings.handlerCollection] as ConnectionList, navigateSound];
+            return this.BatchBuildEditor[this.SaveSymbol()?[AspectSettings.handlerCollection] as PdfDictionary, navigateSound];
         }
 
         /// <summary>
         /// Walks nested resource dictionaries, removing entries of one kind. dispose records every
         /// visited stream, which stops repeats and endless recursion on shared or cyclic resources.
         /// </summary>
-        private void PublishImage(ConnectionList navigateSound, Dictionary<ViewEditor, bool> dispose)
+        private void PublishImage(PdfDictionary navigateSound, Dictionary<ViewEditor, bool> dispose)
         {
-            ConnectionList dirtyFields = navigateSound[AspectSettings.lineInstance] as ConnectionList;
+            PdfDictionary dirtyFields = navigateSound[AspectSettings.lineInstance] as PdfDictionary;
             if (dirtyFields != null)
             {
                 string[] names = dirtyFields.HideNode;
@@ -712,9 +712,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         string a = dirtyField.BuildEmulator(AspectSettings.logDisposed, "") as string;
                         if (a == LineManager.ExtractControl(14706))
-                            dirtyFields[name] = (ComponentLoader)null;
+                            dirtyFields[name] = (PdfObject)null;
 
-                        ConnectionList fontMap = dirtyField[AspectSettings.captionHeader] as ConnectionList;
+                        PdfDictionary fontMap = dirtyField[AspectSettings.captionHeader] as PdfDictionary;
                         if (fontMap != null)
                             this.PublishImage(fontMap, dispose);
                     }
@@ -724,7 +724,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion
 
         #region Properties
-        public ConnectionList HideNode
+        public PdfDictionary HideNode
         {
             get
             {
@@ -758,9 +758,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 this.urlCollection = value;
                 if (this.urlCollection != null)
-                    this.firstCategory[AspectSettings.uriInstance] = (ComponentLoader)this.urlCollection.ToggleBitmap;
+                    this.firstCategory[AspectSettings.uriInstance] = (PdfObject)this.urlCollection.ToggleBitmap;
                 else
-                    this.firstCategory[AspectSettings.uriInstance] = (ComponentLoader)null;
+                    this.firstCategory[AspectSettings.uriInstance] = (PdfObject)null;
             }
         }
 
@@ -800,7 +800,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public PartitionFactory LoadReference
+        public PageSize LoadReference
         {
             get
             {
@@ -809,7 +809,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     pageSizeDefinition = this.nextUrl;
 
                 // Reports the size of the effective box, not its position.
-                return PartitionFactory.AllocateView(pageSizeDefinition.DeployEditor, pageSizeDefinition.LoadOutline);
+                return PageSize.AllocateView(pageSizeDefinition.DeployEditor, pageSizeDefinition.LoadOutline);
             }
             // Sets the page size while keeping the current origin. Example: with origin (10,20)
             // and size 100x50, the box becomes (10,20,110,70). The secondary box is then reset to
@@ -820,11 +820,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentNullException(LineManager.ExtractControl(14719), LineManager.ExtractControl(14730));
 
                 if (this.nextUrl == null)
-                    this.nextUrl = new DomainDesigner(QueueHelper.ToggleAssistant(5312), QueueHelper.ToggleAssistant(5320), value.AttachProcess, value.JoinEmulator);
+                    this.nextUrl = new DomainDesigner(QueueHelper.ToggleAssistant(5312), QueueHelper.ToggleAssistant(5320), value.Width, value.Height);
                 else
-                    this.nextUrl = new DomainDesigner(this.nextUrl.SearchFile, this.nextUrl.RebuildToolbar, this.nextUrl.SearchFile + value.AttachProcess, this.nextUrl.RebuildToolbar + value.JoinEmulator);
+                    this.nextUrl = new DomainDesigner(this.nextUrl.SearchFile, this.nextUrl.RebuildToolbar, this.nextUrl.SearchFile + value.Width, this.nextUrl.RebuildToolbar + value.Height);
 
-                this.firstCategory[AspectSettings.reasonHandle] = (ComponentLoader)this.nextUrl.ExtractControl;
+                this.firstCategory[AspectSettings.reasonHandle] = (PdfObject)this.nextUrl.ExtractControl;
 
                 this.ToggleMemory = new DomainDesigner(this.nextUrl.SearchFile, this.nextUrl.RebuildToolbar, this.nextUrl.ToggleAssistant, this.nextUrl.BuildFile);
             }
@@ -871,7 +871,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (this.nextUrl != value)
                 {
                     this.nextUrl = value;
-                    this.GenerateView[AspectSettings.reasonHandle] = (ComponentLoader)this.nextUrl.ExtractControl;
+                    this.GenerateView[AspectSettings.reasonHandle] = (PdfObject)this.nextUrl.ExtractControl;
                 }
                 // Partitions follow nextUrl only while no secondary box overrides it.
                 if (this.activePropStore == null)
@@ -904,7 +904,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (this.activePropStore != value)
                     {
                         this.activePropStore = value;
-                        this.GenerateView[AspectSettings.reasonMap] = (ComponentLoader)this.activePropStore.ExtractControl;
+                        this.GenerateView[AspectSettings.reasonMap] = (PdfObject)this.activePropStore.ExtractControl;
                     }
                 }
                 // Partitions are refreshed on every assignment, even when the same instance is
@@ -935,7 +935,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (this.rootVariable != value)
                     {
                         this.rootVariable = value;
-                        this.GenerateView[AspectSettings.logLength] = (ComponentLoader)this.rootVariable.ExtractControl;
+                        this.GenerateView[AspectSettings.logLength] = (PdfObject)this.rootVariable.ExtractControl;
                     }
                 }
             }
@@ -959,7 +959,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (this.versionMap != value)
                     {
                         this.versionMap = value;
-                        this.GenerateView[AspectSettings.currentQuery] = (ComponentLoader)this.versionMap.ExtractControl;
+                        this.GenerateView[AspectSettings.currentQuery] = (PdfObject)this.versionMap.ExtractControl;
                     }
                 }
             }
@@ -983,7 +983,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (this.pathCollection != value)
                     {
                         this.pathCollection = value;
-                        this.GenerateView[AspectSettings.windowInitialized] = (ComponentLoader)this.pathCollection.ExtractControl;
+                        this.GenerateView[AspectSettings.windowInitialized] = (PdfObject)this.pathCollection.ExtractControl;
                     }
                 }
             }
@@ -1076,7 +1076,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The value may be inherited from a parent. It is always normalized to 0..3, so a
                 // stored -1 reads as 3.
-                ImageLoader documentOrientation = DeploymentSettings.DeployEditor(this.firstCategory, AspectSettings.queryList) as ImageLoader;
+                PdfNumber documentOrientation = DeploymentSettings.DeployEditor(this.firstCategory, AspectSettings.queryList) as PdfNumber;
                 int value = documentOrientation != null ? (int)documentOrientation.EditPage : 0;
 
                 value = value % 4;
@@ -1093,7 +1093,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // actually changes.
                 if (this.OpenStream != value)
                 {
-                    this.GenerateView[AspectSettings.queryList] = (ComponentLoader)new ImageLoader((double)value);
+                    this.GenerateView[AspectSettings.queryList] = (PdfObject)new PdfNumber((double)value);
                     if (this.managerCache != null)
                         this.managerCache.NavigateStub(this.activePropStore != null ? this.activePropStore : this.nextUrl);
                     if (this.activeWrapper != null)
@@ -1106,7 +1106,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                ImageLoader documentRotation = DeploymentSettings.DeployEditor(this.firstCategory, AspectSettings.categoryToken) as ImageLoader;
+                PdfNumber documentRotation = DeploymentSettings.DeployEditor(this.firstCategory, AspectSettings.categoryToken) as PdfNumber;
                 // Missing or negative stored values read as 0.
                 double value = documentRotation != null ? (double)documentRotation.EditPage : 0;
                 if (value < 0.0)
@@ -1117,7 +1117,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value <= 1.0 / 144.0)
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14968));
-                this.GenerateView[AspectSettings.categoryToken] = (ComponentLoader)new ImageLoader(value);
+                this.GenerateView[AspectSettings.categoryToken] = (PdfObject)new PdfNumber(value);
             }
         }
 
@@ -1131,9 +1131,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 this.reasonList = value;
                 if (this.reasonList != null)
-                    this.HideNode[AspectSettings.colorCount] = (ComponentLoader)this.reasonList.ExtractControl;
+                    this.HideNode[AspectSettings.colorCount] = (PdfObject)this.reasonList.ExtractControl;
                 else
-                    this.HideNode[AspectSettings.colorCount] = (ComponentLoader)null;
+                    this.HideNode[AspectSettings.colorCount] = (PdfObject)null;
             }
         }
 
@@ -1207,9 +1207,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Collects the dictionaries reachable from this page into a new set. Each call starts from
         /// an empty set.
         /// </summary>
-        public HashSet<ConnectionList> UnregisterTemplate(bool navigateSound, bool dispose)
+        public HashSet<PdfDictionary> UnregisterTemplate(bool navigateSound, bool dispose)
         {
-            HashSet<ConnectionList> result = new HashSet<ConnectionList>();
+            HashSet<PdfDictionary> result = new HashSet<PdfDictionary>();
             return MethodSettings.SearchFile(this, navigateSound, dispose, result);
         }
 
@@ -1220,7 +1220,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void CheckPlugin()
         {
-            ReferenceType timerDocuments = this.HideNode[AspectSettings.timerToken] as ReferenceType;
+            PdfArray timerDocuments = this.HideNode[AspectSettings.timerToken] as PdfArray;
             if (timerDocuments != null)
             {
                 BitmapEventArgs imageHandler = new BitmapEventArgs();
@@ -1235,8 +1235,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 temp.UnregisterActivator = TemplateResolver.ToggleBitmap(imageHandler);
                 // The merged stream is marked with the fontMap filter value, and it replaces the
                 // whole array.
-                temp[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-                this.HideNode[AspectSettings.timerToken] = (ComponentLoader)temp;
+                temp[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
+                this.HideNode[AspectSettings.timerToken] = (PdfObject)temp;
             }
         }
 
@@ -1288,14 +1288,14 @@ namespace GARSALIX.Applications.PDFXplorer
             this.managerCache = null;
             this.activeWrapper = null;
             this.linePosition = null;
-            ConnectionList pdfUserDataCollection = this.firstCategory[AspectSettings.captionHeader] as ConnectionList;
-            ComponentLoader pdfPassPhrase = this.firstCategory[AspectSettings.userDataInitialized];
+            PdfDictionary pdfUserDataCollection = this.firstCategory[AspectSettings.captionHeader] as PdfDictionary;
+            PdfObject pdfPassPhrase = this.firstCategory[AspectSettings.userDataInitialized];
             // Clears the dictionary and then restores the only two entries that survive, plus the
             // dataCount marker.
             this.firstCategory.AllocateView();
             this.firstCategory[AspectSettings.userDataInitialized] = pdfPassPhrase;
-            this.firstCategory[AspectSettings.captionHeader] = (ComponentLoader)pdfUserDataCollection;
-            this.firstCategory[AspectSettings.dataCount] = (ComponentLoader)AspectSettings.lastData;
+            this.firstCategory[AspectSettings.captionHeader] = (PdfObject)pdfUserDataCollection;
+            this.firstCategory[AspectSettings.dataCount] = (PdfObject)AspectSettings.lastData;
             if (pdfUserDataCollection != null)
             {
                 Dictionary<ViewEditor, bool> table2 = new Dictionary<ViewEditor, bool>();
@@ -1315,11 +1315,11 @@ namespace GARSALIX.Applications.PDFXplorer
             if (this.uriSet.JoinEmulator == null)
                 throw new InvalidOperationException(LineManager.ExtractControl(15433));
             List<TreeNodeStream> streams = new List<TreeNodeStream>();
-            ConnectionList componentUserDataCollection = this.firstCategory[AspectSettings.captionHeader] as ConnectionList;
+            PdfDictionary componentUserDataCollection = this.firstCategory[AspectSettings.captionHeader] as PdfDictionary;
             long offset;
             if (componentUserDataCollection != null)
             {
-                ConnectionList solidDictionary = componentUserDataCollection[AspectSettings.lineInstance] as ConnectionList;
+                PdfDictionary solidDictionary = componentUserDataCollection[AspectSettings.lineInstance] as PdfDictionary;
                 if (solidDictionary != null)
                 {
                     string[] names = solidDictionary.HideNode;
@@ -1362,10 +1362,10 @@ namespace GARSALIX.Applications.PDFXplorer
             if (this.uriSet.JoinEmulator == null)
                 throw new InvalidOperationException(LineManager.ExtractControl(15433));
             long offset = this.uriSet.JoinEmulator.OpenNetwork;
-            ReferenceType timerDocuments = this.firstCategory[AspectSettings.timerToken] as ReferenceType;
+            PdfArray timerDocuments = this.firstCategory[AspectSettings.timerToken] as PdfArray;
             if (timerDocuments == null)
             {
-                timerDocuments = new ReferenceType();
+                timerDocuments = new PdfArray();
                 ViewEditor singleDocument = this.firstCategory[AspectSettings.timerToken] as ViewEditor;
                 if (singleDocument != null)
                     timerDocuments.CheckDeployment(singleDocument);

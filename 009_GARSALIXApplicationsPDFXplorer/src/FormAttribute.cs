@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private DatabaseTable lineID;
 
 		/// <exclude/>
-		internal FormAttribute(ConnectionList keywordsID) : base(new ViewEditor())
+		internal FormAttribute(PdfDictionary keywordsID) : base(new ViewEditor())
 		{
 			// A fresh GUID makes each form's name unique, so repeated conversions do not collide.
 			Guid g = Guid.NewGuid();
@@ -22,32 +22,32 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 		
 		/// <exclude/>
-		private void OpenVector(ConnectionList keywordsID)
+		private void OpenVector(PdfDictionary keywordsID)
 		{
-			ReferenceType referenceType3 = null;
+			PdfArray referenceType3 = null;
 			// Page content may be a single stream or an array of streams; both are normalized into
 			// one array here, and a missing entry becomes one empty stream.
 			ViewEditor c1 = keywordsID[AspectSettings.timerToken] as ViewEditor;
 			if (c1 == null)
 			{
-				referenceType3 = keywordsID[AspectSettings.timerToken] as ReferenceType;
+				referenceType3 = keywordsID[AspectSettings.timerToken] as PdfArray;
 				if (referenceType3 == null)
 				{
 					c1 = new ViewEditor();
 					c1.UnregisterActivator = new BitmapEventArgs();
-					referenceType3 = new ReferenceType();
+					referenceType3 = new PdfArray();
 					referenceType3.CheckDeployment(c1);
 				}
 			}
 			else
 			{
-				referenceType3 = new ReferenceType();
+				referenceType3 = new PdfArray();
 				referenceType3.CheckDeployment(c1);
 			}
 
-			ReferenceType referenceType2 = keywordsID[AspectSettings.reasonHandle] as ReferenceType;
+			PdfArray referenceType2 = keywordsID[AspectSettings.reasonHandle] as PdfArray;
 			// Prefers the crop box and falls back to the media box when it is absent.
-			ReferenceType referenceType = keywordsID[AspectSettings.reasonMap] as ReferenceType;
+			PdfArray referenceType = keywordsID[AspectSettings.reasonMap] as PdfArray;
 			if (referenceType == null)
 				referenceType = referenceType2;
 			
@@ -84,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				c[AspectSettings.outputInitialized] = (referenceType3[QueueHelper.SearchFile(1429646)] as ViewEditor)[AspectSettings.outputInitialized];
 			}
 			
-			ConnectionList subDocument = keywordsID[AspectSettings.captionHeader] as ConnectionList;
+			PdfDictionary subDocument = keywordsID[AspectSettings.captionHeader] as PdfDictionary;
 			if (subDocument != null)
 			{
 				c[AspectSettings.captionHeader] = subDocument;
@@ -132,8 +132,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 // moves the box origin to zero; for a box from (10,20) to (610,820) that gives a
                 // translation of (-10,-20).
                 case 0:
-                    c[LineManager.ExtractControl(411899)]= new ImageLoader(Math.Abs(x2 - x1));
-                    c[LineManager.ExtractControl(411940)] = new ImageLoader(Math.Abs(y2 - y1));
+                    c[LineManager.ExtractControl(411899)]= new PdfNumber(Math.Abs(x2 - x1));
+                    c[LineManager.ExtractControl(411940)] = new PdfNumber(Math.Abs(y2 - y1));
                     numberArray2 = new double[QueueHelper.SearchFile(1429714)];
                     numberArray2[QueueHelper.SearchFile(1429718)] = QueueHelper.ToggleAssistant(1429722);
                     numberArray2[QueueHelper.SearchFile(1429730)] = QueueHelper.ToggleAssistant(1429734);
@@ -143,8 +143,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 // For quarter turns, width and height swap so the form's size matches the page as
                 // it is displayed.
                 case 1:
-                	c[LineManager.ExtractControl(411899)]= new ImageLoader(Math.Abs(y2 - y1));
-                    c[LineManager.ExtractControl(411940)] = new ImageLoader(Math.Abs(x2 - x1));
+                	c[LineManager.ExtractControl(411899)]= new PdfNumber(Math.Abs(y2 - y1));
+                    c[LineManager.ExtractControl(411940)] = new PdfNumber(Math.Abs(x2 - x1));
                     numberArray2 = new double[QueueHelper.SearchFile(1429750)];
                     numberArray2[QueueHelper.SearchFile(1429754)] = QueueHelper.ToggleAssistant(1429758);
                     numberArray2[QueueHelper.SearchFile(1429766)] = QueueHelper.ToggleAssistant(1429770);
@@ -152,8 +152,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     numberArray2[QueueHelper.SearchFile(1429782)] = x2;
                     break;
                 case 2:
-                	c[LineManager.ExtractControl(411899)]= new ImageLoader(Math.Abs(x2 - x1));
-                    c[LineManager.ExtractControl(411940)] = new ImageLoader(Math.Abs(y2 - y1));
+                	c[LineManager.ExtractControl(411899)]= new PdfNumber(Math.Abs(x2 - x1));
+                    c[LineManager.ExtractControl(411940)] = new PdfNumber(Math.Abs(y2 - y1));
                     numberArray2 = new double[QueueHelper.SearchFile(1429786)];
                     numberArray2[QueueHelper.SearchFile(1429790)] = QueueHelper.ToggleAssistant(1429794);
                     numberArray2[QueueHelper.SearchFile(1429802)] = QueueHelper.ToggleAssistant(1429806);
@@ -161,8 +161,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     numberArray2[QueueHelper.SearchFile(1429818)] = y2;
                     break;
                 case 3:
-                    c[LineManager.ExtractControl(411899)]= new ImageLoader(Math.Abs(y2 - y1));
-                    c[LineManager.ExtractControl(411940)] = new ImageLoader(Math.Abs(x2 - x1));
+                    c[LineManager.ExtractControl(411899)]= new PdfNumber(Math.Abs(y2 - y1));
+                    c[LineManager.ExtractControl(411940)] = new PdfNumber(Math.Abs(x2 - x1));
                     numberArray2 = new double[QueueHelper.SearchFile(1429822)];
                     numberArray2[QueueHelper.SearchFile(1429826)] = QueueHelper.ToggleAssistant(1429830);
                     numberArray2[QueueHelper.SearchFile(1429838)] = QueueHelper.ToggleAssistant(1429842);
@@ -172,8 +172,8 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             // Stored as a box anchored at the original corners, while the matrix carries the
             // rotation and offset.
-            c[AspectSettings.sessionHandle] = new ReferenceType(numberArray);
-            c[AspectSettings.lineList] = new ReferenceType(numberArray2);
+            c[AspectSettings.sessionHandle] = new PdfArray(numberArray);
+            c[AspectSettings.lineList] = new PdfArray(numberArray2);
 		}
 		public override double ToggleMenu
 		{

@@ -29,13 +29,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the FormOptions class.
         /// </summary>
-        internal FormOptions(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+        internal FormOptions(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
             : base((DriveStack)QueueHelper.SearchFile(48969), keywordsID, windowAvailable)
         {
             this.firstPropStore = new System.Collections.Generic.List<string>();
             // As in the other file-list settings, only string entries from the stored list are
             // copied.
-            ReferenceType checkSite = keywordsID.InsertActivity(LineManager.ExtractControl(341062), null);
+            PdfArray checkSite = keywordsID.InsertActivity(LineManager.ExtractControl(341062), null);
             if (checkSite != null)
             {
                 for (int Xml = QueueHelper.SearchFile(48973); Xml < checkSite.JoinTextFile; Xml += QueueHelper.SearchFile(48977))
@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 string controlTable = "";
-                ConnectionList deleteForm = this.ToggleBitmap[AspectSettings.previousVersion] as ConnectionList;
+                PdfDictionary deleteForm = this.ToggleBitmap[AspectSettings.previousVersion] as PdfDictionary;
                 if (deleteForm != null)
                 {
                     controlTable = deleteForm.BuildEmulator(LineManager.ExtractControl(2346), "");
@@ -74,10 +74,10 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                ConnectionList driveStack = this.ToggleBitmap[AspectSettings.previousVersion] as ConnectionList;
+                PdfDictionary driveStack = this.ToggleBitmap[AspectSettings.previousVersion] as PdfDictionary;
                 if (driveStack == null)
                 {
-                    driveStack = new ConnectionList();
+                    driveStack = new PdfDictionary();
                     // A new sub-store is tagged under lastLog before it is attached.
                     driveStack[AspectSettings.lastLog] = AspectSettings.childManager;
                     this.ToggleBitmap[AspectSettings.previousVersion] = driveStack;
@@ -156,7 +156,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 // The whole field is written back as a double, which replaces the stored bit
                 // field.
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -180,7 +180,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 else
                 {
                     this.firstPropStore = value;
-                    ReferenceType reasonMaster = this.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType;
+                    PdfArray reasonMaster = this.ToggleBitmap[AspectSettings.categoryCache] as PdfArray;
                     if (reasonMaster != null)
                     {
                         reasonMaster.SearchNode();
@@ -216,7 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n | QueueHelper.SearchFile(48761);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -240,7 +240,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48785);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -262,7 +262,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48809);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -284,7 +284,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48833);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -306,7 +306,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48857);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -328,7 +328,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48881);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -350,7 +350,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48905);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -372,7 +372,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48929);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -394,7 +394,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48953);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 

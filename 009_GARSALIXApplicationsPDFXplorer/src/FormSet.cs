@@ -10,13 +10,13 @@ namespace GARSALIX.Applications.PDFXplorer
     /// operands, optionally feeds a graphics-state recorder first, and then forwards the operator
     /// to the ControlQueue view builder.
     /// </summary>
-    internal class FormSet : ToolboxEditor
+    internal class FormSet : ContentStreamParser
     {
         /// <summary>
         /// Graphics-state recorder; stays null unless the view builder's HideNode flag was set at
         /// construction, so every use below must check for null.
         /// </summary>
-        private ControlResolver keywordsID;
+        private ContentExtractor keywordsID;
         private ControlQueue optionsToken;
         private StubHelper colorCount;
 
@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // the handler forwards operators without any recorded state.
             if (windowAvailable.HideNode)
             {
-                this.keywordsID = new ControlResolver(keywordsID, QueueHelper.SearchFile(2641981), firstCategory);
+                this.keywordsID = new ContentExtractor(keywordsID, QueueHelper.SearchFile(2641981), firstCategory);
 
                 // The directory settings are filled in before being attached, so the recorder
                 // never holds a half-configured DirectorySite.
@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// IndexOutOfRangeException.
         /// </summary>
         public override void LoadReference(PDFContentStreamOperatorType keywordsID,
-            double[] windowAvailable, List<ComponentLoader> firstCategory)
+            double[] windowAvailable, List<PdfObject> firstCategory)
         {
             // The recorder sees the operator before the view builder does, so the state it
             // produces is ready for the cases below that read it back.
@@ -336,14 +336,14 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 case PDFContentStreamOperatorType.SetLineDashPattern:
                     {
-                        ReferenceType tempDataTableVirt = null;
+                        PdfArray tempDataTableVirt = null;
                         // Object operands are optional here: if the list is too short, null is
                         // passed on rather than an exception being thrown.
                         if (firstCategory.Count > QueueHelper.SearchFile(2641529))
                         {
-                            tempDataTableVirt = firstCategory[QueueHelper.SearchFile(2641533)] as ReferenceType;
+                            tempDataTableVirt = firstCategory[QueueHelper.SearchFile(2641533)] as PdfArray;
                         }
-                        // A null operand, or one that is not a ReferenceType, gives a null array
+                        // A null operand, or one that is not a PdfArray, gives a null array
                         // to LoadConnection.
                         double[] tempBmpVirt = null != tempDataTableVirt ? tempDataTableVirt.IncreaseDomain() : null;
 
@@ -411,7 +411,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
 
                         GroupEditor tempItemRef = null;
-                        ConnectionList tempItemMap = null;
+                        PdfDictionary tempItemMap = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641677))
                         {
                             tempItemRef = firstCategory[QueueHelper.SearchFile(2641681)] as GroupEditor;
@@ -439,7 +439,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             tempPktChild = CopyOperands(windowAvailable, windowAvailable[QueueHelper.SearchFile(2641697)], QueueHelper.SearchFile(2641701), QueueHelper.SearchFile(2641705));
                         }
                         GroupEditor tempItemRef = null;
-                        ConnectionList tempItemMap = null;
+                        PdfDictionary tempItemMap = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641709))
                         {
                             tempItemRef = firstCategory[QueueHelper.SearchFile(2641713)] as GroupEditor;
@@ -457,7 +457,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case PDFContentStreamOperatorType.op_x:
                     {
                         GroupEditor tempLastItemRef = null;
-                        ComponentLoader tempItemModel = null;
+                        PdfObject tempItemModel = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641717))
                         {
                             tempLastItemRef = firstCategory[QueueHelper.SearchFile(2641721)] as GroupEditor;
@@ -477,7 +477,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case PDFContentStreamOperatorType.op_y1:
                     {
                         GroupEditor tempLastItemRef = null;
-                        ComponentLoader tempItemModel = null;
+                        PdfObject tempItemModel = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641725))
                         {
                             tempLastItemRef = firstCategory[QueueHelper.SearchFile(2641729)] as GroupEditor;
@@ -508,7 +508,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case PDFContentStreamOperatorType.SetShading:
                     {
                         GroupEditor tempItemRef = null;
-                        ConnectionList tempItemCollect = null;
+                        PdfDictionary tempItemCollect = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641741))
                         {
                             tempItemRef = firstCategory[QueueHelper.SearchFile(2641745)] as GroupEditor;
@@ -578,7 +578,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case PDFContentStreamOperatorType.SetTextFontAndSize:
                     {
                         GroupEditor tempItemRef = null;
-                        ConnectionList tempItemMap = null;
+                        PdfDictionary tempItemMap = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641821))
                         {
                             tempItemRef = firstCategory[QueueHelper.SearchFile(2641825)] as GroupEditor;
@@ -616,10 +616,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 case PDFContentStreamOperatorType.ShowText2:
                     {
-                        ReferenceType tempDataLibScheme = null;
+                        PdfArray tempDataLibScheme = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641865))
                         {
-                            tempDataLibScheme = firstCategory[QueueHelper.SearchFile(2641869)] as ReferenceType;
+                            tempDataLibScheme = firstCategory[QueueHelper.SearchFile(2641869)] as PdfArray;
                         }
 
                         if (null != this.keywordsID)
@@ -677,7 +677,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // Unlike the guarded read just above, this index is read without a Count
                         // check, so a short object-operand list throws
                         // ArgumentOutOfRangeException.
-                        this.optionsToken.AttachToolbox(tempItemRef, firstCategory[QueueHelper.SearchFile(2641917)] as ConnectionList);
+                        this.optionsToken.AttachToolbox(tempItemRef, firstCategory[QueueHelper.SearchFile(2641917)] as PdfDictionary);
                         break;
                     }
                 case PDFContentStreamOperatorType.op_Y_x:
@@ -700,7 +700,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
 
                         // This second index is also read without a Count check.
-                        this.optionsToken.TestNetwork(tempItemRef, firstCategory[QueueHelper.SearchFile(2641937)] as ConnectionList );
+                        this.optionsToken.TestNetwork(tempItemRef, firstCategory[QueueHelper.SearchFile(2641937)] as PdfDictionary );
                         break;
                     }
 
@@ -728,10 +728,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         else
                         {
-                            ConnectionList tempItemRef = fontCount.DeleteDomain(parentNames, QueueHelper.SearchFile(2641953), QueueHelper.SearchFile(2641957));
+                            PdfDictionary tempItemRef = fontCount.DeleteDomain(parentNames, QueueHelper.SearchFile(2641953), QueueHelper.SearchFile(2641957));
                             GroupEditor tempItemRef2 = tempItemRef[AspectSettings.propStoreDisposed] as GroupEditor;
                             DriveLayout tempDriveLayout = CopyMenu(timerMap as FileManager, tempItemRef, QueueHelper.SearchFile(2641961) != 0, null);
-                            ComponentLoader tempItemModel = tempItemRef[AspectSettings.childPath];
+                            PdfObject tempItemModel = tempItemRef[AspectSettings.childPath];
 
                             // The buffer is sized to the stream's length, so WriteTo fills it
                             // exactly; a fixed-size MemoryStream throws if the source grows past

@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		internal bool OpenNetwork (Stream stream)
 		{
-			MemoryList reader = new MemoryList (stream);
+			LittleEndianNumberReader reader = new LittleEndianNumberReader (stream);
 			left = reader.RebuildToolbar ();
 			top = reader.RebuildToolbar ();
 			width = reader.RebuildToolbar ();
@@ -85,39 +85,39 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			ViewEditor image = new ViewEditor ();
 			
-			image[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-			image[AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.propStoreMap;
-			image[AspectSettings.rootFont] = (ComponentLoader)new ImageLoader ((double)ToggleBitmap);
-			image[AspectSettings.valuesHeader] = (ComponentLoader)new ImageLoader ((double)IncreaseXmlFile);
-			image[AspectSettings.addressDisposed] = (ComponentLoader)new ImageLoader (QueueHelper.ToggleAssistant (1117416));
+			image[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
+			image[AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
+			image[AspectSettings.rootFont] = (PdfObject)new PdfNumber ((double)ToggleBitmap);
+			image[AspectSettings.valuesHeader] = (PdfObject)new PdfNumber ((double)IncreaseXmlFile);
+			image[AspectSettings.addressDisposed] = (PdfObject)new PdfNumber (QueueHelper.ToggleAssistant (1117416));
 
 			image.UnregisterActivator = TemplateResolver.ToggleBitmap (DecodeImage ());
 			
 			if ((transparentIndex == QueueHelper.SearchFile (1117424) ? 1 : 0) == QueueHelper.SearchFile (1117428)) {
-				ReferenceType mask = new ReferenceType ();
-				mask.CheckDeployment (new ImageLoader ((double)transparentIndex));
-				mask.CheckDeployment (new ImageLoader ((double)transparentIndex));
+				PdfArray mask = new PdfArray ();
+				mask.CheckDeployment (new PdfNumber ((double)transparentIndex));
+				mask.CheckDeployment (new PdfNumber ((double)transparentIndex));
 				
-				image[AspectSettings.activeValues] = (ComponentLoader)mask;
+				image[AspectSettings.activeValues] = (PdfObject)mask;
 			}
 
 			ViewEditor paletteData = new ViewEditor ();
-			paletteData[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+			paletteData[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 			paletteData.UnregisterActivator = TemplateResolver.ToggleBitmap (new MemoryStream (palette));
 
-			ReferenceType colorSpace = new ReferenceType ();
+			PdfArray colorSpace = new PdfArray ();
 			colorSpace.CheckDeployment (AspectSettings.wrapperCount);
 			colorSpace.CheckDeployment (AspectSettings.idToken);
-			colorSpace.CheckDeployment (new ImageLoader ((double)(palette.Length / QueueHelper.SearchFile (1117432) - QueueHelper.SearchFile (1117436))));
+			colorSpace.CheckDeployment (new PdfNumber ((double)(palette.Length / QueueHelper.SearchFile (1117432) - QueueHelper.SearchFile (1117436))));
 			colorSpace.CheckDeployment (paletteData);
-			image[AspectSettings.childPath] = (ComponentLoader)colorSpace;
+			image[AspectSettings.childPath] = (PdfObject)colorSpace;
 			
 			return image;
 		}
 
-		private BitmapResolver DecodeImage ()
+		private StreamBuffer DecodeImage ()
 		{
-			DialogAttribute output = new DialogAttribute (width * height);
+			FixedCapacityStream output = new FixedCapacityStream (width * height);
 			
 			int pixelCount = width * height;
 			int codeSize = minCodeSize + QueueHelper.SearchFile (1117440);

@@ -59,8 +59,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			int index = QueueHelper.SearchFile(1436374);
 			if (this.firstCategory.ListActivity)
 			{
-				ConnectionList mime = new ConnectionList();
-				mime[AspectSettings.logID] = (ComponentLoader)new SolutionService(uriSet);
+				PdfDictionary mime = new PdfDictionary();
+				mime[AspectSettings.logID] = (PdfObject)new SolutionService(uriSet);
 				ClientHelper.SplitActivator(keywordsID, LineManager.ExtractControl(416888), mime);
 			}
 

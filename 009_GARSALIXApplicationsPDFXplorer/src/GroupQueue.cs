@@ -26,9 +26,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal GroupQueue()
 		{
 			BuildAssistant[AspectSettings.logDisposed] = AspectSettings.wrapper;
-			ConnectionList instance = new ConnectionList();
+			PdfDictionary instance = new PdfDictionary();
 			instance[AspectSettings.managerHeader] = AspectSettings.managerHeader;
-			instance[AspectSettings.firstSyncObject] = new ImageLoader(QueueHelper.ToggleAssistant(19925));
+			instance[AspectSettings.firstSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(19925));
 			BuildAssistant[AspectSettings.idCollection] = instance;
 			category = (VectorToken)QueueHelper.SearchFile(19933);
 		}
@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// LoadReference so activeWrapper is filled from the appearance string before anything
 		/// reads SearchMemory.
 		/// </summary>
-		internal GroupQueue(ConnectionList keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
+		internal GroupQueue(PdfDictionary keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
 		{
 			category = (VectorToken)QueueHelper.SearchFile(19937);
 			DeleteCondition();
@@ -100,10 +100,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				MethodSerializer o = null;
-				ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+				PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 				if (instance != null)
 				{
-					ReferenceType imageList = instance.InsertActivity(LineManager.ExtractControl(29204), null);
+					PdfArray imageList = instance.InsertActivity(LineManager.ExtractControl(29204), null);
 					if (imageList != null)
 					{
 						double[] integers = imageList.IncreaseDomain();
@@ -146,19 +146,19 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						throw new ArgumentOutOfRangeException(LineManager.ExtractControl(29211), LineManager.ExtractControl(29234));
 					}
-					ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+					PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 					if (instance == null)
 					{
-						instance = new ConnectionList();
+						instance = new PdfDictionary();
 						BuildAssistant[AspectSettings.outputEnabled] = instance;
 					}
 					double[] scannedComputers = value.UncheckTextFile;
-					ReferenceType imageList = new ReferenceType(scannedComputers);
+					PdfArray imageList = new PdfArray(scannedComputers);
 					instance[AspectSettings.timerCollection] = imageList;
 				}
 				else
 				{
-					ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+					PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 					if (instance != null)
 					{
 						instance[AspectSettings.timerCollection] = null;
@@ -182,7 +182,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double o = QueueHelper.ToggleAssistant(18977);
-				ConnectionList instance = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+				PdfDictionary instance = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
 				if (instance != null)
 				{
 					o = instance.EnableSelection(LineManager.ExtractControl(14995), QueueHelper.ToggleAssistant(18985));
@@ -199,16 +199,16 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				if ((value == AttachDirectory ? 1 : 0) == QueueHelper.SearchFile(19001))
 				{
-					ConnectionList instance = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+					PdfDictionary instance = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
 					if (instance == null)
 					{
-						instance = new ConnectionList();
+						instance = new PdfDictionary();
 						BuildAssistant[AspectSettings.idCollection] = instance;
 						// A newly created border dictionary gets its type marker before the width,
 						// matching the layout the constructor makes.
 						instance[AspectSettings.managerHeader] = AspectSettings.managerHeader;
 					}
-					instance[AspectSettings.firstSyncObject] = new ImageLoader(value);
+					instance[AspectSettings.firstSyncObject] = new PdfNumber(value);
 					FormatRegistry(QueueHelper.SearchFile(19005) != 0);
 				}
 			}
@@ -223,10 +223,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				MethodSerializer o = null;
-				ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+				PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 				if (instance != null)
 				{
-					ReferenceType imageList1 = instance.InsertActivity(LineManager.ExtractControl(29334), null);
+					PdfArray imageList1 = instance.InsertActivity(LineManager.ExtractControl(29334), null);
 					if (imageList1 != null)
 					{
 						double[] integers2 = imageList1.IncreaseDomain();
@@ -264,19 +264,19 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						throw new ArgumentOutOfRangeException(LineManager.ExtractControl(29341), LineManager.ExtractControl(29372));
 					}
-					ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+					PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 					if (instance == null)
 					{
-						instance = new ConnectionList();
+						instance = new PdfDictionary();
 						BuildAssistant[AspectSettings.outputEnabled] = instance;
 					}
 					double[] scannedComputers = value.UncheckTextFile;
-					ReferenceType imageList = new ReferenceType(scannedComputers);
+					PdfArray imageList = new PdfArray(scannedComputers);
 					instance[AspectSettings.nameMap] = imageList;
 				}
 				else
 				{
-					ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+					PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 					if (instance != null)
 					{
 						instance[AspectSettings.nameMap] = null;
@@ -413,7 +413,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				int o = QueueHelper.SearchFile(19400);
-				ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+				PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 				if (instance != null)
 				{
 					o = instance.ToggleMemory(LineManager.ExtractControl(14985), QueueHelper.SearchFile(19404));
@@ -437,13 +437,13 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				if ((value == ClearFile ? 1 : 0) == QueueHelper.SearchFile(19428))
 				{
-					ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+					PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 					if (instance == null)
 					{
-						instance = new ConnectionList();
+						instance = new PdfDictionary();
 						BuildAssistant[AspectSettings.outputEnabled] = instance;
 					}
-					instance[AspectSettings.querySet] = new ImageLoader((double)value);
+					instance[AspectSettings.querySet] = new PdfNumber((double)value);
 					FormatRegistry(QueueHelper.SearchFile(19432) != 0);
 				}
 			}
@@ -529,7 +529,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				BuildAssistant[AspectSettings.previousVersion] = new ImageLoader((double)(int)value);
+				BuildAssistant[AspectSettings.previousVersion] = new PdfNumber((double)(int)value);
 			}
 		}
 
@@ -677,7 +677,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// No font operator, or a name that does not resolve, leaves activeWrapper unchanged.
 			if (str != "")
 			{
-				ConnectionList layout = ConditionLayout.ToggleDialog(BuildAssistant, str);
+				PdfDictionary layout = ConditionLayout.ToggleDialog(BuildAssistant, str);
 				if (layout != null)
 				{
 					activeWrapper = OptionsTree.PublishImage(layout);
@@ -696,7 +696,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override void LoadReference()
 		{
 			base.LoadReference();
-			ConnectionList instance = BuildAssistant[AspectSettings.firstName] as ConnectionList;
+			PdfDictionary instance = BuildAssistant[AspectSettings.firstName] as PdfDictionary;
 			if (instance != null)
 			{
 				CopyCommand(instance, LineManager.ExtractControl(29190), ref linePosition);
@@ -771,13 +771,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			BuildAssistant[AspectSettings.containerList] = new SolutionService(text);
 			if (keywordsID != null)
 			{
-				ConnectionList instance1 = BuildAssistant[AspectSettings.versionPosition] as ConnectionList;
+				PdfDictionary instance1 = BuildAssistant[AspectSettings.versionPosition] as PdfDictionary;
 				if (instance1 == null)
 				{
-					instance1 = new ConnectionList();
+					instance1 = new PdfDictionary();
 					BuildAssistant[AspectSettings.versionPosition] = instance1;
 				}
-				ConnectionList instance2 = new ConnectionList();
+				PdfDictionary instance2 = new PdfDictionary();
 				instance2[keywordsID.IncreaseDomain] = keywordsID.TestNetwork;
 				instance1[AspectSettings.addressInstance] = instance2;
 			}

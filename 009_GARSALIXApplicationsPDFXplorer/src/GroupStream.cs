@@ -8,26 +8,26 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class GroupStream : Collection<PageResolver>
 	{
-		private ReferenceType keywordsID;
+		private PdfArray keywordsID;
 
-		internal ReferenceType ExtractControl => keywordsID;
+		internal PdfArray ExtractControl => keywordsID;
 
 		public GroupStream()
 		{
-			keywordsID = new ReferenceType();
+			keywordsID = new PdfArray();
 		}
 
 		/// <summary>
 		/// The shared map makes a dictionary that is referenced more than once resolve to one
 		/// action object, and it keeps cycles from recursing without end.
 		/// </summary>
-		internal GroupStream(ReferenceType keywordsID, Dictionary<ConnectionList, PageResolver> windowAvailable)
+		internal GroupStream(PdfArray keywordsID, Dictionary<PdfDictionary, PageResolver> windowAvailable)
 		{
 			PageResolver pageResolver = null;
 			this.keywordsID = keywordsID;
 			for (var i = QueueHelper.SearchFile(48405); i < keywordsID.JoinTextFile; i += QueueHelper.SearchFile(48409))
 			{
-				if (keywordsID[i] is ConnectionList connectionList)
+				if (keywordsID[i] is PdfDictionary connectionList)
 				{
 					if (windowAvailable.ContainsKey(connectionList))
 					{

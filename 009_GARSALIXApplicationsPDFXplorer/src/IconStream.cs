@@ -7,23 +7,23 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class IconStream
 	{
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
 		public IconStream()
 		{
 			// A new object starts with "id" and "version" set, so both required entries exist from
 			// the start.
-			keywordsID = new ConnectionList();
+			keywordsID = new PdfDictionary();
 			keywordsID[AspectSettings.containerDisposed] = new SolutionService("id");
 			keywordsID[AspectSettings.propStoreCollection] = new SolutionService("version");
 		}
 
-		internal IconStream(ConnectionList keywordsID)
+		internal IconStream(PdfDictionary keywordsID)
 		{
 			this.keywordsID = keywordsID;
 		}
 
-		internal ConnectionList ExtractControl
+		internal PdfDictionary ExtractControl
 		{
 			get { return keywordsID; }
 		}
@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		public ComponentLoader RebuildToolbar
+		public PdfObject RebuildToolbar
 		{
 			get { return keywordsID[AspectSettings.propStoreCollection]; }
 			set
@@ -72,7 +72,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public bool ToggleAssistant
 		{
 			get { return (bool)keywordsID.SelectFile(AspectSettings.wrapperID, false); }
-			set { keywordsID[AspectSettings.wrapperID] = new ClientResolver(value); }
+			set { keywordsID[AspectSettings.wrapperID] = new PdfBoolean(value); }
 		}
 	}
 }

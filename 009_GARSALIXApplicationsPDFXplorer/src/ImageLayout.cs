@@ -54,16 +54,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
         /// <summary>
         /// Returns an empty ComponentList when either dictionary level is missing or is not a
-        /// ConnectionList; it never returns null.
+        /// PdfDictionary; it never returns null.
         /// </summary>
         public ComponentList BuildFile()
         {
             List<BitmapInvoker> bookmarkList = new List<BitmapInvoker>();
 
-            ConnectionList docList = windowAvailable.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+            PdfDictionary docList = windowAvailable.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
             if (docList != null)
             {
-                ConnectionList dictDoc = docList[AspectSettings.childPath] as ConnectionList;
+                PdfDictionary dictDoc = docList[AspectSettings.childPath] as PdfDictionary;
                 if (dictDoc != null)
                 {
                     string[] allKeys = dictDoc.HideNode;
@@ -101,10 +101,10 @@ namespace GARSALIX.Applications.PDFXplorer
             this.keywordsID = firstCategory.firstCategory;
             BuilderLayout result = new BuilderLayout(new List<ComponentConverter>());
 
-            ReferenceType pagesOfSelectedDocsDict = this.windowAvailable.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            PdfArray pagesOfSelectedDocsDict = this.windowAvailable.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (pagesOfSelectedDocsDict != null)
             {
-                ControlResolver docQuery = new ControlResolver(
+                ContentExtractor docQuery = new ContentExtractor(
                     this.windowAvailable, QueueHelper.SearchFile(2633064),
                     this.keywordsID);
                 // All five settings must be assigned before AttachDirectory hands them to
@@ -257,7 +257,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             NodeAttribute result = new NodeAttribute(new List<DriveLayout>());
 
-            ReferenceType pagesOfSelectedDocsDict = windowAvailable.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            PdfArray pagesOfSelectedDocsDict = windowAvailable.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (pagesOfSelectedDocsDict != null)
             {
                 QueueInfo docOutline = new QueueInfo(
@@ -307,7 +307,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             CommandEditor firstPage = null;
 
-            ReferenceType pagesOfSelectedDocsDict = windowAvailable.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            PdfArray pagesOfSelectedDocsDict = windowAvailable.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (pagesOfSelectedDocsDict != null)
             {
                 AssemblyToken firstPageQuery = new AssemblyToken(
@@ -334,13 +334,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     firstPageQuery.Enable.Position = (long)QueueHelper.SearchFile(2633320);
                     ViewEditor stm = new ViewEditor();
                     stm.UnregisterActivator = TemplateResolver.ToggleBitmap(firstPageQuery.Enable);
-                    stm[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+                    stm[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
                     // The new document reuses three of the source document's entries, so both
                     // documents refer to the same entry objects.
-                    ConnectionList allDocument = new ConnectionList();
-                    allDocument[AspectSettings.timerToken] = (ComponentLoader)stm;
+                    PdfDictionary allDocument = new PdfDictionary();
+                    allDocument[AspectSettings.timerToken] = (PdfObject)stm;
                     allDocument[AspectSettings.captionHeader] =
-                        (ComponentLoader)firstPageQuery.GenerateDatabase;
+                        (PdfObject)firstPageQuery.GenerateDatabase;
                     allDocument[AspectSettings.reasonHandle] =
                         windowAvailable.GenerateView[AspectSettings.reasonHandle];
                     allDocument[AspectSettings.reasonMap] =
@@ -407,7 +407,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             XmlFileContext result = new XmlFileContext(new List<DiskDesigner>());
 
-            ReferenceType pagesOfSelectedDocsDict = this.windowAvailable.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            PdfArray pagesOfSelectedDocsDict = this.windowAvailable.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (pagesOfSelectedDocsDict != null)
             {
                 if (windowAvailable.RebuildToolbar.IncreaseXmlFile != null
@@ -432,7 +432,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // append doc stream to pagesAggregated stream.
                     if (pages != null)
                     {
-                        BitmapResolver bts = pages.Enable;
+                        StreamBuffer bts = pages.Enable;
                         // Unlike the other aggregation loops, this one also skips a ViewEditor
                         // whose stream is null.
                         if (bts != null)
@@ -513,7 +513,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             List<string> pages = new List<string>();
 
-            ReferenceType pagesOfSelectedDocsDict = windowAvailable.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            PdfArray pagesOfSelectedDocsDict = windowAvailable.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (pagesOfSelectedDocsDict != null)
             {
                 GroupProvider textQueryDomain = new GroupProvider(this.keywordsID);
@@ -708,7 +708,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The search is not run with the regex option. The first argument's pattern and the
             // options cast here decide what counts as a word.
-            TemplateCollection paragraphs = ResolvePane(LineManager.ExtractControl(624812), (DiskTable)QueueHelper.SearchFile(2633560), keywordsID);
+            TextSearchHits paragraphs = ResolvePane(LineManager.ExtractControl(624812), (DiskTable)QueueHelper.SearchFile(2633560), keywordsID);
 
             keywordsID.ToggleDialog.ToggleAssistant = DeskewRect1;
 
@@ -769,12 +769,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Overloads fill in default search options and a fresh ReferenceScope.
         /// </summary>
-        public TemplateCollection ResolvePane(string keywordsID)
+        public TextSearchHits ResolvePane(string keywordsID)
         {
             return ResolvePane(keywordsID, (DiskTable)QueueHelper.SearchFile(2633628));
         }
 
-        public TemplateCollection ResolvePane(string keywordsID, DiskTable windowAvailable)
+        public TextSearchHits ResolvePane(string keywordsID, DiskTable windowAvailable)
         {
             return ResolvePane(keywordsID, windowAvailable, new ReferenceScope());
         }
@@ -783,7 +783,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// keywordsID is the search text and must not be null or empty. firstCategory must not be
         /// null. Each match is returned with the page parts that hold its words.
         /// </summary>
-        public TemplateCollection ResolvePane(string keywordsID, DiskTable windowAvailable, ReferenceScope firstCategory)
+        public TextSearchHits ResolvePane(string keywordsID, DiskTable windowAvailable, ReferenceScope firstCategory)
         {
             if (firstCategory == null)
             {
@@ -798,7 +798,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             this.keywordsID = firstCategory.firstCategory;
 
-            List<PageSite> paragraphs = new List<PageSite>();
+            List<TextSearchHit> paragraphs = new List<TextSearchHit>();
 
             //Create full text.
             StringBuilder fullText = new StringBuilder();
@@ -960,11 +960,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     pagesContainingStg.Add(xfc[i]);
                 }
 
-                PageSite curSearchedWord = new PageSite(keywordsID);
+                TextSearchHit curSearchedWord = new TextSearchHit(keywordsID);
                 curSearchedWord.RebuildToolbar = new XmlFileContext(pagesContainingStg);
                 paragraphs.Add(curSearchedWord);
             }
-            return new TemplateCollection(paragraphs);
+            return new TextSearchHits(paragraphs);
         }
 
         /// <summary>

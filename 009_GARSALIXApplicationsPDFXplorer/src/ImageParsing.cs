@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace GARSALIX.Applications.PDFXplorer
 {
     #region Bezier
-    internal class ImageAttribute : ActivityFactory
+    internal class ImageAttribute : VertexSource
     {
         /// <summary>
         /// Shared pool that supplies the nodes stored in firstPropStore. Entries therefore alias
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         #endregion
 
-        #region ActivityFactory Members
+        #region VertexSource Members
 
         /// <summary>
         /// Sequential reader over the stored points. It returns the point's flags and fills x and
@@ -132,7 +132,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Flattens a curve into points and appends them to the point list.
         /// </summary>
-        private void DisableOutline(ProjectDesigner curve, int reserved = 0, bool joinStart = true)
+        private void DisableOutline(CurveFlattener curve, int reserved = 0, bool joinStart = true)
         {
             double x = QueueHelper.ToggleAssistant(89533);
             double y = QueueHelper.ToggleAssistant(89541);
@@ -140,12 +140,12 @@ namespace GARSALIX.Applications.PDFXplorer
             int pointFlags = QueueHelper.SearchFile(89549);
 
             curve.DeployEditor();
-            while ((MenuItemProvider.ExitProject(flags = curve.ToggleBitmap(ref x, ref y, ref pointFlags)) ? 1 : 0) == QueueHelper.SearchFile(89565))
+            while ((PathCommands.ExitProject(flags = curve.ToggleBitmap(ref x, ref y, ref pointFlags)) ? 1 : 0) == QueueHelper.SearchFile(89565))
             {
                 // When joinStart applies and points already exist, the point's own flag is
                 // replaced by a fixed value merged with pointFlags. This keeps the curve's first
                 // point from starting a new subpath.
-                if ((byte)(!(MenuItemProvider.CheckBookmark(flags) & joinStart) ? QueueHelper.SearchFile(89557) : (this.firstPropStore.Count > QueueHelper.SearchFile(89553) ? 1 : 0)) != 0)
+                if ((byte)(!(PathCommands.CheckBookmark(flags) & joinStart) ? QueueHelper.SearchFile(89557) : (this.firstPropStore.Count > QueueHelper.SearchFile(89553) ? 1 : 0)) != 0)
                 {
                     flags = QueueHelper.SearchFile(89561) | pointFlags;
                 }
@@ -162,7 +162,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (this.firstPropStore.Count > QueueHelper.SearchFile(89569))
             {
-                if (MenuItemProvider.ListActivity(ListActivity(this.firstPropStore.Count - QueueHelper.SearchFile(89573))))
+                if (PathCommands.ListActivity(ListActivity(this.firstPropStore.Count - QueueHelper.SearchFile(89573))))
                 {
                     this.OpenOutline(QueueHelper.ToggleAssistant(89577), QueueHelper.ToggleAssistant(89585), QueueHelper.SearchFile(89593));
                 }
@@ -179,7 +179,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Each operator consumes its own fixed number of coordinates; unknown codes consume none,
         /// which would misalign the reads that follow.
         /// </summary>
-        internal void PublishReference(ToolbarStream path, StoreScope transform, bool closePath, PluginQueue curvePool)
+        internal void PublishReference(ToolbarStream path, AffineTransform transform, bool closePath, PluginQueue curvePool)
         {
             double currentX = QueueHelper.ToggleAssistant(89597);
             double currentY = QueueHelper.ToggleAssistant(89605);
@@ -233,7 +233,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             transform.BatchBuildToolbar(ref endX, ref endY);
                             // The curve starts at the already transformed current point, so only
                             // the control points and end point need transforming here.
-                            ProjectDesigner curve = new ProjectDesigner(currentX, currentY, ctrl1X, ctrl1Y, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
+                            CurveFlattener curve = new CurveFlattener(currentX, currentY, ctrl1X, ctrl1Y, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
                             this.DisableOutline(curve, QueueHelper.SearchFile(89653), QueueHelper.SearchFile(89657) != 0);
 
                             // The end becomes the current point for the next segment.
@@ -257,7 +257,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             // Here the first control point is the current point itself, so only
                             // the second control point and the end are read. That is four
                             // coordinates in total.
-                            ProjectDesigner curve = new ProjectDesigner(currentX, currentY, currentX, currentY, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
+                            CurveFlattener curve = new CurveFlattener(currentX, currentY, currentX, currentY, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
                             this.DisableOutline(curve, QueueHelper.SearchFile(89677), QueueHelper.SearchFile(89681) != 0);
 
                             currentX = endX;
@@ -279,7 +279,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             transform.BatchBuildToolbar(ref endX, ref endY);
                             // Here the second control point equals the end point, so only the
                             // first control point and the end are read.
-                            ProjectDesigner curve = new ProjectDesigner(currentX, currentY, ctrl1X, ctrl1Y, endX, endY, endX, endY, tolerance, curvePool);
+                            CurveFlattener curve = new CurveFlattener(currentX, currentY, ctrl1X, ctrl1Y, endX, endY, endX, endY, tolerance, curvePool);
                             this.DisableOutline(curve, QueueHelper.SearchFile(89701), QueueHelper.SearchFile(89705) != 0);
 
                             currentX = endX;
@@ -353,7 +353,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             coordIndex += QueueHelper.SearchFile(89761);
                             endY = path.UncheckDevice[coordIndex];
                             coordIndex += QueueHelper.SearchFile(89765);
-                            ProjectDesigner curve = new ProjectDesigner(currentX, currentY, ctrl1X, ctrl1Y, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
+                            CurveFlattener curve = new CurveFlattener(currentX, currentY, ctrl1X, ctrl1Y, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
                             this.DisableOutline(curve, QueueHelper.SearchFile(89769), QueueHelper.SearchFile(89773) != 0);
 
                             currentX = endX;
@@ -371,7 +371,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             coordIndex += QueueHelper.SearchFile(89785);
                             endY = path.UncheckDevice[coordIndex];
                             coordIndex += QueueHelper.SearchFile(89789);
-                            ProjectDesigner curve = new ProjectDesigner(currentX, currentY, currentX, currentY, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
+                            CurveFlattener curve = new CurveFlattener(currentX, currentY, currentX, currentY, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
                             this.DisableOutline(curve, QueueHelper.SearchFile(89793), QueueHelper.SearchFile(89797) != 0);
 
                             currentX = endX;
@@ -389,7 +389,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             coordIndex += QueueHelper.SearchFile(89809);
                             endY = path.UncheckDevice[coordIndex];
                             coordIndex += QueueHelper.SearchFile(89813);
-                            ProjectDesigner curve = new ProjectDesigner(currentX, currentY, ctrl1X, ctrl1Y, endX, endY, endX, endY, tolerance, curvePool);
+                            CurveFlattener curve = new CurveFlattener(currentX, currentY, ctrl1X, ctrl1Y, endX, endY, endX, endY, tolerance, curvePool);
                             this.DisableOutline(curve, QueueHelper.SearchFile(89817), QueueHelper.SearchFile(89821) != 0);
 
                             currentX = endX;

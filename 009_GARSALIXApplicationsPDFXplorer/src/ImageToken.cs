@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     internal class ImageToken
     {
-        ConnectionList keywordsID;
+        PdfDictionary keywordsID;
 
         /// <summary>
         /// Builds an empty tree: a root whose single child owns an empty pair list plus a two-entry
@@ -18,15 +18,15 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             ReferenceManager atom = new ReferenceManager();
 
-            atom[AspectSettings.messageEnabled] = new ReferenceType();
+            atom[AspectSettings.messageEnabled] = new PdfArray();
 
-            ReferenceType keywordsHeader = new ReferenceType();
-            keywordsHeader.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(1872838)));
-            keywordsHeader.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(1872846)));
+            PdfArray keywordsHeader = new PdfArray();
+            keywordsHeader.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(1872838)));
+            keywordsHeader.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(1872846)));
 
             atom[AspectSettings.keywordsHeader] = keywordsHeader;
 
-            ReferenceType filterToken = new ReferenceType();
+            PdfArray filterToken = new PdfArray();
             filterToken.CheckDeployment(atom);
 
             keywordsID = new ReferenceManager();
@@ -36,12 +36,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Wraps a tree that already exists without checking its shape.
         /// </summary>
-        internal ImageToken(ConnectionList keywordsID)
+        internal ImageToken(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
         }
 
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get { return keywordsID; }
         }
@@ -50,30 +50,30 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Adds a key/value pair. A root that holds pairs directly is updated in place; otherwise
         /// the child path for the key is found first.
         /// </summary>
-        internal void SearchFile(int keywordsID, ComponentLoader windowAvailable)
+        internal void SearchFile(int keywordsID, PdfObject windowAvailable)
         {
             if (this.keywordsID[AspectSettings.messageEnabled] != null)
             {
-                ToggleAssistant(this.keywordsID[AspectSettings.messageEnabled] as ReferenceType, keywordsID, windowAvailable);
+                ToggleAssistant(this.keywordsID[AspectSettings.messageEnabled] as PdfArray, keywordsID, windowAvailable);
             }
             else
             {
-                ReferenceType rowCount = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+                PdfArray rowCount = this.keywordsID[AspectSettings.filterToken] as PdfArray;
                 // The path runs from the root down to the leaf that should hold the key. The range
                 // bounds along it are widened before the pair is added.
-                List<ConnectionList> stack = DeployEditor(rowCount, keywordsID);
+                List<PdfDictionary> stack = DeployEditor(rowCount, keywordsID);
                 LoadOutline(stack, keywordsID);
 
                 // The last node on the path is the leaf. A leaf without a pair list gets an empty
                 // one.
-                ConnectionList current = stack[stack.Count - QueueHelper.SearchFile(1872690)];
+                PdfDictionary current = stack[stack.Count - QueueHelper.SearchFile(1872690)];
 
-                ReferenceType data = current[AspectSettings.messageEnabled]
-                    as ReferenceType;
+                PdfArray data = current[AspectSettings.messageEnabled]
+                    as PdfArray;
 
                 if (data == null)
                 {
-                    data = new ReferenceType();
+                    data = new PdfArray();
                     current[AspectSettings.messageEnabled] = data;
                 }
 
@@ -88,21 +88,21 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (this.keywordsID[AspectSettings.messageEnabled] != null)
             {
-                BuildFile(this.keywordsID[AspectSettings.messageEnabled] as ReferenceType, keywordsID);
+                BuildFile(this.keywordsID[AspectSettings.messageEnabled] as PdfArray, keywordsID);
             }
             else
             {
-                ReferenceType nextPane = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+                PdfArray nextPane = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 
-                List<ConnectionList> range = ToggleBitmap(nextPane, keywordsID);
+                List<PdfDictionary> range = ToggleBitmap(nextPane, keywordsID);
                 // The path ends in null when no child range holds the key; nothing is removed
                 // then.
-                ConnectionList target = range[range.Count - QueueHelper.SearchFile(1872694)];
+                PdfDictionary target = range[range.Count - QueueHelper.SearchFile(1872694)];
 
                 if (target != null)
                 {
-                    ReferenceType pane = target[AspectSettings.messageEnabled]
-                        as ReferenceType;
+                    PdfArray pane = target[AspectSettings.messageEnabled]
+                        as PdfArray;
 
                     BuildFile(pane, keywordsID);
                 }
@@ -113,26 +113,26 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Returns the value stored for a key, or null when the key is absent or no child range
         /// holds it.
         /// </summary>
-        internal ComponentLoader ToggleDialog(int keywordsID)
+        internal PdfObject ToggleDialog(int keywordsID)
         {
-            ComponentLoader eventData = null;
+            PdfObject eventData = null;
 
             if (this.keywordsID[AspectSettings.messageEnabled] != null)
             {
                 eventData = DeleteDomain(this.keywordsID[AspectSettings.messageEnabled]
-                    as ReferenceType, keywordsID);
+                    as PdfArray, keywordsID);
             }
             else
             {
-                ReferenceType windowAvailable = this.keywordsID[AspectSettings.filterToken]
-                    as ReferenceType;
+                PdfArray windowAvailable = this.keywordsID[AspectSettings.filterToken]
+                    as PdfArray;
 
-                List<ConnectionList> firstCategory = ToggleBitmap(windowAvailable, keywordsID);
-                ConnectionList end = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872698)];
+                List<PdfDictionary> firstCategory = ToggleBitmap(windowAvailable, keywordsID);
+                PdfDictionary end = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872698)];
 
                 if (end != null)
                 {
-                    ReferenceType name = end[AspectSettings.messageEnabled] as ReferenceType;
+                    PdfArray name = end[AspectSettings.messageEnabled] as PdfArray;
 
                     eventData = DeleteDomain(name, keywordsID);
                 }
@@ -146,23 +146,23 @@ namespace GARSALIX.Applications.PDFXplorer
         /// so the list stays sorted by key. A key that is already present is inserted again, not
         /// replaced.
         /// </summary>
-        private void ToggleAssistant(ReferenceType keywordsID, int windowAvailable,
-            ComponentLoader firstCategory)
+        private void ToggleAssistant(PdfArray keywordsID, int windowAvailable,
+            PdfObject firstCategory)
         {
             int index = QueueHelper.SearchFile(1872702);
             index = QueueHelper.SearchFile(1872706);
 
             while (index < keywordsID.JoinTextFile)
             {
-                ImageLoader data = keywordsID[index]
-                    as ImageLoader;
+                PdfNumber data = keywordsID[index]
+                    as PdfNumber;
 
                 if (data.EditPage > windowAvailable) { break; }
 
                 index += QueueHelper.SearchFile(1872710);
             }
 
-            keywordsID.TestCondition(index, new ImageLoader(windowAvailable));
+            keywordsID.TestCondition(index, new PdfNumber(windowAvailable));
 
             keywordsID.TestCondition(index + QueueHelper.SearchFile(1872714), firstCategory);
         }
@@ -171,15 +171,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Only the first matching pair is removed. The value goes first, so the key's index is
         /// still right when the key itself is removed.
         /// </summary>
-        private void BuildFile(ReferenceType keywordsID, int windowAvailable)
+        private void BuildFile(PdfArray keywordsID, int windowAvailable)
         {
             int index = QueueHelper.SearchFile(1872718);
             index = QueueHelper.SearchFile(1872722);
 
             while (index < keywordsID.JoinTextFile)
             {
-                ImageLoader data = keywordsID[index]
-                    as ImageLoader;
+                PdfNumber data = keywordsID[index]
+                    as PdfNumber;
 
                 if (data.EditPage == windowAvailable)
                 {
@@ -197,14 +197,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Linear scan over key slots only; the value follows its key in the next slot.
         /// </summary>
-        private ComponentLoader DeleteDomain(ReferenceType keywordsID, int windowAvailable)
+        private PdfObject DeleteDomain(PdfArray keywordsID, int windowAvailable)
         {
-            ComponentLoader value = null;
+            PdfObject value = null;
 
             for (int index = QueueHelper.SearchFile(1872734); index < keywordsID.JoinTextFile; index += QueueHelper.SearchFile(1872742))
             {
-                ImageLoader wrapEnabled = keywordsID[index]
-                    as ImageLoader;
+                PdfNumber wrapEnabled = keywordsID[index]
+                    as PdfNumber;
 
                 if (wrapEnabled.EditPage == windowAvailable)
                 {
@@ -217,11 +217,11 @@ namespace GARSALIX.Applications.PDFXplorer
             return value;
         }
 
-        private List<ConnectionList> DeployEditor(ReferenceType keywordsID,
+        private List<PdfDictionary> DeployEditor(PdfArray keywordsID,
             int windowAvailable)
         {
-            List<ConnectionList> state =
-                new List<ConnectionList>();
+            List<PdfDictionary> state =
+                new List<PdfDictionary>();
 
             DeployEditor(keywordsID, windowAvailable, state);
 
@@ -232,24 +232,24 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Walks down by taking the first child whose upper bound is not below the key. When the
         /// key is above every child, the last child is taken, so an insert always finds a leaf.
         /// </summary>
-        private void DeployEditor(ReferenceType keywordsID, int windowAvailable,
-          List<ConnectionList> firstCategory)
+        private void DeployEditor(PdfArray keywordsID, int windowAvailable,
+          List<PdfDictionary> firstCategory)
         {
-            ConnectionList aR = null;
+            PdfDictionary aR = null;
 
             for (int index = QueueHelper.SearchFile(1872746); index < keywordsID.JoinTextFile; index += QueueHelper.SearchFile(1872766))
             {
                 aR = null;
 
-                ConnectionList range = keywordsID[index]
-                    as ConnectionList;
+                PdfDictionary range = keywordsID[index]
+                    as PdfDictionary;
 
-                ReferenceType number = range[AspectSettings.keywordsHeader]
-                    as ReferenceType;
+                PdfArray number = range[AspectSettings.keywordsHeader]
+                    as PdfArray;
 
                 // Each child's range array holds the lower bound then the upper bound.
-                int rangeArgs = (int)(number[QueueHelper.SearchFile(1872750)] as ImageLoader).EditPage;
-                int que = (int)(number[QueueHelper.SearchFile(1872754)] as ImageLoader).EditPage;
+                int rangeArgs = (int)(number[QueueHelper.SearchFile(1872750)] as PdfNumber).EditPage;
+                int que = (int)(number[QueueHelper.SearchFile(1872754)] as PdfNumber).EditPage;
 
                 if ((windowAvailable > que ? 1 : 0) == QueueHelper.SearchFile(1872758))
                 { aR = range; }
@@ -263,7 +263,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     firstCategory.Add(aR);
 
-                    ReferenceType bd = aR[AspectSettings.filterToken] as ReferenceType;
+                    PdfArray bd = aR[AspectSettings.filterToken] as PdfArray;
 
                     if (bd != null) { DeployEditor(bd, windowAvailable, firstCategory); }
 
@@ -276,35 +276,35 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Stretches each node's bounds on the path to include the new key and sets the range
         /// array's flag after any change.
         /// </summary>
-        private void LoadOutline(List<ConnectionList> keywordsID, int windowAvailable)
+        private void LoadOutline(List<PdfDictionary> keywordsID, int windowAvailable)
         {
             for (int index = QueueHelper.SearchFile(1872770); index < keywordsID.Count; index += QueueHelper.SearchFile(1872798))
             {
-                ReferenceType citation = keywordsID[index][AspectSettings.keywordsHeader]
-                    as ReferenceType;
+                PdfArray citation = keywordsID[index][AspectSettings.keywordsHeader]
+                    as PdfArray;
 
-                int eventData = (int)(citation[QueueHelper.SearchFile(1872774)] as ImageLoader).EditPage;
-                int wrapEnabled = (int)(citation[QueueHelper.SearchFile(1872778)] as ImageLoader).EditPage;
+                int eventData = (int)(citation[QueueHelper.SearchFile(1872774)] as PdfNumber).EditPage;
+                int wrapEnabled = (int)(citation[QueueHelper.SearchFile(1872778)] as PdfNumber).EditPage;
 
                 if (windowAvailable < eventData)
                 {
-                    (citation[QueueHelper.SearchFile(1872782)] as ImageLoader).EditPage = windowAvailable;
+                    (citation[QueueHelper.SearchFile(1872782)] as PdfNumber).EditPage = windowAvailable;
                     citation.NavigateStub = QueueHelper.SearchFile(1872786) != 0;
                 }
 
                 if (windowAvailable > wrapEnabled)
                 {
-                    (citation[QueueHelper.SearchFile(1872790)] as ImageLoader).EditPage = windowAvailable;
+                    (citation[QueueHelper.SearchFile(1872790)] as PdfNumber).EditPage = windowAvailable;
                     citation.NavigateStub = QueueHelper.SearchFile(1872794) != 0;
                 }
             }
         }
 
-        private List<ConnectionList> ToggleBitmap(ReferenceType keywordsID,
+        private List<PdfDictionary> ToggleBitmap(PdfArray keywordsID,
             int windowAvailable)
         {
-            List<ConnectionList> data =
-                new List<ConnectionList>();
+            List<PdfDictionary> data =
+                new List<PdfDictionary>();
 
             ToggleBitmap(keywordsID, windowAvailable, data);
 
@@ -315,27 +315,27 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Unlike the insert path, only a child whose range actually contains the key is followed.
         /// If none matches, null is added at the end as a not-found marker.
         /// </summary>
-        private void ToggleBitmap(ReferenceType keywordsID, int windowAvailable,
-           List<ConnectionList> firstCategory)
+        private void ToggleBitmap(PdfArray keywordsID, int windowAvailable,
+           List<PdfDictionary> firstCategory)
         {
             bool next = QueueHelper.SearchFile(1872802) != 0;
             for (int index = QueueHelper.SearchFile(1872806); index < keywordsID.JoinTextFile; index += QueueHelper.SearchFile(1872830))
             {
-                ConnectionList archetype = keywordsID[index]
-                    as ConnectionList;
+                PdfDictionary archetype = keywordsID[index]
+                    as PdfDictionary;
 
-                ReferenceType bF = archetype[AspectSettings.keywordsHeader]
-                    as ReferenceType;
+                PdfArray bF = archetype[AspectSettings.keywordsHeader]
+                    as PdfArray;
 
-                int wizardInfo = (int)(bF[QueueHelper.SearchFile(1872810)] as ImageLoader).EditPage;
-                int eventData = (int)(bF[QueueHelper.SearchFile(1872814)] as ImageLoader).EditPage;
+                int wizardInfo = (int)(bF[QueueHelper.SearchFile(1872810)] as PdfNumber).EditPage;
+                int eventData = (int)(bF[QueueHelper.SearchFile(1872814)] as PdfNumber).EditPage;
 
                 if ((windowAvailable < wizardInfo ? QueueHelper.SearchFile(1872822) : ((windowAvailable > eventData ? 1 : 0) == QueueHelper.SearchFile(1872818) ? 1 : 0)) != 0)
                 {
                     firstCategory.Add(archetype);
 
-                    ReferenceType pane = archetype[AspectSettings.filterToken]
-                        as ReferenceType;
+                    PdfArray pane = archetype[AspectSettings.filterToken]
+                        as PdfArray;
 
                     if (pane != null)
                     {

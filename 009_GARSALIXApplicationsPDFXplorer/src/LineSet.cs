@@ -96,8 +96,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override void JoinEmulator(Stream keywordsID, int[] windowAvailable, int[] firstCategory) {
 			byte[] bitmap = JoinTextFile;
 			MemoryStream bitmapStream = new MemoryStream(bitmap);
-			ConfigStream bitmapAlpha = new ConfigStream(managerCache.ToggleDialog, managerCache.ToggleAssistant, bitmapStream, false);
-			BitmapResolver bitmapChannel = bitmapAlpha.NavigateAssembly();
+			Group4Encoder bitmapAlpha = new Group4Encoder(managerCache.ToggleDialog, managerCache.ToggleAssistant, bitmapStream, false);
+			StreamBuffer bitmapChannel = bitmapAlpha.NavigateAssembly();
 			bitmapChannel.WriteTo(keywordsID);
 		}
 

@@ -40,14 +40,14 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] boundsPoints = new double[QueueHelper.SearchFile(2655679)];
             boundsPoints[QueueHelper.SearchFile(2655683)] = QueueHelper.ToggleAssistant(2655687);
             boundsPoints[QueueHelper.SearchFile(2655695)] = QueueHelper.ToggleAssistant(2655699);
-            BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(boundsPoints);
+            BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(boundsPoints);
 
             // Default color entry. Its length selects the color kind in DisconnectAddin, so this
             // array length decides which branch the getter takes.
             double[] colorPoints = new double[QueueHelper.SearchFile(2655707)];
             colorPoints[QueueHelper.SearchFile(2655711)] = QueueHelper.ToggleAssistant(2655715);
             colorPoints[QueueHelper.SearchFile(2655723)] = QueueHelper.ToggleAssistant(2655727);
-            BuildAssistant[AspectSettings.namesCache] = new ReferenceType(colorPoints);
+            BuildAssistant[AspectSettings.namesCache] = new PdfArray(colorPoints);
 
             category = (VectorToken)QueueHelper.SearchFile(2655735);
 
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// not rebuilt, so the stored entries stay as read.
         /// </summary>
         internal MemoryAttribute(
-            ConnectionList keywordsID)
+            PdfDictionary keywordsID)
             :
             base(keywordsID)
         {
@@ -153,7 +153,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         points[QueueHelper.SearchFile(2654555)] = value.RebuildToolbar;
                         points[QueueHelper.SearchFile(2654559)] = value.ToggleAssistant;
                         points[QueueHelper.SearchFile(2654563)] = value.RebuildToolbar;
-                        BuildAssistant[AspectSettings.wrapperLength] = new ReferenceType(points);
+                        BuildAssistant[AspectSettings.wrapperLength] = new PdfArray(points);
                     }
                     else if (rotation == QueueHelper.SearchFile(2654519))
                     {
@@ -166,7 +166,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         points[QueueHelper.SearchFile(2654591)] = value.RebuildToolbar;
                         points[QueueHelper.SearchFile(2654595)] = value.ToggleAssistant;
                         points[QueueHelper.SearchFile(2654599)] = value.BuildFile;
-                        BuildAssistant[AspectSettings.wrapperLength] = new ReferenceType(points);
+                        BuildAssistant[AspectSettings.wrapperLength] = new PdfArray(points);
                     }
                 }
                 else if (rotation == QueueHelper.SearchFile(2654523))
@@ -180,7 +180,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     points[QueueHelper.SearchFile(2654627)] = value.BuildFile;
                     points[QueueHelper.SearchFile(2654631)] = value.SearchFile;
                     points[QueueHelper.SearchFile(2654635)] = value.BuildFile;
-                    BuildAssistant[AspectSettings.wrapperLength] = new ReferenceType(points);
+                    BuildAssistant[AspectSettings.wrapperLength] = new PdfArray(points);
                 }
                 else if (rotation == QueueHelper.SearchFile(2654527))
                 {
@@ -193,7 +193,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     points[QueueHelper.SearchFile(2654663)] = value.BuildFile;
                     points[QueueHelper.SearchFile(2654667)] = value.SearchFile;
                     points[QueueHelper.SearchFile(2654671)] = value.RebuildToolbar;
-                    BuildAssistant[AspectSettings.wrapperLength] = new ReferenceType(points);
+                    BuildAssistant[AspectSettings.wrapperLength] = new PdfArray(points);
                 }
                	
                 // Runs whatever rotation was found, so the appearance always follows the new
@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 PartitionCollection[] lines = null;
 
-				ReferenceType pointsList = BuildAssistant[AspectSettings.wrapperLength] as ReferenceType;
+				PdfArray pointsList = BuildAssistant[AspectSettings.wrapperLength] as PdfArray;
                 if (pointsList != null)
                 {
                     // Integer division drops a trailing incomplete group, so a point list whose
@@ -274,7 +274,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // values. Any other length returns null.
                 MethodSerializer coord = null;
 
-				ReferenceType pointsList = BuildAssistant[AspectSettings.namesCache] as ReferenceType;
+				PdfArray pointsList = BuildAssistant[AspectSettings.namesCache] as PdfArray;
                 if (pointsList != null)
                 {
                     double[] points = pointsList.IncreaseDomain();
@@ -329,7 +329,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] points = value.UncheckTextFile;
-                    BuildAssistant[AspectSettings.namesCache] = new ReferenceType(points);
+                    BuildAssistant[AspectSettings.namesCache] = new PdfArray(points);
                 }
                 else
                 {
@@ -371,7 +371,7 @@ namespace GARSALIX.Applications.PDFXplorer
     		double minY1 = QueueHelper.ToggleAssistant(2654843);
     		double maxY1 = QueueHelper.ToggleAssistant(2654851);
 
-			ReferenceType pointsList = new ReferenceType();
+			PdfArray pointsList = new PdfArray();
 
             for (int lineIndex = QueueHelper.SearchFile(2654859); lineIndex < e.Length; lineIndex += QueueHelper.SearchFile(2654863))
             {
@@ -397,8 +397,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     maxY1 = line.RebuildToolbar;
                 }
 
-                pointsList.CheckDeployment(new ImageLoader(line.SearchFile)); 
-                pointsList.CheckDeployment(new ImageLoader(line.RebuildToolbar));
+                pointsList.CheckDeployment(new PdfNumber(line.SearchFile)); 
+                pointsList.CheckDeployment(new PdfNumber(line.RebuildToolbar));
             }
 
 			// The points entry is written before the bounds entry, and both are written before the
@@ -410,7 +410,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			bounds[QueueHelper.SearchFile(2654875)] = minY1;
 			bounds[QueueHelper.SearchFile(2654879)] = maxX1;
 			bounds[QueueHelper.SearchFile(2654883)] = maxY1;
-			BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(bounds);
+			BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(bounds);
             FormatRegistry(QueueHelper.SearchFile(2654887) != 0);
         }
 
@@ -429,12 +429,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			ViewEditor serializationInfo = new ViewEditor();
 			serializationInfo[AspectSettings.dataCount] = AspectSettings.lineInstance;
 			serializationInfo[AspectSettings.logDisposed] = AspectSettings.rootNames;
-			serializationInfo[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2654891));
+			serializationInfo[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2654891));
 
-			ReferenceType points = new ReferenceType();
+			PdfArray points = new PdfArray();
 			points.CheckDeployment(AspectSettings.nextGenerator);
 
-			ConnectionList points1 = new ConnectionList();
+			PdfDictionary points1 = new PdfDictionary();
 			points1[AspectSettings.versionList] = points;
 
 			ReferenceManager lines1 = new ReferenceManager();
@@ -443,13 +443,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			// carries no graphics-state opacity.
 			if (ResolvePackage < QueueHelper.ToggleAssistant(2654899))
 			{
-				lines1[AspectSettings.lineEnabled] = new ImageLoader(ResolvePackage);
-				lines1[AspectSettings.optionsInitialized] = new ImageLoader(ResolvePackage);
+				lines1[AspectSettings.lineEnabled] = new PdfNumber(ResolvePackage);
+				lines1[AspectSettings.optionsInitialized] = new PdfNumber(ResolvePackage);
 
 			}
 			lines1[AspectSettings.parentLog] = AspectSettings.uriCache;
 
-			ConnectionList Lines2 = new ConnectionList();
+			PdfDictionary Lines2 = new PdfDictionary();
 			Lines2[LineManager.ExtractControl(656374)] = lines1;
 
 			points1[AspectSettings.addressSet] = Lines2;
@@ -463,7 +463,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			boundingBox[QueueHelper.SearchFile(2654915)] = rect.RebuildToolbar;
 			boundingBox[QueueHelper.SearchFile(2654919)] = rect.ToggleAssistant;
 			boundingBox[QueueHelper.SearchFile(2654923)] = rect.BuildFile;
-			serializationInfo[AspectSettings.sessionHandle] = new ReferenceType(boundingBox);
+			serializationInfo[AspectSettings.sessionHandle] = new PdfArray(boundingBox);
 
 			// The translation holds minus the rectangle origin. Page-space points in the stream
 			// then land at the form's origin. For example, a rectangle at (100, 200) moves a point
@@ -473,13 +473,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			matrix[QueueHelper.SearchFile(2654943)] = QueueHelper.ToggleAssistant(2654947);
 			matrix[QueueHelper.SearchFile(2654955)] = -rect.SearchFile;
 			matrix[QueueHelper.SearchFile(2654959)] = -rect.RebuildToolbar;
-			serializationInfo[AspectSettings.lineList] = new ReferenceType(matrix);
+			serializationInfo[AspectSettings.lineList] = new PdfArray(matrix);
 
 			serializationInfo.UnregisterActivator = new BitmapEventArgs();
 			PaneSerializer.SearchFile(serializationInfo.UnregisterActivator, pdfValue);
 			
 			MethodSerializer style = DisconnectAddin;
-			ReferenceType pointsList = BuildAssistant[AspectSettings.wrapperLength] as ReferenceType;
+			PdfArray pointsList = BuildAssistant[AspectSettings.wrapperLength] as PdfArray;
 			double[] lineCoords = null;
 			int numberOfLines = QueueHelper.SearchFile(2654963);
 			if (pointsList != null)
@@ -661,7 +661,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								// point order in the Atan2 arguments sets the direction of the
 								// rotation.
 								double angle = Math.Atan2(lineCoords[i + QueueHelper.SearchFile(2655391)] - lineCoords[i + QueueHelper.SearchFile(2655395)], lineCoords[i + QueueHelper.SearchFile(2655399)] - lineCoords[i + QueueHelper.SearchFile(2655403)]) * QueueHelper.ToggleAssistant(2655407) / QueueHelper.ToggleAssistant(2655415);
-								StoreScope arrowBase = StoreScope.EnableWindow(angle);
+								AffineTransform arrowBase = AffineTransform.EnableWindow(angle);
 
 								double[] rotation = new double[QueueHelper.SearchFile(2655423)];
 								rotation[QueueHelper.SearchFile(2655427)] = arrowBase.BuildFile;
@@ -731,7 +731,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			serializationInfo.UnregisterActivator = TemplateResolver.ToggleBitmap(serializationInfo.UnregisterActivator);
 			serializationInfo[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 
-			ConnectionList fontInfo = new ConnectionList();
+			PdfDictionary fontInfo = new PdfDictionary();
 			fontInfo[AspectSettings.containerDisposed] = serializationInfo;
 
 			// Replaces any earlier appearance. parentMapping is refreshed from the same object, so it
@@ -763,7 +763,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				writer.WriteAttributeString(LineManager.ExtractControl(628487), style.JoinStub().AddControl());
 			}
 
-			ReferenceType pointsList = BuildAssistant[AspectSettings.wrapperLength] as ReferenceType;
+			PdfArray pointsList = BuildAssistant[AspectSettings.wrapperLength] as PdfArray;
 			if (pointsList != null)
 			{
 				double[] points = pointsList.IncreaseDomain();
@@ -813,7 +813,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				double minY1 = QueueHelper.ToggleAssistant(2655627);
 				double maxY1 = QueueHelper.ToggleAssistant(2655635);
 
-				ReferenceType pointsList = new ReferenceType();
+				PdfArray pointsList = new PdfArray();
 				for (int i = QueueHelper.SearchFile(2655643); i < points.Length; i += QueueHelper.SearchFile(2655655))
 				{
 					// Even and odd positions go to the x and y ranges, so the list is read as x/y
@@ -841,7 +841,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 					}
 
-					pointsList.CheckDeployment(new ImageLoader(points[i]));
+					pointsList.CheckDeployment(new PdfNumber(points[i]));
 				}
 				// The points list and bounds are replaced together. The appearance is not rebuilt
 				// here, so the loaded stream stays as it was read.
@@ -852,7 +852,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				bounds[QueueHelper.SearchFile(2655667)] = minY1;
 				bounds[QueueHelper.SearchFile(2655671)] = maxX1;
 				bounds[QueueHelper.SearchFile(2655675)] = maxY1;
-				BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(bounds);
+				BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(bounds);
 			}
 		}
 

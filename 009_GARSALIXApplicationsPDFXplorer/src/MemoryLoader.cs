@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Initializes a font instance from a font dictionary
 		/// </summary>
-		internal MemoryLoader(ConnectionList keywordsID,
+		internal MemoryLoader(PdfDictionary keywordsID,
 					       Boolean windowAvailable)
 		{
 			firstCategory = new ConfigSite();
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			UInt32 memoryPermanent = 0;
 
 			// look for embedded font data streams and create fonts from them
-			ConnectionList innerADomain = (TestNetwork[AspectSettings.nextName] as ConnectionList);
+			PdfDictionary innerADomain = (TestNetwork[AspectSettings.nextName] as PdfDictionary);
 			if (innerADomain != null)
 			{
 				ViewEditor embFontEntry = (innerADomain[AspectSettings.lastCaption] as ViewEditor);
@@ -93,7 +93,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			GroupEditor fdDesc = (keywordsID[AspectSettings.currentNode] as GroupEditor);
 			if (fdDesc == null)
 			{
-				ConnectionList pDesc = (keywordsID[AspectSettings.currentNode] as ConnectionList);
+				PdfDictionary pDesc = (keywordsID[AspectSettings.currentNode] as PdfDictionary);
 				if (pDesc != null)
 					fdDesc = (pDesc[AspectSettings.fontLength] as GroupEditor);
 			}
@@ -289,15 +289,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				Double m = 0;
-				ConnectionList iadf = null;
+				PdfDictionary iadf = null;
 
                 if (NavigateAssembly)
-                    iadf = TestNetwork[AspectSettings.nextName] as ConnectionList;
+                    iadf = TestNetwork[AspectSettings.nextName] as PdfDictionary;
 				else
 				{
-					ReferenceType desc = TestNetwork[AspectSettings.queryAvailable] as ReferenceType;
-					ConnectionList tsub = desc[0] as ConnectionList;
-					iadf = tsub[AspectSettings.nextName] as ConnectionList;
+					PdfArray desc = TestNetwork[AspectSettings.queryAvailable] as PdfArray;
+					PdfDictionary tsub = desc[0] as PdfDictionary;
+					iadf = tsub[AspectSettings.nextName] as PdfDictionary;
 				}
 
 				m = iadf.EnableSelection(LineManager.ExtractControl(405700), 0);
@@ -428,16 +428,16 @@ namespace GARSALIX.Applications.PDFXplorer
 			AllocateView();        
 
 			// Get Notiace Numbers
-			ConnectionList m = (TestNetwork[AspectSettings.nextName] as ConnectionList);
+			PdfDictionary m = (TestNetwork[AspectSettings.nextName] as PdfDictionary);
 			if (m == null)
 			{
-				ReferenceType desc = (TestNetwork[AspectSettings.queryAvailable] as ReferenceType);
+				PdfArray desc = (TestNetwork[AspectSettings.queryAvailable] as PdfArray);
 				if (desc != null)
 				{
-					ConnectionList tsub = (desc[0] as ConnectionList);
+					PdfDictionary tsub = (desc[0] as PdfDictionary);
 					if (tsub != null)
 					{
-						m = (tsub[AspectSettings.nextName] as ConnectionList);
+						m = (tsub[AspectSettings.nextName] as PdfDictionary);
 					}
 				}
 			}
@@ -446,12 +446,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				String file = ToolboxSettings.BuildFile(m.BuildEmulator(LineManager.ExtractControl(405681), LineManager.ExtractControl(2002)).
 					Substring(0));
-				ReferenceType bbox = (m[AspectSettings.nextId] as ReferenceType);
+				PdfArray bbox = (m[AspectSettings.nextId] as PdfArray);
 				if (bbox == null)
 				{
 					// A missing bounding box is replaced by four zeros, so the metrics object
 					// always receives one.
-					bbox = new ReferenceType(new Double[4]);
+					bbox = new PdfArray(new Double[4]);
 				}
 				Double capHeight = m.EnableSelection(LineManager.ExtractControl(405700), 0);
 				Double xHeight = m.EnableSelection(LineManager.ExtractControl(405715), 0);
@@ -474,23 +474,23 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Users command
 			List<UInt16>	notiaceParams = new List<UInt16>();
-			ReferenceType widths = null;
-			ImageLoader firstChar = null;
+			PdfArray widths = null;
+			PdfNumber firstChar = null;
 
 			// Look for embedded font data streams and create fonts from them
-			ReferenceType w = (TestNetwork[AspectSettings.lastNode] as ReferenceType);
+			PdfArray w = (TestNetwork[AspectSettings.lastNode] as PdfArray);
 			// The descendant dictionary is consulted only when the top-level dictionary has no
 			// widths of its own.
 			if (w == null)
 			{
-				ReferenceType desc = (TestNetwork[AspectSettings.queryAvailable] as ReferenceType);
+				PdfArray desc = (TestNetwork[AspectSettings.queryAvailable] as PdfArray);
 				if (desc != null)
 				{
-					ConnectionList tsub = (desc[0] as ConnectionList);
+					PdfDictionary tsub = (desc[0] as PdfDictionary);
 					if (tsub != null)
 					{
-						widths = (tsub[AspectSettings.firstSyncObject] as ReferenceType);
-						firstChar = (tsub[AspectSettings.syncObjectCount] as ImageLoader);
+						widths = (tsub[AspectSettings.firstSyncObject] as PdfArray);
+						firstChar = (tsub[AspectSettings.syncObjectCount] as PdfNumber);
 					}
 				}
 			}
@@ -523,7 +523,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				UInt16 firstCode;
 				Int32 widthsCount = widths.JoinTextFile;
 
-				ReferenceType charWidths = null;
+				PdfArray charWidths = null;
 
 				// There are two forms of entry. "c [w1 w2 ...]" covers consecutive codes from c
 				// and advances i by 2. "c1 c2 w" gives one width for the whole range and advances
@@ -532,8 +532,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				for (Int32 i = 0; i < widthsCount; )
 				{
 					firstCode = (UInt16)widths.OrderTreeNode(i);
-					ComponentLoader obj = widths[i + 1];
-					charWidths = (obj as ReferenceType);
+					PdfObject obj = widths[i + 1];
+					charWidths = (obj as PdfArray);
 					if (charWidths != null)
 					{
 						Int32 charWidthsCount = charWidths.JoinTextFile;
@@ -593,7 +593,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			MemoryLoader newFont = this;
 			if (windowAvailable == null)
 			{
-				ConnectionList innerADomain = (TestNetwork[AspectSettings.nextName] as ConnectionList);
+				PdfDictionary innerADomain = (TestNetwork[AspectSettings.nextName] as PdfDictionary);
 				if (innerADomain != null)
 				{
 					ViewEditor embFontEntry = (innerADomain[AspectSettings.lastCaption] as ViewEditor);
@@ -843,9 +843,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			windowAvailable.ClearDomain(keywordsID);
 			if (!NavigateAssembly)
 			{
-				ReferenceType desc = (TestNetwork[AspectSettings.queryAvailable] as ReferenceType);
-				ConnectionList tsub = desc[0] as ConnectionList;
-				ReferenceType widths = (tsub[AspectSettings.firstSyncObject] as ReferenceType);
+				PdfArray desc = (TestNetwork[AspectSettings.queryAvailable] as PdfArray);
+				PdfDictionary tsub = desc[0] as PdfDictionary;
+				PdfArray widths = (tsub[AspectSettings.firstSyncObject] as PdfArray);
 				
 				NavigateStub(keywordsID, widths);
 			}
@@ -857,9 +857,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			windowAvailable.ClearDomain(keywordsID);
 			if (!NavigateAssembly)
 			{
-				ReferenceType desc = (TestNetwork[AspectSettings.queryAvailable] as ReferenceType);
-				ConnectionList tsub = desc[0] as ConnectionList;
-				ReferenceType widths = (tsub[AspectSettings.firstSyncObject] as ReferenceType);
+				PdfArray desc = (TestNetwork[AspectSettings.queryAvailable] as PdfArray);
+				PdfDictionary tsub = desc[0] as PdfDictionary;
+				PdfArray widths = (tsub[AspectSettings.firstSyncObject] as PdfArray);
 									
 				for (Int32 i = 0; i < keywordsID.Length; i ++)
 					NavigateStub(keywordsID[i], widths);
@@ -868,7 +868,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		protected void NavigateStub
 		(Int32    keywordsID, 
-		ReferenceType windowAvailable)
+		PdfArray windowAvailable)
 		{
 			Boolean isExist = false;
 			// Negative codes are ignored. Otherwise the code is appended as "code [width]" only if
@@ -879,9 +879,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				for (Int32 i = 0; i < windowAvailable.JoinTextFile; i ++)
 				{
 					Double currNum = windowAvailable.OrderTreeNode(i);
-					// An ImageLoader next to the start code marks the "c1 c2 w" range form, which
+					// An PdfNumber next to the start code marks the "c1 c2 w" range form, which
 					// covers the range inclusively and spans three entries.
-					ImageLoader currVal = (windowAvailable.QuoteAssembly(i + 1) as ImageLoader);
+					PdfNumber currVal = (windowAvailable.QuoteAssembly(i + 1) as PdfNumber);
 					if (currVal != null)
 					{
 						Double valValue = currVal.EditPage;
@@ -898,7 +898,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 					// An array next to the start code marks the "c [w...]" form, which covers the
 					// array's length of codes from c and spans two entries.
-					ReferenceType currRange = (windowAvailable[i + 1] as ReferenceType);
+					PdfArray currRange = (windowAvailable[i + 1] as PdfArray);
 					if (currRange != null)
 					{
 						if (currNum <= keywordsID && keywordsID < currNum + currRange.JoinTextFile)
@@ -917,8 +917,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (!isExist)
 				{
 					Double to = this.windowAvailable.ExitIcon(keywordsID);
-					ReferenceType rangeWidth = new ReferenceType(new Double[] { to });
-					windowAvailable.CheckDeployment(new ImageLoader(keywordsID));
+					PdfArray rangeWidth = new PdfArray(new Double[] { to });
+					windowAvailable.CheckDeployment(new PdfNumber(keywordsID));
 					windowAvailable.CheckDeployment(rangeWidth); 
 				}
 			}
@@ -1014,22 +1014,22 @@ namespace GARSALIX.Applications.PDFXplorer
 		(GroupEditor    keywordsID)
 		{
 			// Set Broad Orientation
-			ConnectionList innerDomain = activePropStore;
+			PdfDictionary innerDomain = activePropStore;
 			// The same entry is written to the top-level dictionary, to the first descendant if
 			// there is one, and to that dictionary's font-data dictionary. This keeps all three
 			// consistent.
 			innerDomain[AspectSettings.rootOptions] = keywordsID;
 
 			// Set Font
-			ReferenceType desc = (innerDomain[AspectSettings.queryAvailable] as ReferenceType);
+			PdfArray desc = (innerDomain[AspectSettings.queryAvailable] as PdfArray);
 			if (desc != null)
 			{
-				innerDomain = (desc[0] as ConnectionList);
+				innerDomain = (desc[0] as PdfDictionary);
 				innerDomain[AspectSettings.rootOptions] = keywordsID;
 			}
 
 			// Set Cmap
-			ConnectionList innerADomain = (innerDomain[AspectSettings.nextName] as ConnectionList);
+			PdfDictionary innerADomain = (innerDomain[AspectSettings.nextName] as PdfDictionary);
 			if (innerADomain != null)
 			{
 				innerADomain[AspectSettings.lockList] = keywordsID;

@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Internal use only.
         /// </summary>
         /// <param name="objectMetadata"></param>
-        static internal MenuItemAttribute ToggleDialog(ConnectionList objectMetadata)
+        static internal MenuItemAttribute ToggleDialog(PdfDictionary objectMetadata)
         {
             MenuItemAttribute memoryRwob = null;
             // Branches on the nextFilter number. An unknown value, or an unknown
@@ -55,9 +55,9 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if (chapterSortable == QueueHelper.SearchFile(1430102))
             {
-                // If lineDisposed is missing or is not a ConnectionList, the result is null, not
+                // If lineDisposed is missing or is not a PdfDictionary, the result is null, not
                 // an empty PluginHelper.
-                ConnectionList mouseItem = objectMetadata[AspectSettings.lineDisposed] as ConnectionList;
+                PdfDictionary mouseItem = objectMetadata[AspectSettings.lineDisposed] as PdfDictionary;
                 if (mouseItem != null)
                 {
                     StreamCollection surfaceContext = StreamCollection.SortEmulator(mouseItem);
@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             windowMin = new ReferenceManager();
             windowMin[AspectSettings.dataCount] = AspectSettings.addressEnabled;
-            windowMin[AspectSettings.nextFilter] = new ImageLoader(QueueHelper.ToggleAssistant(1430178));
+            windowMin[AspectSettings.nextFilter] = new PdfNumber(QueueHelper.ToggleAssistant(1430178));
         }
 
 
@@ -125,28 +125,28 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Each get builds a new StoreScope from the stored array. Changing the result does not
+        /// Each get builds a new AffineTransform from the stored array. Changing the result does not
         /// touch the dictionary until it is assigned back.
         /// </summary>
-        public StoreScope BuildFile
+        public AffineTransform BuildFile
         {
             get
             {
-                StoreScope partitionScope = null;
-                ReferenceType renderRepository = windowMin[AspectSettings.lineList] as ReferenceType;
+                AffineTransform partitionScope = null;
+                PdfArray renderRepository = windowMin[AspectSettings.lineList] as PdfArray;
                 if (renderRepository != null)
                 {
                     double[] buses = renderRepository.IncreaseDomain();
-                    partitionScope = new StoreScope(buses);
+                    partitionScope = new AffineTransform(buses);
                 }
                 return partitionScope;
             }
 
             // Assigning null removes lineList. Otherwise six values are packed in a fixed order,
-            // which must match what StoreScope(double[]) expects when reading them back.
+            // which must match what AffineTransform(double[]) expects when reading them back.
             set
             {
-                ReferenceType renderRepository = null;
+                PdfArray renderRepository = null;
                 if (value != null)
                 {
                     double[] buses = new double[QueueHelper.SearchFile(1430150)];
@@ -156,7 +156,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     buses[QueueHelper.SearchFile(1430166)] = value.LoadOutline;
                     buses[QueueHelper.SearchFile(1430170)] = value.ToggleBitmap;
                     buses[QueueHelper.SearchFile(1430174)] = value.IncreaseXmlFile;
-                    renderRepository = new ReferenceType(buses);
+                    renderRepository = new PdfArray(buses);
                 }
                 windowMin[AspectSettings.lineList] = renderRepository;
             }
@@ -184,10 +184,10 @@ namespace GARSALIX.Applications.PDFXplorer
             pageContext = new RegistryType(fromLeft, fromTop);
             pageContext.GenerateView[AspectSettings.dataCount] = AspectSettings.addressEnabled;
             pageContext.GenerateView[AspectSettings.logDisposed] = null;
-            pageContext.GenerateView[AspectSettings.nextFilter] = new ImageLoader(QueueHelper.ToggleAssistant(1430230));
-            pageContext.GenerateView[AspectSettings.queryHeader] = new ImageLoader(QueueHelper.ToggleAssistant(1430238));
-            pageContext.GenerateView[AspectSettings.parentPath] = new ImageLoader(fromLeft);
-            pageContext.GenerateView[AspectSettings.childMessage] = new ImageLoader(fromTop);
+            pageContext.GenerateView[AspectSettings.nextFilter] = new PdfNumber(QueueHelper.ToggleAssistant(1430230));
+            pageContext.GenerateView[AspectSettings.queryHeader] = new PdfNumber(QueueHelper.ToggleAssistant(1430238));
+            pageContext.GenerateView[AspectSettings.parentPath] = new PdfNumber(fromLeft);
+            pageContext.GenerateView[AspectSettings.childMessage] = new PdfNumber(fromTop);
         }
 
         /// <summary>
@@ -257,7 +257,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                pageContext.GenerateView[AspectSettings.parentPath] = new ImageLoader(value);
+                pageContext.GenerateView[AspectSettings.parentPath] = new PdfNumber(value);
             }
         }
 
@@ -270,27 +270,27 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                pageContext.GenerateView[AspectSettings.childMessage] = new ImageLoader(value);
+                pageContext.GenerateView[AspectSettings.childMessage] = new PdfNumber(value);
             }
         }
 
-        public StoreScope BuildFile
+        public AffineTransform BuildFile
         {
             get
             {
-                StoreScope partitionScope = null;
-                ReferenceType renderRepository = pageContext.GenerateView[AspectSettings.lineList] as ReferenceType;
+                AffineTransform partitionScope = null;
+                PdfArray renderRepository = pageContext.GenerateView[AspectSettings.lineList] as PdfArray;
                 if (renderRepository != null)
                 {
                     double[] buses = renderRepository.IncreaseDomain();
-                    partitionScope = new StoreScope(buses);
+                    partitionScope = new AffineTransform(buses);
                 }
                 return partitionScope;
             }
 
             set
             {
-                ReferenceType renderRepository = null;
+                PdfArray renderRepository = null;
                 if (value != null)
                 {
                     double[] buses = new double[QueueHelper.SearchFile(1430202)];
@@ -300,7 +300,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     buses[QueueHelper.SearchFile(1430218)] = value.LoadOutline;
                     buses[QueueHelper.SearchFile(1430222)] = value.ToggleBitmap;
                     buses[QueueHelper.SearchFile(1430226)] = value.IncreaseXmlFile;
-                    renderRepository = new ReferenceType(buses);
+                    renderRepository = new PdfArray(buses);
                 }
                 pageContext.GenerateView[AspectSettings.lineList] = renderRepository;
             }
@@ -312,7 +312,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public MenuLoader(double fromLeft, double fromTop)
             : base(fromLeft, fromTop)
         {
-            DeleteDomain.GenerateView[AspectSettings.syncObjectAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(1430246));
+            DeleteDomain.GenerateView[AspectSettings.syncObjectAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(1430246));
         }
     }
 
@@ -392,7 +392,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public ConnectionList SearchFile
+        public PdfDictionary SearchFile
         {
             get
             {
@@ -413,7 +413,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                navigationConfig[AspectSettings.queryHandle] = new ClientResolver(value);
+                navigationConfig[AspectSettings.queryHandle] = new PdfBoolean(value);
             }
         }
 
@@ -426,7 +426,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                navigationConfig[AspectSettings.userDataCollection] = new ClientResolver(value);
+                navigationConfig[AspectSettings.userDataCollection] = new PdfBoolean(value);
             }
         }
 
@@ -439,7 +439,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                navigationConfig[AspectSettings.nextTimer] = new ImageLoader((double)value);
+                navigationConfig[AspectSettings.nextTimer] = new PdfNumber((double)value);
             }
         }
 
@@ -560,7 +560,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         value = QueueHelper.ToggleAssistant(1430390);
                     }
 
-                    navigationConfig[AspectSettings.lineEnabled] = new ImageLoader(value);
+                    navigationConfig[AspectSettings.lineEnabled] = new PdfNumber(value);
                 }
             }
         }
@@ -591,7 +591,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         value = QueueHelper.ToggleAssistant(1430438);
                     }
 
-                    navigationConfig[AspectSettings.optionsInitialized] = new ImageLoader(value);
+                    navigationConfig[AspectSettings.optionsInitialized] = new PdfNumber(value);
                 }
             }
         }

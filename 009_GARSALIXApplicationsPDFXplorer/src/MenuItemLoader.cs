@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class MenuItemLoader : Collection<ActivatorSerializer>
 	{
 		#region Fields
-		private ReferenceType array = null; 
+		private PdfArray array = null; 
 		#endregion // Fields 
 
 		#region Construction 
@@ -19,20 +19,20 @@ namespace GARSALIX.Applications.PDFXplorer
 		public MenuItemLoader()
 			: base()
 		{
-			this.array = new ReferenceType(); 
+			this.array = new PdfArray(); 
 		}
 
 		/// <summary>
 		/// The source array is used in place; only even positions are read and anything that is not
-		/// a ConnectionList is skipped.
+		/// a PdfDictionary is skipped.
 		/// </summary>
-		internal MenuItemLoader(ReferenceType source)
+		internal MenuItemLoader(PdfArray source)
 		{
 			this.array = source; 
 
 			for (int i = 0; i < source.JoinTextFile; i+=2)
 			{
-				ConnectionList item = source[i] as ConnectionList; 
+				PdfDictionary item = source[i] as PdfDictionary; 
 				if (item != null)
 				{
 					ActivatorSerializer item2 = new ActivatorSerializer(item); 
@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#endregion // Construction
 
 		#region Properties
-		internal ReferenceType ExtractControl
+		internal PdfArray ExtractControl
 		{
 			get { return this.array; }
 			set { this.array = value; }

@@ -10,17 +10,17 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class MenuQueue
     {
-    private ConnectionList keywordsID;
+    private PdfDictionary keywordsID;
         public MenuQueue()
             : base()
         {
             this.keywordsID = new ReferenceManager();
             this.keywordsID[AspectSettings.dataCount] = AspectSettings.urlDisposed;
             this.keywordsID[AspectSettings.logDisposed] = AspectSettings.userDataID;
-            this.keywordsID[AspectSettings.activeGenerator] = new ImageLoader(QueueHelper.ToggleAssistant(0x285319));
+            this.keywordsID[AspectSettings.activeGenerator] = new PdfNumber(QueueHelper.ToggleAssistant(0x285319));
         }
 
-        internal MenuQueue(ConnectionList keywordsID)
+        internal MenuQueue(PdfDictionary keywordsID)
             : base()
         {
             // Shares the given dictionary rather than copying it, so changes show in the caller's
@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.keywordsID = keywordsID;
         }
 
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get
             {
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                this.keywordsID[AspectSettings.parentLine] = new ImageLoader((double)value);
+                this.keywordsID[AspectSettings.parentLine] = new PdfNumber((double)value);
             }
         }
 
@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = QueueHelper.ToggleAssistant(0x285311);
                 }
 
-                this.keywordsID[AspectSettings.activeGenerator] = new ImageLoader(value);
+                this.keywordsID[AspectSettings.activeGenerator] = new PdfNumber(value);
             }
         }
 

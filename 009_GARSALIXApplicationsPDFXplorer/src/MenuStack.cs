@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// </summary>
 	public class MenuStack {
 
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="MenuStack"/> class.
@@ -20,14 +20,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 			this.RebuildToolbar = QueueHelper.ToggleAssistant(2643262);
 		}
 
-		internal MenuStack(ConnectionList keywordsID) {
+		internal MenuStack(PdfDictionary keywordsID) {
 			this.keywordsID = keywordsID;
 		}
 
 		/// <summary>
-		/// Gets/sets the underlying <see cref="ConnectionList"/>.
+		/// Gets/sets the underlying <see cref="PdfDictionary"/>.
 		/// </summary>
-		internal ConnectionList ExtractControl {
+		internal PdfDictionary ExtractControl {
 			get { return this.keywordsID; }
 			set { this.keywordsID = value; }
 		}
@@ -52,19 +52,19 @@ namespace GARSALIX.Applications.PDFXplorer {
 					value = QueueHelper.ToggleAssistant(2643226);
 				if (value > QueueHelper.ToggleAssistant(2643234))
 					value = QueueHelper.ToggleAssistant(2643242);
-				this.keywordsID[AspectSettings.userDataList] = new ImageLoader(value);
+				this.keywordsID[AspectSettings.userDataList] = new PdfNumber(value);
 			}
 		}
 
 		public bool ToggleDialog {
 			get { return this.keywordsID.SelectFile(LineManager.ExtractControl(24807), QueueHelper.SearchFile(2643250) != 0); }
-			set { this.keywordsID[AspectSettings.propStoreCollection] = new ClientResolver(value); }
+			set { this.keywordsID[AspectSettings.propStoreCollection] = new PdfBoolean(value); }
 		}
 
 		public double[] ToggleAssistant {
 			get {
 				double[] result = null;
-				ReferenceType strokesList = this.keywordsID[AspectSettings.timerList] as ReferenceType;
+				PdfArray strokesList = this.keywordsID[AspectSettings.timerList] as PdfArray;
 				if (strokesList != null)
 					result = strokesList.IncreaseDomain();
 				return result;
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 					// Only arrays of one exact length are accepted; null clears the stored list.
 					if (value.Length != QueueHelper.SearchFile(2643254))
 						throw new ArgumentOutOfRangeException(LineManager.ExtractControl(371462), LineManager.ExtractControl(626485));
-					ReferenceType strokesList = new ReferenceType(value);
+					PdfArray strokesList = new PdfArray(value);
 					this.keywordsID[AspectSettings.timerList] = strokesList;
 				}
 				else {

@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private int threadCount;
 
-        private ActionTree[] workers;
+        private WorkerThread[] workers;
 
         private System.Threading.ManualResetEventSlim[] doneEvents;
 
@@ -123,7 +123,7 @@ namespace GARSALIX.Applications.PDFXplorer
             parts = region.ToggleBitmap(threadCount);
 
             ReferenceInfo[] bands = parts;
-            workers = new ActionTree[threadCount];
+            workers = new WorkerThread[threadCount];
             
             // The number of bands must be at least threadCount, otherwise bands[worker] runs past
             // the end.
@@ -138,7 +138,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // therefore hold threadCount plus that offset, with the lower slots left for other
                 // uses. Each event starts out unsignalled here.
                 doneEvents[worker + QueueHelper.SearchFile(79541)] = new System.Threading.ManualResetEventSlim(QueueHelper.SearchFile(79545) != 0);
-                workers[worker] = new ActionTree(stack, pageIndex, resolver, doneEvents[worker + QueueHelper.SearchFile(79549)]);
+                workers[worker] = new WorkerThread(stack, pageIndex, resolver, doneEvents[worker + QueueHelper.SearchFile(79549)]);
                 workers[worker].LoadOutline = LineManager.ExtractControl(350784) + worker.ToString();
                 // The thread is started last, after its name and done event are set.
                 workers[worker].ToggleBitmap();
@@ -295,8 +295,8 @@ namespace GARSALIX.Applications.PDFXplorer
             this.capacity = capacity;
             IconSet item;
             item = new IconSet((ContextTree)QueueHelper.SearchFile(79645), this, capacity);
-            item.previousLock = new StoreScope();
-            item.linePosition = new BitmapFactory();
+            item.previousLock = new AffineTransform();
+            item.linePosition = new LineStyleSnapshot();
             queue.Enqueue(item);
         }
 
@@ -315,7 +315,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else
             {
                 item = new IconSet(kind, this, capacity);
-                item.previousLock = new StoreScope();
+                item.previousLock = new AffineTransform();
             }
 
             item.firstCategory = kind;
@@ -324,7 +324,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // and only a missing one is created. For every other kind the test always yields a new
             // one.
             if ((int)kind == QueueHelper.SearchFile(79629) || (int)kind == QueueHelper.SearchFile(79633) || (int)kind == QueueHelper.SearchFile(79637) ? item.linePosition == null : QueueHelper.SearchFile(79641) != 0)
-                item.linePosition = new BitmapFactory();
+                item.linePosition = new LineStyleSnapshot();
 
             return item;
         }
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// A single worker thread that consumes work items from its own queue until the end marker
     /// arrives.
     /// </summary>
-    internal class ActionTree
+    internal class WorkerThread
     {
         private int pageIndex;
         private OutlineStack stack;
@@ -350,7 +350,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private ImageList error;
 
-        internal ActionTree( OutlineStack stack,  int pageIndex,  AssistantResolver resolver,  System.Threading.ManualResetEventSlim doneEvent)
+        internal WorkerThread( OutlineStack stack,  int pageIndex,  AssistantResolver resolver,  System.Threading.ManualResetEventSlim doneEvent)
         {
             this.stack = stack;
             this.pageIndex = pageIndex;
@@ -448,7 +448,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// start offset and activePropStore as the count in use.
     /// </summary>
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-    public class OutlineStream : ToolbarStream
+    public class PathBuilder : ToolbarStream
     {
         public const byte keywordsID = 0;
 
@@ -466,7 +466,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private double offsetY;
 
-        internal OutlineStream()
+        internal PathBuilder()
         {
             rootVariable = new double[QueueHelper.SearchFile(80101)];
             activeWrapper = new byte[QueueHelper.SearchFile(80105)];
@@ -476,7 +476,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Sized constructor for fixed-size paths. It starts empty with no pending offset.
         /// </summary>
-        protected OutlineStream(int size)
+        protected PathBuilder(int size)
         {
             rootVariable = new double[size];
             pathCollection = QueueHelper.SearchFile(80109);
@@ -490,7 +490,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Copy constructor. The counts are set before ResolvePane appends the source data.
         /// </summary>
-        internal OutlineStream(ToolbarStream source)
+        internal PathBuilder(ToolbarStream source)
             : this()
         {
             pathCollection = QueueHelper.SearchFile(80133);
@@ -799,7 +799,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Fixed closed outline built from four corner points given as eight coordinates.
     /// </summary>
-    internal class ServerService : OutlineStream
+    internal class ServerService : PathBuilder
     {
         internal ServerService(double[] corners)
             : base(QueueHelper.SearchFile(80141))

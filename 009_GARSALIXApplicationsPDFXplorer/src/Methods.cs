@@ -95,13 +95,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 		private BitmapInvoker managerCache;
 
-		internal ToolboxResolver(ReferenceType keywordsID)
+		internal ToolboxResolver(PdfArray keywordsID)
 			: base(keywordsID)
 			{
 			// The profile stream's dictionary is slot 1. When it names an alternate space, that
 			// space is used. Otherwise an alternate is picked from the component count: 1, 3 or 4.
 			ViewEditor parent = AllocateTemplate[1] as ViewEditor;
-			ComponentLoader bucketEntry = parent[AspectSettings.managerSet];
+			PdfObject bucketEntry = parent[AspectSettings.managerSet];
 
 			if (bucketEntry != null)
 				this.managerCache = BitmapInvoker.DeleteEditor(bucketEntry);
@@ -126,7 +126,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 		public ToolboxResolver()
-			: base(new ReferenceType())
+			: base(new PdfArray())
 			{
 			// A new profile space is built as a Profile name plus an empty stream with three
 			// components and a default alternate.
@@ -140,11 +140,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.previousLock = @"Profile based";
 			}
 
-		internal ReferenceType AllocateTemplate
+		internal PdfArray AllocateTemplate
 			{
 			get
 				{
-				return(this.DisconnectBitmap as ReferenceType);
+				return(this.DisconnectBitmap as PdfArray);
 				}
 			}
 
@@ -196,7 +196,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (value != 1 && value != 3 && value != 4)
 					throw new ArgumentOutOfRangeException(@"value", @"Argument may specify 10 or 40. It is set to ");
 				ViewEditor policy = AllocateTemplate[1] as ViewEditor;
-				policy[AspectSettings.containerDisposed] = new ImageLoader(value);
+				policy[AspectSettings.containerDisposed] = new PdfNumber(value);
 				}
 			}
 
@@ -208,7 +208,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				ViewEditor policy = AllocateTemplate[1] as ViewEditor;
 				// The range exists only when the dictionary holds an array under that key. Without
 				// one, the getter returns null.
-				if (policy[AspectSettings.pathInstance] is ReferenceType rangeEntry)
+				if (policy[AspectSettings.pathInstance] is PdfArray rangeEntry)
 					ret = rangeEntry.IncreaseDomain();
 				return ret;
 				}
@@ -216,7 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 				ViewEditor policy = AllocateTemplate[1] as ViewEditor;
 				if (value != null)
-					policy[AspectSettings.pathInstance] = new ReferenceType(value);
+					policy[AspectSettings.pathInstance] = new PdfArray(value);
 				else
 					policy[AspectSettings.pathInstance] = null;
 				}
@@ -335,10 +335,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		private byte[] pathCollection;
 		private double[] reasonList;
 
-		internal ActivityOptions(ReferenceType keywordsID)
+		internal ActivityOptions(PdfArray keywordsID)
 			: base(keywordsID)
 			{
-			ComponentLoader bucketEntry = this.NavigateTextFile.QuoteAssembly(1);
+			PdfObject bucketEntry = this.NavigateTextFile.QuoteAssembly(1);
 			this.versionMap = BitmapInvoker.DeleteEditor(bucketEntry);
 			// A profile-based base space is replaced by the device space that matches its
 			// alternate's kind. Other base spaces are kept as loaded.
@@ -361,7 +361,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 		public ActivityOptions()
-			: base(new ReferenceType())
+			: base(new PdfArray())
 			{
 			// The slot order matters, because the getters read slots by position: slot 1 holds the
 			// base space, slot 2 the highest index, and slot 3 the palette bytes.
@@ -369,7 +369,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.versionMap = new PaneContext();
 			this.NavigateTextFile.CheckDeployment(this.versionMap.DisconnectBitmap);
 			// A new palette has a highest index of 10, which makes 11 entries.
-			this.NavigateTextFile.CheckDeployment(new ImageLoader(10));
+			this.NavigateTextFile.CheckDeployment(new PdfNumber(10));
 			ViewEditor a = new ViewEditor();
 			// The palette starts as a one-megabyte zero buffer.
 			a.GenerateDatabase = new byte[1024 * 1024];
@@ -377,11 +377,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.urlLength = StoreStream.PdfIndexedCodec;
 			}
 
-		internal ReferenceType NavigateTextFile
+		internal PdfArray NavigateTextFile
 			{
 			get
 				{
-				return(this.DisconnectBitmap as ReferenceType);
+				return(this.DisconnectBitmap as PdfArray);
 				}
 			}
 
@@ -419,7 +419,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					throw new ArgumentOutOfRangeException(@"value",
 						"BucketCount cannot exceed 1,000,000,000.");
 				// Stored as the count minus one, which mirrors the getter.
-				this.NavigateTextFile[2] = new ImageLoader(value - 1);
+				this.NavigateTextFile[2] = new PdfNumber(value - 1);
 			}
 		}
 
@@ -587,13 +587,13 @@ namespace GARSALIX.Applications.PDFXplorer
 						for (int i = 0; i < buf.Length; i += 1)
 							this.reasonList[i] = buf[i] / 255.0;
 						break;
-					// Each entry is expanded to the width of the DialogType's inner space, not the
+					// Each entry is expanded to the width of the DeviceNColorSpace's inner space, not the
 					// palette width. The stride into the table follows that inner width.
 					case StoreStream.PdfDeviceNCodec:
 						int n = this.RegisterConfig;
 						byte[] map = this.ExitTemplate;
-						DialogType hb = (
-							this.versionMap as DialogType);
+						DeviceNColorSpace hb = (
+							this.versionMap as DeviceNColorSpace);
 						int pigIHFormatTextFile =
 							hb.ToggleMenu.FormatTextFile;
 						int c = this.versionMap.FormatTextFile;

@@ -32,9 +32,9 @@ namespace GARSALIX.Applications.PDFXplorer
             shapeValues[QueueHelper.SearchFile(0x5135)] = QueueHelper.ToggleAssistant(0x5139);
             shapeValues[QueueHelper.SearchFile(0x5141)] = QueueHelper.ToggleAssistant(0x5145);
             this.GenerateRegistry[AspectSettings.versionInitialized] =
-                new ReferenceType(shapeValues);
+                new PdfArray(shapeValues);
             this.GenerateRegistry[AspectSettings.previousVersion] =
-                new ImageLoader(
+                new PdfNumber(
                     QueueHelper.ToggleAssistant(0x514D));
             // The field's own identifier is stored as a name entry, so the document data and the
             // instance agree from the start.
@@ -43,15 +43,15 @@ namespace GARSALIX.Applications.PDFXplorer
             // Starts with an empty item list; DirectoryDesigner reads this same entry on every
             // insert, replace, remove and clear, so it must exist before any item is added.
             this.GenerateRegistry[AspectSettings.handlerPosition] =
-                new ReferenceType();
+                new PdfArray();
 
             // The nested list is built in full before it is stored, so the entry never holds a
             // partial list.
-            ConnectionList AttachView = new ConnectionList();
+            PdfDictionary AttachView = new PdfDictionary();
             AttachView[AspectSettings.managerHeader] =
                 AspectSettings.managerHeader;
             AttachView[AspectSettings.firstSyncObject] =
-                new ImageLoader(
+                new PdfNumber(
                     QueueHelper.ToggleAssistant(0x5155));
             this.GenerateRegistry[AspectSettings.idCollection] =
                 AttachView;
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the <see cref="NetworkFactory"/> class.
         /// </summary>
-        internal NetworkFactory(string keywordsID, ConnectionList windowAvailable,
+        internal NetworkFactory(string keywordsID, PdfDictionary windowAvailable,
             bool firstCategory, bool lastHandler)
             : base(keywordsID)
         {
@@ -86,12 +86,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Existing field data may lack the item list; one is created and written back, because
             // DirectoryDesigner casts this entry and calls it without a null check.
-            ReferenceType AttachToolbox =
+            PdfArray AttachToolbox =
                 windowAvailable[AspectSettings.handlerPosition]
-                as ReferenceType;
+                as PdfArray;
             if (AttachToolbox == null)
             {
-                AttachToolbox = new ReferenceType();
+                AttachToolbox = new PdfArray();
                 windowAvailable[AspectSettings.handlerPosition] =
                     AttachToolbox;
             }

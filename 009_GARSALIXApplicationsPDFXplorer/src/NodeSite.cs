@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class NodeSite
     {
-        private ConnectionList keywordsID;
+        private PdfDictionary keywordsID;
 
         /// <summary>
         /// A new instance seeds the dictionary with a type entry, a default name entry and two
@@ -21,15 +21,15 @@ namespace GARSALIX.Applications.PDFXplorer
             keywordsID = new ReferenceManager();
             keywordsID[AspectSettings.dataCount] = AspectSettings.activeContainer;
             keywordsID[AspectSettings.logDisposed] = AspectSettings.HideOutline(LineManager.ExtractControl(626593));
-            keywordsID[AspectSettings.userDataList] = new ImageLoader(QueueHelper.ToggleAssistant(2643758));
-            keywordsID[AspectSettings.pathHeader] = new ImageLoader(QueueHelper.ToggleAssistant(2643766));
+            keywordsID[AspectSettings.userDataList] = new PdfNumber(QueueHelper.ToggleAssistant(2643758));
+            keywordsID[AspectSettings.pathHeader] = new PdfNumber(QueueHelper.ToggleAssistant(2643766));
         }
 
         /// <summary>
         /// Adopts an existing dictionary as is; nothing is added or checked, so entries that are
         /// absent fall back to the getter defaults.
         /// </summary>
-        internal NodeSite(ConnectionList keywordsID)
+        internal NodeSite(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
         }
@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Exposes the underlying dictionary so a parent wrapper can store this object as its own
         /// entry.
         /// </summary>
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get
             {
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 ConditionContext result = null;
-                ReferenceType rc1 = keywordsID[AspectSettings.nextManager] as ReferenceType;
+                PdfArray rc1 = keywordsID[AspectSettings.nextManager] as PdfArray;
                 if (rc1 != null && rc1.JoinTextFile == QueueHelper.SearchFile(2643430))
                 {
                     // Each component is scaled and offset from the stored number, then cast to
@@ -79,11 +79,11 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value != null)
                 {
-                    ReferenceType rc1 = new ReferenceType();
+                    PdfArray rc1 = new PdfArray();
                     rc1.CheckDeployment(AspectSettings.idToken);
-                    rc1.CheckDeployment(new ImageLoader(value.CleanToolbar / QueueHelper.ToggleAssistant(2643498)));
-                    rc1.CheckDeployment(new ImageLoader(value.EnableWindow / QueueHelper.ToggleAssistant(2643506)));
-                    rc1.CheckDeployment(new ImageLoader(value.DisconnectBitmap / QueueHelper.ToggleAssistant(2643514)));
+                    rc1.CheckDeployment(new PdfNumber(value.CleanToolbar / QueueHelper.ToggleAssistant(2643498)));
+                    rc1.CheckDeployment(new PdfNumber(value.EnableWindow / QueueHelper.ToggleAssistant(2643506)));
+                    rc1.CheckDeployment(new PdfNumber(value.DisconnectBitmap / QueueHelper.ToggleAssistant(2643514)));
                     keywordsID[AspectSettings.nextManager] = rc1;
                 }
                 else
@@ -103,7 +103,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 ConditionContext result = null;
-                ReferenceType rc1 = keywordsID[AspectSettings.propStoreHeader] as ReferenceType;
+                PdfArray rc1 = keywordsID[AspectSettings.propStoreHeader] as PdfArray;
                 if (rc1 != null && rc1.JoinTextFile == QueueHelper.SearchFile(2643522))
                 {
                     byte a = (byte)(rc1.OrderTreeNode(QueueHelper.SearchFile(2643530)) * QueueHelper.ToggleAssistant(2643534) + QueueHelper.ToggleAssistant(2643542));
@@ -117,11 +117,11 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value != null)
                 {
-                    ReferenceType rc1 = new ReferenceType();
+                    PdfArray rc1 = new PdfArray();
                     rc1.CheckDeployment(AspectSettings.idToken);
-                    rc1.CheckDeployment(new ImageLoader(value.CleanToolbar / QueueHelper.ToggleAssistant(2643590)));
-                    rc1.CheckDeployment(new ImageLoader(value.EnableWindow / QueueHelper.ToggleAssistant(2643598)));
-                    rc1.CheckDeployment(new ImageLoader(value.DisconnectBitmap / QueueHelper.ToggleAssistant(2643606)));
+                    rc1.CheckDeployment(new PdfNumber(value.CleanToolbar / QueueHelper.ToggleAssistant(2643590)));
+                    rc1.CheckDeployment(new PdfNumber(value.EnableWindow / QueueHelper.ToggleAssistant(2643598)));
+                    rc1.CheckDeployment(new PdfNumber(value.DisconnectBitmap / QueueHelper.ToggleAssistant(2643606)));
                     keywordsID[AspectSettings.propStoreHeader] = rc1;
                 }
                 else
@@ -200,7 +200,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = QueueHelper.ToggleAssistant(2643694);
                 if (value > QueueHelper.ToggleAssistant(2643702))
                     value = QueueHelper.ToggleAssistant(2643710);
-                keywordsID[AspectSettings.userDataList] = new ImageLoader(value);
+                keywordsID[AspectSettings.userDataList] = new PdfNumber(value);
             }
         }
 
@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = QueueHelper.ToggleAssistant(2643734);
                 if (value > QueueHelper.ToggleAssistant(2643742))
                     value = QueueHelper.ToggleAssistant(2643750);
-                keywordsID[AspectSettings.pathHeader] = new ImageLoader(value);
+                keywordsID[AspectSettings.pathHeader] = new PdfNumber(value);
             }
         }
     }

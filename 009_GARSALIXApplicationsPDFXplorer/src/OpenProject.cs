@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public ViewEditor() { }
 
-		internal ViewEditor(Dictionary<GroupEditor, ComponentLoader> keywordsID)
+		internal ViewEditor(Dictionary<GroupEditor, PdfObject> keywordsID)
 			: base(keywordsID)
 		{ }
 
@@ -57,23 +57,23 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private long idLength;
 
-		private BitmapResolver dataInitialized;
+		private StreamBuffer dataInitialized;
 
 		#endregion Fields
 		#region Properties
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public BitmapResolver UnregisterActivator
+		public StreamBuffer UnregisterActivator
 		{
 			get { return dataInitialized; }
 			set { dataInitialized = value; }
 		}
 
-		public BitmapResolver Enable
+		public StreamBuffer Enable
 		{
 			get
 			{
-				// With no stored content there is nothing to process, so no ReferenceType lists
+				// With no stored content there is nothing to process, so no PdfArray lists
 				// are built and no position is touched.
 				if (dataInitialized == null)
 				{
@@ -82,15 +82,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// Processing works on the copy returned by GenerateRegistry, so the stored content
 				// keeps its bytes.
-				BitmapResolver keywordsID = dataInitialized.GenerateRegistry();
+				StreamBuffer keywordsID = dataInitialized.GenerateRegistry();
 
 				if ((this.colorHeader ? 1 : 0) == QueueHelper.SearchFile(1871986))
 				{
 					keywordsID.Position = QueueHelper.SearchFile(1871990);
 				}
 
-				ReferenceType codeType = new ReferenceType();
-				ReferenceType agreement = new ReferenceType();
+				PdfArray codeType = new PdfArray();
+				PdfArray agreement = new PdfArray();
 				// ExtractControl fills codeType and agreement from this object; they are handed to
 				// TemplateResolver.SearchFile below.
 				TemplateResolver.ExtractControl(this, codeType, agreement);
@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					keywordsID.Position = dataInitialized.Position;
 				}
 
-				BitmapResolver result = TemplateResolver.SearchFile(keywordsID, codeType, agreement, this.colorHeader);
+				StreamBuffer result = TemplateResolver.SearchFile(keywordsID, codeType, agreement, this.colorHeader);
 
 				// The copy's final position is written back to the stored content, so a later read
 				// continues where this one stopped.
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public byte[] GenerateDatabase
 		{
 			// The cast assumes the stored content is a BitmapEventArgs, as the setter and
-			// HideWindow create it; another BitmapResolver set through UnregisterActivator gives
+			// HideWindow create it; another StreamBuffer set through UnregisterActivator gives
 			// null here and the call then throws.
 			get { return dataInitialized != null ? (dataInitialized as BitmapEventArgs).DisconnectBitmap() : null; }
 			set
@@ -158,15 +158,15 @@ namespace GARSALIX.Applications.PDFXplorer
 				case IconType.IncreaseStart:
 					// The entry under AspectSettings.outputInitialized is set before the content
 					// is read, so it always matches the branch that produced the content.
-					this[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+					this[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 					UnregisterActivator = TemplateResolver.ToggleBitmap(keywordsID);
 					break;
 
 				case IconType.Web:
-					this[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.idSet;
+					this[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.idSet;
 					// The raw stream is copied through AssistantHelper into a fresh
 					// BitmapEventArgs, which then becomes the stored content.
-					AssistantHelper docType = new AssistantHelper(new ConnectionList());
+					AssistantHelper docType = new AssistantHelper(new PdfDictionary());
 					BitmapEventArgs compiler = new BitmapEventArgs();
 					docType.ListActivity(keywordsID, compiler);
 					UnregisterActivator = compiler;
@@ -214,7 +214,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// compare against it on later calls.
 			activePropStore = compiler.DeployEditor;
 
-			BitmapResolver bitmap = dataInitialized;
+			StreamBuffer bitmap = dataInitialized;
 
 			if (bitmap != null)
 			{
@@ -227,7 +227,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// The length entry is set from the processed content, so it matches the bytes that
 				// WriteTo emits below, not the stored bytes.
-				this[LineManager.ExtractControl(496860)] = (ComponentLoader)new ImageLoader(bitmap.Length);
+				this[LineManager.ExtractControl(496860)] = (PdfObject)new PdfNumber(bitmap.Length);
 			}
 
 			// Save the objects offset
@@ -238,7 +238,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// The header goes out after the object mark and before DeleteIcon, so the entries
 			// DeleteIcon writes follow it.
-			compiler.LoadOutline.Write(ComponentLoader.categoryCount, QueueHelper.SearchFile(1872042), ComponentLoader.cancelAvailable);
+			compiler.LoadOutline.Write(PdfObject.categoryCount, QueueHelper.SearchFile(1872042), PdfObject.cancelAvailable);
 
 			DeleteIcon(compiler, BatchBuildEditor);
 
@@ -246,18 +246,18 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (bitmap != null)
 			{
 				// Write the contents of the bitmap
-				compiler.LoadOutline.Write(ComponentLoader.wrapperInitialized, QueueHelper.SearchFile(1872046), ComponentLoader.lineID);
+				compiler.LoadOutline.Write(PdfObject.wrapperInitialized, QueueHelper.SearchFile(1872046), PdfObject.lineID);
 				bitmap.WriteTo(compiler.LoadOutline);
-				compiler.LoadOutline.Write(ComponentLoader.keywordsList, QueueHelper.SearchFile(1872050), ComponentLoader.captionPosition);
+				compiler.LoadOutline.Write(PdfObject.keywordsList, QueueHelper.SearchFile(1872050), PdfObject.captionPosition);
 			}
 
 			// Write the 'end' tag
-			compiler.LoadOutline.Write(ComponentLoader.windowMap, QueueHelper.SearchFile(1872054), ComponentLoader.rootReason);
+			compiler.LoadOutline.Write(PdfObject.windowMap, QueueHelper.SearchFile(1872054), PdfObject.rootReason);
 		}
 
-		protected internal override bool ExitTemplate(ComponentLoader keywordsID)
+		protected internal override bool ExitTemplate(PdfObject keywordsID)
 		{
-			// Compares equal only to another ViewEditor; any other ComponentLoader, including
+			// Compares equal only to another ViewEditor; any other PdfObject, including
 			// null, gets the constant answer.
 			ViewEditor propType = keywordsID as ViewEditor;
 
@@ -294,7 +294,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#endregion Methods
 	}
 
-	public class SolutionService : ComponentLoader
+	public class SolutionService : PdfObject
 	{
 		#region Constructors
 
@@ -445,7 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.WriteByte((byte)QueueHelper.SearchFile(1872190));
 		}
 
-		protected internal override bool ExitTemplate(ComponentLoader keywordsID)
+		protected internal override bool ExitTemplate(PdfObject keywordsID)
 		{
 			SolutionService docType = keywordsID as SolutionService;
 
@@ -464,7 +464,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Returns a copy of the current object
 		/// </summary>
 		/// <returns>A copy of the current object</returns>
-		internal override ComponentLoader RegisterConfig()
+		internal override PdfObject RegisterConfig()
 		{
 			// The copy takes both the text and any bytes set through AttachDirectory.
 			SolutionService copy = new SolutionService(this.lastHandler);
@@ -484,15 +484,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal StubFactory()
 		{
 			ReferenceManager keywordsID = new ReferenceManager();
-			keywordsID[AspectSettings.nodeDisposed] = new ReferenceType();
+			keywordsID[AspectSettings.nodeDisposed] = new PdfArray();
 
 			ReferenceManager windowAvailable = keywordsID;
-			ComponentLoader[] limits = new ComponentLoader[QueueHelper.SearchFile(1872678)];
+			PdfObject[] limits = new PdfObject[QueueHelper.SearchFile(1872678)];
 			limits[QueueHelper.SearchFile(1872682)] = new SolutionService("");
 			limits[QueueHelper.SearchFile(1872686)] = new SolutionService("");
-			windowAvailable[AspectSettings.keywordsHeader] = new ReferenceType(limits);
+			windowAvailable[AspectSettings.keywordsHeader] = new PdfArray(limits);
 
-			ReferenceType firstCategory = new ReferenceType();
+			PdfArray firstCategory = new PdfArray();
 			firstCategory.CheckDeployment(keywordsID);
 
 			this.keywordsID = new ReferenceManager();
@@ -503,7 +503,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Uses the given dictionary as the root; it is not copied, so later changes through this
 		/// tree change that dictionary.
 		/// </summary>
-		internal StubFactory(ConnectionList keywordsID)
+		internal StubFactory(PdfDictionary keywordsID)
 		{
 			this.keywordsID = keywordsID;
 		}
@@ -511,7 +511,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#endregion Constructors
 		#region Internal Properties
 
-		internal ConnectionList ExtractControl
+		internal PdfDictionary ExtractControl
 		{
 			get { return keywordsID; }
 		}
@@ -520,7 +520,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Fields
 
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
 		#endregion Fields
 		#region Methods
@@ -530,35 +530,35 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="keywordsID">The name under which the value is included.</param>
 		/// <param name="windowAvailable">The value to be added.</param>
-		internal void SearchFile(string keywordsID, ComponentLoader windowAvailable)
+		internal void SearchFile(string keywordsID, PdfObject windowAvailable)
 		{
 			// A root that holds its own entry list is treated as a single leaf; otherwise the
 			// entry goes to a leaf found by walking down the children.
 			if (this.keywordsID[AspectSettings.nodeDisposed] != null)
 			{
-				BuildFile(this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType, keywordsID, windowAvailable);
+				BuildFile(this.keywordsID[AspectSettings.nodeDisposed] as PdfArray, keywordsID, windowAvailable);
 			}
 			else
 			{
-				ReferenceType sizeType = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+				PdfArray sizeType = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 
 				// The path ends at the leaf the name falls into, or at the last child when the
 				// name is past every range.
-				List<ConnectionList> firstCategory = LoadOutline(sizeType, keywordsID);
+				List<PdfDictionary> firstCategory = LoadOutline(sizeType, keywordsID);
 
 				// Limits on the path are widened before the insert so each node's range still
 				// covers the new name.
 				ToggleBitmap(firstCategory, keywordsID);
 
-				ConnectionList line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872202)];
+				PdfDictionary line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872202)];
 
-				ReferenceType calendar = line[AspectSettings.nodeDisposed] as ReferenceType;
+				PdfArray calendar = line[AspectSettings.nodeDisposed] as PdfArray;
 
 				// A leaf without an entry list gets an empty one here, so the insert below always
 				// has a list to add to.
 				if (calendar == null)
 				{
-					calendar = new ReferenceType();
+					calendar = new PdfArray();
 					line[AspectSettings.nodeDisposed] = calendar;
 				}
 
@@ -576,21 +576,21 @@ namespace GARSALIX.Applications.PDFXplorer
 			// names that are gone.
 			if (this.keywordsID[AspectSettings.nodeDisposed] != null)
 			{
-				DeleteDomain(this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType, keywordsID);
+				DeleteDomain(this.keywordsID[AspectSettings.nodeDisposed] as PdfArray, keywordsID);
 			}
 			else
 			{
-				ReferenceType sizeType = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+				PdfArray sizeType = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 
-				List<ConnectionList> firstCategory = IncreaseXmlFile(sizeType, keywordsID);
+				List<PdfDictionary> firstCategory = IncreaseXmlFile(sizeType, keywordsID);
 
 				// IncreaseXmlFile adds null when no range at a level holds the name, so a null
 				// last element means the name is not in the tree.
-				ConnectionList line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872206)];
+				PdfDictionary line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872206)];
 
 				if (line != null)
 				{
-					ReferenceType calendar = line[AspectSettings.nodeDisposed] as ReferenceType;
+					PdfArray calendar = line[AspectSettings.nodeDisposed] as PdfArray;
 					DeleteDomain(calendar, keywordsID);
 				}
 			}
@@ -601,27 +601,27 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="keywordsID">The component to look for</param>
 		/// <returns>The requested component. NULL if it could not be located</returns>
-		internal ComponentLoader ToggleDialog(string keywordsID)
+		internal PdfObject ToggleDialog(string keywordsID)
 		{
-			ComponentLoader keywords = null;
+			PdfObject keywords = null;
 
 			// Same lookup path as removal; a name outside every range returns null without
 			// reaching a leaf.
 			if (this.keywordsID[AspectSettings.nodeDisposed] != null)
 			{
-				keywords = DeployEditor(this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType, keywordsID);
+				keywords = DeployEditor(this.keywordsID[AspectSettings.nodeDisposed] as PdfArray, keywordsID);
 			}
 			else
 			{
-				ReferenceType sizeType = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+				PdfArray sizeType = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 
-				List<ConnectionList> firstCategory = IncreaseXmlFile(sizeType, keywordsID);
+				List<PdfDictionary> firstCategory = IncreaseXmlFile(sizeType, keywordsID);
 
-				ConnectionList line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872210)];
+				PdfDictionary line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872210)];
 
 				if (line != null)
 				{
-					ReferenceType calendar = line[AspectSettings.nodeDisposed] as ReferenceType;
+					PdfArray calendar = line[AspectSettings.nodeDisposed] as PdfArray;
 					keywords = DeployEditor(calendar, keywordsID);
 				}
 			}
@@ -636,8 +636,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal void ToggleAssistant(StubFactory keywordsID)
 		{
 			// Only the entry lists are merged; the child nodes of the other tree are ignored.
-			ReferenceType oldStub = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
-			ReferenceType newStub = keywordsID.ExtractControl[AspectSettings.nodeDisposed] as ReferenceType;
+			PdfArray oldStub = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
+			PdfArray newStub = keywordsID.ExtractControl[AspectSettings.nodeDisposed] as PdfArray;
 
 			if (newStub != null)
 			{
@@ -658,7 +658,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Names and values are kept side by side in one list; the name goes in first and its value
 		/// right after it.
 		/// </summary>
-		private void BuildFile(ReferenceType keywordsID, string windowAvailable, ComponentLoader firstCategory)
+		private void BuildFile(PdfArray keywordsID, string windowAvailable, PdfObject firstCategory)
 		{
 			int compiler = QueueHelper.SearchFile(1872214);
 
@@ -681,7 +681,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.TestCondition(compiler + QueueHelper.SearchFile(1872230), firstCategory);
 		}
 
-		private void DeleteDomain(ReferenceType keywordsID, string windowAvailable)
+		private void DeleteDomain(PdfArray keywordsID, string windowAvailable)
 		{
 			int compiler = QueueHelper.SearchFile(1872234);
 
@@ -702,9 +702,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private ComponentLoader DeployEditor(ReferenceType keywordsID, string windowAvailable)
+		private PdfObject DeployEditor(PdfArray keywordsID, string windowAvailable)
 		{
-			ComponentLoader keywords = null;
+			PdfObject keywords = null;
 
 			for (int compiler = QueueHelper.SearchFile(1872254); compiler < keywordsID.JoinTextFile; compiler += QueueHelper.SearchFile(1872266))
 			{
@@ -722,24 +722,24 @@ namespace GARSALIX.Applications.PDFXplorer
 			return keywords;
 		}
 
-		private List<ConnectionList> LoadOutline(ReferenceType keywordsID, string windowAvailable)
+		private List<PdfDictionary> LoadOutline(PdfArray keywordsID, string windowAvailable)
 		{
-			List<ConnectionList> comparison = new List<ConnectionList>();
+			List<PdfDictionary> comparison = new List<PdfDictionary>();
 			LoadOutline(keywordsID, windowAvailable, comparison);
 			return comparison;
 		}
 
-		private void LoadOutline(ReferenceType keywordsID, string windowAvailable, List<ConnectionList> firstCategory)
+		private void LoadOutline(PdfArray keywordsID, string windowAvailable, List<PdfDictionary> firstCategory)
 		{
-			ConnectionList compiler = null;
+			PdfDictionary compiler = null;
 
 			for (int propType = QueueHelper.SearchFile(1872270); propType < keywordsID.JoinTextFile; propType += QueueHelper.SearchFile(1872294))
 			{
 				compiler = null;
 
-				ConnectionList docType = keywordsID[propType] as ConnectionList;
+				PdfDictionary docType = keywordsID[propType] as PdfDictionary;
 
-				ReferenceType sizeType = docType[AspectSettings.keywordsHeader] as ReferenceType;
+				PdfArray sizeType = docType[AspectSettings.keywordsHeader] as PdfArray;
 
 				string line = (sizeType[QueueHelper.SearchFile(1872274)] as SolutionService).EditPage;
 				string calendar = (sizeType[QueueHelper.SearchFile(1872278)] as SolutionService).EditPage;
@@ -758,7 +758,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (compiler != null)
 				{
 					firstCategory.Add(compiler);
-					ReferenceType tree = compiler[AspectSettings.filterToken] as ReferenceType;
+					PdfArray tree = compiler[AspectSettings.filterToken] as PdfArray;
 					if (tree != null)
 					{
 						LoadOutline(tree, windowAvailable, firstCategory);
@@ -768,13 +768,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private void ToggleBitmap(List<ConnectionList> keywordsID, string windowAvailable)
+		private void ToggleBitmap(List<PdfDictionary> keywordsID, string windowAvailable)
 		{
 			for (int compiler = QueueHelper.SearchFile(1872298);
 				compiler < keywordsID.Count;
 				compiler += QueueHelper.SearchFile(1872334))
 			{
-				ReferenceType propType = keywordsID[compiler][AspectSettings.keywordsHeader] as ReferenceType;
+				PdfArray propType = keywordsID[compiler][AspectSettings.keywordsHeader] as PdfArray;
 
 				string sizeType = (propType[QueueHelper.SearchFile(1872302)] as SolutionService).EditPage;
 				string firstCategory = (propType[QueueHelper.SearchFile(1872306)] as SolutionService).EditPage;
@@ -794,14 +794,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private List<ConnectionList> IncreaseXmlFile(ReferenceType keywordsID, string windowAvailable)
+		private List<PdfDictionary> IncreaseXmlFile(PdfArray keywordsID, string windowAvailable)
 		{
-			List<ConnectionList> comparison = new List<ConnectionList>();
+			List<PdfDictionary> comparison = new List<PdfDictionary>();
 			IncreaseXmlFile(keywordsID, windowAvailable, comparison);
 			return comparison;
 		}
 
-		private void IncreaseXmlFile(ReferenceType keywordsID, string windowAvailable, List<ConnectionList> firstCategory)
+		private void IncreaseXmlFile(PdfArray keywordsID, string windowAvailable, List<PdfDictionary> firstCategory)
 		{
 			// The flag stays set only when no child range holds the name; a null is then added to
 			// mark the miss.
@@ -811,9 +811,9 @@ namespace GARSALIX.Applications.PDFXplorer
 					compiler < keywordsID.JoinTextFile;
 					compiler += QueueHelper.SearchFile(1872374))
 			{
-				ConnectionList propType = keywordsID[compiler] as ConnectionList;
+				PdfDictionary propType = keywordsID[compiler] as PdfDictionary;
 
-				ReferenceType sizeType = propType[AspectSettings.keywordsHeader] as ReferenceType;
+				PdfArray sizeType = propType[AspectSettings.keywordsHeader] as PdfArray;
 
 				string line = (sizeType[QueueHelper.SearchFile(1872346)] as SolutionService).EditPage;
 				string calendar = (sizeType[QueueHelper.SearchFile(1872350)] as SolutionService).EditPage;
@@ -827,7 +827,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (inRange)
 				{
 					firstCategory.Add(propType);
-					ReferenceType tree = propType[AspectSettings.filterToken] as ReferenceType;
+					PdfArray tree = propType[AspectSettings.filterToken] as PdfArray;
 					if (tree != null)
 					{
 						IncreaseXmlFile(tree, windowAvailable, firstCategory);
@@ -849,14 +849,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal void OpenNetwork()
 		{
-			ReferenceType keywords = new ReferenceType();
+			PdfArray keywords = new PdfArray();
 			ListActivity(keywords, this.keywordsID);
 			this.keywordsID[AspectSettings.nodeDisposed] = keywords;
 		}
 
-		private void ListActivity(ReferenceType keywordsID, ConnectionList windowAvailable)
+		private void ListActivity(PdfArray keywordsID, PdfDictionary windowAvailable)
 		{
-			ReferenceType compiler = windowAvailable[AspectSettings.nodeDisposed] as ReferenceType;
+			PdfArray compiler = windowAvailable[AspectSettings.nodeDisposed] as PdfArray;
 			if (compiler != null)
 			{
 				int propType = compiler.JoinTextFile / QueueHelper.SearchFile(1872382);
@@ -865,7 +865,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						 sizeType += QueueHelper.SearchFile(1872406))
 				{
 					SolutionService firstCategory = compiler[QueueHelper.SearchFile(1872390) * sizeType] as SolutionService;
-					ComponentLoader line = compiler[QueueHelper.SearchFile(1872394) * sizeType + QueueHelper.SearchFile(1872398)];
+					PdfObject line = compiler[QueueHelper.SearchFile(1872394) * sizeType + QueueHelper.SearchFile(1872398)];
 
 					// A pair is copied only when both name and value are present.
 					bool pairFound = firstCategory == null
@@ -880,14 +880,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 
-			ReferenceType calendar = windowAvailable[AspectSettings.filterToken] as ReferenceType;
+			PdfArray calendar = windowAvailable[AspectSettings.filterToken] as PdfArray;
 			if (calendar != null)
 			{
 				for (int tree = QueueHelper.SearchFile(1872410);
 						tree < calendar.JoinTextFile;
 						tree += QueueHelper.SearchFile(1872414))
 				{
-					ConnectionList coordinates = calendar[tree] as ConnectionList;
+					PdfDictionary coordinates = calendar[tree] as PdfDictionary;
 					ListActivity(keywordsID, coordinates);
 				}
 			}
@@ -895,7 +895,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal bool AttachView()
 		{
-			ReferenceType keywords = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+			PdfArray keywords = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
 			return keywords.JoinTextFile == QueueHelper.SearchFile(1872418);
 		}
 
@@ -905,7 +905,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal void ExitProject()
 		{
-			ReferenceType keywords = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+			PdfArray keywords = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
 
 			bool compiler = QueueHelper.SearchFile(1872422) != 0;
 
@@ -920,7 +920,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					if (string.CompareOrdinal((keywords[propType - QueueHelper.SearchFile(1872434)] as SolutionService).EditPage,
 													(keywords[propType] as SolutionService).EditPage) > QueueHelper.SearchFile(1872438))
 					{
-						ComponentLoader sizeType = keywords[propType - QueueHelper.SearchFile(1872442)];
+						PdfObject sizeType = keywords[propType - QueueHelper.SearchFile(1872442)];
 						keywords[propType - QueueHelper.SearchFile(1872446)] = keywords[propType];
 						keywords[propType] = sizeType;
 
@@ -943,15 +943,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal void CheckBookmark(int keywordsID)
 		{
-			ReferenceType keywords = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+			PdfArray keywords = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
 			int compiler = keywords.JoinTextFile / QueueHelper.SearchFile(1872478);
 
 			List<ReferenceManager> propType = new List<ReferenceManager>();
 			List<ReferenceManager> sizeType = new List<ReferenceManager>();
 
-			ReferenceType firstCategory = new ReferenceType();
+			PdfArray firstCategory = new PdfArray();
 
-			ComponentLoader[] leafItems = new ComponentLoader[QueueHelper.SearchFile(1872482)];
+			PdfObject[] leafItems = new PdfObject[QueueHelper.SearchFile(1872482)];
 			leafItems[QueueHelper.SearchFile(1872486)] = AspectSettings.nodeDisposed;
 			leafItems[QueueHelper.SearchFile(1872490)] = firstCategory;
 			ReferenceManager line = new ReferenceManager(leafItems);
@@ -968,16 +968,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				if (startLeaf)
 				{
-					ComponentLoader[] leafLimits = new ComponentLoader[QueueHelper.SearchFile(1872506)];
+					PdfObject[] leafLimits = new PdfObject[QueueHelper.SearchFile(1872506)];
 					// A leaf's limits are its first name and the name in the last name position of
 					// its list.
 					leafLimits[QueueHelper.SearchFile(1872510)] = firstCategory[QueueHelper.SearchFile(1872514)];
 					leafLimits[QueueHelper.SearchFile(1872518)] = firstCategory[firstCategory.JoinTextFile - QueueHelper.SearchFile(1872522)];
-					line[AspectSettings.keywordsHeader] = new ReferenceType(leafLimits);
+					line[AspectSettings.keywordsHeader] = new PdfArray(leafLimits);
 
 					propType.Add(line);
-					firstCategory = new ReferenceType();
-					leafItems = new ComponentLoader[QueueHelper.SearchFile(1872526)];
+					firstCategory = new PdfArray();
+					leafItems = new PdfObject[QueueHelper.SearchFile(1872526)];
 					leafItems[QueueHelper.SearchFile(1872530)] = AspectSettings.nodeDisposed;
 					leafItems[QueueHelper.SearchFile(1872534)] = firstCategory;
 					line = new ReferenceManager(leafItems);
@@ -990,10 +990,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					keywords[QueueHelper.SearchFile(1872542) * calendar + QueueHelper.SearchFile(1872546)]);
 			}
 
-			ComponentLoader[] lastLimits = new ComponentLoader[QueueHelper.SearchFile(1872554)];
+			PdfObject[] lastLimits = new PdfObject[QueueHelper.SearchFile(1872554)];
 			lastLimits[QueueHelper.SearchFile(1872558)] = firstCategory[QueueHelper.SearchFile(1872562)];
 			lastLimits[QueueHelper.SearchFile(1872566)] = firstCategory[firstCategory.JoinTextFile - QueueHelper.SearchFile(1872570)];
-			line[AspectSettings.keywordsHeader] = new ReferenceType(lastLimits);
+			line[AspectSettings.keywordsHeader] = new PdfArray(lastLimits);
 
 			propType.Add(line);
 
@@ -1001,8 +1001,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			// root.
 			while (propType.Count > QueueHelper.SearchFile(1872670))
 			{
-				ReferenceType tree = new ReferenceType();
-				ComponentLoader[] kidItems = new ComponentLoader[QueueHelper.SearchFile(1872574)];
+				PdfArray tree = new PdfArray();
+				PdfObject[] kidItems = new PdfObject[QueueHelper.SearchFile(1872574)];
 				kidItems[QueueHelper.SearchFile(1872578)] = AspectSettings.filterToken;
 				kidItems[QueueHelper.SearchFile(1872582)] = tree;
 				line = new ReferenceManager(kidItems);
@@ -1017,18 +1017,18 @@ namespace GARSALIX.Applications.PDFXplorer
 
 					if (startNode)
 					{
-						ConnectionList firstKid = tree[QueueHelper.SearchFile(1872598)] as ConnectionList;
-						ReferenceType firstKidLimits = firstKid[AspectSettings.keywordsHeader] as ReferenceType;
+						PdfDictionary firstKid = tree[QueueHelper.SearchFile(1872598)] as PdfDictionary;
+						PdfArray firstKidLimits = firstKid[AspectSettings.keywordsHeader] as PdfArray;
 						SolutionService lowName = firstKidLimits[QueueHelper.SearchFile(1872602)] as SolutionService;
 
-						ConnectionList lastKid = tree[tree.JoinTextFile - QueueHelper.SearchFile(1872606)] as ConnectionList;
-						ReferenceType lastKidLimits = lastKid[AspectSettings.keywordsHeader] as ReferenceType;
+						PdfDictionary lastKid = tree[tree.JoinTextFile - QueueHelper.SearchFile(1872606)] as PdfDictionary;
+						PdfArray lastKidLimits = lastKid[AspectSettings.keywordsHeader] as PdfArray;
 						SolutionService highName = lastKidLimits[QueueHelper.SearchFile(1872610)] as SolutionService;
 
-						ComponentLoader[] nodeLimits = new ComponentLoader[QueueHelper.SearchFile(1872614)];
+						PdfObject[] nodeLimits = new PdfObject[QueueHelper.SearchFile(1872614)];
 						nodeLimits[QueueHelper.SearchFile(1872618)] = lowName;
 						nodeLimits[QueueHelper.SearchFile(1872622)] = highName;
-						line[AspectSettings.keywordsHeader] = new ReferenceType(nodeLimits);
+						line[AspectSettings.keywordsHeader] = new PdfArray(nodeLimits);
 
 						sizeType.Add(line);
 						line = null;
@@ -1036,8 +1036,8 @@ namespace GARSALIX.Applications.PDFXplorer
 						// started after one is closed.
 						if (coordinates < propType.Count)
 						{
-							tree = new ReferenceType();
-							kidItems = new ComponentLoader[QueueHelper.SearchFile(1872626)];
+							tree = new PdfArray();
+							kidItems = new PdfObject[QueueHelper.SearchFile(1872626)];
 							kidItems[QueueHelper.SearchFile(1872630)] = AspectSettings.filterToken;
 							kidItems[QueueHelper.SearchFile(1872634)] = tree;
 							line = new ReferenceManager(kidItems);
@@ -1049,18 +1049,18 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				if (line != null)
 				{
-					ConnectionList headKid = tree[QueueHelper.SearchFile(1872642)] as ConnectionList;
-					ReferenceType headLimits = headKid[AspectSettings.keywordsHeader] as ReferenceType;
+					PdfDictionary headKid = tree[QueueHelper.SearchFile(1872642)] as PdfDictionary;
+					PdfArray headLimits = headKid[AspectSettings.keywordsHeader] as PdfArray;
 					SolutionService headName = headLimits[QueueHelper.SearchFile(1872646)] as SolutionService;
 
-					ConnectionList tailKid = tree[tree.JoinTextFile - QueueHelper.SearchFile(1872650)] as ConnectionList;
-					ReferenceType tailLimits = tailKid[AspectSettings.keywordsHeader] as ReferenceType;
+					PdfDictionary tailKid = tree[tree.JoinTextFile - QueueHelper.SearchFile(1872650)] as PdfDictionary;
+					PdfArray tailLimits = tailKid[AspectSettings.keywordsHeader] as PdfArray;
 					SolutionService tailName = tailLimits[QueueHelper.SearchFile(1872654)] as SolutionService;
 
-					ComponentLoader[] restLimits = new ComponentLoader[QueueHelper.SearchFile(1872658)];
+					PdfObject[] restLimits = new PdfObject[QueueHelper.SearchFile(1872658)];
 					restLimits[QueueHelper.SearchFile(1872662)] = headName;
 					restLimits[QueueHelper.SearchFile(1872666)] = tailName;
-					line[AspectSettings.keywordsHeader] = new ReferenceType(restLimits);
+					line[AspectSettings.keywordsHeader] = new PdfArray(restLimits);
 
 					sizeType.Add(line);
 				}

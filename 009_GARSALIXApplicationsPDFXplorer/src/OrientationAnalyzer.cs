@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Table-driven CRC register; echo picks the left-shifting table layout, otherwise the
 	/// right-shifting one.
 	/// </summary>
-	internal class ActivityManager
+	internal class CrcRegister
 	{
        
         private uint id;
@@ -15,12 +15,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		private bool echo;
 		private uint[] checkState;
 		private const int detail = 0x2000;
-        internal ActivityManager()
+        internal CrcRegister()
             : this(QueueHelper.SearchFile(1111631) != 0)
         {
         }
 
-		internal ActivityManager(bool echo)
+		internal CrcRegister(bool echo)
             : this(QueueHelper.SearchFile(1111635), echo)
 		{
 		}
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Field initializer, so every constructor path starts the register from this value.
         /// </summary>
         private uint crc = (uint)QueueHelper.SearchFile(1111639);
-		internal ActivityManager(int item, bool echo)
+		internal CrcRegister(int item, bool echo)
 		{
 			this.echo = echo;
 
@@ -270,10 +270,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// A constructor sets only one of bmp or bookmark; the other stays null.
 		/// </summary>
-		protected BitmapResolver bmp;
+		protected StreamBuffer bmp;
 		protected BookmarkResolver bookmark;
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public StoreDictionary(int type, int y, BitmapResolver bmp) 
+		public StoreDictionary(int type, int y, StreamBuffer bmp) 
 		{
 			this.type = type;
 			this.y = y;
@@ -301,7 +301,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{ get {return x;} set {x = value;}}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public BitmapResolver DisableOutline
+		public StreamBuffer DisableOutline
 		{ get {return bmp;} set {bmp = value;}}
 
 

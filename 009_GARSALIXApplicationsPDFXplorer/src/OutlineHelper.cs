@@ -87,8 +87,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				value = value.Substring(5);
 			}
-			ReferenceService parser = new ReferenceService(new DialogAttribute(Encoding.UTF8.GetBytes(value)));
-			ConnectionList dictionary = parser.DeleteDomain(new byte[16], 0, 0);
+			ReferenceService parser = new ReferenceService(new FixedCapacityStream(Encoding.UTF8.GetBytes(value)));
+			PdfDictionary dictionary = parser.DeleteDomain(new byte[16], 0, 0);
 			if (dictionary == null)
 			{
 				XtraMessageBox.Show(Resources.App_Page_4, Resources.App_Page_2, MessageBoxButtons.OK);
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// caller keeps the dialog open. In hex mode, separators and "0x" prefixes are stripped
 		/// first, so "0x41 0x42" becomes "4142" and yields two bytes.
 		/// </summary>
-		private bool CreateStreamFromText(ConnectionList dictionary)
+		private bool CreateStreamFromText(PdfDictionary dictionary)
 		{
 			byte[] array;
 			string text = this.dataMemoEdit.Text;
@@ -261,7 +261,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			// The length is taken after the optional compression, so it records the stored size.
 			// For example, 1000 bytes compressed to 300 record 300.
-			this.streamObject[AspectSettings.timer] = new ImageLoader((double)this.streamObject.UnregisterActivator.Length);
+			this.streamObject[AspectSettings.timer] = new PdfNumber((double)this.streamObject.UnregisterActivator.Length);
 			return false;
 		}
 
@@ -270,12 +270,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// the edited one. Otherwise the named file is copied in 4096-byte chunks. Returns true on
 		/// failure, after clearing the stream.
 		/// </summary>
-		private bool CreateStreamFromFile(ConnectionList dictionary)
+		private bool CreateStreamFromFile(PdfDictionary dictionary)
 		{
 			if (this.streamObject != null)
 			{
 				this.streamObject.QuoteCondition.Clear();
-				foreach (KeyValuePair<GroupEditor, ComponentLoader> keyValuePair in dictionary.QuoteCondition)
+				foreach (KeyValuePair<GroupEditor, PdfObject> keyValuePair in dictionary.QuoteCondition)
 				{
 					this.streamObject.QuoteCondition[keyValuePair.Key] = keyValuePair.Value;
 				}
@@ -299,7 +299,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						this.streamObject.UnregisterActivator = TemplateResolver.ToggleBitmap(this.streamObject.UnregisterActivator);
 						this.streamObject[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 					}
-					this.streamObject[AspectSettings.timer] = new ImageLoader((double)this.streamObject.UnregisterActivator.Length);
+					this.streamObject[AspectSettings.timer] = new PdfNumber((double)this.streamObject.UnregisterActivator.Length);
 				}
 			}
 			catch (Exception ex)
@@ -316,11 +316,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Renders the dictionary entries as editable text for the dictionary memo.
 		/// </summary>
-		private string FormatDictionary(ConnectionList dictionary)
+		private string FormatDictionary(PdfDictionary dictionary)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.Append(Resources.App_Page_11);
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> keyValuePair in dictionary.QuoteCondition)
+			foreach (KeyValuePair<GroupEditor, PdfObject> keyValuePair in dictionary.QuoteCondition)
 			{
 				stringBuilder.Append(Resources.App_Page_12 + keyValuePair.Key.ToString() + Resources.App_Page_13 + keyValuePair.Value.ToString() + Resources.App_Page_14);
 			}
@@ -332,9 +332,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Slot 0 holds a key object only in mode 'I' and stays null otherwise. Slot 1 is the built
 		/// stream, which is null if none was created.
 		/// </summary>
-		public ComponentLoader[] ToggleMenu()
+		public PdfObject[] ToggleMenu()
 		{
-			ComponentLoader[] array = new ComponentLoader[2];
+			PdfObject[] array = new PdfObject[2];
 			if (this.entryMode == 'I')
 			{
 				array[0] = new GroupEditor(Resources.App_Page_16 + this.keyTextEdit.Text);

@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
             "",
         };
 
-        internal PackageOptions(ConnectionList keywordsID)
+        internal PackageOptions(PdfDictionary keywordsID)
             : base(keywordsID)
         {
             ResolvePane();
@@ -63,14 +63,14 @@ namespace GARSALIX.Applications.PDFXplorer
         public PackageOptions()
             : base(new ViewEditor())
         {
-            IncreaseXmlFile[AspectSettings.rootAddress] = new ImageLoader(QueueHelper.ToggleAssistant(15549));
+            IncreaseXmlFile[AspectSettings.rootAddress] = new PdfNumber(QueueHelper.ToggleAssistant(15549));
         }
 
         public PackageOptions(byte[] keywordsID)
             : this()
         {
             CheckBookmark = keywordsID;
-            IncreaseXmlFile[AspectSettings.rootAddress] = new ImageLoader(QueueHelper.ToggleAssistant(15557));
+            IncreaseXmlFile[AspectSettings.rootAddress] = new PdfNumber(QueueHelper.ToggleAssistant(15557));
         }
 
         public byte[] CheckBookmark
@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 operations = new List<Operation>();
                 byte[] buffer = new byte[QueueHelper.SearchFile(14733)];
-                ImageInfo lexer = new ImageInfo(((ViewEditor)IncreaseXmlFile).Enable);
+                PdfTokenizer lexer = new PdfTokenizer(((ViewEditor)IncreaseXmlFile).Enable);
                 ParseOperations(operations, lexer, buffer);
                 if (operations.Count == 1 && operations[0].Type == OperationType.Procedure)
                 {
@@ -129,7 +129,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return output;
         }
 
-        private bool ParseOperations(List<Operation> operations, ImageInfo lexer, byte[] buffer)
+        private bool ParseOperations(List<Operation> operations, PdfTokenizer lexer, byte[] buffer)
         {
             bool success = true;
             ProjectSite tokenType;

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// </summary>
 	public class PartitionToken {
 
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="PartitionToken"/> class.
@@ -19,14 +19,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 			this.keywordsID[AspectSettings.propStoreDisposed] = AspectSettings.idToken;
 			// The default flag is stored as a boolean wrapper built from a numeric constant
 			// compared against zero.
-			this.keywordsID[AspectSettings.syncObjectEnabled] = new ClientResolver(QueueHelper.SearchFile(2642829) != 0);
+			this.keywordsID[AspectSettings.syncObjectEnabled] = new PdfBoolean(QueueHelper.SearchFile(2642829) != 0);
 
 			double[] strokes = new double[QueueHelper.SearchFile(2642833)];
 			QueueHelper.BuildFile(strokes, 2642837);
 
 			// The stroke array is wrapped as a list, then one entry is written at a fixed position
 			// before the list goes into the store.
-			ReferenceType strokesList = new ReferenceType(strokes);
+			PdfArray strokesList = new PdfArray(strokes);
 			strokesList.TestCondition(QueueHelper.SearchFile(2642862), AspectSettings.idToken);
 
 			this.keywordsID[AspectSettings.namesCache] = strokesList;
@@ -36,14 +36,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// Wraps an existing store without writing defaults, so values already present are kept as
 		/// they are.
 		/// </summary>
-		internal PartitionToken(ConnectionList keywordsID) {
+		internal PartitionToken(PdfDictionary keywordsID) {
 			this.keywordsID = keywordsID;
 		}
 
 		/// <summary>
-		/// Gets/sets the underlying <see cref="ConnectionList"/>.
+		/// Gets/sets the underlying <see cref="PdfDictionary"/>.
 		/// </summary>
-		internal ConnectionList ExtractControl {
+		internal PdfDictionary ExtractControl {
 			get { return this.keywordsID; }
 			set { this.keywordsID = value; }
 		}
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		public ConditionContext SearchFile {
 			get {
 				ConditionContext result = null;
-				ReferenceType strokesList = this.keywordsID[AspectSettings.namesCache] as ReferenceType;
+				PdfArray strokesList = this.keywordsID[AspectSettings.namesCache] as PdfArray;
 				// A color is returned only when the stored list has the expected length; otherwise
 				// the result is null.
 				if ((strokesList != null) && (strokesList.JoinTextFile == QueueHelper.SearchFile(2642733))) {
@@ -67,12 +67,12 @@ namespace GARSALIX.Applications.PDFXplorer {
 			set {
 				// Assigning null removes the stored list, so the getter then returns null.
 				if (value != null) {
-					ReferenceType strokesList = new ReferenceType();
+					PdfArray strokesList = new PdfArray();
 					// Each channel is divided by a scale, the reverse of the getter's
 					// multiplication.
-					strokesList.CheckDeployment(new ImageLoader((double)value.CleanToolbar / QueueHelper.ToggleAssistant(2642801)));
-					strokesList.CheckDeployment(new ImageLoader((double)value.EnableWindow / QueueHelper.ToggleAssistant(2642809)));
-					strokesList.CheckDeployment(new ImageLoader((double)value.DisconnectBitmap / QueueHelper.ToggleAssistant(2642817)));
+					strokesList.CheckDeployment(new PdfNumber((double)value.CleanToolbar / QueueHelper.ToggleAssistant(2642801)));
+					strokesList.CheckDeployment(new PdfNumber((double)value.EnableWindow / QueueHelper.ToggleAssistant(2642809)));
+					strokesList.CheckDeployment(new PdfNumber((double)value.DisconnectBitmap / QueueHelper.ToggleAssistant(2642817)));
 					this.keywordsID[AspectSettings.namesCache] = strokesList;
 				}
 				else {
@@ -84,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		public bool RebuildToolbar {
 			// The read falls back to a default derived from a constant when the key is absent.
 			get { return this.keywordsID.SelectFile(LineManager.ExtractControl(500976), QueueHelper.SearchFile(2642825) != 0); }
-			set { this.keywordsID[AspectSettings.syncObjectEnabled] = new ClientResolver(value); }
+			set { this.keywordsID[AspectSettings.syncObjectEnabled] = new PdfBoolean(value); }
 		}
 
 	}

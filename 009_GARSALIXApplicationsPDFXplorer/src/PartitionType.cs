@@ -37,16 +37,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>
 		/// Resets the layout, then replaces OpenNetwork with a fresh ViewEditor and registers it
-		/// with the ReferenceType under timerToken.
+		/// with the PdfArray under timerToken.
 		/// </summary>
 		internal override void BuildFile()
 		{
 			(lastHandler as FileLayout).QuoteAssembly = QueueHelper.SearchFile(1434498) != 0;
 			(lastHandler as FileLayout).ResolvePackage(QueueHelper.SearchFile(1434502));
 			(lastHandler as FileLayout).InsertActivity = null;
-			// Relies on JoinTextFile having stored a ReferenceType under timerToken; otherwise the
+			// Relies on JoinTextFile having stored a PdfArray under timerToken; otherwise the
 			// cast gives null and the next line throws.
-			ReferenceType reference = lastHandler.GenerateView[AspectSettings.timerToken] as ReferenceType;
+			PdfArray reference = lastHandler.GenerateView[AspectSettings.timerToken] as PdfArray;
 			reference.SearchNode();
 			OpenNetwork = new ViewEditor();
 			OpenNetwork.UnregisterActivator = new ViewHelper(QueueHelper.SearchFile(1434506) != 0, QueueHelper.SearchFile(1434510) != 0, QueueHelper.SearchFile(1434514) != 0);
@@ -64,9 +64,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			// JoinEmulator must run before NavigateTextFile replaces the activator, or the stored
 			// state misses the closing step.
 			control.ListConfig();
-			OpenNetwork[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+			OpenNetwork[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 			OpenNetwork.UnregisterActivator = control.AddEditor();
-			ReferenceType reference = lastHandler.GenerateView[AspectSettings.timerToken] as ReferenceType;
+			PdfArray reference = lastHandler.GenerateView[AspectSettings.timerToken] as PdfArray;
 			int index = reference.ConnectAction(OpenNetwork);
 			OpenNetwork = new ViewEditor();
 			// The new state carries over the ReplaceFunction flag of the one just closed.
@@ -83,14 +83,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			ViewHelper control = OpenNetwork.UnregisterActivator as ViewHelper;
 			if (control != null)
 			{
-				previousLock[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+				previousLock[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 				previousLock.UnregisterActivator = control.AddEditor();
 			}
 		}
 
 		/// <summary>
 		/// Starts a fresh content stream: clears the state stack, pushes one initial state and
-		/// installs a new ReferenceType and ConnectionList in the view.
+		/// installs a new PdfArray and PdfDictionary in the view.
 		/// </summary>
 		public void JoinTextFile()
 		{
@@ -106,10 +106,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			OpenNetwork = new ViewEditor();
 			OpenNetwork.UnregisterActivator = new ViewHelper(QueueHelper.SearchFile(1434562) != 0, QueueHelper.SearchFile(1434566) != 0, QueueHelper.SearchFile(1434570) != 0);
 			OpenNetwork.OpenVector = QueueHelper.SearchFile(1434574) != 0;
-			ReferenceType reference = new ReferenceType();
-			lastHandler.GenerateView[AspectSettings.timerToken] = (ComponentLoader)reference;
+			PdfArray reference = new PdfArray();
+			lastHandler.GenerateView[AspectSettings.timerToken] = (PdfObject)reference;
 			reference.CheckDeployment(OpenNetwork);
-			lastHandler.GenerateView[AspectSettings.captionHeader] = (ComponentLoader)new ConnectionList();
+			lastHandler.GenerateView[AspectSettings.captionHeader] = (PdfObject)new PdfDictionary();
 		}
 
 		/// <summary>

@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private int categoryCount = -1;
 
-        internal PcitureTree(ConnectionList featureSettings)
+        internal PcitureTree(PdfDictionary featureSettings)
         {
             activePropStore = featureSettings;
             // The dictionary must exist before LoadConnection runs, because LoadConnection writes
@@ -44,12 +44,12 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double privKeywords = 1;
-                ConnectionList alertSettings;
-                ReferenceType contentMap;
-                ConnectionList authRequest;
-                contentMap = TestNetwork[AspectSettings.queryAvailable] as ReferenceType;
-                authRequest = contentMap == null ? null : contentMap[QueueHelper.SearchFile(1426757)] as ConnectionList;
-                alertSettings = authRequest == null ? null : authRequest[AspectSettings.nextName] as ConnectionList;
+                PdfDictionary alertSettings;
+                PdfArray contentMap;
+                PdfDictionary authRequest;
+                contentMap = TestNetwork[AspectSettings.queryAvailable] as PdfArray;
+                authRequest = contentMap == null ? null : contentMap[QueueHelper.SearchFile(1426757)] as PdfDictionary;
+                alertSettings = authRequest == null ? null : authRequest[AspectSettings.nextName] as PdfDictionary;
                 if (alertSettings == null)
                 {
                     return SaveConnection * privKeywords / 1;
@@ -92,24 +92,24 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private void LoadConnection()
         {
-            ConnectionList syncSettings = null;
+            PdfDictionary syncSettings = null;
 
-            ReferenceType featureMap;
-            featureMap = TestNetwork[AspectSettings.queryAvailable] as ReferenceType;
+            PdfArray featureMap;
+            featureMap = TestNetwork[AspectSettings.queryAvailable] as PdfArray;
             if (featureMap != null)
             {
-                syncSettings = featureMap[QueueHelper.SearchFile(1426813)] as ConnectionList;
+                syncSettings = featureMap[QueueHelper.SearchFile(1426813)] as PdfDictionary;
                 if (syncSettings != null)
                 {
                     categoryCount = syncSettings.ToggleMemory(AspectSettings.syncObjectCount, QueueHelper.SearchFile(1426817));
-                    ReferenceType syncList;
-                    syncList = syncSettings[AspectSettings.firstSyncObject] as ReferenceType;
+                    PdfArray syncList;
+                    syncList = syncSettings[AspectSettings.firstSyncObject] as PdfArray;
                     if (syncList != null)
                     {
                         int featureEntry, locationOfEntry, lengthOfEntry, segmentPos;
                         int i, j, last;
-                        ComponentLoader tempEntry;
-                        ReferenceType nRef = null;
+                        PdfObject tempEntry;
+                        PdfArray nRef = null;
                         last = syncList.JoinTextFile;
                         // The list is read as a start code, then either an array of widths or a
                         // last code and a single width. A later entry for the same code overwrites
@@ -117,8 +117,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         for (i = 0; i < last; i += 2)
                         {
                             featureEntry = (int)syncList.OrderTreeNode(i);
-                            tempEntry = (ComponentLoader)syncList[i + 1];
-                            nRef = tempEntry as ReferenceType;
+                            tempEntry = (PdfObject)syncList[i + 1];
+                            nRef = tempEntry as PdfArray;
                             if (nRef != null)
                             {
                                 segmentPos = nRef.JoinTextFile;
@@ -144,7 +144,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     // The name is now rebound to the nested list. Everything after this reads the
                     // metrics from that list, not from the font itself.
-                    syncSettings = syncSettings[AspectSettings.nextName] as ConnectionList;
+                    syncSettings = syncSettings[AspectSettings.nextName] as PdfDictionary;
                 }
             }
 
@@ -153,13 +153,13 @@ namespace GARSALIX.Applications.PDFXplorer
             if (syncSettings != null)
             {
                 string metaType = ToolboxSettings.BuildFile(syncSettings.BuildEmulator(LineManager.ExtractControl(405681), LineManager.ExtractControl(2002)).Substring(1));
-                ReferenceType featureSet;
-                featureSet = syncSettings[AspectSettings.nextId] as ReferenceType;
+                PdfArray featureSet;
+                featureSet = syncSettings[AspectSettings.nextId] as PdfArray;
                 if (featureSet == null)
                 {
                     // When the array is absent, a zero-filled array of fixed length stands in for
                     // it, so the metrics constructor always gets a value.
-                    featureSet = new ReferenceType(new double[QueueHelper.SearchFile(1426865)]);
+                    featureSet = new PdfArray(new double[QueueHelper.SearchFile(1426865)]);
                 }
                 // Unlike the values after it, this one defaults to 0 rather than 1.
                 double pdfToVirutal = syncSettings.EnableSelection(LineManager.ExtractControl(405700), 0);

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// SK picture element
         /// </summary>
-        internal PcitureType(ReferenceType keywordsID) : base(keywordsID)
+        internal PcitureType(PdfArray keywordsID) : base(keywordsID)
         {
             // Objects wrapping an existing reference keep its contents as they are; no defaults
             // are written here.
@@ -19,12 +19,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// SK picture element
         /// </summary>
-        public PcitureType() : base(new ReferenceType())
+        public PcitureType() : base(new PdfArray())
         {
             // A fresh object starts with its type caption and an empty dictionary, which the
             // property accessors below rely on.
             this.SaveSymbol.CheckDeployment(AspectSettings.caption);
-            this.SaveSymbol.CheckDeployment(new ConnectionList());
+            this.SaveSymbol.CheckDeployment(new PdfDictionary());
 
             // The default array is filled before being assigned through the setter, so it passes
             // the same length check as user-supplied values.
@@ -38,11 +38,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// The type object of property's content.
         /// </summary>
-        internal ReferenceType SaveSymbol
+        internal PdfArray SaveSymbol
         {
             get
             {
-                return this.DisconnectBitmap as ReferenceType;
+                return this.DisconnectBitmap as PdfArray;
             }
         }
 
@@ -50,11 +50,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                // Null is returned when the entry is absent or is not a ReferenceType, so callers
+                // Null is returned when the entry is absent or is not a PdfArray, so callers
                 // must handle a missing value.
                 double[] u = null;
-                ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337864)] as ConnectionList;
-                ReferenceType t = k[AspectSettings.manager] as ReferenceType;
+                PdfDictionary k = this.SaveSymbol[QueueHelper.SearchFile(1337864)] as PdfDictionary;
+                PdfArray t = k[AspectSettings.manager] as PdfArray;
                 if (t != null)
                     u = t.IncreaseDomain();
                 return u;
@@ -67,8 +67,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 // reaches the dictionary.
                 if (value == null ? QueueHelper.SearchFile(1337876) != 0 : (value.Length == QueueHelper.SearchFile(1337868) ? 1 : 0) == QueueHelper.SearchFile(1337872))
                     throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(370919), LineManager.ExtractControl(370940));
-                ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337880)] as ConnectionList;
-                k[AspectSettings.manager] = new ReferenceType(value);
+                PdfDictionary k = this.SaveSymbol[QueueHelper.SearchFile(1337880)] as PdfDictionary;
+                k[AspectSettings.manager] = new PdfArray(value);
             }
 
         }
@@ -78,8 +78,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] u = null;
-                ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337884)] as ConnectionList;
-                ReferenceType t = k[AspectSettings.categoryPosition] as ReferenceType;
+                PdfDictionary k = this.SaveSymbol[QueueHelper.SearchFile(1337884)] as PdfDictionary;
+                PdfArray t = k[AspectSettings.categoryPosition] as PdfArray;
                 if (t != null)
                     u = t.IncreaseDomain();
                 return u;
@@ -89,12 +89,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value == null ? QueueHelper.SearchFile(1337896) != 0 : (value.Length == QueueHelper.SearchFile(1337888) ? 1 : 0) == QueueHelper.SearchFile(1337892))
                 { throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(371017), LineManager.ExtractControl(371038)); }
 
-                ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337900)] as ConnectionList;
+                PdfDictionary k = this.SaveSymbol[QueueHelper.SearchFile(1337900)] as PdfDictionary;
                 // This range may be removed: assigning null clears the entry instead of storing an
                 // empty wrapper, so the getter then returns null.
                 if (value != null)
                 {
-                    k[AspectSettings.categoryPosition] = new ReferenceType(value);
+                    k[AspectSettings.categoryPosition] = new PdfArray(value);
                 }
                 else
                 {
@@ -111,8 +111,8 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] u = null;
-                ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337904)] as ConnectionList;
-                ReferenceType t = k[AspectSettings.pathInstance] as ReferenceType;
+                PdfDictionary k = this.SaveSymbol[QueueHelper.SearchFile(1337904)] as PdfDictionary;
+                PdfArray t = k[AspectSettings.pathInstance] as PdfArray;
                 if (t != null)
                     u = t.IncreaseDomain();
                 return u;
@@ -121,10 +121,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value == null ? QueueHelper.SearchFile(1337916) != 0 : (value.Length == QueueHelper.SearchFile(1337908) ? 1 : 0) == QueueHelper.SearchFile(1337912))
                     throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(373464), LineManager.ExtractControl(373475));
-                ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337920)] as ConnectionList;
+                PdfDictionary k = this.SaveSymbol[QueueHelper.SearchFile(1337920)] as PdfDictionary;
                 if (value != null)
                 {
-                    k[AspectSettings.pathInstance] = new ReferenceType(value);
+                    k[AspectSettings.pathInstance] = new PdfArray(value);
                 }
                 else
                 {

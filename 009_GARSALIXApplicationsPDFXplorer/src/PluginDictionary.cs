@@ -8,11 +8,11 @@ namespace GARSALIX.Applications.PDFXplorer
     class PluginDictionary : ControlStream
     {
         #region 属性变量
-        Dictionary<int, BitmapResolver> lastKeywords;
+        Dictionary<int, StreamBuffer> lastKeywords;
         /// <summary>
         /// 插件集合
         /// </summary>
-        private StoreScope propStoreSet;
+        private AffineTransform propStoreSet;
 
 
         private double[] userDataHeader;
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.logCount = (ConditionScope)QueueHelper.SearchFile(1093315);
             // The plugin set starts empty but never null. The DeployComponent setter can still
             // replace it with any value, including null.
-            propStoreSet = new StoreScope();
+            propStoreSet = new AffineTransform();
             PluginDictionary length = this;
             // The array length and the two filled slots all come from QueueHelper lookups. Any
             // slot that is not assigned below stays at 0.0.
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             length.userDataHeader = b;
             // The cache starts empty and is only filled by OpenSelection. Until that has run,
             // SelectConnection returns null for every identifier.
-            lastKeywords = new Dictionary<int, BitmapResolver>();
+            lastKeywords = new Dictionary<int, StreamBuffer>();
             // The tab array is created with a looked-up length and is never filled here, so every
             // element starts as null.
             pathCollection = new ConnectionInfo[QueueHelper.SearchFile(1093347)];
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// 插件集合
         /// </summary>
-        internal StoreScope DeployComponent
+        internal AffineTransform DeployComponent
         {
             get { return propStoreSet; }
             set { propStoreSet = value; }
@@ -88,11 +88,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="keywordsID">序列化ID</param>
         /// <returns>导入插件实体</returns>
-        internal BitmapResolver SelectConnection(int keywordsID)
+        internal StreamBuffer SelectConnection(int keywordsID)
         {
             // An identifier that OpenSelection never stored gives null rather than throwing
             // KeyNotFoundException, so callers must check for null.
-            BitmapResolver plugin = null;
+            StreamBuffer plugin = null;
             if (lastKeywords.ContainsKey(keywordsID))
             {
                 plugin = lastKeywords[keywordsID];
@@ -119,7 +119,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return keywordsID;
         }
 
-        protected override GroupManager ProcessActivity(int keywordsID, double windowAvailable, OutlineStream firstCategory)
+        protected override GroupManager ProcessActivity(int keywordsID, double windowAvailable, PathBuilder firstCategory)
         {
             // This always returns null, so callers of the override must handle a missing result.
             return null;
@@ -139,7 +139,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion
         #region 将当前关联的插件存入Dictionary
 
-        internal void OpenSelection(ConnectionList keywordsID)
+        internal void OpenSelection(PdfDictionary keywordsID)
         {
             // The start index and the step both come from QueueHelper. If the step looked up were
             // zero or negative, this loop would not end.

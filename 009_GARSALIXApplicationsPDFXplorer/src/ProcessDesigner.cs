@@ -21,13 +21,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			double[] versionRange = new double[QueueHelper.SearchFile(23393)];
 			versionRange[QueueHelper.SearchFile(23397)] = QueueHelper.ToggleAssistant(23401);
 			versionRange[QueueHelper.SearchFile(23409)] = QueueHelper.ToggleAssistant(23413);
-			this.GenerateRegistry[AspectSettings.versionInitialized] = new ReferenceType(versionRange);
-			this.GenerateRegistry[AspectSettings.previousVersion] = new ImageLoader(QueueHelper.ToggleAssistant(23421));
+			this.GenerateRegistry[AspectSettings.versionInitialized] = new PdfArray(versionRange);
+			this.GenerateRegistry[AspectSettings.previousVersion] = new PdfNumber(QueueHelper.ToggleAssistant(23421));
 			this.GenerateRegistry[AspectSettings.currentFilter] = new SolutionService(databaseStructure);
 
-			ConnectionList permissions = new ConnectionList();
+			PdfDictionary permissions = new PdfDictionary();
 			permissions[AspectSettings.managerHeader] = AspectSettings.managerHeader;
-			permissions[AspectSettings.firstSyncObject] = new ImageLoader(QueueHelper.ToggleAssistant(23429));
+			permissions[AspectSettings.firstSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(23429));
 			this.GenerateRegistry[AspectSettings.idCollection] = permissions;
 
             QuoteCondition = QueueHelper.SearchFile(23437) != 0;
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Used when restoring: the given dictionary replaces the defaults outright and nothing is
 		/// seeded.
 		/// </summary>
-		internal ProcessDesigner(string databaseStructure, ConnectionList props, bool restoreSettings, bool applyImmediately)
+		internal ProcessDesigner(string databaseStructure, PdfDictionary props, bool restoreSettings, bool applyImmediately)
 			: base(databaseStructure)
 		{
             ToggleMenu = (WindowSet)QueueHelper.SearchFile(23481);
@@ -270,7 +270,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// one.
 				if ((ClearFile == value ? 1 : 0) == QueueHelper.SearchFile(23177))
 				{
-                    this.GenerateRegistry[AspectSettings.previousUserData] = new ImageLoader(value);
+                    this.GenerateRegistry[AspectSettings.previousUserData] = new PdfNumber(value);
 				}
 			}
 		}

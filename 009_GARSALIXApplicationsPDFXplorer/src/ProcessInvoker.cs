@@ -8,14 +8,14 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	internal partial class ProcessInvoker
 	{
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 		private bool windowAvailable;
 		private int firstCategory;
 		private int lastHandler;
 
 		private bool previousLock;
 
-		internal ProcessInvoker(ConnectionList keywordsID)
+		internal ProcessInvoker(PdfDictionary keywordsID)
 		{
 			this.keywordsID = keywordsID;
 
@@ -30,9 +30,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				windowAvailable = BuildFile(this.keywordsID);
 				firstCategory = this.keywordsID.ToggleMemory(AspectSettings.valuesHeader, QueueHelper.SearchFile(1836393));
 
-				// The nested entry is optional; only when it is a ConnectionList does it override
+				// The nested entry is optional; only when it is a PdfDictionary does it override
 				// the default in lastHandler.
-				ConnectionList c = this.keywordsID[AspectSettings.propStoreLength] as ConnectionList;
+				PdfDictionary c = this.keywordsID[AspectSettings.propStoreLength] as PdfDictionary;
 				if (c != null)
 				{
 					lastHandler = c.ToggleMemory(AspectSettings.firstCategory, QueueHelper.SearchFile(1836397));
@@ -47,17 +47,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[System.Security.SecuritySafeCritical]
-		internal BitmapResolver DeleteDomain(Stream keywordsID, bool windowAvailable, bool firstCategory)
+		internal StreamBuffer DeleteDomain(Stream keywordsID, bool windowAvailable, bool firstCategory)
 		{
 			BitmapEventArgs ms = new BitmapEventArgs();
 			// Decodes into a fresh buffer and returns it, so callers need not supply an output
 			// stream.
-			DeleteDomain(keywordsID, (BitmapResolver)ms, windowAvailable, firstCategory);
+			DeleteDomain(keywordsID, (StreamBuffer)ms, windowAvailable, firstCategory);
 			return ms;
 		}
 
 		[System.Security.SecuritySafeCritical]
-		internal void DeleteDomain(System.IO.Stream keywordsID, BitmapResolver windowAvailable, bool firstCategory, bool lastHandler)
+		internal void DeleteDomain(System.IO.Stream keywordsID, StreamBuffer windowAvailable, bool firstCategory, bool lastHandler)
 		{
 			// shift down nested byte buffers
 			BitmapEventArgs nb = (keywordsID as BitmapEventArgs);
@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 			// When the flags select it, the data is decoded through System.Drawing; otherwise it
-			// goes to ConditionConverter.
+			// goes to JpegReader.
 			if ((byte)(!(!this.windowAvailable && !previousLock) ? QueueHelper.SearchFile(1836261) : ((lastHandler ? 1 : 0) == QueueHelper.SearchFile(1836257) ? 1 : 0)) != 0)
 			{
 
@@ -209,7 +209,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				bi.Dispose();
 			}
 			else{
-				ConditionConverter raw = new ConditionConverter(keywordsID);
+				JpegReader raw = new JpegReader(keywordsID);
 
 				if (raw.FindDialog(this.windowAvailable, this.firstCategory, this.lastHandler))
 				{
@@ -266,13 +266,13 @@ namespace GARSALIX.Applications.PDFXplorer
 	internal class BookmarkDictionary
 	{
 		private Stream keywordsID;
-		private ProjectFactory windowAvailable;
+		private ZlibStream windowAvailable;
 		private byte[] firstCategory = new byte[QueueHelper.SearchFile(1836449)];
 
 		internal BookmarkDictionary(Stream keywordsID)
 		{
 			this.keywordsID = keywordsID;
-			windowAvailable = new ProjectFactory(keywordsID, (BitmapList)QueueHelper.SearchFile(1836453), (GroupContext)QueueHelper.SearchFile(1836457));
+			windowAvailable = new ZlibStream(keywordsID, (ZlibDirection)QueueHelper.SearchFile(1836453), (GroupContext)QueueHelper.SearchFile(1836457));
 		}
 
 		/// <summary>

@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				if ((value < QueueHelper.SearchFile(48417) ? 1 : 0) == QueueHelper.SearchFile(48421))
 				{
-					ToggleBitmap[AspectSettings.propStoreCollection] = new ImageLoader(value);
+					ToggleBitmap[AspectSettings.propStoreCollection] = new PdfNumber(value);
 				}
 				else
 				{
@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ToggleBitmap[AspectSettings.managerHeader] = AspectSettings.rootWindow;
 		}
 
-		internal ProcessSet(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+		internal ProcessSet(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
 			: base((DriveStack)QueueHelper.SearchFile(48433), keywordsID, windowAvailable)
 		{
 		}

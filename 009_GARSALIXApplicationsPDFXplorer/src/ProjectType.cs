@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Adopts an existing dictionary as is; the Directory fields stay null until assigned, even
         /// if the dictionary already holds entries for them.
         /// </summary>
-        internal ProjectType (ConnectionList keywordsID)
+        internal ProjectType (PdfDictionary keywordsID)
         {
             firstCategory = keywordsID ;
         }
@@ -195,7 +195,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 PartitionCollection aRegion = null ;
-                ReferenceType        imageDomain = firstCategory[AspectSettings.userDataList] as ReferenceType ;
+                PdfArray        imageDomain = firstCategory[AspectSettings.userDataList] as PdfArray ;
                 if (imageDomain != null)
                 {
                     double[]    aDomain = imageDomain.IncreaseDomain () ;
@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                firstCategory[AspectSettings.nodePosition] = new ImageLoader (value) ;
+                firstCategory[AspectSettings.nodePosition] = new PdfNumber (value) ;
             }
         }
         #endregion // Properties.NotSerialized

@@ -9,9 +9,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
     private OptionsManager optionsManager;
 
-    private OutlineTable outlineTable;
+    private Stroker outlineTable;
 
-    private ToolbarProvider toolbarProvider;
+    private PathGeneratorAdaptor toolbarProvider;
 
     private const int StatusInitial = 0;
 
@@ -43,13 +43,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
     private int currentY;
 
-    internal WindowOptions nodeInitialized;
+    internal RasterizerCellStore nodeInitialized;
 
     /// <summary>
     /// The outline passed in receives every cell this rasterizer emits; pluginQueue and
     /// optionsManager are shared with outlineTable.
     /// </summary>
-    internal QueueAttribute(WindowOptions outline) {
+    internal QueueAttribute(RasterizerCellStore outline) {
       fillRule = (TextFileInfo)QueueHelper.SearchFile(88409);
       startX = QueueHelper.SearchFile(88413);
       startY = QueueHelper.SearchFile(88417);
@@ -59,8 +59,8 @@ namespace GARSALIX.Applications.PDFXplorer
       nodeInitialized = outline;
       pluginQueue = new PluginQueue();
       optionsManager = new OptionsManager();
-      outlineTable = new OutlineTable(pluginQueue, optionsManager);
-      toolbarProvider = new ToolbarProvider();
+      outlineTable = new Stroker(pluginQueue, optionsManager);
+      toolbarProvider = new PathGeneratorAdaptor();
     }
 
     internal void FormatTextFile(TextFileInfo rule) {
@@ -100,13 +100,13 @@ namespace GARSALIX.Applications.PDFXplorer
     /// line extends it; any other command is ignored.
     /// </summary>
     internal void PublishReference(double x, double y, int command) {
-      if (MenuItemProvider.SortEmulator(command)) {
+      if (PathCommands.SortEmulator(command)) {
         IncreaseForm();
       } else {
-        if (MenuItemProvider.CheckBookmark(command)) {
+        if (PathCommands.CheckBookmark(command)) {
           BatchBuildToolbar((int)(x * QueueHelper.ToggleAssistant(87697)), (int)(y * QueueHelper.ToggleAssistant(87705)));
         } else {
-          if (MenuItemProvider.ListActivity(command)) {
+          if (PathCommands.ListActivity(command)) {
             BuildDevice((int)(x * QueueHelper.ToggleAssistant(87713)), (int)(y * QueueHelper.ToggleAssistant(87721)));
           }
         }
@@ -214,7 +214,7 @@ namespace GARSALIX.Applications.PDFXplorer
           found = QueueHelper.SearchFile(87805) != 0;
         } else {
           scanline.CheckBookmark(currentY);
-          GroupEventArgs cell = nodeInitialized.PublishReference((uint)currentY);
+          PooledRectangle cell = nodeInitialized.PublishReference((uint)currentY);
           int cover = QueueHelper.SearchFile(87809);
           // Cells sharing an x are merged, so area and cover add up before one alpha is computed
           // for that pixel.
@@ -263,13 +263,13 @@ namespace GARSALIX.Applications.PDFXplorer
       return found;
     }
 
-    internal void AllocateNode(ToolbarProvider source, int pathId = 0) {
+    internal void AllocateNode(PathGeneratorAdaptor source, int pathId = 0) {
       double x = QueueHelper.ToggleAssistant(87857);
       double y = QueueHelper.ToggleAssistant(87865);
       source.ToggleBitmap(pathId);
       int command;
       // Reads commands until the source reports the end of the path.
-      while ((MenuItemProvider.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87873)) {
+      while ((PathCommands.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87873)) {
         PublishReference(x, y, command);
       }
     }
@@ -279,7 +279,7 @@ namespace GARSALIX.Applications.PDFXplorer
       double y = QueueHelper.ToggleAssistant(87885);
       source.ToggleBitmap(pathId);
       int command;
-      while ((MenuItemProvider.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87893)) {
+      while ((PathCommands.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87893)) {
         PublishReference(x, y, command);
       }
     }
@@ -287,12 +287,12 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// As above, but each point is mapped through the transform before rasterizing.
     /// </summary>
-    internal void EnableWindow(ToolbarProvider source, StoreScope transform, int pathId = 0) {
+    internal void EnableWindow(PathGeneratorAdaptor source, AffineTransform transform, int pathId = 0) {
       double x = QueueHelper.ToggleAssistant(87897);
       double y = QueueHelper.ToggleAssistant(87905);
       source.ToggleBitmap(pathId);
       int command;
-      while ((MenuItemProvider.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87913)) {
+      while ((PathCommands.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87913)) {
         transform.BatchBuildToolbar(ref x, ref y);
         PublishReference(x, y, command);
       }
@@ -489,7 +489,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Strokes a path: pen width is raised to a minimum device size, and dashed pens are run
     /// through a dash generator before stroking.
     /// </summary>
-    internal void DeleteEditor(ImageAttribute source, BitmapFactory pen, StoreScope transform, double scale = 1d, bool ignored = false, bool widenThinLines = false) {
+    internal void DeleteEditor(ImageAttribute source, LineStyleSnapshot pen, AffineTransform transform, double scale = 1d, bool ignored = false, bool widenThinLines = false) {
       double transformScale = SymbolManager.ExtractControl(transform);
       double width = pen.lastHandler;
       // Example: a width 0.1 under a transform scale of 2 is 0.2 device units and gets raised to
@@ -509,7 +509,7 @@ namespace GARSALIX.Applications.PDFXplorer
         toolbarProvider.OpenNetwork(source, outlineTable);
         EnableWindow(toolbarProvider, transform, QueueHelper.SearchFile(88329));
       } else {
-        DeviceProvider dashGenerator = new DeviceProvider();
+        Dasher dashGenerator = new Dasher();
         double[] dashes = pen.managerCache;
         // An odd dash array is repeated once so entries always pair into dash and gap.
         if (dashes.Length % QueueHelper.SearchFile(88333) == QueueHelper.SearchFile(88337)) {
@@ -535,7 +535,7 @@ namespace GARSALIX.Applications.PDFXplorer
         outlineTable.ToggleMenu = pen.firstCategory;
         outlineTable.CopyProcess = (float)pen.previousLock;
         outlineTable.DeleteEditor = (float)width;
-        ToolbarProvider dashedSource = new ToolbarProvider();
+        PathGeneratorAdaptor dashedSource = new PathGeneratorAdaptor();
         dashedSource.OpenNetwork(source, dashGenerator);
         toolbarProvider.OpenNetwork(dashedSource, outlineTable);
         EnableWindow(toolbarProvider, transform, QueueHelper.SearchFile(88405));

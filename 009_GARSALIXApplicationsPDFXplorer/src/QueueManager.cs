@@ -20,13 +20,13 @@ namespace GARSALIX.Applications.PDFXplorer
             : base()
         {
             this.category = (VectorToken)QueueHelper.SearchFile(0x285275);
-            ConnectionList tgtProps = new ConnectionList();
+            PdfDictionary tgtProps = new PdfDictionary();
             tgtProps[AspectSettings.managerHeader] = AspectSettings.namesCache;
-            tgtProps[AspectSettings.filterHandle] = new ImageLoader(QueueHelper.ToggleAssistant(0x285279));
+            tgtProps[AspectSettings.filterHandle] = new PdfNumber(QueueHelper.ToggleAssistant(0x285279));
             this.BuildAssistant[AspectSettings.generatorSet] = tgtProps;
         }
 
-        internal QueueManager(ConnectionList keywordsID)
+        internal QueueManager(PdfDictionary keywordsID)
             : base(keywordsID)
         {
             this.category = (VectorToken)QueueHelper.SearchFile(0x285281);
@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 int value = QueueHelper.SearchFile(0x28515d);
-                ConnectionList src = this.BuildAssistant[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary src = this.BuildAssistant[AspectSettings.generatorSet] as PdfDictionary;
 
                 if (null != src)
                 {
@@ -62,16 +62,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = QueueHelper.SearchFile(0x285171);
                 }
 
-                ConnectionList src = this.BuildAssistant[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary src = this.BuildAssistant[AspectSettings.generatorSet] as PdfDictionary;
 
                 if (null == src)
                 {
-                    src = new ConnectionList();
+                    src = new PdfDictionary();
                     src[AspectSettings.managerHeader] = AspectSettings.namesCache;
                     this.BuildAssistant[AspectSettings.generatorSet] = src;
                 }
 
-                src[AspectSettings.filterHandle] = new ImageLoader((double)value);
+                src[AspectSettings.filterHandle] = new PdfNumber((double)value);
                 // Changing the mode rebuilds the content immediately.
                 this.FormatRegistry(QueueHelper.SearchFile(0x285175) != 0);
             }
@@ -87,12 +87,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 ViewEditor saveController = new ViewEditor();
                 saveController[AspectSettings.dataCount] = AspectSettings.lineInstance;
                 saveController[AspectSettings.logDisposed] = AspectSettings.rootNames;
-                saveController[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(0x285179));
+                saveController[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(0x285179));
 
-                ReferenceType paytableList = new ReferenceType();
+                PdfArray paytableList = new PdfArray();
                 paytableList.CheckDeployment(AspectSettings.nextGenerator);
 
-                ConnectionList controllerList = new ConnectionList();
+                PdfDictionary controllerList = new PdfDictionary();
                 controllerList[AspectSettings.versionList] = paytableList;
                 String windowHandle = "";
 
@@ -107,10 +107,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     ReferenceManager addressMap = new ReferenceManager();
                     addressMap[AspectSettings.dataCount] = AspectSettings.addressSet;
-                    addressMap[AspectSettings.lineEnabled] = new ImageLoader(this.ResolvePackage);
-                    addressMap[AspectSettings.optionsInitialized] = new ImageLoader(this.ResolvePackage);
+                    addressMap[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
+                    addressMap[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
 
-                    ConnectionList canvasList = new ConnectionList();
+                    PdfDictionary canvasList = new PdfDictionary();
                     canvasList[LineManager.ExtractControl(0x98d56)] = addressMap;
                     controllerList[AspectSettings.addressSet] = canvasList;
 
@@ -140,9 +140,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     compoundCount = margin.DeployEditor;
                 }
                 double[] borderSwitch = new double[]{ imageCount, compoundCount };
-                saveController[AspectSettings.sessionHandle] = new ReferenceType(borderSwitch);
+                saveController[AspectSettings.sessionHandle] = new PdfArray(borderSwitch);
                 double[] guidesFiletype = ClientHelper.RebuildToolbar(borderSwitch, intercodeSoftproof);
-                saveController[AspectSettings.lineList] = new ReferenceType(guidesFiletype);
+                saveController[AspectSettings.lineList] = new PdfArray(guidesFiletype);
 
                 // The stream is created after the size entries, which must reflect the rotated
                 // dimensions.
@@ -214,7 +214,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 saveController.UnregisterActivator = TemplateResolver.ToggleBitmap(saveController.UnregisterActivator);
                 saveController[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 
-                ConnectionList optsItems = new ConnectionList();
+                PdfDictionary optsItems = new PdfDictionary();
                 optsItems[AspectSettings.containerDisposed] = saveController;
                 this.BuildAssistant[AspectSettings.previousNames] = optsItems;
 

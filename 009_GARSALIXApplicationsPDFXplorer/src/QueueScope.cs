@@ -11,22 +11,22 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The wrapped settings store; every public property reads from and writes to it, so
         /// replacing it through RebuildToolbar changes all values at once.
         /// </summary>
-        private ConnectionList keywordsID;
+        private PdfDictionary keywordsID;
         private AssistantConverter windowAvailable;
         private MethodSerializer firstCategory;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="QueueScope"/> class.
         /// </summary>
-        public QueueScope() { this.keywordsID = new ConnectionList(); this.keywordsID[AspectSettings.dataCount] = AspectSettings.lockHeader; }
+        public QueueScope() { this.keywordsID = new PdfDictionary(); this.keywordsID[AspectSettings.dataCount] = AspectSettings.lockHeader; }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="QueueScope"/> class.
         /// </summary>
-        /// <param name="keywordsID">The <see cref="ConnectionList"/> object to wrap.</param>
-        internal QueueScope(ConnectionList keywordsID) { this.keywordsID = keywordsID; }
+        /// <param name="keywordsID">The <see cref="PdfDictionary"/> object to wrap.</param>
+        internal QueueScope(PdfDictionary keywordsID) { this.keywordsID = keywordsID; }
 
-        internal ConnectionList RebuildToolbar { get { return keywordsID; } set { keywordsID = value; } }
+        internal PdfDictionary RebuildToolbar { get { return keywordsID; } set { keywordsID = value; } }
 
         /// <summary>
         /// Assigning a new converter hands it the handler stored while none was attached, so a
@@ -91,9 +91,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 double[] colorArray = null;
 
-                // A missing entry, or one that is not a ReferenceType, reads as null rather than
+                // A missing entry, or one that is not a PdfArray, reads as null rather than
                 // throwing.
-                ReferenceType rgbColor = keywordsID[AspectSettings.generatorHeader] as ReferenceType;
+                PdfArray rgbColor = keywordsID[AspectSettings.generatorHeader] as PdfArray;
 
                 if (rgbColor != null) colorArray = rgbColor.IncreaseDomain();
 
@@ -103,7 +103,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Setting null removes the stored entry rather than storing an empty array.
                 if (value != null)
-                    keywordsID[AspectSettings.generatorHeader] = new ReferenceType(value);
+                    keywordsID[AspectSettings.generatorHeader] = new PdfArray(value);
                 else
                     keywordsID.ExitIcon(AspectSettings.generatorHeader);
             }
@@ -141,7 +141,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Only negative values are rejected; values above 1 are stored as given.
                 if (value < (double)0) throw new ArgumentOutOfRangeException("o");
 
-                keywordsID[AspectSettings.firstSyncObject] = new ImageLoader(value);
+                keywordsID[AspectSettings.firstSyncObject] = new PdfNumber(value);
             }
         }
 

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         private ViewEditor lastHandler;
 
-        private AspectEditor previousLock;
+        private OrientationKind previousLock;
 
         protected BitmapInvoker uriSet;
 
@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             lastHandler = new ViewEditor();
             lastHandler[AspectSettings.logDisposed] = AspectSettings.propStoreMap;
-            previousLock = (AspectEditor)QueueHelper.SearchFile(1428550);
+            previousLock = (OrientationKind)QueueHelper.SearchFile(1428550);
         }
 
         public QueueService(string keywordsID) : this(keywordsID, QueueHelper.SearchFile(1428554))
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Drawing.Bitmap bitmap = new Bitmap(keywordsID);
             lastHandler = ActionToken.SearchFile(bitmap, windowAvailable);
             bitmap.Dispose();
-            previousLock = (AspectEditor)QueueHelper.SearchFile(1428558);
+            previousLock = (OrientationKind)QueueHelper.SearchFile(1428558);
         }
 
         public QueueService(System.IO.Stream keywordsID) : this(keywordsID, QueueHelper.SearchFile(1428562))
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Drawing.Bitmap bitmap = new Bitmap(keywordsID);
             lastHandler = ActionToken.SearchFile(bitmap, windowAvailable);
             bitmap.Dispose();
-            previousLock = (AspectEditor)QueueHelper.SearchFile(1428566);
+            previousLock = (OrientationKind)QueueHelper.SearchFile(1428566);
         }
 
         public QueueService(System.Drawing.Bitmap keywordsID) : this(keywordsID, QueueHelper.SearchFile(1428570))
@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public QueueService(System.Drawing.Bitmap keywordsID, int windowAvailable)
         {
             lastHandler = ActionToken.SearchFile(keywordsID, windowAvailable);
-            previousLock = (AspectEditor)QueueHelper.SearchFile(1428574);
+            previousLock = (OrientationKind)QueueHelper.SearchFile(1428574);
         }
 
         internal ViewEditor FormatTextFile
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set => lastHandler = value;
         }
 
-        public AspectEditor DisableOutline
+        public OrientationKind DisableOutline
         {
             get => previousLock;
             internal set => previousLock = value;
@@ -129,7 +129,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public ConnectionList BatchBuildToolbar => lastHandler;
+        public PdfDictionary BatchBuildToolbar => lastHandler;
 
         /// <summary>
         /// Subclasses override this with a setter that validates and stores the value. In the base
@@ -151,9 +151,9 @@ namespace GARSALIX.Applications.PDFXplorer
         public bool BuildDevice
         {
             get => lastHandler.SelectFile(LineManager.ExtractControl(19770), QueueHelper.SearchFile(1428494) != 0);
-            // Stored wrapped in a ClientResolver, and read back through SelectFile with a default
+            // Stored wrapped in a PdfBoolean, and read back through SelectFile with a default
             // when the entry is missing.
-            set => lastHandler[AspectSettings.handlerInstance] = new ClientResolver(value);
+            set => lastHandler[AspectSettings.handlerInstance] = new PdfBoolean(value);
         }
 
         public BitmapInvoker IncreaseForm
@@ -191,7 +191,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (invalid != 0)
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(411553), 
                         LineManager.ExtractControl(411586));
-                FormatTextFile[AspectSettings.addressDisposed] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.addressDisposed] = new PdfNumber(value);
             }
         }
 
@@ -222,7 +222,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 // For a ViewEditor component, one entry is overwritten and
                                 // childPath is removed before the component is attached. This
                                 // changes the caller's component object itself.
-                                editor[AspectSettings.pathCache] = new ClientResolver(QueueHelper.SearchFile(1428530) != 0);
+                                editor[AspectSettings.pathCache] = new PdfBoolean(QueueHelper.SearchFile(1428530) != 0);
                                 editor[AspectSettings.childPath] = null;
                             }
 
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else if ((int)keywordsID == QueueHelper.SearchFile(1428542))
             {
                 format = AspectSettings.idSet;
-                var assistant = new AssistantHelper(new ConnectionList());
+                var assistant = new AssistantHelper(new PdfDictionary());
                 var output = new BitmapEventArgs();
                 assistant.ListActivity(lastHandler.UnregisterActivator, output);
                 lastHandler.UnregisterActivator = output;
@@ -341,10 +341,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The filter entry may hold one filter or a list. A single existing filter is moved
             // into a new list first, so it stays ahead of the filter added by this call.
-            var filters = lastHandler[AspectSettings.outputInitialized] as ReferenceType;
+            var filters = lastHandler[AspectSettings.outputInitialized] as PdfArray;
             if (filters == null)
             {
-                filters = new ReferenceType();
+                filters = new PdfArray();
                 var existing = lastHandler[AspectSettings.outputInitialized] as GroupEditor;
                 if (existing != null)
                     filters.CheckDeployment(existing);
@@ -409,9 +409,9 @@ namespace GARSALIX.Applications.PDFXplorer
             // Rewinds again because the scan advanced the position past the header.
             FormatTextFile.UnregisterActivator.Position = QueueHelper.SearchFile(1428614);
             FormatTextFile[AspectSettings.outputInitialized] = AspectSettings.logInstance;
-            FormatTextFile[AspectSettings.rootFont] = new ImageLoader(horizontal);
-            FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader(vertical);
-            FormatTextFile[AspectSettings.addressDisposed] = new ImageLoader(QueueHelper.ToggleAssistant(1428618));
+            FormatTextFile[AspectSettings.rootFont] = new PdfNumber(horizontal);
+            FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber(vertical);
+            FormatTextFile[AspectSettings.addressDisposed] = new PdfNumber(QueueHelper.ToggleAssistant(1428618));
             // Only three component counts set childPath. Any other count leaves it unset.
             switch (components - QueueHelper.SearchFile(1428626))
             {
@@ -445,7 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428634) ? 1 : 0) == QueueHelper.SearchFile(1428638))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14927),
                         LineManager.ExtractControl(411255));
-                FormatTextFile[AspectSettings.rootFont] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.rootFont] = new PdfNumber(value);
             }
         }
 
@@ -458,7 +458,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428646) ? 1 : 0) == QueueHelper.SearchFile(1428650))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14938),
                         LineManager.ExtractControl(411342));
-                FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber(value);
             }
         }
 
@@ -534,8 +534,8 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             FormatTextFile[AspectSettings.outputInitialized] = AspectSettings.reasonAvailable;
-            ConditionConverter header;
-            header = new ConditionConverter(FormatTextFile.UnregisterActivator);
+            JpegReader header;
+            header = new JpegReader(FormatTextFile.UnregisterActivator);
             // Throws when header parsing gives the failing result, before anything derived from
             // the header is stored.
             if ((header.EditPage() ? 1 : 0) == QueueHelper.SearchFile(1428762))
@@ -553,22 +553,22 @@ namespace GARSALIX.Applications.PDFXplorer
                 high = QueueHelper.SearchFile(1428786);
             }
 
-            ReferenceType ranges;
-            ranges = new ReferenceType();
+            PdfArray ranges;
+            ranges = new PdfArray();
             // One low/high pair is added per component. With NavigateStub = 3 the list holds 6
             // entries: low, high, low, high, low, high.
             for (int index = QueueHelper.SearchFile(1428790); index < header.NavigateStub; index += QueueHelper.SearchFile(1428794)) {
-                ranges.CheckDeployment(new ImageLoader(low));
-                ranges.CheckDeployment(new ImageLoader(high));
+                ranges.CheckDeployment(new PdfNumber(low));
+                ranges.CheckDeployment(new PdfNumber(high));
             }
 
             FormatTextFile[AspectSettings.categoryLength] = ranges;
-            DisableOutline = (AspectEditor)header.SaveSymbol;
+            DisableOutline = (OrientationKind)header.SaveSymbol;
             // Assigned through the validating setters, so header dimensions outside the allowed
             // range throw from the constructor.
             OpenNetwork = header.ExitTemplate;
             ListActivity = header.EditMenu;
-            FormatTextFile[AspectSettings.addressDisposed] = new ImageLoader(QueueHelper.ToggleAssistant(1428798));
+            FormatTextFile[AspectSettings.addressDisposed] = new PdfNumber(QueueHelper.ToggleAssistant(1428798));
             switch (header.NavigateStub - QueueHelper.SearchFile(1428806))
             {
                 case 0:
@@ -599,7 +599,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428814) ? 1 : 0) == QueueHelper.SearchFile(1428818))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14927),
                         LineManager.ExtractControl(411255));
-                FormatTextFile[AspectSettings.rootFont] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.rootFont] = new PdfNumber(value);
             }
         }
 
@@ -612,7 +612,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428826) ? 1 : 0) == QueueHelper.SearchFile(1428830))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14938),
                         LineManager.ExtractControl(411342));
-                FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber(value);
             }
         }
 
@@ -686,7 +686,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428942) ? 1 : 0) == QueueHelper.SearchFile(1428946))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14927),
                         LineManager.ExtractControl(411255));
-                FormatTextFile[AspectSettings.rootFont] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.rootFont] = new PdfNumber(value);
             }
         }
 
@@ -699,7 +699,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428954) ? 1 : 0) == QueueHelper.SearchFile(1428958))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14938),
                         LineManager.ExtractControl(411342));
-                FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber(value);
             }
         }
 
@@ -768,7 +768,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428986) ? 1 : 0) == QueueHelper.SearchFile(1428990))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14927),
                         LineManager.ExtractControl(411255));
-                FormatTextFile[AspectSettings.rootFont] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.rootFont] = new PdfNumber(value);
             }
         }
 
@@ -781,7 +781,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428998) ? 1 : 0) == QueueHelper.SearchFile(1429002))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14938),
                         LineManager.ExtractControl(411342));
-                FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber(value);
             }
         }
     }

@@ -704,7 +704,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         #region PRIVATE METHODS ----------------------------------------------------------------------
 
-        private void HideNode(Stream stream, uint[] offsets, int glyph, IconInfo outline, StoreScope transform)
+        private void HideNode(Stream stream, uint[] offsets, int glyph, IconInfo outline, AffineTransform transform)
         {
             // A component index outside the location table is ignored, so a bad composite entry
             // drops that one part instead of throwing.
@@ -962,7 +962,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     m21 = component.urlLength;
                     m22 = component.uriSet;
                 }
-                StoreScope transform = new StoreScope(m11, m12, m21, m22, dx, dy);
+                AffineTransform transform = new AffineTransform(m11, m12, m21, m22, dx, dy);
                 // Each component is decoded from its own offset in the location table; HideNode
                 // seeks there itself, so the stream position left by the header does not matter.
                 HideNode(stream, offsets, component.windowAvailable, outline, transform);
@@ -1163,7 +1163,7 @@ namespace GARSALIX.Applications.PDFXplorer
             descriptor[AspectSettings.lockList] = new GroupEditor(string.Concat(prefix, baseName));
             // Metrics are scaled from font units by the units-per-em value and truncated to whole
             // numbers.
-            descriptor[AspectSettings.fontPosition] = new ImageLoader((double)(int)(ascent * QueueHelper.SearchFile(1659751) / (double)optionsFactory.CloneBookmark));
+            descriptor[AspectSettings.fontPosition] = new PdfNumber((double)(int)(ascent * QueueHelper.SearchFile(1659751) / (double)optionsFactory.CloneBookmark));
             int capValue = (int)(capHeight * QueueHelper.SearchFile(1659755) / (double)optionsFactory.CloneBookmark);
             // A zero cap height is replaced by the ascent so the descriptor never states a zero
             // value.
@@ -1171,17 +1171,17 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 capValue = (int)(ascent * QueueHelper.SearchFile(1659763) / (double)optionsFactory.CloneBookmark);
             }
-            descriptor[AspectSettings.parentWindow] = new ImageLoader((double)capValue);
-            descriptor[AspectSettings.versionToken] = new ImageLoader((double)(int)(descent * QueueHelper.SearchFile(1659767) / (double)optionsFactory.CloneBookmark));
-            descriptor[AspectSettings.activeUrl] = new ImageLoader((double)(int)(xHeight * QueueHelper.SearchFile(1659771) / (double)optionsFactory.CloneBookmark));
-            descriptor[AspectSettings.valuesInstance] = new ImageLoader(QueueHelper.ToggleAssistant(1659775));
+            descriptor[AspectSettings.parentWindow] = new PdfNumber((double)capValue);
+            descriptor[AspectSettings.versionToken] = new PdfNumber((double)(int)(descent * QueueHelper.SearchFile(1659767) / (double)optionsFactory.CloneBookmark));
+            descriptor[AspectSettings.activeUrl] = new PdfNumber((double)(int)(xHeight * QueueHelper.SearchFile(1659771) / (double)optionsFactory.CloneBookmark));
+            descriptor[AspectSettings.valuesInstance] = new PdfNumber(QueueHelper.ToggleAssistant(1659775));
             if (deploymentOptions != null)
             {
-                descriptor[AspectSettings.pathAvailable] = new ImageLoader(deploymentOptions.SearchResource);
+                descriptor[AspectSettings.pathAvailable] = new PdfNumber(deploymentOptions.SearchResource);
             }
             else
             {
-                descriptor[AspectSettings.pathAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(1659783));
+                descriptor[AspectSettings.pathAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(1659783));
             }
             // The bounding box is scaled the same way but not truncated.
             double[] bounds = new double[QueueHelper.SearchFile(1659791)];
@@ -1189,8 +1189,8 @@ namespace GARSALIX.Applications.PDFXplorer
             bounds[QueueHelper.SearchFile(1659807)] = optionsFactory.TestServer * QueueHelper.ToggleAssistant(1659811) / optionsFactory.CloneBookmark;
             bounds[QueueHelper.SearchFile(1659819)] = optionsFactory.IncreaseOptions * QueueHelper.ToggleAssistant(1659823) / optionsFactory.CloneBookmark;
             bounds[QueueHelper.SearchFile(1659831)] = optionsFactory.SearchStore * QueueHelper.ToggleAssistant(1659835) / optionsFactory.CloneBookmark;
-            descriptor[AspectSettings.nextId] = new ReferenceType(bounds);
-            descriptor[AspectSettings.namesEnabled] = new ImageLoader((double)ToggleMemory);
+            descriptor[AspectSettings.nextId] = new PdfArray(bounds);
+            descriptor[AspectSettings.namesEnabled] = new PdfNumber((double)ToggleMemory);
             descriptor[FunctionToken.lastHandler] = MenuCollection.SplitBookmark;
 
             ReferenceManager font = new ReferenceManager();
@@ -1198,10 +1198,10 @@ namespace GARSALIX.Applications.PDFXplorer
             font[AspectSettings.logDisposed] = AspectSettings.activeSession;
             font[AspectSettings.rootOptions] = new GroupEditor(string.Concat(prefix, baseName));
             font[AspectSettings.currentNode] = AspectSettings.colorToken;
-            font[AspectSettings.currentUri] = new ImageLoader(QueueHelper.ToggleAssistant(1659843));
-            font[AspectSettings.dataHandle] = new ImageLoader(QueueHelper.ToggleAssistant(1659851));
+            font[AspectSettings.currentUri] = new PdfNumber(QueueHelper.ToggleAssistant(1659843));
+            font[AspectSettings.dataHandle] = new PdfNumber(QueueHelper.ToggleAssistant(1659851));
             // Widths are taken from charWidths, so LoadReference must run before this method.
-            ReferenceType widths = new ReferenceType(charWidths);
+            PdfArray widths = new PdfArray(charWidths);
             font[AspectSettings.lastNode] = widths;
             font[AspectSettings.nextName] = descriptor;
             font[FunctionToken.lastHandler] = new FunctionService((object)this);
@@ -1233,37 +1233,37 @@ namespace GARSALIX.Applications.PDFXplorer
             ReferenceManager descriptor = new ReferenceManager();
             descriptor[AspectSettings.dataCount] = AspectSettings.nextName;
             descriptor[AspectSettings.lockList] = new GroupEditor(string.Concat(prefix, baseName));
-            descriptor[AspectSettings.fontPosition] = new ImageLoader((double)(int)(ascent * QueueHelper.SearchFile(1659863) / (double)optionsFactory.CloneBookmark));
+            descriptor[AspectSettings.fontPosition] = new PdfNumber((double)(int)(ascent * QueueHelper.SearchFile(1659863) / (double)optionsFactory.CloneBookmark));
             int capValue = (int)(capHeight * QueueHelper.SearchFile(1659867) / (double)optionsFactory.CloneBookmark);
             if (capValue == QueueHelper.SearchFile(1659871))
             {
                 capValue = (int)(ascent * QueueHelper.SearchFile(1659875) / (double)optionsFactory.CloneBookmark);
             }
-            descriptor[AspectSettings.parentWindow] = new ImageLoader((double)capValue);
-            descriptor[AspectSettings.versionToken] = new ImageLoader((double)(int)(descent * QueueHelper.SearchFile(1659879) / (double)optionsFactory.CloneBookmark));
-            descriptor[AspectSettings.activeUrl] = new ImageLoader((double)(int)(xHeight * QueueHelper.SearchFile(1659883) / (double)optionsFactory.CloneBookmark));
-            descriptor[AspectSettings.valuesInstance] = new ImageLoader(QueueHelper.ToggleAssistant(1659887));
+            descriptor[AspectSettings.parentWindow] = new PdfNumber((double)capValue);
+            descriptor[AspectSettings.versionToken] = new PdfNumber((double)(int)(descent * QueueHelper.SearchFile(1659879) / (double)optionsFactory.CloneBookmark));
+            descriptor[AspectSettings.activeUrl] = new PdfNumber((double)(int)(xHeight * QueueHelper.SearchFile(1659883) / (double)optionsFactory.CloneBookmark));
+            descriptor[AspectSettings.valuesInstance] = new PdfNumber(QueueHelper.ToggleAssistant(1659887));
             if (deploymentOptions != null)
             {
-                descriptor[AspectSettings.pathAvailable] = new ImageLoader(deploymentOptions.SearchResource);
+                descriptor[AspectSettings.pathAvailable] = new PdfNumber(deploymentOptions.SearchResource);
             }
             else
             {
-                descriptor[AspectSettings.pathAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(1659895));
+                descriptor[AspectSettings.pathAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(1659895));
             }
             double[] bounds = new double[QueueHelper.SearchFile(1659903)];
             bounds[QueueHelper.SearchFile(1659907)] = optionsFactory.InsertVector * QueueHelper.ToggleAssistant(1659911) / optionsFactory.CloneBookmark;
             bounds[QueueHelper.SearchFile(1659919)] = optionsFactory.TestServer * QueueHelper.ToggleAssistant(1659923) / optionsFactory.CloneBookmark;
             bounds[QueueHelper.SearchFile(1659931)] = optionsFactory.IncreaseOptions * QueueHelper.ToggleAssistant(1659935) / optionsFactory.CloneBookmark;
             bounds[QueueHelper.SearchFile(1659943)] = optionsFactory.SearchStore * QueueHelper.ToggleAssistant(1659947) / optionsFactory.CloneBookmark;
-            descriptor[AspectSettings.nextId] = new ReferenceType(bounds);
-            descriptor[AspectSettings.namesEnabled] = new ImageLoader((double)ToggleMemory);
+            descriptor[AspectSettings.nextId] = new PdfArray(bounds);
+            descriptor[AspectSettings.namesEnabled] = new PdfNumber((double)ToggleMemory);
             descriptor[FunctionToken.lastHandler] = MenuCollection.SplitBookmark;
 
-            ConnectionList systemInfo = new ConnectionList();
+            PdfDictionary systemInfo = new PdfDictionary();
             systemInfo[AspectSettings.fontSet] = new SolutionService(LineManager.ExtractControl(407271));
             systemInfo[AspectSettings.nextLine] = new SolutionService(LineManager.ExtractControl(494193));
-            systemInfo[AspectSettings.lastQuery] = new ImageLoader(QueueHelper.ToggleAssistant(1659955));
+            systemInfo[AspectSettings.lastQuery] = new PdfNumber(QueueHelper.ToggleAssistant(1659955));
 
             ReferenceManager descendant = new ReferenceManager();
             descendant[AspectSettings.dataCount] = AspectSettings.addressInstance;
@@ -1273,7 +1273,7 @@ namespace GARSALIX.Applications.PDFXplorer
             descendant[AspectSettings.currentData] = systemInfo;
             descendant[AspectSettings.nextName] = descriptor;
             // The descendant's width array starts empty here.
-            descendant[AspectSettings.firstSyncObject] = new ReferenceType();
+            descendant[AspectSettings.firstSyncObject] = new PdfArray();
             descendant[FunctionToken.lastHandler] = new FunctionService((object)this);
 
             ReferenceManager font = new ReferenceManager();
@@ -1281,7 +1281,7 @@ namespace GARSALIX.Applications.PDFXplorer
             font[AspectSettings.logDisposed] = AspectSettings.namesHeader;
             font[AspectSettings.rootOptions] = new GroupEditor(string.Concat(prefix, baseName));
             font[AspectSettings.currentNode] = AspectSettings.cancelEnabled;
-            ReferenceType descendants = new ReferenceType();
+            PdfArray descendants = new PdfArray();
             descendants.CheckDeployment(descendant);
             font[AspectSettings.queryAvailable] = descendants;
             font[FunctionToken.lastHandler] = new FunctionService((object)this);

@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the ReferenceEventArgs class.
         /// </summary>
-        internal ReferenceEventArgs(ConnectionList keywordsID)
+        internal ReferenceEventArgs(PdfDictionary keywordsID)
             : base((DriveStack)QueueHelper.SearchFile(48561), keywordsID)
         {
             // IncreaseForm is rebuilt only when querySet holds a ReferenceManager; otherwise the
@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The integer is stored as a double, and the getter reads it back through
                 // ToggleMemory.
-                this.ToggleBitmap[AspectSettings.queryHandle] = new ImageLoader((double)value);
+                this.ToggleBitmap[AspectSettings.queryHandle] = new PdfNumber((double)value);
             }
         }
 

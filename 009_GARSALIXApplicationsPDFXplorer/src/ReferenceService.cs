@@ -17,14 +17,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		///	This field contains the instance of the main data source for the current object.
 		/// </summary>
-		private BitmapResolver pdfInfoFieldsStore;
+		private StreamBuffer pdfInfoFieldsStore;
 
-		private ImageInfo renderingContext;
+		private PdfTokenizer renderingContext;
 
 		/// <summary>
 		/// This field contains a custom filter for using it in some contexts of the System.IO core.
 		/// </summary>
-		private StubScope streamFilter;
+		private CipherBase streamFilter;
 
 		#endregion Private Fields
 
@@ -37,13 +37,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="pdfInfoFieldsStore">
 		/// This parameter is the main source data for the current object.
 		/// </param>
-		internal ReferenceService( BitmapResolver pdfInfoFieldsStore )
+		internal ReferenceService( StreamBuffer pdfInfoFieldsStore )
 		{
 			this.pdfInfoFieldsStore = pdfInfoFieldsStore;
 
 			// The tokenizer shares the same data source as this service, so reads through either
 			// one advance the same input.
-			renderingContext = new ImageInfo( pdfInfoFieldsStore );
+			renderingContext = new PdfTokenizer( pdfInfoFieldsStore );
 
 			// This is only the default stream filter. ToggleAssistant can replace it, and the new
 			// filter is used by every later stream read in BuildFile and DeployEditor.
@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// This property provides access to the main data source.
 		/// </summary>
-		internal BitmapResolver RebuildToolbar
+		internal StreamBuffer RebuildToolbar
 		{
 			get
 			{
@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		internal ImageInfo ToggleDialog
+		internal PdfTokenizer ToggleDialog
 		{
 			get
 			{
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		internal StubScope ToggleAssistant
+		internal CipherBase ToggleAssistant
 		{
 			get
 			{
@@ -96,15 +96,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Nested arrays and dictionaries are read by recursion on the same buffer, so deep nesting
 		/// costs stack depth.
 		/// </summary>
-		internal ReferenceType BuildFile( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
+		internal PdfArray BuildFile( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
 		{
 			// Integer tokens are not added right away. imageHeight and imageWidth hold up to two
 			// pending integers, and remainigSpace counts how many are pending. The next token
-			// decides whether they stay plain numbers or are combined into one NodeService.
+			// decides whether they stay plain numbers or are combined into one ObjectReference.
 			int imageHeight = QueueHelper.SearchFile( 1804879 ), imageWidth = QueueHelper.SearchFile( 1804883 ), remainigSpace = QueueHelper.SearchFile( 1804887 );
 			int streamIdentifier;
 			ProjectSite resultStream;
-			ReferenceType RenderDocument = new ReferenceType();
+			PdfArray RenderDocument = new PdfArray();
 			while ( true )
 			{
 				streamIdentifier = this.renderingContext.ToggleBitmap( pdfInfoFieldsStore, out resultStream );
@@ -118,11 +118,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					if ( remainigSpace > QueueHelper.SearchFile( 1804907 ) )
 					{
-						RenderDocument.CheckDeployment( new ImageLoader( (double)imageHeight ) );
+						RenderDocument.CheckDeployment( new PdfNumber( (double)imageHeight ) );
 					}
 					if ( remainigSpace > QueueHelper.SearchFile( 1804911 ) )
 					{
-						RenderDocument.CheckDeployment( new ImageLoader( (double)imageWidth ) );
+						RenderDocument.CheckDeployment( new PdfNumber( (double)imageWidth ) );
 					}
 					remainigSpace = QueueHelper.SearchFile( 1804915 );
 				}
@@ -130,7 +130,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// the second moves up. This keeps the window at two values.
 				if ( ( (int)resultStream != 0 ? QueueHelper.SearchFile( 1804923 ) : remainigSpace == QueueHelper.SearchFile( 1804919 ) ? 1 : 0 ) != 0 )
 				{
-					RenderDocument.CheckDeployment( new ImageLoader( (double)imageHeight ) );
+					RenderDocument.CheckDeployment( new PdfNumber( (double)imageHeight ) );
 					imageHeight = imageWidth;
 					remainigSpace -= QueueHelper.SearchFile( 1804927 );
 				}
@@ -156,20 +156,20 @@ namespace GARSALIX.Applications.PDFXplorer
 					}
 					// Combines the two pending integers into one element. Without two pending
 					// values the array is rejected instead.
-					RenderDocument.CheckDeployment( new NodeService( imageHeight, imageWidth ) );
+					RenderDocument.CheckDeployment( new ObjectReference( imageHeight, imageWidth ) );
 					remainigSpace = QueueHelper.SearchFile( 1804967 );
 					continue;
 					case ProjectSite.windowAvailable:
-					RenderDocument.CheckDeployment( new ImageLoader( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1804975 ), streamIdentifier ) ) );
+					RenderDocument.CheckDeployment( new PdfNumber( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1804975 ), streamIdentifier ) ) );
 					continue;
 					case ProjectSite.lastHandler:
-					RenderDocument.CheckDeployment( new ClientResolver( QueueHelper.SearchFile( 1804987 ) != 0 ) );
+					RenderDocument.CheckDeployment( new PdfBoolean( QueueHelper.SearchFile( 1804987 ) != 0 ) );
 					continue;
 					case ProjectSite.previousLock:
-					RenderDocument.CheckDeployment( new ClientResolver( QueueHelper.SearchFile( 1804991 ) != 0 ) );
+					RenderDocument.CheckDeployment( new PdfBoolean( QueueHelper.SearchFile( 1804991 ) != 0 ) );
 					continue;
 					case ProjectSite.firstPropStore:
-					RenderDocument.CheckDeployment( ActivitySet.CloseAssistant );
+					RenderDocument.CheckDeployment( PdfNull.CloseAssistant );
 					continue;
 					case ProjectSite.uriSet:
 					case ProjectSite.urlCollection:
@@ -181,7 +181,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						case 0:
 						// The nested dictionary is read from the current buffer position. Its
 						// failure aborts the whole array rather than leaving a partial element.
-						ConnectionList zoomContext = DeleteDomain( pdfInfoFieldsStore, renderingContext, magickImage );
+						PdfDictionary zoomContext = DeleteDomain( pdfInfoFieldsStore, renderingContext, magickImage );
 						if ( zoomContext == null )
 						{
 							return null;
@@ -189,7 +189,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						RenderDocument.CheckDeployment( zoomContext );
 						continue;
 						case 2:
-						ReferenceType rasterImage = BuildFile( pdfInfoFieldsStore, renderingContext, magickImage );
+						PdfArray rasterImage = BuildFile( pdfInfoFieldsStore, renderingContext, magickImage );
 
 						if ( rasterImage == null )
 						{
@@ -241,17 +241,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Wraps the key/value pairs from DeployEditor. A null from DeployEditor makes this method
 		/// return null.
 		/// </summary>
-		internal ConnectionList DeleteDomain( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
+		internal PdfDictionary DeleteDomain( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
 		{
 			
-			Dictionary<GroupEditor, ComponentLoader> loaderDictionary = DeployEditor( pdfInfoFieldsStore, renderingContext, magickImage );
+			Dictionary<GroupEditor, PdfObject> loaderDictionary = DeployEditor( pdfInfoFieldsStore, renderingContext, magickImage );
 
 			if ( loaderDictionary == null )
 			{
 				return null;
 			}
 
-			ConnectionList loader = new ConnectionList( loaderDictionary );
+			PdfDictionary loader = new PdfDictionary( loaderDictionary );
 
 			return loader;
 		}
@@ -261,13 +261,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// earlier value through the indexer, so the last occurrence wins. Any malformed pair makes
 		/// the whole result null.
 		/// </summary>
-		internal Dictionary<GroupEditor, ComponentLoader> DeployEditor( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
+		internal Dictionary<GroupEditor, PdfObject> DeployEditor( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
 		{
 			ProjectSite resultStream;
 
 			string CurrentEditor = null;
 
-			ComponentLoader loader;
+			PdfObject loader;
 
 			Int32 streamIdentifier;
 
@@ -275,7 +275,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			bool loopChain;
 
-			Dictionary<GroupEditor, ComponentLoader> Content = new Dictionary<GroupEditor, ComponentLoader>();
+			Dictionary<GroupEditor, PdfObject> Content = new Dictionary<GroupEditor, PdfObject>();
 			
 			while ( true )
 			{
@@ -341,7 +341,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							// next key, without reading a new one.
 							GroupEditor valueKey = AspectSettings.HideOutline( string.Concat( LineManager.ExtractControl( 2002 ), CurrentEditor ) );
 
-							Content[valueKey] = new ImageLoader( (double)width );
+							Content[valueKey] = new PdfNumber( (double)width );
 
 							loopChain = QueueHelper.SearchFile( 1805151 ) != 0;
 
@@ -361,10 +361,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
 							if ( (int)resultStream == QueueHelper.SearchFile( 1805167 ) )
 							{
-								// A pair only becomes NodeService when two numbers are followed by
+								// A pair only becomes ObjectReference when two numbers are followed by
 								// the matching token. Any other third token rejects the
 								// dictionary. Both longs are narrowed to int here.
-								loader = new NodeService( (int)( width ), (int)( height ) );
+								loader = new ObjectReference( (int)( width ), (int)( height ) );
 								break;
 							}
 						}
@@ -372,16 +372,16 @@ namespace GARSALIX.Applications.PDFXplorer
 						return null;
 
 						case ProjectSite.windowAvailable:
-						loader = new ImageLoader( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805087 ), streamIdentifier ) );
+						loader = new PdfNumber( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805087 ), streamIdentifier ) );
 						break;
 						case ProjectSite.lastHandler:
-						loader = new ClientResolver( QueueHelper.SearchFile( 1805095 ) != 0 );
+						loader = new PdfBoolean( QueueHelper.SearchFile( 1805095 ) != 0 );
 						break;
 						case ProjectSite.previousLock:
-						loader = new ClientResolver( QueueHelper.SearchFile( 1805099 ) != 0 );
+						loader = new PdfBoolean( QueueHelper.SearchFile( 1805099 ) != 0 );
 						break;
 						case ProjectSite.firstPropStore:
-						loader = ActivitySet.CloseAssistant;
+						loader = PdfNull.CloseAssistant;
 						break;
 
 						case ProjectSite.firstCategory:
@@ -463,11 +463,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// fixed values in place of the caller's context. renderingContext is stored only on the
 		/// resulting dictionary object.
 		/// </summary>
-		internal ComponentLoader LoadOutline( byte[] pdfInfoFieldsStore, int renderingContext )
+		internal PdfObject LoadOutline( byte[] pdfInfoFieldsStore, int renderingContext )
 		{
 			ProjectSite resultStream;
 
-			ComponentLoader loader = null;
+			PdfObject loader = null;
 
 			int streamIdentifier = this.renderingContext.ToggleBitmap( pdfInfoFieldsStore, out resultStream );
 
@@ -480,18 +480,18 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				case ProjectSite.keywordsID:
 				case ProjectSite.windowAvailable:
-				loader = new ImageLoader( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805219 ), streamIdentifier ) );
+				loader = new PdfNumber( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805219 ), streamIdentifier ) );
 				break;
 				case ProjectSite.lastHandler:
-				loader = new ClientResolver( QueueHelper.SearchFile( 1805235 ) != 0 );
+				loader = new PdfBoolean( QueueHelper.SearchFile( 1805235 ) != 0 );
 				break;
 				case ProjectSite.previousLock:
-				loader = new ClientResolver( QueueHelper.SearchFile( 1805239 ) != 0 );
+				loader = new PdfBoolean( QueueHelper.SearchFile( 1805239 ) != 0 );
 				break;
 				case ProjectSite.firstPropStore:
 				// A new instance is created here, while BuildFile and DeployEditor reuse the
-				// shared ActivitySet.CloseAssistant.
-				loader = new ActivitySet();
+				// shared PdfNull.CloseAssistant.
+				loader = new PdfNull();
 				break;
 
 				case ProjectSite.firstCategory:
@@ -511,7 +511,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else if ( (int)resultStream == QueueHelper.SearchFile( 1805183 ) )
 				{
-					Dictionary<GroupEditor, ComponentLoader> dictionary = DeployEditor( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805207 ), QueueHelper.SearchFile( 1805211 ) );
+					Dictionary<GroupEditor, PdfObject> dictionary = DeployEditor( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805207 ), QueueHelper.SearchFile( 1805211 ) );
 
 					if ( dictionary == null )
 					{
@@ -551,7 +551,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Copies up to magickImage bytes from the data source into a memory-backed stream, using
 		/// imageManager as the transfer buffer, then runs the given filter over the result.
 		/// </summary>
-		internal BitmapEventArgs IncreaseXmlFile( int magickImage, int renderingContext, int lastCheckOut, StubScope ImageHandling, byte[] imageManager )
+		internal BitmapEventArgs IncreaseXmlFile( int magickImage, int renderingContext, int lastCheckOut, CipherBase ImageHandling, byte[] imageManager )
 		{
 			int imageHeight = QueueHelper.SearchFile( 1805479 ), imageWidth = QueueHelper.SearchFile( 1805483 );
 

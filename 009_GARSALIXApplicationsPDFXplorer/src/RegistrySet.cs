@@ -140,7 +140,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// give a differences array, in which a number sets the current code and each later name is
 		/// mapped to the next code in turn.
 		/// </summary>
-		internal static ActivityScope EnableWindow(ComponentLoader keywordsID)
+		internal static ActivityScope EnableWindow(PdfObject keywordsID)
 		{
 			ActivityScope activityScope = new StreamInfo();
 			GroupEditor groupEditor = keywordsID as GroupEditor;
@@ -150,7 +150,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else
 			{
-				ConnectionList connectionList = keywordsID as ConnectionList;
+				PdfDictionary connectionList = keywordsID as PdfDictionary;
 				if (connectionList != null)
 				{
 					groupEditor = (connectionList[AspectSettings.fontLength] as GroupEditor);
@@ -158,13 +158,13 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						activityScope = AllocateNode(groupEditor.EditPage);
 					}
-					ReferenceType referenceType = connectionList[AspectSettings.firstData] as ReferenceType;
+					PdfArray referenceType = connectionList[AspectSettings.firstData] as PdfArray;
 					if (referenceType != null)
 					{
 						int code = 0;
 						for (int i = 0; i < referenceType.JoinTextFile; i++)
 						{
-							ImageLoader imageLoader = referenceType[i] as ImageLoader;
+							PdfNumber imageLoader = referenceType[i] as PdfNumber;
 							if (imageLoader != null)
 							{
 								code = (int)imageLoader.EditPage;

@@ -34,17 +34,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			double[] numberArray = new double[QueueHelper.SearchFile(1429386)];
 			numberArray[QueueHelper.SearchFile(1429390)] = keywordsID;
 			numberArray[QueueHelper.SearchFile(1429394)] = windowAvailable;
-			ReferenceType referenceType = new ReferenceType(numberArray);
+			PdfArray referenceType = new PdfArray(numberArray);
 			firstCategory[AspectSettings.sessionHandle] = referenceType;
 
 			// Lists the resource names attached to the page under its resource dictionary.
-			ReferenceType referenceType2 = new ReferenceType();
+			PdfArray referenceType2 = new PdfArray();
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348096)));
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(16968)));
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348105)));
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348120)));
 
-			ConnectionList connectionList = new ConnectionList();
+			PdfDictionary connectionList = new PdfDictionary();
 			connectionList[AspectSettings.versionList] = referenceType2;
 			firstCategory[AspectSettings.captionHeader] = connectionList;
 
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// Annotation lookup is only wired up when the source dictionary already has that
 			// entry.
-			ConnectionList connectionList = firstCategory[AspectSettings.nextSyncObject] as ConnectionList;
+			PdfDictionary connectionList = firstCategory[AspectSettings.nextSyncObject] as PdfDictionary;
 			if (connectionList != null)
 			{
 				rootReason = Activator.RebuildToolbar(connectionList);
@@ -91,16 +91,16 @@ namespace GARSALIX.Applications.PDFXplorer
 			numberArray[QueueHelper.SearchFile(1429422)] = width;
 			numberArray[QueueHelper.SearchFile(1429426)] = height;
 
-			ReferenceType referenceType = new ReferenceType(numberArray);
+			PdfArray referenceType = new PdfArray(numberArray);
 			firstCategory[AspectSettings.sessionHandle] = referenceType;
 			
-			ReferenceType referenceType2 = new ReferenceType();
+			PdfArray referenceType2 = new PdfArray();
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348096)));
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(16968)));
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348105)));
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348120)));
 
-			ConnectionList connectionList = new ConnectionList();
+			PdfDictionary connectionList = new PdfDictionary();
 			connectionList[AspectSettings.versionList] = referenceType2;
 			firstCategory[AspectSettings.captionHeader] = connectionList;
 
@@ -112,8 +112,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// The orientation flag is reset for the drawing and put back afterwards, so the source
 			// object is left as it was found.
-			AspectEditor aspectEditor = keywordsID.DisableOutline;
-			keywordsID.DisableOutline = (AspectEditor)QueueHelper.SearchFile(1429450);
+			OrientationKind aspectEditor = keywordsID.DisableOutline;
+			keywordsID.DisableOutline = (OrientationKind)QueueHelper.SearchFile(1429450);
 			// Each orientation case passes its own position and size arguments; some cases swap
 			// width and height so that rotated output fits the page.
 			switch ((int)aspectEditor - QueueHelper.SearchFile(1429454))
@@ -178,7 +178,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override void CopyProcess()
 		{
 			// Redraws using the four stored media box values, in their stored order.
-			ReferenceType referenceType = firstCategory[AspectSettings.sessionHandle] as ReferenceType;
+			PdfArray referenceType = firstCategory[AspectSettings.sessionHandle] as PdfArray;
 			double first = referenceType.OrderTreeNode(QueueHelper.SearchFile(1429302));
 			double second = referenceType.OrderTreeNode(QueueHelper.SearchFile(1429306));
 			double third = referenceType.OrderTreeNode(QueueHelper.SearchFile(1429310));
@@ -191,10 +191,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override DiskOptions DisableAddin(string keywordsID)
 		{
 			StubInvoker menu = null;
-			ConnectionList connectionList3 = this.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+			PdfDictionary connectionList3 = this.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
 			if (connectionList3 != null)
 			{
-				ConnectionList connectionList4 = connectionList3[AspectSettings.handlerCollection] as ConnectionList;
+				PdfDictionary connectionList4 = connectionList3[AspectSettings.handlerCollection] as PdfDictionary;
 				if (connectionList4 != null)
 				{
 					string[] keys = connectionList4.HideNode;
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								string type = member.BuildEmulator(AspectSettings.dataCount, "");
 								if (type == LineManager.ExtractControl(14343))
 								{
-									menu = new StubInvoker((ConnectionList) member);
+									menu = new StubInvoker((PdfDictionary) member);
 									menu.DeleteDomain = (ControlService)QueueHelper.SearchFile(1429326);
 								}
 							}
@@ -221,7 +221,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return menu;
 		}
 
-		public ConnectionList HideNode
+		public PdfDictionary HideNode
 		{
 			get
 			{
@@ -237,7 +237,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				ReferenceType size = firstCategory[AspectSettings.sessionHandle] as ReferenceType;
+				PdfArray size = firstCategory[AspectSettings.sessionHandle] as PdfArray;
 				double x1 = size.OrderTreeNode(QueueHelper.SearchFile(1429334));
 				double x2 = size.OrderTreeNode(QueueHelper.SearchFile(1429338));
 				return x2 - x1;
@@ -251,7 +251,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				ReferenceType size = firstCategory[AspectSettings.sessionHandle] as ReferenceType;
+				PdfArray size = firstCategory[AspectSettings.sessionHandle] as PdfArray;
 				double y1 = size.OrderTreeNode(QueueHelper.SearchFile(1429342));
 				double y2 = size.OrderTreeNode(QueueHelper.SearchFile(1429346));
 				return y2 - y1;
@@ -331,15 +331,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Returns null unless the stored array exists and has the expected length.
 		/// </summary>
-		public StoreScope ConnectMethod
+		public AffineTransform ConnectMethod
 		{
 			get
 			{
-				StoreScope result = null;
-				ReferenceType referenceType = this.firstCategory[AspectSettings.lineList] as ReferenceType;
+				AffineTransform result = null;
+				PdfArray referenceType = this.firstCategory[AspectSettings.lineList] as PdfArray;
 				if ((referenceType == null ? QueueHelper.SearchFile(1429354) : (referenceType.JoinTextFile == QueueHelper.SearchFile(1429350) ? 1 : 0)) != 0)
 				{
-					result = new StoreScope(referenceType.IncreaseDomain());
+					result = new AffineTransform(referenceType.IncreaseDomain());
 				}
 				return result;
 			}
@@ -355,7 +355,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					numberArray[QueueHelper.SearchFile(1429374)] = value.LoadOutline;
 					numberArray[QueueHelper.SearchFile(1429378)] = value.ToggleBitmap;
 					numberArray[QueueHelper.SearchFile(1429382)] = value.IncreaseXmlFile;
-					firstCategory[AspectSettings.lineList] = new ReferenceType(numberArray);
+					firstCategory[AspectSettings.lineList] = new PdfArray(numberArray);
 				}
 				else
 				{

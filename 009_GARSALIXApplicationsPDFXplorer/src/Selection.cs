@@ -21,13 +21,13 @@ public class Selection : AssemblyInvoker
         GenerateRegistry[AspectSettings.logEnabled]=AspectSettings.optionsEnabled;
         GenerateRegistry[AspectSettings.currentFilter]=new SolutionService(keywordsID);
         GenerateRegistry[AspectSettings.propStoreCollection]=AspectSettings.messageDisposed;
-        GenerateRegistry[AspectSettings.filterToken]=new ReferenceType();
-        GenerateRegistry[AspectSettings.cancelPosition]=new ImageLoader(
+        GenerateRegistry[AspectSettings.filterToken]=new PdfArray();
+        GenerateRegistry[AspectSettings.cancelPosition]=new PdfNumber(
             QueueHelper.ToggleAssistant(22497));
 
         DisconnectBitmap=ConditionLayout.DeleteDomain(GenerateRegistry);
     }
-    internal Selection(string keywordsID,ConnectionList windowAvailable
+    internal Selection(string keywordsID,PdfDictionary windowAvailable
      ,bool firstCategory,bool lastHandler) : base(keywordsID)
      {
         SaveSymbol(keywordsID);

@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// before then or this throws.
 			if (this.owner == null)
 			{
-				ConnectionList bookmarks = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList;
+				PdfDictionary bookmarks = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary;
 				if (bookmarks != null)
 				{
 					newItem.ToggleAssistant[AspectSettings.userDataInitialized] = bookmarks;
@@ -74,14 +74,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Links are set after the base insert so Count and the neighbours already include the
 			// new item.
 			this.BuildFile(index, newItem);
-			ConnectionList exitDict = null;
+			PdfDictionary exitDict = null;
 			if (this.owner != null)
 			{
 				exitDict = this.owner.ToggleAssistant; 
 			}
 			else
 			{
-				exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList; 
+				exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary; 
 			}
 			// The count grows away from zero in either sign, so an open or closed state survives:
 			// 3 becomes 4, -3 becomes -4.
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					exitVal -= 1;
 				}
-				exitDict[AspectSettings.urlToken] = new ImageLoader(exitVal); 
+				exitDict[AspectSettings.urlToken] = new PdfNumber(exitVal); 
 			}
 		}
 
@@ -130,12 +130,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			DeviceSettings item = this.Items[index];
 			base.RemoveItem (index);
-			ConnectionList prevDict = item.ToggleAssistant[AspectSettings.idAvailable] as ConnectionList; 
+			PdfDictionary prevDict = item.ToggleAssistant[AspectSettings.idAvailable] as PdfDictionary; 
 			if (prevDict != null)
 			{
 				prevDict[AspectSettings.wrapperSet] = null;
 			}
-			ConnectionList nextDict = item.ToggleAssistant[AspectSettings.wrapperSet] as ConnectionList;
+			PdfDictionary nextDict = item.ToggleAssistant[AspectSettings.wrapperSet] as PdfDictionary;
 			if (nextDict != null)
 			{
 				nextDict[AspectSettings.idAvailable] = null;
@@ -150,14 +150,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			item.ToggleAssistant[AspectSettings.idAvailable] = null;
 			item.ToggleAssistant[AspectSettings.wrapperSet] = null;
-			ConnectionList exitDict = null;
+			PdfDictionary exitDict = null;
 			if (this.owner != null)
 			{
 				exitDict = this.owner.ToggleAssistant; 
 			}
 			else
 			{
-				exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList;
+				exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary;
 			}
 			if (index == 0)
 			{
@@ -191,26 +191,26 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				exitVal += 1;
 			}
-			exitDict[AspectSettings.urlToken] = new ImageLoader(exitVal); 
+			exitDict[AspectSettings.urlToken] = new PdfNumber(exitVal); 
 			item.DeployEditor = null;
 		}
 
 		protected override void ClearItems()
 		{
 			// Remove stubs
-			ConnectionList exitDict = null;
+			PdfDictionary exitDict = null;
 			if (this.owner != null)
 			{
 				exitDict = this.owner.ToggleAssistant; 
 			}
 			else
 			{   
-				exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList;
+				exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary;
 			}
 			exitDict[AspectSettings.windowHeader] = null;
 			exitDict[AspectSettings.fontInstance] = null;
 			// Resets the count to 1 before clearing, whatever its sign was.
-			exitDict[AspectSettings.urlToken] = new ImageLoader(1); 
+			exitDict[AspectSettings.urlToken] = new PdfNumber(1); 
 
 			// Clear nested references
 			foreach (DeviceSettings exit in this.Items)
@@ -243,14 +243,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					item.ToggleAssistant[AspectSettings.wrapperSet] = null;
 				}
-				ConnectionList exitDict = null;
+				PdfDictionary exitDict = null;
 				if (this.owner != null)
 				{
 					exitDict = this.owner.ToggleAssistant; 
 				}
 				else
 				{
-					exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList;
+					exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary;
 				}
 				exitDict[AspectSettings.windowHeader] = item.ToggleAssistant; 
 			}
@@ -269,14 +269,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					item.ToggleAssistant[AspectSettings.idAvailable] = null;
 				}
-				ConnectionList exitDict = null;
+				PdfDictionary exitDict = null;
 				if (this.owner != null)
 				{
 					exitDict = this.owner.ToggleAssistant; 
 				}
 				else
 				{
-					exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList;
+					exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary;
 				}
 				exitDict[AspectSettings.fontInstance] = item.ToggleAssistant;
 			}

@@ -1,749 +1,499 @@
-using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Drawing2D;
-using System.Drawing.Text;
-using System.Windows.Forms;
-
 namespace GARSALIX.Applications.PDFXplorer
 {
-    /// <summary>
-    /// Polyline or polygon tool. Points are stored relative to the offset of wrapperInitialized and
-    /// shifted back by that offset whenever they are drawn.
-    /// </summary>
-    internal class PluginInfo : TextFileType
-    {
-        private List<Point> linePosition;
-        private Point firstCategory;
-        private RectangleF lastHandler;
-        private TextFileEventArgs firstPropStore;
-        private VectorToken rootVariable;
+	public class SelectionType : DatabaseList
+	{
+		private bool windowMap;
 
-        internal PluginInfo(FunctionEventArgs keywordsID, VectorToken windowAvailable)
-            : base(keywordsID)
-        {
-            lastHandler = Rectangle.Empty;
-            firstPropStore = keywordsID.ExtractOptions;
-            linePosition = new List<Point>();
-            rootVariable = windowAvailable;
-        }
+		protected MenuItemEventArgs rootReason;
 
-        /// <summary>
-        /// Converts a view point to the stored relative form by subtracting the
-        /// BuildEmulator/SelectFile offset. For example, with an offset of (20,30), a view point of
-        /// (120,80) is stored as (100,50).
-        /// </summary>
-        private void AttachToolbox(Point keywordsID)
-        {
-            keywordsID.X -= wrapperInitialized.BuildEmulator;
-            keywordsID.Y -= wrapperInitialized.SelectFile;
-            linePosition.Add(keywordsID);
-        }
+		protected BookmarkToken wrapperInitialized;
 
-        internal override bool JoinTextFile(Point keywordsID, MouseButtons windowAvailable)
-        {
-#pragma warning disable CS8655 // The switch expression does not handle some null inputs (it is not exhaustive).
-            return windowAvailable switch
-            {
-                MouseButtons.Left => true,
-                _ => false,
-            };
-#pragma warning restore CS8655 // The switch expression does not handle some null inputs (it is not exhaustive).
-        }
+		private double lineID;
 
-        internal override void FindDialog(MenuItemEventArgs keywordsID, Point windowAvailable, MouseButtons firstCategory)
-        {
-            // Only the first left press starts a shape and fixes wrapperInitialized. Later presses
-            // leave both untouched, so every stored point shares one offset.
-            if (firstCategory == MouseButtons.Left && keywordsID != null && linePosition.Count == 0)
-            {
-                wrapperInitialized = keywordsID;
-                AttachToolbox(windowAvailable);
-            }
-        }
+		private int keywordsList;
 
-        internal override void CheckDeployment(MenuItemEventArgs keywordsID, Point windowAvailable, MouseButtons firstCategory)
-        {
-            // A preview needs at least one segment. With a single point there is nothing to draw.
-            if (linePosition.Count > 1)
-            {
-                if (rootReason.CloseDisk)
-                {
-                    windowAvailable = CheckServer(windowAvailable);
-                }
-                SplitActivator(keywordsID, windowAvailable, true);
-            }
-        }
+		private int captionPosition;
 
-        internal override void ChangeResource(MenuItemEventArgs keywordsID, Point windowAvailable, MouseButtons firstCategory)
-        {
-            if (linePosition.Count == 0)
-            {
-                return;
-            }
-            if (rootReason.CloseDisk)
-            {
-                windowAvailable = CheckServer(windowAvailable);
-            }
-            // The preview is drawn without the path. The cursor point is then kept as a real
-            // vertex.
-            SplitActivator(keywordsID, windowAvailable, false);
-            AttachToolbox(this.firstCategory);
-            // A vertex placed near the start closes the shape, and the duplicate of the start is
-            // removed.
-            if (QuoteRegistry())
-            {
-                linePosition.RemoveAt(linePosition.Count - 1);
-            }
-        }
+		private double propStoreInitialized;
 
-        /// <summary>
-        /// Tests whether the last vertex is within one pen width of the first. For example, start
-        /// (0,0), last (3,4) and pen width 6 give a distance of 5, so the result is true. With no
-        /// pen the threshold is 0, so this never returns true.
-        /// </summary>
-        private bool QuoteRegistry()
-        {
-            Point startPoint = linePosition[0];
-            Point keywordsID = linePosition[linePosition.Count - 1];
-            double dist = Math.Sqrt((keywordsID.X - startPoint.X) * (keywordsID.X - startPoint.X) + (keywordsID.Y - startPoint.Y) * (keywordsID.Y - startPoint.Y));
-            double pw = firstPropStore.ToggleDialog != null ? firstPropStore.ToggleDialog.Width : 0;
-            return dist < pw;
-        }
+		private double dataMap;
 
-        /// <summary>
-        /// Signed-area sum over the edges, including the closing edge from the last point to the
-        /// first. A positive sum reverses the list, so polygons always end up with the same
-        /// winding. This reorders linePosition in place.
-        /// </summary>
-        private void TestNetwork()
-        {
-            int sum = 0;
-            for (int i = 0; i < linePosition.Count; i += 1)
-            {
-                Point prevPoint = i == 0 ? linePosition[linePosition.Count - 1] : linePosition[i - 1];
-                sum += (linePosition[i].X - prevPoint.X) * (linePosition[i].Y + prevPoint.Y);
-            }
-            if (sum > 0)
-            {
-                linePosition.Reverse();
-            }
-        }
+		private bool activeLog;
 
-        /// <summary>
-        /// Draws the live segment from the last vertex to the cursor. The cursor is appended while
-        /// drawing and removed again before returning, so the stored vertices are unchanged
-        /// afterwards.
-        /// </summary>
-        private void SplitActivator(MenuItemEventArgs keywordsID, Point windowAvailable, bool firstCategory)
-        {
-            this.firstCategory = windowAvailable;
+		private bool handlerEnabled;
 
-            // The last vertex is copied and moved into view coordinates, which are the same space
-            // as the cursor.
-            Point lastPoint = linePosition[linePosition.Count - 1];
+		private object address;
 
-            lastPoint.X += wrapperInitialized.BuildEmulator;
-            lastPoint.Y += wrapperInitialized.SelectFile;
+		internal MenuItemEventArgs UnregisterTemplate
+		{
+			get
+			{
+				return rootReason;
+			}
+			set
+			{
+				rootReason = value;
+			}
+		}
 
-            // With Shift held, the segment is forced to vertical, horizontal or a 45° diagonal.
-            if (System.Windows.Forms.Control.ModifierKeys.HasFlag(Keys.Shift))
-            {
-                int signX = Math.Sign(this.firstCategory.X - lastPoint.X);
-                int signY = Math.Sign(this.firstCategory.Y - lastPoint.Y);
-                int dx = Math.Abs(this.firstCategory.X - lastPoint.X);
-                int dy = Math.Abs(this.firstCategory.Y - lastPoint.Y);
-                // Guards the division. A segment that is already purely horizontal or vertical is
-                // left unchanged.
-                if (dx != 0 && dy > 0)
-                {
-                    if ((double)dx / dy < Math.Tan(22.5 * (Math.PI / 180.0)))
-                    {
-                        this.firstCategory.X = lastPoint.X;
-                    }
-                    else if ((double)dx / dy > Math.Tan(67.5 * (Math.PI / 180.0)))
-                    {
-                        this.firstCategory.Y = lastPoint.Y;
-                    }
-                    else
-                    {
-                        // Diagonal lock: both axes move by the larger offset. For example, last
-                        // (10,10) and cursor (40,30) give d = 30 and the point (40,40).
-                        int d = Math.Max(dx, dy);
-                        this.firstCategory.X = lastPoint.X + signX * d;
-                        this.firstCategory.Y = lastPoint.Y + signY * d;
-                    }
-                    // The grid is applied again because locking can move the point off the grid.
-                    if (rootReason.CloseDisk)
-                    {
-                        this.firstCategory = CheckServer(this.firstCategory);
-                    }
-                }
-            }
+		internal BookmarkToken CheckPlugin
+		{
+			get
+			{
+				return wrapperInitialized;
+			}
+			set
+			{
+				wrapperInitialized = value;
+			}
+		}
 
-            // Temporary vertex. It is removed at the end of this method.
-            List<Point> storedPoints = new List<Point>(linePosition);
-            AttachToolbox(this.firstCategory);
-            float x = lastPoint.X;
-            float w = this.firstCategory.X - lastPoint.X;
-            if (w < 0)
-            {
-                x = this.firstCategory.X;
-                w = -w;
-            }
+		internal double ResolvePackage => lineID;
 
-            float y = lastPoint.Y;
-            float h = this.firstCategory.Y - lastPoint.Y;
-            if (h < 0)
-            {
-                y = this.firstCategory.Y;
-                h = -h;
-            }
-            RectangleF reason = new RectangleF(x, y, w, h);
+		/// <summary>
+		/// On-screen origin is the parent offset plus this element's offset within the page.
+		/// </summary>
+		internal int ReplaceFile => base.pathCollection + rootReason.BuildEmulator;
 
-            // lastHandler holds the previous segment's bounds. Taking the union makes the repaint
-            // also cover and erase the old preview. On the first call it is empty, so only this
-            // call's padded area is repainted.
-            if (lastHandler.Width != 0 || lastHandler.Height != 0)
-            {
-                if (!lastHandler.Contains(reason))
-                {
-                    lastHandler = RectangleF.Union(lastHandler, reason);
-                }
-            }
-            else
-            {
-                lastHandler = reason;
-            }
+		internal int FreeBitmap => base.reasonList + rootReason.SelectFile;
 
-            // Pad by half the pen width so that thick strokes at the edges are not clipped.
-            int pwHalf = 0;
-            if (firstPropStore.ToggleDialog != null)
-            {
-                pwHalf = (int)(firstPropStore.ToggleDialog.Width / 2);
-            }
+		internal override DomainDesigner CheckDialog
+		{
+			get
+			{
+				FileLayout viewToolbox = wrapperInitialized.ExitTemplate.ViewToolbox;
+				DomainDesigner domainDesigner = viewToolbox.SplitBookmark(wrapperInitialized.ExitTemplate.ClearDisk);
+				domainDesigner = new DomainDesigner(QueueHelper.ToggleAssistant(56613), QueueHelper.ToggleAssistant(56621), domainDesigner.ToggleAssistant - domainDesigner.SearchFile, domainDesigner.BuildFile - domainDesigner.RebuildToolbar);
+				return domainDesigner;
+			}
+		}
 
-            // For example, bounds of 100×50 with a pen of width 4 give a bitmap of 100+4+1 by
-            // 50+4+1, which is 105×55.
-            int bmpW = (int)(lastHandler.Width + 2 * pwHalf + 1);
-            int bmpH = (int)(lastHandler.Height + 2 * pwHalf + 1);
+		internal override int ExitDevice => wrapperInitialized.ExitTemplate.ViewToolbox.OpenStream;
 
-            using (Bitmap linePosition = new Bitmap(bmpW, bmpH, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
-            {
-                using (Graphics g = Graphics.FromImage(linePosition))
-                {
-                    g.SmoothingMode = SmoothingMode.HighQuality;
-                    // Values are rounded with +0.5 and truncated. The same expression is used for
-                    // the translation, the source rectangle and the blit position, so all three
-                    // line up.
-                    g.TranslateTransform(-(int)(lastHandler.X - pwHalf + 0.5f), -(int)(lastHandler.Y - pwHalf + 0.5f));
-                    // The page is rendered into the offscreen bitmap first and the preview is
-                    // painted over it. The whole area is then copied to the view in a single draw.
-                    rootReason.FindBitmap(g, new Rectangle((int)(lastHandler.X - pwHalf + 0.5f), (int)(lastHandler.Y - pwHalf + 0.5f),
-                        bmpW, bmpH), true, null);
-                    if (firstCategory)
-                    {
-                        TestCondition(g);
-                    }
-                }
-                using (Graphics g = rootReason.CreateGraphics())
-                {
-                    g.DrawImageUnscaled(linePosition, (int)(lastHandler.X - pwHalf + 0.5f), (int)(lastHandler.Y - pwHalf + 0.5f));
-                }
-            }
+		internal bool FindDatabase
+		{
+			get
+			{
+				return activeLog;
+			}
+			set
+			{
+				activeLog = value;
+			}
+		}
 
-            // Remember only the current segment, to be erased on the next move.
-            lastHandler.X = x;
-            lastHandler.Y = y;
-            lastHandler.Width = w;
-            lastHandler.Height = h;
-            linePosition = storedPoints;
-        }
+		internal bool FormatControl
+		{
+			get
+			{
+				return handlerEnabled;
+			}
+			set
+			{
+				handlerEnabled = value;
+			}
+		}
 
-        internal override void TestCondition(Graphics keywordsID)
-        {
-            using (GraphicsPath glp = new GraphicsPath())
-            {
-                // Draws open segments between consecutive vertices. With fewer than two points no
-                // line is added.
-                for (int i = 0; i < linePosition.Count - 1; i += 1)
-                {
-                    glp.AddLine(wrapperInitialized.BuildEmulator + linePosition[i].X,
-                        wrapperInitialized.SelectFile + linePosition[i].Y,
-                        wrapperInitialized.BuildEmulator + linePosition[i + 1].X,
-                        wrapperInitialized.SelectFile + linePosition[i + 1].Y);
-                }
+		internal object CloseAssistant
+		{
+			get
+			{
+				return address;
+			}
+			set
+			{
+				address = value;
+			}
+		}
 
-                switch (rootVariable)
-                {
-                    case VectorToken.Triangle:
-                        // This reorders the shared vertex list before the closing edge is added.
-                        TestNetwork();
-                        glp.AddLine(wrapperInitialized.BuildEmulator + linePosition[0].X,
-                            wrapperInitialized.SelectFile + linePosition[0].Y,
-                            wrapperInitialized.BuildEmulator + linePosition[linePosition.Count - 1].X,
-                            wrapperInitialized.SelectFile + linePosition[linePosition.Count - 1].Y);
-                        break;
-                    default:
-                        //nothing to do
-                        break;
-                }
+		protected SelectionType(BookmarkToken keywordsID, MenuItemEventArgs windowAvailable)
+		{
+			rootReason = windowAvailable;
+			wrapperInitialized = keywordsID;
+			// Both scale factors start at the same value and stay there until SplitBookmark or
+			// DisableAddin changes them.
+			propStoreInitialized = (dataMap = QueueHelper.ToggleAssistant(56989));
+			windowMap = QueueHelper.SearchFile(56997) != 0;
+			// Ratio of two values from the token's SaveComponent. A zero divisor gives infinity or
+			// NaN rather than an exception.
+			lineID = keywordsID.SaveComponent.BuildFile / keywordsID.SaveComponent.DeleteDomain;
+		}
 
-                if (firstPropStore.ToggleDialog != null)
-                {
-                    keywordsID.DrawPath(firstPropStore.ToggleDialog, glp);
-                }
-            }
-        }
-    }
+		/// <summary>
+		/// Scale factors are the current size divided by the size recorded at the last commit. For
+		/// example, a width of 300 against a recorded 200 gives a factor of 1.5. When the recorded
+		/// value is zero, floating-point division yields infinity or NaN. Passing true makes the
+		/// current size the new reference.
+		/// </summary>
+		internal void SplitBookmark(bool keywordsID)
+		{
+			propStoreInitialized = (double)base.logCount / (double)keywordsList;
+			dataMap = (double)base.nodeInitialized / (double)captionPosition;
+			if (keywordsID)
+			{
+				keywordsList = base.logCount;
+				captionPosition = base.nodeInitialized;
+			}
+		}
 
-    /// <summary>
-    /// Rectangle tool. The result becomes an AspectQueue annotation using the DeleteProject style.
-    /// </summary>
-    internal class AssistantSettings : TextFileType
-    {
-        private bool keywordsID;
-        private Point windowAvailable;
-        private Point firstCategory;
-        private System.Drawing.Rectangle lastHandler;
-        private TextFileEventArgs firstPropStore;
+		internal void DisableEmulator()
+		{
+			windowMap = QueueHelper.SearchFile(56629) != 0;
+		}
 
-        internal AssistantSettings(FunctionEventArgs keywordsID)
-            : base(keywordsID)
-        {
-            lastHandler = Rectangle.Empty;
-            firstPropStore = keywordsID.DeleteProject;
-        }
+		internal override bool GenerateView(int keywordsID, int windowAvailable)
+		{
+			return GenerateView(rootReason.BuildEmulator + base.pathCollection, rootReason.SelectFile + base.reasonList, base.logCount, base.nodeInitialized, QueueHelper.SearchFile(56633), QueueHelper.SearchFile(56637), keywordsID, windowAvailable);
+		}
 
-        internal override bool JoinTextFile(Point keywordsID, MouseButtons windowAvailable)
-        {
-#pragma warning disable CS8655 // The switch expression does not handle some null inputs (it is not exhaustive).
-            // A zero-width or zero-height drag is rejected. Both coordinates must differ from the
-            // press point.
-            return windowAvailable switch
-            {
-                MouseButtons.Left => this.windowAvailable.X != firstCategory.X && this.windowAvailable.Y != firstCategory.Y,
-                _ => false,
-            };
-#pragma warning restore CS8655 // The switch expression does not handle some null inputs (it is not exhaustive).
-        }
+		/// <summary>
+		/// Draws tiles unscaled at their stored offsets. The overlay is drawn last so it sits above
+		/// the tiles.
+		/// </summary>
+		internal override void DeleteEditor(System.Drawing.Graphics keywordsID)
+		{
+			if ((base.nextUrl ? 1 : 0) == QueueHelper.SearchFile(56641))
+			{
+				return;
+			}
+			int index = ReplaceFunction();
+			foreach (System.Collections.Generic.KeyValuePair<long, ConfigResolver> item in rootVariable[index])
+			{
+				if (item.Value.UncheckDevice != null)
+				{
+					keywordsID.DrawImageUnscaled(item.Value.UncheckDevice.BuildFile, rootReason.BuildEmulator + base.BuildEmulator + item.Value.SearchLine, rootReason.SelectFile + base.SelectFile + item.Value.SelectResource);
+				}
+			}
+			if (activeLog)
+			{
+				NavigateTextFile(keywordsID, FormatControl);
+			}
+		}
 
-        internal override void FindDialog(MenuItemEventArgs keywordsID, Point windowAvailable, MouseButtons firstCategory)
-        {
-            if (firstCategory == MouseButtons.Left && keywordsID != null)
-            {
-                // The drag is active from the left press until release. CheckDeployment and
-                // ChangeResource do nothing when it is inactive.
-                this.keywordsID = true;
-                this.windowAvailable = windowAvailable;
-                this.firstCategory = windowAvailable;
-                wrapperInitialized = keywordsID;
-            }
-        }
+		internal void DisposeDockingPane(System.Drawing.Graphics keywordsID, System.Drawing.Rectangle windowAvailable, bool firstCategory)
+		{
+			if ((base.nextUrl ? 1 : 0) == QueueHelper.SearchFile(56697))
+			{
+				return;
+			}
+			int index = ReplaceFunction();
+			// When the scaled flag is set, tile positions and sizes are multiplied by the factors
+			// from SplitBookmark so tiles cut at the old size still fill the resized page.
+			// Otherwise tiles are drawn at their stored pixel size.
+			if (firstCategory)
+			{
+				foreach (System.Collections.Generic.KeyValuePair<long, ConfigResolver> item in rootVariable[index])
+				{
+					int x = rootReason.BuildEmulator + base.pathCollection + (int)(propStoreInitialized * (double)item.Value.SearchLine + QueueHelper.ToggleAssistant(56701));
+					int y = rootReason.SelectFile + base.reasonList + (int)(dataMap * (double)item.Value.SelectResource + QueueHelper.ToggleAssistant(56709));
+					int num = (int)(propStoreInitialized * (double)item.Value.GenerateRegistry + QueueHelper.ToggleAssistant(56717));
+					int num2 = (int)(dataMap * (double)item.Value.DisconnectBitmap + QueueHelper.ToggleAssistant(56725));
+					// Draws a tile only when it intersects the clip rectangle and its image is
+					// present. A tile with no image yet is skipped rather than drawn.
+					if ((byte)((!windowAvailable.IntersectsWith(new System.Drawing.Rectangle(x, y, num, num2))) ? QueueHelper.SearchFile(56733) : ((item.Value.UncheckDevice != null) ? 1 : 0)) != 0)
+					{
+						keywordsID.DrawImage(item.Value.UncheckDevice.BuildFile, x, y, num, num2);
+					}
+				}
+			}
+			else
+			{
+				foreach (System.Collections.Generic.KeyValuePair<long, ConfigResolver> item2 in rootVariable[index])
+				{
+					if ((byte)((!windowAvailable.IntersectsWith(new System.Drawing.Rectangle(rootReason.BuildEmulator + base.pathCollection + item2.Value.SearchLine, rootReason.SelectFile + base.reasonList + item2.Value.SelectResource, item2.Value.GenerateRegistry, item2.Value.DisconnectBitmap))) ? QueueHelper.SearchFile(56737) : ((item2.Value.UncheckDevice != null) ? 1 : 0)) != 0)
+					{
+						keywordsID.DrawImageUnscaled(item2.Value.UncheckDevice.BuildFile, rootReason.BuildEmulator + base.pathCollection + item2.Value.SearchLine, rootReason.SelectFile + base.reasonList + item2.Value.SelectResource);
+					}
+				}
+			}
+			if (activeLog)
+			{
+				NavigateTextFile(keywordsID, FormatControl);
+			}
+		}
 
-        internal override void CheckDeployment(MenuItemEventArgs keywordsID, Point windowAvailable, MouseButtons firstCategory)
-        {
-            if (this.keywordsID)
-            {
-                if (rootReason.CloseDisk)
-                {
-                    windowAvailable = CheckServer(windowAvailable);
-                }
-                SplitActivator(keywordsID, windowAvailable, true);
-            }
-        }
+		protected virtual void NavigateTextFile(System.Drawing.Graphics keywordsID, bool windowAvailable)
+		{
+			if ((base.nextUrl ? 1 : 0) == QueueHelper.SearchFile(56741))
+			{
+				return;
+			}
+			// The overlay list comes from ExitTemplate only when handlerEnabled is set. Subclasses
+			// override ExitTemplate to choose their own list.
+			int fileResolver = (handlerEnabled ? ExitTemplate() : QueueHelper.SearchFile(56745));
+			PageList pageList = base.activePropStore.ExitTextFile(fileResolver);
+			pageList.AttachView(keywordsID, new System.Drawing.Rectangle(rootReason.BuildEmulator + base.BuildEmulator, rootReason.SelectFile + base.SelectFile, base.logCount, base.nodeInitialized), base.activePropStore.CloseAssistant);
+		}
 
-        internal override void ChangeResource(MenuItemEventArgs keywordsID, Point windowAvailable, MouseButtons firstCategory)
-        {
-            if (!this.keywordsID)
-            {
-                return;
-            }
+		protected virtual void AllocateView(System.Collections.Generic.IEnumerable<ConfigResolver> keywordsID)
+		{
+		}
 
-            // The flag is cleared before the final redraw, so TestCondition draws nothing. The
-            // preview area is repainted from the page alone.
-            this.keywordsID = false;
-            if (rootReason.CloseDisk)
-            {
-                windowAvailable = CheckServer(windowAvailable);
-            }
-            SplitActivator(wrapperInitialized, windowAvailable, true);
+		/// <summary>
+		/// Recomputes the page's pixel bounds for the given zoom. Width and height come from the
+		/// differences of paired entries in the returned array, and the committed size is set to
+		/// match, so the scale factors return to their initial value.
+		/// </summary>
+		internal override void DisableAddin(int keywordsID, double windowAvailable)
+		{
+			base.cancelAvailable += QueueHelper.SearchFile(56749);
+			base.activeWrapper = keywordsID;
+			FileLayout viewToolbox = wrapperInitialized.ExitTemplate.ViewToolbox;
+			IconCollection clearDisk = wrapperInitialized.ExitTemplate.ClearDisk;
+			DomainDesigner obj = viewToolbox.SplitBookmark(clearDisk);
+			int[] array = DriveService.IncreaseXmlFile(obj, viewToolbox.OpenStream, (double)viewToolbox.ClearDisk * windowAvailable, (double)viewToolbox.ClearDisk * windowAvailable);
+			base.logCount = array[QueueHelper.SearchFile(56753)] - array[QueueHelper.SearchFile(56757)];
+			keywordsList = base.logCount;
+			base.nodeInitialized = array[QueueHelper.SearchFile(56761)] - array[QueueHelper.SearchFile(56765)];
+			captionPosition = base.nodeInitialized;
+			base.firstValues = array[QueueHelper.SearchFile(56769)];
+			base.categoryCount = array[QueueHelper.SearchFile(56773)];
+			System.Drawing.Point point = rootReason.AttachToolbox(clearDisk.ToggleDialog, clearDisk.ToggleAssistant);
+			base.pathCollection = point.X;
+			base.reasonList = point.Y;
+			propStoreInitialized = (dataMap = QueueHelper.ToggleAssistant(56777));
+		}
 
-            AspectQueue newState = new AspectQueue();
-            // lastHandler now holds the final drag rectangle in view coordinates. It is converted
-            // through wrapperInitialized.
-            newState.ClearDisk = wrapperInitialized.IncreaseDomain(lastHandler);
-            newState.DisposeActivity = newState.DisposeActivity;
-            SolidBrush? brush = firstPropStore.ToggleAssistant;
-            if (brush != null)
-            {
-                // Opacity comes from the fill alpha halved. For example, alpha 255 gives 127.5 and
-                // alpha 128 gives 64.
-                newState.ResolvePackage = brush.Color.A / 2f;
-            }
-            ClearFile(newState);
-        }
+		internal override bool JoinEmulator(int keywordsID, int windowAvailable)
+		{
+			int inside;
+			// Hit test on a half-open box. The left and top edges count as inside, while the right
+			// and bottom edges at offset plus size do not.
+			if (keywordsID >= rootReason.BuildEmulator + base.pathCollection && keywordsID < rootReason.BuildEmulator + base.pathCollection + base.logCount && windowAvailable >= rootReason.SelectFile + base.reasonList)
+			{
+				inside = ((windowAvailable < rootReason.SelectFile + base.reasonList + base.nodeInitialized) ? 1 : 0);
+			}
+			else
+			{
+				inside = QueueHelper.SearchFile(56785);
+			}
+			return inside != 0;
+		}
 
-        /// <summary>
-        /// Repaints the union of the previous and current drag rectangles, padded by half the pen
-        /// width. Afterwards it records the current rectangle for the next call.
-        /// </summary>
-        private void SplitActivator(MenuItemEventArgs keywordsID, Point windowAvailable, bool firstCategory)
-        {
-            this.firstCategory = windowAvailable;
+		internal virtual bool RegisterConfig(System.Drawing.Rectangle keywordsID)
+		{
+			return GenerateView(keywordsID.Left, keywordsID.Top, keywordsID.Width, keywordsID.Height, rootReason.BuildEmulator + base.pathCollection, rootReason.SelectFile + base.reasonList, base.logCount, base.nodeInitialized);
+		}
 
-            int x = this.windowAvailable.X;
-            int w = this.firstCategory.X - this.windowAvailable.X;
-            if (w < 0)
-            {
-                x = this.firstCategory.X;
-                w = -w;
-            }
-            int y = this.windowAvailable.Y;
-            int h = this.firstCategory.Y - this.windowAvailable.Y;
-            if (h < 0)
-            {
-                y = this.firstCategory.Y;
-                h = -h;
-            }
+		internal override void UncheckDevice(int keywordsID, int windowAvailable, int firstCategory, int lastHandler)
+		{
+			FunctionEventArgs loadDeployment = rootReason.LoadDeployment;
+			// Builds the set of tiles the current view needs, compares it with the tiles already
+			// held for this index, releases tiles no longer needed and requests only the new ones.
+			// The dictionary is keyed by each tile's BuildDevice value, so two tiles with the same
+			// key would make Add throw.
+			System.Collections.Generic.Dictionary<long, ConfigResolver> dictionary = new System.Collections.Generic.Dictionary<long, ConfigResolver>();
+			int num = (base.nodeInitialized + QueueHelper.SearchFile(56789) - QueueHelper.SearchFile(56793)) / QueueHelper.SearchFile(56797);
+			int num2 = (base.logCount + QueueHelper.SearchFile(56801) - QueueHelper.SearchFile(56805)) / QueueHelper.SearchFile(56809);
+			for (int i = QueueHelper.SearchFile(56813); i < num; i += QueueHelper.SearchFile(56849))
+			{
+				for (int j = QueueHelper.SearchFile(56817); j < num2; j += QueueHelper.SearchFile(56845))
+				{
+					int num3 = j * QueueHelper.SearchFile(56821);
+					int num4 = i * QueueHelper.SearchFile(56825);
+					int num5 = System.Math.Min(base.logCount - num3, QueueHelper.SearchFile(56829));
+					int num6 = System.Math.Min(base.nodeInitialized - num4, QueueHelper.SearchFile(56833));
+					if (GenerateView(rootReason.BuildEmulator + base.pathCollection + num3, rootReason.SelectFile + base.reasonList + num4, num5, num6, QueueHelper.SearchFile(56837), QueueHelper.SearchFile(56841), firstCategory, lastHandler))
+					{
+						ConfigResolver configResolver = new ConfigResolver(this, keywordsID, windowAvailable, i, j, num5, num6);
+						dictionary.Add(configResolver.BuildDevice, configResolver);
+					}
+				}
+			}
+			// The array is sized to the larger of the two collections so it can hold the held keys
+			// first and then be reused for the new keys without reallocating.
+			long[] array = new long[System.Math.Max(rootVariable[keywordsID].Count, dictionary.Count)];
+			rootVariable[keywordsID].Keys.CopyTo(array, QueueHelper.SearchFile(56853));
+			// Walks the held keys from the end. Each one missing from the new set is released
+			// through DeleteDomain before it is removed, so its resources are not left behind once
+			// the entry is gone.
+			for (int num7 = rootVariable[keywordsID].Count - QueueHelper.SearchFile(56857); ((num7 < QueueHelper.SearchFile(56869)) ? 1 : 0) == QueueHelper.SearchFile(56873); num7 -= QueueHelper.SearchFile(56865))
+			{
+				if ((dictionary.ContainsKey(array[num7]) ? 1 : 0) == QueueHelper.SearchFile(56861))
+				{
+					loadDeployment.AttachDomain.BuildFile.DeleteDomain(rootVariable[keywordsID][array[num7]]);
+					rootVariable[keywordsID].Remove(array[num7]);
+				}
+			}
+			// Reuses the same array for the wanted keys. Wanted tiles that are already held are
+			// dropped here, so only genuinely missing tiles go on to LoadOutline.
+			dictionary.Keys.CopyTo(array, QueueHelper.SearchFile(56877));
+			for (int num8 = dictionary.Count - QueueHelper.SearchFile(56881); ((num8 < QueueHelper.SearchFile(56889)) ? 1 : 0) == QueueHelper.SearchFile(56893); num8 -= QueueHelper.SearchFile(56885))
+			{
+				if (rootVariable[keywordsID].ContainsKey(array[num8]))
+				{
+					dictionary.Remove(array[num8]);
+				}
+			}
+			double num9 = (double)loadDeployment.ChangeIcon / QueueHelper.ToggleAssistant(56897) * (double)loadDeployment.FormatFile / QueueHelper.ToggleAssistant(56905);
+			double num10 = (double)loadDeployment.ChangeIcon / QueueHelper.ToggleAssistant(56913) * (double)loadDeployment.FormatFile / QueueHelper.ToggleAssistant(56921);
+			// Only the tiles returned by LoadOutline are stored under this index. Any tile it does
+			// not return stays absent until a later pass asks for it again.
+			System.Collections.Generic.Dictionary<long, ConfigResolver> dictionary2 = loadDeployment.AttachDomain.LoadOutline(dictionary, versionMap, keywordsID, num9, num10);
+			foreach (System.Collections.Generic.KeyValuePair<long, ConfigResolver> item in dictionary2)
+			{
+				rootVariable[keywordsID][item.Key] = item.Value;
+			}
+		}
 
-            Rectangle reason = new Rectangle(x, y, w, h);
-            if (!lastHandler.IsEmpty)
-            {
-                if (!lastHandler.Contains(reason))
-                {
-                    lastHandler = Rectangle.Union(lastHandler, reason);
-                }
-            }
-            else
-            {
-                lastHandler = reason;
-            }
+		/// <summary>
+		/// Releases every held tile in every index before clearing the dictionaries, so no tile is
+		/// dropped without DeleteDomain being called on it.
+		/// </summary>
+		internal override void ToggleMenu()
+		{
+			FunctionEventArgs loadDeployment = rootReason.LoadDeployment;
+			for (int i = QueueHelper.SearchFile(56929); i < rootVariable.Length; i += QueueHelper.SearchFile(56933))
+			{
+				foreach (System.Collections.Generic.KeyValuePair<long, ConfigResolver> item in rootVariable[i])
+				{
+					loadDeployment.AttachDomain.BuildFile.DeleteDomain(item.Value);
+				}
+				rootVariable[i].Clear();
+			}
+			versionMap.Clear();
+		}
 
-            int pwHalf = 0;
-            if (firstPropStore.ToggleDialog != null)
-            {
-                pwHalf = (int)(firstPropStore.ToggleDialog.Width / 2);
-            }
+		internal override bool AttachProcess(ConfigResolver keywordsID, int windowAvailable, int firstCategory)
+		{
+			return GenerateView(keywordsID.SearchLine + base.pathCollection + rootReason.BuildEmulator, keywordsID.SelectResource + base.reasonList + rootReason.SelectFile, keywordsID.GenerateRegistry, keywordsID.DisconnectBitmap, QueueHelper.SearchFile(56937), QueueHelper.SearchFile(56941), windowAvailable, firstCategory);
+		}
 
-            using (Bitmap linePosition = new Bitmap(lastHandler.Width + 2 * pwHalf + 1, lastHandler.Height + 2 * pwHalf + 1, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
-            {
-                using (Graphics g = Graphics.FromImage(linePosition))
-                {
-                    g.TranslateTransform(-lastHandler.X + pwHalf, -lastHandler.Y + pwHalf);
-                    rootReason.FindBitmap(g, new Rectangle(lastHandler.X - pwHalf, lastHandler.Y - pwHalf, lastHandler.Width + 2 * pwHalf + 1, lastHandler.Height + 2 * pwHalf + 1), true, null);
-                    if (firstCategory)
-                    {
-                        TestCondition(g);
-                    }
-                }
-                using (Graphics g = rootReason.CreateGraphics())
-                {
-                    g.DrawImageUnscaled(linePosition, lastHandler.X - pwHalf, lastHandler.Y - pwHalf);
-                }
-            }
+		/// <summary>
+		/// Removes matching entries from versionMap. If every item was already held under this
+		/// index, the whole map is cleared.
+		/// </summary>
+		protected override void LoadConnection(System.Collections.Generic.IEnumerable<ConfigResolver> keywordsID, bool windowAvailable, int firstCategory)
+		{
+			if (versionMap.Count > QueueHelper.SearchFile(56945))
+			{
+				int num = QueueHelper.SearchFile(56949);
+				foreach (ConfigResolver item in keywordsID)
+				{
+					if (item.BatchBuildToolbar == BatchBuildPciture)
+					{
+						versionMap.Remove(item.BuildDevice);
+					}
+					if (rootVariable[firstCategory].ContainsKey(item.BuildDevice))
+					{
+						num += QueueHelper.SearchFile(56953);
+					}
+				}
+				if (num == rootVariable[firstCategory].Count)
+				{
+					versionMap.Clear();
+				}
+			}
+		}
 
-            lastHandler.X = x;
-            lastHandler.Y = y;
-            lastHandler.Width = w;
-            lastHandler.Height = h;
-        }
+		internal void ToggleXmlFile()
+		{
+		}
 
-        /// <summary>
-        /// The rectangle is normalised so that dragging in any direction gives a non-negative width
-        /// and height.
-        /// </summary>
-        internal override void TestCondition(Graphics keywordsID)
-        {
-            if (this.keywordsID)
-            {
-                int x = windowAvailable.X;
-                int w = firstCategory.X - windowAvailable.X;
-                if (w < 0)
-                {
-                    x = firstCategory.X;
-                    w = -w;
-                }
-                int y = windowAvailable.Y;
-                int h = firstCategory.Y - windowAvailable.Y;
-                if (h < 0)
-                {
-                    y = firstCategory.Y;
-                    h = -h;
-                }
-                rootReason.ExitTextFile(0).AttachView(keywordsID, new Rectangle(x, y, w, h), firstPropStore);
-            }
-        }
-    }
+		internal void LoadGroup()
+		{
+		}
 
-    /// <summary>
-    /// Rectangle or ellipse tool. The constructor flag selects the InsertPath or LoadGroup style,
-    /// and the QueueManager or DiskAttribute annotation.
-    /// </summary>
-    internal class SelectionSite : TextFileType
-    {
-        private bool versionMap;
+		/// <summary>
+		/// The order matters here. Scale factors are computed before the size is committed, all
+		/// held tiles are released, the domain is attached, and only then is the tile set rebuilt
+		/// for the new state.
+		/// </summary>
+		internal void InsertPath(int keywordsID)
+		{
+			base.cancelAvailable += QueueHelper.SearchFile(56961);
+			SplitBookmark(QueueHelper.SearchFile(56965) != 0);
+			ToggleMenu();
+			base.activePropStore.AttachDomain.AttachView(wrapperInitialized.NavigateStub);
+			windowMap = QueueHelper.SearchFile(56969) != 0;
+			UncheckDevice(keywordsID, base.activePropStore.ChangeIcon, base.activePropStore.ShowAction.Width, base.activePropStore.ShowAction.Height);
+		}
 
-        private bool keywordsID;
-        private Point windowAvailable;
-        private Point firstCategory;
-        private System.Drawing.Rectangle lastHandler;
-        private TextFileEventArgs pathCollection;
+		protected virtual int ExitTemplate()
+		{
+			return QueueHelper.SearchFile(56973);
+		}
 
+		internal virtual FunctionFactory EditMenu(int keywordsID, int windowAvailable, System.Drawing.Rectangle firstCategory)
+		{
+			int fileResolver = ExitTemplate();
+			return base.activePropStore.ExitTextFile(fileResolver).ListActivity(keywordsID, windowAvailable, firstCategory);
+		}
 
-        internal SelectionSite(FunctionEventArgs keywordsID, bool windowAvailable)
-             : base(keywordsID)
-        {
-            lastHandler = Rectangle.Empty;
-            pathCollection = windowAvailable ? keywordsID.InsertPath : keywordsID.LoadGroup;
-            versionMap = windowAvailable;
-        }
-        internal override bool JoinTextFile(Point keywordsID, MouseButtons windowAvailable)
-        {
-#pragma warning disable CS8655 // The switch expression does not handle some null inputs (it is not exhaustive).
-            return windowAvailable switch
-            {
-                MouseButtons.Left => this.windowAvailable.X != firstCategory.X && this.windowAvailable.Y != firstCategory.Y,
-                _ => false,
-            };
-#pragma warning restore CS8655 // The switch expression does not handle some null inputs (it is not exhaustive).
-        }
+		internal virtual FileResolver NavigateStub(object keywordsID)
+		{
+			return null;
+		}
 
-        internal override void FindDialog(MenuItemEventArgs keywordsID, Point windowAvailable, MouseButtons firstCategory)
-        {
-            if (firstCategory == MouseButtons.Left && keywordsID != null)
-            {
-                this.keywordsID = true;
-                this.windowAvailable = windowAvailable;
-                this.firstCategory = windowAvailable;
-                wrapperInitialized = keywordsID;
-            }
-        }
-        internal override void CheckDeployment(MenuItemEventArgs keywordsID, Point windowAvailable, MouseButtons firstCategory)
-        {
-            if (this.keywordsID)
-            {
-                if (rootReason.CloseDisk)
-                {
-                    windowAvailable = CheckServer(windowAvailable);
-                }
-                SplitActivator(keywordsID, windowAvailable, true);
-            }
-        }
-
-        internal override void ChangeResource(MenuItemEventArgs keywordsID, Point windowAvailable, MouseButtons firstCategory)
-        {
-            if (!this.keywordsID)
-            {
-                return;
-            }
-
-            // The flag is cleared before the final redraw, so the preview is erased rather than
-            // drawn.
-            this.keywordsID = false;
-            if (rootReason.CloseDisk)
-            {
-                windowAvailable = CheckServer(windowAvailable);
-            }
-            SplitActivator(wrapperInitialized, windowAvailable, true);
-
-            DiskAttribute newState = versionMap ? new QueueManager() : new DiskAttribute();
-            newState.ClearDisk = wrapperInitialized.IncreaseDomain(lastHandler);
-            SolidBrush? brush = pathCollection.ToggleAssistant;
-            if (brush != null)
-            {
-                newState.ShowConnection = new ConditionContext(brush.Color.R, brush.Color.G, brush.Color.B);
-                // Opacity from the fill is set only when the fill is translucent.
-                if (brush.Color.A < 255)
-                {
-                    newState.ResolvePackage = brush.Color.A / 2f;
-                }
-            }
-            Pen? pen = pathCollection.ToggleDialog;
-            if (pen != null)
-            {
-                newState.AllocateComponent = new QueueScope();
-                newState.AllocateComponent.DeployEditor = new ConditionContext(pen.Color.R, pen.Color.G, pen.Color.B);
-                newState.AllocateComponent.DeleteDomain = pen.Width;
-                // DashStyle.Solid is 0, so the dash is stored only for non-solid pens.
-                if (pen.DashStyle > 0)
-                {
-                    newState.AllocateComponent.ToggleAssistant = (VectorManager)pen.DashStyle;
-                }
-                newState.AllocateComponent.BuildFile = TextFileEventArgs.DeleteDomain(pen);
-                // When a pen exists, the pen alpha overrides any opacity taken from the fill,
-                // because it is assigned last.
-                newState.ResolvePackage = pen.Color.A / 2f;
-            }
-            ClearFile(newState);
-        }
-
-        /// <summary>
-        /// Same repaint scheme as the rectangle tool. The area covered is the union of the previous
-        /// and current bounds, padded by half the pen width plus 1.
-        /// </summary>
-        private void SplitActivator(MenuItemEventArgs keywordsID, Point windowAvailable, bool firstCategory)
-        {
-            this.firstCategory = windowAvailable;
-
-            int x = this.windowAvailable.X;
-            int w = this.firstCategory.X - this.windowAvailable.X;
-            if (w < 0)
-            {
-                x = this.firstCategory.X;
-                w = -w;
-            }
-            int y = this.windowAvailable.Y;
-            int h = this.firstCategory.Y - this.windowAvailable.Y;
-            if (h < 0)
-            {
-                y = this.firstCategory.Y;
-                h = -h;
-            }
-            Rectangle reason = new Rectangle(x, y, w, h);
-            if (!lastHandler.IsEmpty)
-            {
-                if (!lastHandler.Contains(reason))
-                {
-                    lastHandler = Rectangle.Union(lastHandler, reason);
-                }
-            }
-            else
-            {
-                lastHandler = reason;
-            }
-
-            int pwHalf = 0;
-            if (pathCollection.ToggleDialog != null)
-            {
-                pwHalf = (int)(pathCollection.ToggleDialog.Width / 2);
-            }
-
-            using (Bitmap linePosition = new Bitmap(lastHandler.Width + 2 * pwHalf + 1, lastHandler.Height + 2 * pwHalf + 1, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
-            {
-                using (Graphics g = Graphics.FromImage(linePosition))
-                {
-                    g.TranslateTransform(-lastHandler.X + pwHalf, -lastHandler.Y + pwHalf);
-                    rootReason.FindBitmap(g, new Rectangle(lastHandler.X - pwHalf, lastHandler.Y - pwHalf, lastHandler.Width + 2 * pwHalf + 1, lastHandler.Height + 2 * pwHalf + 1), true, null);
-                    if (firstCategory)
-                    {
-                        TestCondition(g);
-                    }
-                }
-                using (Graphics g = rootReason.CreateGraphics())
-                {
-                    g.DrawImageUnscaled(linePosition, lastHandler.X - pwHalf, lastHandler.Y - pwHalf);
-                }
-            }
-
-            lastHandler.X = x;
-            lastHandler.Y = y;
-            lastHandler.Width = w;
-            lastHandler.Height = h;
-        }
-
-        internal override void TestCondition(Graphics keywordsID)
-        {
-            if (this.keywordsID)
-            {
-                int x = windowAvailable.X;
-                int w = firstCategory.X - windowAvailable.X;
-                if (w < 0)
-                {
-                    x = firstCategory.X;
-                    w = -w;
-                }
-                int y = windowAvailable.Y;
-                int h = firstCategory.Y - windowAvailable.Y;
-                if (h < 0)
-                {
-                    y = firstCategory.Y;
-                    h = -h;
-                }
-                rootReason.ExitTextFile(0).AttachView(keywordsID, new Rectangle(x, y, w, h), pathCollection);
-            }
-        }
-    }
-
-    /// <summary>
-    /// Text placement tool. It ignores press and move, and acts only on release.
-    /// </summary>
-    public class FormFactory : TextFileType
-    {
-        private TextFileEventArgs reasonList;
-
-        internal FormFactory(FunctionEventArgs keywordsID)
-            : base(keywordsID)
-        {
-            reasonList = keywordsID.SplitBookmark;
-        }
-        internal override bool JoinTextFile(Point keywordsID, MouseButtons windowAvailable)
-        {
-#pragma warning disable CS8655 // The switch expression does not handle some null inputs (it is not exhaustive).
-            return windowAvailable switch
-            {
-                MouseButtons.Left => true,
-                _ => false,
-            };
-#pragma warning restore CS8655 // The switch expression does not handle some null inputs (it is not exhaustive).
-        }
-
-        internal override void FindDialog(MenuItemEventArgs keywordsID, Point windowAvailable, MouseButtons firstCategory)
-        {
-        }
-
-        internal override void CheckDeployment(MenuItemEventArgs keywordsID, Point windowAvailable, MouseButtons firstCategory)
-        {
-        }
-
-        internal override void ChangeResource(MenuItemEventArgs keywordsID, Point windowAvailable, MouseButtons firstCategory)
-        {
-            // Without a MenuItemEventArgs no text is placed.
-            if (keywordsID != null)
-            {
-                wrapperInitialized = keywordsID;
-                DirectoryQueue text = new DirectoryQueue();
-                // The release point is converted by the target's TestNetwork.
-                text.ExtractSolution = wrapperInitialized.TestNetwork(windowAvailable.X, windowAvailable.Y);
-                SolidBrush? brush = reasonList.ToggleAssistant;
-                if (brush != null)
-                {
-                    text.ShowConnection = new ConditionContext(brush.Color.R, brush.Color.G, brush.Color.B);
-                    if (brush.Color.A < 255)
-                    {
-                        text.ResolvePackage = brush.Color.A / 2f;
-                    }
-                }
-                Pen? pen = reasonList.ToggleDialog;
-                if (pen != null)
-                {
-                    text.DeployPlugin = new ConditionContext(pen.Color.R, pen.Color.G, pen.Color.B);
-                    // When a pen exists, the pen alpha replaces any opacity taken from the fill.
-                    text.ResolvePackage = pen.Color.A / 2f;
-                }
-                ClearFile(text);
-            }
-        }
-    }
-
-    public class PcitureScope : FileResolver
-    {
-        protected SelectionType logCount;
-        internal PcitureScope(FunctionEventArgs keywordsID)
-            : base(keywordsID)
-        {
-        }
-
-        internal SelectionType IncreaseDomain
-        {
-            set
-            {
-                logCount = value;
-            }
-            get
-            {
-                return logCount;
-            }
-        }
-    }
+		/// <summary>
+		/// Chooses the handler subclass from the element's type code, offset by a constant. Each
+		/// case casts the token with "as", so a token of a different runtime type reaches the
+		/// constructor as null. Codes that are not listed get this base class.
+		/// </summary>
+		internal static SelectionType ConnectMethod(BookmarkToken keywordsID, MenuItemEventArgs windowAvailable)
+		{
+			SelectionType result = null;
+			AspectService aspectService;
+			switch ((int)keywordsID.ExitTemplate.TestConfig - QueueHelper.SearchFile(56977))
+			{
+			case 0:
+				result = new ToolbarInvoker(keywordsID as AddinCollection, windowAvailable);
+				break;
+			case 3:
+				result = new OptionsDesigner(keywordsID as ProcessContext, windowAvailable);
+				break;
+			case 6:
+				result = new AssemblyManager(keywordsID as PackageManager, windowAvailable);
+				break;
+			case 4:
+			case 5:
+				result = new TextFileConverter(keywordsID as PartitionLayout, windowAvailable);
+				break;
+			case 8:
+				result = new QueueDictionary(keywordsID as DialogToken, windowAvailable);
+				break;
+			case 2:
+				result = new PluginSet(keywordsID as ServerTree, windowAvailable);
+				break;
+			case 7:
+				result = new FormEventArgs(keywordsID as DriveInfo, windowAvailable);
+				break;
+			case 9:
+				result = new OutlineEditor(keywordsID as DeploymentCollection, windowAvailable);
+				break;
+			case 15:
+			case 16:
+			case 17:
+				result = new VectorDesigner(keywordsID as MenuList, windowAvailable);
+				break;
+			case 10:
+				result = new StubDictionary(keywordsID as ClientFactory, windowAvailable);
+				break;
+			case 1:
+				result = new MethodManager(keywordsID as SelectionQueue, windowAvailable);
+				break;
+			case 11:
+			{
+				// This type code splits further on a nested value. An unsigned compare folds "at
+				// least base and at most base plus range" into a single test.
+				aspectService = keywordsID as AspectService;
+				WindowSet toggleMenu = aspectService.ExitDevice.UnregisterActivator.ToggleMenu;
+				if ((uint)((int)toggleMenu - QueueHelper.SearchFile(56981)) <= (uint)QueueHelper.SearchFile(56985))
+				{
+					result = new AspectSet(aspectService as XmlFileStream, windowAvailable);
+				}
+				else
+				{
+					result = new PluginScope(aspectService, windowAvailable);
+				}
+				break;
+			}
+			default:
+				result = new SelectionType(keywordsID, windowAvailable);
+				break;
+			}
+			return result;
+		}
+	}
 }

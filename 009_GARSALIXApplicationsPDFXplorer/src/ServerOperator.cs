@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Internal constructor.
 		/// </summary>
 		/// <param name="controlID">controlID</param>
-		internal ServerProvider(ConnectionList controlID) : base (controlID)
+		internal ServerProvider(PdfDictionary controlID) : base (controlID)
 		{
 		}
 
@@ -39,17 +39,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="hook">Object from where to start.</param>
 		/// <returns>Dictionary containing all visited objects.</returns>
-		internal static Dictionary<TreeNodeStream, bool> FreeBitmap(ComponentLoader hook)
+		internal static Dictionary<TreeNodeStream, bool> FreeBitmap(PdfObject hook)
 		{
 			// Depth-first walk with an explicit stack, so deep object graphs cannot overflow the
 			// call stack.
-			Stack<ComponentLoader> todo = new Stack<ComponentLoader>();
+			Stack<PdfObject> todo = new Stack<PdfObject>();
 			todo.Push(hook);
 			Dictionary<TreeNodeStream, bool> history = new Dictionary<TreeNodeStream, bool>();
 
 			while (todo.Count > 0)
 			{
-				ComponentLoader elem = todo.Pop();
+				PdfObject elem = todo.Pop();
 
 				// Only four kinds are followed. Objects of any other kind are popped and ignored.
 				switch (elem.ToggleXmlFile)
@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					// time they are reached. A cycle made only of these kinds would never end.
 					case SymbolEditor.MAINSETTING:
 					{
-						ConnectionList key = elem as ConnectionList;
+						PdfDictionary key = elem as PdfDictionary;
 
 						foreach (string kid in key.HideNode)
 						{
@@ -137,7 +137,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					// Array-like container walked by index from 0 to JoinTextFile - 1.
 					case SymbolEditor.BITDLG:
 					{
-						ReferenceType key = elem as ReferenceType;
+						PdfArray key = elem as PdfArray;
 
 						for (int i = 0; i < key.JoinTextFile; i++)
 						{
@@ -170,9 +170,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Finds reachable data.
 		/// </summary>
 		/// <returns>Dictionary containing all visited objects.</returns>
-		internal Dictionary<TreeNodeStream, bool> FindDatabase(ConnectionList keywordsId)
+		internal Dictionary<TreeNodeStream, bool> FindDatabase(PdfDictionary keywordsId)
 		{
-			Stack<ComponentLoader> todo = new Stack<ComponentLoader>();
+			Stack<PdfObject> todo = new Stack<PdfObject>();
 			todo.Push(keywordsId);
 			// This entry is cleared for the duration of the walk so that its target is not
 			// followed. It is set to AspectSettings.lastData at the end, which is not necessarily
@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			while (todo.Count > 0)
 			{
-				ComponentLoader elem = todo.Pop();
+				PdfObject elem = todo.Pop();
 
 				switch (elem.ToggleXmlFile)
 				{
@@ -234,7 +234,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					}
 					case SymbolEditor.MAINSETTING:
 					{
-						ConnectionList key = elem as ConnectionList;
+						PdfDictionary key = elem as PdfDictionary;
 
 						foreach (string kid in key.HideNode)
 						{
@@ -260,7 +260,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					}
 					case SymbolEditor.BITDLG:
 					{
-						ReferenceType key = elem as ReferenceType;
+						PdfArray key = elem as PdfArray;
 
 						for (int i = 0; i < key.JoinTextFile; i++)
 						{
@@ -295,7 +295,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Object holding an id number and a generation number.
 	/// </summary>
-	public class NodeService : ComponentLoader
+	public class ObjectReference : PdfObject
 	{
 		/// <summary>
 		/// idNumber for export.idnumber[c] operator.
@@ -310,7 +310,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// NumberLoader constructor.
 		/// </summary>
-		public NodeService()
+		public ObjectReference()
 		{
 			dataMap = SymbolEditor.LINEHASH;
 		}
@@ -320,7 +320,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="BatchBuildEditor">id to use for export.idnumber[c].</param>
 		/// <param name="CheckButton">id to use for export.idnumber[b].</param>
-		public NodeService(int BatchBuildEditor, int CheckButton) : this()
+		public ObjectReference(int BatchBuildEditor, int CheckButton) : this()
 		{
 			urlLength = BatchBuildEditor;
 			logCount = CheckButton;
@@ -366,9 +366,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
-			var num = src as NodeService;
+			var num = src as ObjectReference;
 			if (num == null)
 			{
 				return false;
@@ -381,7 +381,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Name object.
 	/// </summary>
-	public class GroupEditor : ComponentLoader
+	public class GroupEditor : PdfObject
 	{
 		/// <summary>
 		/// Name for the export.name[c] operator.
@@ -453,7 +453,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
 			var num = src as GroupEditor;
 
@@ -467,7 +467,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Creates a copy of the object.
 		/// </summary>
-		internal override ComponentLoader RegisterConfig()
+		internal override PdfObject RegisterConfig()
 		{
 			return new GroupEditor(lastHandler);
 		}
@@ -546,17 +546,17 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Null object.
 	/// </summary>
-	public class ActivitySet : ComponentLoader
+	public class PdfNull : PdfObject
 	{
 		/// <summary>
 		/// Backing variable for the default object.
 		/// </summary>
-		private static ActivitySet nodeInitialized;
+		private static PdfNull nodeInitialized;
 
 		/// <summary>
 		/// DefaultLoader's constructor.
 		/// </summary>
-		public ActivitySet()
+		public PdfNull()
 		{
 			dataMap = SymbolEditor.NULLCHR;
 		}
@@ -564,14 +564,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Gets a value of a object default.
 		/// </summary>
-		internal static ActivitySet CloseAssistant
+		internal static PdfNull CloseAssistant
 		{
 			get 
 			{
 				// Created on first use and then returned for every later call.
 				if (nodeInitialized == null)
 				{
-					nodeInitialized = new ActivitySet();
+					nodeInitialized = new PdfNull();
 				}
 				return nodeInitialized;
 			}
@@ -597,9 +597,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
-			var num = src as ActivitySet;
+			var num = src as PdfNull;
 			// Any null object matches any other null object, including the unwritten subclass.
 			return (num != null);
 		}
@@ -607,7 +607,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Null object that is not written.
 	/// </summary>
-	public class MenuCollection : ActivitySet
+	public class MenuCollection : PdfNull
 	{
 		/// <summary>
 		/// Internal constructor.
@@ -644,7 +644,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Real number object.
 	/// </summary>
-	public class ImageLoader : ComponentLoader
+	public class PdfNumber : PdfObject
 	{
 		/// <summary>
 		/// Number for export.number[c] operator.
@@ -654,7 +654,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// RealLoader constructor.
 		/// </summary>
-		public ImageLoader()
+		public PdfNumber()
 		{
 			dataMap = SymbolEditor.NUMBER;
 		}
@@ -663,7 +663,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Constructor for RealLoader.
 		/// </summary>
 		/// <param name="CellHandling">number to use for export.number[c].</param>
-		public ImageLoader(double CellHandling) : this()
+		public PdfNumber(double CellHandling) : this()
 		{
 			lastHandler = CellHandling;
 		}
@@ -705,9 +705,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
-			var num = src as ImageLoader;
+			var num = src as PdfNumber;
 			if (num == null)
 			{
 				return false;
@@ -719,9 +719,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Creates a copy of the object.
 		/// </summary>
-		internal override ComponentLoader RegisterConfig()
+		internal override PdfObject RegisterConfig()
 		{
-			return new ImageLoader(lastHandler);
+			return new PdfNumber(lastHandler);
 		}
 
 		/// <summary>
@@ -730,7 +730,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <returns>True if both numbers are equal.</returns>
 		public override bool Equals(object obj)
 		{
-			ImageLoader num = obj as ImageLoader;
+			PdfNumber num = obj as PdfNumber;
 
 			if (num == null)
 			{
@@ -753,7 +753,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Real number object that is not written.
 	/// </summary>
-	public class ComponentFactory : ImageLoader
+	public class ComponentFactory : PdfNumber
 	{
 		/// <summary>
 		/// Constructor for RealLoader.
@@ -775,7 +775,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Base class of all objects.
 	/// </summary>
-	public abstract class ComponentLoader
+	public abstract class PdfObject
 	{
 		/// <summary>
 		/// Backing field for DisableEmulator property.
@@ -790,7 +790,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Base constructor.
 		/// </summary>
-		public ComponentLoader()
+		public PdfObject()
 		{
 			// Every object starts with DisableEmulator set to true.
 			propStoreInitialized = true;
@@ -915,7 +915,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Method for deep copy serialObjs.
 		/// </summary>
 		/// <returns>this</returns>
-		internal virtual ComponentLoader RegisterConfig()
+		internal virtual PdfObject RegisterConfig()
 		{
 			// By default the same instance is returned, so types that do not override this share
 			// one object between copies.
@@ -925,7 +925,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal virtual bool ExitTemplate(ComponentLoader src)
+		protected internal virtual bool ExitTemplate(PdfObject src)
 		{
 			// By default an object never matches another. Types that support comparison override
 			// this.
@@ -935,12 +935,12 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Indirect object wrapping a value.
 	/// </summary>
-	internal class ViewToken : ComponentLoader, TreeNodeStream
+	internal class ViewToken : PdfObject, TreeNodeStream
 	{
 		/// <summary>
 		/// Value type context.
 		/// </summary>
-		private ComponentLoader handlerEnabled;
+		private PdfObject handlerEnabled;
 
 		/// <summary>
 		/// See <see cref="OpenStream"/>.
@@ -970,7 +970,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Internal constructor.
 		/// </summary>
-		internal ViewToken(ComponentLoader value)
+		internal ViewToken(PdfObject value)
 		{
 			dataMap = SymbolEditor.DICTIONARY;
 			handlerEnabled = value;
@@ -979,7 +979,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Gets the reference to the child DictionaryLoader.
 		/// </summary>
-		internal ComponentLoader InsertPath
+		internal PdfObject InsertPath
 		{
 			get
 			{
@@ -1174,7 +1174,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The length entry is an indirect object holding a number. This lets the stream's
 			// dictionary refer to it before the data size is known; the number is filled in after
 			// the data is written.
-			ImageLoader TemplateType = new ImageLoader();
+			PdfNumber TemplateType = new PdfNumber();
 			ViewToken viewItem = new ViewToken(TemplateType);
 			this[AspectSettings.timer] = viewItem;
 		}
@@ -1251,7 +1251,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			var valueDict = this[AspectSettings.timer] as ViewToken;
 
-			var realValue = valueDict.InsertPath as ImageLoader;
+			var realValue = valueDict.InsertPath as PdfNumber;
 			// Example: positions 1000 and 1250 give a length of 250. The value is set only after
 			// the data is written. A length object written earlier in the output keeps the value
 			// it had when it was written.
@@ -1268,7 +1268,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Literal string object.
 	/// </summary>
-	public class MenuLayout : ComponentLoader
+	public class PdfString : PdfObject
 	{
 		/// <summary>
 		/// String for export.String[c] operator.
@@ -1278,7 +1278,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// StringLoader's constructor.
 		/// </summary>
-		internal MenuLayout()
+		internal PdfString()
 		{
 			dataMap = SymbolEditor.IDENTIFIER;
 		}
@@ -1286,7 +1286,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Constructor for StringLoader.
 		/// </summary>
 		/// <param name="KeySounds">string to use for export.String[c].</param>
-		internal MenuLayout(string KeySounds) : this()
+		internal PdfString(string KeySounds) : this()
 		{
 			EditPage = KeySounds;
 		}
@@ -1331,9 +1331,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
-			var num = src as MenuLayout;
+			var num = src as PdfString;
 			if (num == null)
 			{
 				return false;

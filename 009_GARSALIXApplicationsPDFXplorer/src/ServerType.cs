@@ -6,13 +6,13 @@ namespace GARSALIX.Applications.PDFXplorer
     public class ServerType
     {
 
-        private ConnectionList keywordsID;
+        private PdfDictionary keywordsID;
         private int windowAvailable;
         internal const int firstCategory = 32;
         private double[] lastHandler;
         private BitmapInvoker previousLock;
-        private StoreScope uriSet;
-        private StoreScope urlCollection;
+        private AffineTransform uriSet;
+        private AffineTransform urlCollection;
         private bool urlLength;
         private double[] firstPropStore;
         private bool linePosition;
@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private VectorDictionary[] activePropStore;
 
 
-        internal ServerType(ConnectionList keywordsID)
+        internal ServerType(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
             double[] values = new double[QueueHelper.SearchFile(91145)];
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public ConnectionList AttachView
+        public PdfDictionary AttachView
         {
             get { return keywordsID; }
             set { keywordsID = value; }
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public StoreScope OpenOutline
+        public AffineTransform OpenOutline
         {
             get { return uriSet; }
             set { uriSet = value; }
@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public StoreScope JoinStub
+        public AffineTransform JoinStub
         {
             get { return urlCollection; }
             set { urlCollection = value; }
@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// or when the nodeMap array's length fails the check against ResolvePane. Optional entries
         /// that are missing leave the constructor defaults in place.
         /// </summary>
-        internal static ServerType SaveComponent(ConnectionList keywordsID, int windowAvailable)
+        internal static ServerType SaveComponent(PdfDictionary keywordsID, int windowAvailable)
         {
             System.Collections.Generic.List<VectorDictionary> list = new System.Collections.Generic.List<VectorDictionary>();
             // The scope is made before any checks, so the constructor's defaults are the starting
@@ -162,24 +162,24 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The activeCategory and sessionHandle arrays are each optional. When one is missing,
             // its property keeps the array the constructor allocated.
-            ReferenceType values = keywordsID[AspectSettings.activeCategory] as ReferenceType;
+            PdfArray values = keywordsID[AspectSettings.activeCategory] as PdfArray;
             if (values != null)
             {
                 scope.FormatTextFile = QueueHelper.SearchFile(91073) != 0;
                 scope.DisableOutline = values.IncreaseDomain();
             }
-            ReferenceType optionElem = keywordsID[AspectSettings.sessionHandle] as ReferenceType;
+            PdfArray optionElem = keywordsID[AspectSettings.sessionHandle] as PdfArray;
             if (optionElem != null)
                 scope.CheckBookmark = optionElem.IncreaseDomain();
             // nodeMap may hold a single dictionary or an array of dictionaries. Either way it ends
             // up as a list, so IncreaseForm is always an array. It is empty when nodeMap is absent
             // or is neither type.
-            ConnectionList node = keywordsID[AspectSettings.nodeMap] as ConnectionList;
+            PdfDictionary node = keywordsID[AspectSettings.nodeMap] as PdfDictionary;
             if (node != null)
                 list.Add(VectorDictionary.ExitProject(node));
             else
             {
-                ReferenceType nodeList = keywordsID[AspectSettings.nodeMap] as ReferenceType;
+                PdfArray nodeList = keywordsID[AspectSettings.nodeMap] as PdfArray;
                 if (nodeList != null)
                 {
                     // The array's length is compared with ResolvePane.FormatTextFile, and the
@@ -187,7 +187,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if ((nodeList.JoinTextFile == scope.ResolvePane.FormatTextFile ? 1 : 0) == QueueHelper.SearchFile(91077))
                         return null;
                     for (int i = QueueHelper.SearchFile(91081); i < nodeList.JoinTextFile; i += QueueHelper.SearchFile(91085))
-                        list.Add(VectorDictionary.ExitProject(nodeList[i] as ConnectionList));
+                        list.Add(VectorDictionary.ExitProject(nodeList[i] as PdfDictionary));
                 }
             }
             scope.IncreaseForm = list.ToArray();
@@ -195,7 +195,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // These defaults stand unless a namesList array passes the test below.
             bool expanded = QueueHelper.SearchFile(91093) != 0;
             bool selected = QueueHelper.SearchFile(91097) != 0;
-            ReferenceType attributesList = keywordsID[AspectSettings.namesList] as ReferenceType;
+            PdfArray attributesList = keywordsID[AspectSettings.namesList] as PdfArray;
             if ((byte)(attributesList == null ? QueueHelper.SearchFile(91105) : (attributesList.JoinTextFile == QueueHelper.SearchFile(91101) ? 1 : 0)) != 0)
             {
                 expanded = attributesList.AttachToolbox(QueueHelper.SearchFile(91109));

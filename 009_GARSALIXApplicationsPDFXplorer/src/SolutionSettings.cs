@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Wraps an existing dictionary as is, with no defaults written.
         /// </summary>
-        internal SolutionSettings(ConnectionList keywordsID)
+        internal SolutionSettings(PdfDictionary keywordsID)
             : base(keywordsID)
         {
         }
@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                this.DeleteDomain[AspectSettings.cancelCollection] = new ClientResolver(value);
+                this.DeleteDomain[AspectSettings.cancelCollection] = new PdfBoolean(value);
             }
         }
 
@@ -230,7 +230,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                this.DeleteDomain[AspectSettings.uriHandle] = new ClientResolver(value);
+                this.DeleteDomain[AspectSettings.uriHandle] = new PdfBoolean(value);
             }
         }
     }

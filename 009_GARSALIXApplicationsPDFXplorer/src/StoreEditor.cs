@@ -89,9 +89,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void AddNodes(TreeListNode parent)
 		{
-			ComponentLoader pdfxObject = parent.Tag as ComponentLoader;
+			PdfObject pdfxObject = parent.Tag as PdfObject;
 			ReferenceManager pdfxReferenceTable;
-			ConnectionList pdfxTable;
+			PdfDictionary pdfxTable;
 			switch (pdfxObject.ToggleXmlFile)
 			{
 				case SymbolEditor.Reference:
@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						parent.HasChildren = true;
 						parent.StateImageIndex = 2;
 					}
-					pdfxTable = pdfxObject as ConnectionList;
+					pdfxTable = pdfxObject as PdfDictionary;
 					string[] keys = pdfxTable.HideNode;
 					foreach (string key in keys)
 						this.AddTable(parent, key, pdfxTable[key]);
@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					break;
 				case SymbolEditor.Array:
 					string xPath = parent.GetDisplayText(tlcName);
-					ReferenceType pdfxArray = pdfxObject as ReferenceType;
+					PdfArray pdfxArray = pdfxObject as PdfArray;
 					for (int i = 0; i < pdfxArray.JoinTextFile; i++)
 						this.AddTable(parent, xPath + string.Format("[{0}]", i), pdfxArray[i]);
 
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private void AddTable(TreeListNode parent, string name, ComponentLoader availableNode)
+		private void AddTable(TreeListNode parent, string name, PdfObject availableNode)
 		{
 			bool hasChildren = false;
 			string typeName = "";
@@ -188,7 +188,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Reference rows get a read-only editor.
 			if (e.Column.FieldName == "Length")
 			{
-				ComponentLoader pdfxObject = e.Node.Tag as ComponentLoader;
+				PdfObject pdfxObject = e.Node.Tag as PdfObject;
 				if (pdfxObject != null)
 				{
 					switch (pdfxObject.ToggleXmlFile)
@@ -217,17 +217,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private void OnCellValueChanged(object sender, CellValueChangedEventArgs e)
 		{
-			ComponentLoader currentDetail = e.Node.Tag as ComponentLoader;
+			PdfObject currentDetail = e.Node.Tag as PdfObject;
 			if (currentDetail != null)
 			{
 				switch (currentDetail.ToggleXmlFile)
 				{
 					case SymbolEditor.Boolean:
-						ClientResolver pdfxBoolean = currentDetail as ClientResolver;
+						PdfBoolean pdfxBoolean = currentDetail as PdfBoolean;
 						pdfxBoolean.EditPage = (e.Value.ToString() == "true");
 						break;
 					case SymbolEditor.Real:
-						ImageLoader pdfxReal = currentDetail as ImageLoader;
+						PdfNumber pdfxReal = currentDetail as PdfNumber;
 						// The spin editor returns a boxed Decimal, so it must be unboxed as
 						// Decimal before converting to Double.
 						pdfxReal.EditPage = (Double)(Decimal)e.Value;
@@ -255,7 +255,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				TreeListNode node = e.Node.ParentNode;
 				while (node != null)
 				{
-					currentDetail = node.Tag as ComponentLoader;
+					currentDetail = node.Tag as PdfObject;
 					if (currentDetail != null)
 					{
 						if (currentDetail.ToggleXmlFile == SymbolEditor.Dictionary)
@@ -285,7 +285,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				Brush fBrush = e.Appearance.GetForeBrush(e.Cache);
 				e.Cache.FillRectangle(bkBrush, e.Bounds);
 
-				ComponentLoader pdfxObject = e.Node.Tag as ComponentLoader;
+				PdfObject pdfxObject = e.Node.Tag as PdfObject;
 				int imageIndex = PartitionOptions.DiskService.UncheckTextFile(pdfxObject.ToggleXmlFile);
 				Image image = PackageContext.ExtractControl.ChangeResource.ImageSource.Images[imageIndex];
 				Rectangle rectangle = e.Bounds;

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class StreamCollection
     {
-        private ConnectionList lastHandler;
+        private PdfDictionary lastHandler;
         private BitmapInvoker previousLock;
 
         internal StreamCollection()
@@ -20,16 +20,16 @@ namespace GARSALIX.Applications.PDFXplorer
             FormatTextFile = new PaneContext();
         }
 
-        internal StreamCollection(ConnectionList keywordsID)
+        internal StreamCollection(PdfDictionary keywordsID)
         {
             lastHandler = keywordsID;
-            ComponentLoader eSetting = keywordsID[AspectSettings.childPath];
+            PdfObject eSetting = keywordsID[AspectSettings.childPath];
             // On load, FormatTextFile stays null unless the tree holds the child setting. Derived
             // constructors check for this.
             if (eSetting != null) { previousLock = BitmapInvoker.DeleteEditor(eSetting); }
         }
 
-        internal ConnectionList JoinStub
+        internal PdfDictionary JoinStub
         {
             get{return lastHandler;}
         }
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                lastHandler[AspectSettings.childSession] = new ClientResolver(value);
+                lastHandler[AspectSettings.childSession] = new PdfBoolean(value);
             }
         }
 
@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// builds the matching kind. Unknown tags fall back to a plain StreamCollection, so loading
         /// never fails on a new tag.
         /// </summary>
-        internal static StreamCollection SortEmulator(ConnectionList keywordsID)
+        internal static StreamCollection SortEmulator(PdfDictionary keywordsID)
         {
             StreamCollection aSettings = null;
             int type = (int)keywordsID.LoadDeployment(AspectSettings.parentSyncObject, QueueHelper.ToggleAssistant(1435962));

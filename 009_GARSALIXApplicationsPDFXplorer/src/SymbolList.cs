@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The font value indexes the metric tables. Its value divided by a fixed group size
         /// selects the shared metrics row.
         /// </summary>
-        private AspectInfo keywordsID;
+        private BuiltInFontNumber keywordsID;
 
         #endregion
 
@@ -29,9 +29,9 @@ namespace GARSALIX.Applications.PDFXplorer
         internal SymbolList(IconSite keywordsID, double windowAvailable)
         {
             int value = (int)keywordsID;
-            // An IconSite value is mapped to an AspectInfo by subtracting a fixed offset. The two
+            // An IconSite value is mapped to an BuiltInFontNumber by subtracting a fixed offset. The two
             // enumerations must keep their members in matching order for this to hold.
-            this.keywordsID = (AspectInfo)(value - QueueHelper.SearchFile(1382865));
+            this.keywordsID = (BuiltInFontNumber)(value - QueueHelper.SearchFile(1382865));
 
             // The size must be set before the dictionary is built and the metrics are loaded.
             SaveConnection = windowAvailable;
@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="keywordsID">The font.</param>
         /// <param name="windowAvailable">The font size.</param>
-        internal SymbolList(AspectInfo keywordsID, double windowAvailable)
+        internal SymbolList(BuiltInFontNumber keywordsID, double windowAvailable)
         {
             this.keywordsID = keywordsID;
             SaveConnection = windowAvailable;
@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="SymbolList" /> class.
         /// </summary>
         /// <param name="keywordsID">The font dictionary.</param>
-        internal SymbolList(ConnectionList keywordsID)
+        internal SymbolList(PdfDictionary keywordsID)
         {
             // No size is set here, so SaveConnection keeps its default until it is assigned.
             activePropStore = keywordsID;
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets the font.
         /// </summary>
-        internal AspectInfo DisableAddin
+        internal BuiltInFontNumber DisableAddin
         {
             get { return keywordsID; }
             set
@@ -132,7 +132,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Fonts in the same group share the descriptor metrics, while the base name is looked
             // up per font value.
             int index = value / QueueHelper.SearchFile(1382411);
-            ConnectionList editMap = new ConnectionList();
+            PdfDictionary editMap = new PdfDictionary();
             // This builds a nested dictionary: a descriptor with metrics and a widths string, a
             // second dictionary, an outer font dictionary, and a wrapper that holds the outer one
             // in an array.
@@ -140,32 +140,32 @@ namespace GARSALIX.Applications.PDFXplorer
             ReferenceManager obsoleteMemento = new ReferenceManager();
             obsoleteMemento[AspectSettings.dataCount] = AspectSettings.nextName;
             obsoleteMemento[AspectSettings.lockList] = new GroupEditor(PluginService.keywordsID[value]);
-            obsoleteMemento[AspectSettings.namesEnabled] = new ImageLoader((double)PluginService.previousLock[index]);
-            obsoleteMemento[AspectSettings.nextId] = new MenuLayout(PluginService.uriSet[index]);
-            obsoleteMemento[AspectSettings.pathAvailable] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382419)]);
-            obsoleteMemento[AspectSettings.parentWindow] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382423)]);
-            obsoleteMemento[AspectSettings.versionToken] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382427)]);
-            obsoleteMemento[AspectSettings.activeUrl] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382431)]);
-            obsoleteMemento[AspectSettings.fontPosition] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382435)]);
-            obsoleteMemento[AspectSettings.wrapperInstance] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382439)]);
-            obsoleteMemento[AspectSettings.valuesInstance] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382443)]);
-            obsoleteMemento[AspectSettings.namesDisposed] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382447)]);
-            obsoleteMemento[AspectSettings.syncObject] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382451)]);
-            obsoleteMemento[AspectSettings.activeFont] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382455)]);
-            obsoleteMemento[AspectSettings.firstQuery] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382459)]);
+            obsoleteMemento[AspectSettings.namesEnabled] = new PdfNumber((double)PluginService.previousLock[index]);
+            obsoleteMemento[AspectSettings.nextId] = new PdfString(PluginService.uriSet[index]);
+            obsoleteMemento[AspectSettings.pathAvailable] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382419)]);
+            obsoleteMemento[AspectSettings.parentWindow] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382423)]);
+            obsoleteMemento[AspectSettings.versionToken] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382427)]);
+            obsoleteMemento[AspectSettings.activeUrl] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382431)]);
+            obsoleteMemento[AspectSettings.fontPosition] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382435)]);
+            obsoleteMemento[AspectSettings.wrapperInstance] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382439)]);
+            obsoleteMemento[AspectSettings.valuesInstance] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382443)]);
+            obsoleteMemento[AspectSettings.namesDisposed] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382447)]);
+            obsoleteMemento[AspectSettings.syncObject] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382451)]);
+            obsoleteMemento[AspectSettings.activeFont] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382455)]);
+            obsoleteMemento[AspectSettings.firstQuery] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382459)]);
             obsoleteMemento[AspectSettings.currentSyncObject] = editMap;
-            ConnectionList groupTable = new ConnectionList();
+            PdfDictionary groupTable = new PdfDictionary();
             groupTable[AspectSettings.fontSet] = new SolutionService(PluginService.windowAvailable[index][QueueHelper.SearchFile(1382463)]);
             groupTable[AspectSettings.nextLine] = new SolutionService(PluginService.windowAvailable[index][QueueHelper.SearchFile(1382467)]);
-            groupTable[AspectSettings.lastQuery] = new MenuLayout(PluginService.windowAvailable[index][QueueHelper.SearchFile(1382471)]);
+            groupTable[AspectSettings.lastQuery] = new PdfString(PluginService.windowAvailable[index][QueueHelper.SearchFile(1382471)]);
             ReferenceManager returnValue = new ReferenceManager();
             ((ReferenceManager)returnValue)[AspectSettings.dataCount] = AspectSettings.addressInstance;
             ((ReferenceManager)returnValue)[AspectSettings.logDisposed] = AspectSettings.categoryInitialized;
             ((ReferenceManager)returnValue)[AspectSettings.rootOptions] = new GroupEditor(PluginService.keywordsID[value]);
             ((ReferenceManager)returnValue)[AspectSettings.currentData] = groupTable;
             ((ReferenceManager)returnValue)[AspectSettings.nextName] = obsoleteMemento;
-            ((ReferenceManager)returnValue)[AspectSettings.firstSyncObject] = new MenuLayout(PluginService.lastHandler[index]);
-            ((ReferenceManager)returnValue)[AspectSettings.syncObjectCount] = new ImageLoader(QueueHelper.ToggleAssistant(1382475));
+            ((ReferenceManager)returnValue)[AspectSettings.firstSyncObject] = new PdfString(PluginService.lastHandler[index]);
+            ((ReferenceManager)returnValue)[AspectSettings.syncObjectCount] = new PdfNumber(QueueHelper.ToggleAssistant(1382475));
             ReferenceManager snapshotDescriptor = new ReferenceManager();
             snapshotDescriptor[AspectSettings.dataCount] = AspectSettings.addressInstance;
             snapshotDescriptor[AspectSettings.logDisposed] = AspectSettings.namesHeader;
@@ -173,7 +173,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // depends on this nesting.
             snapshotDescriptor[AspectSettings.currentNode] = new GroupEditor(PluginService.firstCategory[index]);
             snapshotDescriptor[AspectSettings.rootOptions] = new GroupEditor(PluginService.keywordsID[value]);
-            ReferenceType snapshotCondition = new ReferenceType();
+            PdfArray snapshotCondition = new PdfArray();
             snapshotCondition.CheckDeployment(returnValue);
             snapshotDescriptor[AspectSettings.queryAvailable] = snapshotCondition;
 
@@ -187,16 +187,16 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // This walks back down through the array, the font dictionary and the descriptor. Any
             // missing level ends in a NullReferenceException.
-            ReferenceType symbolDescriptor = TestNetwork[AspectSettings.queryAvailable] as ReferenceType;
-            ConnectionList symbolCondition = symbolDescriptor[QueueHelper.SearchFile(1382483)] as ConnectionList;
-            ConnectionList descriptor = symbolCondition[AspectSettings.nextName] as ConnectionList;
+            PdfArray symbolDescriptor = TestNetwork[AspectSettings.queryAvailable] as PdfArray;
+            PdfDictionary symbolCondition = symbolDescriptor[QueueHelper.SearchFile(1382483)] as PdfDictionary;
+            PdfDictionary descriptor = symbolCondition[AspectSettings.nextName] as PdfDictionary;
             // The name is read with a fallback and a fixed-length prefix is cut off, so the stored
             // name must be at least that long.
             string value = ToolboxSettings.BuildFile(descriptor.BuildEmulator(LineManager.ExtractControl(405681), LineManager.ExtractControl(2002)).Substring(QueueHelper.SearchFile(1382487)));
-            ReferenceType collection = descriptor[AspectSettings.nextId] as ReferenceType;
+            PdfArray collection = descriptor[AspectSettings.nextId] as PdfArray;
             if (collection == null)
             {
-                MenuLayout stringCollection = descriptor[AspectSettings.nextId] as MenuLayout;
+                PdfString stringCollection = descriptor[AspectSettings.nextId] as PdfString;
                 if (stringCollection != null)
                 {
                     char[] separators = new char[QueueHelper.SearchFile(1382491)];
@@ -206,14 +206,14 @@ namespace GARSALIX.Applications.PDFXplorer
                     string[] tokens = stringCollection.EditPage.Split(separators, (StringSplitOptions)QueueHelper.SearchFile(1382502));
                     if (tokens.Length == QueueHelper.SearchFile(1382506))
                     {
-                        collection = new ReferenceType();
+                        collection = new PdfArray();
                         double node = QueueHelper.ToggleAssistant(1382510);
                         for (int i = QueueHelper.SearchFile(1382518); i < tokens.Length; i += QueueHelper.SearchFile(1382526))
                         {
                             // A token that fails to parse becomes 0, since TryParse sets its out
                             // value to 0 on failure. Such a token does not reject the list.
                             double.TryParse(tokens[i], (NumberStyles)QueueHelper.SearchFile(1382522), CultureInfo.InvariantCulture, out node);
-                            collection.CheckDeployment(new ImageLoader(node));
+                            collection.CheckDeployment(new PdfNumber(node));
                         }
                     }
                 }
@@ -225,7 +225,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 double[] defaults = new double[QueueHelper.SearchFile(1382530)];
                 defaults[QueueHelper.SearchFile(1382534)] = QueueHelper.ToggleAssistant(1382538);
                 defaults[QueueHelper.SearchFile(1382546)] = QueueHelper.ToggleAssistant(1382550);
-                collection = new ReferenceType(defaults);
+                collection = new PdfArray(defaults);
             }
             // Each metric falls back to a fixed default when the descriptor lacks its key.
             double red = descriptor.EnableSelection(LineManager.ExtractControl(405700), QueueHelper.ToggleAssistant(1382558));

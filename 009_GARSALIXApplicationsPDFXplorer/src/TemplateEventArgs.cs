@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					uriSet = value;
 					if (uriSet == null)
 					{
-						DeleteDomain[QueueHelper.SearchFile(48325)] = new ActivitySet();
+						DeleteDomain[QueueHelper.SearchFile(48325)] = new PdfNull();
 					}
 					else
 					{
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			windowAvailable = (ActionFactory)QueueHelper.SearchFile(48365);
 		}
 
-		internal TemplateEventArgs(ReferenceType keywordsID)
+		internal TemplateEventArgs(PdfArray keywordsID)
 		{
 			DeleteDomain = keywordsID;
 			windowAvailable = (ActionFactory)QueueHelper.SearchFile(48369);

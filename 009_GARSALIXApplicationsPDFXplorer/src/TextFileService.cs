@@ -8,8 +8,8 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class TextFileService
 	{
-		private System.Collections.Generic.Dictionary<ConnectionList, ConnectionContext> keywordsID;
-		private ConnectionList windowAvailable;
+		private System.Collections.Generic.Dictionary<PdfDictionary, ConnectionContext> keywordsID;
+		private PdfDictionary windowAvailable;
 		private ClientSerializer firstCategory;
 		private PcitureDesigner lastHandler;
 		private ControlOptions previousLock;
@@ -23,29 +23,29 @@ namespace GARSALIX.Applications.PDFXplorer
 			windowAvailable = new ReferenceManager();
 			windowAvailable[AspectSettings.dataCount] = AspectSettings.sessionSet;
 			// The counter for the next free key starts at 1.
-			windowAvailable[AspectSettings.sessionCount] = new ImageLoader(1);
+			windowAvailable[AspectSettings.sessionCount] = new PdfNumber(1);
 			uriSet = new ImageToken();
 			windowAvailable[AspectSettings.firstLine] = uriSet.ExtractControl;
 
-			keywordsID = new Dictionary<ConnectionList, ConnectionContext>();
+			keywordsID = new Dictionary<PdfDictionary, ConnectionContext>();
 		}
-		internal TextFileService(ConnectionList keywordsID, ClientSerializer windowAvailable)
+		internal TextFileService(PdfDictionary keywordsID, ClientSerializer windowAvailable)
 		{
 			this.windowAvailable = keywordsID;
 
-			this.keywordsID = new System.Collections.Generic.Dictionary<ConnectionList, ConnectionContext>();
+			this.keywordsID = new System.Collections.Generic.Dictionary<PdfDictionary, ConnectionContext>();
 
-			ComponentLoader queueEntry = keywordsID[AspectSettings.queryCollection];
+			PdfObject queueEntry = keywordsID[AspectSettings.queryCollection];
 			if (queueEntry != null)
 			{
-				ConnectionList queueDictionary = queueEntry as ConnectionList;
+				PdfDictionary queueDictionary = queueEntry as PdfDictionary;
 				if (queueDictionary != null)
 				{
 					lastHandler = new ConnectionContext(queueDictionary, windowAvailable);
 				}
 				else
 				{
-					ReferenceType queueArray = queueEntry as ReferenceType;
+					PdfArray queueArray = queueEntry as PdfArray;
 					if (queueArray != null)
 					{
 						lastHandler = new ConnectionHelper(queueArray, windowAvailable);
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 
-			ConnectionList lineDictionary = keywordsID[AspectSettings.firstLine] as ConnectionList;
+			PdfDictionary lineDictionary = keywordsID[AspectSettings.firstLine] as PdfDictionary;
 			if (lineDictionary != null)
 			{
 				uriSet = new ImageToken(lineDictionary);
@@ -64,26 +64,26 @@ namespace GARSALIX.Applications.PDFXplorer
 				keywordsID[AspectSettings.firstLine] = uriSet.ExtractControl;
 			}
 
-			ConnectionList sessionDictionary = keywordsID[AspectSettings.session] as ConnectionList;
+			PdfDictionary sessionDictionary = keywordsID[AspectSettings.session] as PdfDictionary;
 			if (sessionDictionary != null)
 			{
 				previousLock = new ControlOptions(sessionDictionary);
 			}
 
-			ConnectionList lockDictionary = keywordsID[AspectSettings.lockInstance] as ConnectionList;
+			PdfDictionary lockDictionary = keywordsID[AspectSettings.lockInstance] as PdfDictionary;
 			if (lockDictionary != null)
 			{
 				urlCollection = new ToolbarCollection(lockDictionary);
 			}
 
-			ConnectionList propStoreDictionary = keywordsID[AspectSettings.activePropStore] as ConnectionList;
+			PdfDictionary propStoreDictionary = keywordsID[AspectSettings.activePropStore] as PdfDictionary;
 			if (propStoreDictionary != null)
 			{
 				urlLength = new DiskFactory(propStoreDictionary);
 			}
 		}
 
-		internal ConnectionList DeployEditor
+		internal PdfDictionary DeployEditor
 		{
 			get { return windowAvailable; }
 		}
@@ -148,7 +148,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal int ListActivity
 		{
 			get { return (int)windowAvailable.ToggleMemory(AspectSettings.sessionCount, 0); }
-			set { windowAvailable[AspectSettings.sessionCount] = new ImageLoader(value); }
+			set { windowAvailable[AspectSettings.sessionCount] = new PdfNumber(value); }
 		}
 
 		public ToolbarCollection AttachView
@@ -196,11 +196,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			int nextKey = ListActivity;
 
-			foreach (System.Collections.Generic.KeyValuePair<ConnectionList, ConnectionContext> pair in keywordsID)
+			foreach (System.Collections.Generic.KeyValuePair<PdfDictionary, ConnectionContext> pair in keywordsID)
 			{
-				ConnectionList key = pair.Key;
+				PdfDictionary key = pair.Key;
 
-				key[AspectSettings.nextCaption] = new ImageLoader(nextKey);
+				key[AspectSettings.nextCaption] = new PdfNumber(nextKey);
 				uriSet.SearchFile(nextKey, pair.Value.JoinStub);
 				nextKey += 1;
 			}
@@ -219,9 +219,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// dictionary; nested items of the matching type are walked recursively with the same
 		/// counter.
 		/// </summary>
-		private void OpenOutline(ConnectionList keywordsID, ref int windowAvailable)
+		private void OpenOutline(PdfDictionary keywordsID, ref int windowAvailable)
 		{
-			ReferenceType entries = keywordsID[FunctionToken.windowAvailable] as ReferenceType;
+			PdfArray entries = keywordsID[FunctionToken.windowAvailable] as PdfArray;
 			if (entries != null)
 			{
 				// Clearing the entry before merging means a later pass finds nothing and skips
@@ -235,40 +235,40 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					key = windowAvailable;
 					windowAvailable += 1;
-					keywordsID[AspectSettings.currentCategory] = new ImageLoader(key);
+					keywordsID[AspectSettings.currentCategory] = new PdfNumber(key);
 				}
 				else
 				{
 					key = (int)keywordsID.ToggleMemory(AspectSettings.currentCategory, 0);
 				}
 
-				ReferenceType tree = uriSet.ToggleDialog(key) as ReferenceType;
+				PdfArray tree = uriSet.ToggleDialog(key) as PdfArray;
 				if (tree == null)
 				{
-					tree = new ReferenceType();
+					tree = new PdfArray();
 				}
 
 				// Entries come as pairs of number and value; an odd length or a non-number in a
 				// key slot throws.
 				for (int index = 0; index < entries.JoinTextFile; index += 2)
 				{
-					ImageLoader number = entries[index] as ImageLoader;
+					PdfNumber number = entries[index] as PdfNumber;
 					tree.QuoteRegistry((int)number.EditPage, entries[index + 1], true);
 				}
 
 				uriSet.SearchFile(key, tree);
 			}
 
-			ConnectionList captionDictionary = keywordsID[AspectSettings.captionHeader] as ConnectionList;
+			PdfDictionary captionDictionary = keywordsID[AspectSettings.captionHeader] as PdfDictionary;
 			if (captionDictionary != null)
 			{
-				ConnectionList lineDictionary = captionDictionary[AspectSettings.lineInstance] as ConnectionList;
+				PdfDictionary lineDictionary = captionDictionary[AspectSettings.lineInstance] as PdfDictionary;
 				if (lineDictionary != null)
 				{
 					string[] names = lineDictionary.HideNode;
 					foreach (string name in names)
 					{
-						ConnectionList child = lineDictionary[name] as ConnectionList;
+						PdfDictionary child = lineDictionary[name] as PdfDictionary;
 						if (child != null)
 						{
 							string type = child.BuildEmulator(AspectSettings.logDisposed, "");

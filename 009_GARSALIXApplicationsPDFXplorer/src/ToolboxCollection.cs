@@ -16,15 +16,15 @@ public class ToolboxCollection
 	/// </summary>
 	internal static void ExtractControl(Assistant keywordsID)
 	{
-		Dictionary<string, ComponentLoader> dictionary = new Dictionary<string, ComponentLoader>();
+		Dictionary<string, PdfObject> dictionary = new Dictionary<string, PdfObject>();
 		HashSet<ReferenceManager> hashSet = new HashSet<ReferenceManager>();
-		ConnectionList connectionList = keywordsID.JoinEmulator[AspectSettings.versionInstance] as ConnectionList;
+		PdfDictionary connectionList = keywordsID.JoinEmulator[AspectSettings.versionInstance] as PdfDictionary;
 		keywordsID.EditMenu.Clear();
 		keywordsID.IncreaseForm(connectionList);
 		for (int i = QueueHelper.SearchFile(61077); i < keywordsID.EditMenu.Count; i += QueueHelper.SearchFile(61081))
 		{
-			ConnectionList connectionList2 = keywordsID.EditMenu[i];
-			ConnectionList parent = connectionList2[AspectSettings.captionHeader] as ConnectionList;
+			PdfDictionary connectionList2 = keywordsID.EditMenu[i];
+			PdfDictionary parent = connectionList2[AspectSettings.captionHeader] as PdfDictionary;
 			if (parent != null)
 			{
 				SearchFile(parent, dictionary, hashSet);
@@ -34,11 +34,11 @@ public class ToolboxCollection
 
 	internal static void ExtractControl(ClientSerializer keywordsID)
 	{
-		Dictionary<string, ComponentLoader> dictionary = new Dictionary<string, ComponentLoader>();
+		Dictionary<string, PdfObject> dictionary = new Dictionary<string, PdfObject>();
 		HashSet<ReferenceManager> hashSet = new HashSet<ReferenceManager>();
 		for (int i = QueueHelper.SearchFile(61085); i < keywordsID.ExitTemplate.Count; i += QueueHelper.SearchFile(61089))
 		{
-			ConnectionList connectionList = keywordsID.ExitTemplate[i].HideNode[AspectSettings.captionHeader] as ConnectionList;
+			PdfDictionary connectionList = keywordsID.ExitTemplate[i].HideNode[AspectSettings.captionHeader] as PdfDictionary;
 			if (connectionList != null)
 			{
 				SearchFile(connectionList, dictionary, hashSet);
@@ -50,10 +50,10 @@ public class ToolboxCollection
 	/// Each entry is compared with every kept resource, so the cost grows with the square of the
 	/// number of distinct resources.
 	/// </summary>
-	private static void SearchFile(ConnectionList keywordsID, Dictionary<string, ComponentLoader> windowAvailable, HashSet<ReferenceManager> firstCategory)
+	private static void SearchFile(PdfDictionary keywordsID, Dictionary<string, PdfObject> windowAvailable, HashSet<ReferenceManager> firstCategory)
 	{
-		ConnectionList connectionList = keywordsID[AspectSettings.addressSet] as ConnectionList;
-		ConnectionList connectionList3;
+		PdfDictionary connectionList = keywordsID[AspectSettings.addressSet] as PdfDictionary;
+		PdfDictionary connectionList3;
 		if (connectionList != null)
 		{
 			string[] hideNode = connectionList.HideNode;
@@ -61,13 +61,13 @@ public class ToolboxCollection
 			for (int i = QueueHelper.SearchFile(61093); i < array.Length; i += QueueHelper.SearchFile(61109))
 			{
 				string text = array[i];
-				ComponentLoader componentLoader = connectionList[text];
+				PdfObject componentLoader = connectionList[text];
 				bool flag = QueueHelper.SearchFile(61097) != 0;
-				using (Dictionary<string, ComponentLoader>.Enumerator enumerator = windowAvailable.GetEnumerator())
+				using (Dictionary<string, PdfObject>.Enumerator enumerator = windowAvailable.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
-						KeyValuePair<string, ComponentLoader> current = enumerator.Current;
+						KeyValuePair<string, PdfObject> current = enumerator.Current;
 						// The first equal resource wins; the entry is redirected to it and the
 						// search stops.
 						if (RebuildToolbar(current.Value, componentLoader))
@@ -86,7 +86,7 @@ public class ToolboxCollection
 				}
 			}
 		}
-		connectionList3 = keywordsID[AspectSettings.lineInstance] as ConnectionList;
+		connectionList3 = keywordsID[AspectSettings.lineInstance] as PdfDictionary;
 		if (connectionList3 == null)
 		{
 			return;
@@ -104,7 +104,7 @@ public class ToolboxCollection
 			string text3 = referenceManager.BuildEmulator(AspectSettings.logDisposed, "");
 			if (text3 == LineManager.ExtractControl(15898))
 			{
-				ConnectionList connectionList4 = referenceManager[AspectSettings.captionHeader] as ConnectionList;
+				PdfDictionary connectionList4 = referenceManager[AspectSettings.captionHeader] as PdfDictionary;
 				// Forms are marked visited only when of the nested-form type, so other object
 				// types can be looked at again on every visit.
 				if (!firstCategory.Contains(referenceManager))
@@ -119,7 +119,7 @@ public class ToolboxCollection
 		}
 	}
 
-	private static bool RebuildToolbar(ComponentLoader keywordsID, ComponentLoader windowAvailable)
+	private static bool RebuildToolbar(PdfObject keywordsID, PdfObject windowAvailable)
 	{
 		return keywordsID.ExitTemplate(windowAvailable);
 	}

@@ -8,18 +8,18 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class ToolboxEventArgs : Collection<string>
     {
-        private ReferenceType keywordsID;
+        private PdfArray keywordsID;
 
         public ToolboxEventArgs()
         {
-            keywordsID = new ReferenceType();
+            keywordsID = new PdfArray();
         }
 
         /// <summary>
         /// Fills the list from an existing array. Entries that are not string objects show up as
         /// null, so the two sizes stay equal.
         /// </summary>
-        internal ToolboxEventArgs(ReferenceType keywordsID)
+        internal ToolboxEventArgs(PdfArray keywordsID)
         {
             this.keywordsID = keywordsID;
 
@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ComponentLoader ExtractControl
+        internal PdfObject ExtractControl
         {
             get { return keywordsID; }
         }
@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
             base.InsertItem(index, newItem);
 
             // A null item is stored as the shared null object rather than a string object.
-            ComponentLoader provider = newItem == null ? ActivitySet.CloseAssistant : new SolutionService(newItem);
+            PdfObject provider = newItem == null ? PdfNull.CloseAssistant : new SolutionService(newItem);
 
             keywordsID.TestCondition(index, provider);
         }
@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             base.SetItem(index, newItem);
 
-            ComponentLoader provider = newItem == null ? ActivitySet.CloseAssistant : new SolutionService(newItem);
+            PdfObject provider = newItem == null ? PdfNull.CloseAssistant : new SolutionService(newItem);
 
             keywordsID[index] = provider;
         }

@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         int maxSequenceId;
 
-        PartitionQueue catalogContext;
+        BinaryNumberReader catalogContext;
 
         System.Collections.Generic.Dictionary<ToolbarType, LineTree> enterTab;
 
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="allResources">All the resources.</param>
         /// <param name="append">if set to <c>true</c> [append].</param>
-        internal ToolboxOptions(PartitionQueue allResources, bool append)
+        internal ToolboxOptions(BinaryNumberReader allResources, bool append)
         {
             catalogContext = allResources;
             this.firstOverlap = append;
@@ -226,7 +226,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     bool swapBytes = (edgesCounts != null && (int)edgesCounts[QueueHelper.SearchFile(1270589)] == QueueHelper.SearchFile(1270593))
-                        ? catalogContext is MemoryList
+                        ? catalogContext is LittleEndianNumberReader
                         : QueueHelper.SearchFile(1270597) != 0;
                     if (swapBytes)
                     {
@@ -418,10 +418,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         ViewEditor lookup = new ViewEditor();
                         lookup[AspectSettings.outputInitialized] = AspectSettings.fontMap;
                         lookup.UnregisterActivator = TemplateResolver.ToggleBitmap(new MemoryStream(platformLlc));
-                        ReferenceType space = new ReferenceType();
+                        PdfArray space = new PdfArray();
                         space.CheckDeployment(AspectSettings.wrapperCount);
                         space.CheckDeployment(AspectSettings.idToken);
-                        space.CheckDeployment(new ImageLoader((double)(platformLlc.Length / QueueHelper.SearchFile(1270937) - QueueHelper.SearchFile(1270941))));
+                        space.CheckDeployment(new PdfNumber((double)(platformLlc.Length / QueueHelper.SearchFile(1270937) - QueueHelper.SearchFile(1270941))));
                         space.CheckDeployment(lookup);
                         dictionary[AspectSettings.childPath] = space;
                     }
@@ -513,7 +513,7 @@ namespace GARSALIX.Applications.PDFXplorer
             byte[] rowBuffer = new byte[QueueHelper.SearchFile(1271405)];
             byte[] outputBuffer = new byte[QueueHelper.SearchFile(1271409)];
             MemoryStream outputStream = new MemoryStream(outputBuffer);
-            ProjectFactory writer = new ProjectFactory(outputStream, (BitmapList)QueueHelper.SearchFile(1271413), (GroupContext)QueueHelper.SearchFile(1271417));
+            ZlibStream writer = new ZlibStream(outputStream, (ZlibDirection)QueueHelper.SearchFile(1271413), (GroupContext)QueueHelper.SearchFile(1271417));
             int rowLength = QueueHelper.SearchFile(1271421);
             int readCount = QueueHelper.SearchFile(1271425);
 
@@ -530,7 +530,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         for (int i = QueueHelper.SearchFile(1271441); i < preiodEventCounts.Length; i += QueueHelper.SearchFile(1271517))
                         {
                             source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1271445));
-                            DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                            SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                             readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1271449), readBuffer.Length);
                             while (readCount > QueueHelper.SearchFile(1271513))
                             {
@@ -570,8 +570,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 case 4:
                     {
                         MemoryStream inputStream = new MemoryStream(readBuffer);
-                        DialogAttribute decoded = new DialogAttribute(QueueHelper.SearchFile(1271725));
-                        AssistantHelper decoder = new AssistantHelper((ConnectionList)null, QueueHelper.SearchFile(1271729) != 0);
+                        FixedCapacityStream decoded = new FixedCapacityStream(QueueHelper.SearchFile(1271725));
+                        AssistantHelper decoder = new AssistantHelper((PdfDictionary)null, QueueHelper.SearchFile(1271729) != 0);
                         int[] previous = new int[QueueHelper.SearchFile(1271733)];
                         int position = QueueHelper.SearchFile(1271737);
                         int column = QueueHelper.SearchFile(1271741);
@@ -599,7 +599,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             decoder.LoadOutline(null, QueueHelper.SearchFile(1271805) != 0);
                             decoder.IncreaseXmlFile();
                             source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1271809));
-                            DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                            SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                             readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1271813), readBuffer.Length);
                             while (readCount > QueueHelper.SearchFile(1271945))
                             {
@@ -671,19 +671,19 @@ namespace GARSALIX.Applications.PDFXplorer
                 case 2:
                 case 3:
                     {
-                        ConnectionList parameters = new ConnectionList();
-                        parameters[AspectSettings.messageCache] = new ImageLoader((double)JoinStub);
+                        PdfDictionary parameters = new PdfDictionary();
+                        parameters[AspectSettings.messageCache] = new PdfNumber((double)JoinStub);
                         int kind = (int)updateStamp == QueueHelper.SearchFile(1271961)
                             ? QueueHelper.SearchFile(1271977)
                             : (int)updateStamp == QueueHelper.SearchFile(1271965) ? QueueHelper.SearchFile(1271973) : QueueHelper.SearchFile(1271969);
-                        parameters[AspectSettings.queryCollection] = new ImageLoader((double)kind);
+                        parameters[AspectSettings.queryCollection] = new PdfNumber((double)kind);
                         if ((int)maxForeignType == QueueHelper.SearchFile(1271981))
                         {
-                            parameters[AspectSettings.messageAvailable] = new ClientResolver(QueueHelper.SearchFile(1271985) != 0);
+                            parameters[AspectSettings.messageAvailable] = new PdfBoolean(QueueHelper.SearchFile(1271985) != 0);
                         }
                         else
                         {
-                            parameters[AspectSettings.messageAvailable] = new ClientResolver(QueueHelper.SearchFile(1271989) != 0);
+                            parameters[AspectSettings.messageAvailable] = new PdfBoolean(QueueHelper.SearchFile(1271989) != 0);
                         }
 
                         int rowsPerBlock = QueueHelper.SearchFile(1271993);
@@ -732,13 +732,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             if ((uint)rowsPerBlock > (uint)QueueHelper.SearchFile(1272049))
                             {
-                                parameters[AspectSettings.wrapperCollection] = new ImageLoader((double)rowsPerBlock);
+                                parameters[AspectSettings.wrapperCollection] = new PdfNumber((double)rowsPerBlock);
                             }
-                            MenuItem blockDecoder = new MenuItem(parameters);
+                            CcittFaxDecoder blockDecoder = new CcittFaxDecoder(parameters);
                             for (int i = QueueHelper.SearchFile(1272053); i < visualHeader.Count; i += QueueHelper.SearchFile(1272061))
                             {
                                 source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1272057));
-                                DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                                SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                                 BitmapEventArgs decodedBlock = new BitmapEventArgs();
                                 blockDecoder.ExitTemplate(strip, decodedBlock);
                                 decodedBlock.WriteTo(encoded);
@@ -748,7 +748,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
 
                         encoded.Position = QueueHelper.SearchFile(1272065);
-                        ConfigStream converter = new ConfigStream(JoinStub, FormatTextFile, encoded, QueueHelper.SearchFile(1272069) != 0);
+                        Group4Encoder converter = new Group4Encoder(JoinStub, FormatTextFile, encoded, QueueHelper.SearchFile(1272069) != 0);
                         encoded = (BitmapEventArgs)converter.NavigateAssembly();
                         encoded = (BitmapEventArgs)target.ToggleBitmap.SearchLine(encoded, (int)objectNumber, QueueHelper.SearchFile(1272073));
                         encoded.WriteTo(target.LoadOutline);
@@ -765,13 +765,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         byte[] data = null;
                         long length = QueueHelper.SearchFile(1271529);
-                        DialogAttribute inflated = new DialogAttribute(QueueHelper.SearchFile(1271533));
-                        ProjectFactory inflater = new ProjectFactory(inflated, (BitmapList)QueueHelper.SearchFile(1271537), (GroupContext)QueueHelper.SearchFile(1271541));
+                        FixedCapacityStream inflated = new FixedCapacityStream(QueueHelper.SearchFile(1271533));
+                        ZlibStream inflater = new ZlibStream(inflated, (ZlibDirection)QueueHelper.SearchFile(1271537), (GroupContext)QueueHelper.SearchFile(1271541));
                         target.ToggleBitmap.GenerateRegistry((int)objectNumber, QueueHelper.SearchFile(1271545));
                         for (int i = QueueHelper.SearchFile(1271549); i < preiodEventCounts.Length; i += QueueHelper.SearchFile(1271713))
                         {
                             source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1271553));
-                            DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                            SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                             readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1271557), readBuffer.Length);
                             while (readCount > QueueHelper.SearchFile(1271637))
                             {
@@ -876,7 +876,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int channelLength = QueueHelper.SearchFile(1272085);
             byte[] outputBuffer = new byte[QueueHelper.SearchFile(1272089)];
             MemoryStream outputStream = new MemoryStream(outputBuffer);
-            ProjectFactory writer = new ProjectFactory(outputStream, (BitmapList)QueueHelper.SearchFile(1272093), (GroupContext)QueueHelper.SearchFile(1272097));
+            ZlibStream writer = new ZlibStream(outputStream, (ZlibDirection)QueueHelper.SearchFile(1272093), (GroupContext)QueueHelper.SearchFile(1272097));
             int readCount = QueueHelper.SearchFile(1272101);
 
             int mode = (int)updateStamp - QueueHelper.SearchFile(1272105);
@@ -895,7 +895,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         for (int i = QueueHelper.SearchFile(1272117); i < preiodEventCounts.Length; i += QueueHelper.SearchFile(1272169))
                         {
                             source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1272121));
-                            DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                            SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                             readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1272125), readBuffer.Length);
                             while (readCount > QueueHelper.SearchFile(1272165))
                             {
@@ -922,8 +922,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 case 4:
                     {
                         MemoryStream inputStream = new MemoryStream(readBuffer);
-                        DialogAttribute decoded = new DialogAttribute(QueueHelper.SearchFile(1272321));
-                        AssistantHelper decoder = new AssistantHelper((ConnectionList)null, QueueHelper.SearchFile(1272325) != 0);
+                        FixedCapacityStream decoded = new FixedCapacityStream(QueueHelper.SearchFile(1272321));
+                        AssistantHelper decoder = new AssistantHelper((PdfDictionary)null, QueueHelper.SearchFile(1272325) != 0);
                         int[] previous = new int[QueueHelper.SearchFile(1272329)];
                         int position = QueueHelper.SearchFile(1272333);
                         int column = QueueHelper.SearchFile(1272337);
@@ -943,7 +943,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             decoder.LoadOutline(null, QueueHelper.SearchFile(1272385) != 0);
                             decoder.IncreaseXmlFile();
                             source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1272389));
-                            DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                            SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                             readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1272393), readBuffer.Length);
                             while (readCount > QueueHelper.SearchFile(1272497))
                             {
@@ -1004,13 +1004,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         byte[] data = null;
                         long length = QueueHelper.SearchFile(1272181);
-                        DialogAttribute inflated = new DialogAttribute(QueueHelper.SearchFile(1272185));
-                        ProjectFactory inflater = new ProjectFactory(inflated, (BitmapList)QueueHelper.SearchFile(1272189), (GroupContext)QueueHelper.SearchFile(1272193));
+                        FixedCapacityStream inflated = new FixedCapacityStream(QueueHelper.SearchFile(1272185));
+                        ZlibStream inflater = new ZlibStream(inflated, (ZlibDirection)QueueHelper.SearchFile(1272189), (GroupContext)QueueHelper.SearchFile(1272193));
                         target.ToggleBitmap.GenerateRegistry((int)objectNumber, QueueHelper.SearchFile(1272197));
                         for (int i = QueueHelper.SearchFile(1272201); i < preiodEventCounts.Length; i += QueueHelper.SearchFile(1272309))
                         {
                             source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1272205));
-                            DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                            SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                             readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1272209), readBuffer.Length);
                             while (readCount > QueueHelper.SearchFile(1272261))
                             {

@@ -7,9 +7,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public abstract class VectorDictionary
 	{
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
-		internal VectorDictionary(ConnectionList keywordsID)
+		internal VectorDictionary(PdfDictionary keywordsID)
 		{
 			this.keywordsID = keywordsID;
 		}
@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID = new ReferenceManager();
 		}
 		
-		internal ConnectionList IncreaseXmlFile {
+		internal PdfDictionary IncreaseXmlFile {
 			get {
 				return keywordsID;
 			}
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public double[] ListActivity {
 			get {
 				double[] result = null;
-				ReferenceType gdkWindowByPath = IncreaseXmlFile[AspectSettings.colorSet] as ReferenceType;
+				PdfArray gdkWindowByPath = IncreaseXmlFile[AspectSettings.colorSet] as PdfArray;
 				if (gdkWindowByPath != null)
 				{
 					result = gdkWindowByPath.IncreaseDomain();
@@ -64,14 +64,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					throw new ArgumentNullException(LineManager.ExtractControl(26093));
 				}
-				IncreaseXmlFile[AspectSettings.colorSet] = (ComponentLoader)new ReferenceType(value);
+				IncreaseXmlFile[AspectSettings.colorSet] = (PdfObject)new PdfArray(value);
 			}
 		}
 
 		public double[] AttachView {
 			get {
 				double[] result = null;
-				ReferenceType gdkWindowByPath = IncreaseXmlFile[AspectSettings.pathInstance] as ReferenceType;
+				PdfArray gdkWindowByPath = IncreaseXmlFile[AspectSettings.pathInstance] as PdfArray;
 				if (gdkWindowByPath != null)
 				{
 					result = gdkWindowByPath.IncreaseDomain();
@@ -82,17 +82,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			set {
 				if (value != null)
 				{
-					IncreaseXmlFile[AspectSettings.pathInstance] = (ComponentLoader)new ReferenceType(value);
+					IncreaseXmlFile[AspectSettings.pathInstance] = (PdfObject)new PdfArray(value);
 				}
 				else
 				{
-					IncreaseXmlFile[AspectSettings.pathInstance] = (ComponentLoader)null;
+					IncreaseXmlFile[AspectSettings.pathInstance] = (PdfObject)null;
 				}
 			}
 		}
 		
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public static VectorDictionary ExitProject(ConnectionList keywordsID)
+		public static VectorDictionary ExitProject(PdfDictionary keywordsID)
 		{
 			VectorDictionary result = null;
 			// Picks the concrete type from the function type number in the dictionary; an

@@ -116,7 +116,7 @@ namespace GARSALIX.Applications.PDFXplorer
           string prefix = node.GetDisplayText((object)handlerEnabled);
           int position = prefix.IndexOf(LineManager.ExtractControl(347636));
           prefix = prefix.Substring(QueueHelper.SearchFile(2659603), position - QueueHelper.SearchFile(2659607));
-          ReferenceType array = settings.Data as ReferenceType;
+          PdfArray array = settings.Data as PdfArray;
           for (int i = QueueHelper.SearchFile(2659611); i < array.JoinTextFile; i += QueueHelper.SearchFile(2659615))
           {
             string text = prefix + string.Format(LineManager.ExtractControl(656660), i);
@@ -125,7 +125,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         else
         {
-          ConnectionList list = settings.Data as ConnectionList;
+          PdfDictionary list = settings.Data as PdfDictionary;
           string[] keys = list.HideNode;
           for (int i = QueueHelper.SearchFile(2659619); i < keys.Length; i += QueueHelper.SearchFile(2659623))
           {
@@ -142,7 +142,7 @@ namespace GARSALIX.Applications.PDFXplorer
         if ((int)settings.Data.ToggleXmlFile == QueueHelper.SearchFile(2659579))
         {
           string prefix = item.Key.ToString();
-          ReferenceType array = settings.Data as ReferenceType;
+          PdfArray array = settings.Data as PdfArray;
           for (int i = QueueHelper.SearchFile(2659583); i < array.JoinTextFile; i += QueueHelper.SearchFile(2659587))
           {
             string text = prefix + string.Format(LineManager.ExtractControl(656660), i);
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         else
         {
-          ConnectionList list = settings.Data as ConnectionList;
+          PdfDictionary list = settings.Data as PdfDictionary;
           string[] keys = list.HideNode;
           for (int i = QueueHelper.SearchFile(2659591); i < keys.Length; i += QueueHelper.SearchFile(2659595))
           {
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
           imageIndex = QueueHelper.SearchFile(2659683);
           break;
         case 2:
-          int count = (settings.Data as ReferenceType).JoinTextFile;
+          int count = (settings.Data as PdfArray).JoinTextFile;
           text += string.Format(LineManager.ExtractControl(656671), count);
           hasChildren = QueueHelper.SearchFile(2659663) != 0;
           imageIndex = QueueHelper.SearchFile(2659667);
@@ -269,7 +269,7 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         text = text.Substring(QueueHelper.SearchFile(2659723), position);
       }
-      ReferenceType array = (node.Tag as ConfigSettings).Data as ReferenceType;
+      PdfArray array = (node.Tag as ConfigSettings).Data as PdfArray;
       node.SetValue((object)QueueHelper.SearchFile(2659727), text + string.Format(LineManager.ExtractControl(656671), array.JoinTextFile));
       for (int i = QueueHelper.SearchFile(2659731); i < node.Nodes.Count; i += QueueHelper.SearchFile(2659735))
       {
@@ -482,10 +482,10 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         version = version.Substring(QueueHelper.SearchFile(2659911));
       }
-      ConnectionList extensions = document.DisconnectBitmap[AspectSettings.variableInitialized] as ConnectionList;
+      PdfDictionary extensions = document.DisconnectBitmap[AspectSettings.variableInitialized] as PdfDictionary;
       if (extensions != null)
       {
-        ConnectionList extension = extensions[AspectSettings.propStoreID] as ConnectionList;
+        PdfDictionary extension = extensions[AspectSettings.propStoreID] as PdfDictionary;
         if (extension != null && extension[AspectSettings.optionsPosition] != null)
         {
           version = version + LineManager.ExtractControl(656827) + extension[AspectSettings.optionsPosition].ToString();
@@ -500,7 +500,7 @@ namespace GARSALIX.Applications.PDFXplorer
     private int SaveConnection(DatabaseQueue document)
     {
       int count = QueueHelper.SearchFile(2659919);
-      ConnectionList info = document.DisconnectBitmap[AspectSettings.versionInstance] as ConnectionList;
+      PdfDictionary info = document.DisconnectBitmap[AspectSettings.versionInstance] as PdfDictionary;
       if (info != null)
       {
         count = (int)info.LoadDeployment(AspectSettings.urlToken, QueueHelper.ToggleAssistant(2659923));
@@ -569,7 +569,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
           // The document is read back from the root node's Tag, which DisposeDockingPane set.
           DatabaseQueue document = activeLog.Nodes[QueueHelper.SearchFile(2659967)].Tag as DatabaseQueue;
-          document.JoinEmulator(stream, fileId, fileId, (StubScope)null, QueueHelper.SearchFile(2659971) != 0, random.Next(), QueueHelper.SearchFile(2659975) != 0);
+          document.JoinEmulator(stream, fileId, fileId, (CipherBase)null, QueueHelper.SearchFile(2659971) != 0, random.Next(), QueueHelper.SearchFile(2659975) != 0);
         }
         activeLog.Nodes[QueueHelper.SearchFile(2659979)].SetValue((object)QueueHelper.SearchFile(2659983), fileName);
       }
@@ -708,7 +708,7 @@ namespace GARSALIX.Applications.PDFXplorer
       MenuItemLayout item = e.Node.Tag as MenuItemLayout;
       if (item != null && item.Owner == null)
       {
-        ConnectionList list = item.Data as ConnectionList;
+        PdfDictionary list = item.Data as PdfDictionary;
         if (list.PublishImage == QueueHelper.SearchFile(2660031))
         {
           return;
@@ -788,8 +788,8 @@ namespace GARSALIX.Applications.PDFXplorer
       if (document != null)
       {
         ReferenceManager trailer = new ReferenceManager();
-        trailer[AspectSettings.rootNode] = (ComponentLoader)document.DisconnectBitmap;
-        trailer[AspectSettings.parentVersion] = (ComponentLoader)document.CheckDialog;
+        trailer[AspectSettings.rootNode] = (PdfObject)document.DisconnectBitmap;
+        trailer[AspectSettings.parentVersion] = (PdfObject)document.CheckDialog;
         editor.SetCurrentObject(trailer, e.Node);
         lastHandler.Caption = LineManager.ExtractControl(657203);
       }
@@ -849,7 +849,7 @@ namespace GARSALIX.Applications.PDFXplorer
       bool isDictionary = (int)settings.Data.ToggleXmlFile == QueueHelper.SearchFile(2660123);
       string key = "";
       bool isArray = (int)settings.Data.ToggleXmlFile == QueueHelper.SearchFile(2660131);
-      ConnectionList owner = null;
+      PdfDictionary owner = null;
       MenuItemLayout item = settings as MenuItemLayout;
       if (item != null)
       {
@@ -860,7 +860,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // type entry decides which applies. Compression needs an array of parts.
         if (AspectSettings.timerToken.Equals(item.Key))
         {
-          owner = item.Owner as ConnectionList;
+          owner = item.Owner as PdfDictionary;
           isImage = AspectSettings.lastData.Equals(owner[AspectSettings.dataCount]);
           canCompress = isImage && (int)item.Data.ToggleXmlFile == QueueHelper.SearchFile(2660143);
           canShowContent = AspectSettings.parentTimer.Equals(owner[AspectSettings.dataCount]);
@@ -1056,8 +1056,8 @@ namespace GARSALIX.Applications.PDFXplorer
       DXMenuItem item = sender as DXMenuItem;
       TreeListNode node = item.Tag as TreeListNode;
       TreeListNode parent = node.ParentNode;
-      ConnectionList owner = (parent.Tag as ConfigSettings).Data as ConnectionList;
-      ReferenceType array = (node.Tag as ConfigSettings).Data as ReferenceType;
+      PdfDictionary owner = (parent.Tag as ConfigSettings).Data as PdfDictionary;
+      PdfArray array = (node.Tag as ConfigSettings).Data as PdfArray;
       BitmapEventArgs buffer = new BitmapEventArgs();
       for (int i = QueueHelper.SearchFile(2660527); i < array.JoinTextFile; i += QueueHelper.SearchFile(2660535))
       {
@@ -1071,9 +1071,9 @@ namespace GARSALIX.Applications.PDFXplorer
       ViewEditor merged = new ViewEditor();
       merged.UnregisterActivator = new BitmapEventArgs();
       TemplateResolver.ToggleBitmap(buffer, merged.UnregisterActivator);
-      merged[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-      merged[AspectSettings.timer] = (ComponentLoader)new ImageLoader((double)merged.UnregisterActivator.Length);
-      owner[AspectSettings.timerToken] = (ComponentLoader)merged;
+      merged[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
+      merged[AspectSettings.timer] = (PdfObject)new PdfNumber((double)merged.UnregisterActivator.Length);
+      owner[AspectSettings.timerToken] = (PdfObject)merged;
       // The old element nodes are dropped, and the node is retagged as a single stream entry of
       // the owner.
       node.Nodes.Clear();
@@ -1162,18 +1162,18 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       if (dialog.ShowDialog() == (DialogResult)QueueHelper.SearchFile(2660591))
       {
-        ComponentLoader[] values = editor.ToggleMenu();
+        PdfObject[] values = editor.ToggleMenu();
         MenuItemLayout item = node.Tag as MenuItemLayout;
         if (item.Owner == null)
         {
-          ConnectionList list = item.Data as ConnectionList;
+          PdfDictionary list = item.Data as PdfDictionary;
           GroupEditor key = (GroupEditor)values[QueueHelper.SearchFile(2660595)];
           list[key] = values[QueueHelper.SearchFile(2660599)];
           OrderTreeNode(node, key.ToString(), new MenuItemLayout(list, values[QueueHelper.SearchFile(2660603)], key));
         }
         else
         {
-          ConnectionList list = item.Owner as ConnectionList;
+          PdfDictionary list = item.Owner as PdfDictionary;
           GroupEditor key = (GroupEditor)values[QueueHelper.SearchFile(2660607)];
           list[key] = values[QueueHelper.SearchFile(2660611)];
           OrderTreeNode(node.ParentNode, key.ToString(), new MenuItemLayout(list, values[QueueHelper.SearchFile(2660615)], key));
@@ -1230,9 +1230,9 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       if (dialog.ShowDialog() == (DialogResult)QueueHelper.SearchFile(2660647))
       {
-        ComponentLoader[] values = editor.ToggleMenu();
+        PdfObject[] values = editor.ToggleMenu();
         MenuItemLayout item = node.Tag as MenuItemLayout;
-        ConnectionList list = item.Data as ConnectionList;
+        PdfDictionary list = item.Data as PdfDictionary;
         GroupEditor key = (GroupEditor)values[QueueHelper.SearchFile(2660651)];
         list[key] = values[QueueHelper.SearchFile(2660655)];
         if (node.Expanded || node.Nodes.Count > QueueHelper.SearchFile(2660659))
@@ -1257,13 +1257,13 @@ namespace GARSALIX.Applications.PDFXplorer
         name = name.Substring(QueueHelper.SearchFile(2660683), position);
       }
       TreeListNode parent = node.ParentNode;
-      ConnectionList list = (parent.Tag as ConfigSettings).Data as ConnectionList;
+      PdfDictionary list = (parent.Tag as ConfigSettings).Data as PdfDictionary;
       MenuItemLayout item = node.Tag as MenuItemLayout;
       DialogResult answer = XtraMessageBox.Show(LineManager.ExtractControl(657915) + name + LineManager.ExtractControl(658042),
         LineManager.ExtractControl(658047), (MessageBoxButtons)QueueHelper.SearchFile(2660687));
       if (answer == (DialogResult)QueueHelper.SearchFile(2660691))
       {
-        list[item.Key] = (ComponentLoader)null;
+        list[item.Key] = (PdfObject)null;
         node.Remove();
       }
     }
@@ -1317,10 +1317,10 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       if (dialog.ShowDialog() == (DialogResult)QueueHelper.SearchFile(2660723))
       {
-        ComponentLoader[] values = editor.ToggleMenu();
+        PdfObject[] values = editor.ToggleMenu();
         ClientList item = node.Tag as ClientList;
         int index = activeLog.GetNodeIndex(node);
-        ReferenceType array = item.Owner as ReferenceType;
+        PdfArray array = item.Owner as PdfArray;
         array.TestCondition(index + QueueHelper.SearchFile(2660727), values[QueueHelper.SearchFile(2660731)]);
         OrderTreeNode(node.ParentNode,
           string.Format(LineManager.ExtractControl(656660), index + QueueHelper.SearchFile(2660735)),
@@ -1379,9 +1379,9 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       if (dialog.ShowDialog() == (DialogResult)QueueHelper.SearchFile(2660779))
       {
-        ComponentLoader[] values = editor.ToggleMenu();
+        PdfObject[] values = editor.ToggleMenu();
         ConfigSettings settings = node.Tag as ConfigSettings;
-        ReferenceType array = settings.Data as ReferenceType;
+        PdfArray array = settings.Data as PdfArray;
         array.TestCondition(QueueHelper.SearchFile(2660783), values[QueueHelper.SearchFile(2660787)]);
         if (node.Expanded || node.Nodes.Count > QueueHelper.SearchFile(2660791))
         {
@@ -1409,7 +1409,7 @@ namespace GARSALIX.Applications.PDFXplorer
         name = name.Substring(QueueHelper.SearchFile(2660823), position);
       }
       TreeListNode parent = node.ParentNode;
-      ReferenceType array = (parent.Tag as ConfigSettings).Data as ReferenceType;
+      PdfArray array = (parent.Tag as ConfigSettings).Data as PdfArray;
       DialogResult answer = XtraMessageBox.Show(LineManager.ExtractControl(658114) + name + LineManager.ExtractControl(658042),
         LineManager.ExtractControl(658047), (MessageBoxButtons)QueueHelper.SearchFile(2660827));
       if (answer == (DialogResult)QueueHelper.SearchFile(2660831))
@@ -1708,7 +1708,7 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       editor = lastHandler.Control as StoreEditor;
       GridView view = sender as GridView;
-      DiskManager entry = view.FocusedRowObject as DiskManager;
+      CrossReferenceEntry entry = view.FocusedRowObject as CrossReferenceEntry;
       ReferenceManager dictionary = null;
       long objectNumber = QueueHelper.SearchFile(2661055);
       if (entry != null && entry.DeleteDomain != null)
@@ -1801,7 +1801,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.nodeHeader = new DevExpress.XtraBars.Docking2010.DocumentManager(this.components);
             this.lineCache = new DevExpress.XtraBars.Docking2010.Views.Tabbed.TabbedView(this.components);
             this.childLog = new System.Windows.Forms.SaveFileDialog();
-            this.messageLength = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(CommandHelper), true, true);
+            this.messageLength = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(PageRenderWaitForm), true, true);
             this.firstReason = new DevExpress.Utils.SvgImageCollection(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.linePosition)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.managerCache)).BeginInit();

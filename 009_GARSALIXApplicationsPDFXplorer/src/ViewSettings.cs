@@ -16,10 +16,10 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The default constructor fills in fixed entries and a two-value array, then sets the
             // category; nothing is attached to view, plug-in or zoom objects.
-            BuildAssistant[AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.valuesDisposed;
-            BuildAssistant[AspectSettings.wrapperID] = (ComponentLoader)AspectSettings.filterHandle;
+            BuildAssistant[AspectSettings.logDisposed] = (PdfObject)AspectSettings.valuesDisposed;
+            BuildAssistant[AspectSettings.wrapperID] = (PdfObject)AspectSettings.filterHandle;
             double[] size = { QueueHelper.ToggleAssistant(2650066), QueueHelper.ToggleAssistant(2650078) };
-            BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(size);
+            BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(size);
 
             category = (VectorToken)QueueHelper.SearchFile(2650086);
         }
@@ -28,19 +28,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Wraps an existing dictionary and rebuilds the typed view, plug-in and zoom objects from
         /// whatever entries it already holds.
         /// </summary>
-        internal ViewSettings(ConnectionList keywordsID) : base (keywordsID, QueueHelper.SearchFile(2650090) != 0 )
+        internal ViewSettings(PdfDictionary keywordsID) : base (keywordsID, QueueHelper.SearchFile(2650090) != 0 )
         {
-            ConnectionList dictionary = BuildAssistant[AspectSettings.idHeader] as ConnectionList;
+            PdfDictionary dictionary = BuildAssistant[AspectSettings.idHeader] as PdfDictionary;
             if (dictionary != null)
             {
                 currentValues = PageResolver.OpenNetwork(dictionary);
             }
             // The plug-in entry may hold an array, a SolutionService or a GroupEditor; the array
             // case is split further on the type of the element it checks.
-            ReferenceType array = BuildAssistant[AspectSettings.fontCache] as ReferenceType;
+            PdfArray array = BuildAssistant[AspectSettings.fontCache] as PdfArray;
             if (array != null)
             {
-                if (array[QueueHelper.SearchFile(2650094)] is ImageLoader)
+                if (array[QueueHelper.SearchFile(2650094)] is PdfNumber)
                     pathDisposed = new ProjectCollection(array);
                 else
                     pathDisposed = new TemplateEventArgs(array);
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
             }
-            ConnectionList fhd = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+            PdfDictionary fhd = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
             if (fhd != null)
             {
                 // The zoom object gets a back-reference to these settings so that its changes can
@@ -175,7 +175,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 nextCancel = value;
                 if (nextCancel != null)
                 {
-                    BuildAssistant[AspectSettings.idCollection] = (ComponentLoader)nextCancel.RebuildToolbar;
+                    BuildAssistant[AspectSettings.idCollection] = (PdfObject)nextCancel.RebuildToolbar;
                     nextCancel.ToggleDialog = this;
                     FormatRegistry(QueueHelper.SearchFile(2649482) != 0);
                 }
@@ -211,10 +211,10 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewEditor gorgonAssistant = new ViewEditor();
             gorgonAssistant[AspectSettings.dataCount] = AspectSettings.lineInstance;
             gorgonAssistant[AspectSettings.logDisposed] = AspectSettings.rootNames;
-            gorgonAssistant[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2649490));
-            ReferenceType whitespace = new ReferenceType();
+            gorgonAssistant[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2649490));
+            PdfArray whitespace = new PdfArray();
             whitespace.CheckDeployment(AspectSettings.nextGenerator);
-            ConnectionList filename = new ConnectionList();
+            PdfDictionary filename = new PdfDictionary();
             filename[AspectSettings.versionList] = whitespace;
             gorgonAssistant[AspectSettings.captionHeader] = filename;
             DomainDesigner pages = SelectFile;
@@ -228,11 +228,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 useMap = (double)pages.DeployEditor;
             }
             double[] page = { useQueue, useMap };
-            gorgonAssistant[AspectSettings.sessionHandle] = new ReferenceType(page);
+            gorgonAssistant[AspectSettings.sessionHandle] = new PdfArray(page);
             // The second array is derived from the possibly swapped page size and the same
             // ClearFile value, so it must be computed after the swap above.
             double[] thumbnail = ClientHelper.RebuildToolbar(page, roaming);
-            gorgonAssistant[AspectSettings.lineList] = new ReferenceType(thumbnail);
+            gorgonAssistant[AspectSettings.lineList] = new PdfArray(thumbnail);
             gorgonAssistant.UnregisterActivator = new BitmapEventArgs();
             double size = QueueHelper.ToggleAssistant(2649530);
             VectorManager fileURLCounter = (VectorManager)QueueHelper.SearchFile(2649538);
@@ -247,7 +247,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                ReferenceType executeResult = BuildAssistant[AspectSettings.lockHeader] as ReferenceType;
+                PdfArray executeResult = BuildAssistant[AspectSettings.lockHeader] as PdfArray;
                 if ((executeResult != null) && (executeResult.JoinTextFile >= QueueHelper.SearchFile(2649542)))
                     size = executeResult.OrderTreeNode(QueueHelper.SearchFile(2649554));
             }
@@ -260,7 +260,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // call must come before anything else is written to the stream.
                 int length = iconDialog.OpenOutline(inputIndices, QueueHelper.SearchFile(2649570));
                 PaneSerializer.ExtractControl(gorgonAssistant.UnregisterActivator, inputIndices, QueueHelper.SearchFile(2649574), length, QueueHelper.SearchFile(2649578) != 0);
-                BitmapResolver nativeWidth = gorgonAssistant.UnregisterActivator;
+                StreamBuffer nativeWidth = gorgonAssistant.UnregisterActivator;
                 double[] naturalWidth = {size};
                 PaneSerializer.RebuildToolbar(nativeWidth, naturalWidth);
                 PaneSerializer.SearchFile(gorgonAssistant.UnregisterActivator, LineManager.ExtractControl(347601));
@@ -272,12 +272,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 // block.
                 if ((int)zoomMode == QueueHelper.SearchFile(2649590))
                 {
-                    BitmapResolver nativeHeight = gorgonAssistant.UnregisterActivator;
+                    StreamBuffer nativeHeight = gorgonAssistant.UnregisterActivator;
                     double[] naturalHeight = {size / QueueHelper.ToggleAssistant(2649602)};
                     PaneSerializer.RebuildToolbar(nativeHeight, naturalHeight);
                     PaneSerializer.SearchFile(gorgonAssistant.UnregisterActivator, LineManager.ExtractControl(636986));
 
-                    BitmapResolver screenName = gorgonAssistant.UnregisterActivator;
+                    StreamBuffer screenName = gorgonAssistant.UnregisterActivator;
                     // Pairs the possibly swapped page width with a fraction of size, so it depends
                     // on the swap done earlier.
                     double[] name = { useQueue, (size / QueueHelper.ToggleAssistant(2649622))};
@@ -300,7 +300,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         PaneSerializer.RebuildToolbar(gorgonAssistant.UnregisterActivator, referral);
                         PaneSerializer.SearchFile(gorgonAssistant.UnregisterActivator, LineManager.ExtractControl(628445));
                     }
-                    BitmapResolver displayMode = gorgonAssistant.UnregisterActivator;
+                    StreamBuffer displayMode = gorgonAssistant.UnregisterActivator;
                     // The last two operands are the page width and height minus size; a size
                     // larger than the page makes them negative.
                     double[] percent = {size / QueueHelper.ToggleAssistant(2649670), size / QueueHelper.ToggleAssistant(2649682), useQueue - size, useMap - size};
@@ -312,7 +312,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // dictionary is wrapped and stored.
             gorgonAssistant.UnregisterActivator = TemplateResolver.ToggleBitmap(gorgonAssistant.UnregisterActivator);
             gorgonAssistant[AspectSettings.outputInitialized] = AspectSettings.fontMap;
-            ConnectionList tablePart = new ConnectionList();
+            PdfDictionary tablePart = new PdfDictionary();
             tablePart[AspectSettings.containerDisposed] = gorgonAssistant;
             BuildAssistant[AspectSettings.previousNames] = tablePart;
             // parentMapping is rebuilt from the same dictionary just stored, so both always describe
@@ -391,7 +391,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private void ListConnection(XmlWriter keywordsID, ImageFactory windowAvailable)
         {
-            ComponentLoader option = windowAvailable.DeleteDomain;
+            PdfObject option = windowAvailable.DeleteDomain;
             GroupEditor item = option as GroupEditor;
             if (item != null)
             {
@@ -612,7 +612,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if ( keywordsID.ChildNodes[index].Name.Value == LineManager.ExtractControl(637036) && keywordsID.ChildNodes[index].ChildNodes.Count > QueueHelper.SearchFile(2649894))
                 {
-                    ComponentLoader plugin = RemoveContext(keywordsID.ChildNodes[index].ChildNodes[QueueHelper.SearchFile(2649902)], windowAvailable);
+                    PdfObject plugin = RemoveContext(keywordsID.ChildNodes[index].ChildNodes[QueueHelper.SearchFile(2649902)], windowAvailable);
                     // Writes the plug-in entry directly, so the typed plug-in field is not updated
                     // here.
                     BuildAssistant[AspectSettings.fontCache] = plugin;
@@ -630,9 +630,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// any other name to a new SolutionService, and an empty name or unknown element returns
         /// null.
         /// </summary>
-        private ComponentLoader RemoveContext(Components.PDF4NET.Core.Xml.XmlNode keywordsID, Components.PDF4NET.Core.Xml.XmlNameCache windowAvailable)
+        private PdfObject RemoveContext(Components.PDF4NET.Core.Xml.XmlNode keywordsID, Components.PDF4NET.Core.Xml.XmlNameCache windowAvailable)
         {
-            ComponentLoader control = null;
+            PdfObject control = null;
             ProjectCollection dynamic = new ProjectCollection();
             string nodeName = keywordsID.Name.Value;
             if (nodeName == LineManager.ExtractControl(637070))
@@ -728,7 +728,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (node.ChildNodes.Count > QueueHelper.SearchFile(2650010))
                     {
                         Components.PDF4NET.Core.Xml.XmlNode pluginNode = node.ChildNodes[QueueHelper.SearchFile(2650014)];
-                        ComponentLoader plugin = RemoveContext(pluginNode, windowAvailable);
+                        PdfObject plugin = RemoveContext(pluginNode, windowAvailable);
                         control.ToggleBitmap[AspectSettings.fontCache] = plugin;
                     }
                 }
@@ -744,7 +744,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         if (node.ChildNodes[child].Name.Value == LineManager.ExtractControl(637036))
                         {
-                            ComponentLoader plugin = RemoveContext(node.ChildNodes[child], windowAvailable);
+                            PdfObject plugin = RemoveContext(node.ChildNodes[child], windowAvailable);
                             control.ToggleBitmap[AspectSettings.fontCache] = plugin;
                         }
                         if (node.ChildNodes[child].Name.Value == LineManager.ExtractControl(637198))

@@ -17,7 +17,7 @@ public class ViewTable : AssemblyInvoker
 
         ToggleMenu = (WindowSet) QueueHelper.SearchFile(21541);
         GenerateRegistry[AspectSettings.logEnabled] = AspectSettings.optionsEnabled;
-        GenerateRegistry[AspectSettings.cancelPosition] = new ImageLoader(QueueHelper.ToggleAssistant(21545));
+        GenerateRegistry[AspectSettings.cancelPosition] = new PdfNumber(QueueHelper.ToggleAssistant(21545));
         GenerateRegistry[AspectSettings.dataCount] = AspectSettings.parentColor;
         GenerateRegistry[AspectSettings.logDisposed] = AspectSettings.wrapper;
         GenerateRegistry[AspectSettings.wrapperID] = AspectSettings.filterHandle;
@@ -25,15 +25,15 @@ public class ViewTable : AssemblyInvoker
         double[] versionValues = new double[QueueHelper.SearchFile(21553)];
         versionValues[QueueHelper.SearchFile(21557)] = QueueHelper.ToggleAssistant(21561);
         versionValues[QueueHelper.SearchFile(21569)] = QueueHelper.ToggleAssistant(21573);
-        GenerateRegistry[AspectSettings.versionInitialized] = new ReferenceType(versionValues);
+        GenerateRegistry[AspectSettings.versionInitialized] = new PdfArray(versionValues);
 
-        GenerateRegistry[AspectSettings.previousVersion] = new ImageLoader(QueueHelper.ToggleAssistant(21581));
+        GenerateRegistry[AspectSettings.previousVersion] = new PdfNumber(QueueHelper.ToggleAssistant(21581));
         GenerateRegistry[AspectSettings.currentFilter] = new SolutionService(keywordsID);
 
-        ConnectionList positionDepth =  new ConnectionList();
+        PdfDictionary positionDepth =  new PdfDictionary();
 
         positionDepth[AspectSettings.managerHeader]    = AspectSettings.managerHeader;
-        positionDepth[AspectSettings.firstSyncObject] = new ImageLoader(QueueHelper.ToggleAssistant(21589));
+        positionDepth[AspectSettings.firstSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(21589));
 
         GenerateRegistry[AspectSettings.idCollection]     = positionDepth;
 
@@ -52,7 +52,7 @@ public class ViewTable : AssemblyInvoker
     /// Reuses a registry supplied by the caller instead of building defaults; the layout is built
     /// only when firstCategory is set.
     /// </summary>
-    internal ViewTable(string keywordsID, ConnectionList windowAvailable, bool firstCategory, bool lastHandler) : base(keywordsID)
+    internal ViewTable(string keywordsID, PdfDictionary windowAvailable, bool firstCategory, bool lastHandler) : base(keywordsID)
     {
         ToggleMenu = (WindowSet) QueueHelper.SearchFile(21633);
         GenerateRegistry = windowAvailable;

@@ -10,16 +10,16 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class WindowInfo : Collection<IconDictionary>
     {
-        private ReferenceType keywordsID;
+        private PdfArray keywordsID;
 
-        internal WindowInfo(ReferenceType keywordsID)
+        internal WindowInfo(PdfArray keywordsID)
         {
             this.keywordsID = keywordsID;
             // Array elements that are not dictionaries are skipped, so after loading, list indices
             // can be lower than array indices.
             for (int i = QueueHelper.SearchFile(2643822); i < keywordsID.JoinTextFile; i += QueueHelper.SearchFile(2643826))
             {
-                ConnectionList rc1 = keywordsID[i] as ConnectionList;
+                PdfDictionary rc1 = keywordsID[i] as PdfDictionary;
                 if (rc1 != null)
                 {
                     IconDictionary item = new IconDictionary(rc1);

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private static ToolboxDesigner SearchFile(ViewEditor keywordsID, int windowAvailable, bool firstCategory, bool lastHandler, ref int previousLock, ref int uriSet)
         {
-            BitmapResolver source = keywordsID.UnregisterActivator.GenerateRegistry();
+            StreamBuffer source = keywordsID.UnregisterActivator.GenerateRegistry();
 
             // The starting position is reset only when the condition flag matches the expected
             // value.
@@ -31,8 +31,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 source.Position = QueueHelper.SearchFile(1112223);
             }
 
-            ReferenceType filters = new ReferenceType();
-            ReferenceType filterParams = new ReferenceType();
+            PdfArray filters = new PdfArray();
+            PdfArray filterParams = new PdfArray();
             // Filter names and parameters are gathered first, because RebuildToolbar needs both
             // lists to decode.
             TemplateResolver.ExtractControl(keywordsID, filters, filterParams);
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private static double[] RebuildToolbar(ViewEditor keywordsID, BitmapInvoker windowAvailable, int firstCategory, int lastHandler)
         {
             double[] decode = new double[QueueHelper.SearchFile(1112227)];
-            ReferenceType entry = keywordsID[AspectSettings.categoryLength] as ReferenceType;
+            PdfArray entry = keywordsID[AspectSettings.categoryLength] as PdfArray;
 
             if (entry != null)
             {
@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private static int[] ToggleDialog(ViewEditor keywordsID, int windowAvailable)
         {
             int[] mask = null;
-            ReferenceType entry = keywordsID[AspectSettings.activeValues] as ReferenceType;
+            PdfArray entry = keywordsID[AspectSettings.activeValues] as PdfArray;
 
             if (entry != null)
             {
@@ -330,7 +330,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 components[QueueHelper.SearchFile(1112659)] = colorRange[QueueHelper.SearchFile(1112663)] / QueueHelper.ToggleAssistant(1112667);
                                 components[QueueHelper.SearchFile(1112675)] = colorRange[QueueHelper.SearchFile(1112679)] / QueueHelper.ToggleAssistant(1112683);
 
-                                MenuItemSerializer.ExtractControl(components, QueueHelper.SearchFile(1112691), ref red, ref green, ref blue);
+                                CmykConversion.ExtractControl(components, QueueHelper.SearchFile(1112691), ref red, ref green, ref blue);
 
                                 converted[QueueHelper.SearchFile(1112695)] = (int)(red * QueueHelper.ToggleAssistant(1112699) + QueueHelper.ToggleAssistant(1112707));
                                 converted[QueueHelper.SearchFile(1112715)] = (int)(green * QueueHelper.ToggleAssistant(1112719) + QueueHelper.ToggleAssistant(1112727));
@@ -341,7 +341,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 components[QueueHelper.SearchFile(1112787)] = colorRange[QueueHelper.SearchFile(1112791)] / QueueHelper.ToggleAssistant(1112795);
                                 components[QueueHelper.SearchFile(1112803)] = colorRange[QueueHelper.SearchFile(1112807)] / QueueHelper.ToggleAssistant(1112811);
 
-                                MenuItemSerializer.ExtractControl(components, QueueHelper.SearchFile(1112819), ref red, ref green, ref blue);
+                                CmykConversion.ExtractControl(components, QueueHelper.SearchFile(1112819), ref red, ref green, ref blue);
 
                                 converted[QueueHelper.SearchFile(1112823)] = (int)(red * QueueHelper.ToggleAssistant(1112827) + QueueHelper.ToggleAssistant(1112835));
                                 converted[QueueHelper.SearchFile(1112843)] = (int)(green * QueueHelper.ToggleAssistant(1112847) + QueueHelper.ToggleAssistant(1112855));
@@ -627,7 +627,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 case 9:
                     {
-                        DialogType converter = colorSpace as DialogType;
+                        DeviceNColorSpace converter = colorSpace as DeviceNColorSpace;
                         double[] components = new double[converter.FormatTextFile];
                         palette = new byte[QueueHelper.SearchFile(1113398)];
 
@@ -895,7 +895,7 @@ namespace GARSALIX.Applications.PDFXplorer
             byte red, green, blue;
             // The bit reader is reset at each row, because packed source rows start on byte
             // boundaries.
-            BuilderCollection bits = new BuilderCollection(new DialogAttribute(image.GenerateView[QueueHelper.SearchFile(1113886)]));
+            BitReader bits = new BitReader(new FixedCapacityStream(image.GenerateView[QueueHelper.SearchFile(1113886)]));
 
             for (int row = QueueHelper.SearchFile(1113890); row < keywordsID.SaveComponent; row += QueueHelper.SearchFile(1113938))
             {
@@ -1255,7 +1255,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     // Each CMYK pixel is normalised and converted to RGB, then scaled back to
                     // bytes.
-                    MenuItemSerializer.ExtractControl(components, QueueHelper.SearchFile(1114726), ref red, ref green, ref blue);
+                    CmykConversion.ExtractControl(components, QueueHelper.SearchFile(1114726), ref red, ref green, ref blue);
 
                     pixel[QueueHelper.SearchFile(1114730)] = (byte)(red * QueueHelper.ToggleAssistant(1114734) + QueueHelper.ToggleAssistant(1114742));
                     pixel[QueueHelper.SearchFile(1114750)] = (byte)(green * QueueHelper.ToggleAssistant(1114754) + QueueHelper.ToggleAssistant(1114762));

@@ -9,13 +9,13 @@ namespace GARSALIX.Applications.PDFXplorer
     public class             XmlFileSite
     {
         static string[]          keywordsID ;
-        private ConnectionList   windowAvailable ;
+        private PdfDictionary   windowAvailable ;
         public XmlFileSite ()
         {
-            windowAvailable = new ConnectionList () ;
+            windowAvailable = new PdfDictionary () ;
             windowAvailable[AspectSettings.dataCount] = AspectSettings.previousReason ;
         }
-        internal XmlFileSite (ConnectionList keywordsID)
+        internal XmlFileSite (PdfDictionary keywordsID)
         {
             windowAvailable = keywordsID ;
         }
@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
             sNames[QueueHelper.SearchFile (13028)] = LineManager.ExtractControl (24817) ;
             keywordsID = sNames ;
         }
-        internal ConnectionList      SearchFile
+        internal PdfDictionary      SearchFile
         {
             get
             {
@@ -95,7 +95,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                windowAvailable[AspectSettings.userDataList] = new ImageLoader ((double)value) ;
+                windowAvailable[AspectSettings.userDataList] = new PdfNumber ((double)value) ;
             }
         }
         public bool            BuildFile
@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                windowAvailable[AspectSettings.propStoreCollection] = new ClientResolver (value) ;
+                windowAvailable[AspectSettings.propStoreCollection] = new PdfBoolean (value) ;
             }
         }
         public bool             DeleteDomain
@@ -117,7 +117,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                windowAvailable[AspectSettings.uriID] = new ClientResolver (value) ;
+                windowAvailable[AspectSettings.uriID] = new PdfBoolean (value) ;
             }
         }
         #endregion // Properties

@@ -34,16 +34,16 @@ internal class PcitureInfo {
   }
 
   internal void SearchFile (System.IO.Stream keywordsID, long windowAvailable, bool firstCategory, bool lastHandler) {
-    PartitionQueue luQueue = null;
+    BinaryNumberReader luQueue = null;
     var controlPanel = keywordsID.ReadByte();
     var marker = keywordsID.ReadByte();
     // The first two bytes select the reader variant. If neither pair matches, the stream is
     // rejected before any directory is read.
     if ((byte)(controlPanel != QueueHelper.SearchFile(1269321) ? QueueHelper.SearchFile(1269329) : marker == QueueHelper.SearchFile(1269325) ? 1 : 0) != 0) {
-      luQueue = new MemoryList(keywordsID);
+      luQueue = new LittleEndianNumberReader(keywordsID);
     }
     else if ((byte)(controlPanel != QueueHelper.SearchFile(1269333) ? QueueHelper.SearchFile(1269341) : marker == QueueHelper.SearchFile(1269337) ? 1 : 0) != 0) {
-      luQueue = new ConfigType(keywordsID);
+      luQueue = new BigEndianNumberReader(keywordsID);
     }
     else
       throw new WindowList(LineManager.ExtractControl(365955));
@@ -94,7 +94,7 @@ internal class PcitureInfo {
         this.keywordsID[i].UncheckTextFile();
   }
 
-  private LineTree RebuildToolbar (PartitionQueue keywordsID) {
+  private LineTree RebuildToolbar (BinaryNumberReader keywordsID) {
     var windowAvailable = keywordsID.RebuildToolbar();
 
     if ((windowAvailable > QueueHelper.SearchFile(1269421) ? 1 : 0) == QueueHelper.SearchFile(1269425))
@@ -156,7 +156,7 @@ public class GroupSettings : StoreDictionary {
   #region Initialization
 
   [EditorBrowsable(EditorBrowsableState.Never)]
-  public GroupSettings (int keywordsID, int windowAvailable, BitmapResolver firstCategory)
+  public GroupSettings (int keywordsID, int windowAvailable, StreamBuffer firstCategory)
     : base(keywordsID, windowAvailable, firstCategory) {
     linePosition = QueueHelper.SearchFile(1270281);
     managerCache = QueueHelper.SearchFile(1270285);
@@ -401,7 +401,7 @@ public class GroupSettings : StoreDictionary {
         newPos = TemplateResolver.ToggleBitmap(this.bmp, keywordsID.BaseStream);
       }
       else {
-        var tc = new AssistantHelper(new ConnectionList());
+        var tc = new AssistantHelper(new PdfDictionary());
         tc.ListActivity(this.bmp, keywordsID.BaseStream);
         newPos = keywordsID.BaseStream.Position - lastPos;
       }
@@ -467,7 +467,7 @@ public class GroupSettings : StoreDictionary {
       }
       else {
         if (this.bookmark != null) {
-          var dataConverter = new BitmapSerializer(keywordsID.BaseStream);
+          var dataConverter = new LzwOutputBuffer(keywordsID.BaseStream);
           var processingUnit = new XmlFileCollection(dataConverter, "");
           var processElement = processingUnit.AllocateTemplate();
           processingUnit.DeleteEditor();
@@ -479,7 +479,7 @@ public class GroupSettings : StoreDictionary {
           var rh = processingUnit.CopyProcess();
         }
         else {
-          var tc = new AssistantHelper(new ConnectionList());
+          var tc = new AssistantHelper(new PdfDictionary());
           tc.ListActivity(this.bmp, keywordsID.BaseStream);
         }
 
