@@ -377,7 +377,8 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             if (content == null)
                 return null;
 
-            // issue 48 PDFCustomDigitalSignature throws for documents signed with Adobe
+            // Content under a tag other than [0] gives no signer info; without this check
+            // PDFCustomDigitalSignature throws for documents signed with Adobe.
             if (content.AddProcess != 0)
                 return null;
 
