@@ -29,7 +29,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             }
             else
             {
-                StreamService pfmLoader = new StreamService("");
+                PfmReader pfmLoader = new PfmReader("");
                 fm = pfmLoader.CloneServer(metricsStream);
             }
             // The font program is embedded only when bEmbed is set; otherwise the font stream is

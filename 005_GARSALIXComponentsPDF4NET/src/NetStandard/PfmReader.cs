@@ -7,7 +7,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Reads font metrics files.
     /// </summary>
-    internal class StreamService
+    internal class PfmReader
     {
         /// <summary>
         /// The path of the font metrics file.
@@ -15,10 +15,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         protected string filePath;
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="StreamService"/> class.
+        /// Initializes a new instance of the <see cref="PfmReader"/> class.
         /// </summary>
         /// <param name="filePath">The file path.</param>
-        internal StreamService(string filePath)
+        internal PfmReader(string filePath)
         {
             this.filePath = filePath;
         }
