@@ -8,7 +8,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Header of a font metrics file.
     /// </summary>
-    internal class PaneToken
+    internal class PfmHeader
     {
         internal ushort version;
         internal ulong size;

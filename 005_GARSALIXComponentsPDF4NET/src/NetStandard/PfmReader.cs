@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal ImageAttribute CloneServer(Stream stream)
         {
             ContextCollection rdr = new ContextCollection(stream);
-            PaneToken tt = AddAddin(rdr);
+            PfmHeader tt = AddAddin(rdr);
             DatabaseSettings extMetrics = ResolvePartition(rdr, (long)tt.extMetricsOffset);
             //Font name     
             string fontBaseName = OpenIcon(rdr, (long)tt.driverInfo);
@@ -70,9 +70,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
 
-        private PaneToken AddAddin(MenuSet reader)
+        private PfmHeader AddAddin(MenuSet reader)
         {
-            PaneToken tt = new PaneToken();
+            PfmHeader tt = new PfmHeader();
             tt.version = reader.ResolvePartition();
             tt.size = reader.ResolveDisk();
             tt.copyright = reader.AddProcess(60);
