@@ -51,7 +51,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Extended text metrics of a font metrics file.
     /// </summary>
-    internal class DatabaseSettings
+    internal class PfmExtTextMetrics
     {
         internal ushort size;
         internal byte[] scaleData;

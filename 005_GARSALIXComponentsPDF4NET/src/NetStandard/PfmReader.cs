@@ -31,7 +31,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             ContextCollection rdr = new ContextCollection(stream);
             PfmHeader tt = AddAddin(rdr);
-            DatabaseSettings extMetrics = ResolvePartition(rdr, (long)tt.extMetricsOffset);
+            PfmExtTextMetrics extMetrics = ResolvePartition(rdr, (long)tt.extMetricsOffset);
             //Font name     
             string fontBaseName = OpenIcon(rdr, (long)tt.driverInfo);
             if (fontBaseName == "")
@@ -112,10 +112,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return tt;
         }
 
-        private DatabaseSettings ResolvePartition(MenuSet reader, long extMetricsOffset)
+        private PfmExtTextMetrics ResolvePartition(MenuSet reader, long extMetricsOffset)
         {
             long lastCheck = reader.UncheckForm.Seek(extMetricsOffset, SeekOrigin.Begin);
-            DatabaseSettings nt = new DatabaseSettings();
+            PfmExtTextMetrics nt = new PfmExtTextMetrics();
             nt.size = reader.ResolvePartition();
             nt.scaleData = reader.AddProcess(12);
             nt.capHeight = reader.ResolvePartition();
