@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal ImageAttribute CloneServer(Stream stream)
         {
             ContextCollection rdr = new ContextCollection(stream);
-            PfmHeader tt = AddAddin(rdr);
+            PfmHeader tt = ReadHeader(rdr);
             PfmExtTextMetrics extMetrics = ResolvePartition(rdr, (long)tt.extMetricsOffset);
             //Font name     
             string fontBaseName = OpenIcon(rdr, (long)tt.driverInfo);
@@ -70,7 +70,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
 
-        private PfmHeader AddAddin(MenuSet reader)
+        private PfmHeader ReadHeader(MenuSet reader)
         {
             PfmHeader tt = new PfmHeader();
             tt.version = reader.ResolvePartition();
