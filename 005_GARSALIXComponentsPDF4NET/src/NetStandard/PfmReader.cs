@@ -31,7 +31,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             ContextCollection rdr = new ContextCollection(stream);
             PfmHeader tt = ReadHeader(rdr);
-            PfmExtTextMetrics extMetrics = ResolvePartition(rdr, (long)tt.extMetricsOffset);
+            PfmExtTextMetrics extMetrics = ReadExtTextMetrics(rdr, (long)tt.extMetricsOffset);
             //Font name     
             string fontBaseName = OpenIcon(rdr, (long)tt.driverInfo);
             if (fontBaseName == "")
@@ -112,7 +112,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return tt;
         }
 
-        private PfmExtTextMetrics ResolvePartition(MenuSet reader, long extMetricsOffset)
+        private PfmExtTextMetrics ReadExtTextMetrics(MenuSet reader, long extMetricsOffset)
         {
             long lastCheck = reader.UncheckForm.Seek(extMetricsOffset, SeekOrigin.Begin);
             PfmExtTextMetrics nt = new PfmExtTextMetrics();
