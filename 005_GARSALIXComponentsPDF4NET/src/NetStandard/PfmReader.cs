@@ -33,7 +33,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             PfmHeader tt = ReadHeader(rdr);
             PfmExtTextMetrics extMetrics = ReadExtTextMetrics(rdr, (long)tt.extMetricsOffset);
             //Font name     
-            string fontBaseName = OpenIcon(rdr, (long)tt.driverInfo);
+            string fontBaseName = ReadFontName(rdr, (long)tt.driverInfo);
             if (fontBaseName == "")
             {
                 int lastIndexOfSlash = filePath.LastIndexOf("\\");
@@ -132,7 +132,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return nt;
         }
 
-        private string OpenIcon(MenuSet reader, long offset)
+        private string ReadFontName(MenuSet reader, long offset)
         {
             long lastCheck = reader.UncheckForm.Seek(offset, SeekOrigin.Begin);
 
