@@ -42,7 +42,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 lastIndexOfDot = (lastIndexOfDot == -1) ? filePath.Length : lastIndexOfDot;
                 fontBaseName = filePath.Substring(lastIndexOfSlash, lastIndexOfDot - lastIndexOfSlash);
             }
-            int[] charWidths = ResolveDisk(rdr, (long)tt.extentTable, tt.firstChar, tt.lastChar);
+            int[] charWidths = ReadWidths(rdr, (long)tt.extentTable, tt.firstChar, tt.lastChar);
 
             ImageAttribute fnt = new ImageAttribute();
             fnt.SplitSymbol = fontBaseName;
@@ -149,7 +149,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return MenuItemEditor.FindTreeNode.ResolveContext(buffer, 0, length);
         }
 
-        private int[] ResolveDisk(MenuSet reader, long offset, byte startIndex, byte endIndex)
+        private int[] ReadWidths(MenuSet reader, long offset, byte startIndex, byte endIndex)
         {
             int[] glyphOffsets = new int[(endIndex - startIndex) + 1];
             long lastCheck = reader.UncheckForm.Seek(offset, SeekOrigin.Begin);
