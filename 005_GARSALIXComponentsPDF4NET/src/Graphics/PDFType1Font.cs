@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             else
             {
                 PfmReader pfmLoader = new PfmReader("");
-                fm = pfmLoader.CloneServer(metricsStream);
+                fm = pfmLoader.Read(metricsStream);
             }
             // The font program is embedded only when bEmbed is set; otherwise the font stream is
             // never read.

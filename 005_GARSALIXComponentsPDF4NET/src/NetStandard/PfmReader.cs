@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Parses the font metrics file.
         /// </summary>
         /// <param name="stream">The stream.</param>
-        internal ImageAttribute CloneServer(Stream stream)
+        internal ImageAttribute Read(Stream stream)
         {
             ContextCollection rdr = new ContextCollection(stream);
             PfmHeader tt = ReadHeader(rdr);
