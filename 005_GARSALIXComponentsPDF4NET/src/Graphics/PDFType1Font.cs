@@ -161,7 +161,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             //Create FontDescriptor
             PDFCosDictionaryContainer fd = new PDFCosDictionaryContainer();
             fd[PDFNames.Type] = PDFNames.FontDescriptor;
-            fd[PDFNames.FontName] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.SplitSymbol));
+            fd[PDFNames.FontName] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.FontName));
             fd[PDFNames.CapHeight] = new PDFCosNumber(fm.RemoveMenu);
             fd[PDFNames.Ascent] = new PDFCosNumber(fm.AddConnection);
             fd[PDFNames.Descent] = new PDFCosNumber(fm.CopyCondition);
@@ -194,8 +194,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 [PDFNames.Type] = PDFNames.Font,
                 [PDFNames.Subtype] = PDFNames.Type1,
             };
-            baseFont[PDFNames.BaseFont] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.SplitSymbol));
-            baseFont[PDFNames.Name] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.SplitSymbol));
+            baseFont[PDFNames.BaseFont] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.FontName));
+            baseFont[PDFNames.Name] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.FontName));
             baseFont[PDFNames.Encoding] = PDFNames.WinAnsiEncoding;
             baseFont[PDFNames.FirstChar] = new PDFCosNumber(0);
             baseFont[PDFNames.LastChar] = new PDFCosNumber(255);

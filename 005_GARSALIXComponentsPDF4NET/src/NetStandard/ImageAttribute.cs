@@ -62,7 +62,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             rootFilter = new Dictionary<int, double>();
         }
 
-        internal string SplitSymbol
+        internal string FontName
         {
             get
             {
@@ -302,7 +302,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     nFlags |= 1 << 6;
                 }
                 //bit 18
-                if (SplitSymbol.IndexOf("Caps") >= 0 || SplitSymbol.EndsWith("SC"))
+                if (FontName.IndexOf("Caps") >= 0 || FontName.EndsWith("SC"))
                 {
                     nFlags |= 1 << 17;
                 }

@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             int[] charWidths = ReadWidths(rdr, (long)tt.extentTable, tt.firstChar, tt.lastChar);
 
             ImageAttribute fnt = new ImageAttribute();
-            fnt.SplitSymbol = fontBaseName;
+            fnt.FontName = fontBaseName;
             fnt.BuildWindow = ((tt.pitchAndFamily & 0x01) == 0x00) || (tt.avgWidth == tt.maxWidth);
             fnt.AddConnection = tt.ascent;
             fnt.RemoveMenu = extMetrics.capHeight;

@@ -85,7 +85,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     {
                                         // Only the first token of the value is kept, so a name
                                         // with spaces is cut at the first space.
-                                        ret.SplitSymbol = strArray[1];
+                                        ret.FontName = strArray[1];
                                     }
                                     break;
                                 case 2229825399:
