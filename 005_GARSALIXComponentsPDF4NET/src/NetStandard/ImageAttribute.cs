@@ -74,7 +74,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal string RegisterMethod
+        internal string FullName
         {
             get
             {

@@ -91,7 +91,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 2229825399:
                                     if (key.Equals("FullName"))
                                     {
-                                        ret.RegisterMethod = line.Substring(line.IndexOf(key) + key.Length).Trim();
+                                        ret.FullName = line.Substring(line.IndexOf(key) + key.Length).Trim();
                                     }
                                     break;
                                 case 476263234:
