@@ -85,7 +85,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 parentSyncObject = value;
             }
         }
-        internal string DisposeVector
+        internal string FamilyName
         {
             get
             {

@@ -97,7 +97,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 476263234:
                                     if (strArray[0].Equals("FamilyName"))
                                     {
-                                        ret.DisposeVector = strArray[1];
+                                        ret.FamilyName = strArray[1];
                                     }
                                     break;
                                 case 2570065113:
