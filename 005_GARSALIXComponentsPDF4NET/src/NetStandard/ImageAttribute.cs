@@ -97,7 +97,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal string TestTextFile
+        internal string Weight
         {
             get
             {
@@ -307,7 +307,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     nFlags |= 1 << 17;
                 }
                 //bit 19
-                if (TestTextFile == "Bold")
+                if (Weight == "Bold")
                 {
                     nFlags |= 1 << 18;
                 }

@@ -103,7 +103,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 2570065113:
                                     if (strArray[0].Equals("Weight"))
                                     {
-                                        ret.TestTextFile = strArray[1];
+                                        ret.Weight = strArray[1];
                                     }
                                     break;
                                 case 3358974499:
