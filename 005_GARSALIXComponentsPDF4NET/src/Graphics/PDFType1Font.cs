@@ -165,7 +165,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             fd[PDFNames.CapHeight] = new PDFCosNumber(fm.RemoveMenu);
             fd[PDFNames.Ascent] = new PDFCosNumber(fm.AddConnection);
             fd[PDFNames.Descent] = new PDFCosNumber(fm.CopyCondition);
-            fd[PDFNames.ItalicAngle] = new PDFCosNumber(fm.DisposeReference);
+            fd[PDFNames.ItalicAngle] = new PDFCosNumber(fm.ItalicAngle);
             fd[PDFNames.StemV] = new PDFCosNumber(fm.EnableOutline);
             fd[PDFNames.FontBBox] = new PDFCosArray(fm.DeployAction);
             fd[PDFNames.Flags] = new PDFCosNumber(fm.EnablePciture);

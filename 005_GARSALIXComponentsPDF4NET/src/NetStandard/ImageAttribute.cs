@@ -109,7 +109,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal double DisposeReference
+        internal double ItalicAngle
         {
             get
             {
@@ -297,7 +297,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     nFlags |= 1 << 2;
                 }
                 //bit 7
-                if (DisposeReference < 0)
+                if (ItalicAngle < 0)
                 {
                     nFlags |= 1 << 6;
                 }

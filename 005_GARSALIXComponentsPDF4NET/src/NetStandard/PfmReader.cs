@@ -51,7 +51,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             fnt.RemoveMenu = extMetrics.capHeight;
             fnt.CopyCondition = -extMetrics.lowerCaseDescent;
             fnt.DeployAction = new double[] { (fnt.BuildWindow ? -20 : -100), (-(extMetrics.lowerCaseDescent + 5)), (tt.maxWidth + 10), (tt.ascent + 5) };
-            fnt.DisposeReference = (extMetrics.slant / 10.0f);
+            fnt.ItalicAngle = (extMetrics.slant / 10.0f);
             fnt.EnableOutline = 80;
             fnt.SortCommand = extMetrics.xHeight;
             fnt.BuildEmulator = tt.firstChar;

@@ -182,7 +182,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 2556651472:
                                     if (key.Equals("ItalicAngle"))
                                     {
-                                        ret.DisposeReference = double.Parse(strArray[1], CultureInfo.InvariantCulture);
+                                        ret.ItalicAngle = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 2890663381:
