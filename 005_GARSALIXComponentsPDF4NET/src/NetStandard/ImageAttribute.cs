@@ -121,7 +121,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal bool BuildWindow
+        internal bool IsFixedPitch
         {
             get
             {
@@ -283,7 +283,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 int nFlags = 0;
                 //bit 1
-                if (BuildWindow)
+                if (IsFixedPitch)
                 {
                     nFlags |= 1 << 0;
                 }

@@ -46,11 +46,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             ImageAttribute fnt = new ImageAttribute();
             fnt.FontName = fontBaseName;
-            fnt.BuildWindow = ((tt.pitchAndFamily & 0x01) == 0x00) || (tt.avgWidth == tt.maxWidth);
+            fnt.IsFixedPitch = ((tt.pitchAndFamily & 0x01) == 0x00) || (tt.avgWidth == tt.maxWidth);
             fnt.AddConnection = tt.ascent;
             fnt.RemoveMenu = extMetrics.capHeight;
             fnt.CopyCondition = -extMetrics.lowerCaseDescent;
-            fnt.DeployAction = new double[] { (fnt.BuildWindow ? -20 : -100), (-(extMetrics.lowerCaseDescent + 5)), (tt.maxWidth + 10), (tt.ascent + 5) };
+            fnt.DeployAction = new double[] { (fnt.IsFixedPitch ? -20 : -100), (-(extMetrics.lowerCaseDescent + 5)), (tt.maxWidth + 10), (tt.ascent + 5) };
             fnt.ItalicAngle = (extMetrics.slant / 10.0f);
             fnt.EnableOutline = 80;
             fnt.SortCommand = extMetrics.xHeight;

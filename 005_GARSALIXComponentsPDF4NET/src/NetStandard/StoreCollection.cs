@@ -190,7 +190,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     {
                                         // Only the exact lowercase "true" makes the font fixed
                                         // pitch.
-                                        ret.BuildWindow = strArray[1] == "true";
+                                        ret.IsFixedPitch = strArray[1] == "true";
                                     }
                                     break;
                             }
