@@ -133,7 +133,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal string CloseComponent
+        internal string CharacterSet
         {
             get
             {

@@ -128,7 +128,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 1607214848:
                                     if (key.Equals("CharacterSet"))
                                     {
-                                        ret.CloseComponent = strArray[1];
+                                        ret.CharacterSet = strArray[1];
                                     }
                                     break;
                                 case 3385073588:
