@@ -167,7 +167,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             fd[PDFNames.Descent] = new PDFCosNumber(fm.CopyCondition);
             fd[PDFNames.ItalicAngle] = new PDFCosNumber(fm.ItalicAngle);
             fd[PDFNames.StemV] = new PDFCosNumber(fm.EnableOutline);
-            fd[PDFNames.FontBBox] = new PDFCosArray(fm.DeployAction);
+            fd[PDFNames.FontBBox] = new PDFCosArray(fm.FontBBox);
             fd[PDFNames.Flags] = new PDFCosNumber(fm.EnablePciture);
             //embed the font if such was specified
             if (fontStream != null)

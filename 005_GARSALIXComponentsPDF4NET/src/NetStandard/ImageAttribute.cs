@@ -145,7 +145,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal double[] DeployAction
+        internal double[] FontBBox
         {
             get
             {

@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             fnt.AddConnection = tt.ascent;
             fnt.RemoveMenu = extMetrics.capHeight;
             fnt.CopyCondition = -extMetrics.lowerCaseDescent;
-            fnt.DeployAction = new double[] { (fnt.IsFixedPitch ? -20 : -100), (-(extMetrics.lowerCaseDescent + 5)), (tt.maxWidth + 10), (tt.ascent + 5) };
+            fnt.FontBBox = new double[] { (fnt.IsFixedPitch ? -20 : -100), (-(extMetrics.lowerCaseDescent + 5)), (tt.maxWidth + 10), (tt.ascent + 5) };
             fnt.ItalicAngle = (extMetrics.slant / 10.0f);
             fnt.EnableOutline = 80;
             fnt.SortCommand = extMetrics.xHeight;

@@ -111,7 +111,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     {
                                         // FontBBox needs four numbers; fewer throw
                                         // IndexOutOfRange, and non-numbers throw FormatException.
-                                        ret.DeployAction = new double[] {
+                                        ret.FontBBox = new double[] {
                                             double.Parse(strArray[1], CultureInfo.InvariantCulture),
                                             double.Parse(strArray[2], CultureInfo.InvariantCulture),
                                             double.Parse(strArray[3], CultureInfo.InvariantCulture),
