@@ -156,7 +156,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 lastCaption = value;
             }
         }
-        internal double EnableFunction
+        internal double UnderlinePosition
         {
             get
             {

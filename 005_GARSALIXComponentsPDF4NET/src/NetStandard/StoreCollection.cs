@@ -170,7 +170,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 1272698556:
                                     if (key.Equals("UnderlinePosition"))
                                     {
-                                        ret.EnableFunction = double.Parse(strArray[1], CultureInfo.InvariantCulture);
+                                        ret.UnderlinePosition = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 3858027415:
