@@ -167,7 +167,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 addressInitialized = value;
             }
         }
-        internal double CleanConnection
+        internal double UnderlineThickness
         {
             get
             {

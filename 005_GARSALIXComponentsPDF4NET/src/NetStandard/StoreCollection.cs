@@ -176,7 +176,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 3858027415:
                                     if (key.Equals("UnderlineThickness"))
                                     {
-                                        ret.CleanConnection = double.Parse(strArray[1], CultureInfo.InvariantCulture);
+                                        ret.UnderlineThickness = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 2556651472:
