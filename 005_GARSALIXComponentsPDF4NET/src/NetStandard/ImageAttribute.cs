@@ -179,7 +179,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal string CloseNode
+        internal string EncodingScheme
         {
             get
             {
@@ -288,7 +288,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     nFlags |= 1 << 0;
                 }
                 //bit 6 or bit 3
-                if (CloseNode == "AdobeStandardEncoding" || CloseNode == "StandardEncoding")
+                if (EncodingScheme == "AdobeStandardEncoding" || EncodingScheme == "StandardEncoding")
                 {
                     nFlags |= 1 << 5;
                 }

@@ -122,7 +122,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 897139351:
                                     if (key.Equals("EncodingScheme"))
                                     {
-                                        ret.CloseNode = strArray[1];
+                                        ret.EncodingScheme = strArray[1];
                                     }
                                     break;
                                 case 1607214848:
