@@ -162,7 +162,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             PDFCosDictionaryContainer fd = new PDFCosDictionaryContainer();
             fd[PDFNames.Type] = PDFNames.FontDescriptor;
             fd[PDFNames.FontName] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.FontName));
-            fd[PDFNames.CapHeight] = new PDFCosNumber(fm.RemoveMenu);
+            fd[PDFNames.CapHeight] = new PDFCosNumber(fm.CapHeight);
             fd[PDFNames.Ascent] = new PDFCosNumber(fm.AddConnection);
             fd[PDFNames.Descent] = new PDFCosNumber(fm.CopyCondition);
             fd[PDFNames.ItalicAngle] = new PDFCosNumber(fm.ItalicAngle);

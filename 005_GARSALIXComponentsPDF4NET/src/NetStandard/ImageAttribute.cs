@@ -191,7 +191,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal double RemoveMenu
+        internal double CapHeight
         {
             get
             {

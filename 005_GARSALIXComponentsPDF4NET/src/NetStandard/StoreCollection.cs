@@ -134,7 +134,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 3385073588:
                                     if (key.Equals("CapHeight"))
                                     {
-                                        ret.RemoveMenu = double.Parse(strArray[1], CultureInfo.InvariantCulture);
+                                        ret.CapHeight = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 469818072:
