@@ -203,7 +203,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal double SortCommand
+        internal double XHeight
         {
             get
             {

@@ -53,7 +53,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             fnt.FontBBox = new double[] { (fnt.IsFixedPitch ? -20 : -100), (-(extMetrics.lowerCaseDescent + 5)), (tt.maxWidth + 10), (tt.ascent + 5) };
             fnt.ItalicAngle = (extMetrics.slant / 10.0f);
             fnt.EnableOutline = 80;
-            fnt.SortCommand = extMetrics.xHeight;
+            fnt.XHeight = extMetrics.xHeight;
             fnt.BuildEmulator = tt.firstChar;
             fnt.PublishDatabase = tt.lastChar;
             double w = 0;

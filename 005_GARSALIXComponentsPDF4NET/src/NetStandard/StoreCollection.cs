@@ -140,7 +140,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 469818072:
                                     if (key.Equals("XHeight"))
                                     {
-                                        ret.SortCommand = double.Parse(strArray[1], CultureInfo.InvariantCulture);
+                                        ret.XHeight = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 1393414316:
