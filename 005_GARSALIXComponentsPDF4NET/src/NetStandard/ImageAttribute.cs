@@ -215,7 +215,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal double AddConnection
+        internal double Ascender
         {
             get
             {

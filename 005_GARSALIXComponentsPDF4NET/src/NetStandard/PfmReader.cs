@@ -47,7 +47,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             ImageAttribute fnt = new ImageAttribute();
             fnt.FontName = fontBaseName;
             fnt.IsFixedPitch = ((tt.pitchAndFamily & 0x01) == 0x00) || (tt.avgWidth == tt.maxWidth);
-            fnt.AddConnection = tt.ascent;
+            fnt.Ascender = tt.ascent;
             fnt.CapHeight = extMetrics.capHeight;
             fnt.CopyCondition = -extMetrics.lowerCaseDescent;
             fnt.FontBBox = new double[] { (fnt.IsFixedPitch ? -20 : -100), (-(extMetrics.lowerCaseDescent + 5)), (tt.maxWidth + 10), (tt.ascent + 5) };

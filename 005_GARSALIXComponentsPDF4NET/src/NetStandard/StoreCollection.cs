@@ -146,7 +146,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 1393414316:
                                     if (key.Equals("Ascender"))
                                     {
-                                        ret.AddConnection = double.Parse(strArray[1], CultureInfo.InvariantCulture);
+                                        ret.Ascender = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 3760500662:
