@@ -164,7 +164,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             fd[PDFNames.FontName] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.FontName));
             fd[PDFNames.CapHeight] = new PDFCosNumber(fm.CapHeight);
             fd[PDFNames.Ascent] = new PDFCosNumber(fm.Ascender);
-            fd[PDFNames.Descent] = new PDFCosNumber(fm.CopyCondition);
+            fd[PDFNames.Descent] = new PDFCosNumber(fm.Descender);
             fd[PDFNames.ItalicAngle] = new PDFCosNumber(fm.ItalicAngle);
             fd[PDFNames.StemV] = new PDFCosNumber(fm.EnableOutline);
             fd[PDFNames.FontBBox] = new PDFCosArray(fm.FontBBox);

@@ -227,7 +227,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal double CopyCondition
+        internal double Descender
         {
             get
             {

@@ -49,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             fnt.IsFixedPitch = ((tt.pitchAndFamily & 0x01) == 0x00) || (tt.avgWidth == tt.maxWidth);
             fnt.Ascender = tt.ascent;
             fnt.CapHeight = extMetrics.capHeight;
-            fnt.CopyCondition = -extMetrics.lowerCaseDescent;
+            fnt.Descender = -extMetrics.lowerCaseDescent;
             fnt.FontBBox = new double[] { (fnt.IsFixedPitch ? -20 : -100), (-(extMetrics.lowerCaseDescent + 5)), (tt.maxWidth + 10), (tt.ascent + 5) };
             fnt.ItalicAngle = (extMetrics.slant / 10.0f);
             fnt.EnableOutline = 80;

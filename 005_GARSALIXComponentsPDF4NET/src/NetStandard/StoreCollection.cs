@@ -152,7 +152,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 3760500662:
                                     if (key.Equals("Descender"))
                                     {
-                                        ret.CopyCondition = double.Parse(strArray[1], CultureInfo.InvariantCulture);
+                                        ret.Descender = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 1105455451:
