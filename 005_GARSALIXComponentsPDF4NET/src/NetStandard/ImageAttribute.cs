@@ -239,7 +239,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal double HideFile
+        internal double StdHW
         {
             get
             {

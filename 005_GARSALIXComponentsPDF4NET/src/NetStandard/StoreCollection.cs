@@ -158,7 +158,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 1105455451:
                                     if (key.Equals("StdHW"))
                                     {
-                                        ret.HideFile = double.Parse(strArray[1], CultureInfo.InvariantCulture);
+                                        ret.StdHW = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 2175677473:
