@@ -166,7 +166,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             fd[PDFNames.Ascent] = new PDFCosNumber(fm.Ascender);
             fd[PDFNames.Descent] = new PDFCosNumber(fm.Descender);
             fd[PDFNames.ItalicAngle] = new PDFCosNumber(fm.ItalicAngle);
-            fd[PDFNames.StemV] = new PDFCosNumber(fm.EnableOutline);
+            fd[PDFNames.StemV] = new PDFCosNumber(fm.StdVW);
             fd[PDFNames.FontBBox] = new PDFCosArray(fm.FontBBox);
             fd[PDFNames.Flags] = new PDFCosNumber(fm.EnablePciture);
             //embed the font if such was specified

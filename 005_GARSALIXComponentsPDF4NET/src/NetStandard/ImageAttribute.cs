@@ -251,7 +251,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal double EnableOutline
+        internal double StdVW
         {
             get
             {

@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             fnt.Descender = -extMetrics.lowerCaseDescent;
             fnt.FontBBox = new double[] { (fnt.IsFixedPitch ? -20 : -100), (-(extMetrics.lowerCaseDescent + 5)), (tt.maxWidth + 10), (tt.ascent + 5) };
             fnt.ItalicAngle = (extMetrics.slant / 10.0f);
-            fnt.EnableOutline = 80;
+            fnt.StdVW = 80;
             fnt.XHeight = extMetrics.xHeight;
             fnt.BuildEmulator = tt.firstChar;
             fnt.PublishDatabase = tt.lastChar;

@@ -164,7 +164,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 2175677473:
                                     if (strArray[0].Equals("StdVW"))
                                     {
-                                        ret.EnableOutline = double.Parse(strArray[1], CultureInfo.InvariantCulture);
+                                        ret.StdVW = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 1272698556:
