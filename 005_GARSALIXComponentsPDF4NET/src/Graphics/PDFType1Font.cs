@@ -168,7 +168,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             fd[PDFNames.ItalicAngle] = new PDFCosNumber(fm.ItalicAngle);
             fd[PDFNames.StemV] = new PDFCosNumber(fm.StdVW);
             fd[PDFNames.FontBBox] = new PDFCosArray(fm.FontBBox);
-            fd[PDFNames.Flags] = new PDFCosNumber(fm.EnablePciture);
+            fd[PDFNames.Flags] = new PDFCosNumber(fm.Flags);
             //embed the font if such was specified
             if (fontStream != null)
             {

@@ -277,7 +277,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// PDF font descriptor flags, with bit n of the specification at 1 &lt;&lt; (n - 1).
         /// </summary>
-        internal int EnablePciture
+        internal int Flags
         {
             get
             {
