@@ -155,7 +155,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 }
                 else
                 {
-                    rootFilter[i] = fm.ViewContext; //in case the char is not defined, the width is the space width
+                    rootFilter[i] = fm.SpaceWidth; //in case the char is not defined, the width is the space width
                 }
             }
             //Create FontDescriptor

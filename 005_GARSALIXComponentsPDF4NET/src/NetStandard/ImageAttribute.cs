@@ -317,7 +317,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal double ViewContext
+        internal double SpaceWidth
         {
             get
             {

@@ -65,7 +65,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     w = charWidths[i - tt.firstChar];
                 }
             }
-            fnt.ViewContext = w;
+            fnt.SpaceWidth = w;
             return fnt;
         }
 
