@@ -328,7 +328,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 nameSet = value;
             }
         }
-        internal double OpenAspect
+        internal double MaxWidth
         {
             get
             {

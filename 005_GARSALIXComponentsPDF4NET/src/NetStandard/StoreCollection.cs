@@ -283,7 +283,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             ret.SpaceWidth = nSpaceWidth;
             ret.BuildEmulator = nFirstChar;
             ret.PublishDatabase = nLastChar;
-            ret.OpenAspect = nHighestWidth;
+            ret.MaxWidth = nHighestWidth;
 
             if (!bEndSectionDelimiter)
             {
