@@ -339,7 +339,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 userDataDisposed = value;
             }
         }
-        internal int BuildEmulator
+        internal int FirstChar
         {
             get
             {

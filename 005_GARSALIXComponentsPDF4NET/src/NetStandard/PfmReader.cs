@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             fnt.ItalicAngle = (extMetrics.slant / 10.0f);
             fnt.StdVW = 80;
             fnt.XHeight = extMetrics.xHeight;
-            fnt.BuildEmulator = tt.firstChar;
+            fnt.FirstChar = tt.firstChar;
             fnt.PublishDatabase = tt.lastChar;
             double w = 0;
             for (int i = tt.firstChar; i <= tt.lastChar; i++)

@@ -281,7 +281,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // The space width later serves as the width of every code 0..255 the file does not
             // define.
             ret.SpaceWidth = nSpaceWidth;
-            ret.BuildEmulator = nFirstChar;
+            ret.FirstChar = nFirstChar;
             ret.PublishDatabase = nLastChar;
             ret.MaxWidth = nHighestWidth;
 
