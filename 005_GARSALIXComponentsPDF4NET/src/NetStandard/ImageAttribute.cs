@@ -350,7 +350,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 versionToken = value;
             }
         }
-        internal int PublishDatabase
+        internal int LastChar
         {
             get
             {

@@ -55,7 +55,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             fnt.StdVW = 80;
             fnt.XHeight = extMetrics.xHeight;
             fnt.FirstChar = tt.firstChar;
-            fnt.PublishDatabase = tt.lastChar;
+            fnt.LastChar = tt.lastChar;
             double w = 0;
             for (int i = tt.firstChar; i <= tt.lastChar; i++)
             {

@@ -282,7 +282,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // define.
             ret.SpaceWidth = nSpaceWidth;
             ret.FirstChar = nFirstChar;
-            ret.PublishDatabase = nLastChar;
+            ret.LastChar = nLastChar;
             ret.MaxWidth = nHighestWidth;
 
             if (!bEndSectionDelimiter)
