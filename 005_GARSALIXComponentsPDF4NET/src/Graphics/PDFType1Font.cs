@@ -149,9 +149,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             rootFilter = new double[256];
             for (int i = 0; i < 256; i++)
             {
-                if (fm.InsertTreeNode.ContainsKey(i))
+                if (fm.Widths.ContainsKey(i))
                 {
-                    rootFilter[i] = fm.InsertTreeNode[i];
+                    rootFilter[i] = fm.Widths[i];
                 }
                 else
                 {

@@ -266,7 +266,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Read-only; the parser fills the same dictionary rather than replacing it.
         /// </summary>
-        internal Dictionary<int, double> InsertTreeNode
+        internal Dictionary<int, double> Widths
         {
             get
             {

@@ -59,7 +59,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             double w = 0;
             for (int i = tt.firstChar; i <= tt.lastChar; i++)
             {
-                fnt.InsertTreeNode[i] = charWidths[i - tt.firstChar];
+                fnt.Widths[i] = charWidths[i - tt.firstChar];
                 if (i == 32)
                 {
                     w = charWidths[i - tt.firstChar];

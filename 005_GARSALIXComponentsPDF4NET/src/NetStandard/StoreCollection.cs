@@ -243,7 +243,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             nCharCode = int.Parse(tokens[i + 1], CultureInfo.InvariantCulture);
                             break;
                         case "WX":
-                            ret.InsertTreeNode[nCharCode] = double.Parse(tokens[i + 1], CultureInfo.InvariantCulture);
+                            ret.Widths[nCharCode] = double.Parse(tokens[i + 1], CultureInfo.InvariantCulture);
                             // Tokens after WX on the line are not examined.
                             bBreak = true;
                             break;
@@ -260,7 +260,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     if (nCharCode == 32)
                     {
                         // Throws KeyNotFoundException if the line had a code but no WX.
-                        nSpaceWidth = ret.InsertTreeNode[nCharCode];
+                        nSpaceWidth = ret.Widths[nCharCode];
                     }
                     if (nCharCode < nFirstChar)
                     {
@@ -270,9 +270,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     {
                         nLastChar = nCharCode;
                     }
-                    if (ret.InsertTreeNode[nCharCode] > nHighestWidth)
+                    if (ret.Widths[nCharCode] > nHighestWidth)
                     {
-                        nHighestWidth = ret.InsertTreeNode[nCharCode];
+                        nHighestWidth = ret.Widths[nCharCode];
                     }
                 }
                 // Reset so the next line starts from the same state.
