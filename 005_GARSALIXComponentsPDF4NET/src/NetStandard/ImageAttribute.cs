@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private bool filterMap;
         private string valuesPosition;
         /// <summary>
-        /// Any scheme other than the two standard names sets the symbolic flag in EnablePciture.
+        /// Any scheme other than the two standard names sets the symbolic flag in Flags.
         /// </summary>
         private string fontSet = "FontSpecific";
         private double[] lastCaption;
