@@ -22,7 +22,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         internal PDFType1Font(Stream metricsStream, bool bMetricFileIsAfm, Stream fontStream, double fontSize, bool bEmbed)
         {
             Size = fontSize;
-            ImageAttribute fm;
+            Type1FontMetrics fm;
             if (bMetricFileIsAfm)
             {
                 fm = StoreCollection.GenerateContext(metricsStream);
@@ -144,7 +144,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// Builds a simple Type 1 font dictionary with FirstChar 0, LastChar 255 and a 256-entry
         /// Widths array.
         /// </summary>
-        private PDFCosDictionaryContainer CleanConnection(ImageAttribute fm, Stream fontStream)
+        private PDFCosDictionaryContainer CleanConnection(Type1FontMetrics fm, Stream fontStream)
         {
             rootFilter = new double[256];
             for (int i = 0; i < 256; i++)

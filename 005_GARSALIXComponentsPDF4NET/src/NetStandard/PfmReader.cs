@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Parses the font metrics file.
         /// </summary>
         /// <param name="stream">The stream.</param>
-        internal ImageAttribute Read(Stream stream)
+        internal Type1FontMetrics Read(Stream stream)
         {
             ContextCollection rdr = new ContextCollection(stream);
             PfmHeader tt = ReadHeader(rdr);
@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
             int[] charWidths = ReadWidths(rdr, (long)tt.extentTable, tt.firstChar, tt.lastChar);
 
-            ImageAttribute fnt = new ImageAttribute();
+            Type1FontMetrics fnt = new Type1FontMetrics();
             fnt.FontName = fontBaseName;
             fnt.IsFixedPitch = ((tt.pitchAndFamily & 0x01) == 0x00) || (tt.avgWidth == tt.maxWidth);
             fnt.Ascender = tt.ascent;

@@ -7,7 +7,7 @@ using System.Text;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>
-    /// Parses AFM font metrics text into an ImageAttribute.
+    /// Parses AFM font metrics text into an Type1FontMetrics.
     /// </summary>
     internal class StoreCollection
     {
@@ -20,7 +20,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="afmStream"></param>
         /// <returns></returns>
-        internal static ImageAttribute GenerateContext(Stream afmStream)
+        internal static Type1FontMetrics GenerateContext(Stream afmStream)
         {
             // The reader is not disposed, so the caller's stream stays open.
             StreamReader sr = new StreamReader(afmStream, System.Text.Encoding.UTF8);
@@ -36,7 +36,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 throw new Exception("The AFM Stream is not valid because it does not starts with StartFontMetrics tag.");
             }
 
-            ImageAttribute ret = new ImageAttribute();
+            Type1FontMetrics ret = new Type1FontMetrics();
 
             bool bIsValid = false;
             string[] strArray;

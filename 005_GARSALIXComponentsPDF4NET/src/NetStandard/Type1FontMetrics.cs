@@ -7,7 +7,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Holds the values read from a font metrics file; the defaults set in the constructor remain
     /// for any key the file lacks.
     /// </summary>
-    internal class ImageAttribute
+    internal class Type1FontMetrics
     {
         private string activeManager;
         private string parentSyncObject;
@@ -39,7 +39,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private int versionToken;
         private int firstUri;
 
-        internal ImageAttribute()
+        internal Type1FontMetrics()
         {
             activeManager = "";
             parentSyncObject = "";
