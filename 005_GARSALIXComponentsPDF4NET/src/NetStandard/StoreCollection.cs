@@ -7,7 +7,7 @@ using System.Text;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>
-    /// Parses AFM font metrics text into an Type1FontMetrics.
+    /// Parses AFM font metrics text into a Type1FontMetrics.
     /// </summary>
     internal class StoreCollection
     {
