@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             Type1FontMetrics fm;
             if (bMetricFileIsAfm)
             {
-                fm = StoreCollection.GenerateContext(metricsStream);
+                fm = AfmReader.GenerateContext(metricsStream);
             }
             else
             {

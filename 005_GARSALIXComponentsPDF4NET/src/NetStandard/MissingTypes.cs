@@ -10,7 +10,7 @@ internal enum IconInvoker { parentSyncObject, activeManager, variableInstance, p
 internal enum FileCollection { parentUri }
 // Writes a stream's data into the save context (callers: DatabaseQueue.WriteNoCheck).
 internal delegate void ClientFactory(System.IO.Stream source, QueueOptions options, long length);
-// The 32-bit FNV-1a hash of a string, which StoreCollection's AFM keyword switch dispatches on.
+// The 32-bit FNV-1a hash of a string, which AfmReader's AFM keyword switch dispatches on.
 internal static class MemoryInfo {
     internal static uint SplitPackage(string text) {
         uint hash = 2166136261;

@@ -9,9 +9,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Parses AFM font metrics text into a Type1FontMetrics.
     /// </summary>
-    internal class StoreCollection
+    internal class AfmReader
     {
-        public StoreCollection()
+        public AfmReader()
         {
         }
 
