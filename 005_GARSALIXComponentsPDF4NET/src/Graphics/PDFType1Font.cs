@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             Type1FontMetrics fm;
             if (bMetricFileIsAfm)
             {
-                fm = AfmReader.GenerateContext(metricsStream);
+                fm = AfmReader.Read(metricsStream);
             }
             else
             {

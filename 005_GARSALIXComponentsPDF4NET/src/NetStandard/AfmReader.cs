@@ -20,7 +20,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="afmStream"></param>
         /// <returns></returns>
-        internal static Type1FontMetrics GenerateContext(Stream afmStream)
+        internal static Type1FontMetrics Read(Stream afmStream)
         {
             // The reader is not disposed, so the caller's stream stays open.
             StreamReader sr = new StreamReader(afmStream, System.Text.Encoding.UTF8);
