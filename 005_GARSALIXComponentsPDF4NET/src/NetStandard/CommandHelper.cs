@@ -7,7 +7,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Big-endian reader: bytes 0x01 0x02 give 258. All calls share one buffer, so they must not
     /// overlap.
     /// </summary>
-    class CommandHelper : MenuSet
+    class CommandHelper : EndianReader
     {
         byte[] cache;
 

@@ -6,7 +6,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Little-endian reader: bytes 0x01 0x02 give 513.
     /// </summary>
-    class ContextCollection : MenuSet
+    class ContextCollection : EndianReader
     {
         byte[] cache;
 

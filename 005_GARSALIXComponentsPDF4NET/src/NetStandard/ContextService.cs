@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             stream.Position = start;
             int b0 = stream.ReadByte(), b1 = stream.ReadByte();
-            MenuSet reader;
+            EndianReader reader;
             if (b0 == 'I' && b1 == 'I') reader = new ContextCollection(stream);
             else if (b0 == 'M' && b1 == 'M') reader = new CommandHelper(stream);
             else throw new TiffDecodeException("Invalid TIFF header.");

@@ -70,7 +70,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
 
-        private PfmHeader ReadHeader(MenuSet reader)
+        private PfmHeader ReadHeader(EndianReader reader)
         {
             PfmHeader tt = new PfmHeader();
             tt.version = reader.ResolvePartition();
@@ -112,7 +112,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return tt;
         }
 
-        private PfmExtTextMetrics ReadExtTextMetrics(MenuSet reader, long extMetricsOffset)
+        private PfmExtTextMetrics ReadExtTextMetrics(EndianReader reader, long extMetricsOffset)
         {
             long lastCheck = reader.UncheckForm.Seek(extMetricsOffset, SeekOrigin.Begin);
             PfmExtTextMetrics nt = new PfmExtTextMetrics();
@@ -132,7 +132,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return nt;
         }
 
-        private string ReadFontName(MenuSet reader, long offset)
+        private string ReadFontName(EndianReader reader, long offset)
         {
             long lastCheck = reader.UncheckForm.Seek(offset, SeekOrigin.Begin);
 
@@ -149,7 +149,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return MenuItemEditor.FindTreeNode.ResolveContext(buffer, 0, length);
         }
 
-        private int[] ReadWidths(MenuSet reader, long offset, byte startIndex, byte endIndex)
+        private int[] ReadWidths(EndianReader reader, long offset, byte startIndex, byte endIndex)
         {
             int[] glyphOffsets = new int[(endIndex - startIndex) + 1];
             long lastCheck = reader.UncheckForm.Seek(offset, SeekOrigin.Begin);

@@ -16,7 +16,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private TiffCompression parentSyncObject;
         private ImageConverter currentHandler;
         private int variableInstance;
-        private MenuSet parentUri;
+        private EndianReader parentUri;
         private Dictionary<NetworkService, PackageStack> filterMap;
         private uint[] valuesPosition;
         private uint[] lastCaption;
@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private uint[] containerToken;
         private bool maskTransparent;
 
-        internal RegistryDictionary(MenuSet activeManager, bool parentSyncObject)
+        internal RegistryDictionary(EndianReader activeManager, bool parentSyncObject)
         {
             this.parentUri = activeManager;
             this.activeManager = parentSyncObject;

@@ -8,11 +8,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Base stream reader. Here the multi-byte reads return -1 or 0; the subclasses give them a
     /// byte order.
     /// </summary>
-    class MenuSet
+    class EndianReader
     {
         protected Stream parent;
 
-        internal MenuSet(Stream stream)
+        internal EndianReader(Stream stream)
         {
             parent = stream;
         }
