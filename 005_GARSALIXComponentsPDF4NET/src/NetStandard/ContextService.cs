@@ -31,7 +31,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             stream.Position = start;
             int b0 = stream.ReadByte(), b1 = stream.ReadByte();
             EndianReader reader;
-            if (b0 == 'I' && b1 == 'I') reader = new ContextCollection(stream);
+            if (b0 == 'I' && b1 == 'I') reader = new LittleEndianReader(stream);
             else if (b0 == 'M' && b1 == 'M') reader = new CommandHelper(stream);
             else throw new TiffDecodeException("Invalid TIFF header.");
             if (reader.ResolvePartition() != 42) throw new TiffDecodeException("Invalid TIFF header.");

@@ -29,7 +29,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The stream.</param>
         internal Type1FontMetrics Read(Stream stream)
         {
-            ContextCollection rdr = new ContextCollection(stream);
+            LittleEndianReader rdr = new LittleEndianReader(stream);
             PfmHeader tt = ReadHeader(rdr);
             PfmExtTextMetrics extMetrics = ReadExtTextMetrics(rdr, (long)tt.extMetricsOffset);
             //Font name     

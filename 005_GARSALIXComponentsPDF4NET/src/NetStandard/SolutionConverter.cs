@@ -67,7 +67,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <returns><b>true</b> if succeeded, otherwise - <b>false</b>.</returns>
 		internal bool ResolveContext(System.IO.Stream srcStm)
 		{
-			ContextCollection reader = new ContextCollection(srcStm);
+			LittleEndianReader reader = new LittleEndianReader(srcStm);
 			this.left   = reader.ResolvePartition();
 			this.top    = reader.ResolvePartition();
 			this.width  = reader.ResolvePartition();

@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 	{
 		#region Private members
 		private byte[] temp;
-		private ContextCollection reader;
+		private LittleEndianReader reader;
 
 		private int width;
 
@@ -43,7 +43,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 
 		public void Decode(Stream input)
 		{
-			this.reader = new ContextCollection(input);
+			this.reader = new LittleEndianReader(input);
 			if (!AddProcess(input))
 			{
 				throw new GifDecodeException("Invalif GIF signature");
@@ -158,7 +158,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 
 		}
 
-		private void ReadLogicalScreenDescriptor(ContextCollection reader)
+		private void ReadLogicalScreenDescriptor(LittleEndianReader reader)
 		{
 			this.width = reader.ResolvePartition();
 			this.height = reader.ResolvePartition();

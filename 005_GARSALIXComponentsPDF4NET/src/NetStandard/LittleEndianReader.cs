@@ -6,11 +6,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Little-endian reader: bytes 0x01 0x02 give 513.
     /// </summary>
-    class ContextCollection : EndianReader
+    class LittleEndianReader : EndianReader
     {
         byte[] cache;
 
-        internal ContextCollection(Stream stream)
+        internal LittleEndianReader(Stream stream)
             : base(stream)
         {
             this.cache = new byte[8];
