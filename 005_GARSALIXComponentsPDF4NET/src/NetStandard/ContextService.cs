@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             int b0 = stream.ReadByte(), b1 = stream.ReadByte();
             EndianReader reader;
             if (b0 == 'I' && b1 == 'I') reader = new LittleEndianReader(stream);
-            else if (b0 == 'M' && b1 == 'M') reader = new CommandHelper(stream);
+            else if (b0 == 'M' && b1 == 'M') reader = new BigEndianReader(stream);
             else throw new TiffDecodeException("Invalid TIFF header.");
             if (reader.ResolvePartition() != 42) throw new TiffDecodeException("Invalid TIFF header.");
 

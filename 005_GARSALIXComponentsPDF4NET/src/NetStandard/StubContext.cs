@@ -53,7 +53,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             PDFCosNumber colors = new PDFCosNumber(3);
             decodeParms[PDFNames.Colors] = colors;
 
-            CommandHelper reader = new CommandHelper(input);
+            BigEndianReader reader = new BigEndianReader(input);
 
             int n = buffer.Length;
             int bytesRead = 0;

@@ -7,11 +7,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Big-endian reader: bytes 0x01 0x02 give 258. All calls share one buffer, so they must not
     /// overlap.
     /// </summary>
-    class CommandHelper : EndianReader
+    class BigEndianReader : EndianReader
     {
         byte[] cache;
 
-        internal CommandHelper(Stream stream)
+        internal BigEndianReader(Stream stream)
             : base(stream)
         {
             this.cache = new byte[8];
