@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             this.cache = new byte[8];
         }
 
-        internal override short AddAddin()
+        internal override short ReadInt16()
         {
             int cnt = parent.Read(cache, 0, 2);
             // The cast is unchecked: 0xFF 0xFE gives 65534, which becomes -2.

@@ -53,7 +53,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return tmphash;
         }
 
-        internal virtual short AddAddin()
+        internal virtual short ReadInt16()
         {
             return -1;
         }

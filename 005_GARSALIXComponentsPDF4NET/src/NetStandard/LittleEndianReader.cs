@@ -16,7 +16,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             this.cache = new byte[8];
         }
 
-        internal override short AddAddin()
+        internal override short ReadInt16()
         {
             int cnt = parent.Read(cache, 0, 2);
             return (short)(cache[0] + cache[1] * 256);

@@ -122,13 +122,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             nt.xHeight = reader.ResolvePartition();
             nt.lowerCaseAscent = reader.ResolvePartition();
             nt.lowerCaseDescent = reader.ResolvePartition();
-            nt.slant = reader.AddAddin();
-            nt.superScript = reader.AddAddin();
-            nt.subScript = reader.AddAddin();
-            nt.superScriptSize = reader.AddAddin();
-            nt.subScriptSize = reader.AddAddin();
-            nt.underlineOffset = reader.AddAddin();
-            nt.underlineWidth = reader.AddAddin();
+            nt.slant = reader.ReadInt16();
+            nt.superScript = reader.ReadInt16();
+            nt.subScript = reader.ReadInt16();
+            nt.superScriptSize = reader.ReadInt16();
+            nt.subScriptSize = reader.ReadInt16();
+            nt.underlineOffset = reader.ReadInt16();
+            nt.underlineWidth = reader.ReadInt16();
             return nt;
         }
 
