@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Makes one Read call. Returns null at end of stream, or an array trimmed to the bytes
         /// read when fewer than HASH_SIZE arrive.
         /// </summary>
-        internal byte[] AddProcess(int HASH_SIZE)
+        internal byte[] ReadBytes(int HASH_SIZE)
         {
             byte[] tmphash = new byte[HASH_SIZE];
 

@@ -75,7 +75,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             PfmHeader tt = new PfmHeader();
             tt.version = reader.ResolvePartition();
             tt.size = reader.ResolveDisk();
-            tt.copyright = reader.AddProcess(60);
+            tt.copyright = reader.ReadBytes(60);
             tt.type = reader.ResolvePartition();
             tt.points = reader.ResolvePartition();
             tt.vertRes = reader.ResolvePartition();
@@ -117,7 +117,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             long lastCheck = reader.UncheckForm.Seek(extMetricsOffset, SeekOrigin.Begin);
             PfmExtTextMetrics nt = new PfmExtTextMetrics();
             nt.size = reader.ResolvePartition();
-            nt.scaleData = reader.AddProcess(12);
+            nt.scaleData = reader.ReadBytes(12);
             nt.capHeight = reader.ResolvePartition();
             nt.xHeight = reader.ResolvePartition();
             nt.lowerCaseAscent = reader.ResolvePartition();
@@ -136,7 +136,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             long lastCheck = reader.UncheckForm.Seek(offset, SeekOrigin.Begin);
 
-            byte[] buffer = reader.AddProcess(256);
+            byte[] buffer = reader.ReadBytes(256);
 
             int length = 0;
             for (; length < 256; length++)
