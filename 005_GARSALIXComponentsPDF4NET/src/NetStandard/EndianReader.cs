@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Returns -1 at end of stream.
         /// </summary>
-        internal virtual int ClearEditor()
+        internal virtual int ReadByte()
         {
             return parent.ReadByte();
         }

@@ -78,7 +78,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				return false;
 			}
 
-			byte val2 = (byte)reader.ClearEditor();
+			byte val2 = (byte)reader.ReadByte();
 
 			bool isPalette = (val2 & 0x80) == 0x80;
 			int colorCount = 1 << ((val2 & 0x07) + 1);

@@ -83,9 +83,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             width = reader.OpenIcon();
                             decodeParms[PDFNames.Columns] = new PDFCosNumber(width);
                             height = reader.OpenIcon();
-                            bitDepth = reader.ClearEditor();
+                            bitDepth = reader.ReadByte();
                             decodeParms[PDFNames.BitsPerComponent] = new PDFCosNumber(bitDepth);
-                            colorType = reader.ClearEditor();
+                            colorType = reader.ReadByte();
 
                             switch (colorType)
                             {
@@ -108,9 +108,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
                             }
 
-                            int compressionMethod = reader.ClearEditor();
-                            int filterMethod = reader.ClearEditor();
-                            interlaceMethod = reader.ClearEditor();
+                            int compressionMethod = reader.ReadByte();
+                            int filterMethod = reader.ReadByte();
+                            interlaceMethod = reader.ReadByte();
 
                             break;
 

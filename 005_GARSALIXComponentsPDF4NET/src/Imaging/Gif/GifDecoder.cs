@@ -163,7 +163,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 			this.width = reader.ResolvePartition();
 			this.height = reader.ResolvePartition();
 
-			byte packedFields = (byte)reader.ClearEditor();
+			byte packedFields = (byte)reader.ReadByte();
 
 			bool flag = (packedFields & 0x80) == 0x80;
 
@@ -175,8 +175,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 			}
 
 			this.colorResolution = (byte)(((packedFields >> 4) & 0x07) + 1);
-			int n = reader.ClearEditor();
-			int m = reader.ClearEditor();
+			int n = reader.ReadByte();
+			int m = reader.ReadByte();
 		}
 		#endregion
 
