@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return (ushort)(cache[1] + cache[0] * 256);
         }
 
-        internal override int OpenIcon()
+        internal override int ReadInt32()
         {
             int cnt = parent.Read(cache, 0, 4);
             // In an unchecked context the high byte wraps, so 0x80 00 00 00 reads as int.MinValue.

@@ -61,7 +61,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             return 0;
         }
-        internal virtual int OpenIcon()
+        internal virtual int ReadInt32()
         {
             return -1;
         }

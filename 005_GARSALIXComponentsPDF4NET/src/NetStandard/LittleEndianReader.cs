@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return (ushort)(cache[0] + cache[1] * 256);
         }
 
-        internal override int OpenIcon()
+        internal override int ReadInt32()
         {
             int cnt = parent.Read(cache, 0, 4);
             return cache[0] + cache[1] * 256 + cache[2] * 256 * 256 + cache[3] * 256 * 256 * 256;

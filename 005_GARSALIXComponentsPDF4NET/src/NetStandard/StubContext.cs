@@ -64,8 +64,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             while (readChunks)
             {
-                length = reader.OpenIcon();
-                int chunkType = reader.OpenIcon();
+                length = reader.ReadInt32();
+                int chunkType = reader.ReadInt32();
                 if (chunkType == 0)
                 {
                     throw new PngDecodeException("Invalid PNG image, missing IEND chunk.");
@@ -80,9 +80,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     {
                         case DialogInvoker.IhdrChunk:
 
-                            width = reader.OpenIcon();
+                            width = reader.ReadInt32();
                             decodeParms[PDFNames.Columns] = new PDFCosNumber(width);
-                            height = reader.OpenIcon();
+                            height = reader.ReadInt32();
                             bitDepth = reader.ReadByte();
                             decodeParms[PDFNames.BitsPerComponent] = new PDFCosNumber(bitDepth);
                             colorType = reader.ReadByte();
