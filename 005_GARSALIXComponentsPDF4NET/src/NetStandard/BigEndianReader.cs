@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return cache[3] + cache[2] * 256 + cache[1] * 256 * 256 + cache[0] * 256 * 256 * 256;
         }
 
-        internal override uint ResolveDisk()
+        internal override uint ReadUInt32()
         {
             int cnt = parent.Read(cache, 0, 4);
             return (uint)(cache[3] + cache[2] * 256 + cache[1] * 256 * 256 + cache[0] * 256 * 256 * 256);

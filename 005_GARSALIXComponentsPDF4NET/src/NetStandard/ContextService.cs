@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (reader.ResolvePartition() != 42) throw new TiffDecodeException("Invalid TIFF header.");
 
             HashSet<long> visited = new HashSet<long>();
-            long next = reader.ResolveDisk();
+            long next = reader.ReadUInt32();
             while (next != 0 && start + next + 2 <= stream.Length && visited.Add(next))
             {
                 stream.Position = start + next;
@@ -50,22 +50,22 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     tag.ResolveDisk = (NetworkService)reader.ResolvePartition();
                     int type = reader.ResolvePartition();
                     tag.ClearEditor = (ServerService)type;
-                    tag.ConnectQueue = (int)reader.ResolveDisk();
+                    tag.ConnectQueue = (int)reader.ReadUInt32();
                     int size = type == 3 || type == 8 ? 2 : type == 4 || type == 9 || type == 11 ? 4 : type == 5 || type == 10 || type == 12 ? 8 : 1;
                     if (type == 3 && tag.ConnectQueue == 1) tag.UncheckForm = reader.ResolvePartition();
                     else if (size * tag.ConnectQueue <= 4 && tag.ConnectQueue != 1) tag.UncheckForm = (uint)(entry + 8); // values kept in the entry
                     else if (size == 1 && tag.ConnectQueue == 1) tag.UncheckForm = (uint)stream.ReadByte();
-                    else tag.UncheckForm = reader.ResolveDisk();
+                    else tag.UncheckForm = reader.ReadUInt32();
                     if (type == 5 && tag.ConnectQueue == 1 && start + tag.UncheckForm + 8 <= stream.Length)
                     {
                         stream.Position = start + tag.UncheckForm;
-                        uint numerator = reader.ResolveDisk(), denominator = reader.ResolveDisk();
+                        uint numerator = reader.ReadUInt32(), denominator = reader.ReadUInt32();
                         tag.AddProcess = denominator == 0 ? 0 : (double)numerator / denominator;
                     }
                     frame.ChangeMemory[tag.ResolveDisk] = tag;
                     stream.Position = entry + 12;
                 }
-                next = reader.ResolveDisk();
+                next = reader.ReadUInt32();
                 long position = stream.Position;
                 frame.EnableFunction(); // BitsPerSample
                 frame.CleanConnection(); // ExtraSamples

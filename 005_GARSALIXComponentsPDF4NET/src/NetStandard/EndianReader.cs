@@ -65,7 +65,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             return -1;
         }
-        internal virtual uint ResolveDisk()
+        internal virtual uint ReadUInt32()
         {
             return 0;
         }

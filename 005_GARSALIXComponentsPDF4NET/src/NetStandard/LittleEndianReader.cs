@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return cache[0] + cache[1] * 256 + cache[2] * 256 * 256 + cache[3] * 256 * 256 * 256;
         }
 
-        internal override uint ResolveDisk()
+        internal override uint ReadUInt32()
         {
             int cnt = parent.Read(cache, 0, 4);
             // Computed in int and then cast, so 0xFF 0xFF 0xFF 0xFF wraps to -1 and becomes

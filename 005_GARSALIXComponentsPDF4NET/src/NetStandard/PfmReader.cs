@@ -74,7 +74,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             PfmHeader tt = new PfmHeader();
             tt.version = reader.ResolvePartition();
-            tt.size = reader.ResolveDisk();
+            tt.size = reader.ReadUInt32();
             tt.copyright = reader.ReadBytes(60);
             tt.type = reader.ResolvePartition();
             tt.points = reader.ResolvePartition();
@@ -98,17 +98,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             tt.defaultChar = (byte)reader.ReadByte();//sizeof(byte)
             tt.breakChar = (byte)reader.ReadByte();//sizeof(byte)
             tt.widthBytes = reader.ResolvePartition();
-            tt.device = reader.ResolveDisk();
-            tt.face = reader.ResolveDisk();
-            tt.bitsPointer = reader.ResolveDisk();
-            tt.bitsOffset = reader.ResolveDisk();
+            tt.device = reader.ReadUInt32();
+            tt.face = reader.ReadUInt32();
+            tt.bitsPointer = reader.ReadUInt32();
+            tt.bitsOffset = reader.ReadUInt32();
             tt.sizeFields = reader.ResolvePartition();
-            tt.extMetricsOffset = reader.ResolveDisk();
-            tt.extentTable = reader.ResolveDisk();
-            tt.originTable = reader.ResolveDisk();
-            tt.pairKernTable = reader.ResolveDisk();
-            tt.trackKernTable = reader.ResolveDisk();
-            tt.driverInfo = reader.ResolveDisk();
+            tt.extMetricsOffset = reader.ReadUInt32();
+            tt.extentTable = reader.ReadUInt32();
+            tt.originTable = reader.ReadUInt32();
+            tt.pairKernTable = reader.ReadUInt32();
+            tt.trackKernTable = reader.ReadUInt32();
+            tt.driverInfo = reader.ReadUInt32();
             return tt;
         }
 

@@ -189,7 +189,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         {
                             if (texts1.ClearEditor == ServerService.currentHandler)
                             {
-                                barcodeImages[i] = parentUri.ResolveDisk();
+                                barcodeImages[i] = parentUri.ReadUInt32();
                             }
                             else
                             {
@@ -214,7 +214,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         {
                             if (texts2.ClearEditor == ServerService.currentHandler)
                             {
-                                stairsHeights[i] = parentUri.ResolveDisk();
+                                stairsHeights[i] = parentUri.ReadUInt32();
                             }
                             else
                             {
@@ -268,7 +268,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         {
                             if (texts1.ClearEditor == ServerService.currentHandler)
                             {
-                                valuesPosition[i] = parentUri.ResolveDisk();
+                                valuesPosition[i] = parentUri.ReadUInt32();
                             }
                             else
                             {
@@ -294,7 +294,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         {
                             if (texts2.ClearEditor == ServerService.currentHandler)
                             {
-                                lastCaption[i] = parentUri.ResolveDisk();
+                                lastCaption[i] = parentUri.ReadUInt32();
                             }
                             else
                             {
@@ -398,7 +398,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     else
                     {
-                        reason[i] = parentUri.ResolveDisk();
+                        reason[i] = parentUri.ReadUInt32();
                     }
                 }
             }
@@ -429,7 +429,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     else
                     {
-                        containerToken[i] = parentUri.ResolveDisk();
+                        containerToken[i] = parentUri.ReadUInt32();
                     }
                 }
             }
