@@ -24,7 +24,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return (short)(cache[1] + cache[0] * 256);
         }
 
-        internal override ushort ResolvePartition()
+        internal override ushort ReadUInt16()
         {
             int cnt = parent.Read(cache, 0, 2);
             return (ushort)(cache[1] + cache[0] * 256);

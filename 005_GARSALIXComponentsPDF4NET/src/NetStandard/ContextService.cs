@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (b0 == 'I' && b1 == 'I') reader = new LittleEndianReader(stream);
             else if (b0 == 'M' && b1 == 'M') reader = new BigEndianReader(stream);
             else throw new TiffDecodeException("Invalid TIFF header.");
-            if (reader.ResolvePartition() != 42) throw new TiffDecodeException("Invalid TIFF header.");
+            if (reader.ReadUInt16() != 42) throw new TiffDecodeException("Invalid TIFF header.");
 
             HashSet<long> visited = new HashSet<long>();
             long next = reader.ReadUInt32();
@@ -42,17 +42,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 stream.Position = start + next;
                 RegistryDictionary frame = new RegistryDictionary(reader, fromStream);
-                int count = reader.ResolvePartition();
+                int count = reader.ReadUInt16();
                 for (int i = 0; i < count; i++)
                 {
                     long entry = stream.Position;
                     PackageStack tag = new PackageStack();
-                    tag.ResolveDisk = (NetworkService)reader.ResolvePartition();
-                    int type = reader.ResolvePartition();
+                    tag.ResolveDisk = (NetworkService)reader.ReadUInt16();
+                    int type = reader.ReadUInt16();
                     tag.ClearEditor = (ServerService)type;
                     tag.ConnectQueue = (int)reader.ReadUInt32();
                     int size = type == 3 || type == 8 ? 2 : type == 4 || type == 9 || type == 11 ? 4 : type == 5 || type == 10 || type == 12 ? 8 : 1;
-                    if (type == 3 && tag.ConnectQueue == 1) tag.UncheckForm = reader.ResolvePartition();
+                    if (type == 3 && tag.ConnectQueue == 1) tag.UncheckForm = reader.ReadUInt16();
                     else if (size * tag.ConnectQueue <= 4 && tag.ConnectQueue != 1) tag.UncheckForm = (uint)(entry + 8); // values kept in the entry
                     else if (size == 1 && tag.ConnectQueue == 1) tag.UncheckForm = (uint)stream.ReadByte();
                     else tag.UncheckForm = reader.ReadUInt32();

@@ -57,7 +57,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             return -1;
         }
-        internal virtual ushort ResolvePartition()
+        internal virtual ushort ReadUInt16()
         {
             return 0;
         }

@@ -73,36 +73,36 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private PfmHeader ReadHeader(EndianReader reader)
         {
             PfmHeader tt = new PfmHeader();
-            tt.version = reader.ResolvePartition();
+            tt.version = reader.ReadUInt16();
             tt.size = reader.ReadUInt32();
             tt.copyright = reader.ReadBytes(60);
-            tt.type = reader.ResolvePartition();
-            tt.points = reader.ResolvePartition();
-            tt.vertRes = reader.ResolvePartition();
-            tt.horizRes = reader.ResolvePartition();
-            tt.ascent = reader.ResolvePartition();
-            tt.internalLeading = reader.ResolvePartition();
-            tt.externalLeading = reader.ResolvePartition();
+            tt.type = reader.ReadUInt16();
+            tt.points = reader.ReadUInt16();
+            tt.vertRes = reader.ReadUInt16();
+            tt.horizRes = reader.ReadUInt16();
+            tt.ascent = reader.ReadUInt16();
+            tt.internalLeading = reader.ReadUInt16();
+            tt.externalLeading = reader.ReadUInt16();
             tt.italic = (byte)reader.ReadByte();//sizeof(byte)
             tt.underline = (byte)reader.ReadByte();//sizeof(byte)
             tt.strikeOut = (byte)reader.ReadByte();//sizeof(byte)
-            tt.weight = reader.ResolvePartition();
+            tt.weight = reader.ReadUInt16();
             tt.charSet = (byte)reader.ReadByte();//sizeof(byte)
-            tt.pixWidth = reader.ResolvePartition();
-            tt.pixHeight = reader.ResolvePartition();
+            tt.pixWidth = reader.ReadUInt16();
+            tt.pixHeight = reader.ReadUInt16();
             tt.pitchAndFamily = (byte)reader.ReadByte();//sizeof(byte)
-            tt.avgWidth = reader.ResolvePartition();
-            tt.maxWidth = reader.ResolvePartition();
+            tt.avgWidth = reader.ReadUInt16();
+            tt.maxWidth = reader.ReadUInt16();
             tt.firstChar = (byte)reader.ReadByte();//sizeof(byte)
             tt.lastChar = (byte)reader.ReadByte();//sizeof(byte)
             tt.defaultChar = (byte)reader.ReadByte();//sizeof(byte)
             tt.breakChar = (byte)reader.ReadByte();//sizeof(byte)
-            tt.widthBytes = reader.ResolvePartition();
+            tt.widthBytes = reader.ReadUInt16();
             tt.device = reader.ReadUInt32();
             tt.face = reader.ReadUInt32();
             tt.bitsPointer = reader.ReadUInt32();
             tt.bitsOffset = reader.ReadUInt32();
-            tt.sizeFields = reader.ResolvePartition();
+            tt.sizeFields = reader.ReadUInt16();
             tt.extMetricsOffset = reader.ReadUInt32();
             tt.extentTable = reader.ReadUInt32();
             tt.originTable = reader.ReadUInt32();
@@ -116,12 +116,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             long lastCheck = reader.UncheckForm.Seek(extMetricsOffset, SeekOrigin.Begin);
             PfmExtTextMetrics nt = new PfmExtTextMetrics();
-            nt.size = reader.ResolvePartition();
+            nt.size = reader.ReadUInt16();
             nt.scaleData = reader.ReadBytes(12);
-            nt.capHeight = reader.ResolvePartition();
-            nt.xHeight = reader.ResolvePartition();
-            nt.lowerCaseAscent = reader.ResolvePartition();
-            nt.lowerCaseDescent = reader.ResolvePartition();
+            nt.capHeight = reader.ReadUInt16();
+            nt.xHeight = reader.ReadUInt16();
+            nt.lowerCaseAscent = reader.ReadUInt16();
+            nt.lowerCaseDescent = reader.ReadUInt16();
             nt.slant = reader.ReadInt16();
             nt.superScript = reader.ReadInt16();
             nt.subScript = reader.ReadInt16();
@@ -155,7 +155,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             long lastCheck = reader.UncheckForm.Seek(offset, SeekOrigin.Begin);
             for (int i = 0; i < glyphOffsets.Length; i++)
             {
-                glyphOffsets[i] = reader.ResolvePartition();
+                glyphOffsets[i] = reader.ReadUInt16();
             }
             return glyphOffsets;
         }

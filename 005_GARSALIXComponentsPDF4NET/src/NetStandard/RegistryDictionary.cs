@@ -193,7 +193,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                             else
                             {
-                                barcodeImages[i] = parentUri.ResolvePartition();
+                                barcodeImages[i] = parentUri.ReadUInt16();
                             }
                         }
                     }
@@ -218,7 +218,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                             else
                             {
-                                stairsHeights[i] = parentUri.ResolvePartition();
+                                stairsHeights[i] = parentUri.ReadUInt16();
                             }
                         }
                     }
@@ -272,7 +272,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                             else
                             {
-                                valuesPosition[i] = parentUri.ResolvePartition();
+                                valuesPosition[i] = parentUri.ReadUInt16();
                             }
                         }
                     }
@@ -298,7 +298,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                             else
                             {
-                                lastCaption[i] = parentUri.ResolvePartition();
+                                lastCaption[i] = parentUri.ReadUInt16();
                             }
                         }
                     }
@@ -394,7 +394,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (texts1.ClearEditor == ServerService.parentSyncObject)
                     {
-                        reason[i] = parentUri.ResolvePartition();
+                        reason[i] = parentUri.ReadUInt16();
                     }
                     else
                     {
@@ -425,7 +425,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (texts1.ClearEditor == ServerService.parentSyncObject)
                     {
-                        containerToken[i] = parentUri.ResolvePartition();
+                        containerToken[i] = parentUri.ReadUInt16();
                     }
                     else
                     {

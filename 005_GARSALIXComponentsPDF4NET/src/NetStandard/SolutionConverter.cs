@@ -68,10 +68,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal bool ResolveContext(System.IO.Stream srcStm)
 		{
 			LittleEndianReader reader = new LittleEndianReader(srcStm);
-			this.left   = reader.ResolvePartition();
-			this.top    = reader.ResolvePartition();
-			this.width  = reader.ResolvePartition();
-			this.height = reader.ResolvePartition();
+			this.left   = reader.ReadUInt16();
+			this.top    = reader.ReadUInt16();
+			this.width  = reader.ReadUInt16();
+			this.height = reader.ReadUInt16();
 
 			if (this.width < 0 || this.height < 0 || (long)this.width * this.height > int.MaxValue)
 			{

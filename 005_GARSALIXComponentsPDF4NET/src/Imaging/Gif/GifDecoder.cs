@@ -160,8 +160,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 
 		private void ReadLogicalScreenDescriptor(LittleEndianReader reader)
 		{
-			this.width = reader.ResolvePartition();
-			this.height = reader.ResolvePartition();
+			this.width = reader.ReadUInt16();
+			this.height = reader.ReadUInt16();
 
 			byte packedFields = (byte)reader.ReadByte();
 
