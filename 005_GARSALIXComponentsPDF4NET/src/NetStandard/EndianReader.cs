@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             parent = stream;
         }
 
-        internal Stream UncheckForm
+        internal Stream BaseStream
         {
             get { return parent; }
         }

@@ -114,7 +114,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         private PfmExtTextMetrics ReadExtTextMetrics(EndianReader reader, long extMetricsOffset)
         {
-            long lastCheck = reader.UncheckForm.Seek(extMetricsOffset, SeekOrigin.Begin);
+            long lastCheck = reader.BaseStream.Seek(extMetricsOffset, SeekOrigin.Begin);
             PfmExtTextMetrics nt = new PfmExtTextMetrics();
             nt.size = reader.ReadUInt16();
             nt.scaleData = reader.ReadBytes(12);
@@ -134,7 +134,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         private string ReadFontName(EndianReader reader, long offset)
         {
-            long lastCheck = reader.UncheckForm.Seek(offset, SeekOrigin.Begin);
+            long lastCheck = reader.BaseStream.Seek(offset, SeekOrigin.Begin);
 
             byte[] buffer = reader.ReadBytes(256);
 
@@ -152,7 +152,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private int[] ReadWidths(EndianReader reader, long offset, byte startIndex, byte endIndex)
         {
             int[] glyphOffsets = new int[(endIndex - startIndex) + 1];
-            long lastCheck = reader.UncheckForm.Seek(offset, SeekOrigin.Begin);
+            long lastCheck = reader.BaseStream.Seek(offset, SeekOrigin.Begin);
             for (int i = 0; i < glyphOffsets.Length; i++)
             {
                 glyphOffsets[i] = reader.ReadUInt16();

@@ -184,7 +184,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     else
                     {
-                        parentUri.UncheckForm.Seek(texts1.UncheckForm, SeekOrigin.Begin);
+                        parentUri.BaseStream.Seek(texts1.UncheckForm, SeekOrigin.Begin);
                         for (int i = 0; i < barcodeImages.Length; i++)
                         {
                             if (texts1.ClearEditor == ServerService.currentHandler)
@@ -209,7 +209,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     else
                     {
-                        parentUri.UncheckForm.Seek(texts2.UncheckForm, SeekOrigin.Begin);
+                        parentUri.BaseStream.Seek(texts2.UncheckForm, SeekOrigin.Begin);
                         for (int i = 0; i < stairsHeights.Length; i++)
                         {
                             if (texts2.ClearEditor == ServerService.currentHandler)
@@ -233,8 +233,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             return;
                         }
                         byte[] Button = new byte[(int)stairsHeights[j]];
-                        parentUri.UncheckForm.Seek(barcodeImages[j], SeekOrigin.Begin);
-                        if (parentUri.UncheckForm.Read(Button, 0, Button.Length) != Button.Length)
+                        parentUri.BaseStream.Seek(barcodeImages[j], SeekOrigin.Begin);
+                        if (parentUri.BaseStream.Read(Button, 0, Button.Length) != Button.Length)
                         {
                             return;
                         }
@@ -263,7 +263,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     else
                     {
-                        parentUri.UncheckForm.Seek(texts1.UncheckForm, SeekOrigin.Begin);
+                        parentUri.BaseStream.Seek(texts1.UncheckForm, SeekOrigin.Begin);
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
                             if (texts1.ClearEditor == ServerService.currentHandler)
@@ -289,7 +289,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     else
                     {
-                        parentUri.UncheckForm.Seek(texts2.UncheckForm, SeekOrigin.Begin);
+                        parentUri.BaseStream.Seek(texts2.UncheckForm, SeekOrigin.Begin);
                         for (int i = 0; i < lastCaption.Length; i++)
                         {
                             if (texts2.ClearEditor == ServerService.currentHandler)
@@ -322,8 +322,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         return;
                     }
                     byte[] Button = new byte[(int)lastCaption[i]];
-                    parentUri.UncheckForm.Seek(valuesPosition[i], SeekOrigin.Begin);
-                    if (parentUri.UncheckForm.Read(Button, 0, Button.Length) != Button.Length)
+                    parentUri.BaseStream.Seek(valuesPosition[i], SeekOrigin.Begin);
+                    if (parentUri.BaseStream.Read(Button, 0, Button.Length) != Button.Length)
                     {
                         return;
                     }
@@ -334,7 +334,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         private bool IsWithinStream(long offset, long length)
         {
-            long size = parentUri.UncheckForm.Length;
+            long size = parentUri.BaseStream.Length;
             return offset >= 0 && length >= 0 && length <= int.MaxValue &&
                 offset <= size && length <= size - offset;
         }
@@ -350,23 +350,23 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 }
                 fontSet = new byte[texts1.ConnectQueue];
                 int stairsHeights = texts1.ConnectQueue / 3;
-                parentUri.UncheckForm.Seek(texts1.UncheckForm, SeekOrigin.Begin);
+                parentUri.BaseStream.Seek(texts1.UncheckForm, SeekOrigin.Begin);
                 byte[] MenuServer = new byte[2];
                 for (int j = 0; j < stairsHeights; j++)
                 {
-                    parentUri.UncheckForm.Read(MenuServer, 0, MenuServer.Length);
+                    parentUri.BaseStream.Read(MenuServer, 0, MenuServer.Length);
                     int temp = 256 * MenuServer[0] + MenuServer[1];
                     fontSet[3 * j] = (temp > 255 ? (byte)((255.0 * (double)(temp) / 65535.0) + 0.5) : (byte)temp);
                 }
                 for (int j = 0; j < stairsHeights; j++)
                 {
-                    int num = parentUri.UncheckForm.Read(MenuServer, 0, MenuServer.Length);
+                    int num = parentUri.BaseStream.Read(MenuServer, 0, MenuServer.Length);
                     int temp = 256 * MenuServer[0] + MenuServer[1];
                     fontSet[(3 * j) + 1] = (temp > 255 ? (byte)((255.0 * (double)(temp) / 65535.0) + 0.5) : (byte)temp);
                 }
                 for (int j = 0; j < stairsHeights; j++)
                 {
-                    int num = parentUri.UncheckForm.Read(MenuServer, 0, MenuServer.Length);
+                    int num = parentUri.BaseStream.Read(MenuServer, 0, MenuServer.Length);
                     int temp = 256 * MenuServer[0] + MenuServer[1];
                     fontSet[(3 * j) + 2] = (temp > 255 ? (byte)((255.0 * (double)(temp) / 65535.0) + 0.5) : (byte)temp);
                 }
@@ -384,7 +384,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     reason[0] = texts1.UncheckForm;
                     return;
                 }
-                parentUri.UncheckForm.Seek(texts1.UncheckForm, SeekOrigin.Begin);
+                parentUri.BaseStream.Seek(texts1.UncheckForm, SeekOrigin.Begin);
                 if (!IsWithinStream(texts1.UncheckForm, texts1.ConnectQueue))
                 {
                     return;
@@ -415,7 +415,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     containerToken[0] = texts1.UncheckForm;
                     return;
                 }
-                parentUri.UncheckForm.Seek(texts1.UncheckForm, SeekOrigin.Begin);
+                parentUri.BaseStream.Seek(texts1.UncheckForm, SeekOrigin.Begin);
                 if (!IsWithinStream(texts1.UncheckForm, texts1.ConnectQueue))
                 {
                     return;
@@ -512,7 +512,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
             else
             {
-                var au = new DatabaseQueue(this.parentUri.UncheckForm, this.containerToken != null ? false : variableInstance);
+                var au = new DatabaseQueue(this.parentUri.BaseStream, this.containerToken != null ? false : variableInstance);
                 au.addressInitialized += new ClientFactory(AddConnection);
                 resources = au;
             }
@@ -722,7 +722,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 PDFCosStream resources1 = null;
                 if (this.activeManager)
                 {
-                    var j = new DatabaseQueue(this.parentUri.UncheckForm, variableInstance);
+                    var j = new DatabaseQueue(this.parentUri.BaseStream, variableInstance);
                     j.addressInitialized += new ClientFactory(CopyCondition);
                     resources1 = j;
                 }
