@@ -32,18 +32,18 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         /// <summary>
         /// Makes one Read call. Returns null at end of stream, or an array trimmed to the bytes
-        /// read when fewer than HASH_SIZE arrive.
+        /// read when fewer than count arrive.
         /// </summary>
-        internal byte[] ReadBytes(int HASH_SIZE)
+        internal byte[] ReadBytes(int count)
         {
-            byte[] tmphash = new byte[HASH_SIZE];
+            byte[] tmphash = new byte[count];
 
             int bytesread = parent.Read(tmphash, 0, tmphash.Length);
 
             if (bytesread <= 0)
                 return null;
 
-            if (bytesread != HASH_SIZE)
+            if (bytesread != count)
             {
                 byte[] tmpbuf = new byte[bytesread];
                 Buffer.BlockCopy(tmphash, 0, tmpbuf, 0, bytesread);
