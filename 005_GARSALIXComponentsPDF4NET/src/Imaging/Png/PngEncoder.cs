@@ -92,7 +92,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Png
                 output.Write(data, 0, data.Length);
             }
 
-            ConfigStack crc = new ConfigStack();
+            Crc32 crc = new Crc32();
             crc.BuildTextFile(chunkId, 0, chunkId.Length);
 
             if (data != null)
@@ -139,7 +139,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Png
 
             imageData.WriteTo(output);
 
-            ConfigStack imageCrc = new ConfigStack();
+            Crc32 imageCrc = new Crc32();
 
             imageCrc.BuildTextFile(IDAT, 0, IDAT.Length);
 

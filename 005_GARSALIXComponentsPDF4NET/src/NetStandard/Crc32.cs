@@ -6,7 +6,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
   /// Running CRC-32 over bytes, with a lookup table and a way to remove a leading block's effect
   /// from the sum.
   /// </summary>
-  internal class ConfigStack
+  internal class Crc32
   {
 
         // CRC-32 polynomial (reversed representation)
@@ -20,8 +20,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         const int BufferSize = 8192;
 
 
-        internal ConfigStack() : this(false) { }
-        internal ConfigStack(bool reflectedAlgorithm) : this(POLY_TABLE_CRC32, reflectedAlgorithm)
+        internal Crc32() : this(false) { }
+        internal Crc32(bool reflectedAlgorithm) : this(POLY_TABLE_CRC32, reflectedAlgorithm)
         {
         }
 
@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         UInt32 crc = 0xFFFFFFFFu;
 
-        internal ConfigStack(int polynomial, bool reflectedAlgorithm)
+        internal Crc32(int polynomial, bool reflectedAlgorithm)
         {
             this.reflectedAlgorithm = reflectedAlgorithm;
             this.Poly = (UInt32)polynomial;
