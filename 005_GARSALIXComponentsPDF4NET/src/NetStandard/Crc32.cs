@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal int AddProcess(int init_value, byte data_byte)
+        internal int ComputeCrc32(int init_value, byte data_byte)
         {
             return ConnectQueue((uint)init_value, data_byte);
         }
