@@ -66,7 +66,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
 
 
-        internal void BuildTextFile(byte[] buf, int offset, int count)
+        internal void SlurpBlock(byte[] buf, int offset, int count)
         {
             if (buf == null)
             {

@@ -93,11 +93,11 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Png
             }
 
             Crc32 crc = new Crc32();
-            crc.BuildTextFile(chunkId, 0, chunkId.Length);
+            crc.SlurpBlock(chunkId, 0, chunkId.Length);
 
             if (data != null)
             {
-                crc.BuildTextFile(data, 0, data.Length);
+                crc.SlurpBlock(data, 0, data.Length);
             }
 
             int crcValue = (int)crc.UncheckForm;
@@ -141,14 +141,14 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Png
 
             Crc32 imageCrc = new Crc32();
 
-            imageCrc.BuildTextFile(IDAT, 0, IDAT.Length);
+            imageCrc.SlurpBlock(IDAT, 0, IDAT.Length);
 
             imageData.Position = 0;
 
             bytes = imageData.Read(buffer, 0, buffer.Length);
             while (bytes > 0)
             {
-                imageCrc.BuildTextFile(buffer, 0, bytes);
+                imageCrc.SlurpBlock(buffer, 0, bytes);
                 bytes = imageData.Read(buffer, 0, buffer.Length);
             }
 
