@@ -188,7 +188,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Numbers of bytes are handled by repeated squaring of a 32 by 32 GF(2) matrix, so the
         /// cost grows with log2 of numBytes, not with numBytes.
         /// </summary>
-        internal void CleanProject(int bytesToSubtract, int numBytes)
+        internal void Combine(int bytesToSubtract, int numBytes)
         {
             UInt32[] matrix1 = new UInt32[32];
             UInt32[] CRCStorage = new UInt32[32];
