@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             ComputeLookupTable();
         }
 
-        internal long ClearEditor
+        internal long TotalBytesRead
         {
             get { return _current; }
         }
