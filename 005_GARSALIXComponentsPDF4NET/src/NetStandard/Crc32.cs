@@ -54,10 +54,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         internal int ComputeCrc32(int init_value, byte data_byte)
         {
-            return ConnectQueue((uint)init_value, data_byte);
+            return InternalComputeCrc32((uint)init_value, data_byte);
         }
 
-        internal int ConnectQueue(UInt32 init_value, byte data_byte)
+        internal int InternalComputeCrc32(UInt32 init_value, byte data_byte)
         {
             // One table step for a single byte, starting from init_value rather than from the
             // running sum.
