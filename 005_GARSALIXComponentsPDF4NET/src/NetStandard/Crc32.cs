@@ -93,7 +93,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             _current += count;
         }
 
-        internal void ConnectResource(byte b)
+        internal void UpdateCRC(byte b)
         {
 			unchecked
 			{
@@ -104,7 +104,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
         }
 
-        internal void ConnectResource(byte b, int repeats)
+        internal void UpdateCRC(byte b, int repeats)
         {
 			unchecked
 			{
