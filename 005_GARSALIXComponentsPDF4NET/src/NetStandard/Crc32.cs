@@ -248,7 +248,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         }
 
-		internal void FindTreeNode()
+		internal void Reset()
 		{
 			// Resets the sum to its starting value; the byte count is not reset.
 			crc = 0xFFFFFFFFu;
