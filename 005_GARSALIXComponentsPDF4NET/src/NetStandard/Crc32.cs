@@ -41,7 +41,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get { return _current; }
         }
-        internal int UncheckForm
+        internal int Crc32Result
         {
             get
             {
