@@ -26,7 +26,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>
-        /// Starts at all ones; UncheckForm returns the complement, the usual final XOR for CRC-32.
+        /// Starts at all ones; Crc32Result returns the complement, the usual final XOR for CRC-32.
         /// </summary>
         UInt32 crc = 0xFFFFFFFFu;
 
@@ -88,7 +88,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	            }
 			}
 
-            // Only BuildTextFile adds to the byte count; the single-byte and repeated-byte updates
+            // Only SlurpBlock adds to the byte count; the single-byte and repeated-byte updates
             // do not.
             _current += count;
         }
