@@ -6,7 +6,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     // handed to System.Security.Cryptography.
 
     /// <summary>A hash function used by the AES-256 key derivation.</summary>
-    internal abstract class BookmarkProvider
+    internal abstract class HashProvider
     {
         protected abstract HashAlgorithm Create();
 
@@ -22,13 +22,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>SHA-256.</summary>
-    internal class DeploymentLoader : BookmarkProvider
+    internal class DeploymentLoader : HashProvider
     {
         protected override HashAlgorithm Create() { return SHA256.Create(); }
     }
 
     /// <summary>SHA-384 or SHA-512.</summary>
-    internal class DiskList : BookmarkProvider
+    internal class DiskList : HashProvider
     {
         private readonly int bits;
 

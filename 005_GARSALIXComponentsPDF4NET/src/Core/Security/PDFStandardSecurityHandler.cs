@@ -700,7 +700,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
 		protected byte[] ComputeStrongHash(byte[] password, byte[] k, byte[] u)
 		{
-			BookmarkProvider[] hashProviders = new BookmarkProvider[3]
+			HashProvider[] hashProviders = new HashProvider[3]
 			{
 				new DeploymentLoader(),
 				new DiskList(384),
@@ -742,7 +742,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 					providerIndex += encrypted[byteIndex];
 					providerIndex %= 3;
 				}
-				BookmarkProvider hashProvider = hashProviders[providerIndex];
+				HashProvider hashProvider = hashProviders[providerIndex];
 				k = hashProvider.SplitSymbol(encrypted, 0, dataLength);
 			}
 			if (k.Length > 32)
