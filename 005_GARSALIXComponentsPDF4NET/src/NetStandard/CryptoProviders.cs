@@ -22,7 +22,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>SHA-256.</summary>
-    internal class DeploymentLoader : HashProvider
+    internal class Sha256Provider : HashProvider
     {
         protected override HashAlgorithm Create() { return SHA256.Create(); }
     }

@@ -115,7 +115,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             Array.Copy(up, 0, input, 0, upSize);
             Array.Copy(valPass, 0, input, upSize, 8);
 
-            DeploymentLoader sha = new DeploymentLoader();
+            Sha256Provider sha = new Sha256Provider();
             
             byte[] hash = sha.SplitSymbol(input);
 
@@ -173,7 +173,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             Array.Copy(valPass, 0, input, upSize, 8);
             Array.Copy(userKey, 0, input, upSize + 8, userKey.Length);
 
-            DeploymentLoader sha = new DeploymentLoader();
+            Sha256Provider sha = new Sha256Provider();
             
             byte[] hash = sha.SplitSymbol(input);
 
@@ -525,7 +525,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 Array.Copy(key, 0, temp, passLength + 8, 48);
             }
 
-            DeploymentLoader sha = new DeploymentLoader();
+            Sha256Provider sha = new Sha256Provider();
             
             temp = sha.SplitSymbol(temp);
 

@@ -584,7 +584,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				byte[] hashInput = new byte[passwordLength + 8];
 				Array.Copy(passwordBytes, 0, hashInput, 0, passwordLength);
 				Array.Copy(validationSalt, 0, hashInput, passwordLength, 8);
-				byte[] hash = new DeploymentLoader().SplitSymbol(hashInput);
+				byte[] hash = new Sha256Provider().SplitSymbol(hashInput);
 				if (revision == 6)
 				{
 					if (passwordLength < passwordBytes.Length)
@@ -635,7 +635,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				Array.Copy(passwordBytes, 0, hashInput, 0, passwordLength);
 				Array.Copy(validationSalt, 0, hashInput, passwordLength, 8);
 				Array.Copy(userEntry, 0, hashInput, passwordLength + 8, 48);
-				byte[] hash = new DeploymentLoader().SplitSymbol(hashInput);
+				byte[] hash = new Sha256Provider().SplitSymbol(hashInput);
 				if (revision == 6)
 				{
 					if (userEntry.Length > 48)
@@ -702,7 +702,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 		{
 			HashProvider[] hashProviders = new HashProvider[3]
 			{
-				new DeploymentLoader(),
+				new Sha256Provider(),
 				new DiskList(384),
 				new DiskList(512)
 			};
