@@ -28,11 +28,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>SHA-384 or SHA-512.</summary>
-    internal class DiskList : HashProvider
+    internal class Sha384Or512Provider : HashProvider
     {
         private readonly int bits;
 
-        internal DiskList(int bits) { this.bits = bits; }
+        internal Sha384Or512Provider(int bits) { this.bits = bits; }
 
         protected override HashAlgorithm Create() { return bits == 384 ? (HashAlgorithm)SHA384.Create() : SHA512.Create(); }
     }

@@ -703,8 +703,8 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 			HashProvider[] hashProviders = new HashProvider[3]
 			{
 				new Sha256Provider(),
-				new DiskList(384),
-				new DiskList(512)
+				new Sha384Or512Provider(384),
+				new Sha384Or512Provider(512)
 			};
 			byte[] buffer = new byte[65536];
 			byte[] aesKey = new byte[16];
