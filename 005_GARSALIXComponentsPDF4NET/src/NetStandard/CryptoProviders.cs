@@ -38,7 +38,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>MD5 of the standard security handler.</summary>
-    internal class BuilderTable
+    internal class Md5Provider
     {
         internal byte[] PublishDatabase(byte[] data) { return PublishDatabase(data, 0, data.Length); }
 

@@ -62,7 +62,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 		internal void RemoveMenu(byte[] value)
 		{
             fileEncryptionKey = value; 
-            versionToken = new BuilderTable();
+            versionToken = new Md5Provider();
 		}
 
         internal override void DisposeVector(byte[] uniqueID)
@@ -71,7 +71,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 base.DisposeVector(uniqueID);
             else
             {
-                this.versionToken = new BuilderTable();
+                this.versionToken = new Md5Provider();
 
                 fileEncryptionKey = new byte[32];
                 FillRandom(fileEncryptionKey);

@@ -26,7 +26,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
 		private int objectKeyLength;
 
-		internal BuilderTable versionToken;
+		internal Md5Provider versionToken;
 
 		private byte[] userPasswordBytes;
 
@@ -336,7 +336,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 		/// </summary>
 		internal virtual void DisposeVector(byte[] ownerEntry)
 		{
-			versionToken = new BuilderTable();
+			versionToken = new Md5Provider();
 			PadPasswords();
 			ComputeOwnerKey(ownerEntry);
 			ComputeEncryptionKey();
@@ -663,7 +663,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				}
 				return result;
 			}
-			versionToken = new BuilderTable();
+			versionToken = new Md5Provider();
 			PadPasswords();
 			byte[] ownerHash = versionToken.PublishDatabase(paddedOwnerPassword);
 			if (keySize != 40 || revision == 3)
