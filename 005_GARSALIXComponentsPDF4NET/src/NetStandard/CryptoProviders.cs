@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>AES in CBC mode without padding, one 16-byte block per call.</summary>
-    internal class ActivatorService
+    internal class AesCbcCipher
     {
         private ICryptoTransform transform;
 

@@ -13,7 +13,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 	{
 		private bool useEnhancedPasswordValidation;
 		private byte[] keySalt = { 0x73, 0x41, 0x6C, 0x54 };
-		private ActivatorService aesTransform;
+		private AesCbcCipher aesTransform;
 		private byte[] fileEncryptionKey;
 		private byte[] oe;
 		private byte[] ue;
@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 		{
 			KeySize = 128;
 
-			aesTransform = new ActivatorService();
+			aesTransform = new AesCbcCipher();
 		}
 
 		/// <summary>
@@ -543,7 +543,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
 
             byte[] tempHash = new byte[16];
-            ActivatorService aes = new ActivatorService();
+            AesCbcCipher aes = new AesCbcCipher();
             aes.UncheckForm(false, tempHash, temp);
             fileEncryptionKey = new byte[32];
             aes.BuildTextFile(encryptedKey, 0, fileEncryptionKey, 0);

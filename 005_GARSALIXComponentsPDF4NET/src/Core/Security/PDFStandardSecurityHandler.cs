@@ -730,7 +730,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				dataLength = position;
 				Buffer.BlockCopy(k, 0, aesKey, 0, 16);
 				Buffer.BlockCopy(k, 16, aesIv, 0, 16);
-				ActivatorService cipher = new ActivatorService();
+				AesCbcCipher cipher = new AesCbcCipher();
 				cipher.UncheckForm(true, aesIv, aesKey);
 				for (position = 0; position < dataLength; position += 16)
 				{
