@@ -73,7 +73,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>AES in ECB mode without padding, one 16-byte block per call (the /Perms value).</summary>
-    internal class PageTree
+    internal class AesEcbCipher
     {
         private ICryptoTransform transform;
 

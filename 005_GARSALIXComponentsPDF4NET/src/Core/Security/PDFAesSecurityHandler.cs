@@ -223,7 +223,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 permsb[i] = (byte)random.Next(256);
 
             perms = new byte[16];
-            PageTree cipher = new PageTree();
+            AesEcbCipher cipher = new AesEcbCipher();
             cipher.BuildWindow(true, fileEncryptionKey);
             cipher.EnableFunction(permsb, 0, perms, 0);
         }
@@ -549,7 +549,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             aes.BuildTextFile(encryptedKey, 0, fileEncryptionKey, 0);
             aes.BuildTextFile(encryptedKey, 16, fileEncryptionKey, 16);
 
-            PageTree decryptCipher = new PageTree();
+            AesEcbCipher decryptCipher = new AesEcbCipher();
             decryptCipher.BuildWindow(false, fileEncryptionKey);
             decryptCipher.EnableFunction(perms, 0, tempPerms, 0);
         }
