@@ -10,12 +10,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     {
         protected abstract HashAlgorithm Create();
 
-        internal byte[] SplitSymbol(byte[] data)
+        internal byte[] ComputeHash(byte[] data)
         {
-            return SplitSymbol(data, 0, data.Length);
+            return ComputeHash(data, 0, data.Length);
         }
 
-        internal byte[] SplitSymbol(byte[] data, int offset, int count)
+        internal byte[] ComputeHash(byte[] data, int offset, int count)
         {
             using (HashAlgorithm hash = Create()) return hash.ComputeHash(data, offset, count);
         }

@@ -117,7 +117,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
             Sha256Provider sha = new Sha256Provider();
             
-            byte[] hash = sha.SplitSymbol(input);
+            byte[] hash = sha.ComputeHash(input);
 
             if(useEnhancedPasswordValidation)
                 hash = ComputeStrongHash(up, hash, null);
@@ -132,7 +132,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             Array.Copy(up, 0, input, 0, upSize);
             Array.Copy(valPass, 8, input, upSize, 8);
 
-            hash = sha.SplitSymbol(input);
+            hash = sha.ComputeHash(input);
 
             if (useEnhancedPasswordValidation)
                 hash = ComputeStrongHash(up, hash, null);
@@ -175,7 +175,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
             Sha256Provider sha = new Sha256Provider();
             
-            byte[] hash = sha.SplitSymbol(input);
+            byte[] hash = sha.ComputeHash(input);
 
             if (useEnhancedPasswordValidation)
                 hash = ComputeStrongHash(up, hash, userKey);
@@ -191,7 +191,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             Array.Copy(valPass, 8, input, upSize, 8);
             Array.Copy(userKey, 0, input, upSize + 8, userKey.Length);
 
-            hash = sha.SplitSymbol(input);
+            hash = sha.ComputeHash(input);
 
             if (useEnhancedPasswordValidation)
                 hash = ComputeStrongHash(up, hash, userKey);
@@ -527,7 +527,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
             Sha256Provider sha = new Sha256Provider();
             
-            temp = sha.SplitSymbol(temp);
+            temp = sha.ComputeHash(temp);
 
             if (EnablePciture == 6)
 			{ 

@@ -584,7 +584,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				byte[] hashInput = new byte[passwordLength + 8];
 				Array.Copy(passwordBytes, 0, hashInput, 0, passwordLength);
 				Array.Copy(validationSalt, 0, hashInput, passwordLength, 8);
-				byte[] hash = new Sha256Provider().SplitSymbol(hashInput);
+				byte[] hash = new Sha256Provider().ComputeHash(hashInput);
 				if (revision == 6)
 				{
 					if (passwordLength < passwordBytes.Length)
@@ -635,7 +635,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				Array.Copy(passwordBytes, 0, hashInput, 0, passwordLength);
 				Array.Copy(validationSalt, 0, hashInput, passwordLength, 8);
 				Array.Copy(userEntry, 0, hashInput, passwordLength + 8, 48);
-				byte[] hash = new Sha256Provider().SplitSymbol(hashInput);
+				byte[] hash = new Sha256Provider().ComputeHash(hashInput);
 				if (revision == 6)
 				{
 					if (userEntry.Length > 48)
@@ -743,7 +743,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 					providerIndex %= 3;
 				}
 				HashProvider hashProvider = hashProviders[providerIndex];
-				k = hashProvider.SplitSymbol(encrypted, 0, dataLength);
+				k = hashProvider.ComputeHash(encrypted, 0, dataLength);
 			}
 			if (k.Length > 32)
 			{
