@@ -40,9 +40,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>MD5 of the standard security handler.</summary>
     internal class Md5Provider
     {
-        internal byte[] PublishDatabase(byte[] data) { return PublishDatabase(data, 0, data.Length); }
+        internal byte[] ComputeHash(byte[] data) { return ComputeHash(data, 0, data.Length); }
 
-        internal byte[] PublishDatabase(byte[] data, int offset, int count)
+        internal byte[] ComputeHash(byte[] data, int offset, int count)
         {
             using (MD5 md5 = MD5.Create()) return md5.ComputeHash(data, offset, count);
         }

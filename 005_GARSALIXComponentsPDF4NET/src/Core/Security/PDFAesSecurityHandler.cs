@@ -255,7 +255,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             seedSalt[14] = (byte)((tickNow >> 1) & 0xFF);
             seedSalt[15] = (byte)(tickNow & 0xFF);
 
-            seedSalt = versionToken.PublishDatabase(seedSalt);
+            seedSalt = versionToken.ComputeHash(seedSalt);
 
             byte[] encryptionKey =
                 (KeySize == 128) ?
@@ -323,7 +323,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             seedSalt[14] = (byte)((tickNow >> 1) & 0xFF);
             seedSalt[15] = (byte)(tickNow & 0xFF);
 
-            seedSalt = versionToken.PublishDatabase(seedSalt);
+            seedSalt = versionToken.ComputeHash(seedSalt);
 
             byte[] encryptionKey =
                 (KeySize == 128) ?
@@ -380,7 +380,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             seedSalt[14] = (byte)((tickNow >> 1) & 0xFF);
             seedSalt[15] = (byte)(tickNow & 0xFF);
 
-            seedSalt = versionToken.PublishDatabase(seedSalt);
+            seedSalt = versionToken.ComputeHash(seedSalt);
 
             byte[] encryptionKey =
                 (KeySize == 128) ?

@@ -411,12 +411,12 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				stream.WriteByte(byte.MaxValue);
 				stream.WriteByte(byte.MaxValue);
 			}
-			byte[] hash = versionToken.PublishDatabase(stream.ToArray());
+			byte[] hash = versionToken.ComputeHash(stream.ToArray());
 			if (keySize != 40 || revision == 3)
 			{
 				for (int i = 0; i < 50; i++)
 				{
-					hash = versionToken.PublishDatabase(hash, 0, keyLength);
+					hash = versionToken.ComputeHash(hash, 0, keyLength);
 					versionToken.EnableFunction();
 				}
 			}
@@ -430,12 +430,12 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 		{
 			if (ownerEntry == null)
 			{
-				byte[] hash = versionToken.PublishDatabase(paddedOwnerPassword);
+				byte[] hash = versionToken.ComputeHash(paddedOwnerPassword);
 				if (keySize != 40 || revision == 3)
 				{
 					for (int i = 0; i < 50; i++)
 					{
-						hash = versionToken.PublishDatabase(hash);
+						hash = versionToken.ComputeHash(hash);
 					}
 				}
 				byte[] rc4Key = new byte[keySize / 8];
@@ -474,7 +474,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				{
 					stream.Write(documentID, 0, documentID.Length);
 				}
-				byte[] hash = versionToken.PublishDatabase(stream.ToArray());
+				byte[] hash = versionToken.ComputeHash(stream.ToArray());
 				Array.Copy(hash, 0, userKey, 0, 16);
 				SetupRC4(encryptionKey, 0, encryptionKey.Length);
 				EncryptRC4(userKey, 0, userKey.Length, userKey);
@@ -523,7 +523,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 			{
 				stream.Write(salt, 0, salt.Length);
 			}
-			byte[] hash = versionToken.PublishDatabase(stream.ToArray());
+			byte[] hash = versionToken.ComputeHash(stream.ToArray());
 			byte[] objectKey = new byte[objectKeyLength];
 			Array.Copy(hash, 0, objectKey, 0, objectKeyLength);
 			return objectKey;
@@ -665,12 +665,12 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 			}
 			versionToken = new Md5Provider();
 			PadPasswords();
-			byte[] ownerHash = versionToken.PublishDatabase(paddedOwnerPassword);
+			byte[] ownerHash = versionToken.ComputeHash(paddedOwnerPassword);
 			if (keySize != 40 || revision == 3)
 			{
 				for (int j = 0; j < 50; j++)
 				{
-					ownerHash = versionToken.PublishDatabase(ownerHash);
+					ownerHash = versionToken.ComputeHash(ownerHash);
 				}
 			}
 			byte[] rc4Key = new byte[keySize / 8];
