@@ -48,7 +48,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>Starts a new hash; each PublishDatabase call already hashes on its own.</summary>
-        internal void EnableFunction() { }
+        internal void Initialize() { }
     }
 
     /// <summary>AES in CBC mode without padding, one 16-byte block per call.</summary>

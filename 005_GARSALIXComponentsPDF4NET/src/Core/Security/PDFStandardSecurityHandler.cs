@@ -417,7 +417,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				for (int i = 0; i < 50; i++)
 				{
 					hash = versionToken.ComputeHash(hash, 0, keyLength);
-					versionToken.EnableFunction();
+					versionToken.Initialize();
 				}
 			}
 			Array.Copy(hash, 0, encryptionKey, 0, encryptionKey.Length);
