@@ -56,7 +56,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     {
         private ICryptoTransform transform;
 
-        internal void UncheckForm(bool encrypt, byte[] iv, byte[] key)
+        internal void Initialize(bool encrypt, byte[] iv, byte[] key)
         {
             using (Aes aes = Aes.Create())
             {

@@ -138,7 +138,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 hash = ComputeStrongHash(up, hash, null);
 
             byte[] fkey = new byte[16];
-            aesTransform.UncheckForm(true, fkey, hash);
+            aesTransform.Initialize(true, fkey, hash);
 
             ue = new byte[32];
             aesTransform.BuildTextFile(fileEncryptionKey, 0, ue, 0);
@@ -197,7 +197,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 hash = ComputeStrongHash(up, hash, userKey);
 
             byte[] fkey = new byte[16];
-            aesTransform.UncheckForm(true, fkey, hash);
+            aesTransform.Initialize(true, fkey, hash);
 
             oe = new byte[32];
             aesTransform.BuildTextFile(fileEncryptionKey, 0, oe, 0);
@@ -544,7 +544,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
             byte[] tempHash = new byte[16];
             AesCbcCipher aes = new AesCbcCipher();
-            aes.UncheckForm(false, tempHash, temp);
+            aes.Initialize(false, tempHash, temp);
             fileEncryptionKey = new byte[32];
             aes.BuildTextFile(encryptedKey, 0, fileEncryptionKey, 0);
             aes.BuildTextFile(encryptedKey, 16, fileEncryptionKey, 16);

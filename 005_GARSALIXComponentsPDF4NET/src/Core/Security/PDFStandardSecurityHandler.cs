@@ -731,7 +731,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				Buffer.BlockCopy(k, 0, aesKey, 0, 16);
 				Buffer.BlockCopy(k, 16, aesIv, 0, 16);
 				AesCbcCipher cipher = new AesCbcCipher();
-				cipher.UncheckForm(true, aesIv, aesKey);
+				cipher.Initialize(true, aesIv, aesKey);
 				for (position = 0; position < dataLength; position += 16)
 				{
 					cipher.BuildTextFile(buffer, position, encrypted, position);
