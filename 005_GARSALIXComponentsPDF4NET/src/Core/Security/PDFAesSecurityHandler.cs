@@ -141,8 +141,8 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             aesTransform.Initialize(true, fkey, hash);
 
             ue = new byte[32];
-            aesTransform.BuildTextFile(fileEncryptionKey, 0, ue, 0);
-            aesTransform.BuildTextFile(fileEncryptionKey, 16, ue, 16);
+            aesTransform.TransformBlock(fileEncryptionKey, 0, ue, 0);
+            aesTransform.TransformBlock(fileEncryptionKey, 16, ue, 16);
         }
 
 		private void ComputeOwnerKey(byte[] fileEncryptionKey)
@@ -200,8 +200,8 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             aesTransform.Initialize(true, fkey, hash);
 
             oe = new byte[32];
-            aesTransform.BuildTextFile(fileEncryptionKey, 0, oe, 0);
-            aesTransform.BuildTextFile(fileEncryptionKey, 16, oe, 16);
+            aesTransform.TransformBlock(fileEncryptionKey, 0, oe, 0);
+            aesTransform.TransformBlock(fileEncryptionKey, 16, oe, 16);
         }
 
         private void ComputePerms(byte[] fileEncryptionKey)
@@ -546,8 +546,8 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             AesCbcCipher aes = new AesCbcCipher();
             aes.Initialize(false, tempHash, temp);
             fileEncryptionKey = new byte[32];
-            aes.BuildTextFile(encryptedKey, 0, fileEncryptionKey, 0);
-            aes.BuildTextFile(encryptedKey, 16, fileEncryptionKey, 16);
+            aes.TransformBlock(encryptedKey, 0, fileEncryptionKey, 0);
+            aes.TransformBlock(encryptedKey, 16, fileEncryptionKey, 16);
 
             AesEcbCipher decryptCipher = new AesEcbCipher();
             decryptCipher.BuildWindow(false, fileEncryptionKey);

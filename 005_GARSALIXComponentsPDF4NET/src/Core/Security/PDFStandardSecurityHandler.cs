@@ -734,7 +734,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				cipher.Initialize(true, aesIv, aesKey);
 				for (position = 0; position < dataLength; position += 16)
 				{
-					cipher.BuildTextFile(buffer, position, encrypted, position);
+					cipher.TransformBlock(buffer, position, encrypted, position);
 				}
 				int providerIndex = 0;
 				for (int byteIndex = 0; byteIndex < 16; byteIndex++)
