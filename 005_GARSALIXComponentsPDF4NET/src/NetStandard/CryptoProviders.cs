@@ -77,7 +77,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     {
         private ICryptoTransform transform;
 
-        internal void BuildWindow(bool encrypt, byte[] key)
+        internal void Initialize(bool encrypt, byte[] key)
         {
             using (Aes aes = Aes.Create())
             {

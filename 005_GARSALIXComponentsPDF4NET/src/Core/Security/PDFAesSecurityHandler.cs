@@ -224,7 +224,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
             perms = new byte[16];
             AesEcbCipher cipher = new AesEcbCipher();
-            cipher.BuildWindow(true, fileEncryptionKey);
+            cipher.Initialize(true, fileEncryptionKey);
             cipher.EnableFunction(permsb, 0, perms, 0);
         }
 
@@ -550,7 +550,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             aes.TransformBlock(encryptedKey, 16, fileEncryptionKey, 16);
 
             AesEcbCipher decryptCipher = new AesEcbCipher();
-            decryptCipher.BuildWindow(false, fileEncryptionKey);
+            decryptCipher.Initialize(false, fileEncryptionKey);
             decryptCipher.EnableFunction(perms, 0, tempPerms, 0);
         }
 
