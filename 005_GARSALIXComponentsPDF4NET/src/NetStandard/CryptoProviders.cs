@@ -87,7 +87,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal void EnableFunction(byte[] input, int inputOffset, byte[] output, int outputOffset)
+        internal void TransformBlock(byte[] input, int inputOffset, byte[] output, int outputOffset)
         {
             transform.TransformBlock(input, inputOffset, 16, output, outputOffset);
         }

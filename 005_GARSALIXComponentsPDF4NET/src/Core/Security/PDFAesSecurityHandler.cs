@@ -225,7 +225,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             perms = new byte[16];
             AesEcbCipher cipher = new AesEcbCipher();
             cipher.Initialize(true, fileEncryptionKey);
-            cipher.EnableFunction(permsb, 0, perms, 0);
+            cipher.TransformBlock(permsb, 0, perms, 0);
         }
 
 		internal override byte[] TestTextFile(byte[] buf, int objectNumber, int generationNumber)
@@ -551,7 +551,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
             AesEcbCipher decryptCipher = new AesEcbCipher();
             decryptCipher.Initialize(false, fileEncryptionKey);
-            decryptCipher.EnableFunction(perms, 0, tempPerms, 0);
+            decryptCipher.TransformBlock(perms, 0, tempPerms, 0);
         }
 
 		internal override PDFCosDictionaryContainer CleanConnection()
