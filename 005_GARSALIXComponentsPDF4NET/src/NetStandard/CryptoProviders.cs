@@ -47,7 +47,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             using (MD5 md5 = MD5.Create()) return md5.ComputeHash(data, offset, count);
         }
 
-        /// <summary>Starts a new hash; each PublishDatabase call already hashes on its own.</summary>
+        /// <summary>Starts a new hash; each ComputeHash call already hashes on its own.</summary>
         internal void Initialize() { }
     }
 
