@@ -4,7 +4,7 @@ using System.IO;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    #region [ ContextDesigner ]
+    #region [ OtfColrTable ]
     /// <summary>
     /// OpenType font colr table class.
     /// </summary>
@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// "colr" (Color) table.
     /// Vector color glyph font.
     /// </description>
-    internal class ContextDesigner : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class OtfColrTable : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal ContextDesigner()
+        internal OtfColrTable()
         {
             this.tag = Graphics.Fonts.Otf.OtfTableTag.Colr;
             this.baseGlyphRecords = new Dictionary<ushort, SymbolConverter>();
@@ -62,10 +62,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The colors table object from the stream.</returns>
-        internal static ContextDesigner ViewAddin(Stream stream, uint length)
+        internal static OtfColrTable ViewAddin(Stream stream, uint length)
         {
             long start = stream.Position;
-            ContextDesigner table = new ContextDesigner();
+            OtfColrTable table = new OtfColrTable();
             if (length > 0)
             {
                 table.IsValid = ((start + length) <= stream.Length);

@@ -118,7 +118,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 							otfFont.CmapTable = newTable as OtfCmapTable;
 							break;
 						case OtfTableTag.Colr:
-							newTable = ContextDesigner.ViewAddin(otfStream, length);
+							newTable = OtfColrTable.ViewAddin(otfStream, length);
 							break;
 						case OtfTableTag.Cpal:
 							newTable = MenuStream.ViewAddin(otfStream, length);
