@@ -23,7 +23,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// The base glyph records, keyed by glyph ID.
         /// </summary>
-        private Dictionary<ushort, SymbolConverter> baseGlyphRecords;
+        private Dictionary<ushort, ColrBaseGlyphRecord> baseGlyphRecords;
 
         /// <summary>
         /// List of the layer information objects.
@@ -35,13 +35,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal OtfColrTable()
         {
             this.tag = Graphics.Fonts.Otf.OtfTableTag.Colr;
-            this.baseGlyphRecords = new Dictionary<ushort, SymbolConverter>();
+            this.baseGlyphRecords = new Dictionary<ushort, ColrBaseGlyphRecord>();
         }
         #endregion
 
         #region [ Properties ]
 
-        internal Dictionary<ushort, SymbolConverter> CloneFunction
+        internal Dictionary<ushort, ColrBaseGlyphRecord> CloneFunction
         {
             get { return this.baseGlyphRecords; }
         }
@@ -81,7 +81,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             for (int i = 0; i < numBaseGlyphRecords; i++)
             {
-                SymbolConverter record = SymbolConverter.ViewAddin(stream, 0);
+                ColrBaseGlyphRecord record = ColrBaseGlyphRecord.ViewAddin(stream, 0);
                 table.baseGlyphRecords[record.AttachAspect] = record;
             }
 
@@ -98,11 +98,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
     #endregion
 
-    #region [ SymbolConverter ]
+    #region [ ColrBaseGlyphRecord ]
     /// <summary>
     /// Base glyph record object class.
     /// </summary>
-    internal class SymbolConverter : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class ColrBaseGlyphRecord : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -122,7 +122,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal SymbolConverter()
+        internal ColrBaseGlyphRecord()
         { }
         #endregion
 
@@ -160,9 +160,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The base glyph records object from the stream.</returns>
-        internal static SymbolConverter ViewAddin(Stream stream, uint length)
+        internal static ColrBaseGlyphRecord ViewAddin(Stream stream, uint length)
         {
-            SymbolConverter record = new SymbolConverter();
+            ColrBaseGlyphRecord record = new ColrBaseGlyphRecord();
             if (length > 0)
             {
                 record.IsValid = ((stream.Position + length) <= stream.Length);
