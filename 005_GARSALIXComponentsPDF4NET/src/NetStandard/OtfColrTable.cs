@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// List of the layer information objects.
         /// </summary>
-        private XmlFileEventArgs[] layerRecords;
+        private ColrLayerRecord[] layerRecords;
         #endregion
 
         #region [ Constructors ]
@@ -49,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Gets the list of the layer information.
         /// </summary>
-        internal XmlFileEventArgs[] OrderOptions
+        internal ColrLayerRecord[] OrderOptions
         {
             get { return this.layerRecords; }
         }
@@ -85,11 +85,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 table.baseGlyphRecords[record.AttachAspect] = record;
             }
 
-            table.layerRecords = new XmlFileEventArgs[numLayerRecords];
+            table.layerRecords = new ColrLayerRecord[numLayerRecords];
             position = stream.Seek(start + layerRecordsOffset, SeekOrigin.Begin);
             for (int i = 0; i < numLayerRecords; i++)
             {
-                table.layerRecords[i] = XmlFileEventArgs.ViewAddin(stream, 0);
+                table.layerRecords[i] = ColrLayerRecord.ViewAddin(stream, 0);
             }
 
             return table;
@@ -177,11 +177,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
     #endregion
 
-    #region [ XmlFileEventArgs ]
+    #region [ ColrLayerRecord ]
     /// <summary>
     /// Layer record object class.
     /// </summary>
-    internal class XmlFileEventArgs : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class ColrLayerRecord : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -196,7 +196,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal XmlFileEventArgs()
+        internal ColrLayerRecord()
         { }
         #endregion
 
@@ -225,9 +225,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The layer records object from the stream.</returns>
-        internal static XmlFileEventArgs ViewAddin(System.IO.Stream stream, uint length)
+        internal static ColrLayerRecord ViewAddin(System.IO.Stream stream, uint length)
         {
-            XmlFileEventArgs layerRecord = new XmlFileEventArgs();
+            ColrLayerRecord layerRecord = new ColrLayerRecord();
             if (length > 0)
             {
                 layerRecord.IsValid = ((stream.Position + length) <= stream.Length);
