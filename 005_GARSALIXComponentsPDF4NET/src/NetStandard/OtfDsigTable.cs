@@ -3,14 +3,14 @@ using System.IO;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    #region [ FunctionService ]
+    #region [ OtfDsigTable ]
     /// <summary>
     /// OpenType font DSIG Table class.
     /// </summary>
     /// <description>
     /// "DSIG" (Digital Signature) table.
     /// </description>
-    internal class FunctionService : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class OtfDsigTable : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -36,7 +36,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal FunctionService()
+        internal OtfDsigTable()
         {
             this.tag = Graphics.Fonts.Otf.OtfTableTag.Dsig;
         }
@@ -76,9 +76,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The OTF DSIG table object from the stream.</returns>
-        internal static FunctionService ViewAddin(System.IO.Stream stream, uint length)
+        internal static OtfDsigTable ViewAddin(System.IO.Stream stream, uint length)
         {
-            FunctionService table = new FunctionService();
+            OtfDsigTable table = new OtfDsigTable();
             if (length > 0)
             {
                 table.IsValid = ((stream.Position + length) <= stream.Length);

@@ -124,7 +124,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 							newTable = MenuStream.ViewAddin(otfStream, length);
 							break;
 						case OtfTableTag.Dsig:
-							newTable = FunctionService.ViewAddin(otfStream, length);
+							newTable = OtfDsigTable.ViewAddin(otfStream, length);
 							break;
 						case OtfTableTag.Fpgm:
 							newTable = OtfTable.ViewAddin(otfStream, length);
