@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Array of signature records with a length field first. 
         /// </summary>
-        private MenuQueue[] signatureRecords;
+        private DsigSignatureRecord[] signatureRecords;
         #endregion
 
         #region [ Constructors ]
@@ -62,7 +62,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             set { this.flags = value; }
         }
 
-        internal MenuQueue[] PrintMenuItem
+        internal DsigSignatureRecord[] PrintMenuItem
         {
             get { return this.signatureRecords; }
             set { this.signatureRecords = value; }
@@ -88,10 +88,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             table.version = SaveFunction(stream, ref table.isValid);
             table.numSignatures = QuoteComponent(stream, ref table.isValid);
             table.flags = QuoteComponent(stream, ref table.isValid);
-            table.signatureRecords = new MenuQueue[(int)table.numSignatures];
+            table.signatureRecords = new DsigSignatureRecord[(int)table.numSignatures];
             for (int i = 0; i < table.numSignatures; i++)
             {
-                table.signatureRecords[i] = MenuQueue.ViewAddin(stream, 0, tableStart);
+                table.signatureRecords[i] = DsigSignatureRecord.ViewAddin(stream, 0, tableStart);
             }
             return table;
         }
@@ -99,11 +99,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
     #endregion
 
-    #region [ MenuQueue ]
+    #region [ DsigSignatureRecord ]
     /// <summary>
     /// OpenType font DSIG Table signature record class.
     /// </summary>
-    internal class MenuQueue : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class DsigSignatureRecord : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -128,7 +128,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal MenuQueue()
+        internal DsigSignatureRecord()
         {
         }
         #endregion
@@ -168,9 +168,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="length">The seek byte counts.</param>
         /// <param name="tableStart">The position of the DSIG table in the stream.</param>
         /// <returns>The OTF DSIG signature record object from the stream.</returns>
-        internal static MenuQueue ViewAddin(Stream stream, int length, long tableStart)
+        internal static DsigSignatureRecord ViewAddin(Stream stream, int length, long tableStart)
         {
-            MenuQueue record = new MenuQueue();
+            DsigSignatureRecord record = new DsigSignatureRecord();
             if (length > 0)
             {
                 record.IsValid = ((stream.Position + length) <= stream.Length);
