@@ -124,7 +124,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Signature data.
         /// </summary>
-        private ToolboxSite signatureBlock;
+        private DsigSignatureBlock signatureBlock;
         #endregion
 
         #region [ Constructors ]
@@ -153,7 +153,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             set { this.signatureOffset = value; }
         }
 
-        internal ToolboxSite CheckBitmap
+        internal DsigSignatureBlock CheckBitmap
         {
             get { return this.signatureBlock; }
             set { this.signatureBlock = value; }
@@ -181,7 +181,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             record.signatureOffset = SaveFunction(stream, ref record.isValid);
             long recordEnd = stream.Position;
             stream.Seek(tableStart + record.signatureOffset, SeekOrigin.Begin);
-            record.signatureBlock = ToolboxSite.ViewAddin(stream, 0);
+            record.signatureBlock = DsigSignatureBlock.ViewAddin(stream, 0);
             stream.Seek(recordEnd, SeekOrigin.Begin);
             return record;
         }
@@ -189,11 +189,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
     #endregion
 
-    #region [ ToolboxSite ]
+    #region [ DsigSignatureBlock ]
     /// <summary>
     /// OpenType font DSIG Table signature data class.
     /// </summary>
-    internal class ToolboxSite : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class DsigSignatureBlock : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -218,7 +218,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal ToolboxSite()
+        internal DsigSignatureBlock()
         { }
         #endregion
 
@@ -256,9 +256,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The OTF DSIG signature data object from the stream.</returns>
-        internal static ToolboxSite ViewAddin(Stream stream, int length)
+        internal static DsigSignatureBlock ViewAddin(Stream stream, int length)
         {
-            ToolboxSite data = new ToolboxSite();
+            DsigSignatureBlock data = new DsigSignatureBlock();
             if (length > 0)
             {
                 data.IsValid = ((stream.Position + length) <= stream.Length);
