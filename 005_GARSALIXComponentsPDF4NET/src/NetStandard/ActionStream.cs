@@ -6,7 +6,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
         internal class ActionStream : IconSerializer {
 
                 protected ushort userDataHandle;
-                private DockingPaneStack keywordsToken;
+                private OtfGsubTable keywordsToken;
 
                 public ActionStream() {
                 }
@@ -20,7 +20,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         }
                 }
 
-                internal DockingPaneStack RemoveStream {
+                internal OtfGsubTable RemoveStream {
                         get {
                                 return keywordsToken;
                         }
@@ -29,7 +29,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         }
                 }
 
-                internal static ActionStream ViewAddin(Stream activeManager, DockingPaneStack parentSyncObject) {
+                internal static ActionStream ViewAddin(Stream activeManager, OtfGsubTable parentSyncObject) {
 
                         long position = activeManager.Position;
 

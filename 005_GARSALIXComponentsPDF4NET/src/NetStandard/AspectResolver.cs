@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static IconSerializer ViewAddin(System.IO.Stream activeManager, DockingPaneStack parentSyncObject, out ushort currentHandler)
+        internal static IconSerializer ViewAddin(System.IO.Stream activeManager, OtfGsubTable parentSyncObject, out ushort currentHandler)
         {
             long startPos = activeManager.Position;
             bool isValid = true;

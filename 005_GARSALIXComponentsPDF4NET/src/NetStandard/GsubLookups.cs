@@ -274,7 +274,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads a lookup and creates one subtable reader per subtable offset, chosen by lookup
 		/// type. Each offset is relative to the lookup start.
 		/// </summary>
-		internal static DialogStream ViewAddin(Stream activeManager, int parentSyncObject, DockingPaneStack currentHandler)
+		internal static DialogStream ViewAddin(Stream activeManager, int parentSyncObject, OtfGsubTable currentHandler)
 		{
 			long offset = activeManager.Position;
 			DialogStream l = new DialogStream();

@@ -2,14 +2,14 @@ using System.Collections.Generic;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    #region [ DockingPaneStack ]
+    #region [ OtfGsubTable ]
     /// <summary>
     /// OpenType font gsub table class.
     /// </summary>
     /// <description>
     /// "gsub" (Glyph Substitution) table.
     /// </description>
-    internal class DockingPaneStack : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class OtfGsubTable : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -63,7 +63,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal DockingPaneStack()
+        internal OtfGsubTable()
         {
             this.tag = Graphics.Fonts.Otf.OtfTableTag.Gsub;
             this.firstFeatureLookups = new List<int>();
@@ -136,10 +136,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="length">The seek byte counts.</param>
         /// <param name="options">The enabled feature options.</param>
         /// <returns>The GSUB table object from the stream.</returns>
-        internal static DockingPaneStack ViewAddin(System.IO.Stream stream, uint length, ToolbarDictionary options)
+        internal static OtfGsubTable ViewAddin(System.IO.Stream stream, uint length, ToolbarDictionary options)
         {
             long start = stream.Position;
-            DockingPaneStack table = new DockingPaneStack();
+            OtfGsubTable table = new OtfGsubTable();
             if (length > 0)
             {
                 table.IsValid = ((start + length) <= stream.Length);

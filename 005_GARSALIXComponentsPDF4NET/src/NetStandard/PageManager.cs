@@ -6,7 +6,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     {
         // Principal member variables
         protected ushort userDataHandle;
-        private DockingPaneStack keywordsToken;
+        private OtfGsubTable keywordsToken;
 
         public PageManager()
         {
@@ -18,13 +18,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             set { userDataHandle = value; }
         }
 
-        internal DockingPaneStack RemoveStream
+        internal OtfGsubTable RemoveStream
         {
             get { return keywordsToken; }
             set { keywordsToken = value; }
         }
 
-        internal static PageManager ViewAddin(System.IO.Stream activeManager, DockingPaneStack parentSyncObject)
+        internal static PageManager ViewAddin(System.IO.Stream activeManager, OtfGsubTable parentSyncObject)
         {
             long startPos = activeManager.Position;
             PageManager chain = null;

@@ -108,7 +108,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <summary>
         /// The glyph substitution
         /// </summary>
-        private DockingPaneStack fGlyphSubstitution = null;
+        private OtfGsubTable fGlyphSubstitution = null;
         /// <summary>
         /// The flag passed to the font writer
         /// </summary>
@@ -296,7 +296,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <value>
         /// The glyph substitution.
         /// </value>
-        internal DockingPaneStack InsertQueue
+        internal OtfGsubTable InsertQueue
         {
             get
             {

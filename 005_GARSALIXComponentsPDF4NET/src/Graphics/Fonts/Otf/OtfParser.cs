@@ -133,8 +133,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 							newTable = OtfGlyfTable.ViewAddin(otfStream, length);
 							break;
 						case OtfTableTag.Gsub:
-							newTable = DockingPaneStack.ViewAddin(otfStream, length, options);
-							otfFont.InsertQueue = newTable as DockingPaneStack;
+							newTable = OtfGsubTable.ViewAddin(otfStream, length, options);
+							otfFont.InsertQueue = newTable as OtfGsubTable;
 							break;
 						case OtfTableTag.Head:
 							newTable = OtfHeadTable.ViewAddin(otfStream, length);
