@@ -728,7 +728,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	internal class SelectionSite : ActivatorToken
 	{
 		protected ushort userDataHandle;
-		private DialogCollection keywordsToken;
+		private OtfGposTable keywordsToken;
 
 		public SelectionSite()
 		{
@@ -746,7 +746,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal DialogCollection RemoveStream
+		internal OtfGposTable RemoveStream
 		{
 			get
 			{
@@ -763,7 +763,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// start and its own offsets line up. If the format cannot be read, or is not 1 to 3, the
 		/// result is null.
 		/// </summary>
-		internal static SelectionSite ViewAddin(Stream activeManager, DialogCollection parentSyncObject)
+		internal static SelectionSite ViewAddin(Stream activeManager, OtfGposTable parentSyncObject)
 		{
 			long src = activeManager.Position;
 			SelectionSite l = null;
@@ -1044,7 +1044,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	internal class DiskOptions : ActivatorToken
 	{
 		protected ushort userDataHandle;
-		private DialogCollection keywordsToken;
+		private OtfGposTable keywordsToken;
 
 		public DiskOptions()
 		{
@@ -1062,7 +1062,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal DialogCollection RemoveStream
+		internal OtfGposTable RemoveStream
 		{
 			get
 			{
@@ -1078,7 +1078,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Same dispatch as the chaining variant: the format is peeked, the stream is rewound by 2
 		/// bytes, and null is returned for unreadable or unknown formats.
 		/// </summary>
-		internal static DiskOptions ViewAddin(Stream activeManager, DialogCollection parentSyncObject)
+		internal static DiskOptions ViewAddin(Stream activeManager, OtfGposTable parentSyncObject)
 		{
 			long src = activeManager.Position;
 			DiskOptions l = null;

@@ -58,7 +58,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal static ActivityStack ViewAddin(Stream activeManager, int parentSyncObject, OtfGsubTable currentHandler, DialogCollection variableInstance)
+		internal static ActivityStack ViewAddin(Stream activeManager, int parentSyncObject, OtfGsubTable currentHandler, OtfGposTable variableInstance)
 		{
 			long position = activeManager.Position;
 			ActivityStack activityStack = new ActivityStack();

@@ -162,7 +162,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// type, returned through currentHandler, and a 32-bit offset to the wrapped subtable,
         /// relative to the extension subtable start.
         /// </summary>
-        internal static ActivatorToken ViewAddin(Stream activeManager, DialogCollection parentSyncObject, out ushort currentHandler)
+        internal static ActivatorToken ViewAddin(Stream activeManager, OtfGposTable parentSyncObject, out ushort currentHandler)
         {
             long baseOffset = activeManager.Position;
             bool resultValid = true;
@@ -237,7 +237,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads one lookup table and all of its subtables. When a table length is given, the table
         /// is flagged invalid if it would run past the end of the stream.
         /// </summary>
-        internal static NetworkLoader ViewAddin(Stream activeManager, int parentSyncObject, DialogCollection currentHandler)
+        internal static NetworkLoader ViewAddin(Stream activeManager, int parentSyncObject, OtfGposTable currentHandler)
         {            
             long streamStart = activeManager.Position;
             NetworkLoader lookupTable = new NetworkLoader();

@@ -381,14 +381,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
     #endregion
 
-    #region [ DialogCollection ]
+    #region [ OtfGposTable ]
     /// <summary>
     /// OpenType font gpos table class.
     /// </summary>
     /// <description>
     /// "gpos" (Glyph Position) table.
     /// </description>
-    internal class DialogCollection : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class OtfGposTable : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -433,7 +433,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal DialogCollection()
+        internal OtfGposTable()
         {
             this.tag = Graphics.Fonts.Otf.OtfTableTag.Gsub;
          }
@@ -498,10 +498,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="length">The seek byte counts.</param>
         /// <param name="options">The enabled feature options.</param>
         /// <returns>The GPOS table object from the stream.</returns>
-        internal static DialogCollection ViewAddin(System.IO.Stream stream, uint length, ToolbarDictionary options)
+        internal static OtfGposTable ViewAddin(System.IO.Stream stream, uint length, ToolbarDictionary options)
         {
             long start = stream.Position;
-            DialogCollection table = new DialogCollection();
+            OtfGposTable table = new OtfGposTable();
             if (length > 0)
             {
                 table.IsValid = ((start + length) <= stream.Length);
