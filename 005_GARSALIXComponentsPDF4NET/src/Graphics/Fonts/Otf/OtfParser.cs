@@ -121,7 +121,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 							newTable = OtfColrTable.ViewAddin(otfStream, length);
 							break;
 						case OtfTableTag.Cpal:
-							newTable = MenuStream.ViewAddin(otfStream, length);
+							newTable = OtfCpalTable.ViewAddin(otfStream, length);
 							break;
 						case OtfTableTag.Dsig:
 							newTable = OtfDsigTable.ViewAddin(otfStream, length);

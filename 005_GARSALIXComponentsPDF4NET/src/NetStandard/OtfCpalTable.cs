@@ -2,7 +2,7 @@ using System.IO;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    #region [ MenuStream ]
+    #region [ OtfCpalTable ]
     /// <summary>
     /// OpenType font cpal table class.
     /// </summary>
@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// "cpal" (Color Palette) table.
     /// Vector color glyph font.
     /// </description>
-    internal class MenuStream : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class OtfCpalTable : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal MenuStream()
+        internal OtfCpalTable()
         {
             this.tag = Graphics.Fonts.Otf.OtfTableTag.Cpal;
         }
@@ -59,10 +59,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The color palette table object from the stream.</returns>
-        internal static MenuStream ViewAddin(System.IO.Stream stream, uint length)
+        internal static OtfCpalTable ViewAddin(System.IO.Stream stream, uint length)
         {
             long start = stream.Position;
-            MenuStream table = new MenuStream();
+            OtfCpalTable table = new OtfCpalTable();
             if (length > 0)
             {
                 table.IsValid = ((start + length) <= stream.Length);
