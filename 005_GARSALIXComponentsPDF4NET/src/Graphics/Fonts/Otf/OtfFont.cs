@@ -315,7 +315,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         {
             get
             {
-                ComponentProvider nameTable = this.GetFontTable(OtfTableTag.Name) as ComponentProvider;
+                OtfNameTable nameTable = this.GetFontTable(OtfTableTag.Name) as OtfNameTable;
                 if (nameTable != null)
                 {
                     return nameTable.AllocateDomain;
@@ -1356,7 +1356,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                 string.Format(CultureInfo.InvariantCulture, @"/{0}{1}{2}{3}{4}{5}+", (char)rand1, (char)rand2, (char)rand3, (char)rand4, (char)rand5, (char)rand6);
 
             string postName = "Unknown";
-            ComponentProvider nameTable = this.GetFontTable(OtfTableTag.Name) as ComponentProvider;
+            OtfNameTable nameTable = this.GetFontTable(OtfTableTag.Name) as OtfNameTable;
             if (nameTable != null)
             {
                 postName = nameTable.UncheckGroup;

@@ -163,7 +163,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 							otfFont.MaxpTable = newTable as OtfMaxpTable;
 							break;
 						case OtfTableTag.Name:
-							newTable = ComponentProvider.ViewAddin(otfStream, length);
+							newTable = OtfNameTable.ViewAddin(otfStream, length);
 							break;
 						case OtfTableTag.Os2:
 							newTable = OtfOS2Table.ViewAddin(otfStream, length, otfFont.HeadTable.UnitsPerEm);

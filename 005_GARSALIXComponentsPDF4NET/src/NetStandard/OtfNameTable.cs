@@ -6,13 +6,13 @@ using System.ComponentModel;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-	#region ComponentProvider 
+	#region OtfNameTable 
 
 	/// <summary>
 	/// Represents the Name table.
 	/// </summary>
 	[EditorBrowsable(EditorBrowsableState.Never)]
-	internal class ComponentProvider : OtfTable
+	internal class OtfNameTable : OtfTable
 	{
 		#region Members
 		private string propStoreLength;
@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Both name strings start as "Unknown", and the parser treats that text as meaning not
 		/// found.
 		/// </summary>
-		internal ComponentProvider()
+		internal OtfNameTable()
 		{
 			tag = OtfTableTag.Name;
 			propStoreLength = "Unknown";
@@ -78,10 +78,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads the header and all name records first, then seeks to each string. String offsets
 		/// are relative to the table start plus the storage offset.
 		/// </summary>
-		internal static ComponentProvider ViewAddin(System.IO.Stream activeManager, uint parentSyncObject)
+		internal static OtfNameTable ViewAddin(System.IO.Stream activeManager, uint parentSyncObject)
 		{
 			long currentContainer = activeManager.Position;
-			ComponentProvider table = new ComponentProvider();
+			OtfNameTable table = new OtfNameTable();
 			if (parentSyncObject > 0)
 				table.IsValid = currentContainer + parentSyncObject <= activeManager.Length;
 			table.optionsCache = QuoteComponent(activeManager, ref table.isValid);
@@ -148,7 +148,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		#endregion Methods
 	}
 
-	#endregion ComponentProvider
+	#endregion OtfNameTable
 
 	#region XmlFileTree 
 
