@@ -373,7 +373,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             uint pairKey = (uint)((leftIndex << 16) + rightIndex);
 
             // A font with no kern table has no kerning, so 0 is returned.
-            ActivatorOptions kernTable = this.GetFontTable(OtfTableTag.Kern) as ActivatorOptions;
+            OtfKernTable kernTable = this.GetFontTable(OtfTableTag.Kern) as OtfKernTable;
             if (kernTable == null)
             {
                 return 0;

@@ -151,7 +151,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 							otfFont.HmtxTable = newTable as OtfHmtxTable;
 							break;
 						case OtfTableTag.Kern:
-							newTable = ActivatorOptions.ViewAddin(otfStream, length, otfFont.HeadTable.UnitsPerEm);
+							newTable = OtfKernTable.ViewAddin(otfStream, length, otfFont.HeadTable.UnitsPerEm);
 							break;
 						case OtfTableTag.Loca:
 							OtfMaxpTable maxpTable = otfFont.GetFontTable(OtfTableTag.Maxp) as OtfMaxpTable;

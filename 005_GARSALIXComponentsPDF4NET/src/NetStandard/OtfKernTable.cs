@@ -6,13 +6,13 @@ using System.ComponentModel;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    #region ActivatorOptions 
+    #region OtfKernTable 
 
     /// <summary>
     /// Represents the Kerning table.
     /// </summary>
     [EditorBrowsable(EditorBrowsableState.Never)]
-    internal class ActivatorOptions
+    internal class OtfKernTable
         : OtfTable
     {
         #region Members
@@ -24,7 +24,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         #region Constructor & Destructor
 
-        internal ActivatorOptions()
+        internal OtfKernTable()
             : base()
         {
             tag = OtfTableTag.Kern;
@@ -47,10 +47,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads the table version and subtable count, then each subtable in turn; the last
         /// argument is the units per em that kerning values are scaled by.
         /// </summary>
-        internal static ActivatorOptions ViewAddin(Stream activeManager, uint parentSyncObject, ushort currentHandler)
+        internal static OtfKernTable ViewAddin(Stream activeManager, uint parentSyncObject, ushort currentHandler)
         {
             long currentContainer = activeManager.Position;
-            ActivatorOptions table = new ActivatorOptions();
+            OtfKernTable table = new OtfKernTable();
             if (parentSyncObject > 0)
                 table.IsValid = currentContainer + parentSyncObject <= activeManager.Length;
             table.optionsCache = OtfTable.QuoteComponent(activeManager, ref table.isValid);
@@ -64,7 +64,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion Methods
     }
 
-    #endregion ActivatorOptions
+    #endregion OtfKernTable
 
     #region RegistryScope 
 
