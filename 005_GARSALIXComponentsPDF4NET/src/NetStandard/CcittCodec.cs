@@ -60,12 +60,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>CCITTFaxDecode filter.</summary>
-    internal class PluginTree
+    internal class CcittFaxDecodeFilter
     {
         private readonly int k, columns, rows;
         private readonly bool blackIs1, byteAlign;
 
-        internal PluginTree(PDFCosDictionary parms)
+        internal CcittFaxDecodeFilter(PDFCosDictionary parms)
         {
             if (parms == null) parms = new PDFCosDictionary();
             k = (int)parms.GetKeyValueAsNumber(PDFNames.K, 0);

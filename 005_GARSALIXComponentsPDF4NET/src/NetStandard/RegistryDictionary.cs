@@ -684,7 +684,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 {
                                     bk[PDFNames.Rows] = new PDFCosNumber(filterMap[NetworkService.nameSet].UncheckForm);
                                 }
-                                var bj = new PluginTree(bk);
+                                var bj = new CcittFaxDecodeFilter(bk);
                                 for (int k = 0; k < addressInitialized.Count; k++)
                                 {
                                     var bag = new PDFBlockStream();
@@ -1065,7 +1065,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
                         var bv = new PDFBlockStream();
                         var ddz = new PDFBlockStream();
-                        var aae = new PluginTree(bu);
+                        var aae = new CcittFaxDecodeFilter(bu);
 
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {

@@ -129,7 +129,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                         break;
                     case "/CCITTFaxDecode":
                     case "/CCF":
-                        var decompressor = new PluginTree(filterParms[loadArgs] as PDFCosDictionary);
+                        var decompressor = new CcittFaxDecodeFilter(filterParms[loadArgs] as PDFCosDictionary);
                         workStream = decompressor.UpdateTemplate(workStream);
                         break;
                     case "/JBIG2Decode":
@@ -283,7 +283,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                     break;
                 case "/CCITTFaxDecode":
                 case "/CCF":
-                    var decompressor = new PluginTree(decodeParams);
+                    var decompressor = new CcittFaxDecodeFilter(decodeParams);
                     decompressor.UpdateTemplate(localStream, imageStream);
                     break;
                 case "/JBIG2Decode":

@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			parms[PDFNames.Columns] = new PDFCosNumber(this.previousLock);
 			parms[PDFNames.BlackIs1] = new PDFCosBoolean(this.urlCollection);
 			long start = windowAvailable.Position;
-			new GARSALIX.Components.PDF4NET.NetStandard.PluginTree(parms).UpdateTemplate(keywordsID, windowAvailable);
+			new GARSALIX.Components.PDF4NET.NetStandard.CcittFaxDecodeFilter(parms).UpdateTemplate(keywordsID, windowAvailable);
 			return windowAvailable.Position - start;
 		}
 	}
