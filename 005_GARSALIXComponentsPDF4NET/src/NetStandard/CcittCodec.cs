@@ -148,9 +148,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
     /// <summary>JBIG2Decode filter: no part holds a JBIG2 decoder and no served package does it; its callers
     /// catch the failure and leave the image data empty.</summary>
-    internal class ConnectionEditor
+    internal class Jbig2DecodeFilter
     {
-        internal ConnectionEditor(PDFCosDictionary parms) { }
+        internal Jbig2DecodeFilter(PDFCosDictionary parms) { }
 
         internal PDFStream CloneServer(Stream input) { throw new NotSupportedException("JBIG2 decoding is not available."); }
 

@@ -136,7 +136,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                     case "/JBIG2":
                         try
                         {
-                            var decodeJb2 = new ConnectionEditor(filterParms[loadArgs] as PDFCosDictionary);
+                            var decodeJb2 = new Jbig2DecodeFilter(filterParms[loadArgs] as PDFCosDictionary);
                             workStream = decodeJb2.CloneServer(workStream);
                         }
                         catch
@@ -290,7 +290,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                 case "/JBIG2":
                     try
                     {
-                        var decodeJb2 = new ConnectionEditor(decodeParams);
+                        var decodeJb2 = new Jbig2DecodeFilter(decodeParams);
                         decodeJb2.CloneServer(localStream, imageStream);
                     }
                     catch
