@@ -158,7 +158,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>Decoder of the CCITT strips of a TIFF file (TiffCompression 2, 3 and 4).</summary>
-    internal partial class MethodStack
+    internal partial class TiffCcittDecoder
     {
         internal PDFBlockStream DisconnectConfig()
         {

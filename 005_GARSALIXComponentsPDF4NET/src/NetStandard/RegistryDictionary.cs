@@ -674,7 +674,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 {
                                     fontSet = (int)filterMap[NetworkService.fontSet].UncheckForm;
                                 }
-                                var bad = new MethodStack(activeManager, SaveEditor, DisableLine,
+                                var bad = new TiffCcittDecoder(activeManager, SaveEditor, DisableLine,
                                                                      nameSet, addressInitialized, fontSet);
                                 Label2 = bad.DisconnectConfig();
                             }

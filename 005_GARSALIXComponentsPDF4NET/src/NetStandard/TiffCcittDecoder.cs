@@ -2,7 +2,7 @@ using GARSALIX.Components.PDF4NET.Imaging.Tiff;
 using System.Collections.Generic;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard {
-    internal partial class MethodStack {
+    internal partial class TiffCcittDecoder {
         private int activeManager;
         private int parentSyncObject;
         private int currentHandler;
@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
         /// Keeps the strips list itself rather than a copy, so later changes to the caller's list
         /// show up here.
         /// </summary>
-        internal MethodStack(
+        internal TiffCcittDecoder(
             TiffCompression compression,
             int width,
             int height,
