@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		private int changeMemory;
 		private int unregisterDisk;
 		private int cleanProject;
-		private TemplateInvoker[] findTreeNode;
+		private LzwTableEntry[] findTreeNode;
 		private byte[] increaseDirectory = null;
 		private int insertQueue;
 		private int saveEditor;
@@ -26,9 +26,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		#region Constructors
 		internal EmulatorHelper()
 		{
-			findTreeNode = new TemplateInvoker[0x2000];
+			findTreeNode = new LzwTableEntry[0x2000];
 			for ( int i = 0; i < findTreeNode.Length; ++i )
-				findTreeNode[i] = new TemplateInvoker();
+				findTreeNode[i] = new LzwTableEntry();
 			increaseDirectory = new byte[0x1001];
 		}
 		#endregion
@@ -64,7 +64,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			get { return this.cleanProject; }
 			set { this.cleanProject = value; }
 		}
-		internal TemplateInvoker[] FindTreeNode
+		internal LzwTableEntry[] FindTreeNode
 		{
 			get { return this.findTreeNode; }
 		}

@@ -4,7 +4,7 @@ using System.IO;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>One entry of the LZW decoding table: previous code, first and last byte, length.</summary>
-    internal class TemplateInvoker
+    internal class LzwTableEntry
     {
         internal int OpenIcon;
         internal byte UncheckForm;
