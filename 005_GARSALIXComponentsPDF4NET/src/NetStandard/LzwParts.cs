@@ -13,13 +13,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>Writes codes most significant bit first, as LZWDecode reads them.</summary>
-    internal class FileType
+    internal class LzwBitWriter
     {
         private readonly Stream output;
         private int buffer;
         private int count;
 
-        internal FileType(Stream output) { this.output = output; }
+        internal LzwBitWriter(Stream output) { this.output = output; }
 
         internal void Write(int code, int bits)
         {
@@ -47,11 +47,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     internal class AssistantService
     {
         private const int Clear = 256, EndOfData = 257, MaxCode = 4095;
-        private readonly FileType writer;
+        private readonly LzwBitWriter writer;
         private Dictionary<long, int> table;
         private int next, width, prefix;
 
-        internal AssistantService(FileType writer, string name) { this.writer = writer; }
+        internal AssistantService(LzwBitWriter writer, string name) { this.writer = writer; }
 
         /// <summary>Starts with an empty table.</summary>
         internal void PublishDatabase()
