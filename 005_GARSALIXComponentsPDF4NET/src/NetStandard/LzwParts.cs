@@ -44,14 +44,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// LZW encoder with the PDF/TIFF conventions: 9 to 12 bit codes, clear code 256, end of data
     /// 257, code width growing one code early (written from LzwFilter.Encode's calls).
     /// </summary>
-    internal class AssistantService
+    internal class LzwEncoder
     {
         private const int Clear = 256, EndOfData = 257, MaxCode = 4095;
         private readonly LzwBitWriter writer;
         private Dictionary<long, int> table;
         private int next, width, prefix;
 
-        internal AssistantService(LzwBitWriter writer, string name) { this.writer = writer; }
+        internal LzwEncoder(LzwBitWriter writer, string name) { this.writer = writer; }
 
         /// <summary>Starts with an empty table.</summary>
         internal void PublishDatabase()

@@ -190,7 +190,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
     public void Encode(Stream input, Stream output)
     {
 			byte[] data = new byte[1024 * 1024]; // 1M buffer size
-			AssistantService comp = new AssistantService(new LzwBitWriter(output), "");
+			LzwEncoder comp = new LzwEncoder(new LzwBitWriter(output), "");
 			comp.PublishDatabase();
 			comp.CopyCondition();
 			int read = input.Read(data, 0, data.Length);
