@@ -3,7 +3,7 @@ using System.IO;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
 	/// <summary>
-	/// Pushes raw input through ConditionResolver in 16 KB chunks into outputStream.
+	/// Pushes raw input through ZlibCodec in 16 KB chunks into outputStream.
 	/// </summary>
 	internal class DeploymentCollection
 	{
@@ -14,7 +14,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal DeploymentCollection(Stream outputStream)
 		{
 			this.outputStream = outputStream;
-			this.encoder = new ConditionResolver(outputStream, StubLoader.activeManager, NetworkContext.addressInitialized);
+			this.encoder = new ZlibCodec(outputStream, StubLoader.activeManager, NetworkContext.addressInitialized);
 		}
 
 		internal void ResolvePartition(System.IO.Stream inputStream)
@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
 		#region private data member
 		private System.IO.Stream outputStream;
-		private ConditionResolver encoder;
+		private ZlibCodec encoder;
 		private byte[] buffer = new byte[16384];
 		#endregion
 	}

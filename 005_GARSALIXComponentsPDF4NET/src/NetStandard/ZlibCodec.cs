@@ -3,14 +3,14 @@ using System.IO.Compression;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    /// <summary>Direction of a ConditionResolver: compress or decompress.</summary>
+    /// <summary>Direction of a ZlibCodec: compress or decompress.</summary>
     internal enum StubLoader
     {
         activeManager,
         parentSyncObject
     }
 
-    /// <summary>Compression level of a ConditionResolver.</summary>
+    /// <summary>Compression level of a ZlibCodec.</summary>
     internal enum NetworkContext
     {
         addressInitialized
@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// with ResolveContext, ChangeMemory finishes and UnregisterDisk ends (written from its uses;
     /// the deflate work is handed to System.IO.Compression).
     /// </summary>
-    internal class ConditionResolver
+    internal class ZlibCodec
     {
         private readonly Stream output;
         private readonly bool compress;
@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private bool finished;
         private bool started;
 
-        internal ConditionResolver(Stream output, StubLoader mode, NetworkContext level)
+        internal ZlibCodec(Stream output, StubLoader mode, NetworkContext level)
         {
             this.output = output;
             this.compress = mode == StubLoader.activeManager;
