@@ -4,7 +4,7 @@ using System.IO.Compression;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>Direction of a ZlibCodec: compress or decompress.</summary>
-    internal enum StubLoader
+    internal enum ZlibDirection
     {
         activeManager,
         parentSyncObject
@@ -32,10 +32,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private bool finished;
         private bool started;
 
-        internal ZlibCodec(Stream output, StubLoader mode, NetworkContext level)
+        internal ZlibCodec(Stream output, ZlibDirection mode, NetworkContext level)
         {
             this.output = output;
-            this.compress = mode == StubLoader.activeManager;
+            this.compress = mode == ZlibDirection.activeManager;
             if (compress)
             {
                 deflate = new DeflateStream(output, CompressionMode.Compress, true);

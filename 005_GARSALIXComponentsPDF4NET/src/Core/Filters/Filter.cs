@@ -539,7 +539,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
         {
             input.Position = 0;
 
-            return RunFlate(input, output, StubLoader.activeManager);
+            return RunFlate(input, output, ZlibDirection.activeManager);
         }
 
         internal static PDFBlockStream UncheckForm(Stream input)
@@ -937,7 +937,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             return upperLeft;
         }
 
-        private static long RunFlate(Stream input, Stream output, StubLoader mode)
+        private static long RunFlate(Stream input, Stream output, ZlibDirection mode)
         {
             var positionBefore = output.Position;
             var bufferSize = 4096;
@@ -971,7 +971,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             var bufferSize = 4096;
             var count = 0;
             var buffer = new byte[bufferSize];
-            var consoles = new ZlibCodec(output, StubLoader.parentSyncObject, NetworkContext.addressInitialized);
+            var consoles = new ZlibCodec(output, ZlibDirection.parentSyncObject, NetworkContext.addressInitialized);
             var total = input.Read(buffer, 0, bufferSize);
             while (total > 0)
             {
@@ -995,13 +995,13 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
         {
             var outputStream = new PDFBlockStream();
 
-            RunFlate(input, outputStream, StubLoader.parentSyncObject);
+            RunFlate(input, outputStream, ZlibDirection.parentSyncObject);
             return outputStream;
         }
 
         internal static void AddProcess(Stream input, PDFStream output)
         {
-            RunFlate(input, output, StubLoader.parentSyncObject);
+            RunFlate(input, output, ZlibDirection.parentSyncObject);
         }
 
         internal static PDFBlockStream FlateEncode(Stream input) { return ConnectQueue(input); }
@@ -1012,7 +1012,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             input.Position = 0;
             var outputStream = new PDFBlockStream();
 
-            RunFlate(input, outputStream, StubLoader.activeManager);
+            RunFlate(input, outputStream, ZlibDirection.activeManager);
             return outputStream;
         }
     }
