@@ -812,7 +812,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             MemoryStream Label4 = new MemoryStream(Label3);
 
-            ZlibCodec Label5 = new ZlibCodec(Label4, ZlibDirection.activeManager, NetworkContext.addressInitialized);
+            ZlibCodec Label5 = new ZlibCodec(Label4, ZlibDirection.Compress, NetworkContext.addressInitialized);
 
             int Label6 = 0;
             int temp = 0;
@@ -1112,7 +1112,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             MemoryStream Label5 = new MemoryStream(Label4.Length);
 
-            ZlibCodec Label6 = new ZlibCodec(Label5, ZlibDirection.activeManager, NetworkContext.addressInitialized);
+            ZlibCodec Label6 = new ZlibCodec(Label5, ZlibDirection.Compress, NetworkContext.addressInitialized);
 
             int Label7 = 0;
 

@@ -6,7 +6,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>Direction of a ZlibCodec: compress or decompress.</summary>
     internal enum ZlibDirection
     {
-        activeManager,
+        Compress,
         parentSyncObject
     }
 
@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal ZlibCodec(Stream output, ZlibDirection mode, NetworkContext level)
         {
             this.output = output;
-            this.compress = mode == ZlibDirection.activeManager;
+            this.compress = mode == ZlibDirection.Compress;
             if (compress)
             {
                 deflate = new DeflateStream(output, CompressionMode.Compress, true);

@@ -539,7 +539,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
         {
             input.Position = 0;
 
-            return RunFlate(input, output, ZlibDirection.activeManager);
+            return RunFlate(input, output, ZlibDirection.Compress);
         }
 
         internal static PDFBlockStream UncheckForm(Stream input)
@@ -1012,7 +1012,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             input.Position = 0;
             var outputStream = new PDFBlockStream();
 
-            RunFlate(input, outputStream, ZlibDirection.activeManager);
+            RunFlate(input, outputStream, ZlibDirection.Compress);
             return outputStream;
         }
     }
