@@ -866,7 +866,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         byte[] bda = null;
                         long bdb = 0;
                         var bdc = new PDFMemoryStream(8388608);
-                        var bdd = new ZlibCodec(bdc, ZlibDirection.parentSyncObject, NetworkContext.addressInitialized);
+                        var bdd = new ZlibCodec(bdc, ZlibDirection.Decompress, NetworkContext.addressInitialized);
                         parentSyncObject.BuildTextFile.BuildWindow((int)currentHandler, 0);
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
@@ -1155,7 +1155,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         byte[] dmg = null;
                         long dmh = 0;
                         var dmi = new PDFMemoryStream(8388608);
-                        var dmj = new ZlibCodec(dmi, ZlibDirection.parentSyncObject, NetworkContext.addressInitialized);
+                        var dmj = new ZlibCodec(dmi, ZlibDirection.Decompress, NetworkContext.addressInitialized);
                         parentSyncObject.BuildTextFile.BuildWindow((int)currentHandler, 0);
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {

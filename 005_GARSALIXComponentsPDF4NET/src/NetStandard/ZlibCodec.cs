@@ -7,7 +7,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     internal enum ZlibDirection
     {
         Compress,
-        parentSyncObject
+        Decompress
     }
 
     /// <summary>Compression level of a ZlibCodec.</summary>

@@ -971,7 +971,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             var bufferSize = 4096;
             var count = 0;
             var buffer = new byte[bufferSize];
-            var consoles = new ZlibCodec(output, ZlibDirection.parentSyncObject, NetworkContext.addressInitialized);
+            var consoles = new ZlibCodec(output, ZlibDirection.Decompress, NetworkContext.addressInitialized);
             var total = input.Read(buffer, 0, bufferSize);
             while (total > 0)
             {
@@ -995,13 +995,13 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
         {
             var outputStream = new PDFBlockStream();
 
-            RunFlate(input, outputStream, ZlibDirection.parentSyncObject);
+            RunFlate(input, outputStream, ZlibDirection.Decompress);
             return outputStream;
         }
 
         internal static void AddProcess(Stream input, PDFStream output)
         {
-            RunFlate(input, output, ZlibDirection.parentSyncObject);
+            RunFlate(input, output, ZlibDirection.Decompress);
         }
 
         internal static PDFBlockStream FlateEncode(Stream input) { return ConnectQueue(input); }
