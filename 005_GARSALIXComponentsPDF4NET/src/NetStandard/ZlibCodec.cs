@@ -11,7 +11,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>Compression level of a ZlibCodec.</summary>
-    internal enum NetworkContext
+    internal enum ZlibLevel
     {
         addressInitialized
     }
@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private bool finished;
         private bool started;
 
-        internal ZlibCodec(Stream output, ZlibDirection mode, NetworkContext level)
+        internal ZlibCodec(Stream output, ZlibDirection mode, ZlibLevel level)
         {
             this.output = output;
             this.compress = mode == ZlibDirection.Compress;
