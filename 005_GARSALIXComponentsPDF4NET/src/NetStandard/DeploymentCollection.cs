@@ -14,7 +14,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal DeploymentCollection(Stream outputStream)
 		{
 			this.outputStream = outputStream;
-			this.encoder = new ZlibCodec(outputStream, ZlibDirection.Compress, ZlibLevel.addressInitialized);
+			this.encoder = new ZlibCodec(outputStream, ZlibDirection.Compress, ZlibLevel.Default);
 		}
 
 		internal void ResolvePartition(System.IO.Stream inputStream)

@@ -812,7 +812,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             MemoryStream Label4 = new MemoryStream(Label3);
 
-            ZlibCodec Label5 = new ZlibCodec(Label4, ZlibDirection.Compress, ZlibLevel.addressInitialized);
+            ZlibCodec Label5 = new ZlibCodec(Label4, ZlibDirection.Compress, ZlibLevel.Default);
 
             int Label6 = 0;
             int temp = 0;
@@ -866,7 +866,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         byte[] bda = null;
                         long bdb = 0;
                         var bdc = new PDFMemoryStream(8388608);
-                        var bdd = new ZlibCodec(bdc, ZlibDirection.Decompress, ZlibLevel.addressInitialized);
+                        var bdd = new ZlibCodec(bdc, ZlibDirection.Decompress, ZlibLevel.Default);
                         parentSyncObject.BuildTextFile.BuildWindow((int)currentHandler, 0);
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
@@ -1112,7 +1112,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             MemoryStream Label5 = new MemoryStream(Label4.Length);
 
-            ZlibCodec Label6 = new ZlibCodec(Label5, ZlibDirection.Compress, ZlibLevel.addressInitialized);
+            ZlibCodec Label6 = new ZlibCodec(Label5, ZlibDirection.Compress, ZlibLevel.Default);
 
             int Label7 = 0;
 
@@ -1155,7 +1155,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         byte[] dmg = null;
                         long dmh = 0;
                         var dmi = new PDFMemoryStream(8388608);
-                        var dmj = new ZlibCodec(dmi, ZlibDirection.Decompress, ZlibLevel.addressInitialized);
+                        var dmj = new ZlibCodec(dmi, ZlibDirection.Decompress, ZlibLevel.Default);
                         parentSyncObject.BuildTextFile.BuildWindow((int)currentHandler, 0);
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {

@@ -13,7 +13,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>Compression level of a ZlibCodec.</summary>
     internal enum ZlibLevel
     {
-        addressInitialized
+        Default
     }
 
     /// <summary>

@@ -942,7 +942,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             var positionBefore = output.Position;
             var bufferSize = 4096;
             var checkBuffer = new byte[bufferSize];
-            var consoles = new ZlibCodec(output, mode, ZlibLevel.addressInitialized);
+            var consoles = new ZlibCodec(output, mode, ZlibLevel.Default);
 
             try
             {
@@ -971,7 +971,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             var bufferSize = 4096;
             var count = 0;
             var buffer = new byte[bufferSize];
-            var consoles = new ZlibCodec(output, ZlibDirection.Decompress, ZlibLevel.addressInitialized);
+            var consoles = new ZlibCodec(output, ZlibDirection.Decompress, ZlibLevel.Default);
             var total = input.Read(buffer, 0, bufferSize);
             while (total > 0)
             {
