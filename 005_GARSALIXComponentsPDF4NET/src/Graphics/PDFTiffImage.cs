@@ -18,7 +18,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 	{
 		#region Private Fields
 
-		private ContextService tiffFile;
+		private TiffFile tiffFile;
 		private int frameCount;
 		private int activeFrame;
 
@@ -49,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 		private void Initialize(Stream stream, int frameIndex)
 		{
-			this.tiffFile = new ContextService();
+			this.tiffFile = new TiffFile();
 
 			this.tiffFile.AddAddin(stream);
 

@@ -1989,7 +1989,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
 			long _tiffPosition = stream.Position;
 
-			ContextService exifService = new ContextService();
+			TiffFile exifService = new TiffFile();
 
 			exifService.AddAddin(stream, _tiffPosition, false, false);
 

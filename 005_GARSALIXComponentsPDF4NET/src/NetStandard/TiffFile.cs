@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// PDFTiffImage, PDFXLTiffImage, and FileList for EXIF data). Each directory becomes a
     /// RegistryDictionary whose entries are keyed by tag.
     /// </summary>
-    internal class ContextService
+    internal class TiffFile
     {
         private readonly List<RegistryDictionary> frames = new List<RegistryDictionary>();
 
