@@ -1767,7 +1767,7 @@ namespace GARSALIX.Components.PDF4NET
                     if ((!(sig is PDFComputedDigitalSignature) && sig.Certificate != null && (sig.Certificate.HasPrivateKey || hasComputeHandler)) || field.Signature is PDFDocumentTimeStamp || field.Signature is PDFCustomDigitalSignature)
                     {
                         //Create a new byte counter with the byte ranges.
-                        AddinResolver counter = new AddinResolver(stream, new long[] { 0, valueStart, valueEnd, valueLength});
+                        ByteRangeReader counter = new ByteRangeReader(stream, new long[] { 0, valueStart, valueEnd, valueLength});
 
                         //Create signature value.
                         byte[] valueBytes = sig.AddAddin(counter);

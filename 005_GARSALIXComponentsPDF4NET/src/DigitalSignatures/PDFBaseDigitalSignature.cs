@@ -110,13 +110,13 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
         internal long AddProcess { get { return _sigDict.ContentsStart; } }
         internal long ConnectQueue { get { return _sigDict.ByteRangeLength; } }
 
-        internal virtual byte[] ComputeHash(AddinResolver doc)
+        internal virtual byte[] ComputeHash(ByteRangeReader doc)
         {
             return null;
         }
  
         // The signing calls under the names the document writer and AspectSettings use.
-        internal byte[] AddAddin(AddinResolver doc) { return ComputeHash(doc); }
+        internal byte[] AddAddin(ByteRangeReader doc) { return ComputeHash(doc); }
         internal int ResolvePartition() { return GetEstimatedPKCS1SignatureLength(); }
 
         internal virtual int GetEstimatedPKCS1SignatureLength()

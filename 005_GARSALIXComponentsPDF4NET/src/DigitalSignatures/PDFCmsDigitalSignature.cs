@@ -79,7 +79,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             return collection;
         }
 
-        internal override byte[] ComputeHash(AddinResolver pdfSigner)
+        internal override byte[] ComputeHash(ByteRangeReader pdfSigner)
         {
             ActionSerializer controller = new ActionSerializer(pdfSigner);
             controller.ConnectResource(this);

@@ -242,7 +242,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
         {
             long[] byteRangeComponents = GetByteRange();
 
-            AddinResolver signedContent = new AddinResolver(signedFile, byteRangeComponents);
+            ByteRangeReader signedContent = new ByteRangeReader(signedFile, byteRangeComponents);
 
             return signedContent.OpenIcon();
         }
@@ -270,7 +270,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             return result;
         }
 
-        private byte[] ComputeHash(AddinResolver reader, HashAlgorithm hashAlgorithm)
+        private byte[] ComputeHash(ByteRangeReader reader, HashAlgorithm hashAlgorithm)
         {
             byte[] buffer = new byte[65536];
             int count = 0;

@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 		/// Intercept the computation of the signature
 		/// </summary>
 		/// <param name="reader">The content to be signed</param>
-		internal override byte[] ComputeHash(AddinResolver reader)
+		internal override byte[] ComputeHash(ByteRangeReader reader)
 		{
 			return CreateSignature(new System.IO.MemoryStream(reader.OpenIcon()));
 		}

@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             return this.UncheckForm;
         }
 
-        internal override byte[] ComputeHash(AddinResolver pdfSigner)
+        internal override byte[] ComputeHash(ByteRangeReader pdfSigner)
         {
             ActionSerializer controller = new ActionSerializer(pdfSigner);
             return controller.HideActivator(this.timeStampDigestAlgorithm, this.OnSignatureTimestampNeeded);

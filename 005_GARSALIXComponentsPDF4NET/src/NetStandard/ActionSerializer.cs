@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     internal class ActionSerializer
     {
-        private AddinResolver activeManager;
+        private ByteRangeReader activeManager;
         private X509Certificate2 parentSyncObject;
         private List<X509Certificate2> currentHandler;
         private PDFDigitalSignatureDigestAlgorithm variableInstance;
@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private List<byte[]> addressInitialized;
         private byte[] generatorHeader = null;
 
-        internal ActionSerializer(AddinResolver activeManager)
+        internal ActionSerializer(ByteRangeReader activeManager)
         {
             this.activeManager = activeManager; 
         }
@@ -445,7 +445,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return signatureTimestamp;
         }
 
-        private byte[] DisposeVector(AddinResolver activeManager, PDFDigitalSignatureDigestAlgorithm parentSyncObject)
+        private byte[] DisposeVector(ByteRangeReader activeManager, PDFDigitalSignatureDigestAlgorithm parentSyncObject)
         {
             byte[] documentDigest = null;
             using (HashAlgorithm hashAlgorithm = TestTextFile(parentSyncObject))

@@ -7,14 +7,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Reads the signed byte ranges of a document (offset, length pairs, as in /ByteRange) one
     /// after another, as the signature digest needs them (written from its uses).
     /// </summary>
-    internal class AddinResolver
+    internal class ByteRangeReader
     {
         private readonly Stream stream;
         private readonly long[] ranges;
         private int range;
         private long position;
 
-        internal AddinResolver(Stream stream, long[] ranges)
+        internal ByteRangeReader(Stream stream, long[] ranges)
         {
             this.stream = stream;
             this.ranges = ranges;
