@@ -826,7 +826,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
                             activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var auk = new AddinLayout(activeManager, lastCaption[i]);
+                            var auk = new StreamSlice(activeManager, lastCaption[i]);
                             Label6 = auk.Read(Label1, 0, Label1.Length);
                             while (Label6 > 0)
                             {
@@ -871,7 +871,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
                             activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var bde = new AddinLayout(activeManager, lastCaption[i]);
+                            var bde = new StreamSlice(activeManager, lastCaption[i]);
                             Label6 = bde.Read(Label1, 0, Label1.Length);
                             while (Label6 > 0)
                             {
@@ -984,7 +984,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             bfi.BeginDecode();
 
                             activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var bfp = new AddinLayout(activeManager, lastCaption[i]);
+                            var bfp = new StreamSlice(activeManager, lastCaption[i]);
                             Label6 = bfp.Read(Label1, 0, Label1.Length);
                             while (Label6 > 0)
                             {
@@ -1070,7 +1070,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
                             activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var bw = new AddinLayout(activeManager, lastCaption[i]);
+                            var bw = new StreamSlice(activeManager, lastCaption[i]);
                             aae.UpdateTemplate(bw).WriteTo(bv);
                         }
                         bv.Position = 0;
@@ -1126,7 +1126,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
                             var bib = activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var ik = new AddinLayout(activeManager, lastCaption[i]);
+                            var ik = new StreamSlice(activeManager, lastCaption[i]);
                             Label7 = ik.Read(Label1, 0, Label1.Length);
                             while (Label7 > 0)
                             {
@@ -1160,7 +1160,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
                             var dmk = activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var ik = new AddinLayout(activeManager, lastCaption[i]);
+                            var ik = new StreamSlice(activeManager, lastCaption[i]);
                             Label7 = ik.Read(Label1, 0, Label1.Length);
                             while (Label7 > 0)
                             {
@@ -1237,7 +1237,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             bgk.BeginDecode();
 
                             var bgq = activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var ik = new AddinLayout(activeManager, lastCaption[i]);
+                            var ik = new StreamSlice(activeManager, lastCaption[i]);
                             Label7 = ik.Read(Label1, 0, Label1.Length);
                             while (Label7 > 0)
                             {

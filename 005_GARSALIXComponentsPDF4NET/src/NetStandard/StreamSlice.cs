@@ -6,14 +6,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
     /// Exposes a slice of the base stream starting at its position at construction time, with
     /// positions relative to that start.
     /// </summary>
-    internal class AddinLayout : PDFStream {
+    internal class StreamSlice : PDFStream {
 
         System.IO.Stream baseStream;
         long position;
         long startOffset;
         long length;
 
-        internal AddinLayout(System.IO.Stream stream, long length) {
+        internal StreamSlice(System.IO.Stream stream, long length) {
             this.baseStream = stream;
             this.length = length;
             this.position = 0;
