@@ -28,16 +28,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 throw new ArgumentNullException("input");
             System.Text.StringBuilder output = new System.Text.StringBuilder(input);
             // Unassigned codepoints
-            if (true == CloneServer(output, ViewContext.activeManager))
+            if (true == CloneServer(output, Rfc3454.activeManager))
                 throw new ArgumentException("Password contains unassigned codepoints.");
             // Characters listed in parentSyncObject are dropped before the space replacement and
             // the prohibited checks.
-            AddAddin(output, ViewContext.parentSyncObject);
+            AddAddin(output, Rfc3454.parentSyncObject);
             // Each character listed in lastCaption becomes a plain space here. The same list is
             // tested again as prohibited after the next step.
             for (int i = 0; i < output.Length; i++)
             {
-                if (-1 != (System.Array.IndexOf(ViewContext.lastCaption, output[i])))
+                if (-1 != (System.Array.IndexOf(Rfc3454.lastCaption, output[i])))
                 {
                     output[i] = (char) (Convert.ToInt16(' '));
                 }
@@ -47,19 +47,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // below runs on that result, not on the mapped input.
             output = new System.Text.StringBuilder(output.ToString().Normalize(NormalizationForm.FormKC));
             // Prohibited characters
-            if (true == CloneServer(output, ViewContext.lastCaption)
-                || true == CloneServer(output, ViewContext.addressInitialized)
-                || true == CloneServer(output, ViewContext.generatorHeader)
-                || true == CloneServer(output, ViewContext.fontSet)
-                || true == CloneServer(output, ViewContext.reason)
-                || true == CloneServer(output, ViewContext.containerToken)
-                || true == CloneServer(output, ViewContext.firstColor)
-                || true == CloneServer(output, ViewContext.wrapperHeader)
-                || true == CloneServer(output, ViewContext.keywordsAvailable))
+            if (true == CloneServer(output, Rfc3454.lastCaption)
+                || true == CloneServer(output, Rfc3454.addressInitialized)
+                || true == CloneServer(output, Rfc3454.generatorHeader)
+                || true == CloneServer(output, Rfc3454.fontSet)
+                || true == CloneServer(output, Rfc3454.reason)
+                || true == CloneServer(output, Rfc3454.containerToken)
+                || true == CloneServer(output, Rfc3454.firstColor)
+                || true == CloneServer(output, Rfc3454.wrapperHeader)
+                || true == CloneServer(output, Rfc3454.keywordsAvailable))
                 throw new ArgumentException("Password contains prohibited characters.");
             // Bidi test
-            bool left2right = CloneServer(output, ViewContext.colorPosition);
-            bool right2left = CloneServer(output, ViewContext.rootFilter);
+            bool left2right = CloneServer(output, Rfc3454.colorPosition);
+            bool right2left = CloneServer(output, Rfc3454.rootFilter);
             // Characters from both colorPosition and rootFilter anywhere in the password are
             // rejected outright.
             if (left2right && right2left)
@@ -69,8 +69,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 // Reaching here means output holds at least one colorPosition character, so it is
                 // not empty and output[0] and the last index are valid. Both ends must then be
                 // colorPosition characters.
-                if (false == (System.Array.IndexOf(ViewContext.colorPosition, output[0]) >= 0
-                              && System.Array.IndexOf(ViewContext.colorPosition, output[output.Length - 1]) >= 0))
+                if (false == (System.Array.IndexOf(Rfc3454.colorPosition, output[0]) >= 0
+                              && System.Array.IndexOf(Rfc3454.colorPosition, output[output.Length - 1]) >= 0))
                     throw new ArgumentException(
                         "Password contains an invalid combination or LTR and RTL characters.");
             }

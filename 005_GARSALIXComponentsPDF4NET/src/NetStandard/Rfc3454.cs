@@ -8,7 +8,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// limited to the Basic Multilingual Plane (written from EmulatorSite's uses; no part holds
     /// them). Unassigned code points and the bidi classes come from the framework's character data.
     /// </summary>
-    internal static class ViewContext
+    internal static class Rfc3454
     {
         /// <summary>A.1 unassigned code points.</summary>
         internal static readonly char[] activeManager = Select(c => char.GetUnicodeCategory(c) == UnicodeCategory.OtherNotAssigned && !char.IsSurrogate(c));
