@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 throw new ArgumentNullException("input");
             System.Text.StringBuilder output = new System.Text.StringBuilder(input);
             // Unassigned codepoints
-            if (true == CloneServer(output, Rfc3454.activeManager))
+            if (true == CloneServer(output, Rfc3454.A1))
                 throw new ArgumentException("Password contains unassigned codepoints.");
             // Characters listed in parentSyncObject are dropped before the space replacement and
             // the prohibited checks.

@@ -11,7 +11,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     internal static class Rfc3454
     {
         /// <summary>A.1 unassigned code points.</summary>
-        internal static readonly char[] activeManager = Select(c => char.GetUnicodeCategory(c) == UnicodeCategory.OtherNotAssigned && !char.IsSurrogate(c));
+        internal static readonly char[] A1 = Select(c => char.GetUnicodeCategory(c) == UnicodeCategory.OtherNotAssigned && !char.IsSurrogate(c));
         /// <summary>B.1 commonly mapped to nothing.</summary>
         internal static readonly char[] parentSyncObject = Ranges(0xAD, 0xAD, 0x34F, 0x34F, 0x1806, 0x1806, 0x180B, 0x180D, 0x200B, 0x200D, 0x2060, 0x2060, 0xFE00, 0xFE0F, 0xFEFF, 0xFEFF);
         /// <summary>C.1.2 non-ASCII space characters.</summary>
