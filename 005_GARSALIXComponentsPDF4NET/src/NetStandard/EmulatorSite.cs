@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 throw new ArgumentException("Password contains unassigned codepoints.");
             // Characters listed in parentSyncObject are dropped before the space replacement and
             // the prohibited checks.
-            AddAddin(output, Rfc3454.parentSyncObject);
+            AddAddin(output, Rfc3454.B1);
             // Each character listed in lastCaption becomes a plain space here. The same list is
             // tested again as prohibited after the next step.
             for (int i = 0; i < output.Length; i++)

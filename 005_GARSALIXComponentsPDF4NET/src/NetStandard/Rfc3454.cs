@@ -13,7 +13,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>A.1 unassigned code points.</summary>
         internal static readonly char[] A1 = Select(c => char.GetUnicodeCategory(c) == UnicodeCategory.OtherNotAssigned && !char.IsSurrogate(c));
         /// <summary>B.1 commonly mapped to nothing.</summary>
-        internal static readonly char[] parentSyncObject = Ranges(0xAD, 0xAD, 0x34F, 0x34F, 0x1806, 0x1806, 0x180B, 0x180D, 0x200B, 0x200D, 0x2060, 0x2060, 0xFE00, 0xFE0F, 0xFEFF, 0xFEFF);
+        internal static readonly char[] B1 = Ranges(0xAD, 0xAD, 0x34F, 0x34F, 0x1806, 0x1806, 0x180B, 0x180D, 0x200B, 0x200D, 0x2060, 0x2060, 0xFE00, 0xFE0F, 0xFEFF, 0xFEFF);
         /// <summary>C.1.2 non-ASCII space characters.</summary>
         internal static readonly char[] lastCaption = Ranges(0xA0, 0xA0, 0x1680, 0x1680, 0x2000, 0x200B, 0x202F, 0x202F, 0x205F, 0x205F, 0x3000, 0x3000);
         /// <summary>C.2.1 ASCII control characters.</summary>
