@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // tested again as prohibited after the next step.
             for (int i = 0; i < output.Length; i++)
             {
-                if (-1 != (System.Array.IndexOf(Rfc3454.lastCaption, output[i])))
+                if (-1 != (System.Array.IndexOf(Rfc3454.C12, output[i])))
                 {
                     output[i] = (char) (Convert.ToInt16(' '));
                 }
@@ -47,7 +47,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // below runs on that result, not on the mapped input.
             output = new System.Text.StringBuilder(output.ToString().Normalize(NormalizationForm.FormKC));
             // Prohibited characters
-            if (true == CloneServer(output, Rfc3454.lastCaption)
+            if (true == CloneServer(output, Rfc3454.C12)
                 || true == CloneServer(output, Rfc3454.addressInitialized)
                 || true == CloneServer(output, Rfc3454.generatorHeader)
                 || true == CloneServer(output, Rfc3454.fontSet)

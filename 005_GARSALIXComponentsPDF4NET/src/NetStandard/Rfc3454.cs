@@ -15,7 +15,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>B.1 commonly mapped to nothing.</summary>
         internal static readonly char[] B1 = Ranges(0xAD, 0xAD, 0x34F, 0x34F, 0x1806, 0x1806, 0x180B, 0x180D, 0x200B, 0x200D, 0x2060, 0x2060, 0xFE00, 0xFE0F, 0xFEFF, 0xFEFF);
         /// <summary>C.1.2 non-ASCII space characters.</summary>
-        internal static readonly char[] lastCaption = Ranges(0xA0, 0xA0, 0x1680, 0x1680, 0x2000, 0x200B, 0x202F, 0x202F, 0x205F, 0x205F, 0x3000, 0x3000);
+        internal static readonly char[] C12 = Ranges(0xA0, 0xA0, 0x1680, 0x1680, 0x2000, 0x200B, 0x202F, 0x202F, 0x205F, 0x205F, 0x3000, 0x3000);
         /// <summary>C.2.1 ASCII control characters.</summary>
         internal static readonly char[] addressInitialized = Ranges(0x0, 0x1F, 0x7F, 0x7F);
         /// <summary>C.2.2 non-ASCII control characters.</summary>
