@@ -48,7 +48,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             output = new System.Text.StringBuilder(output.ToString().Normalize(NormalizationForm.FormKC));
             // Prohibited characters
             if (true == CloneServer(output, Rfc3454.C12)
-                || true == CloneServer(output, Rfc3454.addressInitialized)
+                || true == CloneServer(output, Rfc3454.C21)
                 || true == CloneServer(output, Rfc3454.generatorHeader)
                 || true == CloneServer(output, Rfc3454.fontSet)
                 || true == CloneServer(output, Rfc3454.reason)

@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>C.1.2 non-ASCII space characters.</summary>
         internal static readonly char[] C12 = Ranges(0xA0, 0xA0, 0x1680, 0x1680, 0x2000, 0x200B, 0x202F, 0x202F, 0x205F, 0x205F, 0x3000, 0x3000);
         /// <summary>C.2.1 ASCII control characters.</summary>
-        internal static readonly char[] addressInitialized = Ranges(0x0, 0x1F, 0x7F, 0x7F);
+        internal static readonly char[] C21 = Ranges(0x0, 0x1F, 0x7F, 0x7F);
         /// <summary>C.2.2 non-ASCII control characters.</summary>
         internal static readonly char[] generatorHeader = Ranges(0x80, 0x9F, 0x6DD, 0x6DD, 0x70F, 0x70F, 0x180E, 0x180E, 0x200C, 0x200D, 0x2028, 0x2029, 0x2060, 0x2063, 0x206A, 0x206F, 0xFEFF, 0xFEFF, 0xFFF9, 0xFFFC);
         /// <summary>C.3 private use.</summary>
