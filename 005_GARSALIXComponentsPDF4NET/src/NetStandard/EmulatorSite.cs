@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (true == CloneServer(output, Rfc3454.C12)
                 || true == CloneServer(output, Rfc3454.C21)
                 || true == CloneServer(output, Rfc3454.C22)
-                || true == CloneServer(output, Rfc3454.fontSet)
+                || true == CloneServer(output, Rfc3454.C3)
                 || true == CloneServer(output, Rfc3454.reason)
                 || true == CloneServer(output, Rfc3454.containerToken)
                 || true == CloneServer(output, Rfc3454.firstColor)

@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>C.2.2 non-ASCII control characters.</summary>
         internal static readonly char[] C22 = Ranges(0x80, 0x9F, 0x6DD, 0x6DD, 0x70F, 0x70F, 0x180E, 0x180E, 0x200C, 0x200D, 0x2028, 0x2029, 0x2060, 0x2063, 0x206A, 0x206F, 0xFEFF, 0xFEFF, 0xFFF9, 0xFFFC);
         /// <summary>C.3 private use.</summary>
-        internal static readonly char[] fontSet = Ranges(0xE000, 0xF8FF);
+        internal static readonly char[] C3 = Ranges(0xE000, 0xF8FF);
         /// <summary>C.4 non-character code points.</summary>
         internal static readonly char[] reason = Ranges(0xFDD0, 0xFDEF, 0xFFFE, 0xFFFF);
         /// <summary>C.5 surrogate codes.</summary>
