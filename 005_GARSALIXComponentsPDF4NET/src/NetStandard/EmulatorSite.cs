@@ -51,7 +51,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 || true == CloneServer(output, Rfc3454.C21)
                 || true == CloneServer(output, Rfc3454.C22)
                 || true == CloneServer(output, Rfc3454.C3)
-                || true == CloneServer(output, Rfc3454.reason)
+                || true == CloneServer(output, Rfc3454.C4)
                 || true == CloneServer(output, Rfc3454.containerToken)
                 || true == CloneServer(output, Rfc3454.firstColor)
                 || true == CloneServer(output, Rfc3454.wrapperHeader)

@@ -23,7 +23,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>C.3 private use.</summary>
         internal static readonly char[] C3 = Ranges(0xE000, 0xF8FF);
         /// <summary>C.4 non-character code points.</summary>
-        internal static readonly char[] reason = Ranges(0xFDD0, 0xFDEF, 0xFFFE, 0xFFFF);
+        internal static readonly char[] C4 = Ranges(0xFDD0, 0xFDEF, 0xFFFE, 0xFFFF);
         /// <summary>C.5 surrogate codes.</summary>
         internal static readonly char[] containerToken = Ranges(0xD800, 0xDFFF);
         /// <summary>C.6 inappropriate for plain text.</summary>
