@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>C.4 non-character code points.</summary>
         internal static readonly char[] C4 = Ranges(0xFDD0, 0xFDEF, 0xFFFE, 0xFFFF);
         /// <summary>C.5 surrogate codes.</summary>
-        internal static readonly char[] containerToken = Ranges(0xD800, 0xDFFF);
+        internal static readonly char[] C5 = Ranges(0xD800, 0xDFFF);
         /// <summary>C.6 inappropriate for plain text.</summary>
         internal static readonly char[] firstColor = Ranges(0xFFF9, 0xFFFD);
         /// <summary>C.7 inappropriate for canonical representation.</summary>
