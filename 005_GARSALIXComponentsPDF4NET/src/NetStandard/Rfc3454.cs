@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>C.5 surrogate codes.</summary>
         internal static readonly char[] C5 = Ranges(0xD800, 0xDFFF);
         /// <summary>C.6 inappropriate for plain text.</summary>
-        internal static readonly char[] firstColor = Ranges(0xFFF9, 0xFFFD);
+        internal static readonly char[] C6 = Ranges(0xFFF9, 0xFFFD);
         /// <summary>C.7 inappropriate for canonical representation.</summary>
         internal static readonly char[] wrapperHeader = Ranges(0x2FF0, 0x2FFB);
         /// <summary>C.8 change display properties or deprecated.</summary>
