@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 || true == CloneServer(output, Rfc3454.C4)
                 || true == CloneServer(output, Rfc3454.C5)
                 || true == CloneServer(output, Rfc3454.C6)
-                || true == CloneServer(output, Rfc3454.wrapperHeader)
+                || true == CloneServer(output, Rfc3454.C7)
                 || true == CloneServer(output, Rfc3454.keywordsAvailable))
                 throw new ArgumentException("Password contains prohibited characters.");
             // Bidi test
