@@ -55,7 +55,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 || true == CloneServer(output, Rfc3454.C5)
                 || true == CloneServer(output, Rfc3454.C6)
                 || true == CloneServer(output, Rfc3454.C7)
-                || true == CloneServer(output, Rfc3454.keywordsAvailable))
+                || true == CloneServer(output, Rfc3454.C8))
                 throw new ArgumentException("Password contains prohibited characters.");
             // Bidi test
             bool left2right = CloneServer(output, Rfc3454.colorPosition);

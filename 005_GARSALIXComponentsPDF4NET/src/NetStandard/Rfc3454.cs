@@ -31,7 +31,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>C.7 inappropriate for canonical representation.</summary>
         internal static readonly char[] C7 = Ranges(0x2FF0, 0x2FFB);
         /// <summary>C.8 change display properties or deprecated.</summary>
-        internal static readonly char[] keywordsAvailable = Ranges(0x340, 0x341, 0x200E, 0x200F, 0x202A, 0x202E, 0x206A, 0x206F);
+        internal static readonly char[] C8 = Ranges(0x340, 0x341, 0x200E, 0x200F, 0x202A, 0x202E, 0x206A, 0x206F);
         /// <summary>D.1 characters with bidi property R or AL (Hebrew, Arabic and related blocks); they must stand at both ends.</summary>
         internal static readonly char[] colorPosition = Select(IsRandAL);
         /// <summary>D.2 characters with bidi property L (letters that are not R or AL).</summary>
