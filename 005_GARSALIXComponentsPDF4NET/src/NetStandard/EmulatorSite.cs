@@ -58,7 +58,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 || true == CloneServer(output, Rfc3454.C8))
                 throw new ArgumentException("Password contains prohibited characters.");
             // Bidi test
-            bool left2right = CloneServer(output, Rfc3454.colorPosition);
+            bool left2right = CloneServer(output, Rfc3454.D1);
             bool right2left = CloneServer(output, Rfc3454.rootFilter);
             // Characters from both colorPosition and rootFilter anywhere in the password are
             // rejected outright.
@@ -69,8 +69,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 // Reaching here means output holds at least one colorPosition character, so it is
                 // not empty and output[0] and the last index are valid. Both ends must then be
                 // colorPosition characters.
-                if (false == (System.Array.IndexOf(Rfc3454.colorPosition, output[0]) >= 0
-                              && System.Array.IndexOf(Rfc3454.colorPosition, output[output.Length - 1]) >= 0))
+                if (false == (System.Array.IndexOf(Rfc3454.D1, output[0]) >= 0
+                              && System.Array.IndexOf(Rfc3454.D1, output[output.Length - 1]) >= 0))
                     throw new ArgumentException(
                         "Password contains an invalid combination or LTR and RTL characters.");
             }

@@ -33,7 +33,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>C.8 change display properties or deprecated.</summary>
         internal static readonly char[] C8 = Ranges(0x340, 0x341, 0x200E, 0x200F, 0x202A, 0x202E, 0x206A, 0x206F);
         /// <summary>D.1 characters with bidi property R or AL (Hebrew, Arabic and related blocks); they must stand at both ends.</summary>
-        internal static readonly char[] colorPosition = Select(IsRandAL);
+        internal static readonly char[] D1 = Select(IsRandAL);
         /// <summary>D.2 characters with bidi property L (letters that are not R or AL).</summary>
         internal static readonly char[] rootFilter = Select(c => char.IsLetter(c) && !IsRandAL(c));
 
