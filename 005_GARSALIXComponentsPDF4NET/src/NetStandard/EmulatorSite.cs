@@ -59,7 +59,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 throw new ArgumentException("Password contains prohibited characters.");
             // Bidi test
             bool left2right = CloneServer(output, Rfc3454.D1);
-            bool right2left = CloneServer(output, Rfc3454.rootFilter);
+            bool right2left = CloneServer(output, Rfc3454.D2);
             // Characters from both colorPosition and rootFilter anywhere in the password are
             // rejected outright.
             if (left2right && right2left)

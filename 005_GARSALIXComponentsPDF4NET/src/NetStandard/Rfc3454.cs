@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>D.1 characters with bidi property R or AL (Hebrew, Arabic and related blocks); they must stand at both ends.</summary>
         internal static readonly char[] D1 = Select(IsRandAL);
         /// <summary>D.2 characters with bidi property L (letters that are not R or AL).</summary>
-        internal static readonly char[] rootFilter = Select(c => char.IsLetter(c) && !IsRandAL(c));
+        internal static readonly char[] D2 = Select(c => char.IsLetter(c) && !IsRandAL(c));
 
         private static bool IsRandAL(char c)
         {
