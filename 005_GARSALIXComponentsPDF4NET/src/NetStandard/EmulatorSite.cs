@@ -30,10 +30,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // Unassigned codepoints
             if (true == CloneServer(output, Rfc3454.A1))
                 throw new ArgumentException("Password contains unassigned codepoints.");
-            // Characters listed in parentSyncObject are dropped before the space replacement and
+            // Characters listed in Rfc3454.B1 are dropped before the space replacement and
             // the prohibited checks.
             AddAddin(output, Rfc3454.B1);
-            // Each character listed in lastCaption becomes a plain space here. The same list is
+            // Each character listed in Rfc3454.C12 becomes a plain space here. The same list is
             // tested again as prohibited after the next step.
             for (int i = 0; i < output.Length; i++)
             {
@@ -60,15 +60,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // Bidi test
             bool left2right = CloneServer(output, Rfc3454.D1);
             bool right2left = CloneServer(output, Rfc3454.D2);
-            // Characters from both colorPosition and rootFilter anywhere in the password are
+            // Characters from both Rfc3454.D1 and Rfc3454.D2 anywhere in the password are
             // rejected outright.
             if (left2right && right2left)
                 throw new ArgumentException("Password contains an invalid combination or LTR and RTL characters.");
             else if (left2right)
             {
-                // Reaching here means output holds at least one colorPosition character, so it is
+                // Reaching here means output holds at least one Rfc3454.D1 character, so it is
                 // not empty and output[0] and the last index are valid. Both ends must then be
-                // colorPosition characters.
+                // Rfc3454.D1 characters.
                 if (false == (System.Array.IndexOf(Rfc3454.D1, output[0]) >= 0
                               && System.Array.IndexOf(Rfc3454.D1, output[output.Length - 1]) >= 0))
                     throw new ArgumentException(
