@@ -5,7 +5,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>
     /// The stringprep tables (RFC 3454) that SASLprep (RFC 4013) applies to AES-256 passwords,
-    /// limited to the Basic Multilingual Plane (written from EmulatorSite's uses; no part holds
+    /// limited to the Basic Multilingual Plane (written from SaslPrep's uses; no part holds
     /// them). Unassigned code points and the bidi classes come from the framework's character data.
     /// </summary>
     internal static class Rfc3454

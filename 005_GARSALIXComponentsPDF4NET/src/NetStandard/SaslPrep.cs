@@ -7,9 +7,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Password preparation: removal, replacement with spaces, a call to
     /// MemoryHelper.BuildTextFile, then the prohibited and bidi checks, in that order.
     /// </summary>
-    class EmulatorSite
+    class SaslPrep
     {
-        public EmulatorSite()
+        public SaslPrep()
         {
         }
 	  /// <summary> Prepares a password string and validates its characters.
