@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	  /// </returns>
 	  /// <throws>  ArgumentException If the password contains prohibited or unassigned codepoints. </throws>
 	  /// <throws>  ArgumentNullException If input is null. </throws>
-	  internal static System.String GenerateContext(System.String input)
+	  internal static System.String Prepare(System.String input)
         {
             // Null is rejected. An empty string passes every check below and comes back empty.
             if (null == input)

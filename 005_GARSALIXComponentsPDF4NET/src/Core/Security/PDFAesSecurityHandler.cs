@@ -94,7 +94,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             if(u == null)
                 u = "";
 
-            string prepUser = SaslPrep.GenerateContext(u);
+            string prepUser = SaslPrep.Prepare(u);
 
             byte[] up = System.Text.Encoding.UTF8.GetBytes(prepUser);
 
@@ -151,7 +151,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             if(u == null)
                 u = "";
 
-            string prepOwner = SaslPrep.GenerateContext(u);
+            string prepOwner = SaslPrep.Prepare(u);
 
             byte[] up = System.Text.Encoding.UTF8.GetBytes(prepOwner);
 
@@ -481,7 +481,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             if(pass == null)
                 pass = "";
 
-            string prepPass = SaslPrep.GenerateContext(pass);
+            string prepPass = SaslPrep.Prepare(pass);
 
             byte[] passwd = System.Text.Encoding.UTF8.GetBytes(prepPass);
             

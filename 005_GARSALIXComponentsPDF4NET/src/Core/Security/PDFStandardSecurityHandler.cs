@@ -578,7 +578,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				byte[] keySalt = new byte[8];
 				Array.Copy(userEntry, 32, validationSalt, 0, 8);
 				Array.Copy(userEntry, 40, keySalt, 0, 8);
-				string passwordText = SaslPrep.GenerateContext(userPassword ?? "");
+				string passwordText = SaslPrep.Prepare(userPassword ?? "");
 				byte[] passwordBytes = System.Text.Encoding.UTF8.GetBytes(passwordText);
 				int passwordLength = (passwordBytes.Length <= 127) ? passwordBytes.Length : 127;
 				byte[] hashInput = new byte[passwordLength + 8];
@@ -628,7 +628,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				byte[] keySalt = new byte[8];
 				Array.Copy(ownerEntry, 32, validationSalt, 0, 8);
 				Array.Copy(ownerEntry, 40, keySalt, 0, 8);
-				string passwordText = SaslPrep.GenerateContext(ownerPassword ?? "");
+				string passwordText = SaslPrep.Prepare(ownerPassword ?? "");
 				byte[] passwordBytes = System.Text.Encoding.UTF8.GetBytes(passwordText);
 				int passwordLength = ((passwordBytes.Length > 127) ? 127 : passwordBytes.Length);
 				byte[] hashInput = new byte[passwordLength + 8 + 48];
