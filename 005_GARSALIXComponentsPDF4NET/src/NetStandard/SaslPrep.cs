@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 throw new ArgumentNullException("input");
             System.Text.StringBuilder output = new System.Text.StringBuilder(input);
             // Unassigned codepoints
-            if (true == CloneServer(output, Rfc3454.A1))
+            if (true == Contains(output, Rfc3454.A1))
                 throw new ArgumentException("Password contains unassigned codepoints.");
             // Characters listed in Rfc3454.B1 are dropped before the space replacement and
             // the prohibited checks.
@@ -47,19 +47,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // below runs on that result, not on the mapped input.
             output = new System.Text.StringBuilder(output.ToString().Normalize(NormalizationForm.FormKC));
             // Prohibited characters
-            if (true == CloneServer(output, Rfc3454.C12)
-                || true == CloneServer(output, Rfc3454.C21)
-                || true == CloneServer(output, Rfc3454.C22)
-                || true == CloneServer(output, Rfc3454.C3)
-                || true == CloneServer(output, Rfc3454.C4)
-                || true == CloneServer(output, Rfc3454.C5)
-                || true == CloneServer(output, Rfc3454.C6)
-                || true == CloneServer(output, Rfc3454.C7)
-                || true == CloneServer(output, Rfc3454.C8))
+            if (true == Contains(output, Rfc3454.C12)
+                || true == Contains(output, Rfc3454.C21)
+                || true == Contains(output, Rfc3454.C22)
+                || true == Contains(output, Rfc3454.C3)
+                || true == Contains(output, Rfc3454.C4)
+                || true == Contains(output, Rfc3454.C5)
+                || true == Contains(output, Rfc3454.C6)
+                || true == Contains(output, Rfc3454.C7)
+                || true == Contains(output, Rfc3454.C8))
                 throw new ArgumentException("Password contains prohibited characters.");
             // Bidi test
-            bool left2right = CloneServer(output, Rfc3454.D1);
-            bool right2left = CloneServer(output, Rfc3454.D2);
+            bool left2right = Contains(output, Rfc3454.D1);
+            bool right2left = Contains(output, Rfc3454.D2);
             // Characters from both Rfc3454.D1 and Rfc3454.D2 anywhere in the password are
             // rejected outright.
             if (left2right && right2left)
@@ -88,7 +88,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <returns> true If a match has been found.
         /// 
         /// </returns>
-        private static bool CloneServer(System.Text.StringBuilder input, char[] restricted)
+        private static bool Contains(System.Text.StringBuilder input, char[] restricted)
         {
             // Returns on the first match. An empty list, or an empty input, gives false.
             for (int i = 0; i < restricted.Length; i++)
@@ -115,7 +115,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <returns> true If a restricted character has been found.
         /// 
         /// </returns>
-        private static bool CloneServer(System.Text.StringBuilder input, char[][] restrictions)
+        private static bool Contains(System.Text.StringBuilder input, char[][] restrictions)
         {
             for (int i = 0; i < restrictions.Length; i++)
             {
@@ -159,7 +159,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <returns> true If a restricted character has been found.
         /// 
         /// </returns>
-        private static bool CloneServer(char input, char[][] restrictions)
+        private static bool Contains(char input, char[][] restrictions)
         {
             for (int i = 0; i < restrictions.Length; i++)
             {
