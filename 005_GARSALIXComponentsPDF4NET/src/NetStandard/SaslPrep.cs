@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 throw new ArgumentException("Password contains unassigned codepoints.");
             // Characters listed in Rfc3454.B1 are dropped before the space replacement and
             // the prohibited checks.
-            AddAddin(output, Rfc3454.B1);
+            Filter(output, Rfc3454.B1);
             // Each character listed in Rfc3454.C12 becomes a plain space here. The same list is
             // tested again as prohibited after the next step.
             for (int i = 0; i < output.Length; i++)
@@ -193,7 +193,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="toRemove">Array of characters to remove.
         /// 
         /// </param>
-        private static void AddAddin(System.Text.StringBuilder input, char[] toRemove)
+        private static void Filter(System.Text.StringBuilder input, char[] toRemove)
         {
             for (int i = 0; i < toRemove.Length; i++)
             {
@@ -222,7 +222,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="toRemove">Array of characters to remove.
         /// 
         /// </param>
-        private static void AddAddin(System.Text.StringBuilder input, char[][] toRemove)
+        private static void Filter(System.Text.StringBuilder input, char[][] toRemove)
         {
             for (int i = 0; i < toRemove.Length; i++)
             {
