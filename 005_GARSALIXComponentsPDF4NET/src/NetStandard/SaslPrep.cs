@@ -275,7 +275,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="mappings">The replacement for each character; null removes it.
         /// 
         /// </param>
-        private static void ResolvePartition(System.Text.StringBuilder input, char[] toMap, System.String[] mappings)
+        private static void Map(System.Text.StringBuilder input, char[] toMap, System.String[] mappings)
         {
             for (int i = 0; i < toMap.Length; i++)
             {
