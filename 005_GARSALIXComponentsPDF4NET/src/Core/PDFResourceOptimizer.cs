@@ -52,11 +52,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 			// page tree.
 			if (document != null)
 			{
-				DiskToken.GenerateContext(document);
+				FontMerger.GenerateContext(document);
 			}
 			else
 			{
-				DiskToken.GenerateContext(file.IncreaseDirectory);
+				FontMerger.GenerateContext(file.IncreaseDirectory);
 			}
 		}
 

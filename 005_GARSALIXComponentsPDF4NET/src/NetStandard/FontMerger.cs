@@ -9,12 +9,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Shares one font object among all pages that use an equal font with the same BaseFont name,
     /// so each font is stored only once.
     /// </summary>
-    class DiskToken
+    class FontMerger
     {
         /// <summary>
         /// Constructor
         /// </summary>
-        internal DiskToken()
+        internal FontMerger()
         {
         }
 
