@@ -52,11 +52,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 			// page tree.
 			if (document != null)
 			{
-				FontMerger.GenerateContext(document);
+				FontMerger.Merge(document);
 			}
 			else
 			{
-				FontMerger.GenerateContext(file.IncreaseDirectory);
+				FontMerger.Merge(file.IncreaseDirectory);
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static void GenerateContext(TemplateContext context)
+        internal static void Merge(TemplateContext context)
         {
             Dictionary<string, PDFCosDictionary> fonts = new Dictionary<string, PDFCosDictionary>();
 
@@ -38,7 +38,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal static void GenerateContext(PDFFixedDocument document)
+        internal static void Merge(PDFFixedDocument document)
         {
             Dictionary<string, PDFCosDictionary> fonts = new Dictionary<string, PDFCosDictionary>();
 
