@@ -67,11 +67,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 		{
 			if (document != null)
 			{
-				OptionsStack.GenerateContext(document);
+				ImageMerger.GenerateContext(document);
 			}
 			else
 			{
-				OptionsStack.GenerateContext(file.IncreaseDirectory);
+				ImageMerger.GenerateContext(file.IncreaseDirectory);
 			}
 		}
 

@@ -7,12 +7,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Shares one image stream among all pages and forms that use an equal image.
     /// </summary>
-    class OptionsStack
+    class ImageMerger
     {
         /// <summary>
         /// Constructor
         /// </summary>
-        internal OptionsStack()
+        internal ImageMerger()
         {
         }
 
