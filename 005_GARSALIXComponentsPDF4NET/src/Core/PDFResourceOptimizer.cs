@@ -67,11 +67,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 		{
 			if (document != null)
 			{
-				ImageMerger.GenerateContext(document);
+				ImageMerger.Merge(document);
 			}
 			else
 			{
-				ImageMerger.GenerateContext(file.IncreaseDirectory);
+				ImageMerger.Merge(file.IncreaseDirectory);
 			}
 		}
 

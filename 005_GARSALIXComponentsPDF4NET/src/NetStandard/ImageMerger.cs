@@ -16,7 +16,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static void GenerateContext(TemplateContext context)
+        internal static void Merge(TemplateContext context)
         {
             Dictionary<string, PDFCosStream> images = new Dictionary<string,PDFCosStream>();
 
@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal static void GenerateContext(PDFFixedDocument document)
+        internal static void Merge(PDFFixedDocument document)
         {
             Dictionary<string, PDFCosStream> images = new Dictionary<string, PDFCosStream>();
 
