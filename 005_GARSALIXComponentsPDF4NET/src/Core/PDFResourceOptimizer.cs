@@ -82,11 +82,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 		{
 			if (document != null)
 			{
-				QueueTable.GenerateContext(document);
+				ColorSpaceMerger.GenerateContext(document);
 			}
 			else
 			{
-				QueueTable.GenerateContext(file.IncreaseDirectory);
+				ColorSpaceMerger.GenerateContext(file.IncreaseDirectory);
 			}
 		}
 

@@ -8,12 +8,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Shares one color space object among all pages and forms that use a logically equal color
     /// space.
     /// </summary>
-    class QueueTable
+    class ColorSpaceMerger
     {
         /// <summary>
         /// Constructor
         /// </summary>
-        internal QueueTable()
+        internal ColorSpaceMerger()
         {
         }
 
