@@ -82,11 +82,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 		{
 			if (document != null)
 			{
-				ColorSpaceMerger.GenerateContext(document);
+				ColorSpaceMerger.Merge(document);
 			}
 			else
 			{
-				ColorSpaceMerger.GenerateContext(file.IncreaseDirectory);
+				ColorSpaceMerger.Merge(file.IncreaseDirectory);
 			}
 		}
 
