@@ -97,11 +97,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 		{
 			if (document != null)
 			{
-				StubAttribute.GenerateContext(document);
+				GraphicsStateMerger.GenerateContext(document);
 			}
 			else
 			{
-				StubAttribute.GenerateContext(file.IncreaseDirectory);
+				GraphicsStateMerger.GenerateContext(file.IncreaseDirectory);
 			}
 		}
 	}

@@ -8,12 +8,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Shares one graphic state object among all pages and forms that use a logically equal
     /// ExtGState.
     /// </summary>
-    class StubAttribute
+    class GraphicsStateMerger
     {
         /// <summary>
         /// Constructor
         /// </summary>
-        internal StubAttribute()
+        internal GraphicsStateMerger()
         {
         }
 
