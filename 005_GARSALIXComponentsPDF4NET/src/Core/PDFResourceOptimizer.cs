@@ -97,11 +97,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 		{
 			if (document != null)
 			{
-				GraphicsStateMerger.GenerateContext(document);
+				GraphicsStateMerger.Merge(document);
 			}
 			else
 			{
-				GraphicsStateMerger.GenerateContext(file.IncreaseDirectory);
+				GraphicsStateMerger.Merge(file.IncreaseDirectory);
 			}
 		}
 	}

@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static void GenerateContext(TemplateContext context)
+        internal static void Merge(TemplateContext context)
         {
             Dictionary<string, PDFCosObject> graphicStates = new Dictionary<string, PDFCosObject>();
 
@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal static void GenerateContext(PDFFixedDocument document)
+        internal static void Merge(PDFFixedDocument document)
         {
             Dictionary<string, PDFCosObject> graphicStates = new Dictionary<string, PDFCosObject>();
 
