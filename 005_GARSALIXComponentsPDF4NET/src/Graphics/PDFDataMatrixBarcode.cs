@@ -169,9 +169,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			}
 			return encoding;
 		}
-		private WindowTree CreateEncoder(DataMatrixEncoding encoding)
+		private DataMatrixEncoder CreateEncoder(DataMatrixEncoding encoding)
 		{
-			WindowTree result;
+			DataMatrixEncoder result;
 			if (encoding != DataMatrixEncoding.Base256)
 			{
 				if (encoding != DataMatrixEncoding.Numeric)

@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Encodes data by means of the ASCII encodation scheme.
     /// </summary>
-    internal class Assembly : WindowTree
+    internal class Assembly : DataMatrixEncoder
     {
         
         /// <summary>

@@ -8,7 +8,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Encodes data by means of the Base 256 encodation scheme.
     /// </summary>
-    internal class ProcessEditor : WindowTree
+    internal class ProcessEditor : DataMatrixEncoder
     {
         
         /// <summary>

@@ -5,7 +5,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Encodes numeric data as DataMatrix digit-pair codewords.
 	/// </summary>
-	internal class StubLayout: WindowTree
+	internal class StubLayout: DataMatrixEncoder
 	{
 		/// <summary>
 		/// Initializes a new instance of the encoder.

@@ -11,12 +11,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Encapsulates an internal encoder.
 	/// </summary>
-	internal class WindowTree
+	internal class DataMatrixEncoder
 	{
 		/// <summary>
-		/// Creates a new instance of WindowTree class.
+		/// Creates a new instance of DataMatrixEncoder class.
 		/// </summary>
-		public WindowTree()
+		public DataMatrixEncoder()
 		{
 		}
 
