@@ -176,7 +176,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{
 				if (encoding != DataMatrixEncoding.Numeric)
 				{
-					result = new Assembly();
+					result = new DataMatrixAsciiEncoder();
 				}
 				else
 				{

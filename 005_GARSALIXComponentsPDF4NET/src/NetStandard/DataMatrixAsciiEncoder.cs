@@ -12,13 +12,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Encodes data by means of the ASCII encodation scheme.
     /// </summary>
-    internal class Assembly : DataMatrixEncoder
+    internal class DataMatrixAsciiEncoder : DataMatrixEncoder
     {
         
         /// <summary>
-        /// Creates a new instance of Assembly class.
+        /// Creates a new instance of DataMatrixAsciiEncoder class.
         /// </summary>
-        internal Assembly()
+        internal DataMatrixAsciiEncoder()
         {
         }
 
