@@ -180,7 +180,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				}
 				else
 				{
-					result = new StubLayout();
+					result = new DataMatrixNumericEncoder();
 				}
 			}
 			else

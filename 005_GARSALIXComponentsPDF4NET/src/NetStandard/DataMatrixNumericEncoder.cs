@@ -5,12 +5,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Encodes numeric data as DataMatrix digit-pair codewords.
 	/// </summary>
-	internal class StubLayout: DataMatrixEncoder
+	internal class DataMatrixNumericEncoder: DataMatrixEncoder
 	{
 		/// <summary>
 		/// Initializes a new instance of the encoder.
 		/// </summary>
-		internal StubLayout()
+		internal DataMatrixNumericEncoder()
 		{}
  
 		
