@@ -185,7 +185,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			}
 			else
 			{
-				result = new ProcessEditor();
+				result = new DataMatrixBase256Encoder();
 			}
 			return result;
 		}

@@ -8,13 +8,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Encodes data by means of the Base 256 encodation scheme.
     /// </summary>
-    internal class ProcessEditor : DataMatrixEncoder
+    internal class DataMatrixBase256Encoder : DataMatrixEncoder
     {
         
         /// <summary>
-        /// Creates a new instance of ProcessEditor class.
+        /// Creates a new instance of DataMatrixBase256Encoder class.
         /// </summary>
-        internal ProcessEditor()
+        internal DataMatrixBase256Encoder()
         {
         }
         
