@@ -315,7 +315,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				throw new PDFBarcodeException("The data can not be encoded as a DataMatrix barcode.");
 			}
 			byte[] symbolData = this.AddErrorCorrection(codewords, symbolSize);
-			DeploymentQueue placement = new DeploymentQueue();
+			DataMatrixPlacement placement = new DataMatrixPlacement();
 			int[] modules = placement.ConnectQueue(symbolSize.ChangeMemory, symbolSize.UnregisterDisk);
 			double moduleWidth = this.xDimension;
 			double moduleHeight = this.xDimension;

@@ -4,7 +4,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// Defines the construction of the queue that is followed on the algorithm
 	/// design to place a codeword in position in the data matrix.
 	/// </summary>
-	internal class DeploymentQueue
+	internal class DataMatrixPlacement
 	{
 		/// <summary>
 		/// The declared number of rows for the data matrix
@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <summary>
 		/// Initializes a new instance of the queue builder.
 		/// </summary>
-		internal DeploymentQueue()
+		internal DataMatrixPlacement()
 		{
 		}
 
