@@ -192,7 +192,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		private byte[] EncodeData()
 		{
 			DataMatrixEncoding encoding = this.SelectEncoding();
-			return this.CreateEncoder(encoding).GenerateContext(this.GetData());
+			return this.CreateEncoder(encoding).Encode(this.GetData());
 		}
 		private MemorySet FindSymbolSize(byte[] codewords)
 		{

@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="image">The data to be encoded.</param>
         /// <returns>The encoded data.</returns>
-        internal override byte[] GenerateContext(byte[] image)
+        internal override byte[] Encode(byte[] image)
         {
             if (image == null)
                 return null;

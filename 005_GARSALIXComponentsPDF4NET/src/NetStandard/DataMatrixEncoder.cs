@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// </summary>
 		/// <param name="input">The data to be encoded.</param>
 		/// <returns>Encoded data.</returns>
-		internal virtual byte[] GenerateContext(byte[] input)
+		internal virtual byte[] Encode(byte[] input)
 		{
 			return null;
 		}

@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		// The method checks the input data to ensure it is only numeric - in
 		// which case the digits are extracted in pairs of characters and
 		// converted to a value between 130 and 229.
-		internal override byte[] GenerateContext(byte[] activeManager)
+		internal override byte[] Encode(byte[] activeManager)
 		{
 			// First, modify the input byte array to ensure it is in multiples
 			// of 2 bytes
