@@ -7,7 +7,7 @@ namespace GARSALIX.Components.PDF4NET
     {
         private GARSALIX.Components.PDF4NET.Core.Cos.PDFCosString nameCosString;
 
-        private GARSALIX.Components.PDF4NET.NetStandard.ImageEditor cosDictionary;
+        private GARSALIX.Components.PDF4NET.NetStandard.FileSpecificationDictionary cosDictionary;
 
         public PDFDocumentFileAttachment()
         {
@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET
             GARSALIX.Components.PDF4NET.NetStandard.EmbeddedFilesDictionary dso = new GARSALIX.Components.PDF4NET.NetStandard.EmbeddedFilesDictionary();
             
             dso.EmbeddedFile = cacheParams;
-            this.cosDictionary = new GARSALIX.Components.PDF4NET.NetStandard.ImageEditor();
+            this.cosDictionary = new GARSALIX.Components.PDF4NET.NetStandard.FileSpecificationDictionary();
             cosDictionary.ResolveDisk = dso;
 
             // The relationship is written explicitly, so /AFRelationship is present even if it is
@@ -39,7 +39,7 @@ namespace GARSALIX.Components.PDF4NET
         internal PDFDocumentFileAttachment(PDFCosDictionary cosDictionary)
         {
             this.nameCosString = new PDFCosString();
-            this.cosDictionary = new GARSALIX.Components.PDF4NET.NetStandard.ImageEditor(cosDictionary);
+            this.cosDictionary = new GARSALIX.Components.PDF4NET.NetStandard.FileSpecificationDictionary(cosDictionary);
         }
 
         public PDFDocumentFileAttachment(byte[] fileData) : this()
@@ -49,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET
             Payload = fileData;
         }
 
-        internal GARSALIX.Components.PDF4NET.NetStandard.ImageEditor GetCosDictionary 
+        internal GARSALIX.Components.PDF4NET.NetStandard.FileSpecificationDictionary GetCosDictionary 
         { 
             get {return this.cosDictionary;} 
             set{this.cosDictionary = value;}
@@ -116,7 +116,7 @@ namespace GARSALIX.Components.PDF4NET
                 if (value == null) throw new ArgumentNullException("Data");
                 // Missing parts of the chain are created on demand, so the setter also works on
                 // attachments loaded without an embedded stream.
-                if (this.cosDictionary == null) this.cosDictionary = new GARSALIX.Components.PDF4NET.NetStandard.ImageEditor();
+                if (this.cosDictionary == null) this.cosDictionary = new GARSALIX.Components.PDF4NET.NetStandard.FileSpecificationDictionary();
                 if (this.cosDictionary.ResolveDisk == null) this.cosDictionary.ResolveDisk = new GARSALIX.Components.PDF4NET.NetStandard.EmbeddedFilesDictionary();
                 if (this.cosDictionary.ResolveDisk.EmbeddedFile == null) this.cosDictionary.ResolveDisk.EmbeddedFile = new GARSALIX.Components.PDF4NET.NetStandard.EmbeddedFileStream();
                 this.cosDictionary.ResolveDisk.EmbeddedFile.Data = value;
@@ -149,7 +149,7 @@ namespace GARSALIX.Components.PDF4NET
 
             set
             {
-                if (this.cosDictionary == null) this.cosDictionary = new GARSALIX.Components.PDF4NET.NetStandard.ImageEditor();
+                if (this.cosDictionary == null) this.cosDictionary = new GARSALIX.Components.PDF4NET.NetStandard.FileSpecificationDictionary();
                 if (this.cosDictionary.ResolveDisk == null) this.cosDictionary.ResolveDisk = new GARSALIX.Components.PDF4NET.NetStandard.EmbeddedFilesDictionary();
                 if (this.cosDictionary.ResolveDisk.EmbeddedFile == null) this.cosDictionary.ResolveDisk.EmbeddedFile = new GARSALIX.Components.PDF4NET.NetStandard.EmbeddedFileStream();
                 this.cosDictionary.ResolveDisk.EmbeddedFile.Subtype = value;
@@ -186,7 +186,7 @@ namespace GARSALIX.Components.PDF4NET
 
             set
             {
-                if (this.cosDictionary == null) this.cosDictionary = new GARSALIX.Components.PDF4NET.NetStandard.ImageEditor();
+                if (this.cosDictionary == null) this.cosDictionary = new GARSALIX.Components.PDF4NET.NetStandard.FileSpecificationDictionary();
                 if (this.cosDictionary.ResolveDisk == null) this.cosDictionary.ResolveDisk = new GARSALIX.Components.PDF4NET.NetStandard.EmbeddedFilesDictionary();
                 if (this.cosDictionary.ResolveDisk.EmbeddedFile == null) this.cosDictionary.ResolveDisk.EmbeddedFile = new GARSALIX.Components.PDF4NET.NetStandard.EmbeddedFileStream();
                 this.cosDictionary.ResolveDisk.EmbeddedFile.CreationDate = value;
@@ -214,7 +214,7 @@ namespace GARSALIX.Components.PDF4NET
 
             set
             {
-                if (this.cosDictionary == null) this.cosDictionary = new GARSALIX.Components.PDF4NET.NetStandard.ImageEditor();
+                if (this.cosDictionary == null) this.cosDictionary = new GARSALIX.Components.PDF4NET.NetStandard.FileSpecificationDictionary();
                 if (this.cosDictionary.ResolveDisk == null) this.cosDictionary.ResolveDisk = new GARSALIX.Components.PDF4NET.NetStandard.EmbeddedFilesDictionary();
                 if (this.cosDictionary.ResolveDisk.EmbeddedFile == null) this.cosDictionary.ResolveDisk.EmbeddedFile = new GARSALIX.Components.PDF4NET.NetStandard.EmbeddedFileStream();
                 this.cosDictionary.ResolveDisk.EmbeddedFile.ModifyDate = value;

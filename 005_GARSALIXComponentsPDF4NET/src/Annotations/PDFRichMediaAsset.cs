@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
     /// </summary>
     public class PDFRichMediaAsset
     {
-        private ImageEditor fileSpec;
+        private FileSpecificationDictionary fileSpec;
         
         /// <summary>
         /// Creates a new instance of the PDFRichMediaAsset class 
@@ -19,7 +19,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         {
             // The nested embedded-file objects are created up front so AssetData and MimeType can
             // be written without null checks.
-            fileSpec = new ImageEditor();
+            fileSpec = new FileSpecificationDictionary();
             fileSpec.ResolveDisk = new EmbeddedFilesDictionary();
             fileSpec.ResolveDisk.EmbeddedFile = new EmbeddedFileStream();
         }
@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         {
             // The embedded file is not created here, so AssetData and MimeType depend on what the
             // loaded dictionary already holds.
-            this.fileSpec = new ImageEditor(cosAsset);
+            this.fileSpec = new FileSpecificationDictionary(cosAsset);
             // The name from the name tree overrides the file name stored in the file
             // specification.
             this.AssetName = name;
@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         /// <summary>
         /// Gets the PDF COS file specification representing the asset.
         /// </summary>
-        internal ImageEditor CosAsset
+        internal FileSpecificationDictionary CosAsset
         {
             get { return fileSpec; }
             set { fileSpec = value; }

@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
             movieInfo.Rendition = new MediaRendition();
             movieInfo.Rendition.MediaClip = new MediaClipData();
-            movieInfo.Rendition.MediaClip.FileSpecification = new ImageEditor();
+            movieInfo.Rendition.MediaClip.FileSpecification = new FileSpecificationDictionary();
             movieInfo.Rendition.MediaClip.FileSpecification.ResolveDisk = new EmbeddedFilesDictionary();
             movieInfo.Rendition.MediaClip.FileSpecification.ResolveDisk.EmbeddedFile = new EmbeddedFileStream();
 

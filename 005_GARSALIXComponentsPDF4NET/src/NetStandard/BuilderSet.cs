@@ -16,7 +16,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// the file.
         /// </summary>
         private PDFCosDictionaryContainer softwareDict;
-        private ImageEditor softwareAssembly;        /// <summary>
+        private FileSpecificationDictionary softwareAssembly;        /// <summary>
         /// Initializes a new instance of the <see cref="BuilderSet"/> class.
         /// </summary>
         internal BuilderSet()
@@ -74,7 +74,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Gets or sets the software assembly.
         /// </summary>
         /// <value>The assembly.</value>
-        internal ImageEditor ResolveDisk
+        internal FileSpecificationDictionary ResolveDisk
         {
             get
             {

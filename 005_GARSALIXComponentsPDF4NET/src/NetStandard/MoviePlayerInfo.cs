@@ -120,7 +120,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     internal class MediaClipData
     {
         private readonly PDFCosDictionary dictionary;
-        private ImageEditor fileSpecification;
+        private FileSpecificationDictionary fileSpecification;
 
         internal MediaClipData() : this(new PDFCosDictionary())
         {
@@ -132,12 +132,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             this.dictionary = dictionary;
             PDFCosDictionary d = dictionary["/D"] as PDFCosDictionary;
-            if (d != null) fileSpecification = new ImageEditor(d);
+            if (d != null) fileSpecification = new FileSpecificationDictionary(d);
         }
 
         internal PDFCosDictionary Dictionary { get { return dictionary; } }
 
-        internal ImageEditor FileSpecification
+        internal FileSpecificationDictionary FileSpecification
         {
             get { return fileSpecification; }
             set { fileSpecification = value; dictionary["/D"] = value.AddAddin; }

@@ -15,7 +15,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
         /// carry payload, MIME type and dates, and any of them may be null when loaded from a
         /// document.
         /// </summary>
-        private ImageEditor embeddedFile;
+        private FileSpecificationDictionary embeddedFile;
         /// <summary>
         /// Name-tree key of this item; the collection shares this same object with its names array,
         /// so assigning Value renames the entry in place.
@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
             EmbeddedFilesDictionary descrty = new EmbeddedFilesDictionary();
             descrty.EmbeddedFile = options;
 
-            embeddedFile = new ImageEditor();
+            embeddedFile = new FileSpecificationDictionary();
             embeddedFile.ResolveDisk = descrty;
 
             nameString = new PDFCosString();
@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
         {			nameString = new PDFCosString();
             // Wraps the existing dictionary rather than copying it, so edits through this item
             // change the loaded document.
-            this.embeddedFile = new ImageEditor(collectionItemDictionary);
+            this.embeddedFile = new FileSpecificationDictionary(collectionItemDictionary);
 
             // Attributes stay null when the dictionary has no CI entry; they are not created on
             // demand.
@@ -82,7 +82,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
         /// Gets the container.
         /// </summary>
         /// <value>The container.</value>
-        internal ImageEditor OpenIcon
+        internal FileSpecificationDictionary OpenIcon
         {			get { return embeddedFile; }
             // Replacing the file specification does not update the collection's names array, which
             // still refers to the old dictionary.
@@ -120,7 +120,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
             {if (value == null)
                 {					throw new ArgumentNullException("Data");
                 }				if (embeddedFile == null)
-                {					embeddedFile = new ImageEditor();
+                {					embeddedFile = new FileSpecificationDictionary();
                 }				if (embeddedFile.ResolveDisk == null)
                 {					embeddedFile.ResolveDisk = new EmbeddedFilesDictionary();
                 }				if (embeddedFile.ResolveDisk.EmbeddedFile == null)
@@ -177,7 +177,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
             }
             set
             {				if (embeddedFile == null)
-                {					embeddedFile = new ImageEditor();
+                {					embeddedFile = new FileSpecificationDictionary();
                 }				if (embeddedFile.ResolveDisk == null)
                 {					embeddedFile.ResolveDisk = new EmbeddedFilesDictionary();
                 }				if (embeddedFile.ResolveDisk.EmbeddedFile == null)
@@ -231,7 +231,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
             {
                 if (embeddedFile == null)
                 {
-                    embeddedFile = new ImageEditor();
+                    embeddedFile = new FileSpecificationDictionary();
                 }
                 if (embeddedFile.ResolveDisk == null)
                 {
@@ -272,7 +272,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
             {
                 if (embeddedFile == null)
                 {
-                    embeddedFile = new ImageEditor();
+                    embeddedFile = new FileSpecificationDictionary();
                 }
                 if (embeddedFile.ResolveDisk == null)
                 {

@@ -9,11 +9,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Wraps a file specification dictionary and keeps its embedded-file entry in step with the
     /// wrapped EmbeddedFilesDictionary.
     /// </summary>
-    internal class ImageEditor
+    internal class FileSpecificationDictionary
     {
         private PDFCosDictionary dictionary;
         private EmbeddedFilesDictionary embeddedFiles;
-        internal ImageEditor()
+        internal FileSpecificationDictionary()
             : this(new PDFCosDictionaryContainer())
         {
 
@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // found.
             this.dictionary[PDFNames.Type] = PDFNames.Filespec;
         }
-        internal ImageEditor(PDFCosDictionary dictionary)
+        internal FileSpecificationDictionary(PDFCosDictionary dictionary)
         {
             this.dictionary = dictionary;
             // The embedded-file wrapper exists only when an EF dictionary is already present, so
