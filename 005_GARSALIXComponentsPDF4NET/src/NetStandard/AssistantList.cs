@@ -195,8 +195,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case @"/MacRomanEncoding":
 					{
 						this._encoding = useBaseFont ?
-							(PDFEncoding)new AssistantSerializer() :
-							AssistantSerializer.FindTreeNode;
+							(PDFEncoding)new MacRomanEncoding() :
+							MacRomanEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniGB-UCS2-H":

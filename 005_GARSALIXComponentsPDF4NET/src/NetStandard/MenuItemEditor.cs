@@ -28,11 +28,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>MacRomanEncoding.</summary>
-    internal class AssistantSerializer : MenuItemEditor
+    internal class MacRomanEncoding : MenuItemEditor
     {
-        internal static new readonly AssistantSerializer FindTreeNode = new AssistantSerializer();
+        internal static new readonly MacRomanEncoding FindTreeNode = new MacRomanEncoding();
 
-        internal AssistantSerializer() : base(10000)
+        internal MacRomanEncoding() : base(10000)
         {
         }
     }

@@ -80,7 +80,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
                     break;
 
                 case "/MacRomanEncoding":
-                    encoding = new GARSALIX.Components.PDF4NET.NetStandard.AssistantSerializer();
+                    encoding = new GARSALIX.Components.PDF4NET.NetStandard.MacRomanEncoding();
                     break;
 
                 // All these CMaps share one handler; the horizontal UCS2 and UTF16 variants are
