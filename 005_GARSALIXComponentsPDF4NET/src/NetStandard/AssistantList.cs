@@ -188,8 +188,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case @"/PDFDocEncoding":
 					{
 						this._encoding = useBaseFont ?
-							(PDFEncoding)new NetworkLayout() :
-							NetworkLayout.FindTreeNode;
+							(PDFEncoding)new PdfDocEncoding() :
+							PdfDocEncoding.FindTreeNode;
 						break;
 					}
 				case @"/MacRomanEncoding":

@@ -38,11 +38,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>PDFDocEncoding: Latin-1 with the PDF reference's own characters at 18h-1Fh and 80h-A0h.</summary>
-    internal class NetworkLayout : MenuItemEditor
+    internal class PdfDocEncoding : MenuItemEditor
     {
-        internal static new readonly NetworkLayout FindTreeNode = new NetworkLayout();
+        internal static new readonly PdfDocEncoding FindTreeNode = new PdfDocEncoding();
 
-        internal NetworkLayout() : base(28591)
+        internal PdfDocEncoding() : base(28591)
         {
             char[] table = valuesPosition.ToCharArray();
             "\u02D8\u02C7\u02C6\u02D9\u02DD\u02DB\u02DA\u02DC".CopyTo(0, table, 0x18, 8);
