@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
     /// <seealso cref="T:GARSALIX.Components.PDF4NET.Graphics.PDF2DBarcode"/>
     public class PDFQrBarcode : PDF2DBarcode
     {
-        private DriveTable childNode;
+        private QrCodeEncoder childNode;
         /// <summary>
         /// Holds the matrix from the latest encode. Each size query and Render rebuild it before
         /// reading it.
@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             this.generatorHeader = PDFQrBarcodeErrorCorrectionLevel.L;
             this.optionsToken = PDFQrBarcodeCharacterSet.ISO88591;
             this.data = " ";
-            this.childNode = new DriveTable();
+            this.childNode = new QrCodeEncoder();
             this.QuietZones.Left = this.QuietZones.Right = this.QuietZones.Top = this.QuietZones.Bottom = 4.0;
         }
 

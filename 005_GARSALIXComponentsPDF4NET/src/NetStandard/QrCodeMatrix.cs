@@ -8,7 +8,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// The QR code encoder PDFQrBarcode calls (written from its calls). No part holds the encoder,
     /// so the QRCoder package builds the symbol.
     /// </summary>
-    internal class DriveTable
+    internal class QrCodeEncoder
     {
         internal SolutionInfo CloneServer(byte[] data, PDFQrBarcodeErrorCorrectionLevel level, int left, int right, int top, int bottom)
         {
