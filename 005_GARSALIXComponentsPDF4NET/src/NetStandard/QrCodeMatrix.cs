@@ -10,12 +10,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// </summary>
     internal class QrCodeEncoder
     {
-        internal SolutionInfo CloneServer(byte[] data, PDFQrBarcodeErrorCorrectionLevel level, int left, int right, int top, int bottom)
+        internal SolutionInfo Encode(byte[] data, PDFQrBarcodeErrorCorrectionLevel level, int left, int right, int top, int bottom)
         {
             return new SolutionInfo(QRCodeGenerator.GenerateQrCode(data, Level(level)), left, right, top, bottom);
         }
 
-        internal SolutionInfo CloneServer(string data, PDFQrBarcodeErrorCorrectionLevel level, PDFQrBarcodeCharacterSet characterSet, int left, int right, int top, int bottom)
+        internal SolutionInfo Encode(string data, PDFQrBarcodeErrorCorrectionLevel level, PDFQrBarcodeCharacterSet characterSet, int left, int right, int top, int bottom)
         {
             QRCodeGenerator.EciMode mode = characterSet == PDFQrBarcodeCharacterSet.UTF8 ? QRCodeGenerator.EciMode.Utf8 : QRCodeGenerator.EciMode.Default;
             return new SolutionInfo(QRCodeGenerator.GenerateQrCode(data ?? "", Level(level), false, false, mode), left, right, top, bottom);
