@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
     /// <seealso cref="T:GARSALIX.Components.PDF4NET.Graphics.PDF2DBarcode"/>
     public class PDFQrBarcode : PDF2DBarcode
     {
-        private QrCodeEncoder childNode;
+        private QrCodeEncoder qrEncoder;
         /// <summary>
         /// Holds the matrix from the latest encode. Each size query and Render rebuild it before
         /// reading it.
@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             this.generatorHeader = PDFQrBarcodeErrorCorrectionLevel.L;
             this.optionsToken = PDFQrBarcodeCharacterSet.ISO88591;
             this.data = " ";
-            this.childNode = new QrCodeEncoder();
+            this.qrEncoder = new QrCodeEncoder();
             this.QuietZones.Left = this.QuietZones.Right = this.QuietZones.Top = this.QuietZones.Bottom = 4.0;
         }
 
@@ -75,7 +75,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             if (this.binaryData != null)
             {
                 // Quiet zones are cast to int, so a fractional value such as 4.5 becomes 4.
-                this.wrapperInitialized = this.childNode.Encode(this.binaryData, this.generatorHeader, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
+                this.wrapperInitialized = this.qrEncoder.Encode(this.binaryData, this.generatorHeader, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
             }
             else if (this.optionsToken == PDFQrBarcodeCharacterSet.UTF8)
             {
@@ -87,11 +87,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 var destinationArray = new byte[preamble.Length + bytes.Length];
                 Array.Copy(preamble, destinationArray, preamble.Length);
                 Array.Copy(bytes, 0, destinationArray, preamble.Length, bytes.Length);
-                this.wrapperInitialized = this.childNode.Encode(destinationArray, this.generatorHeader, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
+                this.wrapperInitialized = this.qrEncoder.Encode(destinationArray, this.generatorHeader, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
             }
             else
             {
-                this.wrapperInitialized = this.childNode.Encode(this.Data, this.generatorHeader, this.optionsToken, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
+                this.wrapperInitialized = this.qrEncoder.Encode(this.Data, this.generatorHeader, this.optionsToken, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
             }
             // Height is OpenIcon() modules times xDimension, and nothing is added here for quiet
             // zones.
@@ -105,7 +105,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         {
             if (this.binaryData != null)
             {
-                this.wrapperInitialized = this.childNode.Encode(this.binaryData, this.generatorHeader, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
+                this.wrapperInitialized = this.qrEncoder.Encode(this.binaryData, this.generatorHeader, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
             }
             else if (this.optionsToken == PDFQrBarcodeCharacterSet.UTF8)
             {
@@ -114,11 +114,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 var buffer2 = new byte[preamble.Length + destinationArray.Length];
                 Array.Copy(preamble, buffer2, preamble.Length);
                 Array.Copy(destinationArray, 0, buffer2, preamble.Length, destinationArray.Length);
-                this.wrapperInitialized = this.childNode.Encode(buffer2, this.generatorHeader, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
+                this.wrapperInitialized = this.qrEncoder.Encode(buffer2, this.generatorHeader, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
             }
             else
             {
-                this.wrapperInitialized = this.childNode.Encode(this.Data, this.generatorHeader, this.optionsToken, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
+                this.wrapperInitialized = this.qrEncoder.Encode(this.Data, this.generatorHeader, this.optionsToken, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
             }
             return (this.xDimension * this.wrapperInitialized.ResolveDisk());
         }
@@ -130,7 +130,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         {
             if (this.binaryData != null)
             {
-                this.wrapperInitialized = this.childNode.Encode(this.binaryData, this.generatorHeader, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
+                this.wrapperInitialized = this.qrEncoder.Encode(this.binaryData, this.generatorHeader, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
             }
             else if (this.optionsToken == PDFQrBarcodeCharacterSet.UTF8)
             {
@@ -139,11 +139,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 var destinationArray = new byte[preamble.Length + bytes.Length];
                 Array.Copy(preamble, destinationArray, preamble.Length);
                 Array.Copy(bytes, 0, destinationArray, preamble.Length, bytes.Length);
-                this.wrapperInitialized = this.childNode.Encode(destinationArray, this.generatorHeader, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
+                this.wrapperInitialized = this.qrEncoder.Encode(destinationArray, this.generatorHeader, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
             }
             else
             {
-                this.wrapperInitialized = this.childNode.Encode(this.Data, this.generatorHeader, this.optionsToken, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
+                this.wrapperInitialized = this.qrEncoder.Encode(this.Data, this.generatorHeader, this.optionsToken, (int)this.QuietZones.Left, (int)this.QuietZones.Right, (int)this.QuietZones.Top, (int)this.QuietZones.Bottom);
             }
             // Encoding again here means changes made after a size query are still drawn.
             var numArray = this.wrapperInitialized.UncheckForm();
