@@ -552,8 +552,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             byte[] bytes = null;
             try
             {
-                List<NodeFactory> nodes = DomainTable.GenerateContext(activeManager, 2);
-                List<NodeFactory> nodesDetails = null;
+                List<DerNode> nodes = DomainTable.GenerateContext(activeManager, 2);
+                List<DerNode> nodesDetails = null;
                 nodesDetails = DomainTable.GenerateContext(nodes[0].AddProcess[0].UncheckForm, 1);
 
                 if (nodesDetails[0].ResolveDisk == 2)

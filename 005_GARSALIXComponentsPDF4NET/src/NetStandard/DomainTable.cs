@@ -10,21 +10,21 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// One decoded TLV node: tag value, content length and offset inside buffer, which holds the
     /// whole TLV.
     /// </summary>
-    class NodeFactory
+    class DerNode
     {
         int opt_type;
         int offset;
         int length;
         byte[] buffer;
-        List<NodeFactory> nodes;
+        List<DerNode> nodes;
 
-        internal NodeFactory(int a_type, int o_length, int o_offset, byte[] o_buff)
+        internal DerNode(int a_type, int o_length, int o_offset, byte[] o_buff)
         {
             this.opt_type = a_type;
             this.offset = o_offset;
             this.length = o_length;
             this.buffer = o_buff;
-            nodes = new List<NodeFactory>();
+            nodes = new List<DerNode>();
         }
 
         internal int ResolveDisk
@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal List<NodeFactory> AddProcess
+        internal List<DerNode> AddProcess
         {
             get
             {
@@ -65,14 +65,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Builds a node tree from DER bytes; length caps how deep the nesting goes, and a length
         /// of zero or less returns an empty list.
         /// </summary>
-        internal static List<NodeFactory> GenerateContext(byte[] bytes, int length)
+        internal static List<DerNode> GenerateContext(byte[] bytes, int length)
         {
-            List<NodeFactory> nodes = new List<NodeFactory>();
+            List<DerNode> nodes = new List<DerNode>();
             GenerateContext(bytes, nodes, 0, length);
             return nodes;
         }
 
-        private static void GenerateContext(byte[] bytes, List<NodeFactory> nodes, int level, int length)
+        private static void GenerateContext(byte[] bytes, List<DerNode> nodes, int level, int length)
         {
             // Depth limit: constructed nodes past this level are kept, but their children are not
             // parsed.
@@ -108,7 +108,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 Array.Copy(bytes, offset2, buff, 0, offset - offset2);
                 // The content offset is the TLV size minus the content length; for example tag 30,
                 // length 03 and three content bytes give 5 - 3 = 2.
-                NodeFactory node = new NodeFactory(tagType, len, offset - len - offset2, buff);
+                DerNode node = new DerNode(tagType, len, offset - len - offset2, buff);
                 nodes.Add(node);
                 if (hasChild)
                 {
@@ -272,7 +272,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         // linking nodes
-        internal static void ResolvePartition(List<NodeFactory> nodes, IList<Asn1Object> list)
+        internal static void ResolvePartition(List<DerNode> nodes, IList<Asn1Object> list)
         {
             for (int i = 0; i < nodes.Count; i++)
             {
