@@ -260,9 +260,9 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             {
                 // The depth value 999 is passed through as given; every top-level object the
                 // decoder resolves is returned, and callers read only the first one.
-                List<DerNode> asn1Nodes = DomainTable.GenerateContext(signatureData, 999);
+                List<DerNode> asn1Nodes = DerParser.GenerateContext(signatureData, 999);
                 List<Asn1Object> sequences = new List<Asn1Object>();
-                DomainTable.ResolvePartition(asn1Nodes, sequences);
+                DerParser.ResolvePartition(asn1Nodes, sequences);
 
                 result = sequences.ToArray();
             }

@@ -346,7 +346,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 
             if (ocspUrlBytes != null)
             {
-                List<Asn1Object> collection = DomainTable.AddAddin(ocspUrlBytes);
+                List<Asn1Object> collection = DerParser.AddAddin(ocspUrlBytes);
 
                 if (collection.Count > 0)
                 {
@@ -496,7 +496,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 
                 if (cdpUrlBytes != null)
                 {
-                    List<Asn1Object> collection = DomainTable.AddAddin(cdpUrlBytes);
+                    List<Asn1Object> collection = DerParser.AddAddin(cdpUrlBytes);
 
                     if (collection.Count > 0)
                     {

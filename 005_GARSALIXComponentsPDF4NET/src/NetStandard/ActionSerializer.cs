@@ -552,9 +552,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             byte[] bytes = null;
             try
             {
-                List<DerNode> nodes = DomainTable.GenerateContext(activeManager, 2);
+                List<DerNode> nodes = DerParser.GenerateContext(activeManager, 2);
                 List<DerNode> nodesDetails = null;
-                nodesDetails = DomainTable.GenerateContext(nodes[0].AddProcess[0].UncheckForm, 1);
+                nodesDetails = DerParser.GenerateContext(nodes[0].AddProcess[0].UncheckForm, 1);
 
                 if (nodesDetails[0].ResolveDisk == 2)
                 {

@@ -59,7 +59,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
     }
 
-    class DomainTable
+    class DerParser
     {
         /// <summary>
         /// Builds a node tree from DER bytes; length caps how deep the nesting goes, and a length
