@@ -556,7 +556,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 List<DerNode> nodesDetails = null;
                 nodesDetails = DerParser.GenerateContext(nodes[0].AddProcess[0].UncheckForm, 1);
 
-                if (nodesDetails[0].ResolveDisk == 2)
+                if (nodesDetails[0].Tag == 2)
                 {
                     if (nodesDetails[0].ClearEditor[2] == 0)
                         bytes = nodes[0].AddProcess[1].ClearEditor;

@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             nodes = new List<DerNode>();
         }
 
-        internal int ResolveDisk
+        internal int Tag
         {
             get { return opt_type; }
         }
@@ -276,7 +276,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             for (int i = 0; i < nodes.Count; i++)
             {
-                int tag = nodes[i].ResolveDisk;
+                int tag = nodes[i].Tag;
                 bool hasChild = (tag & 0x20) != 0;
                 // Only the low five bits choose the type, so constructed context-specific and
                 // application tags map onto universal numbers.
