@@ -558,8 +558,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
                 if (nodesDetails[0].Tag == 2)
                 {
-                    if (nodesDetails[0].ClearEditor[2] == 0)
-                        bytes = nodes[0].AddProcess[1].ClearEditor;
+                    if (nodesDetails[0].Encoded[2] == 0)
+                        bytes = nodes[0].AddProcess[1].Encoded;
                 }
             }
             catch

@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             get { return opt_type; }
         }
 
-        internal byte[] ClearEditor
+        internal byte[] Encoded
         {
             get { return buffer; }
         }
@@ -313,7 +313,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 else if (tag > 0x3f)
                 {
                     // Primitive tags outside the universal class keep the full TLV bytes.
-                    Asn1EncodedData ced = new Asn1EncodedData(nodes[i].ClearEditor);
+                    Asn1EncodedData ced = new Asn1EncodedData(nodes[i].Encoded);
                     list.Add(ced);
                 }
                 else
@@ -386,7 +386,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             {
                                 // Unknown primitive types keep the full TLV bytes so they can be
                                 // written back unchanged.
-                                Asn1EncodedData ed = new Asn1EncodedData(nodes[i].ClearEditor);
+                                Asn1EncodedData ed = new Asn1EncodedData(nodes[i].Encoded);
                                 list.Add(ed);
                             }
                             break;
