@@ -554,7 +554,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 List<DerNode> nodes = DerParser.GenerateContext(activeManager, 2);
                 List<DerNode> nodesDetails = null;
-                nodesDetails = DerParser.GenerateContext(nodes[0].AddProcess[0].UncheckForm, 1);
+                nodesDetails = DerParser.GenerateContext(nodes[0].AddProcess[0].Content, 1);
 
                 if (nodesDetails[0].Tag == 2)
                 {

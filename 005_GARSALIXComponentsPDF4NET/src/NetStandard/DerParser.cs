@@ -40,7 +40,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Copies only the content octets; buffer still holds tag and length in front of them.
         /// </summary>
-        internal byte[] UncheckForm
+        internal byte[] Content
         {
             get
             {
@@ -112,7 +112,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 nodes.Add(node);
                 if (hasChild)
                 {
-                    GenerateContext(node.UncheckForm, node.AddProcess, level + 1, length);
+                    GenerateContext(node.Content, node.AddProcess, level + 1, length);
                 }
                 // The next TLV begins right after this one's content.
                 offset2 = offset;
@@ -330,55 +330,55 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             {
                                 // Primitive types get only their content octets; the tag and
                                 // length are rebuilt by each class.
-                                Asn1ObjectIdentifier oid = new Asn1ObjectIdentifier(nodes[i].UncheckForm);
+                                Asn1ObjectIdentifier oid = new Asn1ObjectIdentifier(nodes[i].Content);
                                 list.Add(oid);
                             }
                             break;
                         case Asn1Tag.Integer:
                             {
-                                Asn1Integer integer = new Asn1Integer(nodes[i].UncheckForm);
+                                Asn1Integer integer = new Asn1Integer(nodes[i].Content);
                                 list.Add(integer);
                             }
                             break;
                         case Asn1Tag.Utf8String:
                             {
-                                Asn1Utf8String utf8 = new Asn1Utf8String(nodes[i].UncheckForm);
+                                Asn1Utf8String utf8 = new Asn1Utf8String(nodes[i].Content);
                                 list.Add(utf8);
                             }
                             break;
                         case Asn1Tag.IA5String:
                             {
-                                ResourceManager ia5 = new ResourceManager(nodes[i].UncheckForm);
+                                ResourceManager ia5 = new ResourceManager(nodes[i].Content);
                                 list.Add(ia5);
                             }
                             break;
                         case Asn1Tag.PrintableString:
                             {
-                                Asn1PrintableString printabletr = new Asn1PrintableString(nodes[i].UncheckForm);
+                                Asn1PrintableString printabletr = new Asn1PrintableString(nodes[i].Content);
                                 list.Add(printabletr);
                             }
                             break;
                         case Asn1Tag.Boolean:
                             {
-                                ActivatorResolver boolean = new ActivatorResolver(nodes[i].UncheckForm);
+                                ActivatorResolver boolean = new ActivatorResolver(nodes[i].Content);
                                 list.Add(boolean);
                             }
                             break;
                         case Asn1Tag.UtcTime:
                             {
-                                Asn1UtcTime utct = new Asn1UtcTime(nodes[i].UncheckForm);
+                                Asn1UtcTime utct = new Asn1UtcTime(nodes[i].Content);
                                 list.Add(utct);
                             }
                             break;
                         case Asn1Tag.OctetString:
                             {
-                                Asn1OctetString ots = new Asn1OctetString(nodes[i].UncheckForm);
+                                Asn1OctetString ots = new Asn1OctetString(nodes[i].Content);
                                 list.Add(ots);
                             }
                             break;
                         case Asn1Tag.BitString:
                             {
-                                Asn1BitString bs = new Asn1BitString(nodes[i].UncheckForm);
+                                Asn1BitString bs = new Asn1BitString(nodes[i].Content);
                                 list.Add(bs);
                             }
                             break;
