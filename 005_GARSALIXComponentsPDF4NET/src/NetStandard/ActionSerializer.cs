@@ -554,12 +554,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 List<DerNode> nodes = DerParser.GenerateContext(activeManager, 2);
                 List<DerNode> nodesDetails = null;
-                nodesDetails = DerParser.GenerateContext(nodes[0].AddProcess[0].Content, 1);
+                nodesDetails = DerParser.GenerateContext(nodes[0].Children[0].Content, 1);
 
                 if (nodesDetails[0].Tag == 2)
                 {
                     if (nodesDetails[0].Encoded[2] == 0)
-                        bytes = nodes[0].AddProcess[1].Encoded;
+                        bytes = nodes[0].Children[1].Encoded;
                 }
             }
             catch

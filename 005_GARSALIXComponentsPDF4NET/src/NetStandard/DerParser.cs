@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal List<DerNode> AddProcess
+        internal List<DerNode> Children
         {
             get
             {
@@ -112,7 +112,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 nodes.Add(node);
                 if (hasChild)
                 {
-                    GenerateContext(node.Content, node.AddProcess, level + 1, length);
+                    GenerateContext(node.Content, node.Children, level + 1, length);
                 }
                 // The next TLV begins right after this one's content.
                 offset2 = offset;
@@ -289,14 +289,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             {
                                 Asn1Sequence seq = new Asn1Sequence();
                                 list.Add(seq);
-                                ResolvePartition(nodes[i].AddProcess, seq);
+                                ResolvePartition(nodes[i].Children, seq);
                             }
                             break;
                         case Asn1Tag.Set:
                             {
                                 Asn1Set set = new Asn1Set();
                                 list.Add(set);
-                                ResolvePartition(nodes[i].AddProcess, set);
+                                ResolvePartition(nodes[i].Children, set);
                             }
                             break;
                         default:
@@ -305,7 +305,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 // and false is given here where the byte decoder passes true.
                                 Asn1ContextSpecificSequence cos = new Asn1ContextSpecificSequence(tag, false);
                                 list.Add(cos);
-                                ResolvePartition(nodes[i].AddProcess, cos);
+                                ResolvePartition(nodes[i].Children, cos);
                             }
                             break;
                     }
