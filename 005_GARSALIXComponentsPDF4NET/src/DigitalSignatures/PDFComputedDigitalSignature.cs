@@ -260,7 +260,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             {
                 // The depth value 999 is passed through as given; every top-level object the
                 // decoder resolves is returned, and callers read only the first one.
-                List<DerNode> asn1Nodes = DerParser.GenerateContext(signatureData, 999);
+                List<DerNode> asn1Nodes = DerParser.ParseNodes(signatureData, 999);
                 List<Asn1Object> sequences = new List<Asn1Object>();
                 DerParser.ResolvePartition(asn1Nodes, sequences);
 

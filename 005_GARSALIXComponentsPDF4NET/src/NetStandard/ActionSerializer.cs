@@ -552,9 +552,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             byte[] bytes = null;
             try
             {
-                List<DerNode> nodes = DerParser.GenerateContext(activeManager, 2);
+                List<DerNode> nodes = DerParser.ParseNodes(activeManager, 2);
                 List<DerNode> nodesDetails = null;
-                nodesDetails = DerParser.GenerateContext(nodes[0].Children[0].Content, 1);
+                nodesDetails = DerParser.ParseNodes(nodes[0].Children[0].Content, 1);
 
                 if (nodesDetails[0].Tag == 2)
                 {

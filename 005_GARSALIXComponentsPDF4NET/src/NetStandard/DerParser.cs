@@ -65,14 +65,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Builds a node tree from DER bytes; length caps how deep the nesting goes, and a length
         /// of zero or less returns an empty list.
         /// </summary>
-        internal static List<DerNode> GenerateContext(byte[] bytes, int length)
+        internal static List<DerNode> ParseNodes(byte[] bytes, int length)
         {
             List<DerNode> nodes = new List<DerNode>();
-            GenerateContext(bytes, nodes, 0, length);
+            ParseNodes(bytes, nodes, 0, length);
             return nodes;
         }
 
-        private static void GenerateContext(byte[] bytes, List<DerNode> nodes, int level, int length)
+        private static void ParseNodes(byte[] bytes, List<DerNode> nodes, int level, int length)
         {
             // Depth limit: constructed nodes past this level are kept, but their children are not
             // parsed.
@@ -112,7 +112,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 nodes.Add(node);
                 if (hasChild)
                 {
-                    GenerateContext(node.Content, node.Children, level + 1, length);
+                    ParseNodes(node.Content, node.Children, level + 1, length);
                 }
                 // The next TLV begins right after this one's content.
                 offset2 = offset;
