@@ -346,7 +346,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 
             if (ocspUrlBytes != null)
             {
-                List<Asn1Object> collection = DerParser.AddAddin(ocspUrlBytes);
+                List<Asn1Object> collection = DerParser.DecodeObjects(ocspUrlBytes);
 
                 if (collection.Count > 0)
                 {
@@ -496,7 +496,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 
                 if (cdpUrlBytes != null)
                 {
-                    List<Asn1Object> collection = DerParser.AddAddin(cdpUrlBytes);
+                    List<Asn1Object> collection = DerParser.DecodeObjects(cdpUrlBytes);
 
                     if (collection.Count > 0)
                     {

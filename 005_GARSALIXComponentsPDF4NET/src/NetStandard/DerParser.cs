@@ -176,10 +176,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         // decodes a list of ASN.1 objects from the specified byte array
-        internal static List<Asn1Object> AddAddin(byte[] bytes)
+        internal static List<Asn1Object> DecodeObjects(byte[] bytes)
         {
             List<Asn1Object> list = new List<Asn1Object>();
-            AddAddin(bytes, 0, bytes.Length, list);
+            DecodeObjects(bytes, 0, bytes.Length, list);
             return list;
         }
 
@@ -190,7 +190,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="offset">Start-offset at which to decode the objects</param>
         /// <param name="length">The lenght in bytes to decode from the input byte array</param>
         /// <param name="items">The output List of Asn1Objects</param>
-        internal static void AddAddin(byte[] bytes, int offset, int length, List<Asn1Object> items)
+        internal static void DecodeObjects(byte[] bytes, int offset, int length, List<Asn1Object> items)
         {
             // Reads consecutive TLVs in [offset, offset + length); each object's start is tracked
             // in offset and its end in offset2.
@@ -229,7 +229,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             items.Add(seq);
                             if (hasChild)
                             {
-                                AddAddin(bytes, dataOffset, len, seq.ConnectResource);
+                                DecodeObjects(bytes, dataOffset, len, seq.ConnectResource);
                             }
                         }
                         break;
@@ -239,7 +239,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             items.Add(set);
                             if (hasChild)
                             {
-                                AddAddin(bytes, dataOffset, len, set.ConnectResource);
+                                DecodeObjects(bytes, dataOffset, len, set.ConnectResource);
                             }
                         }
                         break;
@@ -251,7 +251,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             {
                                 Asn1ContextSpecificSequence cso = new Asn1ContextSpecificSequence((int)tag & 0xf, true);
                                 items.Add(cso);
-                                AddAddin(bytes, dataOffset, len, cso.ConnectResource);
+                                DecodeObjects(bytes, dataOffset, len, cso.ConnectResource);
                             }
                             else
                             {
