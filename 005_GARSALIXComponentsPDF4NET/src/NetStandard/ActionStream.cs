@@ -3,7 +3,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard {
                 
-        internal class ActionStream : IconSerializer {
+        internal class ActionStream : LookupSubtable {
 
                 protected ushort userDataHandle;
                 private OtfGsubTable keywordsToken;

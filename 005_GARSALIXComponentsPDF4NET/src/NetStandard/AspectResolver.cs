@@ -3,13 +3,13 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class AspectResolver : IconSerializer
+    internal class AspectResolver : LookupSubtable
     {
         public AspectResolver()
         {
         }
 
-        internal static IconSerializer ViewAddin(System.IO.Stream activeManager, OtfGsubTable parentSyncObject, out ushort currentHandler)
+        internal static LookupSubtable ViewAddin(System.IO.Stream activeManager, OtfGsubTable parentSyncObject, out ushort currentHandler)
         {
             long startPos = activeManager.Position;
             bool isValid = true;

@@ -5,7 +5,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-	internal class TemplateTable : IconSerializer
+	internal class TemplateTable : LookupSubtable
 	{
 		private ushort userDataHandle;
 		private ushort propStoreInstance;
@@ -234,9 +234,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Base class for single GSUB subtable
 	/// </summary>
-	internal class IconSerializer : OtfTable
+	internal class LookupSubtable : OtfTable
 	{
-		public IconSerializer()
+		public LookupSubtable()
 		{
 		}
 
@@ -256,13 +256,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// </summary>
 	internal class DialogStream : DeploymentEventArgs
 	{
-		private IconSerializer[] sessionHandle;
+		private LookupSubtable[] sessionHandle;
 
 		internal DialogStream()
 		{
 		}
 
-		internal IconSerializer[] HideMethod
+		internal LookupSubtable[] HideMethod
 		{
 			get
 			{
@@ -285,7 +285,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				l.IsValid = offset + parentSyncObject <= activeManager.Length ? true : false;
 
 			DeleteControl(l, activeManager);
-			l.sessionHandle = new IconSerializer[l.lockInitialized.Length];
+			l.sessionHandle = new LookupSubtable[l.lockInitialized.Length];
 			for (int i = 0; i < l.lockInitialized.Length; i++)
 			{
 				long r = activeManager.Seek(offset + l.lockInitialized[i], SeekOrigin.Begin);
@@ -408,7 +408,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Multiple substitution subtable: each covered glyph is replaced by a sequence of glyphs.
 	/// </summary>
-	internal class ContextContext : IconSerializer
+	internal class ContextContext : LookupSubtable
 	{
 		private ushort userDataHandle;
 		private ushort propStoreInstance;
@@ -530,7 +530,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Class functions and members for Single formats 1 and 2
 	/// </summary>
-	internal class EditorDictionary : IconSerializer
+	internal class EditorDictionary : LookupSubtable
 	{
 		private ushort userDataHandle;
 		private ushort propStoreInstance;

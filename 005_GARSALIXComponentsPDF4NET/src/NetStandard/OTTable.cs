@@ -148,7 +148,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
     }
 
-    internal class ToolboxInvoker : IconSerializer
+    internal class ToolboxInvoker : LookupSubtable
     {
 
         public ToolboxInvoker()

@@ -2,7 +2,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class PageManager : IconSerializer
+    internal class PageManager : LookupSubtable
     {
         // Principal member variables
         protected ushort userDataHandle;

@@ -4,7 +4,7 @@ using System.IO;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard {
                 
-        internal class ViewEditor : IconSerializer {
+        internal class ViewEditor : LookupSubtable {
 
                 private ushort userDataHandle;
                 private ushort propStoreInstance;
