@@ -127,7 +127,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 }
 
                                 System.Collections.IList lookups = RemoveStream.CheckConnection.CopyTextFile as System.Collections.IList;
-                                DialogStream lookup = (lookups != null && cmdTemplateTableIndex < lookups.Count) ? lookups[cmdTemplateTableIndex] as DialogStream : null;
+                                LookupTable lookup = (lookups != null && cmdTemplateTableIndex < lookups.Count) ? lookups[cmdTemplateTableIndex] as LookupTable : null;
                                 if (lookup == null)
                                 {
                                     continue;

@@ -254,11 +254,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// GSUB lookup instance
 	/// </summary>
-	internal class DialogStream : DeploymentEventArgs
+	internal class LookupTable : DeploymentEventArgs
 	{
 		private LookupSubtable[] sessionHandle;
 
-		internal DialogStream()
+		internal LookupTable()
 		{
 		}
 
@@ -274,10 +274,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads a lookup and creates one subtable reader per subtable offset, chosen by lookup
 		/// type. Each offset is relative to the lookup start.
 		/// </summary>
-		internal static DialogStream ViewAddin(Stream activeManager, int parentSyncObject, OtfGsubTable currentHandler)
+		internal static LookupTable ViewAddin(Stream activeManager, int parentSyncObject, OtfGsubTable currentHandler)
 		{
 			long offset = activeManager.Position;
-			DialogStream l = new DialogStream();
+			LookupTable l = new LookupTable();
 
 			// The bounds check runs only when a positive length is passed in. Otherwise validity
 			// is left to the field reads.
