@@ -294,27 +294,27 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				// Unlisted types leave their slot null.
 				switch (lookupType)
 				{
-					case SolutionEventArgs.lastCaption:
+					case GsubLookupType.lastCaption:
 						break;
-					case SolutionEventArgs.activeManager:
+					case GsubLookupType.activeManager:
 						l.sessionHandle[i] = EditorDictionary.ViewAddin(activeManager);
 						break;
-					case SolutionEventArgs.parentSyncObject:
+					case GsubLookupType.parentSyncObject:
 						l.sessionHandle[i] = ContextContext.ViewAddin(activeManager);
 						break;
-					case SolutionEventArgs.currentHandler:
+					case GsubLookupType.currentHandler:
 						l.sessionHandle[i] = ViewEditor.ViewAddin(activeManager);
 						break;
-					case SolutionEventArgs.variableInstance:
+					case GsubLookupType.variableInstance:
 						l.sessionHandle[i] = TemplateTable.ViewAddin(activeManager);
 						break;
-					case SolutionEventArgs.parentUri:
+					case GsubLookupType.parentUri:
 						l.sessionHandle[i] = PageManager.ViewAddin(activeManager, currentHandler);
 						break;
-					case SolutionEventArgs.filterMap:
+					case GsubLookupType.filterMap:
 						l.sessionHandle[i] = ActionStream.ViewAddin(activeManager, currentHandler);
 						break;
-					case SolutionEventArgs.valuesPosition:
+					case GsubLookupType.valuesPosition:
 						ushort lookupFlag;
 						l.sessionHandle[i] = AspectResolver.ViewAddin(activeManager, currentHandler, out lookupFlag);
 						break;
@@ -361,28 +361,28 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			string str = "Unknown lookup type";
 			switch (filterToken)
 			{
-				case SolutionEventArgs.activeManager:
+				case GsubLookupType.activeManager:
 					str = "Single";
 					break;
-				case SolutionEventArgs.parentSyncObject:
+				case GsubLookupType.parentSyncObject:
 					str = "Multiple";
 					break;
-				case SolutionEventArgs.currentHandler:
+				case GsubLookupType.currentHandler:
 					str = "Alternate";
 					break;
-				case SolutionEventArgs.variableInstance:
+				case GsubLookupType.variableInstance:
 					str = "Ligature";
 					break;
-				case SolutionEventArgs.parentUri:
+				case GsubLookupType.parentUri:
 					str = "Context";
 					break;
-				case SolutionEventArgs.filterMap:
+				case GsubLookupType.filterMap:
 					str = "ChainingContext";
 					break;
-				case SolutionEventArgs.valuesPosition:
+				case GsubLookupType.valuesPosition:
 					str = "ExtensionSubstitution";
 					break;
-				case SolutionEventArgs.lastCaption:
+				case GsubLookupType.lastCaption:
 					str = "ReverseChainingContextSingle";
 					break;
 			}
@@ -393,7 +393,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// GSUB lookup types known
 	/// </summary>
-	internal class SolutionEventArgs
+	internal class GsubLookupType
 	{
 		internal const ushort activeManager = 1;
 		internal const ushort parentSyncObject = 2;
