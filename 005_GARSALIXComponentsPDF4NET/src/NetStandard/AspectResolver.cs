@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
                 case 4:
                     // Ligature substitution
-                    return TemplateTable.ViewAddin(activeManager);
+                    return LigatureSubstitutionSubtable.ViewAddin(activeManager);
 
                 case 5:
                     // Context substitution

@@ -5,14 +5,14 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-	internal class TemplateTable : LookupSubtable
+	internal class LigatureSubstitutionSubtable : LookupSubtable
 	{
 		private ushort userDataHandle;
 		private ushort propStoreInstance;
 		private ToolboxStack propStorePosition;
 		private TextFileType[][] currentOptions;
 
-		public TemplateTable()
+		public LigatureSubstitutionSubtable()
 		{
 		}
 
@@ -68,10 +68,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads a ligature substitution subtable. Coverage and ligature-set offsets are relative
 		/// to the subtable start, captured in src before any field is read.
 		/// </summary>
-		internal static TemplateTable ViewAddin(Stream activeManager)
+		internal static LigatureSubstitutionSubtable ViewAddin(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			TemplateTable c = new TemplateTable();
+			LigatureSubstitutionSubtable c = new LigatureSubstitutionSubtable();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 			c.propStoreInstance = QuoteComponent(activeManager, ref c.isValid);
 			ushort nSubTables = QuoteComponent(activeManager, ref c.isValid);
@@ -306,7 +306,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l.sessionHandle[i] = ViewEditor.ViewAddin(activeManager);
 						break;
 					case GsubLookupType.variableInstance:
-						l.sessionHandle[i] = TemplateTable.ViewAddin(activeManager);
+						l.sessionHandle[i] = LigatureSubstitutionSubtable.ViewAddin(activeManager);
 						break;
 					case GsubLookupType.parentUri:
 						l.sessionHandle[i] = PageManager.ViewAddin(activeManager, currentHandler);
