@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		private ushort userDataHandle;
 		private ushort propStoreInstance;
 		private ToolboxStack propStorePosition;
-		private TextFileType[][] currentOptions;
+		private LigatureRecord[][] currentOptions;
 
 		public LigatureSubstitutionSubtable()
 		{
@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal TextFileType[][] LoadStore
+		internal LigatureRecord[][] LoadStore
 		{
 			get
 			{
@@ -83,20 +83,20 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
 			}
 
-			c.currentOptions = new TextFileType[nSubTables][];
+			c.currentOptions = new LigatureRecord[nSubTables][];
 			for (int i = 0; i < nSubTables; i++)
 			{
 				long r = activeManager.Seek(src + subTabOffsets[i], SeekOrigin.Begin);
 				ushort m = QuoteComponent(activeManager, ref c.isValid);
 				ushort[] by = new ushort[m];
 				CheckClient(activeManager, by, ref c.isValid);
-				c.currentOptions[i] = new TextFileType[m];
+				c.currentOptions[i] = new LigatureRecord[m];
 				for (int j = 0; j < m; j++)
 				{
 					// Ligature offsets are relative to the start of their ligature set, not the
 					// subtable, so both offsets are added to src.
 					r = activeManager.Seek(src + subTabOffsets[i] + by[j], SeekOrigin.Begin);
-					c.currentOptions[i][j] = TextFileType.ViewAddin(activeManager);
+					c.currentOptions[i][j] = LigatureRecord.ViewAddin(activeManager);
 				}
 			}
 			return c;
@@ -120,7 +120,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					int ruleset = propStorePosition.SplitEmulator(activeManager[i]);
 					if (ruleset >= 0 && ruleset < currentOptions.Length)
 					{
-						TextFileType[] subsets = currentOptions[ruleset];
+						LigatureRecord[] subsets = currentOptions[ruleset];
 
 						bool found = false;
 						for (int j = 0; j < subsets.Length; j++)
@@ -176,12 +176,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		ushort	Component[CompCount -1];	// component glyph IDs of the ligature
 	}
 	*/
-	internal class TextFileType : OtfTable
+	internal class LigatureRecord : OtfTable
 	{
 		private ushort firstPath;
 		private ushort[] rootGenerator;
 
-		public TextFileType()
+		public LigatureRecord()
 		{
 		}
 
@@ -209,9 +209,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal static TextFileType ViewAddin(Stream activeManager)
+		internal static LigatureRecord ViewAddin(Stream activeManager)
 		{
-			TextFileType l = new TextFileType();
+			LigatureRecord l = new LigatureRecord();
 			// The component count includes the first glyph, which is matched through coverage, so
 			// only count - 1 glyph ids are stored.
 			l.firstPath = QuoteComponent(activeManager, ref l.isValid);
