@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
                 case 2:
                     // Multiple substitution
-                    return ContextContext.ViewAddin(activeManager);
+                    return MultipleSubstitutionSubtable.ViewAddin(activeManager);
 
                 case 3:
                     // Alternate substitution

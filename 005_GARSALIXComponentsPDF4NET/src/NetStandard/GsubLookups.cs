@@ -300,7 +300,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l.sessionHandle[i] = EditorDictionary.ViewAddin(activeManager);
 						break;
 					case GsubLookupType.parentSyncObject:
-						l.sessionHandle[i] = ContextContext.ViewAddin(activeManager);
+						l.sessionHandle[i] = MultipleSubstitutionSubtable.ViewAddin(activeManager);
 						break;
 					case GsubLookupType.currentHandler:
 						l.sessionHandle[i] = ViewEditor.ViewAddin(activeManager);
@@ -408,14 +408,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Multiple substitution subtable: each covered glyph is replaced by a sequence of glyphs.
 	/// </summary>
-	internal class ContextContext : LookupSubtable
+	internal class MultipleSubstitutionSubtable : LookupSubtable
 	{
 		private ushort userDataHandle;
 		private ushort propStoreInstance;
 		private ToolboxStack propStorePosition;
 		private ushort[][] urlInitialized;
 
-		public ContextContext()
+		public MultipleSubstitutionSubtable()
 		{
 		}
 
@@ -471,10 +471,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Sequence offsets are relative to the subtable start. Each sequence is a glyph count
 		/// followed by that many glyph ids.
 		/// </summary>
-		internal static ContextContext ViewAddin(Stream activeManager)
+		internal static MultipleSubstitutionSubtable ViewAddin(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			ContextContext c = new ContextContext();
+			MultipleSubstitutionSubtable c = new MultipleSubstitutionSubtable();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 			c.propStoreInstance = QuoteComponent(activeManager, ref c.isValid);
 			ushort nSubTables = QuoteComponent(activeManager, ref c.isValid);
