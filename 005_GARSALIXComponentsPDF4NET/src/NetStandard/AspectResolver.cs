@@ -23,7 +23,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 case 1:
                     // Single substitution
-                    return EditorDictionary.ViewAddin(activeManager);
+                    return SingleSubstitutionSubtable.ViewAddin(activeManager);
 
                 case 2:
                     // Multiple substitution

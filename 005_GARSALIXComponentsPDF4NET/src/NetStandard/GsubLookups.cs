@@ -297,7 +297,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					case GsubLookupType.lastCaption:
 						break;
 					case GsubLookupType.activeManager:
-						l.sessionHandle[i] = EditorDictionary.ViewAddin(activeManager);
+						l.sessionHandle[i] = SingleSubstitutionSubtable.ViewAddin(activeManager);
 						break;
 					case GsubLookupType.parentSyncObject:
 						l.sessionHandle[i] = MultipleSubstitutionSubtable.ViewAddin(activeManager);
@@ -530,7 +530,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Class functions and members for Single formats 1 and 2
 	/// </summary>
-	internal class EditorDictionary : LookupSubtable
+	internal class SingleSubstitutionSubtable : LookupSubtable
 	{
 		private ushort userDataHandle;
 		private ushort propStoreInstance;
@@ -539,7 +539,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		private ushort firstData;
 		private ushort[] propStoreCollection;
 
-		public EditorDictionary()
+		public SingleSubstitutionSubtable()
 		{
 		}
 
@@ -620,10 +620,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// substitute list indexed by coverage position. Any other format marks the subtable
 		/// invalid.
 		/// </summary>
-		internal static EditorDictionary ViewAddin(Stream activeManager)
+		internal static SingleSubstitutionSubtable ViewAddin(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			EditorDictionary s = new EditorDictionary();
+			SingleSubstitutionSubtable s = new SingleSubstitutionSubtable();
 			s.userDataHandle = QuoteComponent(activeManager, ref s.isValid);
 			s.propStoreInstance = QuoteComponent(activeManager, ref s.isValid);
 			switch (s.userDataHandle)
