@@ -725,12 +725,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 	}
 
-	internal class SelectionSite : ActivatorToken
+	internal class ChainingContextSubtable : ActivatorToken
 	{
 		protected ushort userDataHandle;
 		private OtfGposTable keywordsToken;
 
-		public SelectionSite()
+		public ChainingContextSubtable()
 		{
 		}
 
@@ -763,10 +763,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// start and its own offsets line up. If the format cannot be read, or is not 1 to 3, the
 		/// result is null.
 		/// </summary>
-		internal static SelectionSite ViewAddin(Stream activeManager, OtfGposTable parentSyncObject)
+		internal static ChainingContextSubtable ViewAddin(Stream activeManager, OtfGposTable parentSyncObject)
 		{
 			long src = activeManager.Position;
-			SelectionSite l = null;
+			ChainingContextSubtable l = null;
 			bool isValid = true;
 			ushort format = QuoteComponent(activeManager, ref isValid);
 
@@ -799,7 +799,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 	}
 
-	internal class TemplateService : SelectionSite
+	internal class TemplateService : ChainingContextSubtable
 	{
 		private ToolboxStack propStorePosition;
 		private DriveToken[][] logInitialized;
@@ -881,7 +881,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		uint16	LookupListIndex;// index (zero based) to LookupList
 	}*/
 
-	internal class SymbolInfo : SelectionSite
+	internal class SymbolInfo : ChainingContextSubtable
 	{
 		private ToolboxStack propStorePosition;
 		private ControlLayout activeCaption;
@@ -957,7 +957,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 	}
 
-	internal class DeploymentManager : SelectionSite
+	internal class DeploymentManager : ChainingContextSubtable
 	{
 		private ToolboxStack[] lockCache;
 		private ToolboxStack[] addressSet;

@@ -197,7 +197,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     return DiskOptions.ViewAddin(activeManager, parentSyncObject);
 
                 case ConditionFactory.lastCaption:
-                    return SelectionSite.ViewAddin(activeManager, parentSyncObject);
+                    return ChainingContextSubtable.ViewAddin(activeManager, parentSyncObject);
 
                 // Type 9 is not listed, so an extension pointing to another extension, or any
                 // unknown type, yields null.
@@ -289,7 +289,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
 
                     case ConditionFactory.lastCaption:                        
-                        lookupTable.sessionHandle[i] = SelectionSite.ViewAddin(activeManager, currentHandler);
+                        lookupTable.sessionHandle[i] = ChainingContextSubtable.ViewAddin(activeManager, currentHandler);
                         break;
 
                     case ConditionFactory.addressInitialized:
