@@ -776,7 +776,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				switch (format)
 				{
 					case 1:
-						l = TemplateService.FindDockingPane(activeManager);
+						l = ChainingContextFormat1.FindDockingPane(activeManager);
 						break;
 					case 2:
 						l = SymbolInfo.ProcessPartition(activeManager);
@@ -799,19 +799,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 	}
 
-	internal class TemplateService : ChainingContextSubtable
+	internal class ChainingContextFormat1 : ChainingContextSubtable
 	{
 		private ToolboxStack propStorePosition;
 		private DriveToken[][] logInitialized;
 
-		internal TemplateService()
+		internal ChainingContextFormat1()
 		{
 		}
 
-		internal static TemplateService FindDockingPane(Stream activeManager)
+		internal static ChainingContextFormat1 FindDockingPane(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			TemplateService c = new TemplateService();
+			ChainingContextFormat1 c = new ChainingContextFormat1();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 			ushort offChainBackCoverage = QuoteComponent(activeManager, ref c.isValid);
 			ushort nRuleSets = QuoteComponent(activeManager, ref c.isValid);
