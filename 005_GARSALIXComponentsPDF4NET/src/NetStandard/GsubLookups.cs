@@ -779,7 +779,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l = ChainingContextFormat1.FindDockingPane(activeManager);
 						break;
 					case 2:
-						l = SymbolInfo.ProcessPartition(activeManager);
+						l = ChainingContextFormat2.ProcessPartition(activeManager);
 						break;
 					case 3:
 						l = DeploymentManager.SaveMethod(activeManager);
@@ -881,7 +881,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		uint16	LookupListIndex;// index (zero based) to LookupList
 	}*/
 
-	internal class SymbolInfo : ChainingContextSubtable
+	internal class ChainingContextFormat2 : ChainingContextSubtable
 	{
 		private ToolboxStack propStorePosition;
 		private ControlLayout activeCaption;
@@ -889,7 +889,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		private ControlLayout valuesHeader;
 		private WindowSerializer[][] queryCount;
 
-		internal SymbolInfo()
+		internal ChainingContextFormat2()
 		{
 		}
 
@@ -897,10 +897,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads chaining context format 2. The coverage and the three class definitions are
 		/// optional; a zero offset leaves the field null.
 		/// </summary>
-		internal static SymbolInfo ProcessPartition(Stream activeManager)
+		internal static ChainingContextFormat2 ProcessPartition(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			SymbolInfo c = new SymbolInfo();
+			ChainingContextFormat2 c = new ChainingContextFormat2();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 			ushort offCoverage = QuoteComponent(activeManager, ref c.isValid);
 			ushort backCoverage = QuoteComponent(activeManager, ref c.isValid);
