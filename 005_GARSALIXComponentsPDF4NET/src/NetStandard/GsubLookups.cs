@@ -782,7 +782,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l = ChainingContextFormat2.ProcessPartition(activeManager);
 						break;
 					case 3:
-						l = DeploymentManager.SaveMethod(activeManager);
+						l = ChainingContextFormat3.SaveMethod(activeManager);
 						break;
 				}
 			}
@@ -957,14 +957,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 	}
 
-	internal class DeploymentManager : ChainingContextSubtable
+	internal class ChainingContextFormat3 : ChainingContextSubtable
 	{
 		private ToolboxStack[] lockCache;
 		private ToolboxStack[] addressSet;
 		private ToolboxStack[] previousWindow;
 		private ushort[] uriInstance;
 
-		internal DeploymentManager()
+		internal ChainingContextFormat3()
 		{
 		}
 
@@ -973,10 +973,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// records. Each list is a count followed by its offsets, read in that order before any
 		/// seek.
 		/// </summary>
-		internal static DeploymentManager SaveMethod(Stream activeManager)
+		internal static ChainingContextFormat3 SaveMethod(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			DeploymentManager c = new DeploymentManager();
+			ChainingContextFormat3 c = new ChainingContextFormat3();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 
 			ushort nCoverages = QuoteComponent(activeManager, ref c.isValid);
