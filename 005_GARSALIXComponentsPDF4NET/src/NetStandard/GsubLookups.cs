@@ -1041,12 +1041,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// Base class for context substitution lookup subtables
 	/// </summary>
 	///
-	internal class DiskOptions : ActivatorToken
+	internal class ContextSubtable : ActivatorToken
 	{
 		protected ushort userDataHandle;
 		private OtfGposTable keywordsToken;
 
-		public DiskOptions()
+		public ContextSubtable()
 		{
 		}
 
@@ -1078,10 +1078,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Same dispatch as the chaining variant: the format is peeked, the stream is rewound by 2
 		/// bytes, and null is returned for unreadable or unknown formats.
 		/// </summary>
-		internal static DiskOptions ViewAddin(Stream activeManager, OtfGposTable parentSyncObject)
+		internal static ContextSubtable ViewAddin(Stream activeManager, OtfGposTable parentSyncObject)
 		{
 			long src = activeManager.Position;
-			DiskOptions l = null;
+			ContextSubtable l = null;
 			bool isValid = true;
 			ushort format = QuoteComponent(activeManager, ref isValid);
 
@@ -1114,7 +1114,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 	}
 
-	internal class ContextToken : DiskOptions
+	internal class ContextToken : ContextSubtable
 
 	{
 		private ToolboxStack propStorePosition;
@@ -1170,7 +1170,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 	}
 
-	internal class NetworkScope : DiskOptions
+	internal class NetworkScope : ContextSubtable
 	{
 		private ToolboxStack propStorePosition;
 		private ControlLayout valuesList;

@@ -7,7 +7,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#7.4
     /// </summary>
-    internal class NodeConverter : DiskOptions
+    internal class NodeConverter : ContextSubtable
     {
         private ToolboxStack[]  firstFilter;        //Coverage tables for the input positions
         private ushort[] uriInstance;               //Sequence index / lookup index pairs
@@ -194,7 +194,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     return DialogContext.ViewAddin(activeManager);
 
                 case ConditionFactory.valuesPosition:
-                    return DiskOptions.ViewAddin(activeManager, parentSyncObject);
+                    return ContextSubtable.ViewAddin(activeManager, parentSyncObject);
 
                 case ConditionFactory.lastCaption:
                     return ChainingContextSubtable.ViewAddin(activeManager, parentSyncObject);
@@ -285,7 +285,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
 
                     case ConditionFactory.valuesPosition:                        
-                        lookupTable.sessionHandle[i] = DiskOptions.ViewAddin(activeManager, currentHandler);
+                        lookupTable.sessionHandle[i] = ContextSubtable.ViewAddin(activeManager, currentHandler);
                         break;
 
                     case ConditionFactory.lastCaption:                        
