@@ -1091,7 +1091,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				switch (format)
 				{
 					case 1:
-						l = ContextToken.FindDockingPane(activeManager);
+						l = ContextFormat1.FindDockingPane(activeManager);
 						break;
 					case 2:
 						l = NetworkScope.ProcessPartition(activeManager);
@@ -1114,13 +1114,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 	}
 
-	internal class ContextToken : ContextSubtable
+	internal class ContextFormat1 : ContextSubtable
 
 	{
 		private ToolboxStack propStorePosition;
 		private PathTable[][] rootVersion;
 
-		internal ContextToken()
+		internal ContextFormat1()
 		{
 		}
 
@@ -1128,10 +1128,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads context format 1. Rule-set and rule offsets are relative to the subtable start and
 		/// to their rule set, as in the chaining variant.
 		/// </summary>
-		internal static ContextToken FindDockingPane(Stream activeManager)
+		internal static ContextFormat1 FindDockingPane(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			ContextToken c = new ContextToken();
+			ContextFormat1 c = new ContextFormat1();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 			ushort offChainBackCoverage = QuoteComponent(activeManager, ref c.isValid);
 			ushort nRuleSets = QuoteComponent(activeManager, ref c.isValid);
