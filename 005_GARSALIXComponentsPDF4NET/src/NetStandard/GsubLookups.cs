@@ -1094,7 +1094,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l = ContextFormat1.FindDockingPane(activeManager);
 						break;
 					case 2:
-						l = NetworkScope.ProcessPartition(activeManager);
+						l = ContextFormat2.ProcessPartition(activeManager);
 						break;
 					case 3:
 						l = NodeConverter.SaveMethod(activeManager);
@@ -1170,13 +1170,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 	}
 
-	internal class NetworkScope : ContextSubtable
+	internal class ContextFormat2 : ContextSubtable
 	{
 		private ToolboxStack propStorePosition;
 		private ControlLayout valuesList;
 		private PathTable[][] rootVersion;
 
-		internal NetworkScope()
+		internal ContextFormat2()
 		{
 		}
 
@@ -1184,10 +1184,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads context format 2: coverage, one class definition and class-based rule sets. A zero
 		/// offset leaves the table or rule set null.
 		/// </summary>
-		internal static NetworkScope ProcessPartition(Stream activeManager)
+		internal static ContextFormat2 ProcessPartition(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			NetworkScope c = new NetworkScope();
+			ContextFormat2 c = new ContextFormat2();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 			ushort offChainBackCoverage = QuoteComponent(activeManager, ref c.isValid);
 			ushort offChainClassDef = QuoteComponent(activeManager, ref c.isValid);
