@@ -1097,7 +1097,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l = ContextFormat2.ProcessPartition(activeManager);
 						break;
 					case 3:
-						l = NodeConverter.SaveMethod(activeManager);
+						l = ContextFormat3.SaveMethod(activeManager);
 						break;
 				}
 			}

@@ -7,12 +7,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#7.4
     /// </summary>
-    internal class NodeConverter : ContextSubtable
+    internal class ContextFormat3 : ContextSubtable
     {
         private ToolboxStack[]  firstFilter;        //Coverage tables for the input positions
         private ushort[] uriInstance;               //Sequence index / lookup index pairs
 
-        internal NodeConverter()
+        internal ContextFormat3()
             : base()
         {
         }
@@ -22,11 +22,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// position; every coverage offset is relative to that start, so it is captured before any
         /// read.
         /// </summary>
-        internal static NodeConverter SaveMethod(Stream activeManager)
+        internal static ContextFormat3 SaveMethod(Stream activeManager)
         {
             long streamStart = activeManager.Position;
 
-            NodeConverter newLookupSubtable = new NodeConverter();
+            ContextFormat3 newLookupSubtable = new ContextFormat3();
 
             newLookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref newLookupSubtable.isValid);
             ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref newLookupSubtable.isValid);
