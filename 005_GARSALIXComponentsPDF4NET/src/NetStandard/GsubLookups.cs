@@ -296,7 +296,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				{
 					case GsubLookupType.lastCaption:
 						break;
-					case GsubLookupType.activeManager:
+					case GsubLookupType.Single:
 						l.sessionHandle[i] = SingleSubstitutionSubtable.ViewAddin(activeManager);
 						break;
 					case GsubLookupType.parentSyncObject:
@@ -361,7 +361,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			string str = "Unknown lookup type";
 			switch (filterToken)
 			{
-				case GsubLookupType.activeManager:
+				case GsubLookupType.Single:
 					str = "Single";
 					break;
 				case GsubLookupType.parentSyncObject:
@@ -395,7 +395,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// </summary>
 	internal class GsubLookupType
 	{
-		internal const ushort activeManager = 1;
+		internal const ushort Single = 1;
 		internal const ushort parentSyncObject = 2;
 		internal const ushort currentHandler = 3;
 		internal const ushort variableInstance = 4;
