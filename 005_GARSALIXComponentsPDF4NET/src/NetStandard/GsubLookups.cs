@@ -299,7 +299,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					case GsubLookupType.Single:
 						l.sessionHandle[i] = SingleSubstitutionSubtable.ViewAddin(activeManager);
 						break;
-					case GsubLookupType.parentSyncObject:
+					case GsubLookupType.Multiple:
 						l.sessionHandle[i] = MultipleSubstitutionSubtable.ViewAddin(activeManager);
 						break;
 					case GsubLookupType.currentHandler:
@@ -364,7 +364,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case GsubLookupType.Single:
 					str = "Single";
 					break;
-				case GsubLookupType.parentSyncObject:
+				case GsubLookupType.Multiple:
 					str = "Multiple";
 					break;
 				case GsubLookupType.currentHandler:
@@ -396,7 +396,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	internal class GsubLookupType
 	{
 		internal const ushort Single = 1;
-		internal const ushort parentSyncObject = 2;
+		internal const ushort Multiple = 2;
 		internal const ushort currentHandler = 3;
 		internal const ushort variableInstance = 4;
 		internal const ushort parentUri = 5;
