@@ -302,7 +302,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					case GsubLookupType.Multiple:
 						l.sessionHandle[i] = MultipleSubstitutionSubtable.ViewAddin(activeManager);
 						break;
-					case GsubLookupType.currentHandler:
+					case GsubLookupType.Alternate:
 						l.sessionHandle[i] = ViewEditor.ViewAddin(activeManager);
 						break;
 					case GsubLookupType.variableInstance:
@@ -367,7 +367,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case GsubLookupType.Multiple:
 					str = "Multiple";
 					break;
-				case GsubLookupType.currentHandler:
+				case GsubLookupType.Alternate:
 					str = "Alternate";
 					break;
 				case GsubLookupType.variableInstance:
@@ -397,7 +397,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	{
 		internal const ushort Single = 1;
 		internal const ushort Multiple = 2;
-		internal const ushort currentHandler = 3;
+		internal const ushort Alternate = 3;
 		internal const ushort variableInstance = 4;
 		internal const ushort parentUri = 5;
 		internal const ushort filterMap = 6;
