@@ -305,7 +305,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					case GsubLookupType.Alternate:
 						l.sessionHandle[i] = ViewEditor.ViewAddin(activeManager);
 						break;
-					case GsubLookupType.variableInstance:
+					case GsubLookupType.Ligature:
 						l.sessionHandle[i] = LigatureSubstitutionSubtable.ViewAddin(activeManager);
 						break;
 					case GsubLookupType.parentUri:
@@ -370,7 +370,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case GsubLookupType.Alternate:
 					str = "Alternate";
 					break;
-				case GsubLookupType.variableInstance:
+				case GsubLookupType.Ligature:
 					str = "Ligature";
 					break;
 				case GsubLookupType.parentUri:
@@ -398,7 +398,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal const ushort Single = 1;
 		internal const ushort Multiple = 2;
 		internal const ushort Alternate = 3;
-		internal const ushort variableInstance = 4;
+		internal const ushort Ligature = 4;
 		internal const ushort parentUri = 5;
 		internal const ushort filterMap = 6;
 		internal const ushort valuesPosition = 7;
