@@ -308,7 +308,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					case GsubLookupType.Ligature:
 						l.sessionHandle[i] = LigatureSubstitutionSubtable.ViewAddin(activeManager);
 						break;
-					case GsubLookupType.parentUri:
+					case GsubLookupType.Context:
 						l.sessionHandle[i] = PageManager.ViewAddin(activeManager, currentHandler);
 						break;
 					case GsubLookupType.filterMap:
@@ -373,7 +373,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case GsubLookupType.Ligature:
 					str = "Ligature";
 					break;
-				case GsubLookupType.parentUri:
+				case GsubLookupType.Context:
 					str = "Context";
 					break;
 				case GsubLookupType.filterMap:
@@ -399,7 +399,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal const ushort Multiple = 2;
 		internal const ushort Alternate = 3;
 		internal const ushort Ligature = 4;
-		internal const ushort parentUri = 5;
+		internal const ushort Context = 5;
 		internal const ushort filterMap = 6;
 		internal const ushort valuesPosition = 7;
 		internal const ushort lastCaption = 8;
