@@ -311,7 +311,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					case GsubLookupType.Context:
 						l.sessionHandle[i] = PageManager.ViewAddin(activeManager, currentHandler);
 						break;
-					case GsubLookupType.filterMap:
+					case GsubLookupType.ChainingContext:
 						l.sessionHandle[i] = ActionStream.ViewAddin(activeManager, currentHandler);
 						break;
 					case GsubLookupType.valuesPosition:
@@ -376,7 +376,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case GsubLookupType.Context:
 					str = "Context";
 					break;
-				case GsubLookupType.filterMap:
+				case GsubLookupType.ChainingContext:
 					str = "ChainingContext";
 					break;
 				case GsubLookupType.valuesPosition:
@@ -400,7 +400,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal const ushort Alternate = 3;
 		internal const ushort Ligature = 4;
 		internal const ushort Context = 5;
-		internal const ushort filterMap = 6;
+		internal const ushort ChainingContext = 6;
 		internal const ushort valuesPosition = 7;
 		internal const ushort lastCaption = 8;
 	}
