@@ -314,7 +314,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					case GsubLookupType.ChainingContext:
 						l.sessionHandle[i] = ActionStream.ViewAddin(activeManager, currentHandler);
 						break;
-					case GsubLookupType.valuesPosition:
+					case GsubLookupType.Extension:
 						ushort lookupFlag;
 						l.sessionHandle[i] = AspectResolver.ViewAddin(activeManager, currentHandler, out lookupFlag);
 						break;
@@ -379,7 +379,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case GsubLookupType.ChainingContext:
 					str = "ChainingContext";
 					break;
-				case GsubLookupType.valuesPosition:
+				case GsubLookupType.Extension:
 					str = "ExtensionSubstitution";
 					break;
 				case GsubLookupType.lastCaption:
@@ -401,7 +401,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal const ushort Ligature = 4;
 		internal const ushort Context = 5;
 		internal const ushort ChainingContext = 6;
-		internal const ushort valuesPosition = 7;
+		internal const ushort Extension = 7;
 		internal const ushort lastCaption = 8;
 	}
 
