@@ -294,7 +294,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				// Unlisted types leave their slot null.
 				switch (lookupType)
 				{
-					case GsubLookupType.lastCaption:
+					case GsubLookupType.ReverseChainingSingle:
 						break;
 					case GsubLookupType.Single:
 						l.sessionHandle[i] = SingleSubstitutionSubtable.ViewAddin(activeManager);
@@ -382,7 +382,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case GsubLookupType.Extension:
 					str = "ExtensionSubstitution";
 					break;
-				case GsubLookupType.lastCaption:
+				case GsubLookupType.ReverseChainingSingle:
 					str = "ReverseChainingContextSingle";
 					break;
 			}
@@ -402,7 +402,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal const ushort Context = 5;
 		internal const ushort ChainingContext = 6;
 		internal const ushort Extension = 7;
-		internal const ushort lastCaption = 8;
+		internal const ushort ReverseChainingSingle = 8;
 	}
 
 	/// <summary>
