@@ -254,11 +254,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// GSUB lookup instance
 	/// </summary>
-	internal class LookupTable : DeploymentEventArgs
+	internal class GsubLookupTable : DeploymentEventArgs
 	{
 		private LookupSubtable[] sessionHandle;
 
-		internal LookupTable()
+		internal GsubLookupTable()
 		{
 		}
 
@@ -274,10 +274,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads a lookup and creates one subtable reader per subtable offset, chosen by lookup
 		/// type. Each offset is relative to the lookup start.
 		/// </summary>
-		internal static LookupTable ViewAddin(Stream activeManager, int parentSyncObject, OtfGsubTable currentHandler)
+		internal static GsubLookupTable ViewAddin(Stream activeManager, int parentSyncObject, OtfGsubTable currentHandler)
 		{
 			long offset = activeManager.Position;
-			LookupTable l = new LookupTable();
+			GsubLookupTable l = new GsubLookupTable();
 
 			// The bounds check runs only when a positive length is passed in. Otherwise validity
 			// is left to the field reads.

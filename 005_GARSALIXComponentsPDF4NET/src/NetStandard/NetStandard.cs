@@ -81,7 +81,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					// Each entry of namesCollection is an offset measured from the start of this
 					// table.
 					activeManager.Seek(position + activityStack.namesCollection[i], SeekOrigin.Begin);
-					activityStack.idHandle[i] = LookupTable.ViewAddin(activeManager, 0, currentHandler);
+					activityStack.idHandle[i] = GsubLookupTable.ViewAddin(activeManager, 0, currentHandler);
 				}
 			}
 			else if (variableInstance != null)

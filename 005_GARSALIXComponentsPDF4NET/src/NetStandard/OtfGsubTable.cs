@@ -244,7 +244,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        offset = ((LookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
+                        offset = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
                     }
                 }
             }
@@ -262,7 +262,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        offset = ((LookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
+                        offset = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
                     }
                 }
             }
@@ -280,7 +280,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        offset = ((LookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
+                        offset = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
                     }
                 }
             }
@@ -298,7 +298,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        offset = ((LookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
+                        offset = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
                     }
                 }
             }
@@ -316,7 +316,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        offset = ((LookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
+                        offset = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
                     }
                 }
             }
@@ -334,7 +334,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        offset = ((LookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
+                        offset = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
                     }
                 }
             }
@@ -352,7 +352,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        glyphIndex = ((LookupTable)this.lookupList.CopyTextFile[feat]).ClearMenu(glyphIndex);
+                        glyphIndex = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).ClearMenu(glyphIndex);
                     }
                 }
             }
@@ -370,7 +370,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        glyphIndex = ((LookupTable)this.lookupList.CopyTextFile[feat]).ClearMenu(glyphIndex);
+                        glyphIndex = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).ClearMenu(glyphIndex);
                     }
                 }
             }

@@ -91,7 +91,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 }
 
                                 System.Collections.IList lookups = RemoveStream.CheckConnection.CopyTextFile as System.Collections.IList;
-                                LookupTable lookup = (lookups != null && cmdTemplateTableIndex < lookups.Count) ? lookups[cmdTemplateTableIndex] as LookupTable : null;
+                                GsubLookupTable lookup = (lookups != null && cmdTemplateTableIndex < lookups.Count) ? lookups[cmdTemplateTableIndex] as GsubLookupTable : null;
                                 if (lookup == null)
                                 {
                                     continue;

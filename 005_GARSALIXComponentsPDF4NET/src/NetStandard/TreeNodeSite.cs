@@ -113,7 +113,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                                                         }
                                                         ushort gid = seq[cur];
                                                         if (seqIdx < ((ICollection) RemoveStream.CheckConnection.CopyTextFile).Count) {
-                                                                gid = (ushort)((LookupTable) RemoveStream.CheckConnection.CopyTextFile[seqIdx]).OpenStream(gid);
+                                                                gid = (ushort)((GsubLookupTable) RemoveStream.CheckConnection.CopyTextFile[seqIdx]).OpenStream(gid);
                                                         }
                                                         seq[cur] = gid;
                                                 }
