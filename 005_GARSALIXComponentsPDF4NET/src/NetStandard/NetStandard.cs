@@ -89,7 +89,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				for (int j = 0; j < activityStack.propStoreToken; j++)
 				{
 					activeManager.Seek(position + activityStack.namesCollection[j], SeekOrigin.Begin);
-					activityStack.idHandle[j] = NetworkLoader.ViewAddin(activeManager, 0, variableInstance);
+					activityStack.idHandle[j] = GposLookupTable.ViewAddin(activeManager, 0, variableInstance);
 				}
 			}
 			return activityStack;

@@ -219,11 +219,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
     }
 
-    internal class NetworkLoader : DeploymentEventArgs
+    internal class GposLookupTable : DeploymentEventArgs
     {
         private ActivatorToken[] sessionHandle;
 
-        internal NetworkLoader()
+        internal GposLookupTable()
             : base()
         {
         }
@@ -237,10 +237,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads one lookup table and all of its subtables. When a table length is given, the table
         /// is flagged invalid if it would run past the end of the stream.
         /// </summary>
-        internal static NetworkLoader ViewAddin(Stream activeManager, int parentSyncObject, OtfGposTable currentHandler)
+        internal static GposLookupTable ViewAddin(Stream activeManager, int parentSyncObject, OtfGposTable currentHandler)
         {            
             long streamStart = activeManager.Position;
-            NetworkLoader lookupTable = new NetworkLoader();
+            GposLookupTable lookupTable = new GposLookupTable();
 
             if (parentSyncObject > 0)
             {
