@@ -175,28 +175,28 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             switch (currentHandler)
             {
-                case ConditionFactory.activeManager:
+                case GposLookupType.activeManager:
                     return AssemblyDictionary.ViewAddin(activeManager);
 
-                case ConditionFactory.parentSyncObject:
+                case GposLookupType.parentSyncObject:
                     return IconCollection.ViewAddin(activeManager);
 
-                case ConditionFactory.currentHandler:
+                case GposLookupType.currentHandler:
                     return ConnectionProvider.ViewAddin(activeManager);
 
-                case ConditionFactory.variableInstance:
+                case GposLookupType.variableInstance:
                     return AddinDesigner.ViewAddin(activeManager);
 
-                case ConditionFactory.parentUri:
+                case GposLookupType.parentUri:
                     return PartitionSite.ViewAddin(activeManager);
 
-                case ConditionFactory.filterMap:
+                case GposLookupType.filterMap:
                     return DialogContext.ViewAddin(activeManager);
 
-                case ConditionFactory.valuesPosition:
+                case GposLookupType.valuesPosition:
                     return ContextSubtable.ViewAddin(activeManager, parentSyncObject);
 
-                case ConditionFactory.lastCaption:
+                case GposLookupType.lastCaption:
                     return ChainingContextSubtable.ViewAddin(activeManager, parentSyncObject);
 
                 // Type 9 is not listed, so an extension pointing to another extension, or any
@@ -260,39 +260,39 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 ushort type = lookupTable.filterToken;
                 switch (type)
                 {
-                    case ConditionFactory.activeManager:                        
+                    case GposLookupType.activeManager:                        
                         lookupTable.sessionHandle[i] = AssemblyDictionary.ViewAddin(activeManager);
                         break;
 
-                    case ConditionFactory.parentSyncObject:                        
+                    case GposLookupType.parentSyncObject:                        
                         lookupTable.sessionHandle[i] = IconCollection.ViewAddin(activeManager);
                         break;
 
-                    case ConditionFactory.currentHandler:
+                    case GposLookupType.currentHandler:
                         lookupTable.sessionHandle[i] = ConnectionProvider.ViewAddin(activeManager);
                         break;
 
-                    case ConditionFactory.variableInstance:                        
+                    case GposLookupType.variableInstance:                        
                         lookupTable.sessionHandle[i] = AddinDesigner.ViewAddin(activeManager);
                         break;
 
-                    case ConditionFactory.parentUri:                        
+                    case GposLookupType.parentUri:                        
                         lookupTable.sessionHandle[i] = PartitionSite.ViewAddin(activeManager);
                         break;
 
-                    case ConditionFactory.filterMap:                        
+                    case GposLookupType.filterMap:                        
                         lookupTable.sessionHandle[i] = DialogContext.ViewAddin(activeManager);
                         break;
 
-                    case ConditionFactory.valuesPosition:                        
+                    case GposLookupType.valuesPosition:                        
                         lookupTable.sessionHandle[i] = ContextSubtable.ViewAddin(activeManager, currentHandler);
                         break;
 
-                    case ConditionFactory.lastCaption:                        
+                    case GposLookupType.lastCaption:                        
                         lookupTable.sessionHandle[i] = ChainingContextSubtable.ViewAddin(activeManager, currentHandler);
                         break;
 
-                    case ConditionFactory.addressInitialized:
+                    case GposLookupType.addressInitialized:
                         {
                             ushort temp;
                             // The real type returned by the extension subtable is not kept here;
@@ -316,7 +316,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Lookup type numbers used to select the subtable reader: 1 single, 2 pair, 3 cursive, 4
     /// mark-to-base, 5 mark-to-ligature, 6 mark-to-mark, 7 context, 8 chained context, 9 extension.
     /// </summary>
-    internal class ConditionFactory
+    internal class GposLookupType
     {
         internal const ushort activeManager = 1;
         internal const ushort parentSyncObject = 2;
@@ -328,7 +328,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal const ushort lastCaption = 8;
         internal const ushort addressInitialized = 9;
 
-        public ConditionFactory()
+        public GposLookupType()
         {
         }
     }
