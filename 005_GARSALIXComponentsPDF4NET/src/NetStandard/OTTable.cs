@@ -78,13 +78,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#7.8
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#anchor
     /// </remarks>
-    internal class ConnectionProvider : ActivatorToken
+    internal class CursiveAttachmentSubtable : ActivatorToken
     {        
         protected ushort userDataHandle;                  //Subtable format
         protected ToolboxStack propStorePosition;                  //Coverage table
         protected PackageSerializer[] syncObjectCount;
 
-        public ConnectionProvider()
+        public CursiveAttachmentSubtable()
             : base()
         {
         }
@@ -99,10 +99,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a cursive attachment subtable; anchor offsets are relative to the subtable start
         /// captured here.
         /// </summary>
-        internal static ConnectionProvider ViewAddin(Stream activeManager)
+        internal static CursiveAttachmentSubtable ViewAddin(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
-            ConnectionProvider result = new ConnectionProvider();
+            CursiveAttachmentSubtable result = new CursiveAttachmentSubtable();
 
             result.userDataHandle = OtfTable.QuoteComponent(activeManager, ref result.isValid);
             ushort injectHandler = OtfTable.QuoteComponent(activeManager, ref result.isValid);
@@ -182,7 +182,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     return IconCollection.ViewAddin(activeManager);
 
                 case GposLookupType.currentHandler:
-                    return ConnectionProvider.ViewAddin(activeManager);
+                    return CursiveAttachmentSubtable.ViewAddin(activeManager);
 
                 case GposLookupType.variableInstance:
                     return AddinDesigner.ViewAddin(activeManager);
@@ -269,7 +269,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
 
                     case GposLookupType.currentHandler:
-                        lookupTable.sessionHandle[i] = ConnectionProvider.ViewAddin(activeManager);
+                        lookupTable.sessionHandle[i] = CursiveAttachmentSubtable.ViewAddin(activeManager);
                         break;
 
                     case GposLookupType.variableInstance:                        
