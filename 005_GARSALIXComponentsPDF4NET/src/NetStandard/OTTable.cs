@@ -148,10 +148,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
     }
 
-    internal class ToolboxInvoker : LookupSubtable
+    internal class ExtensionPositioningSubtable : LookupSubtable
     {
 
-        public ToolboxInvoker()
+        public ExtensionPositioningSubtable()
             : base()
         {
         }
@@ -297,7 +297,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             ushort temp;
                             // The real type returned by the extension subtable is not kept here;
                             // the unwrapped subtable is stored in its place.
-                            lookupTable.sessionHandle[i] = ToolboxInvoker.ViewAddin(activeManager, currentHandler, out temp);
+                            lookupTable.sessionHandle[i] = ExtensionPositioningSubtable.ViewAddin(activeManager, currentHandler, out temp);
                         }
                         break;
                 }
