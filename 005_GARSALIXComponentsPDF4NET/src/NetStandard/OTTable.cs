@@ -185,7 +185,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     return CursiveAttachmentSubtable.ViewAddin(activeManager);
 
                 case GposLookupType.variableInstance:
-                    return AddinDesigner.ViewAddin(activeManager);
+                    return MarkToBaseAttachmentSubtable.ViewAddin(activeManager);
 
                 case GposLookupType.parentUri:
                     return PartitionSite.ViewAddin(activeManager);
@@ -273,7 +273,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
 
                     case GposLookupType.variableInstance:                        
-                        lookupTable.sessionHandle[i] = AddinDesigner.ViewAddin(activeManager);
+                        lookupTable.sessionHandle[i] = MarkToBaseAttachmentSubtable.ViewAddin(activeManager);
                         break;
 
                     case GposLookupType.parentUri:                        
@@ -409,7 +409,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#7.9
     /// </summary>
-    internal class AddinDesigner : ActivatorToken
+    internal class MarkToBaseAttachmentSubtable : ActivatorToken
     {        
         protected ushort userDataHandle;
         private ToolboxStack messageMap;
@@ -417,7 +417,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private SymbolOptions[] uriID;
         private PackageSerializer[][] timerToken;
 
-        public AddinDesigner()
+        public MarkToBaseAttachmentSubtable()
             : base()
         {
         }
@@ -431,10 +431,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Reads a mark-to-base subtable; all four offsets are relative to the subtable start.
         /// </summary>
-        internal static AddinDesigner ViewAddin(Stream activeManager)
+        internal static MarkToBaseAttachmentSubtable ViewAddin(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
-            AddinDesigner result = new AddinDesigner();
+            MarkToBaseAttachmentSubtable result = new MarkToBaseAttachmentSubtable();
 
             result.userDataHandle = OtfTable.QuoteComponent(activeManager, ref result.isValid);
             ushort markCoverageOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
