@@ -188,7 +188,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     return MarkToBaseAttachmentSubtable.ViewAddin(activeManager);
 
                 case GposLookupType.parentUri:
-                    return PartitionSite.ViewAddin(activeManager);
+                    return MarkToLigatureAttachmentSubtable.ViewAddin(activeManager);
 
                 case GposLookupType.filterMap:
                     return DialogContext.ViewAddin(activeManager);
@@ -277,7 +277,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
 
                     case GposLookupType.parentUri:                        
-                        lookupTable.sessionHandle[i] = PartitionSite.ViewAddin(activeManager);
+                        lookupTable.sessionHandle[i] = MarkToLigatureAttachmentSubtable.ViewAddin(activeManager);
                         break;
 
                     case GposLookupType.filterMap:                        
@@ -502,7 +502,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
     }
 
-    internal class PartitionSite : ActivatorToken
+    internal class MarkToLigatureAttachmentSubtable : ActivatorToken
     {
         protected ushort userDataHandle;
         private ToolboxStack messageMap;
@@ -511,7 +511,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         //some members are an array of anchor tables refering to each ligature component, this arrayvaries per component separately
         private PackageSerializer[][][] filterDisposed;
 
-        public PartitionSite()
+        public MarkToLigatureAttachmentSubtable()
             : base()
         {
         }
@@ -526,10 +526,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a mark-to-ligature subtable: each ligature has its own attach table with one row
         /// per component, so the anchor array has three levels: ligature, component, mark class.
         /// </summary>
-        internal static PartitionSite ViewAddin(Stream activeManager)
+        internal static MarkToLigatureAttachmentSubtable ViewAddin(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
-            PartitionSite result = new PartitionSite();
+            MarkToLigatureAttachmentSubtable result = new MarkToLigatureAttachmentSubtable();
 
             result.userDataHandle = OtfTable.QuoteComponent(activeManager, ref result.isValid);
             ushort markCoverageOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
