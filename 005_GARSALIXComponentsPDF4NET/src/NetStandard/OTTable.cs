@@ -191,7 +191,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     return MarkToLigatureAttachmentSubtable.ViewAddin(activeManager);
 
                 case GposLookupType.filterMap:
-                    return DialogContext.ViewAddin(activeManager);
+                    return MarkToMarkAttachmentSubtable.ViewAddin(activeManager);
 
                 case GposLookupType.valuesPosition:
                     return ContextSubtable.ViewAddin(activeManager, parentSyncObject);
@@ -281,7 +281,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
 
                     case GposLookupType.filterMap:                        
-                        lookupTable.sessionHandle[i] = DialogContext.ViewAddin(activeManager);
+                        lookupTable.sessionHandle[i] = MarkToMarkAttachmentSubtable.ViewAddin(activeManager);
                         break;
 
                     case GposLookupType.valuesPosition:                        
@@ -611,7 +611,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
     }
 
-    internal class DialogContext : ActivatorToken
+    internal class MarkToMarkAttachmentSubtable : ActivatorToken
     {
         protected ushort userDataHandle;
         private ToolboxStack currentSession;
@@ -619,7 +619,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private SymbolOptions[] timerCache;
         private PackageSerializer[][] activeLog;
 
-        public DialogContext()
+        public MarkToMarkAttachmentSubtable()
             : base()
         {
         }
@@ -634,10 +634,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a mark-to-mark subtable, laid out like mark-to-base with a second mark taking the
         /// place of the base.
         /// </summary>
-        internal static DialogContext ViewAddin(Stream activeManager)
+        internal static MarkToMarkAttachmentSubtable ViewAddin(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
-            DialogContext result = new DialogContext();
+            MarkToMarkAttachmentSubtable result = new MarkToMarkAttachmentSubtable();
 
             result.userDataHandle = OtfTable.QuoteComponent(activeManager, ref result.isValid);
             ushort markCoverageOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
