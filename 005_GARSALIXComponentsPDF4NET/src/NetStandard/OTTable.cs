@@ -179,7 +179,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     return AssemblyDictionary.ViewAddin(activeManager);
 
                 case GposLookupType.parentSyncObject:
-                    return IconCollection.ViewAddin(activeManager);
+                    return PairAdjustmentSubtable.ViewAddin(activeManager);
 
                 case GposLookupType.currentHandler:
                     return CursiveAttachmentSubtable.ViewAddin(activeManager);
@@ -265,7 +265,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
 
                     case GposLookupType.parentSyncObject:                        
-                        lookupTable.sessionHandle[i] = IconCollection.ViewAddin(activeManager);
+                        lookupTable.sessionHandle[i] = PairAdjustmentSubtable.ViewAddin(activeManager);
                         break;
 
                     case GposLookupType.currentHandler:
@@ -704,14 +704,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Base class for the pair adjustment positioning subtables; reads the format and creates the matching subtable...    
     /// </summary>
-    internal class IconCollection : ActivatorToken
+    internal class PairAdjustmentSubtable : ActivatorToken
     {
         protected ushort userDataHandle;                  //Subtable format
         protected ushort namesCache;        //Value format for the first glyph
         protected ushort urlHandle;        //Value format for the second glyph
         protected ToolboxStack propStorePosition;                
 
-        public IconCollection()
+        public PairAdjustmentSubtable()
             : base()
         {
         }
@@ -727,10 +727,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// subtable from its first byte and can measure its own offsets from there. An unknown
         /// format or a failed read returns null.
         /// </summary>
-        internal static IconCollection ViewAddin(Stream activeManager)
+        internal static PairAdjustmentSubtable ViewAddin(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
-            IconCollection result = null;
+            PairAdjustmentSubtable result = null;
             bool formatValid = true;
 
             ushort format = OtfTable.QuoteComponent(activeManager, ref formatValid);
@@ -759,7 +759,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.2
     /// </summary>
-    internal class BookmarkToken : IconCollection
+    internal class BookmarkToken : PairAdjustmentSubtable
     {
         private ActivitySite[][] nextUserData; 
 
@@ -833,7 +833,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.2
     /// </summary>
-    internal class PageEditor : IconCollection
+    internal class PageEditor : PairAdjustmentSubtable
     {
         private ControlLayout versionInstance;
         private ControlLayout categoryHeader;
