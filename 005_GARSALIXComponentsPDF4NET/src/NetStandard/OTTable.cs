@@ -740,7 +740,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 switch (format)
                 {
                     case 1: //FORMAT 1
-                        result = BookmarkToken.FindDockingPane(activeManager);
+                        result = PairAdjustmentFormat1.FindDockingPane(activeManager);
                         break;
 
                     case 2: //FORMAT 2
@@ -759,11 +759,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.2
     /// </summary>
-    internal class BookmarkToken : PairAdjustmentSubtable
+    internal class PairAdjustmentFormat1 : PairAdjustmentSubtable
     {
         private ActivitySite[][] nextUserData; 
 
-        internal BookmarkToken()
+        internal PairAdjustmentFormat1()
             : base()
         {
         }
@@ -772,10 +772,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a pair positioning subtable in format 1: the pair sets reached through the offsets
         /// after the header, then the coverage table.
         /// </summary>
-        internal static BookmarkToken FindDockingPane(Stream activeManager)
+        internal static PairAdjustmentFormat1 FindDockingPane(Stream activeManager)
         {
             long streamStart = activeManager.Position;
-            BookmarkToken lookupSubtable = new BookmarkToken();
+            PairAdjustmentFormat1 lookupSubtable = new PairAdjustmentFormat1();
           
             lookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
             ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
