@@ -744,7 +744,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
 
                     case 2: //FORMAT 2
-                        result = PageEditor.ProcessPartition(activeManager);
+                        result = PairAdjustmentFormat2.ProcessPartition(activeManager);
                         break;
 
                     default:
@@ -833,13 +833,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.2
     /// </summary>
-    internal class PageEditor : PairAdjustmentSubtable
+    internal class PairAdjustmentFormat2 : PairAdjustmentSubtable
     {
         private ControlLayout versionInstance;
         private ControlLayout categoryHeader;
         private ActivitySite[][] previousWrapper;        
 
-        internal PageEditor()
+        internal PairAdjustmentFormat2()
             : base()
         {
         }
@@ -848,10 +848,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a pair positioning subtable in format 2: class records read inline, then coverage
         /// and the two class definition tables.
         /// </summary>
-        internal static PageEditor ProcessPartition(Stream activeManager)
+        internal static PairAdjustmentFormat2 ProcessPartition(Stream activeManager)
         {
             long streamStart = activeManager.Position;
-            PageEditor lookupSubtable = new PageEditor();
+            PairAdjustmentFormat2 lookupSubtable = new PairAdjustmentFormat2();
            
             lookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
             ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
