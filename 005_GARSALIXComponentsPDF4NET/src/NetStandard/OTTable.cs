@@ -761,7 +761,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// </summary>
     internal class PairAdjustmentFormat1 : PairAdjustmentSubtable
     {
-        private ActivitySite[][] nextUserData; 
+        private PairValueRecord[][] nextUserData; 
 
         internal PairAdjustmentFormat1()
             : base()
@@ -797,7 +797,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             ushort[] pairSetOffsets = new ushort[rulesCount];
             OtfTable.CheckClient(activeManager, pairSetOffsets, ref lookupSubtable.isValid);
 
-            lookupSubtable.nextUserData = new ActivitySite[rulesCount][];
+            lookupSubtable.nextUserData = new PairValueRecord[rulesCount][];
             for (int i = 0; i < rulesCount; i++)
             {
                 long lSet = activeManager.Seek(streamStart + pairSetOffsets[i], SeekOrigin.Begin);
@@ -807,10 +807,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     lookupSubtable.isValid = false;
                     count = 0;
                 }
-                lookupSubtable.nextUserData[i] = new ActivitySite[count];
+                lookupSubtable.nextUserData[i] = new PairValueRecord[count];
                 for (int j = 0; j < count; j++)
                 {
-                    lookupSubtable.nextUserData[i][j] = ActivitySite.ViewAddin(activeManager, true, lookupSubtable.namesCache, lookupSubtable.urlHandle);
+                    lookupSubtable.nextUserData[i][j] = PairValueRecord.ViewAddin(activeManager, true, lookupSubtable.namesCache, lookupSubtable.urlHandle);
                 }
             }            
 
@@ -837,7 +837,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     {
         private ControlLayout versionInstance;
         private ControlLayout categoryHeader;
-        private ActivitySite[][] previousWrapper;        
+        private PairValueRecord[][] previousWrapper;        
 
         internal PairAdjustmentFormat2()
             : base()
@@ -875,13 +875,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 classmmtA = 0;
             }
 
-            lookupSubtable.previousWrapper = new ActivitySite[classmmtA][];
+            lookupSubtable.previousWrapper = new PairValueRecord[classmmtA][];
             for (int i = 0; i < classmmtA; i++)
             {                
-                lookupSubtable.previousWrapper[i] = new ActivitySite[classCount];
+                lookupSubtable.previousWrapper[i] = new PairValueRecord[classCount];
                 for (int j = 0; j < classCount; j++)
                 {
-                    lookupSubtable.previousWrapper[i][j] = ActivitySite.ViewAddin(activeManager, false, lookupSubtable.namesCache, lookupSubtable.urlHandle);
+                    lookupSubtable.previousWrapper[i][j] = PairValueRecord.ViewAddin(activeManager, false, lookupSubtable.namesCache, lookupSubtable.urlHandle);
                 }
             }
 
@@ -915,13 +915,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// General class for pair value records and Class2Record...
     /// </summary>
-    internal class ActivitySite : OtfTable
+    internal class PairValueRecord : OtfTable
     {
         private ushort timerCount;     //second glyph, only in pair value records
         private BitmapLayout variable;
         private BitmapLayout pathCollection;
        
-        public ActivitySite()
+        public PairValueRecord()
             : base()
         {}
 
@@ -929,9 +929,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads one pair value record (parentSyncObject true, with the second glyph id) or one
         /// Class2 record (false); a value record is present only when its value format is non-zero.
         /// </summary>
-        internal static ActivitySite ViewAddin(Stream activeManager, bool parentSyncObject, ushort currentHandler, ushort variableInstance)
+        internal static PairValueRecord ViewAddin(Stream activeManager, bool parentSyncObject, ushort currentHandler, ushort variableInstance)
         {            
-            ActivitySite lookupSubtable = new ActivitySite();
+            PairValueRecord lookupSubtable = new PairValueRecord();
 
             if (parentSyncObject == true)
             {
