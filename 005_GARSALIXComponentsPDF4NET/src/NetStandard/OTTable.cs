@@ -176,7 +176,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             switch (currentHandler)
             {
                 case GposLookupType.activeManager:
-                    return AssemblyDictionary.ViewAddin(activeManager);
+                    return SingleAdjustmentSubtable.ViewAddin(activeManager);
 
                 case GposLookupType.parentSyncObject:
                     return PairAdjustmentSubtable.ViewAddin(activeManager);
@@ -261,7 +261,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 switch (type)
                 {
                     case GposLookupType.activeManager:                        
-                        lookupTable.sessionHandle[i] = AssemblyDictionary.ViewAddin(activeManager);
+                        lookupTable.sessionHandle[i] = SingleAdjustmentSubtable.ViewAddin(activeManager);
                         break;
 
                     case GposLookupType.parentSyncObject:                        
@@ -955,13 +955,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Base class for the single adjustment positioning subtables; reads the format and creates the matching subtable...    
     /// </summary>
-    internal class AssemblyDictionary : ActivatorToken
+    internal class SingleAdjustmentSubtable : ActivatorToken
     {
         protected ushort userDataHandle;                  //Subtable format
         protected ushort captionToken;        //Value format
         protected ToolboxStack propStorePosition;                
 
-        public AssemblyDictionary()
+        public SingleAdjustmentSubtable()
             : base()
         {
         }
@@ -976,10 +976,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Peeks at the format word and steps back, as for pair adjustment, so each reader starts
         /// at the subtable start.
         /// </summary>
-        internal static AssemblyDictionary ViewAddin(Stream activeManager)
+        internal static SingleAdjustmentSubtable ViewAddin(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
-            AssemblyDictionary result = null;
+            SingleAdjustmentSubtable result = null;
             bool formatValid = true;
 
             ushort format = OtfTable.QuoteComponent(activeManager, ref formatValid);
@@ -1008,7 +1008,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.1
     /// </summary>
-    internal class TreeNodeLoader : AssemblyDictionary
+    internal class TreeNodeLoader : SingleAdjustmentSubtable
     {
         private BitmapLayout cancelCache; 
 
@@ -1051,7 +1051,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.1
     /// </summary>
-    internal class PackageSet : AssemblyDictionary
+    internal class PackageSet : SingleAdjustmentSubtable
     {
         private BitmapLayout[] lineCache; 
 
