@@ -989,7 +989,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 switch (format)
                 {
                     case 1: //FORMAT 1
-                        result = TreeNodeLoader.FindDockingPane(activeManager);
+                        result = SingleAdjustmentFormat1.FindDockingPane(activeManager);
                         break;
 
                     case 2: //FORMAT 2
@@ -1008,11 +1008,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.1
     /// </summary>
-    internal class TreeNodeLoader : SingleAdjustmentSubtable
+    internal class SingleAdjustmentFormat1 : SingleAdjustmentSubtable
     {
         private BitmapLayout cancelCache; 
 
-        internal TreeNodeLoader()
+        internal SingleAdjustmentFormat1()
             : base()
         {
         }
@@ -1021,10 +1021,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a single positioning subtable in format 1: one value record shared by every
         /// covered glyph, then the coverage table.
         /// </summary>
-        internal static TreeNodeLoader FindDockingPane(Stream activeManager)
+        internal static SingleAdjustmentFormat1 FindDockingPane(Stream activeManager)
         {
             long streamStart = activeManager.Position;
-            TreeNodeLoader lookupSubtable = new TreeNodeLoader();
+            SingleAdjustmentFormat1 lookupSubtable = new SingleAdjustmentFormat1();
           
             lookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
             ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
