@@ -993,7 +993,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
 
                     case 2: //FORMAT 2
-                        result = PackageSet.ProcessPartition(activeManager);
+                        result = SingleAdjustmentFormat2.ProcessPartition(activeManager);
                         break;
 
                     default:
@@ -1051,19 +1051,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.1
     /// </summary>
-    internal class PackageSet : SingleAdjustmentSubtable
+    internal class SingleAdjustmentFormat2 : SingleAdjustmentSubtable
     {
         private BitmapLayout[] lineCache; 
 
-        internal PackageSet()
+        internal SingleAdjustmentFormat2()
             : base()
         {
         }
 
-        internal static PackageSet ProcessPartition(Stream activeManager)
+        internal static SingleAdjustmentFormat2 ProcessPartition(Stream activeManager)
         {
             long streamStart = activeManager.Position;
-            PackageSet lookupSubtable = new PackageSet();
+            SingleAdjustmentFormat2 lookupSubtable = new SingleAdjustmentFormat2();
            
             lookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
             ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
