@@ -31,7 +31,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
                 case 3:
                     // Alternate substitution
-                    return ViewEditor.ViewAddin(activeManager);
+                    return AlternateSubstitutionSubtable.ViewAddin(activeManager);
 
                 case 4:
                     // Ligature substitution

@@ -303,7 +303,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l.sessionHandle[i] = MultipleSubstitutionSubtable.ViewAddin(activeManager);
 						break;
 					case GsubLookupType.Alternate:
-						l.sessionHandle[i] = ViewEditor.ViewAddin(activeManager);
+						l.sessionHandle[i] = AlternateSubstitutionSubtable.ViewAddin(activeManager);
 						break;
 					case GsubLookupType.Ligature:
 						l.sessionHandle[i] = LigatureSubstitutionSubtable.ViewAddin(activeManager);

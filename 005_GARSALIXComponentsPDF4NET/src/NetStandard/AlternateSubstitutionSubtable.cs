@@ -4,14 +4,14 @@ using System.IO;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard {
                 
-        internal class ViewEditor : LookupSubtable {
+        internal class AlternateSubstitutionSubtable : LookupSubtable {
 
                 private ushort userDataHandle;
                 private ushort propStoreInstance;
                 private ToolboxStack propStorePosition;
                 private ushort[][] keywordsCount;
 
-                public ViewEditor() {
+                public AlternateSubstitutionSubtable() {
                 }
 
                 internal ushort EditControl {
@@ -50,11 +50,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         }
                 }
 
-                internal static ViewEditor ViewAddin(Stream activeManager) {
+                internal static AlternateSubstitutionSubtable ViewAddin(Stream activeManager) {
 
                         long position = activeManager.Position;
 
-                        ViewEditor lookup = new ViewEditor();
+                        AlternateSubstitutionSubtable lookup = new AlternateSubstitutionSubtable();
                         lookup.userDataHandle = QuoteComponent(activeManager, ref lookup.isValid);
                         lookup.propStoreInstance = QuoteComponent(activeManager, ref lookup.isValid);
                         ushort luCount = QuoteComponent(activeManager, ref lookup.isValid);
