@@ -39,7 +39,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
                 case 5:
                     // Context substitution
-                    return PageManager.ViewAddin(activeManager, parentSyncObject);
+                    return ContextSubstitutionSubtable.ViewAddin(activeManager, parentSyncObject);
 
                 case 6:
                     // Chaining context substitution

@@ -309,7 +309,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l.sessionHandle[i] = LigatureSubstitutionSubtable.ViewAddin(activeManager);
 						break;
 					case GsubLookupType.Context:
-						l.sessionHandle[i] = PageManager.ViewAddin(activeManager, currentHandler);
+						l.sessionHandle[i] = ContextSubstitutionSubtable.ViewAddin(activeManager, currentHandler);
 						break;
 					case GsubLookupType.ChainingContext:
 						l.sessionHandle[i] = ActionStream.ViewAddin(activeManager, currentHandler);

@@ -3,7 +3,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class MethodLoader : PageManager
+    internal class MethodLoader : ContextSubstitutionSubtable
     {
         private ToolboxStack[] firstFilter;
         private ushort[] uriInstance;

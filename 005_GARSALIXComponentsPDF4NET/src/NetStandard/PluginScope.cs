@@ -3,7 +3,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class PluginScope : PageManager
+    internal class PluginScope : ContextSubstitutionSubtable
     {
         private ToolboxStack propStorePosition;
         private PathTable[][] rootVersion;

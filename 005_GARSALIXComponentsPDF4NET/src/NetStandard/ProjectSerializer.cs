@@ -4,7 +4,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class ProjectSerializer : PageManager
+    internal class ProjectSerializer : ContextSubstitutionSubtable
     {
         private ToolboxStack propStorePosition;
         private ControlLayout valuesList;

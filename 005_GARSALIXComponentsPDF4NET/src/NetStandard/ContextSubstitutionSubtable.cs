@@ -2,13 +2,13 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class PageManager : LookupSubtable
+    internal class ContextSubstitutionSubtable : LookupSubtable
     {
         // Principal member variables
         protected ushort userDataHandle;
         private OtfGsubTable keywordsToken;
 
-        public PageManager()
+        public ContextSubstitutionSubtable()
         {
         }
 
@@ -24,10 +24,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             set { keywordsToken = value; }
         }
 
-        internal static PageManager ViewAddin(System.IO.Stream activeManager, OtfGsubTable parentSyncObject)
+        internal static ContextSubstitutionSubtable ViewAddin(System.IO.Stream activeManager, OtfGsubTable parentSyncObject)
         {
             long startPos = activeManager.Position;
-            PageManager chain = null;
+            ContextSubstitutionSubtable chain = null;
             bool isValid = true;
 
             ushort lookupType = OtfTable.QuoteComponent(activeManager, ref isValid);
