@@ -43,7 +43,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
                 case 6:
                     // Chaining context substitution
-                    return ActionStream.ViewAddin(activeManager, parentSyncObject);
+                    return ChainingContextSubstitutionSubtable.ViewAddin(activeManager, parentSyncObject);
 
                 case 7:
                     return null;

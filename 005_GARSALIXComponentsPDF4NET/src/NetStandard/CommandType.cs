@@ -3,7 +3,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class CommandType : ActionStream
+    internal class CommandType : ChainingContextSubstitutionSubtable
     {
         private ToolboxStack[] lockCache;
         private ToolboxStack[] addressSet;

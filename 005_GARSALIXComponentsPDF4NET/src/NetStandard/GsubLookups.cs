@@ -312,7 +312,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l.sessionHandle[i] = ContextSubstitutionSubtable.ViewAddin(activeManager, currentHandler);
 						break;
 					case GsubLookupType.ChainingContext:
-						l.sessionHandle[i] = ActionStream.ViewAddin(activeManager, currentHandler);
+						l.sessionHandle[i] = ChainingContextSubstitutionSubtable.ViewAddin(activeManager, currentHandler);
 						break;
 					case GsubLookupType.Extension:
 						ushort lookupFlag;

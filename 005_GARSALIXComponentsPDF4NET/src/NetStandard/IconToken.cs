@@ -4,7 +4,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class IconToken : ActionStream
+    internal class IconToken : ChainingContextSubstitutionSubtable
     {
         private ToolboxStack propStorePosition;
         private ControlLayout activeCaption;

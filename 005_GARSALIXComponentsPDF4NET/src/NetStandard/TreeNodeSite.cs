@@ -5,7 +5,7 @@ using System.IO;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard {
                 
-        internal class TreeNodeSite : ActionStream {
+        internal class TreeNodeSite : ChainingContextSubstitutionSubtable {
 
                 private ToolboxStack propStorePosition;
                 private DriveToken[][] logInitialized;

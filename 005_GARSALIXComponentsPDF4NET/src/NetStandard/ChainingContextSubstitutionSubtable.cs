@@ -3,12 +3,12 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard {
                 
-        internal class ActionStream : LookupSubtable {
+        internal class ChainingContextSubstitutionSubtable : LookupSubtable {
 
                 protected ushort userDataHandle;
                 private OtfGsubTable keywordsToken;
 
-                public ActionStream() {
+                public ChainingContextSubstitutionSubtable() {
                 }
 
                 internal ushort EditControl {
@@ -29,11 +29,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         }
                 }
 
-                internal static ActionStream ViewAddin(Stream activeManager, OtfGsubTable parentSyncObject) {
+                internal static ChainingContextSubstitutionSubtable ViewAddin(Stream activeManager, OtfGsubTable parentSyncObject) {
 
                         long position = activeManager.Position;
 
-                        ActionStream act = null;
+                        ChainingContextSubstitutionSubtable act = null;
                         bool isValid = true;
                         ushort format = QuoteComponent(activeManager, ref isValid);
                         
