@@ -316,7 +316,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						break;
 					case GsubLookupType.Extension:
 						ushort lookupFlag;
-						l.sessionHandle[i] = AspectResolver.ViewAddin(activeManager, currentHandler, out lookupFlag);
+						l.sessionHandle[i] = ExtensionSubstitutionSubtable.ViewAddin(activeManager, currentHandler, out lookupFlag);
 						break;
 				}
 			}

@@ -3,9 +3,9 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class AspectResolver : LookupSubtable
+    internal class ExtensionSubstitutionSubtable : LookupSubtable
     {
-        public AspectResolver()
+        public ExtensionSubstitutionSubtable()
         {
         }
 
