@@ -39,7 +39,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 switch (lookupType)
                 {
                     case 1:
-                        chain = PluginScope.FindDockingPane(activeManager);
+                        chain = ContextSubstitutionFormat1.FindDockingPane(activeManager);
                         break;
                     case 2:
                         chain = ProjectSerializer.ProcessPartition(activeManager);

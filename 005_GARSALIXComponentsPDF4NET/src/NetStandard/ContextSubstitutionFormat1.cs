@@ -3,19 +3,19 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class PluginScope : ContextSubstitutionSubtable
+    internal class ContextSubstitutionFormat1 : ContextSubstitutionSubtable
     {
         private ToolboxStack propStorePosition;
         private PathTable[][] rootVersion;
 
-        internal PluginScope()
+        internal ContextSubstitutionFormat1()
         {
         }
 
-        internal static PluginScope FindDockingPane(System.IO.Stream activeManager)
+        internal static ContextSubstitutionFormat1 FindDockingPane(System.IO.Stream activeManager)
         {
             long startPos = activeManager.Position;
-            PluginScope chain = new PluginScope();
+            ContextSubstitutionFormat1 chain = new ContextSubstitutionFormat1();
             chain.userDataHandle = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
             ushort coverageOffset = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
             ushort ruleSetCount = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
