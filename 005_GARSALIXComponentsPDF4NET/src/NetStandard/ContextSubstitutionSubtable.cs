@@ -42,7 +42,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         chain = ContextSubstitutionFormat1.FindDockingPane(activeManager);
                         break;
                     case 2:
-                        chain = ProjectSerializer.ProcessPartition(activeManager);
+                        chain = ContextSubstitutionFormat2.ProcessPartition(activeManager);
                         break;
                     case 3:
                         chain = MethodLoader.SaveMethod(activeManager);

@@ -4,20 +4,20 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class ProjectSerializer : ContextSubstitutionSubtable
+    internal class ContextSubstitutionFormat2 : ContextSubstitutionSubtable
     {
         private ToolboxStack propStorePosition;
         private ControlLayout valuesList;
         private PathTable[][] rootVersion;
 
-        internal ProjectSerializer()
+        internal ContextSubstitutionFormat2()
         {
         }
 
-        internal static ProjectSerializer ProcessPartition(System.IO.Stream activeManager)
+        internal static ContextSubstitutionFormat2 ProcessPartition(System.IO.Stream activeManager)
         {
             long startPos = activeManager.Position;
-            ProjectSerializer chain = new ProjectSerializer();
+            ContextSubstitutionFormat2 chain = new ContextSubstitutionFormat2();
             chain.userDataHandle = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
             ushort backtrackClassDefOffset = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
             ushort inputClassDefOffset = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
