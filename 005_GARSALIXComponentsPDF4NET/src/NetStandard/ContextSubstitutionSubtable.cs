@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         chain = ContextSubstitutionFormat2.ProcessPartition(activeManager);
                         break;
                     case 3:
-                        chain = MethodLoader.SaveMethod(activeManager);
+                        chain = ContextSubstitutionFormat3.SaveMethod(activeManager);
                         break;
                 }
             }

@@ -3,19 +3,19 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class MethodLoader : ContextSubstitutionSubtable
+    internal class ContextSubstitutionFormat3 : ContextSubstitutionSubtable
     {
         private ToolboxStack[] firstFilter;
         private ushort[] uriInstance;
 
-        internal MethodLoader()
+        internal ContextSubstitutionFormat3()
         {
         }
 
-        internal static MethodLoader SaveMethod(System.IO.Stream activeManager)
+        internal static ContextSubstitutionFormat3 SaveMethod(System.IO.Stream activeManager)
         {
             long startPos = activeManager.Position;
-            MethodLoader chain = new MethodLoader();
+            ContextSubstitutionFormat3 chain = new ContextSubstitutionFormat3();
             chain.userDataHandle = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
 
             ushort inputGlyphCount = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
