@@ -43,7 +43,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                                 switch (format) {
 
                                         case 1:
-                                        act = TreeNodeSite.FindDockingPane(activeManager);
+                                        act = ChainingContextSubstitutionFormat1.FindDockingPane(activeManager);
                                         break;
 
                                         case 2:

@@ -5,19 +5,19 @@ using System.IO;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard {
                 
-        internal class TreeNodeSite : ChainingContextSubstitutionSubtable {
+        internal class ChainingContextSubstitutionFormat1 : ChainingContextSubstitutionSubtable {
 
                 private ToolboxStack propStorePosition;
                 private DriveToken[][] logInitialized;
 
-                internal TreeNodeSite() {
+                internal ChainingContextSubstitutionFormat1() {
                 }
 
-                internal static TreeNodeSite FindDockingPane(Stream activeManager) {
+                internal static ChainingContextSubstitutionFormat1 FindDockingPane(Stream activeManager) {
 
                         long position = activeManager.Position;
 
-                        TreeNodeSite lookup = new TreeNodeSite();
+                        ChainingContextSubstitutionFormat1 lookup = new ChainingContextSubstitutionFormat1();
                         lookup.userDataHandle = QuoteComponent(activeManager, ref lookup.isValid);
                         ushort scCoverage = QuoteComponent(activeManager, ref lookup.isValid);
                         ushort scCount = QuoteComponent(activeManager, ref lookup.isValid);
