@@ -47,7 +47,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                                         break;
 
                                         case 2:
-                                        act = IconToken.ProcessPartition(activeManager);
+                                        act = ChainingContextSubstitutionFormat2.ProcessPartition(activeManager);
                                         break;
 
                                         case 3:

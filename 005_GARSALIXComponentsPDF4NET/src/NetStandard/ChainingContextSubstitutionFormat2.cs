@@ -4,7 +4,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class IconToken : ChainingContextSubstitutionSubtable
+    internal class ChainingContextSubstitutionFormat2 : ChainingContextSubstitutionSubtable
     {
         private ToolboxStack propStorePosition;
         private ControlLayout activeCaption;
@@ -12,14 +12,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private ControlLayout valuesHeader;
         private WindowSerializer[][] queryCount;
 
-        internal IconToken()
+        internal ChainingContextSubstitutionFormat2()
         {
         }
 
-        internal static IconToken ProcessPartition(System.IO.Stream activeManager)
+        internal static ChainingContextSubstitutionFormat2 ProcessPartition(System.IO.Stream activeManager)
         {
             long startPos = activeManager.Position;
-            IconToken chain = new IconToken();
+            ChainingContextSubstitutionFormat2 chain = new ChainingContextSubstitutionFormat2();
             chain.userDataHandle = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
             ushort backtrackCoverageOffset = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
             ushort inputCoverageOffset = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
