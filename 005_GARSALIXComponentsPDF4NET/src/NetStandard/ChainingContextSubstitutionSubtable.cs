@@ -51,7 +51,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                                         break;
 
                                         case 3:
-                                        act = CommandType.SaveMethod(activeManager);
+                                        act = ChainingContextSubstitutionFormat3.SaveMethod(activeManager);
                                         break;
                                 }    
                         }

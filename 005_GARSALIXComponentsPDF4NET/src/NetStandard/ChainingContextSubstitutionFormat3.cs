@@ -3,21 +3,21 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class CommandType : ChainingContextSubstitutionSubtable
+    internal class ChainingContextSubstitutionFormat3 : ChainingContextSubstitutionSubtable
     {
         private ToolboxStack[] lockCache;
         private ToolboxStack[] addressSet;
         private ToolboxStack[] previousWindow;
         private ushort[] uriInstance;
 
-        internal CommandType()
+        internal ChainingContextSubstitutionFormat3()
         {
         }
 
-        internal static CommandType SaveMethod(System.IO.Stream activeManager)
+        internal static ChainingContextSubstitutionFormat3 SaveMethod(System.IO.Stream activeManager)
         {
             long startPos = activeManager.Position;
-            CommandType chain = new CommandType();
+            ChainingContextSubstitutionFormat3 chain = new ChainingContextSubstitutionFormat3();
             chain.userDataHandle = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
             ushort backtrackGlyphCount = OtfTable.QuoteComponent(activeManager, ref chain.isValid);
             ushort[] backtrackCoverageOffset = new ushort[backtrackGlyphCount];
