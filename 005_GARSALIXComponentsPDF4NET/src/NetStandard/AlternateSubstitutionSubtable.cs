@@ -99,7 +99,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         return activeManager;
                 }
 
-                public virtual string PublishClient() {
+                public virtual string LookupName() {
 
                         return "Alternate lookup";
                 }

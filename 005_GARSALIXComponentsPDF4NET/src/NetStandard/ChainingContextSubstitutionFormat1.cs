@@ -132,7 +132,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         return list.ToArray();
                 }
 
-                public override string PublishClient() {
+                public override string LookupName() {
 
                         return "Chaining context lookup - format 1";
                 }

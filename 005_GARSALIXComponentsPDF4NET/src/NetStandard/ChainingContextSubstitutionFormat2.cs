@@ -192,7 +192,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return values.ToArray();
         }
 
-        public override string PublishClient()
+        public override string LookupName()
         {
             return "Chaining context lookup - format 2";
         }

@@ -129,7 +129,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return values.ToArray();
         }
 
-        public override string PublishClient()
+        public override string LookupName()
         {
             return "Context lookup - format 1";
         }

@@ -146,7 +146,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return values.ToArray();
         }
 
-        public override string PublishClient()
+        public override string LookupName()
         {
             return "Context lookup - format 2";
         }

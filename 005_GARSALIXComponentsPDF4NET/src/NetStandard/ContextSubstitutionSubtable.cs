@@ -63,7 +63,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return null;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Context lookup";
         }

@@ -62,7 +62,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         return record;
                 }
 
-                public virtual string PublishClient() {
+                public virtual string LookupName() {
 
                         return previousNames.ToString();
                 }

@@ -163,7 +163,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return activeManager;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			return "Ligature lookup";
 		}
@@ -356,7 +356,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return p;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			string str = "Unknown lookup type";
 			switch (filterToken)
@@ -521,7 +521,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return activeManager;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			return "Multiple lookup";
 		}
@@ -687,7 +687,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return activeManager;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			return "Single lookup";
 		}
@@ -793,7 +793,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return l;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			return "Chaining context lookup";
 		}
@@ -847,7 +847,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return c;
 		}
 
-		public override string PublishClient()
+		public override string LookupName()
 		{
 			return "Chaining context lookup - format 1";
 		}
@@ -951,7 +951,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return c;
 		}
 
-		public override string PublishClient()
+		public override string LookupName()
 		{
 			return "Chaining context lookup - format 2";
 		}
@@ -1030,7 +1030,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return c;
 		}
 
-		public override string PublishClient()
+		public override string LookupName()
 		{
 			return "Chaining context lookup - format 3";
 		}
@@ -1108,7 +1108,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return l;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			return "Context lookup";
 		}
@@ -1164,7 +1164,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return c;
 		}
 
-		public override string PublishClient()
+		public override string LookupName()
 		{
 			return "Context lookup - format 1";
 		}
@@ -1225,7 +1225,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return c;
 		}
 
-		public override string PublishClient()
+		public override string LookupName()
 		{
 			return "Context lookup - format 2";
 		}

@@ -326,7 +326,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return fileScope;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			return idList.ToString();
 		}

@@ -65,7 +65,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return newLookupSubtable; 
         }
 
-        public override string PublishClient()
+        public override string LookupName()
         {
             return "Context lookup - format 3";
         }
@@ -142,7 +142,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return result;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Cursive attachment lookup - format 1";
         }
@@ -206,7 +206,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Extension positioning lookup";
         }
@@ -306,7 +306,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return lookupTable;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Unknown lookup type";
         }
@@ -496,7 +496,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return result;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Mark-to-Base attachment lookup - format 1";
         }
@@ -605,7 +605,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return result;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Mark-to-Ligature attachment lookup - format 1";
         }
@@ -695,7 +695,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return result;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Mark-to-Mark attachment lookup - format 1";
         }
@@ -824,7 +824,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return lookupSubtable;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Pair adjustment lookup - format 1";
         }
@@ -906,7 +906,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return lookupSubtable;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Pair adjustment lookup - format 2";
         }
@@ -1042,7 +1042,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         return lookupSubtable;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Single adjustment lookup - format 1";
         }
@@ -1092,7 +1092,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return lookupSubtable;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Single adjustment lookup - format 2";
         }
