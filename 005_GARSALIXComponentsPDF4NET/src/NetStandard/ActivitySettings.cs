@@ -49,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         }
                 }
 
-                internal static ActivitySettings ViewAddin(Stream activeManager, int parentSyncObject) {
+                internal static ActivitySettings Read(Stream activeManager, int parentSyncObject) {
 
                         long position = activeManager.Position;
                         ActivitySettings node = new ActivitySettings();
@@ -65,7 +65,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         if (node.lastValues != 0) {
                                 long tmp = activeManager.Position;
                                 activeManager.Seek(position + node.lastValues, SeekOrigin.Begin);
-                                node.captionCollection = RegistryLoader.ViewAddin(activeManager, 0);
+                                node.captionCollection = RegistryLoader.Read(activeManager, 0);
                                 activeManager.Position = tmp;
                         }
 
@@ -73,7 +73,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 
                         node.reasonLength = new AssemblyLayout[node.generatorID];
                         for (int i = 0; i < node.generatorID; i++) {
-                                node.reasonLength[i] = AssemblyLayout.ViewAddin(activeManager, 0, position);
+                                node.reasonLength[i] = AssemblyLayout.Read(activeManager, 0, position);
                         }
 
                         return node;

@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         }
                 }
 
-                internal static AlternateSubstitutionSubtable ViewAddin(Stream activeManager) {
+                internal static AlternateSubstitutionSubtable Read(Stream activeManager) {
 
                         long position = activeManager.Position;
 
@@ -64,7 +64,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 
                         if (lookup.propStoreInstance > 0) {
                                 activeManager.Seek(position + lookup.propStoreInstance, SeekOrigin.Begin);
-                                lookup.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                                lookup.propStorePosition = ToolboxStack.Read(activeManager);
                         }
 
                         lookup.keywordsCount = new ushort[luCount][];

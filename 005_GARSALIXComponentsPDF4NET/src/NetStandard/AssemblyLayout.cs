@@ -39,7 +39,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         }
                 }
 
-                internal static AssemblyLayout ViewAddin(Stream activeManager, int parentSyncObject, long currentHandler) {
+                internal static AssemblyLayout Read(Stream activeManager, int parentSyncObject, long currentHandler) {
 
                         AssemblyLayout node = new AssemblyLayout();
 
@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 
                         long position = activeManager.Position;
                         activeManager.Seek(currentHandler + node.cancelToken, SeekOrigin.Begin);
-                        node.categoryList = RegistryLoader.ViewAddin(activeManager, 0);
+                        node.categoryList = RegistryLoader.Read(activeManager, 0);
                         activeManager.Position = position;
 
                         return node;

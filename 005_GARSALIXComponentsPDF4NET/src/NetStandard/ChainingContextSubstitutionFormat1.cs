@@ -13,7 +13,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                 internal ChainingContextSubstitutionFormat1() {
                 }
 
-                internal static ChainingContextSubstitutionFormat1 FindDockingPane(Stream activeManager) {
+                internal static ChainingContextSubstitutionFormat1 ReadFormat(Stream activeManager) {
 
                         long position = activeManager.Position;
 
@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 
                         if (scCoverage > 0) {
                                 activeManager.Seek(position + scCoverage, SeekOrigin.Begin);
-                                lookup.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                                lookup.propStorePosition = ToolboxStack.Read(activeManager);
 
                         }
 
@@ -47,7 +47,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                                 lookup.logInitialized[i] = new DriveToken[rCount];
                                 for (int j = 0; j < rCount; j++) {
                                         activeManager.Seek(position + scOffArr[i] + rOffArr[j], SeekOrigin.Begin);
-                                        lookup.logInitialized[i][j] = DriveToken.ViewAddin(activeManager);
+                                        lookup.logInitialized[i][j] = DriveToken.Read(activeManager);
                                 }
                         }
 

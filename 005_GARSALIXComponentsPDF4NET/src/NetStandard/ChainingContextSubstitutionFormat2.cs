@@ -32,25 +32,25 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (backtrackCoverageOffset > 0)
             {
                 long pos = activeManager.Seek(startPos + backtrackCoverageOffset, System.IO.SeekOrigin.Begin);
-                chain.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                chain.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
             if (inputCoverageOffset > 0)
             {
                 long pos = activeManager.Seek(startPos + inputCoverageOffset, System.IO.SeekOrigin.Begin);
-                chain.activeCaption = ControlLayout.ViewAddin(activeManager);
+                chain.activeCaption = ControlLayout.Read(activeManager);
             }
 
             if (lookaheadCoverageOffset > 0)
             {
                 long pos = activeManager.Seek(startPos + lookaheadCoverageOffset, System.IO.SeekOrigin.Begin);
-                chain.dataSet = ControlLayout.ViewAddin(activeManager);
+                chain.dataSet = ControlLayout.Read(activeManager);
             }
 
             if (nextLookupOffset > 0)
             {
                 long pos = activeManager.Seek(startPos + nextLookupOffset, System.IO.SeekOrigin.Begin);
-                chain.valuesHeader = ControlLayout.ViewAddin(activeManager);
+                chain.valuesHeader = ControlLayout.Read(activeManager);
             }
 
             chain.queryCount = new WindowSerializer[nextLookupCount][];
@@ -67,7 +67,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     for (int j = 0; j < nextLookup2Count; j++)
                     {
                         long pos2 = activeManager.Seek(startPos + chainedOffset[i] + nextLookup2Offset[j], System.IO.SeekOrigin.Begin);
-                        chain.queryCount[i][j] = WindowSerializer.ViewAddin(activeManager);
+                        chain.queryCount[i][j] = WindowSerializer.Read(activeManager);
                     }
                 }
             }

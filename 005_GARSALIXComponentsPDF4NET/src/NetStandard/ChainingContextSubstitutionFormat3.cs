@@ -46,7 +46,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (backtrackCoverageOffset[i] > 0)
                 {
                     long pos = activeManager.Seek(startPos + backtrackCoverageOffset[i], System.IO.SeekOrigin.Begin);
-                    chain.lockCache[i] = ToolboxStack.ViewAddin(activeManager);
+                    chain.lockCache[i] = ToolboxStack.Read(activeManager);
                 }
             }
 
@@ -55,7 +55,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (inputCoverageOffset[i] > 0)
                 {
                     long pos = activeManager.Seek(startPos + inputCoverageOffset[i], System.IO.SeekOrigin.Begin);
-                    chain.addressSet[i] = ToolboxStack.ViewAddin(activeManager);
+                    chain.addressSet[i] = ToolboxStack.Read(activeManager);
                 }
             }
 
@@ -64,7 +64,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (lookaheadCoverageOffset[i] > 0)
                 {
                     long pos = activeManager.Seek(startPos + lookaheadCoverageOffset[i], System.IO.SeekOrigin.Begin);
-                    chain.previousWindow[i] = ToolboxStack.ViewAddin(activeManager);
+                    chain.previousWindow[i] = ToolboxStack.Read(activeManager);
                 }
             }
             return chain;

@@ -29,7 +29,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         }
                 }
 
-                internal static ChainingContextSubstitutionSubtable ViewAddin(Stream activeManager, OtfGsubTable parentSyncObject) {
+                internal static ChainingContextSubstitutionSubtable Read(Stream activeManager, OtfGsubTable parentSyncObject) {
 
                         long position = activeManager.Position;
 
@@ -43,7 +43,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                                 switch (format) {
 
                                         case 1:
-                                        act = ChainingContextSubstitutionFormat1.FindDockingPane(activeManager);
+                                        act = ChainingContextSubstitutionFormat1.ReadFormat(activeManager);
                                         break;
 
                                         case 2:

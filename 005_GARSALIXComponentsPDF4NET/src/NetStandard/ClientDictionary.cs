@@ -14,13 +14,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static ClientDictionary ViewAddin(Stream stream)
+        internal static ClientDictionary Read(Stream stream)
         {
             var subTable = new ClientDictionary();
             subTable.imageSize =
                 SaveFunction(stream, ref subTable.isValid);
             subTable.bigMetrics =
-                ContextType.ViewAddin(stream, 0);
+                ContextType.Read(stream, 0);
             var glyphCount = SaveFunction(stream, ref subTable.isValid);
             subTable.glyphIds = new ushort[glyphCount];
             CheckClient(stream, subTable.glyphIds,

@@ -11,7 +11,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static CommandQueue ViewAddin(
+        internal static CommandQueue Read(
             Stream stream,
             uint glyphCount
         )

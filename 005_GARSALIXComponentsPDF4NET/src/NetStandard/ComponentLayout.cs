@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static ComponentLayout ViewAddin(
+        internal static ComponentLayout Read(
             Stream stream
         )
         {
@@ -20,7 +20,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             subTable.imageSize =
                 SaveFunction(stream, ref subTable.isValid);
             subTable.bigMetrics =
-                ContextType.ViewAddin(stream, 0);
+                ContextType.Read(stream, 0);
             return subTable;
         }
 

@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static ContextSubstitutionFormat1 FindDockingPane(System.IO.Stream activeManager)
+        internal static ContextSubstitutionFormat1 ReadFormat(System.IO.Stream activeManager)
         {
             long startPos = activeManager.Position;
             ContextSubstitutionFormat1 chain = new ContextSubstitutionFormat1();
@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (coverageOffset > 0)
             {
                 long pos = activeManager.Seek(startPos + coverageOffset, System.IO.SeekOrigin.Begin);
-                chain.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                chain.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
             chain.rootVersion = new PathTable[ruleSetCount][];
@@ -42,7 +42,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     for (int j = 0; j < chainSubRuleCount; j++)
                     {
                         long pos2 = activeManager.Seek(startPos + ruleSetOffset[i] + chainSubRuleOffset[j], System.IO.SeekOrigin.Begin);
-                        chain.rootVersion[i][j] = PathTable.ViewAddin(activeManager);
+                        chain.rootVersion[i][j] = PathTable.Read(activeManager);
                     }
                 }
             }

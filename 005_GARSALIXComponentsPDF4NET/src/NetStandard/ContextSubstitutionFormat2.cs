@@ -28,13 +28,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (backtrackClassDefOffset > 0)
             {
                 long pos = activeManager.Seek(startPos + backtrackClassDefOffset, System.IO.SeekOrigin.Begin);
-                chain.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                chain.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
             if (inputClassDefOffset > 0)
             {
                 long pos = activeManager.Seek(startPos + inputClassDefOffset, System.IO.SeekOrigin.Begin);
-                chain.valuesList = ControlLayout.ViewAddin(activeManager);
+                chain.valuesList = ControlLayout.Read(activeManager);
             }
 
             chain.rootVersion = new PathTable[nextClassSetCount][];
@@ -51,7 +51,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     for (int j = 0; j < chainSubClassSetCount; j++)
                     {
                         long pos2 = activeManager.Seek(startPos + nextClassSetOffset[i] + chainSubClassSetOffset[j], System.IO.SeekOrigin.Begin);
-                        chain.rootVersion[i][j] = PathTable.ViewAddin(activeManager);
+                        chain.rootVersion[i][j] = PathTable.Read(activeManager);
                     }
                 }
             }

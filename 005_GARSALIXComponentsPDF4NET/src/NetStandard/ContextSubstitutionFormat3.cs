@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (inputCoverageOffset[i] > 0)
                 {
                     long pos = activeManager.Seek(startPos + inputCoverageOffset[i], System.IO.SeekOrigin.Begin);
-                    chain.firstFilter[i] = ToolboxStack.ViewAddin(activeManager);
+                    chain.firstFilter[i] = ToolboxStack.Read(activeManager);
                 }
             }
             return chain;

@@ -24,7 +24,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             set { keywordsToken = value; }
         }
 
-        internal static ContextSubstitutionSubtable ViewAddin(System.IO.Stream activeManager, OtfGsubTable parentSyncObject)
+        internal static ContextSubstitutionSubtable Read(System.IO.Stream activeManager, OtfGsubTable parentSyncObject)
         {
             long startPos = activeManager.Position;
             ContextSubstitutionSubtable chain = null;
@@ -39,7 +39,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 switch (lookupType)
                 {
                     case 1:
-                        chain = ContextSubstitutionFormat1.FindDockingPane(activeManager);
+                        chain = ContextSubstitutionFormat1.ReadFormat(activeManager);
                         break;
                     case 2:
                         chain = ContextSubstitutionFormat2.ProcessPartition(activeManager);

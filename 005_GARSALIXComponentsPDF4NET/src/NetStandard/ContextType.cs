@@ -83,7 +83,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal static ContextType ViewAddin(
+        internal static ContextType Read(
             Stream stream,
             uint length
         )

@@ -19,7 +19,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         }
                 }
 
-                internal static ControlLayout ViewAddin(Stream activeManager) {
+                internal static ControlLayout Read(Stream activeManager) {
 
                         bool isValid = true;
                         ControlLayout cov = null;
@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         switch (format) {
                                 
                                 case 1:
-                                        cov = GroupScope.FindDockingPane(activeManager);
+                                        cov = GroupScope.ReadFormat(activeManager);
                                         break;
                                 case 2:
                                         cov = ActionSite.ProcessPartition(activeManager);

@@ -39,7 +39,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         }
                 }
 
-                internal static DatabaseEventArgs ViewAddin(Stream activeManager, int parentSyncObject, long currentHandler) {
+                internal static DatabaseEventArgs Read(Stream activeManager, int parentSyncObject, long currentHandler) {
 
                         DatabaseEventArgs record = new DatabaseEventArgs();
 
@@ -55,7 +55,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         long position = activeManager.Position;
 
                         activeManager.Seek(currentHandler + record.reasonMap, SeekOrigin.Begin);
-                        record.rootSession = ActivitySettings.ViewAddin(activeManager, 0);
+                        record.rootSession = ActivitySettings.Read(activeManager, 0);
 
                         activeManager.Position = position;
 

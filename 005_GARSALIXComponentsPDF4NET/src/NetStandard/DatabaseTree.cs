@@ -29,7 +29,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         }
                 }
 
-                internal static DatabaseTree ViewAddin(Stream activeManager, int parentSyncObject) {
+                internal static DatabaseTree Read(Stream activeManager, int parentSyncObject) {
 
                         long position = activeManager.Position;
                         DatabaseTree node = new DatabaseTree();
@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 
                         node.lineCollection = new DatabaseEventArgs[node.cancelHandle];
                         for (int i = 0; i < node.cancelHandle; i++) {
-                                node.lineCollection[i] = DatabaseEventArgs.ViewAddin(activeManager, 0, position);
+                                node.lineCollection[i] = DatabaseEventArgs.Read(activeManager, 0, position);
                         }
 
                         return node;

@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal static DeploymentFactory ViewAddin(Stream stream,
+        internal static DeploymentFactory Read(Stream stream,
             uint length
         )
         {

@@ -56,7 +56,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal static DialogEditor ViewAddin(
+        internal static DialogEditor Read(
             Stream stream,
             uint length
         )

@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             get { return uriInstance; }
         }
 
-        internal static DriveToken ViewAddin(System.IO.Stream activeManager)
+        internal static DriveToken Read(System.IO.Stream activeManager)
         {
             DriveToken chainItem = new DriveToken();
 

@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static LookupSubtable ViewAddin(System.IO.Stream activeManager, OtfGsubTable parentSyncObject, out ushort currentHandler)
+        internal static LookupSubtable Read(System.IO.Stream activeManager, OtfGsubTable parentSyncObject, out ushort currentHandler)
         {
             long startPos = activeManager.Position;
             bool isValid = true;
@@ -23,27 +23,27 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 case 1:
                     // Single substitution
-                    return SingleSubstitutionSubtable.ViewAddin(activeManager);
+                    return SingleSubstitutionSubtable.Read(activeManager);
 
                 case 2:
                     // Multiple substitution
-                    return MultipleSubstitutionSubtable.ViewAddin(activeManager);
+                    return MultipleSubstitutionSubtable.Read(activeManager);
 
                 case 3:
                     // Alternate substitution
-                    return AlternateSubstitutionSubtable.ViewAddin(activeManager);
+                    return AlternateSubstitutionSubtable.Read(activeManager);
 
                 case 4:
                     // Ligature substitution
-                    return LigatureSubstitutionSubtable.ViewAddin(activeManager);
+                    return LigatureSubstitutionSubtable.Read(activeManager);
 
                 case 5:
                     // Context substitution
-                    return ContextSubstitutionSubtable.ViewAddin(activeManager, parentSyncObject);
+                    return ContextSubstitutionSubtable.Read(activeManager, parentSyncObject);
 
                 case 6:
                     // Chaining context substitution
-                    return ChainingContextSubstitutionSubtable.ViewAddin(activeManager, parentSyncObject);
+                    return ChainingContextSubstitutionSubtable.Read(activeManager, parentSyncObject);
 
                 case 7:
                     return null;

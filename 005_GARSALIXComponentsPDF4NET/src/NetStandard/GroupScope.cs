@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         userDataHandle = 1;
                 }
 
-                internal static GroupScope FindDockingPane(Stream activeManager) {
+                internal static GroupScope ReadFormat(Stream activeManager) {
 
                         GroupScope cov = new GroupScope();
                         cov.outputToken = QuoteComponent(activeManager, ref cov.isValid);

@@ -68,7 +68,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads a ligature substitution subtable. Coverage and ligature-set offsets are relative
 		/// to the subtable start, captured in src before any field is read.
 		/// </summary>
-		internal static LigatureSubstitutionSubtable ViewAddin(Stream activeManager)
+		internal static LigatureSubstitutionSubtable Read(Stream activeManager)
 		{
 			long src = activeManager.Position;
 			LigatureSubstitutionSubtable c = new LigatureSubstitutionSubtable();
@@ -80,7 +80,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (c.propStoreInstance > 0)
 			{
 				long r = activeManager.Seek(src + c.propStoreInstance, SeekOrigin.Begin);
-				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				c.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 
 			c.currentOptions = new LigatureRecord[nSubTables][];
@@ -96,7 +96,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					// Ligature offsets are relative to the start of their ligature set, not the
 					// subtable, so both offsets are added to src.
 					r = activeManager.Seek(src + subTabOffsets[i] + by[j], SeekOrigin.Begin);
-					c.currentOptions[i][j] = LigatureRecord.ViewAddin(activeManager);
+					c.currentOptions[i][j] = LigatureRecord.Read(activeManager);
 				}
 			}
 			return c;
@@ -209,7 +209,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal static LigatureRecord ViewAddin(Stream activeManager)
+		internal static LigatureRecord Read(Stream activeManager)
 		{
 			LigatureRecord l = new LigatureRecord();
 			// The component count includes the first glyph, which is matched through coverage, so
@@ -274,7 +274,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads a lookup and creates one subtable reader per subtable offset, chosen by lookup
 		/// type. Each offset is relative to the lookup start.
 		/// </summary>
-		internal static GsubLookupTable ViewAddin(Stream activeManager, int parentSyncObject, OtfGsubTable currentHandler)
+		internal static GsubLookupTable Read(Stream activeManager, int parentSyncObject, OtfGsubTable currentHandler)
 		{
 			long offset = activeManager.Position;
 			GsubLookupTable l = new GsubLookupTable();
@@ -297,26 +297,26 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					case GsubLookupType.ReverseChainingSingle:
 						break;
 					case GsubLookupType.Single:
-						l.sessionHandle[i] = SingleSubstitutionSubtable.ViewAddin(activeManager);
+						l.sessionHandle[i] = SingleSubstitutionSubtable.Read(activeManager);
 						break;
 					case GsubLookupType.Multiple:
-						l.sessionHandle[i] = MultipleSubstitutionSubtable.ViewAddin(activeManager);
+						l.sessionHandle[i] = MultipleSubstitutionSubtable.Read(activeManager);
 						break;
 					case GsubLookupType.Alternate:
-						l.sessionHandle[i] = AlternateSubstitutionSubtable.ViewAddin(activeManager);
+						l.sessionHandle[i] = AlternateSubstitutionSubtable.Read(activeManager);
 						break;
 					case GsubLookupType.Ligature:
-						l.sessionHandle[i] = LigatureSubstitutionSubtable.ViewAddin(activeManager);
+						l.sessionHandle[i] = LigatureSubstitutionSubtable.Read(activeManager);
 						break;
 					case GsubLookupType.Context:
-						l.sessionHandle[i] = ContextSubstitutionSubtable.ViewAddin(activeManager, currentHandler);
+						l.sessionHandle[i] = ContextSubstitutionSubtable.Read(activeManager, currentHandler);
 						break;
 					case GsubLookupType.ChainingContext:
-						l.sessionHandle[i] = ChainingContextSubstitutionSubtable.ViewAddin(activeManager, currentHandler);
+						l.sessionHandle[i] = ChainingContextSubstitutionSubtable.Read(activeManager, currentHandler);
 						break;
 					case GsubLookupType.Extension:
 						ushort lookupFlag;
-						l.sessionHandle[i] = ExtensionSubstitutionSubtable.ViewAddin(activeManager, currentHandler, out lookupFlag);
+						l.sessionHandle[i] = ExtensionSubstitutionSubtable.Read(activeManager, currentHandler, out lookupFlag);
 						break;
 				}
 			}
@@ -471,7 +471,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Sequence offsets are relative to the subtable start. Each sequence is a glyph count
 		/// followed by that many glyph ids.
 		/// </summary>
-		internal static MultipleSubstitutionSubtable ViewAddin(Stream activeManager)
+		internal static MultipleSubstitutionSubtable Read(Stream activeManager)
 		{
 			long src = activeManager.Position;
 			MultipleSubstitutionSubtable c = new MultipleSubstitutionSubtable();
@@ -483,7 +483,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (c.propStoreInstance > 0)
 			{
 				long r = activeManager.Seek(src + c.propStoreInstance, SeekOrigin.Begin);
-				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				c.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 
 			c.urlInitialized = new ushort[nSubTables][];
@@ -620,7 +620,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// substitute list indexed by coverage position. Any other format marks the subtable
 		/// invalid.
 		/// </summary>
-		internal static SingleSubstitutionSubtable ViewAddin(Stream activeManager)
+		internal static SingleSubstitutionSubtable Read(Stream activeManager)
 		{
 			long src = activeManager.Position;
 			SingleSubstitutionSubtable s = new SingleSubstitutionSubtable();
@@ -645,7 +645,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (s.propStoreInstance > 0)
 			{
 				long r = activeManager.Seek(src + s.propStoreInstance, SeekOrigin.Begin);
-				s.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				s.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 			return s;
 		}
@@ -704,7 +704,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		{
 		}
 
-		internal static PackageSerializer ViewAddin(Stream activeManager)
+		internal static PackageSerializer Read(Stream activeManager)
 		{
 			PackageSerializer l = new PackageSerializer();
 
@@ -763,7 +763,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// start and its own offsets line up. If the format cannot be read, or is not 1 to 3, the
 		/// result is null.
 		/// </summary>
-		internal static ChainingContextSubtable ViewAddin(Stream activeManager, OtfGposTable parentSyncObject)
+		internal static ChainingContextSubtable Read(Stream activeManager, OtfGposTable parentSyncObject)
 		{
 			long src = activeManager.Position;
 			ChainingContextSubtable l = null;
@@ -776,7 +776,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				switch (format)
 				{
 					case 1:
-						l = ChainingContextFormat1.FindDockingPane(activeManager);
+						l = ChainingContextFormat1.ReadFormat(activeManager);
 						break;
 					case 2:
 						l = ChainingContextFormat2.ProcessPartition(activeManager);
@@ -808,7 +808,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		{
 		}
 
-		internal static ChainingContextFormat1 FindDockingPane(Stream activeManager)
+		internal static ChainingContextFormat1 ReadFormat(Stream activeManager)
 		{
 			long src = activeManager.Position;
 			ChainingContextFormat1 c = new ChainingContextFormat1();
@@ -820,7 +820,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (offChainBackCoverage > 0)
 			{
 				long r = activeManager.Seek(src + offChainBackCoverage, SeekOrigin.Begin);
-				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				c.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 
 			c.logInitialized = new DriveToken[nRuleSets][];
@@ -840,7 +840,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						// Rule offsets are relative to their rule set, so both offsets are added
 						// to src.
 						r = activeManager.Seek(src + ruleSetOffsets[i] + by[j], SeekOrigin.Begin);
-						c.logInitialized[i][j] = DriveToken.ViewAddin(activeManager);
+						c.logInitialized[i][j] = DriveToken.Read(activeManager);
 					}
 				}
 			}
@@ -912,22 +912,22 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (offCoverage > 0)
 			{
 				long r = activeManager.Seek(src + offCoverage, SeekOrigin.Begin);
-				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				c.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 			if (backCoverage > 0)
 			{
 				long r = activeManager.Seek(src + backCoverage, SeekOrigin.Begin);
-				c.activeCaption = ControlLayout.ViewAddin(activeManager);
+				c.activeCaption = ControlLayout.Read(activeManager);
 			}
 			if (inputCoverage > 0)
 			{
 				activeManager.Seek(src + inputCoverage, SeekOrigin.Begin);
-				c.dataSet = ControlLayout.ViewAddin(activeManager);
+				c.dataSet = ControlLayout.Read(activeManager);
 			}
 			if (lookaheadCoverage > 0)
 			{
 				activeManager.Seek(src + lookaheadCoverage, SeekOrigin.Begin);
-				c.valuesHeader = ControlLayout.ViewAddin(activeManager);
+				c.valuesHeader = ControlLayout.Read(activeManager);
 			}
 
 			c.queryCount = new WindowSerializer[nRuleSets][];
@@ -944,7 +944,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					{
 						// Rule offsets are relative to the start of their rule set.
 						r = activeManager.Seek(src + ruleSetOffsets[i] + m[f], SeekOrigin.Begin);
-						c.queryCount[i][f] = WindowSerializer.ViewAddin(activeManager);
+						c.queryCount[i][f] = WindowSerializer.Read(activeManager);
 					}
 				}
 			}
@@ -1008,7 +1008,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				if (coverageOffsets[i] > 0)
 				{
 					long r = activeManager.Seek(src + coverageOffsets[i], SeekOrigin.Begin);
-					c.lockCache[i] = ToolboxStack.ViewAddin(activeManager);
+					c.lockCache[i] = ToolboxStack.Read(activeManager);
 				}
 			}
 			for (int i = 0; i < nBackTrCoverages; i++)
@@ -1016,7 +1016,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				if (backCoverageOffsets[i] > 0)
 				{
 					long r = activeManager.Seek(src + backCoverageOffsets[i], SeekOrigin.Begin);
-					c.addressSet[i] = ToolboxStack.ViewAddin(activeManager);
+					c.addressSet[i] = ToolboxStack.Read(activeManager);
 				}
 			}
 			for (int i = 0; i < ncCoverages; i++)
@@ -1024,7 +1024,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				if (lookaheadCoverageOffsets[i] > 0)
 				{
 					long r = activeManager.Seek(src + lookaheadCoverageOffsets[i], SeekOrigin.Begin);
-					c.previousWindow[i] = ToolboxStack.ViewAddin(activeManager);
+					c.previousWindow[i] = ToolboxStack.Read(activeManager);
 				}
 			}
 			return c;
@@ -1078,7 +1078,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Same dispatch as the chaining variant: the format is peeked, the stream is rewound by 2
 		/// bytes, and null is returned for unreadable or unknown formats.
 		/// </summary>
-		internal static ContextSubtable ViewAddin(Stream activeManager, OtfGposTable parentSyncObject)
+		internal static ContextSubtable Read(Stream activeManager, OtfGposTable parentSyncObject)
 		{
 			long src = activeManager.Position;
 			ContextSubtable l = null;
@@ -1091,7 +1091,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				switch (format)
 				{
 					case 1:
-						l = ContextFormat1.FindDockingPane(activeManager);
+						l = ContextFormat1.ReadFormat(activeManager);
 						break;
 					case 2:
 						l = ContextFormat2.ProcessPartition(activeManager);
@@ -1128,7 +1128,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads context format 1. Rule-set and rule offsets are relative to the subtable start and
 		/// to their rule set, as in the chaining variant.
 		/// </summary>
-		internal static ContextFormat1 FindDockingPane(Stream activeManager)
+		internal static ContextFormat1 ReadFormat(Stream activeManager)
 		{
 			long src = activeManager.Position;
 			ContextFormat1 c = new ContextFormat1();
@@ -1140,7 +1140,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (offChainBackCoverage > 0)
 			{
 				long r = activeManager.Seek(src + offChainBackCoverage, SeekOrigin.Begin);
-				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				c.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 
 			c.rootVersion = new PathTable[nRuleSets][];
@@ -1157,7 +1157,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					for (int j = 0; j < m; j++)
 					{
 						long r = activeManager.Seek(src + ruleSetOffsets[i] + rOff[j], SeekOrigin.Begin);
-						c.rootVersion[i][j] = PathTable.ViewAddin(activeManager);
+						c.rootVersion[i][j] = PathTable.Read(activeManager);
 					}
 				}
 			}
@@ -1197,12 +1197,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (offChainBackCoverage > 0)
 			{
 				long r = activeManager.Seek(src + offChainBackCoverage, SeekOrigin.Begin);
-				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				c.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 			if (offChainClassDef > 0)
 			{
 				long r = activeManager.Seek(src + offChainClassDef, SeekOrigin.Begin);
-				c.valuesList = ControlLayout.ViewAddin(activeManager);
+				c.valuesList = ControlLayout.Read(activeManager);
 			}
 
 			c.rootVersion = new PathTable[nRuleSets][];
@@ -1218,7 +1218,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					for (int k = 0; k < j; k++)
 					{
 						r = activeManager.Seek(src + ruleSetOffsets[i] + nOff[k], SeekOrigin.Begin);
-						c.rootVersion[i][k] = PathTable.ViewAddin(activeManager);
+						c.rootVersion[i][k] = PathTable.Read(activeManager);
 					}
 				}
 			}

@@ -58,7 +58,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal static ActivityStack ViewAddin(Stream activeManager, int parentSyncObject, OtfGsubTable currentHandler, OtfGposTable variableInstance)
+		internal static ActivityStack Read(Stream activeManager, int parentSyncObject, OtfGsubTable currentHandler, OtfGposTable variableInstance)
 		{
 			long position = activeManager.Position;
 			ActivityStack activityStack = new ActivityStack();
@@ -81,7 +81,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					// Each entry of namesCollection is an offset measured from the start of this
 					// table.
 					activeManager.Seek(position + activityStack.namesCollection[i], SeekOrigin.Begin);
-					activityStack.idHandle[i] = GsubLookupTable.ViewAddin(activeManager, 0, currentHandler);
+					activityStack.idHandle[i] = GsubLookupTable.Read(activeManager, 0, currentHandler);
 				}
 			}
 			else if (variableInstance != null)
@@ -89,7 +89,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				for (int j = 0; j < activityStack.propStoreToken; j++)
 				{
 					activeManager.Seek(position + activityStack.namesCollection[j], SeekOrigin.Begin);
-					activityStack.idHandle[j] = GposLookupTable.ViewAddin(activeManager, 0, variableInstance);
+					activityStack.idHandle[j] = GposLookupTable.Read(activeManager, 0, variableInstance);
 				}
 			}
 			return activityStack;
@@ -224,7 +224,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal static ToolbarManager ViewAddin(Stream activeManager, int parentSyncObject, ToolbarDictionary currentHandler)
+		internal static ToolbarManager Read(Stream activeManager, int parentSyncObject, ToolbarDictionary currentHandler)
 		{
 			long position = activeManager.Position;
 			ToolbarManager toolbarManager = new ToolbarManager();
@@ -234,11 +234,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 			toolbarManager.lastUrl = QuoteComponent(activeManager, ref toolbarManager.isValid);
 			toolbarManager.nameDisposed = new List<FileScope>();
-			// The record count is read once; records rejected by FileScope.ViewAddin are dropped,
+			// The record count is read once; records rejected by FileScope.Read are dropped,
 			// so SplitTreeNode can hold fewer entries than SelectFile.
 			for (int i = 0; i < toolbarManager.lastUrl; i++)
 			{
-				FileScope fileScope = FileScope.ViewAddin(activeManager, 0, position, currentHandler);
+				FileScope fileScope = FileScope.Read(activeManager, 0, position, currentHandler);
 				if (fileScope != null)
 				{
 					toolbarManager.nameDisposed.Add(fileScope);
@@ -296,7 +296,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal static FileScope ViewAddin(Stream activeManager, int parentSyncObject, long currentHandler, ToolbarDictionary variableInstance)
+		internal static FileScope Read(Stream activeManager, int parentSyncObject, long currentHandler, ToolbarDictionary variableInstance)
 		{
 			long position = activeManager.Position;
 			FileScope fileScope = new FileScope();
@@ -316,7 +316,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				// windowMap is an offset from currentHandler, the start of the enclosing list, not
 				// from this record.
 				long num = activeManager.Seek(currentHandler + fileScope.windowMap, SeekOrigin.Begin);
-				fileScope.rootReason = SelectionConverter.ViewAddin(activeManager, 0);
+				fileScope.rootReason = SelectionConverter.Read(activeManager, 0);
 				activeManager.Position = position2;
 			}
 			else
@@ -380,7 +380,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal static SelectionConverter ViewAddin(Stream activeManager, int parentSyncObject)
+		internal static SelectionConverter Read(Stream activeManager, int parentSyncObject)
 		{
 			long position = activeManager.Position;
 			SelectionConverter selectionConverter = new SelectionConverter();

@@ -11,7 +11,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static NodeTable ViewAddin(Stream stream,
+        internal static NodeTable Read(Stream stream,
             uint glyphCount
         )
         {

@@ -58,7 +58,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (substArray[i] > 0)
                 {
                     long lRead = activeManager.Seek(streamStart + substArray[i], SeekOrigin.Begin);
-                    newLookupSubtable.firstFilter[i] = ToolboxStack.ViewAddin(activeManager);                    
+                    newLookupSubtable.firstFilter[i] = ToolboxStack.Read(activeManager);                    
                 }
             }
 
@@ -99,7 +99,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a cursive attachment subtable; anchor offsets are relative to the subtable start
         /// captured here.
         /// </summary>
-        internal static CursiveAttachmentSubtable ViewAddin(Stream activeManager)
+        internal static CursiveAttachmentSubtable Read(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
             CursiveAttachmentSubtable result = new CursiveAttachmentSubtable();
@@ -125,7 +125,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (injectHandler > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + injectHandler, SeekOrigin.Begin);
-                result.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                result.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
             for (int i = 0; i < markArray.Length; i++)
@@ -135,7 +135,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (markArray[i] != 0)
                 {
                     long lRead = activeManager.Seek(baseOffset + markArray[i], SeekOrigin.Begin);
-                    result.syncObjectCount[i] = PackageSerializer.ViewAddin(activeManager);
+                    result.syncObjectCount[i] = PackageSerializer.Read(activeManager);
                 }
             }
 
@@ -162,7 +162,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// type, returned through currentHandler, and a 32-bit offset to the wrapped subtable,
         /// relative to the extension subtable start.
         /// </summary>
-        internal static ActivatorToken ViewAddin(Stream activeManager, OtfGposTable parentSyncObject, out ushort currentHandler)
+        internal static ActivatorToken Read(Stream activeManager, OtfGposTable parentSyncObject, out ushort currentHandler)
         {
             long baseOffset = activeManager.Position;
             bool resultValid = true;
@@ -176,28 +176,28 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             switch (currentHandler)
             {
                 case GposLookupType.activeManager:
-                    return SingleAdjustmentSubtable.ViewAddin(activeManager);
+                    return SingleAdjustmentSubtable.Read(activeManager);
 
                 case GposLookupType.parentSyncObject:
-                    return PairAdjustmentSubtable.ViewAddin(activeManager);
+                    return PairAdjustmentSubtable.Read(activeManager);
 
                 case GposLookupType.currentHandler:
-                    return CursiveAttachmentSubtable.ViewAddin(activeManager);
+                    return CursiveAttachmentSubtable.Read(activeManager);
 
                 case GposLookupType.variableInstance:
-                    return MarkToBaseAttachmentSubtable.ViewAddin(activeManager);
+                    return MarkToBaseAttachmentSubtable.Read(activeManager);
 
                 case GposLookupType.parentUri:
-                    return MarkToLigatureAttachmentSubtable.ViewAddin(activeManager);
+                    return MarkToLigatureAttachmentSubtable.Read(activeManager);
 
                 case GposLookupType.filterMap:
-                    return MarkToMarkAttachmentSubtable.ViewAddin(activeManager);
+                    return MarkToMarkAttachmentSubtable.Read(activeManager);
 
                 case GposLookupType.valuesPosition:
-                    return ContextSubtable.ViewAddin(activeManager, parentSyncObject);
+                    return ContextSubtable.Read(activeManager, parentSyncObject);
 
                 case GposLookupType.lastCaption:
-                    return ChainingContextSubtable.ViewAddin(activeManager, parentSyncObject);
+                    return ChainingContextSubtable.Read(activeManager, parentSyncObject);
 
                 // Type 9 is not listed, so an extension pointing to another extension, or any
                 // unknown type, yields null.
@@ -237,7 +237,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads one lookup table and all of its subtables. When a table length is given, the table
         /// is flagged invalid if it would run past the end of the stream.
         /// </summary>
-        internal static GposLookupTable ViewAddin(Stream activeManager, int parentSyncObject, OtfGposTable currentHandler)
+        internal static GposLookupTable Read(Stream activeManager, int parentSyncObject, OtfGposTable currentHandler)
         {            
             long streamStart = activeManager.Position;
             GposLookupTable lookupTable = new GposLookupTable();
@@ -261,35 +261,35 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 switch (type)
                 {
                     case GposLookupType.activeManager:                        
-                        lookupTable.sessionHandle[i] = SingleAdjustmentSubtable.ViewAddin(activeManager);
+                        lookupTable.sessionHandle[i] = SingleAdjustmentSubtable.Read(activeManager);
                         break;
 
                     case GposLookupType.parentSyncObject:                        
-                        lookupTable.sessionHandle[i] = PairAdjustmentSubtable.ViewAddin(activeManager);
+                        lookupTable.sessionHandle[i] = PairAdjustmentSubtable.Read(activeManager);
                         break;
 
                     case GposLookupType.currentHandler:
-                        lookupTable.sessionHandle[i] = CursiveAttachmentSubtable.ViewAddin(activeManager);
+                        lookupTable.sessionHandle[i] = CursiveAttachmentSubtable.Read(activeManager);
                         break;
 
                     case GposLookupType.variableInstance:                        
-                        lookupTable.sessionHandle[i] = MarkToBaseAttachmentSubtable.ViewAddin(activeManager);
+                        lookupTable.sessionHandle[i] = MarkToBaseAttachmentSubtable.Read(activeManager);
                         break;
 
                     case GposLookupType.parentUri:                        
-                        lookupTable.sessionHandle[i] = MarkToLigatureAttachmentSubtable.ViewAddin(activeManager);
+                        lookupTable.sessionHandle[i] = MarkToLigatureAttachmentSubtable.Read(activeManager);
                         break;
 
                     case GposLookupType.filterMap:                        
-                        lookupTable.sessionHandle[i] = MarkToMarkAttachmentSubtable.ViewAddin(activeManager);
+                        lookupTable.sessionHandle[i] = MarkToMarkAttachmentSubtable.Read(activeManager);
                         break;
 
                     case GposLookupType.valuesPosition:                        
-                        lookupTable.sessionHandle[i] = ContextSubtable.ViewAddin(activeManager, currentHandler);
+                        lookupTable.sessionHandle[i] = ContextSubtable.Read(activeManager, currentHandler);
                         break;
 
                     case GposLookupType.lastCaption:                        
-                        lookupTable.sessionHandle[i] = ChainingContextSubtable.ViewAddin(activeManager, currentHandler);
+                        lookupTable.sessionHandle[i] = ChainingContextSubtable.Read(activeManager, currentHandler);
                         break;
 
                     case GposLookupType.addressInitialized:
@@ -297,7 +297,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             ushort temp;
                             // The real type returned by the extension subtable is not kept here;
                             // the unwrapped subtable is stored in its place.
-                            lookupTable.sessionHandle[i] = ExtensionPositioningSubtable.ViewAddin(activeManager, currentHandler, out temp);
+                            lookupTable.sessionHandle[i] = ExtensionPositioningSubtable.Read(activeManager, currentHandler, out temp);
                         }
                         break;
                 }
@@ -344,7 +344,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a mark array: a count followed by mark records, whose anchor offsets are relative
         /// to the mark array start captured here.
         /// </summary>
-        internal static SymbolOptions[] ViewAddin(Stream activeManager)
+        internal static SymbolOptions[] Read(Stream activeManager)
         {
             SymbolOptions[] anchorResult = null;            
             bool resultValid = true;
@@ -363,7 +363,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 // Records are read in sequence; each record reader restores the position after
                 // following its anchor offset, so the next record starts where the last one ended.
-                anchorResult[i] = SymbolOptions.ViewAddin(activeManager, startAt);                
+                anchorResult[i] = SymbolOptions.Read(activeManager, startAt);                
             }
 
             return anchorResult;
@@ -384,7 +384,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads one mark record; parentSyncObject is the mark array start that the anchor offset
         /// is measured from.
         /// </summary>
-        internal static SymbolOptions ViewAddin(Stream activeManager, uint parentSyncObject)
+        internal static SymbolOptions Read(Stream activeManager, uint parentSyncObject)
         {
             SymbolOptions result = new SymbolOptions();            
 
@@ -398,7 +398,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 long current = activeManager.Position;
 
                 long lRead = activeManager.Seek(parentSyncObject + pos, SeekOrigin.Begin);
-                result.lineToken = PackageSerializer.ViewAddin(activeManager);
+                result.lineToken = PackageSerializer.Read(activeManager);
                 activeManager.Position = current;
             }
 
@@ -431,7 +431,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Reads a mark-to-base subtable; all four offsets are relative to the subtable start.
         /// </summary>
-        internal static MarkToBaseAttachmentSubtable ViewAddin(Stream activeManager)
+        internal static MarkToBaseAttachmentSubtable Read(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
             MarkToBaseAttachmentSubtable result = new MarkToBaseAttachmentSubtable();
@@ -446,19 +446,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (markCoverageOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + markCoverageOffset, SeekOrigin.Begin);
-                result.messageMap = ToolboxStack.ViewAddin(activeManager);
+                result.messageMap = ToolboxStack.Read(activeManager);
             }
 
             if (baseCoverOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + baseCoverOffset, SeekOrigin.Begin);
-                result.outputEnabled = ToolboxStack.ViewAddin(activeManager);
+                result.outputEnabled = ToolboxStack.Read(activeManager);
             }
 
             if (markArrayOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + markArrayOffset, SeekOrigin.Begin);                
-                result.uriID = PackageService.ViewAddin(activeManager);
+                result.uriID = PackageService.Read(activeManager);
             }
 
             if (baseArrayOffset > 0)
@@ -487,7 +487,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             // Base anchor offsets are relative to the base array, not to the
                             // subtable.
                             long lRead2 = activeManager.Seek(baseOffset + baseArrayOffset + sublevel[i * classCount + j], SeekOrigin.Begin);
-                            result.timerToken[i][j] = PackageSerializer.ViewAddin(activeManager);
+                            result.timerToken[i][j] = PackageSerializer.Read(activeManager);
                         }
                     }
                 }
@@ -526,7 +526,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a mark-to-ligature subtable: each ligature has its own attach table with one row
         /// per component, so the anchor array has three levels: ligature, component, mark class.
         /// </summary>
-        internal static MarkToLigatureAttachmentSubtable ViewAddin(Stream activeManager)
+        internal static MarkToLigatureAttachmentSubtable Read(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
             MarkToLigatureAttachmentSubtable result = new MarkToLigatureAttachmentSubtable();
@@ -541,19 +541,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (markCoverageOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + markCoverageOffset, SeekOrigin.Begin);
-                result.messageMap = ToolboxStack.ViewAddin(activeManager);
+                result.messageMap = ToolboxStack.Read(activeManager);
             }
 
             if (ligatureCoverOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + ligatureCoverOffset, SeekOrigin.Begin);
-                result.activeQuery = ToolboxStack.ViewAddin(activeManager);
+                result.activeQuery = ToolboxStack.Read(activeManager);
             }
 
             if (markArrayOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + markArrayOffset, SeekOrigin.Begin);                
-                result.uriID = PackageService.ViewAddin(activeManager);
+                result.uriID = PackageService.Read(activeManager);
             }
 
             if (ligatureArrayOffset > 0)
@@ -595,7 +595,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 // Anchor offsets are relative to the ligature attach table, so
                                 // three offsets add up: subtable, ligature array and attach table.
                                 long lRead3 = activeManager.Seek(baseOffset + ligatureArrayOffset + ligatureOffset[i] + sublevel[j * classCount + k], SeekOrigin.Begin);
-                                result.filterDisposed[i][j][k] = PackageSerializer.ViewAddin(activeManager);
+                                result.filterDisposed[i][j][k] = PackageSerializer.Read(activeManager);
                             }    
                         }
                     }
@@ -634,7 +634,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a mark-to-mark subtable, laid out like mark-to-base with a second mark taking the
         /// place of the base.
         /// </summary>
-        internal static MarkToMarkAttachmentSubtable ViewAddin(Stream activeManager)
+        internal static MarkToMarkAttachmentSubtable Read(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
             MarkToMarkAttachmentSubtable result = new MarkToMarkAttachmentSubtable();
@@ -649,19 +649,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (markCoverageOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + markCoverageOffset, SeekOrigin.Begin);
-                result.currentSession = ToolboxStack.ViewAddin(activeManager);
+                result.currentSession = ToolboxStack.Read(activeManager);
             }
 
             if (mark2CoverOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + mark2CoverOffset, SeekOrigin.Begin);
-                result.managerCollection = ToolboxStack.ViewAddin(activeManager);
+                result.managerCollection = ToolboxStack.Read(activeManager);
             }
 
             if (mark1ArrayOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + mark1ArrayOffset, SeekOrigin.Begin);                
-                result.timerCache = PackageService.ViewAddin(activeManager);
+                result.timerCache = PackageService.Read(activeManager);
             }
 
             if (mark2ArrayOffset > 0)
@@ -686,7 +686,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         {
                             // Mark2 anchor offsets are relative to the mark2 array start.
                             long lRead2 = activeManager.Seek(baseOffset + mark2ArrayOffset + sublevel[i * classCount + j], SeekOrigin.Begin);
-                            result.activeLog[i][j] = PackageSerializer.ViewAddin(activeManager);
+                            result.activeLog[i][j] = PackageSerializer.Read(activeManager);
                         }
                     }
                 }
@@ -727,7 +727,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// subtable from its first byte and can measure its own offsets from there. An unknown
         /// format or a failed read returns null.
         /// </summary>
-        internal static PairAdjustmentSubtable ViewAddin(Stream activeManager)
+        internal static PairAdjustmentSubtable Read(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
             PairAdjustmentSubtable result = null;
@@ -740,7 +740,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 switch (format)
                 {
                     case 1: //FORMAT 1
-                        result = PairAdjustmentFormat1.FindDockingPane(activeManager);
+                        result = PairAdjustmentFormat1.ReadFormat(activeManager);
                         break;
 
                     case 2: //FORMAT 2
@@ -772,7 +772,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a pair positioning subtable in format 1: the pair sets reached through the offsets
         /// after the header, then the coverage table.
         /// </summary>
-        internal static PairAdjustmentFormat1 FindDockingPane(Stream activeManager)
+        internal static PairAdjustmentFormat1 ReadFormat(Stream activeManager)
         {
             long streamStart = activeManager.Position;
             PairAdjustmentFormat1 lookupSubtable = new PairAdjustmentFormat1();
@@ -810,7 +810,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 lookupSubtable.nextUserData[i] = new PairValueRecord[count];
                 for (int j = 0; j < count; j++)
                 {
-                    lookupSubtable.nextUserData[i][j] = PairValueRecord.ViewAddin(activeManager, true, lookupSubtable.namesCache, lookupSubtable.urlHandle);
+                    lookupSubtable.nextUserData[i][j] = PairValueRecord.Read(activeManager, true, lookupSubtable.namesCache, lookupSubtable.urlHandle);
                 }
             }            
 
@@ -818,7 +818,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (substitutionPos > 0)
             {
                 long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
-                lookupSubtable.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                lookupSubtable.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
             return lookupSubtable;
@@ -881,26 +881,26 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 lookupSubtable.previousWrapper[i] = new PairValueRecord[classCount];
                 for (int j = 0; j < classCount; j++)
                 {
-                    lookupSubtable.previousWrapper[i][j] = PairValueRecord.ViewAddin(activeManager, false, lookupSubtable.namesCache, lookupSubtable.urlHandle);
+                    lookupSubtable.previousWrapper[i][j] = PairValueRecord.Read(activeManager, false, lookupSubtable.namesCache, lookupSubtable.urlHandle);
                 }
             }
 
             if (substitutionPos > 0)
             {
                 long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
-                lookupSubtable.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                lookupSubtable.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
             if (valFmtA > 0)
             {
                 long lRead = activeManager.Seek(streamStart + valFmtA, SeekOrigin.Begin);
-                lookupSubtable.versionInstance = ControlLayout.ViewAddin(activeManager);                
+                lookupSubtable.versionInstance = ControlLayout.Read(activeManager);                
             }
 
             if (valFmtB > 0)
             {
                 long lRead = activeManager.Seek(streamStart + valFmtB, SeekOrigin.Begin);
-                lookupSubtable.categoryHeader = ControlLayout.ViewAddin(activeManager);                
+                lookupSubtable.categoryHeader = ControlLayout.Read(activeManager);                
             }
 
             return lookupSubtable;
@@ -929,7 +929,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads one pair value record (parentSyncObject true, with the second glyph id) or one
         /// Class2 record (false); a value record is present only when its value format is non-zero.
         /// </summary>
-        internal static PairValueRecord ViewAddin(Stream activeManager, bool parentSyncObject, ushort currentHandler, ushort variableInstance)
+        internal static PairValueRecord Read(Stream activeManager, bool parentSyncObject, ushort currentHandler, ushort variableInstance)
         {            
             PairValueRecord lookupSubtable = new PairValueRecord();
 
@@ -940,12 +940,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             if (currentHandler != 0)
             {
-                lookupSubtable.variable = BitmapLayout.ViewAddin(activeManager);
+                lookupSubtable.variable = BitmapLayout.Read(activeManager);
             }
 
             if (variableInstance != 0)
             {
-                lookupSubtable.pathCollection = BitmapLayout.ViewAddin(activeManager);                
+                lookupSubtable.pathCollection = BitmapLayout.Read(activeManager);                
             }
 
             return lookupSubtable;
@@ -976,7 +976,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Peeks at the format word and steps back, as for pair adjustment, so each reader starts
         /// at the subtable start.
         /// </summary>
-        internal static SingleAdjustmentSubtable ViewAddin(Stream activeManager)
+        internal static SingleAdjustmentSubtable Read(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
             SingleAdjustmentSubtable result = null;
@@ -989,7 +989,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 switch (format)
                 {
                     case 1: //FORMAT 1
-                        result = SingleAdjustmentFormat1.FindDockingPane(activeManager);
+                        result = SingleAdjustmentFormat1.ReadFormat(activeManager);
                         break;
 
                     case 2: //FORMAT 2
@@ -1021,7 +1021,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a single positioning subtable in format 1: one value record shared by every
         /// covered glyph, then the coverage table.
         /// </summary>
-        internal static SingleAdjustmentFormat1 FindDockingPane(Stream activeManager)
+        internal static SingleAdjustmentFormat1 ReadFormat(Stream activeManager)
         {
             long streamStart = activeManager.Position;
             SingleAdjustmentFormat1 lookupSubtable = new SingleAdjustmentFormat1();
@@ -1031,12 +1031,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             lookupSubtable.captionToken = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
             // The value record is read inline before seeking to coverage, since it follows the
             // header directly.
-            lookupSubtable.cancelCache = BitmapLayout.ViewAddin(activeManager);
+            lookupSubtable.cancelCache = BitmapLayout.Read(activeManager);
             
             if (substitutionPos > 0)
             {
                 long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
-                lookupSubtable.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                lookupSubtable.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
         return lookupSubtable;
@@ -1080,13 +1080,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             lookupSubtable.lineCache = new BitmapLayout[codeCount];
             for (int i = 0; i < codeCount; i++)
             {
-                lookupSubtable.lineCache[i] = BitmapLayout.ViewAddin(activeManager);
+                lookupSubtable.lineCache[i] = BitmapLayout.Read(activeManager);
             }
 
             if (substitutionPos > 0)
             {
                 long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
-                lookupSubtable.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                lookupSubtable.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
             return lookupSubtable;
@@ -1118,7 +1118,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// four 16-bit words that are read and dropped. The value format is not consulted, so
         /// exactly 16 bytes are always consumed.
         /// </summary>
-        internal static BitmapLayout ViewAddin(Stream activeManager)
+        internal static BitmapLayout Read(Stream activeManager)
         {
             BitmapLayout result = new BitmapLayout();
 

@@ -62,7 +62,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The colors table object from the stream.</returns>
-        internal static OtfColrTable ViewAddin(Stream stream, uint length)
+        internal static OtfColrTable Read(Stream stream, uint length)
         {
             long start = stream.Position;
             OtfColrTable table = new OtfColrTable();
@@ -81,7 +81,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             for (int i = 0; i < numBaseGlyphRecords; i++)
             {
-                ColrBaseGlyphRecord record = ColrBaseGlyphRecord.ViewAddin(stream, 0);
+                ColrBaseGlyphRecord record = ColrBaseGlyphRecord.Read(stream, 0);
                 table.baseGlyphRecords[record.AttachAspect] = record;
             }
 
@@ -89,7 +89,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             position = stream.Seek(start + layerRecordsOffset, SeekOrigin.Begin);
             for (int i = 0; i < numLayerRecords; i++)
             {
-                table.layerRecords[i] = ColrLayerRecord.ViewAddin(stream, 0);
+                table.layerRecords[i] = ColrLayerRecord.Read(stream, 0);
             }
 
             return table;
@@ -160,7 +160,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The base glyph records object from the stream.</returns>
-        internal static ColrBaseGlyphRecord ViewAddin(Stream stream, uint length)
+        internal static ColrBaseGlyphRecord Read(Stream stream, uint length)
         {
             ColrBaseGlyphRecord record = new ColrBaseGlyphRecord();
             if (length > 0)
@@ -225,7 +225,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The layer records object from the stream.</returns>
-        internal static ColrLayerRecord ViewAddin(System.IO.Stream stream, uint length)
+        internal static ColrLayerRecord Read(System.IO.Stream stream, uint length)
         {
             ColrLayerRecord layerRecord = new ColrLayerRecord();
             if (length > 0)

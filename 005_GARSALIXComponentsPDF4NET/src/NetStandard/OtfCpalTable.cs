@@ -59,7 +59,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The color palette table object from the stream.</returns>
-        internal static OtfCpalTable ViewAddin(System.IO.Stream stream, uint length)
+        internal static OtfCpalTable Read(System.IO.Stream stream, uint length)
         {
             long start = stream.Position;
             OtfCpalTable table = new OtfCpalTable();

@@ -76,7 +76,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The OTF DSIG table object from the stream.</returns>
-        internal static OtfDsigTable ViewAddin(System.IO.Stream stream, uint length)
+        internal static OtfDsigTable Read(System.IO.Stream stream, uint length)
         {
             OtfDsigTable table = new OtfDsigTable();
             if (length > 0)
@@ -91,7 +91,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             table.signatureRecords = new DsigSignatureRecord[(int)table.numSignatures];
             for (int i = 0; i < table.numSignatures; i++)
             {
-                table.signatureRecords[i] = DsigSignatureRecord.ViewAddin(stream, 0, tableStart);
+                table.signatureRecords[i] = DsigSignatureRecord.Read(stream, 0, tableStart);
             }
             return table;
         }
@@ -168,7 +168,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="length">The seek byte counts.</param>
         /// <param name="tableStart">The position of the DSIG table in the stream.</param>
         /// <returns>The OTF DSIG signature record object from the stream.</returns>
-        internal static DsigSignatureRecord ViewAddin(Stream stream, int length, long tableStart)
+        internal static DsigSignatureRecord Read(Stream stream, int length, long tableStart)
         {
             DsigSignatureRecord record = new DsigSignatureRecord();
             if (length > 0)
@@ -181,7 +181,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             record.signatureOffset = SaveFunction(stream, ref record.isValid);
             long recordEnd = stream.Position;
             stream.Seek(tableStart + record.signatureOffset, SeekOrigin.Begin);
-            record.signatureBlock = DsigSignatureBlock.ViewAddin(stream, 0);
+            record.signatureBlock = DsigSignatureBlock.Read(stream, 0);
             stream.Seek(recordEnd, SeekOrigin.Begin);
             return record;
         }
@@ -256,7 +256,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The OTF DSIG signature data object from the stream.</returns>
-        internal static DsigSignatureBlock ViewAddin(Stream stream, int length)
+        internal static DsigSignatureBlock Read(Stream stream, int length)
         {
             DsigSignatureBlock data = new DsigSignatureBlock();
             if (length > 0)

@@ -136,7 +136,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="length">The seek byte counts.</param>
         /// <param name="options">The enabled feature options.</param>
         /// <returns>The GSUB table object from the stream.</returns>
-        internal static OtfGsubTable ViewAddin(System.IO.Stream stream, uint length, ToolbarDictionary options)
+        internal static OtfGsubTable Read(System.IO.Stream stream, uint length, ToolbarDictionary options)
         {
             long start = stream.Position;
             OtfGsubTable table = new OtfGsubTable();
@@ -151,9 +151,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             table.featureListOffset = QuoteComponent(stream, ref table.isValid);
             table.lookupListOffset = QuoteComponent(stream, ref table.isValid);
             long position = stream.Seek(start + table.scriptListOffset, System.IO.SeekOrigin.Begin);
-            table.scriptList = DatabaseTree.ViewAddin(stream, 0);
+            table.scriptList = DatabaseTree.Read(stream, 0);
             position = stream.Seek(start + table.featureListOffset, System.IO.SeekOrigin.Begin);
-            table.featureList = ToolbarManager.ViewAddin(stream, 0, options);
+            table.featureList = ToolbarManager.Read(stream, 0, options);
             if (options.ResolveContext)
             {
                 table.ReplaceResource(table.firstFeatureLookups, StoreConverter.valuesList);
@@ -195,7 +195,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
 
             position = stream.Seek(start + table.lookupListOffset, System.IO.SeekOrigin.Begin);
-            table.lookupList = ActivityStack.ViewAddin(stream, 0, table, null);
+            table.lookupList = ActivityStack.Read(stream, 0, table, null);
             return table;
         }
 
@@ -498,7 +498,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="length">The seek byte counts.</param>
         /// <param name="options">The enabled feature options.</param>
         /// <returns>The GPOS table object from the stream.</returns>
-        internal static OtfGposTable ViewAddin(System.IO.Stream stream, uint length, ToolbarDictionary options)
+        internal static OtfGposTable Read(System.IO.Stream stream, uint length, ToolbarDictionary options)
         {
             long start = stream.Position;
             OtfGposTable table = new OtfGposTable();
@@ -513,11 +513,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             table.featureListOffset = QuoteComponent(stream, ref table.isValid);
             table.lookupListOffset = QuoteComponent(stream, ref table.isValid);
             long position = stream.Seek(start + table.scriptListOffset, System.IO.SeekOrigin.Begin);
-            table.scriptList = DatabaseTree.ViewAddin(stream, 0);
+            table.scriptList = DatabaseTree.Read(stream, 0);
             position = stream.Seek(start + table.featureListOffset, System.IO.SeekOrigin.Begin);
-            table.featureList = ToolbarManager.ViewAddin(stream, 0, options);
+            table.featureList = ToolbarManager.Read(stream, 0, options);
             position = stream.Seek(start + table.lookupListOffset, System.IO.SeekOrigin.Begin);
-            table.lookupList = ActivityStack.ViewAddin(stream, 0, null, table);
+            table.lookupList = ActivityStack.Read(stream, 0, null, table);
             return table;
         }
         #endregion

@@ -47,7 +47,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads the table version and subtable count, then each subtable in turn; the last
         /// argument is the units per em that kerning values are scaled by.
         /// </summary>
-        internal static OtfKernTable ViewAddin(Stream activeManager, uint parentSyncObject, ushort currentHandler)
+        internal static OtfKernTable Read(Stream activeManager, uint parentSyncObject, ushort currentHandler)
         {
             long currentContainer = activeManager.Position;
             OtfKernTable table = new OtfKernTable();
@@ -57,7 +57,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             ushort number = OtfTable.QuoteComponent(activeManager, ref table.isValid);
             table.sessionHandle = new RegistryScope[number];
             for (int i = 0; i < number; i++)
-                table.sessionHandle[i] = RegistryScope.ViewAddin(activeManager, 0, currentHandler);
+                table.sessionHandle[i] = RegistryScope.Read(activeManager, 0, currentHandler);
 
             return table;
         }
@@ -109,7 +109,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads one subtable header and, only for the pair format, its kerning pairs. Either way
         /// the stream is left at the end of the subtable.
         /// </summary>
-        internal static RegistryScope ViewAddin(Stream activeManager, uint parentSyncObject, ushort currentHandler)
+        internal static RegistryScope Read(Stream activeManager, uint parentSyncObject, ushort currentHandler)
         {
             long currentContainer = activeManager.Position;
             RegistryScope table = new RegistryScope();

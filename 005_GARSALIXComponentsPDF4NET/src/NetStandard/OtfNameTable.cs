@@ -78,7 +78,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads the header and all name records first, then seeks to each string. String offsets
 		/// are relative to the table start plus the storage offset.
 		/// </summary>
-		internal static OtfNameTable ViewAddin(System.IO.Stream activeManager, uint parentSyncObject)
+		internal static OtfNameTable Read(System.IO.Stream activeManager, uint parentSyncObject)
 		{
 			long currentContainer = activeManager.Position;
 			OtfNameTable table = new OtfNameTable();
@@ -92,7 +92,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			for (int i = 0; i < table.logCount; i++)
 			{
 				// Records are read back to back, so the stream must start right after the header.
-				table.fontLength[i] = XmlFileTree.ViewAddin(activeManager, 0);
+				table.fontLength[i] = XmlFileTree.Read(activeManager, 0);
 			}
 			for (int i = 0; i < table.logCount; i++)
 			{
@@ -212,7 +212,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <summary>
 		/// Reads one fixed 12-byte name record of six 16-bit fields.
 		/// </summary>
-		internal static XmlFileTree ViewAddin(Stream activeManager, int parentSyncObject)
+		internal static XmlFileTree Read(Stream activeManager, int parentSyncObject)
 		{
 			long currentContainer = activeManager.Position;
 			XmlFileTree table = new XmlFileTree();

@@ -19,29 +19,29 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal static PageProvider ViewAddin(
+        internal static PageProvider Read(
             Stream stream,
             uint glyphCount
         )
         {
             PageProvider subTable = null;
-            var subHeader = DeploymentFactory.ViewAddin(stream, 0);
+            var subHeader = DeploymentFactory.Read(stream, 0);
             switch (subHeader.LoadControl)
             {
                 case 1:
-                    subTable = CommandQueue.ViewAddin(stream, glyphCount);
+                    subTable = CommandQueue.Read(stream, glyphCount);
                     break;
                 case 2:
-                    subTable = ComponentLayout.ViewAddin(stream);
+                    subTable = ComponentLayout.Read(stream);
                     break;
                 case 3:
-                    subTable = NodeTable.ViewAddin(stream, glyphCount);
+                    subTable = NodeTable.Read(stream, glyphCount);
                     break;
                 case 4:
-                    subTable = ToolboxManager.ViewAddin(stream);
+                    subTable = ToolboxManager.Read(stream);
                     break;
                 case 5:
-                    subTable = ClientDictionary.ViewAddin(stream);
+                    subTable = ClientDictionary.Read(stream);
                     break;
             }
 

@@ -22,7 +22,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             get { return uriInstance; }
         }
 
-        internal static PathTable ViewAddin(System.IO.Stream activeManager)
+        internal static PathTable Read(System.IO.Stream activeManager)
         {
             PathTable chainItem = new PathTable();
 

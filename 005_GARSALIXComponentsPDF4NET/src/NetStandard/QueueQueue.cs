@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			set { documentData = value; }
 		}
 
-		internal static QueueQueue ViewAddin(System.IO.Stream stream, uint length, uint baseOffset)
+		internal static QueueQueue Read(System.IO.Stream stream, uint length, uint baseOffset)
 		{
 			long offset = stream.Position;
 			var record = new QueueQueue();

@@ -13,7 +13,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			tag = OtfTableTag.Svg;
 		}
 
-		internal static QueueResolver ViewAddin(System.IO.Stream stream, uint length)
+		internal static QueueResolver Read(System.IO.Stream stream, uint length)
 		{
 			long offset = stream.Position;
 			var table = new QueueResolver();
@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
 			table.documentRecords = new QueueQueue[numEntries];
 			for (int i = 0; i < numEntries; i++)
-				table.documentRecords[i] = QueueQueue.ViewAddin(stream, 0, (uint)(offset + documentListOffset));
+				table.documentRecords[i] = QueueQueue.Read(stream, 0, (uint)(offset + documentListOffset));
 
 			return table;
 		}

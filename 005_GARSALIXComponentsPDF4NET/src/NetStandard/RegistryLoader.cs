@@ -49,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         }
                 }
 
-                internal static RegistryLoader ViewAddin(Stream activeManager, int parentSyncObject) {
+                internal static RegistryLoader Read(Stream activeManager, int parentSyncObject) {
 
                         long position = activeManager.Position;
 

@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static ToolboxManager ViewAddin(Stream stream)
+        internal static ToolboxManager Read(Stream stream)
         {
             var subTable = new ToolboxManager();
             ushort[] pairs =

@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         return -1;
                 }
 
-                internal static ToolboxStack ViewAddin(Stream activeManager) {
+                internal static ToolboxStack Read(Stream activeManager) {
 
                         bool isValid = true;
                         ToolboxStack cov = null;

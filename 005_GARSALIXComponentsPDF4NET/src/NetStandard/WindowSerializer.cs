@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             get { return uriInstance; }
         }
 
-        internal static WindowSerializer ViewAddin(System.IO.Stream activeManager)
+        internal static WindowSerializer Read(System.IO.Stream activeManager)
         {
             WindowSerializer rule = new WindowSerializer();
 

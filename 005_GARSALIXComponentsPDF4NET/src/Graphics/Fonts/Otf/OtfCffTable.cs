@@ -14,7 +14,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             tag = OtfTableTag.Cff;
         }
 
-        internal static OtfCffTable ViewAddin(Stream stream,
+        internal static OtfCffTable Read(Stream stream,
             uint length
         )
         {

@@ -108,7 +108,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             return null;
         }
 
-        internal static OtfCmapTable ViewAddin(
+        internal static OtfCmapTable Read(
             Stream stream,
             uint length
         )
@@ -130,7 +130,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             for (var i = 0; i < table.numTables; i++)
             {
                 table.encodingRecords[i] =
-                    OtfEncodingRecordTable.ViewAddin(
+                    OtfEncodingRecordTable.Read(
                         stream, 0);
             }
 

@@ -127,7 +127,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             }
         }
 
-        internal static OtfEncodingRecordTable ViewAddin(
+        internal static OtfEncodingRecordTable Read(
             Stream stream,
             int length
         )

@@ -53,7 +53,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The OTF glyph table object from the stream.</returns>
-        internal static OtfGlyfTable ViewAddin(System.IO.Stream stream, uint length)
+        internal static OtfGlyfTable Read(System.IO.Stream stream, uint length)
         {
             long start = stream.Position;
             OtfGlyfTable table = new OtfGlyfTable();

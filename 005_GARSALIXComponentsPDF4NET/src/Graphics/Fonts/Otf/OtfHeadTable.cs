@@ -273,7 +273,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The OTF head table object from the stream.</returns>
-        internal static OtfHeadTable ViewAddin(System.IO.Stream stream, uint length)
+        internal static OtfHeadTable Read(System.IO.Stream stream, uint length)
         {
             long start = stream.Position;
             OtfHeadTable table = new OtfHeadTable();

@@ -209,7 +209,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		/// Reads the table from the current stream position; the second argument is the table
 		/// length and the third the units per em. A zero length skips the bounds check.
 		/// </summary>
-		internal static OtfHheaTable ViewAddin(System.IO.Stream activeManager, uint parentSyncObject, int currentHandler)
+		internal static OtfHheaTable Read(System.IO.Stream activeManager, uint parentSyncObject, int currentHandler)
 		{
 			long currentContainer = activeManager.Position;
 			OtfHheaTable table = new OtfHheaTable(currentHandler);

@@ -49,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		/// The third argument is the number of entries to read and the fourth the units per em used
 		/// for scaling.
 		/// </summary>
-		internal static OtfHmtxTable ViewAddin(System.IO.Stream activeManager, uint parentSyncObject, int currentHandler, int variableInstance)
+		internal static OtfHmtxTable Read(System.IO.Stream activeManager, uint parentSyncObject, int currentHandler, int variableInstance)
 		{
 			long currentContainer = activeManager.Position;
 			OtfHmtxTable table = new OtfHmtxTable();

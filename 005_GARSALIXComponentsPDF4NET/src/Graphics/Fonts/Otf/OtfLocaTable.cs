@@ -48,7 +48,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		/// fourth is the glyph count, which gives count + 1 offsets. Any other format leaves every
 		/// offset zero.
 		/// </summary>
-		internal static OtfLocaTable ViewAddin(System.IO.Stream activeManager, uint parentSyncObject, int currentHandler, int variableInstance)
+		internal static OtfLocaTable Read(System.IO.Stream activeManager, uint parentSyncObject, int currentHandler, int variableInstance)
 		{
 			long currentContainer = activeManager.Position;
 			OtfLocaTable table = new OtfLocaTable();

@@ -57,7 +57,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		/// <summary>
 		/// Reads only the version and the glyph count; the rest of the table is not read.
 		/// </summary>
-		internal static OtfMaxpTable ViewAddin(Stream activeManager, uint parentSyncObject)
+		internal static OtfMaxpTable Read(Stream activeManager, uint parentSyncObject)
 		{
 			long currentContainer = activeManager.Position;
 			OtfMaxpTable table = new OtfMaxpTable();

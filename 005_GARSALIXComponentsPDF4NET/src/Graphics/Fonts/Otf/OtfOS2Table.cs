@@ -270,7 +270,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		/// The third argument is the units per em, used only when the cap height is missing. The
 		/// field order must follow the file layout because each read continues from the last.
 		/// </summary>
-		internal static OtfOS2Table ViewAddin(Stream activeManager, uint parentSyncObject, int currentHandler)
+		internal static OtfOS2Table Read(Stream activeManager, uint parentSyncObject, int currentHandler)
 		{
 			long currentContainer = activeManager.Position;
 			OtfOS2Table table = new OtfOS2Table();

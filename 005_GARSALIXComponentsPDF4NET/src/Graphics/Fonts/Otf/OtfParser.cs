@@ -99,86 +99,86 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 					switch (tableTags[i])
 					{
 						case OtfTableTag.Avar:
-							newTable = OtfTable.ViewAddin(otfStream, length);
+							newTable = OtfTable.Read(otfStream, length);
 							break;
 						case OtfTableTag.Cff:
-							newTable = OtfCffTable.ViewAddin(otfStream, length);
+							newTable = OtfCffTable.Read(otfStream, length);
 							break;
 						case OtfTableTag.Cvt:
-							newTable = OtfTable.ViewAddin(otfStream, length);
+							newTable = OtfTable.Read(otfStream, length);
 							break;
 						case OtfTableTag.Cbdt:
-							newTable = OtfTable.ViewAddin(otfStream, length);
+							newTable = OtfTable.Read(otfStream, length);
 							break;
 						case OtfTableTag.Cblc:
-							newTable = OtfTable.ViewAddin(otfStream, length);
+							newTable = OtfTable.Read(otfStream, length);
 							break;
 						case OtfTableTag.Cmap:
-							newTable = OtfCmapTable.ViewAddin(otfStream, length);
+							newTable = OtfCmapTable.Read(otfStream, length);
 							otfFont.CmapTable = newTable as OtfCmapTable;
 							break;
 						case OtfTableTag.Colr:
-							newTable = OtfColrTable.ViewAddin(otfStream, length);
+							newTable = OtfColrTable.Read(otfStream, length);
 							break;
 						case OtfTableTag.Cpal:
-							newTable = OtfCpalTable.ViewAddin(otfStream, length);
+							newTable = OtfCpalTable.Read(otfStream, length);
 							break;
 						case OtfTableTag.Dsig:
-							newTable = OtfDsigTable.ViewAddin(otfStream, length);
+							newTable = OtfDsigTable.Read(otfStream, length);
 							break;
 						case OtfTableTag.Fpgm:
-							newTable = OtfTable.ViewAddin(otfStream, length);
+							newTable = OtfTable.Read(otfStream, length);
 							break;
 						case OtfTableTag.Glyf:
-							newTable = OtfGlyfTable.ViewAddin(otfStream, length);
+							newTable = OtfGlyfTable.Read(otfStream, length);
 							break;
 						case OtfTableTag.Gsub:
-							newTable = OtfGsubTable.ViewAddin(otfStream, length, options);
+							newTable = OtfGsubTable.Read(otfStream, length, options);
 							otfFont.InsertQueue = newTable as OtfGsubTable;
 							break;
 						case OtfTableTag.Head:
-							newTable = OtfHeadTable.ViewAddin(otfStream, length);
+							newTable = OtfHeadTable.Read(otfStream, length);
 							otfFont.HeadTable = newTable as OtfHeadTable;
 							break;
 						case OtfTableTag.Hhea:
-							newTable = OtfHheaTable.ViewAddin(otfStream, length, otfFont.HeadTable.UnitsPerEm);
+							newTable = OtfHheaTable.Read(otfStream, length, otfFont.HeadTable.UnitsPerEm);
 							otfFont.HheaTable = newTable as OtfHheaTable;
 							break;
 						case OtfTableTag.Hmtx:
 							OtfHheaTable hheaTable = otfFont.GetFontTable(OtfTableTag.Hhea) as OtfHheaTable;
-							newTable = OtfHmtxTable.ViewAddin(otfStream, length, hheaTable.InsertVector,
+							newTable = OtfHmtxTable.Read(otfStream, length, hheaTable.InsertVector,
 								otfFont.HeadTable.UnitsPerEm);
 							otfFont.HmtxTable = newTable as OtfHmtxTable;
 							break;
 						case OtfTableTag.Kern:
-							newTable = OtfKernTable.ViewAddin(otfStream, length, otfFont.HeadTable.UnitsPerEm);
+							newTable = OtfKernTable.Read(otfStream, length, otfFont.HeadTable.UnitsPerEm);
 							break;
 						case OtfTableTag.Loca:
 							OtfMaxpTable maxpTable = otfFont.GetFontTable(OtfTableTag.Maxp) as OtfMaxpTable;
-							newTable = OtfLocaTable.ViewAddin(otfStream, length, otfFont.HeadTable.ExitMenuItem,
+							newTable = OtfLocaTable.Read(otfStream, length, otfFont.HeadTable.ExitMenuItem,
 								maxpTable.NumGlyphs);
 							break;
 						case OtfTableTag.Maxp:
-							newTable = OtfMaxpTable.ViewAddin(otfStream, length);
+							newTable = OtfMaxpTable.Read(otfStream, length);
 							otfFont.MaxpTable = newTable as OtfMaxpTable;
 							break;
 						case OtfTableTag.Name:
-							newTable = OtfNameTable.ViewAddin(otfStream, length);
+							newTable = OtfNameTable.Read(otfStream, length);
 							break;
 						case OtfTableTag.Os2:
-							newTable = OtfOS2Table.ViewAddin(otfStream, length, otfFont.HeadTable.UnitsPerEm);
+							newTable = OtfOS2Table.Read(otfStream, length, otfFont.HeadTable.UnitsPerEm);
 							otfFont.Os2Table = newTable as OtfOS2Table;
 							break;
 						case OtfTableTag.Post:
 							OtfMaxpTable maxsTable = otfFont.GetFontTable(OtfTableTag.Maxp) as OtfMaxpTable;
-							newTable = OtfPostTable.ViewAddin(otfStream, length, maxsTable.NumGlyphs);
+							newTable = OtfPostTable.Read(otfStream, length, maxsTable.NumGlyphs);
 							otfFont.PostTable = newTable as OtfPostTable;
 							break;
 						case OtfTableTag.Prep:
-							newTable = OtfTable.ViewAddin(otfStream, length);
+							newTable = OtfTable.Read(otfStream, length);
 							break;
 						case OtfTableTag.Svg:
-							newTable = QueueResolver.ViewAddin(otfStream, length);
+							newTable = QueueResolver.Read(otfStream, length);
 							break;
 					}
 

@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <summary>Glyph names by glyph index (null where the table names none).</summary>
         internal string[] GlyphNames { get { return glyphNames; } }
 
-        internal static OtfPostTable ViewAddin(Stream stream, uint length, int numGlyphs)
+        internal static OtfPostTable Read(Stream stream, uint length, int numGlyphs)
         {
             long start = stream.Position;
             OtfPostTable table = new OtfPostTable();

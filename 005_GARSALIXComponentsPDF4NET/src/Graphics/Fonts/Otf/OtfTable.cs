@@ -161,7 +161,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf {
             }
         }
 
-        internal static OtfTable ViewAddin(Stream activeManager, uint parentSyncObject) {
+        internal static OtfTable Read(Stream activeManager, uint parentSyncObject) {
 
             long position = activeManager.Position;
             OtfTable table = new OtfTable();
