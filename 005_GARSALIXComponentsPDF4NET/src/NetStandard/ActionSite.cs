@@ -11,7 +11,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         userDataHandle = 2;
                 }
 
-                internal static ActionSite ProcessPartition(Stream activeManager) {
+                internal static ActionSite ReadFormat(Stream activeManager) {
 
                         ActionSite cov = new ActionSite();
                         ushort rangeCount = QuoteComponent(activeManager, ref cov.isValid);

@@ -16,7 +16,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static ChainingContextSubstitutionFormat2 ProcessPartition(System.IO.Stream activeManager)
+        internal static ChainingContextSubstitutionFormat2 ReadFormat(System.IO.Stream activeManager)
         {
             long startPos = activeManager.Position;
             ChainingContextSubstitutionFormat2 chain = new ChainingContextSubstitutionFormat2();

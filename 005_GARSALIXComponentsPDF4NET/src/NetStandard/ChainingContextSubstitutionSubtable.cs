@@ -47,7 +47,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                                         break;
 
                                         case 2:
-                                        act = ChainingContextSubstitutionFormat2.ProcessPartition(activeManager);
+                                        act = ChainingContextSubstitutionFormat2.ReadFormat(activeManager);
                                         break;
 
                                         case 3:

@@ -14,7 +14,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static ContextSubstitutionFormat2 ProcessPartition(System.IO.Stream activeManager)
+        internal static ContextSubstitutionFormat2 ReadFormat(System.IO.Stream activeManager)
         {
             long startPos = activeManager.Position;
             ContextSubstitutionFormat2 chain = new ContextSubstitutionFormat2();

@@ -42,7 +42,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         chain = ContextSubstitutionFormat1.ReadFormat(activeManager);
                         break;
                     case 2:
-                        chain = ContextSubstitutionFormat2.ProcessPartition(activeManager);
+                        chain = ContextSubstitutionFormat2.ReadFormat(activeManager);
                         break;
                     case 3:
                         chain = ContextSubstitutionFormat3.SaveMethod(activeManager);

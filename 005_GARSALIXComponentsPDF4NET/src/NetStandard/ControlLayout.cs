@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                                         cov = GroupScope.ReadFormat(activeManager);
                                         break;
                                 case 2:
-                                        cov = ActionSite.ProcessPartition(activeManager);
+                                        cov = ActionSite.ReadFormat(activeManager);
                                         break;
                                 default:
                                         isValid = false;

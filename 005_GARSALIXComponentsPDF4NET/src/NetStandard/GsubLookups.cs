@@ -779,7 +779,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l = ChainingContextFormat1.ReadFormat(activeManager);
 						break;
 					case 2:
-						l = ChainingContextFormat2.ProcessPartition(activeManager);
+						l = ChainingContextFormat2.ReadFormat(activeManager);
 						break;
 					case 3:
 						l = ChainingContextFormat3.SaveMethod(activeManager);
@@ -897,7 +897,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads chaining context format 2. The coverage and the three class definitions are
 		/// optional; a zero offset leaves the field null.
 		/// </summary>
-		internal static ChainingContextFormat2 ProcessPartition(Stream activeManager)
+		internal static ChainingContextFormat2 ReadFormat(Stream activeManager)
 		{
 			long src = activeManager.Position;
 			ChainingContextFormat2 c = new ChainingContextFormat2();
@@ -1094,7 +1094,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l = ContextFormat1.ReadFormat(activeManager);
 						break;
 					case 2:
-						l = ContextFormat2.ProcessPartition(activeManager);
+						l = ContextFormat2.ReadFormat(activeManager);
 						break;
 					case 3:
 						l = ContextFormat3.SaveMethod(activeManager);
@@ -1184,7 +1184,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads context format 2: coverage, one class definition and class-based rule sets. A zero
 		/// offset leaves the table or rule set null.
 		/// </summary>
-		internal static ContextFormat2 ProcessPartition(Stream activeManager)
+		internal static ContextFormat2 ReadFormat(Stream activeManager)
 		{
 			long src = activeManager.Position;
 			ContextFormat2 c = new ContextFormat2();

@@ -744,7 +744,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
 
                     case 2: //FORMAT 2
-                        result = PairAdjustmentFormat2.ProcessPartition(activeManager);
+                        result = PairAdjustmentFormat2.ReadFormat(activeManager);
                         break;
 
                     default:
@@ -848,7 +848,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a pair positioning subtable in format 2: class records read inline, then coverage
         /// and the two class definition tables.
         /// </summary>
-        internal static PairAdjustmentFormat2 ProcessPartition(Stream activeManager)
+        internal static PairAdjustmentFormat2 ReadFormat(Stream activeManager)
         {
             long streamStart = activeManager.Position;
             PairAdjustmentFormat2 lookupSubtable = new PairAdjustmentFormat2();
@@ -993,7 +993,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
 
                     case 2: //FORMAT 2
-                        result = SingleAdjustmentFormat2.ProcessPartition(activeManager);
+                        result = SingleAdjustmentFormat2.ReadFormat(activeManager);
                         break;
 
                     default:
@@ -1060,7 +1060,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static SingleAdjustmentFormat2 ProcessPartition(Stream activeManager)
+        internal static SingleAdjustmentFormat2 ReadFormat(Stream activeManager)
         {
             long streamStart = activeManager.Position;
             SingleAdjustmentFormat2 lookupSubtable = new SingleAdjustmentFormat2();
