@@ -14,7 +14,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static ChainingContextSubstitutionFormat3 SaveMethod(System.IO.Stream activeManager)
+        internal static ChainingContextSubstitutionFormat3 ReadFormat(System.IO.Stream activeManager)
         {
             long startPos = activeManager.Position;
             ChainingContextSubstitutionFormat3 chain = new ChainingContextSubstitutionFormat3();

@@ -51,7 +51,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                                         break;
 
                                         case 3:
-                                        act = ChainingContextSubstitutionFormat3.SaveMethod(activeManager);
+                                        act = ChainingContextSubstitutionFormat3.ReadFormat(activeManager);
                                         break;
                                 }    
                         }

@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static ContextSubstitutionFormat3 SaveMethod(System.IO.Stream activeManager)
+        internal static ContextSubstitutionFormat3 ReadFormat(System.IO.Stream activeManager)
         {
             long startPos = activeManager.Position;
             ContextSubstitutionFormat3 chain = new ContextSubstitutionFormat3();

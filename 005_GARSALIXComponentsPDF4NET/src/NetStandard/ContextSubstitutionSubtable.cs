@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         chain = ContextSubstitutionFormat2.ReadFormat(activeManager);
                         break;
                     case 3:
-                        chain = ContextSubstitutionFormat3.SaveMethod(activeManager);
+                        chain = ContextSubstitutionFormat3.ReadFormat(activeManager);
                         break;
                 }
             }

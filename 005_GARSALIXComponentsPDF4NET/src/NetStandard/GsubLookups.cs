@@ -782,7 +782,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l = ChainingContextFormat2.ReadFormat(activeManager);
 						break;
 					case 3:
-						l = ChainingContextFormat3.SaveMethod(activeManager);
+						l = ChainingContextFormat3.ReadFormat(activeManager);
 						break;
 				}
 			}
@@ -973,7 +973,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// records. Each list is a count followed by its offsets, read in that order before any
 		/// seek.
 		/// </summary>
-		internal static ChainingContextFormat3 SaveMethod(Stream activeManager)
+		internal static ChainingContextFormat3 ReadFormat(Stream activeManager)
 		{
 			long src = activeManager.Position;
 			ChainingContextFormat3 c = new ChainingContextFormat3();
@@ -1097,7 +1097,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						l = ContextFormat2.ReadFormat(activeManager);
 						break;
 					case 3:
-						l = ContextFormat3.SaveMethod(activeManager);
+						l = ContextFormat3.ReadFormat(activeManager);
 						break;
 				}
 			}

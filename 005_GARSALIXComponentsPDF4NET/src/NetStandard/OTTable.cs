@@ -22,7 +22,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// position; every coverage offset is relative to that start, so it is captured before any
         /// read.
         /// </summary>
-        internal static ContextFormat3 SaveMethod(Stream activeManager)
+        internal static ContextFormat3 ReadFormat(Stream activeManager)
         {
             long streamStart = activeManager.Position;
 
