@@ -23,7 +23,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         {
         }
 
-        public PDFAnsiTrueTypeFont(string path, int index, double size, bool embed) : base(path, index, size, embed, false, new ToolbarDictionary())
+        public PDFAnsiTrueTypeFont(string path, int index, double size, bool embed) : base(path, index, size, embed, false, new FontShapingOptions())
         {
         }
 
@@ -31,7 +31,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         {
         }
 
-        public PDFAnsiTrueTypeFont(Stream stream, int index, double size, bool embed) : base(stream, index, size, embed, false, new ToolbarDictionary())
+        public PDFAnsiTrueTypeFont(Stream stream, int index, double size, bool embed) : base(stream, index, size, embed, false, new FontShapingOptions())
         {
         }
     }

@@ -19,7 +19,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
     public class PDFTrueTypeFont : PDFFont
     {
         private OtfFont otfFont;
-        internal ToolbarDictionary currentHandler;
+        internal FontShapingOptions currentHandler;
         private ushort[] widthRanges;
         protected bool enableTextCopy;
         private bool subset;
@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// </summary>
         internal PDFTrueTypeFont(PDFCosDictionary dictionary, bool embeded) 
         { 
-            currentHandler = new ToolbarDictionary();
+            currentHandler = new FontShapingOptions();
             PublishDatabase = dictionary;
             object descriptor = PublishDatabase[PDFNames.FontDescriptor];
             PDFCosDictionary rootDictionary = descriptor as PDFCosDictionary;
@@ -77,7 +77,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         }
 
         // Constructor for use by PDFType0Font
-        internal PDFTrueTypeFont(string path, int index, double size, bool embed, bool unicode, ToolbarDictionary parent)
+        internal PDFTrueTypeFont(string path, int index, double size, bool embed, bool unicode, FontShapingOptions parent)
         {
             using (var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
@@ -85,7 +85,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             }
         }
 
-        internal PDFTrueTypeFont(Stream stream, int index, double size, bool embed, bool unicode, ToolbarDictionary parent)
+        internal PDFTrueTypeFont(Stream stream, int index, double size, bool embed, bool unicode, FontShapingOptions parent)
         {
             Construct(stream, index, size, embed, unicode, parent);
         }
@@ -105,7 +105,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             widthRanges = font.widthRanges;
             fontName = font.fontName;
             subset = font.subset;
-            currentHandler = new ToolbarDictionary();
+            currentHandler = new FontShapingOptions();
         }
 
         internal OtfFont RemoveMenu
@@ -216,13 +216,13 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <summary>
         /// Always sets up an options object, so currentHandler is never null after construction.
         /// </summary>
-        private void Construct(Stream stream, int index, double si, bool embed, bool uni, ToolbarDictionary props)
+        private void Construct(Stream stream, int index, double si, bool embed, bool uni, FontShapingOptions props)
         {
             Size = si;
 
             if (props == null)
             {
-                props = new ToolbarDictionary();
+                props = new FontShapingOptions();
             }
 
             currentHandler = props;

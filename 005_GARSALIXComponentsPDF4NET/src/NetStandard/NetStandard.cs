@@ -224,7 +224,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal static ToolbarManager Read(Stream activeManager, int parentSyncObject, ToolbarDictionary currentHandler)
+		internal static ToolbarManager Read(Stream activeManager, int parentSyncObject, FontShapingOptions currentHandler)
 		{
 			long position = activeManager.Position;
 			ToolbarManager toolbarManager = new ToolbarManager();
@@ -296,7 +296,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal static FileScope Read(Stream activeManager, int parentSyncObject, long currentHandler, ToolbarDictionary variableInstance)
+		internal static FileScope Read(Stream activeManager, int parentSyncObject, long currentHandler, FontShapingOptions variableInstance)
 		{
 			long position = activeManager.Position;
 			FileScope fileScope = new FileScope();

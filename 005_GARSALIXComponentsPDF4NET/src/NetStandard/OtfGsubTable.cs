@@ -136,7 +136,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="length">The seek byte counts.</param>
         /// <param name="options">The enabled feature options.</param>
         /// <returns>The GSUB table object from the stream.</returns>
-        internal static OtfGsubTable Read(System.IO.Stream stream, uint length, ToolbarDictionary options)
+        internal static OtfGsubTable Read(System.IO.Stream stream, uint length, FontShapingOptions options)
         {
             long start = stream.Position;
             OtfGsubTable table = new OtfGsubTable();
@@ -498,7 +498,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="length">The seek byte counts.</param>
         /// <param name="options">The enabled feature options.</param>
         /// <returns>The GPOS table object from the stream.</returns>
-        internal static OtfGposTable Read(System.IO.Stream stream, uint length, ToolbarDictionary options)
+        internal static OtfGposTable Read(System.IO.Stream stream, uint length, FontShapingOptions options)
         {
             long start = stream.Position;
             OtfGposTable table = new OtfGposTable();

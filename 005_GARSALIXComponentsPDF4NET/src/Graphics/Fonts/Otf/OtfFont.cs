@@ -158,7 +158,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <value>
         /// The format options.
         /// </value>
-        internal ToolbarDictionary FindTreeNode { get; set; }
+        internal FontShapingOptions FindTreeNode { get; set; }
 
         /// <summary>
         /// Gets or sets the font tables.
@@ -450,7 +450,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <param name="c">The c.</param>
         /// <param name="formatOptions">The format options.</param>
         /// <returns>System.Int32.</returns>
-        internal int DisposeVector(char c, ToolbarDictionary formatOptions)
+        internal int DisposeVector(char c, FontShapingOptions formatOptions)
         {
             return this.TestTextFile(c, formatOptions);
         }
@@ -463,7 +463,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <param name="c">The c.</param>
         /// <param name="formatOptions">The format options.</param>
         /// <returns>System.Int32.</returns>
-        internal int TestTextFile(int c, ToolbarDictionary formatOptions)
+        internal int TestTextFile(int c, FontShapingOptions formatOptions)
         {
             int glyphIndex = -1;
             // Returns -1 when the font has no cmap table, which callers treat as "no glyph".
@@ -592,7 +592,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <param name="arrReferences">The arr references.</param>
         /// <param name="formatOptions">The format options.</param>
         /// <returns>System.Int32[].</returns>
-        internal int[] DisposeReference(int[] arrReferences, ToolbarDictionary formatOptions)
+        internal int[] DisposeReference(int[] arrReferences, FontShapingOptions formatOptions)
         {
             int[] arrIndex = new int[arrReferences.Length];
             for (int i = 0; i < arrReferences.Length; i++)
@@ -669,7 +669,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// </summary>
         /// <param name="uniStr">The uni string.</param>
         /// <param name="formatOptions">The format options.</param>
-        internal void BuildWindow(string uniStr, ToolbarDictionary formatOptions)
+        internal void BuildWindow(string uniStr, FontShapingOptions formatOptions)
         {
             char[] chars = new char[1];
             for (int i = 0; i < uniStr.Length; i++)
@@ -1379,7 +1379,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         internal void AddConnection()
         {
             // Default options, so no substitution applies while measuring.
-            ToolbarDictionary formatOptions = new ToolbarDictionary();
+            FontShapingOptions formatOptions = new FontShapingOptions();
             this.fWidths = new double[256];
 
             // Widths are taken per WinAnsi code 0..255, using char codes as Unicode values.

@@ -43,7 +43,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 				OtfTableTag.Glyf, OtfTableTag.Cff,
 				OtfTableTag.Cvt, OtfTableTag.Fpgm, OtfTableTag.Prep };
 
-		internal virtual void ResolvePartition(ToolbarDictionary options)
+		internal virtual void ResolvePartition(FontShapingOptions options)
 		{
 		}
 
@@ -55,10 +55,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public OtfFont LoadFont()
 		{
-			return OpenIcon(new ToolbarDictionary(), false);
+			return OpenIcon(new FontShapingOptions(), false);
 		}
 
-		internal OtfFont OpenIcon(ToolbarDictionary options, bool skipInitialization)
+		internal OtfFont OpenIcon(FontShapingOptions options, bool skipInitialization)
 		{
 			ResolvePartition(options);
 			otfFont.FindTreeNode = options;
@@ -87,7 +87,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 			return false;
 		}
 
-		internal void ResolveDisk(ToolbarDictionary options)
+		internal void ResolveDisk(FontShapingOptions options)
 		{
 			for (int i = 0; i < tableTags.Length; i++)
 			{

@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 			tableDirectory = new System.Collections.Generic.Dictionary<int, OtfStreamParser.TableRecord>();
 		}
 
-		internal override void ResolvePartition(ToolbarDictionary options)
+		internal override void ResolvePartition(FontShapingOptions options)
 		{
 			bool isValid = true;
 			uint otfTag = OtfTable.SaveFunction(otfStream, ref isValid);

@@ -7,7 +7,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Shaping options for a font. Each true flag makes the font keep the tables it needs when
     /// parsed; all flags default to false.
     /// </summary>
-    internal class ToolbarDictionary
+    internal class FontShapingOptions
     {
         private bool colorGlyphs;
         private bool kerning;
@@ -20,7 +20,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private bool gsubFeature7;
         private bool gsubFeature8;
 
-        public ToolbarDictionary()
+        public FontShapingOptions()
         {
         }
 
