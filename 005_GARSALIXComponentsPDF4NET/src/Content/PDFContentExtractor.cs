@@ -264,7 +264,7 @@ namespace GARSALIX.Components.PDF4NET.Content
 			PDFCosArray arr = _page.ContentStreamContainer[PDFNames.Contents] as PDFCosArray;
 			if (arr != null)
 			{
-                VectorSettings parser = new VectorSettings() { DeployNode = ocgName, Context = _page.ContentStreamContainer };
+                OptionalContentExtractor parser = new OptionalContentExtractor() { DeployNode = ocgName, Context = _page.ContentStreamContainer };
 				for (int i = 0; i < arr.Length; i++)
 				{
 					PDFCosStream str = arr[i] as PDFCosStream;

@@ -501,7 +501,7 @@ namespace GARSALIX.Components.PDF4NET.Core
                 }
             }
             if (contents != null) {
-                var desc = new VectorSettings();
+                var desc = new OptionalContentExtractor();
                 desc.DeployNode = ocgName;
                 desc.Context = pageDict;
                 for (int i = 0; i < contents.Length; ++i) {

@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Extracts the content of a named optional content group from a page content stream.
 	/// </summary>
-	internal class VectorSettings : PDFContentParser
+	internal class OptionalContentExtractor : PDFContentParser
 	{
 		#region Fields
 
@@ -46,12 +46,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
 		#region Construction
 
-		internal VectorSettings()
+		internal OptionalContentExtractor()
 			: this(new PDFGraphicsState())
 		{
 		}
 
-		internal VectorSettings(PDFGraphicsState activeManager)
+		internal OptionalContentExtractor(PDFGraphicsState activeManager)
 			: base(activeManager)
 		{
 			this.contentStream = new PDFBlockStream();
