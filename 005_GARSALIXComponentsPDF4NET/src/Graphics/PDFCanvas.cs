@@ -2092,7 +2092,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         private void RenderFormattedContent(PDFFormattedContent formattedContent, double x, double y, double width, double height, double rotation)
         {
             // Lines are laid out for the given width; an empty layout writes nothing at all.
-            DiskDesigner lines = formattedContent.BuildTextFile(width);
+            WrappedLineCollection lines = formattedContent.BuildTextFile(width);
             if (lines.GenerateContext <= 0)
             {
                 return;
@@ -2175,7 +2175,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <param name="lines"></param>
         /// <param name="lineCount"></param>
         /// <param name="width"></param>
-        private void DrawParagraphBackgrounds(DiskDesigner lines, int lineCount, double width)
+        private void DrawParagraphBackgrounds(WrappedLineCollection lines, int lineCount, double width)
         {
             double lastX = 0;
             double currentX = 0;
@@ -2241,7 +2241,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// </summary>
         /// <param name="lines"></param>
         /// <param name="lineCount"></param>
-        private void DrawBlockBackgrounds(DiskDesigner lines, int lineCount)
+        private void DrawBlockBackgrounds(WrappedLineCollection lines, int lineCount)
         {
             PDFFormattedTextBlock lastBlock = null;
             PDFFormattedBlockCollection blckLine = null;
@@ -2364,7 +2364,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <param name="lines"></param>
         /// <param name="lineCount"></param>
         /// <param name="width"></param>
-        void DrawFormattedLines(DiskDesigner lines, int lineCount, double width)
+        void DrawFormattedLines(WrappedLineCollection lines, int lineCount, double width)
         {
             PDFFormattedTextBlock block = null;
             string blockText = "";
@@ -2708,7 +2708,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// Strokes underline and strikethrough for blocks and their superscripts and subscripts,
         /// following the same x and y walk as the backgrounds.
         /// </summary>
-        private void DrawTextDecorations(DiskDesigner lines, int lineCount)
+        private void DrawTextDecorations(WrappedLineCollection lines, int lineCount)
         {
             PDFFormattedTextBlock lastBlock = null;
             PDFFormattedBlockCollection blckLine = null;
@@ -2869,7 +2869,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// Adds a link annotation over every block or superscript or subscript that has an action,
         /// but only when the container is a page.
         /// </summary>
-        private void AddLinkAnnotations(DiskDesigner lines, double x, double y, int lineCount, double width, PDFStructureElement parentElement)
+        private void AddLinkAnnotations(WrappedLineCollection lines, double x, double y, int lineCount, double width, PDFStructureElement parentElement)
         {
             PDFFormattedTextBlock lastBlock = null;
             PDFFormattedBlockCollection blckLine = null;

@@ -10,7 +10,7 @@ public class PDFFormattedContent
 {
 private PDFFormattedParagraphCollection paragraphs;
 private GARSALIX.Components.PDF4NET.LogicalStructure.PDFStructureElement structureElement;
-private GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner wrappedLines;
+private GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection wrappedLines;
 private double wrapWidth;
 private bool isSplitContent;
 public PDFFormattedContent()
@@ -166,7 +166,7 @@ heights[paragraphIndex] += wrappedLines[i].ChangeMemory.SpacingAfter;
 return heights;
 }
 }
-internal GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner ResolveDisk
+internal GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection ResolveDisk
 {
 get
 {
@@ -202,7 +202,7 @@ if (wrappedLines.Count == 0)
 {
 return (null);
 }
-GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner linesForThePage = new GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner();
+GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection linesForThePage = new GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection();
 int count = ConnectResource(height);
 for (int i = 0; i < count; i++)
 {
@@ -242,7 +242,7 @@ wrappedLines.Clear();
 /// <summary>
 /// Installs lines wrapped elsewhere and records their width, so this content counts as wrapped.
 /// </summary>
-internal void AddProcess(GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner lines, double wrappedWidth)
+internal void AddProcess(GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection lines, double wrappedWidth)
 {
 wrappedLines = lines;
 wrapWidth = wrappedWidth;
@@ -334,7 +334,7 @@ paragraphs.Insert(0, paragraph);
 /// Builds wrapped lines: one or more per paragraph, each holding blocks, the width still free on
 /// the line, and an x offset.
 /// </summary>
-internal GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner BuildTextFile(double width)
+internal GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection BuildTextFile(double width)
 {
 // A width of zero reuses the last wrap width. If there is none, a very large width is used, so
 // only hard breaks split lines.
@@ -359,7 +359,7 @@ wrapWidth = width;
 int i;
 double available = width;
 double lineWidth = available;
-wrappedLines = new GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner();
+wrappedLines = new GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection();
 bool blockIsStart = true;
 List<GARSALIX.Components.PDF4NET.NetStandard.NetworkTree> lines = null;
 GARSALIX.Components.PDF4NET.NetStandard.NetworkTree currentLine = null;

@@ -4,9 +4,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 /// <summary>
 /// The list of wrapped lines; GenerateContext adds up line heights without any spacing.
 /// </summary>
-internal class DiskDesigner : Collection<DialogService>
+internal class WrappedLineCollection : Collection<DialogService>
 {
-internal DiskDesigner()
+internal WrappedLineCollection()
 {
 }
 internal double GenerateContext
