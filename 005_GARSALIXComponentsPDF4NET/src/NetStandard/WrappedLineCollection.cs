@@ -4,7 +4,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 /// <summary>
 /// The list of wrapped lines; GenerateContext adds up line heights without any spacing.
 /// </summary>
-internal class WrappedLineCollection : Collection<DialogService>
+internal class WrappedLineCollection : Collection<WrappedLine>
 {
 internal WrappedLineCollection()
 {

@@ -366,7 +366,7 @@ GARSALIX.Components.PDF4NET.NetStandard.NetworkTree currentLine = null;
 PDFStringLayoutOptions currentLayoutOptions = new PDFStringLayoutOptions();
 for (int paragraphIndex = 0; paragraphIndex < this.paragraphs.Count; paragraphIndex++)
 {
-wrappedLines.Add(new GARSALIX.Components.PDF4NET.NetStandard.DialogService());
+wrappedLines.Add(new GARSALIX.Components.PDF4NET.NetStandard.WrappedLine());
 wrappedLines[wrappedLines.Count - 1].ChangeMemory = this.paragraphs[paragraphIndex];
 wrappedLines[wrappedLines.Count - 1].HideActivator = true;
 // Text width is the box width minus both indents and the bullet width; a positive first-line
@@ -402,7 +402,7 @@ currentLine = lines[i];
 // line still goes on a line by itself.
 if ((currentLine.ResolveContext > lineWidth && i > 0) || paragraphEndLineBreak)
 {
-wrappedLines.Add(new GARSALIX.Components.PDF4NET.NetStandard.DialogService());
+wrappedLines.Add(new GARSALIX.Components.PDF4NET.NetStandard.WrappedLine());
 wrappedLines[wrappedLines.Count - 1].ChangeMemory = this.paragraphs[paragraphIndex];
 lineWidth = available;
 // A negative first-line indent (a hanging indent) makes the later lines narrower instead.
@@ -427,7 +427,7 @@ firstBlock.Text = firstBlock.Text.TrimStart(new char[] { '\r', '\n', ' ', '\t' }
 }
 lineWidth -= currentLine.ResolveContext;
 blockIsStart = false;
-GARSALIX.Components.PDF4NET.NetStandard.DialogService currentWrappedLine = wrappedLines[wrappedLines.Count - 1];
+GARSALIX.Components.PDF4NET.NetStandard.WrappedLine currentWrappedLine = wrappedLines[wrappedLines.Count - 1];
 currentWrappedLine.ChangeMemory = this.paragraphs[paragraphIndex];
 for (int j = 0; j < currentLine.DisposeReference.Count; j++)
 {
@@ -444,7 +444,7 @@ for (i = 0; i < wrappedLines.Count; i++)
 // alignment depends on the final width of the line.
 wrappedLines[i].IncreaseDirectory();
 wrappedLines[i].InsertQueue();
-wrappedLines[i].UnregisterDisk = GARSALIX.Components.PDF4NET.NetStandard.DialogService.FindTreeNode(wrappedLines[i], width);
+wrappedLines[i].UnregisterDisk = GARSALIX.Components.PDF4NET.NetStandard.WrappedLine.FindTreeNode(wrappedLines[i], width);
 lineWidth = wrappedLines[i].CleanProject;
 blocks = wrappedLines[i].UncheckForm;
 ((PDFFormattedTextBlock)blocks[blocks.Count - 1]).Text = ((PDFFormattedTextBlock)blocks[blocks.Count - 1]).Text.TrimEnd(new char[] { '\r', '\n', ' ', '\t' });
@@ -568,7 +568,7 @@ return ret;
 }
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-internal class DialogService
+internal class WrappedLine
 {
 private GARSALIX.Components.PDF4NET.Graphics.FormattedContent.PDFFormattedBlockCollection blocks;
 private bool endsWithLineBreak;
@@ -577,7 +577,7 @@ private bool isLastLine;
 private GARSALIX.Components.PDF4NET.Graphics.FormattedContent.PDFFormattedParagraph paragraph;
 private double xOffset;
 private double availableWidth;
-internal DialogService()
+internal WrappedLine()
 {
 blocks = new GARSALIX.Components.PDF4NET.Graphics.FormattedContent.PDFFormattedBlockCollection();
 }
@@ -694,7 +694,7 @@ availableWidth = value;
 /// Finds the line's left x: the indents and bullet, then the first-line or hanging indent, then a
 /// shift for center or right alignment taken from the free width.
 /// </summary>
-internal static double FindTreeNode(DialogService line, double wrappedLineWidth)
+internal static double FindTreeNode(WrappedLine line, double wrappedLineWidth)
 {
 double bulletWidth;
 // The first line holds the bullet as a block, so its width is already part of the line's content
