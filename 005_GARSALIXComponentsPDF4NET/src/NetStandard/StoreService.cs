@@ -6,15 +6,15 @@ using GARSALIX.Components.PDF4NET.NetStandard;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>
-    /// Wraps a PackageResolver that works in one direction, chosen by encode in the constructor.
+    /// Wraps a AesCbcPkcs7Cipher that works in one direction, chosen by encode in the constructor.
     /// </summary>
     class StoreService
     {
-        PackageResolver resolver;
+        AesCbcPkcs7Cipher resolver;
 
         public StoreService(bool encode, byte[] key, byte[] iv)
         {
-            resolver = new PackageResolver();
+            resolver = new AesCbcPkcs7Cipher();
             // Takes iv before key, the reverse of this constructor's order.
             resolver.ResolveDisk(encode, iv, key);
 

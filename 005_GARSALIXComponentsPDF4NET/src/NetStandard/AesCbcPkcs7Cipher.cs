@@ -8,7 +8,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// collected and transformed when the final block is asked for, so the update calls give no
     /// output. The work is handed to System.Security.Cryptography.
     /// </summary>
-    internal class PackageResolver
+    internal class AesCbcPkcs7Cipher
     {
         private bool encrypt;
         private byte[] key, iv;
