@@ -4,7 +4,7 @@ using System.Security.Cryptography;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>
-    /// AES in CBC mode with PKCS#7 padding for StoreService (written from its calls): data is
+    /// AES in CBC mode with PKCS#7 padding for AesCipher (written from its calls): data is
     /// collected and transformed when the final block is asked for, so the update calls give no
     /// output. The work is handed to System.Security.Cryptography.
     /// </summary>

@@ -18,7 +18,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 		private byte[] oe;
 		private byte[] ue;
 		private byte[] perms;
-		private StoreService aes;
+		private AesCipher aes;
 
 		/// <summary>
 		/// Creates an instance of PDFAesSecurityHandler
@@ -262,8 +262,8 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 GetObjectEncryptionKey(objectNumber, generationNumber, this.keySalt) :
                  fileEncryptionKey;
 
-            StoreService encryptCipher =
-                new StoreService(true, encryptionKey, seedSalt);
+            AesCipher encryptCipher =
+                new AesCipher(true, encryptionKey, seedSalt);
 
             return encryptCipher.ResolvePartition(buf);
         }
@@ -283,7 +283,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                     GetObjectEncryptionKey(objectNumber, generationNumber, this.keySalt) :
                     this.fileEncryptionKey;
 
-                StoreService decryptCipher = new StoreService(false, encryptionKey, seedSalt);
+                AesCipher decryptCipher = new AesCipher(false, encryptionKey, seedSalt);
 
                 try
                 {
@@ -330,7 +330,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 GetObjectEncryptionKey(objectNumber, generationNumber, this.keySalt) :
                 fileEncryptionKey;
 
-            aes = new StoreService(true, encryptionKey, seedSalt);
+            aes = new AesCipher(true, encryptionKey, seedSalt);
         }
 
         internal override void CloseComponent(byte[] buf, int offset, int count, System.IO.Stream output)
@@ -387,7 +387,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 GetObjectEncryptionKey(objectNumber, generationNumber, keySalt) :
                 fileEncryptionKey;
 
-            StoreService aes = new StoreService(true, encryptionKey, seedSalt);
+            AesCipher aes = new AesCipher(true, encryptionKey, seedSalt);
             byte[] chunk = new byte[1024];
 
             int count;
@@ -439,7 +439,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                     GetObjectEncryptionKey(objectNumber, generationNumber, this.keySalt) :
                     this.fileEncryptionKey;
 
-                StoreService decryptCipher = new StoreService(false, encryptionKey, seedSalt);
+                AesCipher decryptCipher = new AesCipher(false, encryptionKey, seedSalt);
                 byte[] chunk = new byte[1024];
                 int count;
 

@@ -8,11 +8,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Wraps a AesCbcPkcs7Cipher that works in one direction, chosen by encode in the constructor.
     /// </summary>
-    class StoreService
+    class AesCipher
     {
         AesCbcPkcs7Cipher resolver;
 
-        public StoreService(bool encode, byte[] key, byte[] iv)
+        public AesCipher(bool encode, byte[] key, byte[] iv)
         {
             resolver = new AesCbcPkcs7Cipher();
             // Takes iv before key, the reverse of this constructor's order.
