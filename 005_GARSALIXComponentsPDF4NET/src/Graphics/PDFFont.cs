@@ -522,7 +522,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 							if (subtype == "/CIDFontType2")
 								newFont = new PDFTrueTypeFont(fontDictionary, false);
 							else
-								newFont = new FunctionSettings(fontDictionary);
+								newFont = new PDFCompositeFont(fontDictionary);
 						}
 					}
 

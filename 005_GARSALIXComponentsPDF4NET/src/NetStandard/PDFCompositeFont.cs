@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Reads widths and metrics of a composite font already in a document; only the first
     /// descendant font is consulted.
     /// </summary>
-    internal class FunctionSettings : PDFFont
+    internal class PDFCompositeFont : PDFFont
     {
         /// <summary>
         /// Keys are character codes in 0..65535; codes outside that range are dropped while
@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         private int colorPosition; //default width: 1000
 
-        internal FunctionSettings(PDFCosDictionary activeManager)
+        internal PDFCompositeFont(PDFCosDictionary activeManager)
         {
             PublishDatabase = activeManager;
             variableInstance = new Dictionary<int, int>();
