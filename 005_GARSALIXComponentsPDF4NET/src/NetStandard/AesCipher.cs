@@ -6,7 +6,7 @@ using GARSALIX.Components.PDF4NET.NetStandard;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>
-    /// Wraps a AesCbcPkcs7Cipher that works in one direction, chosen by encode in the constructor.
+    /// Wraps an AesCbcPkcs7Cipher that works in one direction, chosen by encode in the constructor.
     /// </summary>
     class AesCipher
     {
