@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			// stale buffer data on. The loop ends when Read returns 0.
 			while (readCount > 0)
 			{
-				encoder.ResolveContext(this.buffer, 0, readCount);
+				encoder.Push(this.buffer, 0, readCount);
 				//Read part of the encoded data
 				readCount = inputStream.Read(this.buffer, 0, this.buffer.Length) ;
 			}

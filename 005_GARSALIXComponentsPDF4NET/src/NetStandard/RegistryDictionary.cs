@@ -840,13 +840,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                         Label2[temp++] = Label1[j + 2];
                                     }
                                     Label4.Position = 0;
-                                    var aul = Label5.ResolveContext(Label2, 0, temp);
+                                    var aul = Label5.Push(Label2, 0, temp);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 else
                                 {
                                     Label4.Position = 0;
-                                    var auq = Label5.ResolveContext(Label1, 0, Label6);
+                                    var auq = Label5.Push(Label1, 0, Label6);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 Label6 = auk.Read(Label1, 0, Label1.Length);
@@ -876,7 +876,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             while (Label6 > 0)
                             {
                                 bdc.Position = 0;
-                                var aun = bdd.ResolveContext(Label1, 0, Label6);
+                                var aun = bdd.Push(Label1, 0, Label6);
                                 bda = bdc.Buffer;
                                 bdb = bdc.Position;
                                 if (containerToken != null)
@@ -895,13 +895,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                         }
                                     }
                                     Label4.Position = 0;
-                                    var aui = Label5.ResolveContext(Label2, 0, temp);
+                                    var aui = Label5.Push(Label2, 0, temp);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 else
                                 {
                                     Label4.Position = 0;
-                                    var aus = Label5.ResolveContext(bda, 0, (int)bdb);
+                                    var aus = Label5.Push(bda, 0, (int)bdb);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 Label6 = bde.Read(Label1, 0, Label1.Length);
@@ -929,13 +929,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                         }
                                     }
                                     Label4.Position = 0;
-                                    var ivp = Label5.ResolveContext(Label2, 0, temp);
+                                    var ivp = Label5.Push(Label2, 0, temp);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 else
                                 {
                                     Label4.Position = 0;
-                                    var iuw = Label5.ResolveContext(bda, 0, (int)bdb);
+                                    var iuw = Label5.Push(bda, 0, (int)bdb);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                             }
@@ -1034,13 +1034,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                         }
                                     }
                                     Label4.Position = 0;
-                                    var iwg = Label5.ResolveContext(Label2, 0, temp);
+                                    var iwg = Label5.Push(Label2, 0, temp);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 else
                                 {
                                     Label4.Position = 0;
-                                    var iwj = Label5.ResolveContext(bda, 0, (int)bdb);
+                                    var iwj = Label5.Push(bda, 0, (int)bdb);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 Label6 = bfp.Read(Label1, 0, Label1.Length);
@@ -1136,7 +1136,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     Label2[Label3++] = Label1[j + 3];
                                 }
                                 Label5.Position = 0;
-                                var imi = Label6.ResolveContext(Label2, 0, Label3);
+                                var imi = Label6.Push(Label2, 0, Label3);
                                 parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                                 Label7 = ik.Read(Label1, 0, Label1.Length);
                             }
@@ -1165,7 +1165,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             while (Label7 > 0)
                             {
                                 dmi.Position = 0;
-                                var ivv = dmj.ResolveContext(Label1, 0, Label7);
+                                var ivv = dmj.Push(Label1, 0, Label7);
                                 dmg = dmi.Buffer;
                                 dmh = dmi.Position;
                                 Label3 = 0;
@@ -1177,7 +1177,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     }
                                 }
                                 Label5.Position = 0;
-                                var ivw = Label6.ResolveContext(Label2, 0, Label3);
+                                var ivw = Label6.Push(Label2, 0, Label3);
                                 parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                                 Label7 = ik.Read(Label1, 0, Label1.Length);
                             }
@@ -1197,7 +1197,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     }
                                 }
                                 Label5.Position = 0;
-                                var ivx = Label6.ResolveContext(Label2, 0, Label3);
+                                var ivx = Label6.Push(Label2, 0, Label3);
                                 parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                             }
                         }
@@ -1275,7 +1275,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     }
                                 }
                                 Label5.Position = 0;
-                                var iwd = Label6.ResolveContext(Label2, 0, Label3);
+                                var iwd = Label6.Push(Label2, 0, Label3);
                                 parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                                 Label7 = ik.Read(Label1, 0, Label1.Length);
                             }

@@ -47,7 +47,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>Pushes data; returns the count of input bytes left unused (always 0 here).</summary>
-        internal int ResolveContext(byte[] buffer, int offset, int count)
+        internal int Push(byte[] buffer, int offset, int count)
         {
             if (compress)
             {

@@ -949,7 +949,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                 var fortReadResult = input.Read(checkBuffer, 0, bufferSize);
                 while (fortReadResult > 0)
                 {
-                    consoles.ResolveContext(checkBuffer, 0, fortReadResult);
+                    consoles.Push(checkBuffer, 0, fortReadResult);
                     fortReadResult = input.Read(checkBuffer, 0, bufferSize);
                 }
 
@@ -975,7 +975,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             var total = input.Read(buffer, 0, bufferSize);
             while (total > 0)
             {
-                count = consoles.ResolveContext(buffer, 0, total);
+                count = consoles.Push(buffer, 0, total);
                 if (count > 0)
                 {
                     input.Position -= count;
