@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// </summary>
 		internal void OpenIcon()
 		{
-			encoder.ChangeMemory();
+			encoder.Finish();
 			encoder.UnregisterDisk();
 			this.outputStream.Position = 0;
 		}

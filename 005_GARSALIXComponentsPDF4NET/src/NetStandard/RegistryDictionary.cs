@@ -853,7 +853,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                         }
                         Label4.Position = 0;
-                        Label5.ChangeMemory();
+                        Label5.Finish();
                         Label5.UnregisterDisk();
                         parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
@@ -907,7 +907,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 Label6 = bde.Read(Label1, 0, Label1.Length);
                             }
                             bdc.Position = 0;
-                            bdd.ChangeMemory();
+                            bdd.Finish();
                             bdd.UnregisterDisk();
                             bda = bdc.Buffer;
                             bdb = bdc.Position;
@@ -941,7 +941,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                         }
                         Label4.Position = 0;
-                        Label5.ChangeMemory();
+                        Label5.Finish();
                         Label5.UnregisterDisk();
                         parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
@@ -1047,7 +1047,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                         }
                         Label4.Position = 0;
-                        Label5.ChangeMemory();
+                        Label5.Finish();
                         Label5.UnregisterDisk();
                         parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
@@ -1142,7 +1142,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                         }
                         Label5.Position = 0;
-                        Label6.ChangeMemory();
+                        Label6.Finish();
                         Label6.UnregisterDisk();
                         parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
@@ -1182,7 +1182,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 Label7 = ik.Read(Label1, 0, Label1.Length);
                             }
                             dmi.Position = 0;
-                            dmj.ChangeMemory();
+                            dmj.Finish();
                             dmj.UnregisterDisk();
                             dmg = dmi.Buffer;
                             dmh = dmi.Position;
@@ -1202,7 +1202,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                         }
                         Label5.Position = 0;
-                        Label6.ChangeMemory();
+                        Label6.Finish();
                         Label6.UnregisterDisk();
                         parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
@@ -1281,7 +1281,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                         }
                         Label5.Position = 0;
-                        Label6.ChangeMemory();
+                        Label6.Finish();
                         Label6.UnregisterDisk();
                         parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);

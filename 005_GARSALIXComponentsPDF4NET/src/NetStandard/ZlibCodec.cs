@@ -63,7 +63,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>Finishes: writes the compressed tail and checksum, or inflates the data.</summary>
-        internal void ChangeMemory()
+        internal void Finish()
         {
             if (finished) return;
             finished = true;
@@ -115,7 +115,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>Ends the codec.</summary>
         internal void UnregisterDisk()
         {
-            ChangeMemory();
+            Finish();
         }
     }
 }

@@ -953,7 +953,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                     fortReadResult = input.Read(checkBuffer, 0, bufferSize);
                 }
 
-                consoles.ChangeMemory();
+                consoles.Finish();
                 consoles.UnregisterDisk();
             }
             catch
@@ -985,7 +985,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                 total = input.Read(buffer, 0, bufferSize);
             }
 
-            consoles.ChangeMemory();
+            consoles.Finish();
             consoles.UnregisterDisk();
 
             output.Position = 0;
