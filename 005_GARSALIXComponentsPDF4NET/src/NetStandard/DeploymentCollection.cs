@@ -38,7 +38,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal void OpenIcon()
 		{
 			encoder.Finish();
-			encoder.UnregisterDisk();
+			encoder.End();
 			this.outputStream.Position = 0;
 		}
 

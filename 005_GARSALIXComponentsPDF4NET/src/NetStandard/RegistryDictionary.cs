@@ -854,7 +854,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         }
                         Label4.Position = 0;
                         Label5.Finish();
-                        Label5.UnregisterDisk();
+                        Label5.End();
                         parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
@@ -908,7 +908,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                             bdc.Position = 0;
                             bdd.Finish();
-                            bdd.UnregisterDisk();
+                            bdd.End();
                             bda = bdc.Buffer;
                             bdb = bdc.Position;
                             if (bdb > 0)
@@ -942,7 +942,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         }
                         Label4.Position = 0;
                         Label5.Finish();
-                        Label5.UnregisterDisk();
+                        Label5.End();
                         parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
@@ -1048,7 +1048,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         }
                         Label4.Position = 0;
                         Label5.Finish();
-                        Label5.UnregisterDisk();
+                        Label5.End();
                         parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
@@ -1143,7 +1143,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         }
                         Label5.Position = 0;
                         Label6.Finish();
-                        Label6.UnregisterDisk();
+                        Label6.End();
                         parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
@@ -1183,7 +1183,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                             dmi.Position = 0;
                             dmj.Finish();
-                            dmj.UnregisterDisk();
+                            dmj.End();
                             dmg = dmi.Buffer;
                             dmh = dmi.Position;
                             if (dmh > 0)
@@ -1203,7 +1203,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         }
                         Label5.Position = 0;
                         Label6.Finish();
-                        Label6.UnregisterDisk();
+                        Label6.End();
                         parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
@@ -1282,7 +1282,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         }
                         Label5.Position = 0;
                         Label6.Finish();
-                        Label6.UnregisterDisk();
+                        Label6.End();
                         parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }

@@ -113,7 +113,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>Ends the codec.</summary>
-        internal void UnregisterDisk()
+        internal void End()
         {
             Finish();
         }

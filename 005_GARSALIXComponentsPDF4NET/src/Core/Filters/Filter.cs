@@ -954,7 +954,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                 }
 
                 consoles.Finish();
-                consoles.UnregisterDisk();
+                consoles.End();
             }
             catch
             {
@@ -986,7 +986,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             }
 
             consoles.Finish();
-            consoles.UnregisterDisk();
+            consoles.End();
 
             output.Position = 0;
         }
