@@ -18,7 +18,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
     /// <summary>
     /// zlib (RFC 1950) stream codec that writes its result to the output stream: data is pushed
-    /// with ResolveContext, ChangeMemory finishes and UnregisterDisk ends (written from its uses;
+    /// with Push, Finish finishes and End ends (written from its uses;
     /// the deflate work is handed to System.IO.Compression).
     /// </summary>
     internal class ZlibCodec
