@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// </summary>
     internal class Type1FontMetrics
     {
-        private string activeManager;
+        private string fontName;
         private string parentSyncObject;
         private string currentHandler;
         private string variableInstance;
@@ -41,7 +41,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         internal Type1FontMetrics()
         {
-            activeManager = "";
+            fontName = "";
             parentSyncObject = "";
             currentHandler = "";
             variableInstance = "";
@@ -66,11 +66,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return activeManager;
+                return fontName;
             }
             set
             {
-                activeManager = value;
+                fontName = value;
             }
         }
 
