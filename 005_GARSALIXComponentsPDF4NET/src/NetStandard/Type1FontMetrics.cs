@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     internal class Type1FontMetrics
     {
         private string fontName;
-        private string parentSyncObject;
+        private string fullName;
         private string currentHandler;
         private string variableInstance;
         private double parentUri;
@@ -42,7 +42,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal Type1FontMetrics()
         {
             fontName = "";
-            parentSyncObject = "";
+            fullName = "";
             currentHandler = "";
             variableInstance = "";
             parentUri = 0;
@@ -78,11 +78,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return parentSyncObject;
+                return fullName;
             }
             set
             {
-                parentSyncObject = value;
+                fullName = value;
             }
         }
         internal string FamilyName
