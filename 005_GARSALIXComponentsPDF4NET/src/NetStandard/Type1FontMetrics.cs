@@ -11,7 +11,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     {
         private string fontName;
         private string fullName;
-        private string currentHandler;
+        private string familyName;
         private string variableInstance;
         private double parentUri;
         private bool filterMap;
@@ -43,7 +43,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             fontName = "";
             fullName = "";
-            currentHandler = "";
+            familyName = "";
             variableInstance = "";
             parentUri = 0;
             filterMap = false;
@@ -89,11 +89,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return currentHandler;
+                return familyName;
             }
             set
             {
-                currentHandler = value;
+                familyName = value;
             }
         }
 
