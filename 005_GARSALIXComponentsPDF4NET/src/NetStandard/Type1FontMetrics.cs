@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private string fontName;
         private string fullName;
         private string familyName;
-        private string variableInstance;
+        private string weight;
         private double parentUri;
         private bool filterMap;
         private string valuesPosition;
@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             fontName = "";
             fullName = "";
             familyName = "";
-            variableInstance = "";
+            weight = "";
             parentUri = 0;
             filterMap = false;
             valuesPosition = "";
@@ -101,11 +101,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return variableInstance;
+                return weight;
             }
             set
             {
-                variableInstance = value;
+                weight = value;
             }
         }
 
