@@ -13,7 +13,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private string fullName;
         private string familyName;
         private string weight;
-        private double parentUri;
+        private double italicAngle;
         private bool filterMap;
         private string valuesPosition;
         /// <summary>
@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             fullName = "";
             familyName = "";
             weight = "";
-            parentUri = 0;
+            italicAngle = 0;
             filterMap = false;
             valuesPosition = "";
             // Default box is llx, lly, urx, ury = -50, -200, 1000, 900.
@@ -113,11 +113,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return parentUri;
+                return italicAngle;
             }
             set
             {
-                parentUri = value;
+                italicAngle = value;
             }
         }
 
