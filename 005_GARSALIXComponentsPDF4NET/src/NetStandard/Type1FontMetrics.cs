@@ -14,7 +14,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private string familyName;
         private string weight;
         private double italicAngle;
-        private bool filterMap;
+        private bool isFixedPitch;
         private string valuesPosition;
         /// <summary>
         /// Any scheme other than the two standard names sets the symbolic flag in Flags.
@@ -46,7 +46,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             familyName = "";
             weight = "";
             italicAngle = 0;
-            filterMap = false;
+            isFixedPitch = false;
             valuesPosition = "";
             // Default box is llx, lly, urx, ury = -50, -200, 1000, 900.
             lastCaption = new double[4] { -50, -200, 1000, 900 };
@@ -125,11 +125,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return filterMap;
+                return isFixedPitch;
             }
             set
             {
-                filterMap = value;
+                isFixedPitch = value;
             }
         }
 
