@@ -15,7 +15,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private string weight;
         private double italicAngle;
         private bool isFixedPitch;
-        private string valuesPosition;
+        private string characterSet;
         /// <summary>
         /// Any scheme other than the two standard names sets the symbolic flag in Flags.
         /// </summary>
@@ -47,7 +47,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             weight = "";
             italicAngle = 0;
             isFixedPitch = false;
-            valuesPosition = "";
+            characterSet = "";
             // Default box is llx, lly, urx, ury = -50, -200, 1000, 900.
             lastCaption = new double[4] { -50, -200, 1000, 900 };
             addressInitialized = -100;
@@ -137,11 +137,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return valuesPosition;
+                return characterSet;
             }
             set
             {
-                valuesPosition = value;
+                characterSet = value;
             }
         }
 
