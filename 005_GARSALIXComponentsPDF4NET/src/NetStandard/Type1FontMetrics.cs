@@ -20,7 +20,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Any scheme other than the two standard names sets the symbolic flag in Flags.
         /// </summary>
         private string fontSet = "FontSpecific";
-        private double[] lastCaption;
+        private double[] fontBBox;
         private double addressInitialized;
         private double generatorHeader;
         private double reason;
@@ -49,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             isFixedPitch = false;
             characterSet = "";
             // Default box is llx, lly, urx, ury = -50, -200, 1000, 900.
-            lastCaption = new double[4] { -50, -200, 1000, 900 };
+            fontBBox = new double[4] { -50, -200, 1000, 900 };
             addressInitialized = -100;
             generatorHeader = 50;
             fontSet = "FontSpecific";
@@ -149,11 +149,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return lastCaption;
+                return fontBBox;
             }
             set
             {
-                lastCaption = value;
+                fontBBox = value;
             }
         }
         internal double UnderlinePosition
