@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         private string fontSet = "FontSpecific";
         private double[] fontBBox;
-        private double addressInitialized;
+        private double underlinePosition;
         private double generatorHeader;
         private double reason;
         private double containerToken;
@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             characterSet = "";
             // Default box is llx, lly, urx, ury = -50, -200, 1000, 900.
             fontBBox = new double[4] { -50, -200, 1000, 900 };
-            addressInitialized = -100;
+            underlinePosition = -100;
             generatorHeader = 50;
             fontSet = "FontSpecific";
             reason = 700;
@@ -160,11 +160,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return addressInitialized;
+                return underlinePosition;
             }
             set
             {
-                addressInitialized = value;
+                underlinePosition = value;
             }
         }
         internal double UnderlineThickness
