@@ -22,7 +22,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private string fontSet = "FontSpecific";
         private double[] fontBBox;
         private double underlinePosition;
-        private double generatorHeader;
+        private double underlineThickness;
         private double reason;
         private double containerToken;
         private double firstColor;
@@ -51,7 +51,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // Default box is llx, lly, urx, ury = -50, -200, 1000, 900.
             fontBBox = new double[4] { -50, -200, 1000, 900 };
             underlinePosition = -100;
-            generatorHeader = 50;
+            underlineThickness = 50;
             fontSet = "FontSpecific";
             reason = 700;
             containerToken = 480;
@@ -171,11 +171,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return generatorHeader;
+                return underlineThickness;
             }
             set
             {
-                generatorHeader = value;
+                underlineThickness = value;
             }
         }
 
