@@ -19,7 +19,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Any scheme other than the two standard names sets the symbolic flag in Flags.
         /// </summary>
-        private string fontSet = "FontSpecific";
+        private string encodingScheme = "FontSpecific";
         private double[] fontBBox;
         private double underlinePosition;
         private double underlineThickness;
@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             fontBBox = new double[4] { -50, -200, 1000, 900 };
             underlinePosition = -100;
             underlineThickness = 50;
-            fontSet = "FontSpecific";
+            encodingScheme = "FontSpecific";
             reason = 700;
             containerToken = 480;
             firstColor = 800;
@@ -183,11 +183,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return fontSet;
+                return encodingScheme;
             }
             set
             {
-                fontSet = value;
+                encodingScheme = value;
             }
         }
 
