@@ -23,7 +23,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private double[] fontBBox;
         private double underlinePosition;
         private double underlineThickness;
-        private double reason;
+        private double capHeight;
         private double containerToken;
         private double firstColor;
         private double wrapperHeader;
@@ -53,7 +53,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             underlinePosition = -100;
             underlineThickness = 50;
             encodingScheme = "FontSpecific";
-            reason = 700;
+            capHeight = 700;
             containerToken = 480;
             firstColor = 800;
             wrapperHeader = -200;
@@ -195,11 +195,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return reason;
+                return capHeight;
             }
             set
             {
-                reason = value;
+                capHeight = value;
             }
         }
 
