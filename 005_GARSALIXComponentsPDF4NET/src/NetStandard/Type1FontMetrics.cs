@@ -24,7 +24,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private double underlinePosition;
         private double underlineThickness;
         private double capHeight;
-        private double containerToken;
+        private double xHeight;
         private double firstColor;
         private double wrapperHeader;
         private double keywordsAvailable;
@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             underlineThickness = 50;
             encodingScheme = "FontSpecific";
             capHeight = 700;
-            containerToken = 480;
+            xHeight = 480;
             firstColor = 800;
             wrapperHeader = -200;
             keywordsAvailable = 0;
@@ -207,11 +207,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return containerToken;
+                return xHeight;
             }
             set
             {
-                containerToken = value;
+                xHeight = value;
             }
         }
 
