@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private double underlineThickness;
         private double capHeight;
         private double xHeight;
-        private double firstColor;
+        private double ascender;
         private double wrapperHeader;
         private double keywordsAvailable;
         private double colorPosition;
@@ -55,7 +55,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             encodingScheme = "FontSpecific";
             capHeight = 700;
             xHeight = 480;
-            firstColor = 800;
+            ascender = 800;
             wrapperHeader = -200;
             keywordsAvailable = 0;
             colorPosition = 80;
@@ -219,11 +219,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return firstColor;
+                return ascender;
             }
             set
             {
-                firstColor = value;
+                ascender = value;
             }
         }
 
