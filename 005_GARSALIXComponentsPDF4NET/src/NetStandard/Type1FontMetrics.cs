@@ -26,7 +26,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private double capHeight;
         private double xHeight;
         private double ascender;
-        private double wrapperHeader;
+        private double descender;
         private double keywordsAvailable;
         private double colorPosition;
         /// <summary>
@@ -56,7 +56,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             capHeight = 700;
             xHeight = 480;
             ascender = 800;
-            wrapperHeader = -200;
+            descender = -200;
             keywordsAvailable = 0;
             colorPosition = 80;
             rootFilter = new Dictionary<int, double>();
@@ -231,11 +231,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return wrapperHeader;
+                return descender;
             }
             set
             {
-                wrapperHeader = value;
+                descender = value;
             }
         }
 
