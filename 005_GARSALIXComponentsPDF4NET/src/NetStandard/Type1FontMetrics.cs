@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private double xHeight;
         private double ascender;
         private double descender;
-        private double keywordsAvailable;
+        private double stdHW;
         private double colorPosition;
         /// <summary>
         /// Char code to width; filled from the CharMetrics section, where a later entry for a code
@@ -57,7 +57,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             xHeight = 480;
             ascender = 800;
             descender = -200;
-            keywordsAvailable = 0;
+            stdHW = 0;
             colorPosition = 80;
             rootFilter = new Dictionary<int, double>();
         }
@@ -243,11 +243,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return keywordsAvailable;
+                return stdHW;
             }
             set
             {
-                keywordsAvailable = value;
+                stdHW = value;
             }
         }
 
