@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private double ascender;
         private double descender;
         private double stdHW;
-        private double colorPosition;
+        private double stdVW;
         /// <summary>
         /// Char code to width; filled from the CharMetrics section, where a later entry for a code
         /// overwrites the earlier one.
@@ -58,7 +58,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             ascender = 800;
             descender = -200;
             stdHW = 0;
-            colorPosition = 80;
+            stdVW = 80;
             rootFilter = new Dictionary<int, double>();
         }
 
@@ -255,11 +255,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return colorPosition;
+                return stdVW;
             }
             set
             {
-                colorPosition = value;
+                stdVW = value;
             }
         }
 
