@@ -33,7 +33,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Char code to width; filled from the CharMetrics section, where a later entry for a code
         /// overwrites the earlier one.
         /// </summary>
-        private Dictionary<int, double> rootFilter;
+        private Dictionary<int, double> widths;
         private double nameSet;
         private double userDataDisposed;
         private int versionToken;
@@ -59,7 +59,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             descender = -200;
             stdHW = 0;
             stdVW = 80;
-            rootFilter = new Dictionary<int, double>();
+            widths = new Dictionary<int, double>();
         }
 
         internal string FontName
@@ -270,7 +270,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return rootFilter;
+                return widths;
             }
         }
 
