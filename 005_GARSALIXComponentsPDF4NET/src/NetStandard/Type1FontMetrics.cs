@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// overwrites the earlier one.
         /// </summary>
         private Dictionary<int, double> widths;
-        private double nameSet;
+        private double spaceWidth;
         private double userDataDisposed;
         private int versionToken;
         private int firstUri;
@@ -321,11 +321,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return nameSet;
+                return spaceWidth;
             }
             set
             {
-                nameSet = value;
+                spaceWidth = value;
             }
         }
         internal double MaxWidth
