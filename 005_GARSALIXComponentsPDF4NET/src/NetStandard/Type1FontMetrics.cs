@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         private Dictionary<int, double> widths;
         private double spaceWidth;
-        private double userDataDisposed;
+        private double maxWidth;
         private int versionToken;
         private int firstUri;
 
@@ -332,11 +332,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return userDataDisposed;
+                return maxWidth;
             }
             set
             {
-                userDataDisposed = value;
+                maxWidth = value;
             }
         }
         internal int FirstChar
