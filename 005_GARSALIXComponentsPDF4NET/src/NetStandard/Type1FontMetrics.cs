@@ -36,7 +36,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private Dictionary<int, double> widths;
         private double spaceWidth;
         private double maxWidth;
-        private int versionToken;
+        private int firstChar;
         private int firstUri;
 
         internal Type1FontMetrics()
@@ -343,11 +343,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return versionToken;
+                return firstChar;
             }
             set
             {
-                versionToken = value;
+                firstChar = value;
             }
         }
         internal int LastChar
