@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private double spaceWidth;
         private double maxWidth;
         private int firstChar;
-        private int firstUri;
+        private int lastChar;
 
         internal Type1FontMetrics()
         {
@@ -354,11 +354,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             get
             {
-                return firstUri;
+                return lastChar;
             }
             set
             {
-                firstUri = value;
+                lastChar = value;
             }
         }
 
