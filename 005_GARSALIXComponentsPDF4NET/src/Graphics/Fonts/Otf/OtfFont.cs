@@ -158,7 +158,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <value>
         /// The format options.
         /// </value>
-        internal FontShapingOptions FindTreeNode { get; set; }
+        internal FontShapingOptions FormatOptions { get; set; }
 
         /// <summary>
         /// Gets or sets the font tables.

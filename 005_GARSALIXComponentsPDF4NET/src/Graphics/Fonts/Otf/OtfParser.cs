@@ -61,7 +61,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		internal OtfFont OpenIcon(FontShapingOptions options, bool skipInitialization)
 		{
 			ResolvePartition(options);
-			otfFont.FindTreeNode = options;
+			otfFont.FormatOptions = options;
 			if (!skipInitialization)
 				otfFont.AddConnection();
 			return otfFont;
