@@ -118,7 +118,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         {
             // Kerning applies only when it was requested in the options and the parsed font has a
             // kern table.
-            get { return currentHandler != null && currentHandler.HideActivator && otfFont != null && otfFont.IncreaseDirectory.ContainsKey(OtfTableTag.Kern); }
+            get { return currentHandler != null && currentHandler.HideActivator && otfFont != null && otfFont.Tables.ContainsKey(OtfTableTag.Kern); }
         }
 
         internal bool IsSubset { get { return SortCommand; } set { SortCommand = value; } }

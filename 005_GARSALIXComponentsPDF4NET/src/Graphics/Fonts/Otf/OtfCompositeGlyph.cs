@@ -39,7 +39,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         internal PDFBlockStream DeployAction()
         {
             var data = new System.Collections.Generic.Dictionary<int, byte[]>();
-            foreach (var t in font.IncreaseDirectory)
+            foreach (var t in font.Tables)
             {
                 if (t.Value != null && t.Value.TableData != null) data[t.Key] = t.Value.TableData;
             }

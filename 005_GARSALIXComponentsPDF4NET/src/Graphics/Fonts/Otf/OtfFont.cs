@@ -166,7 +166,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <value>
         /// The font tables.
         /// </value>
-        internal Dictionary<int, OtfTable> IncreaseDirectory
+        internal Dictionary<int, OtfTable> Tables
         {
             get
             {

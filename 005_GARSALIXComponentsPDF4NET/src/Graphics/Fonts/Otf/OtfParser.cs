@@ -189,7 +189,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 						var data = new byte[Math.Min((long)length, available)];
 						int readBytes = otfStream.Read(data, 0, data.Length);
 						newTable.TableData = data;
-						otfFont.IncreaseDirectory[tableTags[i]] = newTable;
+						otfFont.Tables[tableTags[i]] = newTable;
 					}
 				}
 			}

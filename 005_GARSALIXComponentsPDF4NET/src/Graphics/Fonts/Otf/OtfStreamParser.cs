@@ -118,8 +118,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 
 			foreach (System.Collections.Generic.KeyValuePair<int, TableRecord> entry in tableDirectory)
 			{
-				if (otfFont.IncreaseDirectory.ContainsKey(entry.Key))
-					otfFont.IncreaseDirectory[entry.Key].Show = entry.Value.checksum;
+				if (otfFont.Tables.ContainsKey(entry.Key))
+					otfFont.Tables[entry.Key].Show = entry.Value.checksum;
 			}
 		}
 
