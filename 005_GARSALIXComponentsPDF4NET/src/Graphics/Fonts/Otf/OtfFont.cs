@@ -296,7 +296,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <value>
         /// The glyph substitution.
         /// </value>
-        internal OtfGsubTable InsertQueue
+        internal OtfGsubTable GlyphSubstitution
         {
             get
             {
@@ -557,27 +557,27 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             {
                 if (formatOptions.ResolveContext)
                 {
-                    glyphIndex = InsertQueue.CloneDialog(glyphIndex);
+                    glyphIndex = GlyphSubstitution.CloneDialog(glyphIndex);
                 }
                 else if (formatOptions.ChangeMemory)
                 {
-                    glyphIndex = InsertQueue.EnableBuilder(glyphIndex);
+                    glyphIndex = GlyphSubstitution.EnableBuilder(glyphIndex);
                 }
                 else if (formatOptions.UnregisterDisk)
                 {
-                    glyphIndex = InsertQueue.SearchNetwork(glyphIndex);
+                    glyphIndex = GlyphSubstitution.SearchNetwork(glyphIndex);
                 }
                 else if (formatOptions.CleanProject)
                 {
-                    glyphIndex = InsertQueue.DisposeXmlFile(glyphIndex);
+                    glyphIndex = GlyphSubstitution.DisposeXmlFile(glyphIndex);
                 }
                 else if (formatOptions.FindTreeNode)
                 {
-                    glyphIndex = InsertQueue.ToggleActivator(glyphIndex);
+                    glyphIndex = GlyphSubstitution.ToggleActivator(glyphIndex);
                 }
                 else if (formatOptions.IncreaseDirectory)
                 {
-                    glyphIndex = InsertQueue.DisableEmulator(glyphIndex);
+                    glyphIndex = GlyphSubstitution.DisableEmulator(glyphIndex);
                 }
             }
 
@@ -611,7 +611,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                     // substitution.
                     glyphs[i] = (ushort)arrIndex[i];
                 }
-                glyphs = InsertQueue.DeleteOutline(glyphs);
+                glyphs = GlyphSubstitution.DeleteOutline(glyphs);
                 if (glyphs.Length != arrIndex.Length)
                 {
                     arrIndex = new int[glyphs.Length];
@@ -631,7 +631,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                 {
                     substituted[i] = (ushort)arrIndex[i];
                 }
-                substituted = InsertQueue.PrintConnection(substituted);
+                substituted = GlyphSubstitution.PrintConnection(substituted);
                 if (substituted.Length != arrIndex.Length)
                 {
                     arrIndex = new int[substituted.Length];

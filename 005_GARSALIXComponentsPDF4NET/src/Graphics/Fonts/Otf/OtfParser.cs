@@ -134,7 +134,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 							break;
 						case OtfTableTag.Gsub:
 							newTable = OtfGsubTable.Read(otfStream, length, options);
-							otfFont.InsertQueue = newTable as OtfGsubTable;
+							otfFont.GlyphSubstitution = newTable as OtfGsubTable;
 							break;
 						case OtfTableTag.Head:
 							newTable = OtfHeadTable.Read(otfStream, length);
