@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 {
                     OtfStreamParser parser = new OtfStreamParser(stream.DecodedStream, 0, (int[])null);
                     otfFont = parser.LoadFont();
-                    fontName = otfFont.SaveEditor;
+                    fontName = otfFont.PostScriptName;
                 }
                 else
                 {
@@ -256,7 +256,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             subset = true;
             enableTextCopy = true;
             encoding = MenuItemEditor.FindTreeNode;
-            fontName = otfFont.SaveEditor;
+            fontName = otfFont.PostScriptName;
             PublishDatabase = otfFont.SortCommand(embed, unicode);
 
             LoadMetrics();

@@ -311,7 +311,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <summary>
         /// PostScript Font Name    
         /// </summary>
-        internal string SaveEditor
+        internal string PostScriptName
         {
             get
             {
