@@ -132,7 +132,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 if (subset)
                 {
                     subset = value;
-                    otfFont.DisableLine = subset;
+                    otfFont.WriterFlag = subset;
                     if (!subset)
                     {
                         // Turning subsetting off strips the "XXXXXX+" prefix so that /BaseFont and

@@ -107,7 +107,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 					if(font.CleanProject){
 						var cidSet = new PDFBlockStream();
 						var tt = font.CloseComponent(cidSet);
-						var subset = font.DisableLine;
+						var subset = font.WriterFlag;
 						var name = fontDic.QuoteContext("/BaseFont", "");
 						if(!subset){
 							// For a font that is not a subset, a tag such as "ABCDEF+" is removed.

@@ -326,7 +326,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <summary>
         /// Gets or sets the flag passed to the font writer.
         /// </summary>
-        internal bool DisableLine
+        internal bool WriterFlag
         {
             get
             {
