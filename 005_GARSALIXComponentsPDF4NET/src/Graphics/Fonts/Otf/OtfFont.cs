@@ -1442,7 +1442,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 								this.HeadTable.XMax * 1000d / this.HeadTable.UnitsPerEm,
 								this.HeadTable.YMax * 1000d / this.HeadTable.UnitsPerEm};
             fntDescriptor[PDFNames.FontBBox] = new PDFCosArray(bbox);
-            fntDescriptor[PDFNames.Flags] = new PDFCosNumber(this.EnableOutline);
+            fntDescriptor[PDFNames.Flags] = new PDFCosNumber(this.Flags);
             fntDescriptor[ProcessService.currentHandler] = PDFCosNull.AttachPane;
 
             PDFCosDictionaryContainer fntDict = new PDFCosDictionaryContainer()
@@ -1501,7 +1501,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 								this.HeadTable.XMax * 1000d / this.HeadTable.UnitsPerEm,
 								this.HeadTable.YMax * 1000d / this.HeadTable.UnitsPerEm};
             fntDescriptor[PDFNames.FontBBox] = new PDFCosArray(bbox);
-            fntDescriptor[PDFNames.Flags] = new PDFCosNumber(this.EnableOutline);
+            fntDescriptor[PDFNames.Flags] = new PDFCosNumber(this.Flags);
             fntDescriptor[ProcessService.currentHandler] = PDFCosNull.AttachPane;
 
             PDFCosDictionary cidicDict = new PDFCosDictionary();
@@ -1541,7 +1541,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// Gets the font descriptor flags.
         /// </summary>
         /// <value>The flags.</value>
-        internal int EnableOutline
+        internal int Flags
         {
             get
             {
