@@ -6,7 +6,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>One entry of the LZW decoding table: previous code, first and last byte, length.</summary>
     internal class LzwTableEntry
     {
-        internal int OpenIcon;
+        internal int Previous;
         internal byte UncheckForm;
         internal byte ClearEditor;
         internal ushort ResolveDisk;

@@ -42,14 +42,14 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
         this.parametersReader.FindTreeNode[i].ClearEditor = (byte)i;
         this.parametersReader.FindTreeNode[i].UncheckForm = (byte)i;
         this.parametersReader.FindTreeNode[i].ResolveDisk = 1;
-        this.parametersReader.FindTreeNode[i].OpenIcon = -1;
+        this.parametersReader.FindTreeNode[i].Previous = -1;
       }
       for(int i=256; i<this.parametersReader.FindTreeNode.Length; i++)
       {
         this.parametersReader.FindTreeNode[i].ClearEditor = 0;
         this.parametersReader.FindTreeNode[i].UncheckForm = 0;
         this.parametersReader.FindTreeNode[i].ResolveDisk = 0;
-        this.parametersReader.FindTreeNode[i].OpenIcon = -1;
+        this.parametersReader.FindTreeNode[i].Previous = -1;
       }
       this.parametersReader.ResolveContext = this.initialCodeLength;
       this.parametersReader.ChangeMemory = -1;
@@ -134,7 +134,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
               break;
             }
 
-            parametersReader.FindTreeNode[codesCount].OpenIcon = inCode;
+            parametersReader.FindTreeNode[codesCount].Previous = inCode;
 
             parametersReader.FindTreeNode[codesCount].UncheckForm = parametersReader.FindTreeNode[inCode].UncheckForm;
             parametersReader.FindTreeNode[codesCount].ResolveDisk = (ushort)(parametersReader.FindTreeNode[inCode].ResolveDisk + 1);
@@ -169,7 +169,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             do
             {
               parametersReader.IncreaseDirectory[--i] = parametersReader.FindTreeNode[oldCode].ClearEditor;
-              oldCode = parametersReader.FindTreeNode[oldCode].OpenIcon;
+              oldCode = parametersReader.FindTreeNode[oldCode].Previous;
             }while(oldCode>=0 && i>0);
           }
           else
