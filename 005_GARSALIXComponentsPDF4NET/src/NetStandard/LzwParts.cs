@@ -7,7 +7,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     internal class LzwTableEntry
     {
         internal int Previous;
-        internal byte UncheckForm;
+        internal byte FirstByte;
         internal byte ClearEditor;
         internal ushort ResolveDisk;
     }

@@ -40,14 +40,14 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
       for(int i=0; i<256; i++)
       {
         this.parametersReader.FindTreeNode[i].ClearEditor = (byte)i;
-        this.parametersReader.FindTreeNode[i].UncheckForm = (byte)i;
+        this.parametersReader.FindTreeNode[i].FirstByte = (byte)i;
         this.parametersReader.FindTreeNode[i].ResolveDisk = 1;
         this.parametersReader.FindTreeNode[i].Previous = -1;
       }
       for(int i=256; i<this.parametersReader.FindTreeNode.Length; i++)
       {
         this.parametersReader.FindTreeNode[i].ClearEditor = 0;
-        this.parametersReader.FindTreeNode[i].UncheckForm = 0;
+        this.parametersReader.FindTreeNode[i].FirstByte = 0;
         this.parametersReader.FindTreeNode[i].ResolveDisk = 0;
         this.parametersReader.FindTreeNode[i].Previous = -1;
       }
@@ -136,16 +136,16 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
 
             parametersReader.FindTreeNode[codesCount].Previous = inCode;
 
-            parametersReader.FindTreeNode[codesCount].UncheckForm = parametersReader.FindTreeNode[inCode].UncheckForm;
+            parametersReader.FindTreeNode[codesCount].FirstByte = parametersReader.FindTreeNode[inCode].FirstByte;
             parametersReader.FindTreeNode[codesCount].ResolveDisk = (ushort)(parametersReader.FindTreeNode[inCode].ResolveDisk + 1);
 
             if(oldCode<codesCount)
             {
-              parametersReader.FindTreeNode[codesCount].ClearEditor = parametersReader.FindTreeNode[oldCode].UncheckForm;
+              parametersReader.FindTreeNode[codesCount].ClearEditor = parametersReader.FindTreeNode[oldCode].FirstByte;
             }
             else if(oldCode==codesCount)
             {
-              parametersReader.FindTreeNode[codesCount].ClearEditor = parametersReader.FindTreeNode[codesCount].UncheckForm;
+              parametersReader.FindTreeNode[codesCount].ClearEditor = parametersReader.FindTreeNode[codesCount].FirstByte;
             }
             codesCount++;
             if (codesCount > (1 << codeLength) - parametersReader.HideActivator - 1)
