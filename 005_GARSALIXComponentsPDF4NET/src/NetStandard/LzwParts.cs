@@ -8,7 +8,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     {
         internal int Previous;
         internal byte FirstByte;
-        internal byte ClearEditor;
+        internal byte LastByte;
         internal ushort ResolveDisk;
     }
 

@@ -39,14 +39,14 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
       this.parametersReader.HideActivator = parms == null ? 1 : parms.RegisterWindow("/EarlyChange", 1);
       for(int i=0; i<256; i++)
       {
-        this.parametersReader.FindTreeNode[i].ClearEditor = (byte)i;
+        this.parametersReader.FindTreeNode[i].LastByte = (byte)i;
         this.parametersReader.FindTreeNode[i].FirstByte = (byte)i;
         this.parametersReader.FindTreeNode[i].ResolveDisk = 1;
         this.parametersReader.FindTreeNode[i].Previous = -1;
       }
       for(int i=256; i<this.parametersReader.FindTreeNode.Length; i++)
       {
-        this.parametersReader.FindTreeNode[i].ClearEditor = 0;
+        this.parametersReader.FindTreeNode[i].LastByte = 0;
         this.parametersReader.FindTreeNode[i].FirstByte = 0;
         this.parametersReader.FindTreeNode[i].ResolveDisk = 0;
         this.parametersReader.FindTreeNode[i].Previous = -1;
@@ -141,11 +141,11 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
 
             if(oldCode<codesCount)
             {
-              parametersReader.FindTreeNode[codesCount].ClearEditor = parametersReader.FindTreeNode[oldCode].FirstByte;
+              parametersReader.FindTreeNode[codesCount].LastByte = parametersReader.FindTreeNode[oldCode].FirstByte;
             }
             else if(oldCode==codesCount)
             {
-              parametersReader.FindTreeNode[codesCount].ClearEditor = parametersReader.FindTreeNode[codesCount].FirstByte;
+              parametersReader.FindTreeNode[codesCount].LastByte = parametersReader.FindTreeNode[codesCount].FirstByte;
             }
             codesCount++;
             if (codesCount > (1 << codeLength) - parametersReader.HideActivator - 1)
@@ -168,7 +168,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             int i = parametersReader.SaveEditor;
             do
             {
-              parametersReader.IncreaseDirectory[--i] = parametersReader.FindTreeNode[oldCode].ClearEditor;
+              parametersReader.IncreaseDirectory[--i] = parametersReader.FindTreeNode[oldCode].LastByte;
               oldCode = parametersReader.FindTreeNode[oldCode].Previous;
             }while(oldCode>=0 && i>0);
           }
