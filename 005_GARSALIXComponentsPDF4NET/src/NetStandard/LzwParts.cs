@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal int Previous;
         internal byte FirstByte;
         internal byte LastByte;
-        internal ushort ResolveDisk;
+        internal ushort Length;
     }
 
     /// <summary>Writes codes most significant bit first, as LZWDecode reads them.</summary>

@@ -41,14 +41,14 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
       {
         this.parametersReader.FindTreeNode[i].LastByte = (byte)i;
         this.parametersReader.FindTreeNode[i].FirstByte = (byte)i;
-        this.parametersReader.FindTreeNode[i].ResolveDisk = 1;
+        this.parametersReader.FindTreeNode[i].Length = 1;
         this.parametersReader.FindTreeNode[i].Previous = -1;
       }
       for(int i=256; i<this.parametersReader.FindTreeNode.Length; i++)
       {
         this.parametersReader.FindTreeNode[i].LastByte = 0;
         this.parametersReader.FindTreeNode[i].FirstByte = 0;
-        this.parametersReader.FindTreeNode[i].ResolveDisk = 0;
+        this.parametersReader.FindTreeNode[i].Length = 0;
         this.parametersReader.FindTreeNode[i].Previous = -1;
       }
       this.parametersReader.ResolveContext = this.initialCodeLength;
@@ -137,7 +137,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             parametersReader.FindTreeNode[codesCount].Previous = inCode;
 
             parametersReader.FindTreeNode[codesCount].FirstByte = parametersReader.FindTreeNode[inCode].FirstByte;
-            parametersReader.FindTreeNode[codesCount].ResolveDisk = (ushort)(parametersReader.FindTreeNode[inCode].ResolveDisk + 1);
+            parametersReader.FindTreeNode[codesCount].Length = (ushort)(parametersReader.FindTreeNode[inCode].Length + 1);
 
             if(oldCode<codesCount)
             {
@@ -160,7 +160,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
           }
           if (oldCode > 255)
           {
-            chunk = parametersReader.FindTreeNode[oldCode].ResolveDisk;
+            chunk = parametersReader.FindTreeNode[oldCode].Length;
 
             parametersReader.InsertQueue = 0;
             parametersReader.SaveEditor = chunk;
