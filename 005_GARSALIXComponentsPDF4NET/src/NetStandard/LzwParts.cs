@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal LzwEncoder(LzwBitWriter writer, string name) { this.writer = writer; }
 
         /// <summary>Starts with an empty table.</summary>
-        internal void PublishDatabase()
+        internal void Reset()
         {
             table = new Dictionary<long, int>();
             next = 258;
@@ -84,7 +84,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 else
                 {
                     writer.Write(Clear, width);
-                    PublishDatabase();
+                    Reset();
                 }
                 prefix = b;
             }
