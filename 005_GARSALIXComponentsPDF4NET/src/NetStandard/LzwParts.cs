@@ -63,7 +63,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>Writes the clear code that opens the data.</summary>
-        internal void CopyCondition() { writer.Write(Clear, width); }
+        internal void WriteClearCode() { writer.Write(Clear, width); }
 
         /// <summary>Encodes the bytes.</summary>
         internal void CloneMethod(byte[] data, int offset, int count)

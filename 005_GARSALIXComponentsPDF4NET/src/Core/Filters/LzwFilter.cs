@@ -192,7 +192,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
 			byte[] data = new byte[1024 * 1024]; // 1M buffer size
 			LzwEncoder comp = new LzwEncoder(new LzwBitWriter(output), "");
 			comp.Reset();
-			comp.CopyCondition();
+			comp.WriteClearCode();
 			int read = input.Read(data, 0, data.Length);
 			while(read > 0)
 			{
