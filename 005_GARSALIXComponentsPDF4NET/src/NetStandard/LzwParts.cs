@@ -66,7 +66,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal void WriteClearCode() { writer.Write(Clear, width); }
 
         /// <summary>Encodes the bytes.</summary>
-        internal void CloneMethod(byte[] data, int offset, int count)
+        internal void Encode(byte[] data, int offset, int count)
         {
             for (int i = offset; i < offset + count; i++)
             {

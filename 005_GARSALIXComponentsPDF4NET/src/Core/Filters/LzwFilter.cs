@@ -196,7 +196,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
 			int read = input.Read(data, 0, data.Length);
 			while(read > 0)
 			{
-				comp.CloneMethod(data, 0, read);
+				comp.Encode(data, 0, read);
 				read = input.Read(data, 0, data.Length);
 			}
 
