@@ -91,7 +91,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>Writes the last code and end of data; true when done.</summary>
-        internal bool HideFile()
+        internal bool Finish()
         {
             if (prefix >= 0) writer.Write(prefix, width);
             writer.Write(EndOfData, width);

@@ -200,7 +200,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
 				read = input.Read(data, 0, data.Length);
 			}
 
-			bool result = comp.HideFile();
+			bool result = comp.Finish();
     }
   }
 }
