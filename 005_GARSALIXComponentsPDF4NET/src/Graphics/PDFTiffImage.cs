@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			this.tiffFile.AddAddin(stream);
 
 			// Get frame count
-			this.frameCount = this.tiffFile.CloneServer.Count;
+			this.frameCount = this.tiffFile.Frames.Count;
 			// activeFrame is set to -1 so that the following ActiveFrame assignment differs from
 			// the current value and always loads a frame, even for index 0.
 			this.activeFrame = -1;
@@ -87,15 +87,15 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				{
 					this.activeFrame = value;
 					// Check active frame index
-					if (this.activeFrame > this.tiffFile.CloneServer.Count - 1)
-						this.activeFrame = this.tiffFile.CloneServer.Count - 1;
+					if (this.activeFrame > this.tiffFile.Frames.Count - 1)
+						this.activeFrame = this.tiffFile.Frames.Count - 1;
 
 					// Applied after the upper clamp so an empty frame list still yields 0.
 					if (this.activeFrame < 0)
 						this.activeFrame = 0;
 
 					// Get frame
-					RegistryDictionary rDic = this.tiffFile.CloneServer[this.activeFrame];
+					RegistryDictionary rDic = this.tiffFile.Frames[this.activeFrame];
 
 					// Check compression 
 					TiffCompression compression;
@@ -155,7 +155,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		{
 			get 
 			{
-				return this.tiffFile.CloneServer[this.activeFrame].RemoveCondition;
+				return this.tiffFile.Frames[this.activeFrame].RemoveCondition;
 			}
 		}
 
@@ -163,7 +163,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		{
 			get
 			{
-				return this.tiffFile.CloneServer[this.activeFrame].SplitSymbol;
+				return this.tiffFile.Frames[this.activeFrame].SplitSymbol;
 			}
 		}
 

@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			this.tiffFile.AddAddin(stream, 0, false, true);
 
 			// Get frame count
-			this.frameCount = this.tiffFile.CloneServer.Count;
+			this.frameCount = this.tiffFile.Frames.Count;
 
 			// Frame count must be read before LoadFrame, which clamps against the same frame list.
 			LoadFrame(frameIndex, disposeStream);
@@ -104,7 +104,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{
 				// Resolution comes from the decoded frame, not from the PDF dictionary, so it is
 				// unaffected by the Width and Height setters.
-				return this.tiffFile.CloneServer[this.activeFrame].RemoveCondition;
+				return this.tiffFile.Frames[this.activeFrame].RemoveCondition;
 			}
 		}
 
@@ -112,7 +112,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		{
 			get
 			{
-				return this.tiffFile.CloneServer[this.activeFrame].SplitSymbol;
+				return this.tiffFile.Frames[this.activeFrame].SplitSymbol;
 			}
 		}
 
@@ -123,8 +123,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		private void LoadFrame(int frameIndex, bool disposeStream)
 		{
 			// Check active frame index
-			if (frameIndex > this.tiffFile.CloneServer.Count - 1)
-				frameIndex = this.tiffFile.CloneServer.Count - 1;
+			if (frameIndex > this.tiffFile.Frames.Count - 1)
+				frameIndex = this.tiffFile.Frames.Count - 1;
 
 			// Runs after the upper clamp so an empty frame list (Count - 1 == -1) still ends at
 			// index 0.
@@ -134,7 +134,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			this.activeFrame = frameIndex;
 
 			// Get frame
-			RegistryDictionary rDic = this.tiffFile.CloneServer[frameIndex];
+			RegistryDictionary rDic = this.tiffFile.Frames[frameIndex];
 
 			// Check compression 
 			TiffCompression compression;

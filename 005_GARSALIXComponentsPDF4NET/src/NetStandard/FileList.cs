@@ -1994,7 +1994,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			exifService.AddAddin(stream, _tiffPosition, false, false);
 
 			PackageStack oc = null;
-			if (exifService.CloneServer[0].ChangeMemory.TryGetValue(NetworkService.colorPosition, out oc))
+			if (exifService.Frames[0].ChangeMemory.TryGetValue(NetworkService.colorPosition, out oc))
 			{
 				lastWindow = (int)oc.UncheckForm;
 			}

@@ -13,7 +13,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     {
         private readonly List<RegistryDictionary> frames = new List<RegistryDictionary>();
 
-        internal List<RegistryDictionary> CloneServer
+        internal List<RegistryDictionary> Frames
         {
             get { return frames; }
         }
