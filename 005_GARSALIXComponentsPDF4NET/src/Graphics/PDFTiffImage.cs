@@ -51,7 +51,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		{
 			this.tiffFile = new TiffFile();
 
-			this.tiffFile.AddAddin(stream);
+			this.tiffFile.Load(stream);
 
 			// Get frame count
 			this.frameCount = this.tiffFile.Frames.Count;

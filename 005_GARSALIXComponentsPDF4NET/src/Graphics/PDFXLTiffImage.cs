@@ -51,7 +51,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		{
 			this.tiffFile = new TiffFile();
 
-			this.tiffFile.AddAddin(stream, 0, false, true);
+			this.tiffFile.Load(stream, 0, false, true);
 
 			// Get frame count
 			this.frameCount = this.tiffFile.Frames.Count;

@@ -1991,7 +1991,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
 			TiffFile exifService = new TiffFile();
 
-			exifService.AddAddin(stream, _tiffPosition, false, false);
+			exifService.Load(stream, _tiffPosition, false, false);
 
 			PackageStack oc = null;
 			if (exifService.Frames[0].ChangeMemory.TryGetValue(NetworkService.colorPosition, out oc))

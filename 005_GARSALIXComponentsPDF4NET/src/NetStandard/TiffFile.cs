@@ -18,15 +18,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             get { return frames; }
         }
 
-        internal void AddAddin(Stream stream)
+        internal void Load(Stream stream)
         {
-            AddAddin(stream, 0, true, false);
+            Load(stream, 0, true, false);
         }
 
         /// <param name="start">Position of the TIFF header in the stream.</param>
         /// <param name="loadData">Whether the strips or tiles of each frame are read.</param>
         /// <param name="fromStream">Whether a frame's data is copied from the stream when it is saved.</param>
-        internal void AddAddin(Stream stream, long start, bool loadData, bool fromStream)
+        internal void Load(Stream stream, long start, bool loadData, bool fromStream)
         {
             stream.Position = start;
             int b0 = stream.ReadByte(), b1 = stream.ReadByte();
