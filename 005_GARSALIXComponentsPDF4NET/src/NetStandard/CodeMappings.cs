@@ -64,7 +64,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			get { return this.cleanProject; }
 			set { this.cleanProject = value; }
 		}
-		internal LzwTableEntry[] FindTreeNode
+		internal LzwTableEntry[] Table
 		{
 			get { return this.findTreeNode; }
 		}

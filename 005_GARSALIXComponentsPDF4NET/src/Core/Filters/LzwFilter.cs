@@ -39,17 +39,17 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
       this.parametersReader.HideActivator = parms == null ? 1 : parms.RegisterWindow("/EarlyChange", 1);
       for(int i=0; i<256; i++)
       {
-        this.parametersReader.FindTreeNode[i].LastByte = (byte)i;
-        this.parametersReader.FindTreeNode[i].FirstByte = (byte)i;
-        this.parametersReader.FindTreeNode[i].Length = 1;
-        this.parametersReader.FindTreeNode[i].Previous = -1;
+        this.parametersReader.Table[i].LastByte = (byte)i;
+        this.parametersReader.Table[i].FirstByte = (byte)i;
+        this.parametersReader.Table[i].Length = 1;
+        this.parametersReader.Table[i].Previous = -1;
       }
-      for(int i=256; i<this.parametersReader.FindTreeNode.Length; i++)
+      for(int i=256; i<this.parametersReader.Table.Length; i++)
       {
-        this.parametersReader.FindTreeNode[i].LastByte = 0;
-        this.parametersReader.FindTreeNode[i].FirstByte = 0;
-        this.parametersReader.FindTreeNode[i].Length = 0;
-        this.parametersReader.FindTreeNode[i].Previous = -1;
+        this.parametersReader.Table[i].LastByte = 0;
+        this.parametersReader.Table[i].FirstByte = 0;
+        this.parametersReader.Table[i].Length = 0;
+        this.parametersReader.Table[i].Previous = -1;
       }
       this.parametersReader.ResolveContext = this.initialCodeLength;
       this.parametersReader.ChangeMemory = -1;
@@ -129,23 +129,23 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
           }
           else
           {
-            if (codesCount >= parametersReader.FindTreeNode.Length)
+            if (codesCount >= parametersReader.Table.Length)
             {
               break;
             }
 
-            parametersReader.FindTreeNode[codesCount].Previous = inCode;
+            parametersReader.Table[codesCount].Previous = inCode;
 
-            parametersReader.FindTreeNode[codesCount].FirstByte = parametersReader.FindTreeNode[inCode].FirstByte;
-            parametersReader.FindTreeNode[codesCount].Length = (ushort)(parametersReader.FindTreeNode[inCode].Length + 1);
+            parametersReader.Table[codesCount].FirstByte = parametersReader.Table[inCode].FirstByte;
+            parametersReader.Table[codesCount].Length = (ushort)(parametersReader.Table[inCode].Length + 1);
 
             if(oldCode<codesCount)
             {
-              parametersReader.FindTreeNode[codesCount].LastByte = parametersReader.FindTreeNode[oldCode].FirstByte;
+              parametersReader.Table[codesCount].LastByte = parametersReader.Table[oldCode].FirstByte;
             }
             else if(oldCode==codesCount)
             {
-              parametersReader.FindTreeNode[codesCount].LastByte = parametersReader.FindTreeNode[codesCount].FirstByte;
+              parametersReader.Table[codesCount].LastByte = parametersReader.Table[codesCount].FirstByte;
             }
             codesCount++;
             if (codesCount > (1 << codeLength) - parametersReader.HideActivator - 1)
@@ -160,7 +160,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
           }
           if (oldCode > 255)
           {
-            chunk = parametersReader.FindTreeNode[oldCode].Length;
+            chunk = parametersReader.Table[oldCode].Length;
 
             parametersReader.InsertQueue = 0;
             parametersReader.SaveEditor = chunk;
@@ -168,8 +168,8 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             int i = parametersReader.SaveEditor;
             do
             {
-              parametersReader.IncreaseDirectory[--i] = parametersReader.FindTreeNode[oldCode].LastByte;
-              oldCode = parametersReader.FindTreeNode[oldCode].Previous;
+              parametersReader.IncreaseDirectory[--i] = parametersReader.Table[oldCode].LastByte;
+              oldCode = parametersReader.Table[oldCode].Previous;
             }while(oldCode>=0 && i>0);
           }
           else
