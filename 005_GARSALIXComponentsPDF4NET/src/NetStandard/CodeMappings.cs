@@ -8,7 +8,7 @@ using System.IO.Compression;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-	internal class EmulatorHelper
+	internal class LzwDecoderState
 	{
 		#region fields
 		private bool connectResource;
@@ -24,7 +24,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		#endregion
 
 		#region Constructors
-		internal EmulatorHelper()
+		internal LzwDecoderState()
 		{
 			findTreeNode = new LzwTableEntry[0x2000];
 			for ( int i = 0; i < findTreeNode.Length; ++i )

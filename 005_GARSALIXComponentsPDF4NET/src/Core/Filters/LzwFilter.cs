@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
   public class LzwFilter
   {
-    private EmulatorHelper parametersReader;
+    private LzwDecoderState parametersReader;
     private BitStreamReader bitStream;
     private int initialCodeLength = 9;
     private int codesCount;
@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
     }
 		internal void ConfigureParameters(PDFCosDictionary parms, bool syncAccess)
     {
-      if (this.parametersReader == null) this.parametersReader = new EmulatorHelper();
+      if (this.parametersReader == null) this.parametersReader = new LzwDecoderState();
       this.parametersReader.ConnectResource = false;
       this.parametersReader.HideActivator = parms == null ? 1 : parms.RegisterWindow("/EarlyChange", 1);
       for(int i=0; i<256; i++)
