@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		private int changeMemory;
 		private int unregisterDisk;
 		private int cleanProject;
-		private LzwTableEntry[] findTreeNode;
+		private LzwTableEntry[] table;
 		private byte[] increaseDirectory = null;
 		private int insertQueue;
 		private int saveEditor;
@@ -26,9 +26,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		#region Constructors
 		internal LzwDecoderState()
 		{
-			findTreeNode = new LzwTableEntry[0x2000];
-			for ( int i = 0; i < findTreeNode.Length; ++i )
-				findTreeNode[i] = new LzwTableEntry();
+			table = new LzwTableEntry[0x2000];
+			for ( int i = 0; i < table.Length; ++i )
+				table[i] = new LzwTableEntry();
 			increaseDirectory = new byte[0x1001];
 		}
 		#endregion
@@ -66,7 +66,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 		internal LzwTableEntry[] Table
 		{
-			get { return this.findTreeNode; }
+			get { return this.table; }
 		}
 		internal byte[] IncreaseDirectory
 		{
