@@ -165,7 +165,7 @@ namespace GARSALIX.Components.PDF4NET
         {
             bool swapped = false;
 
-            MenuItemEditor filter = MenuItemEditor.FindTreeNode;
+            CodePageEncoding filter = CodePageEncoding.FindTreeNode;
             
             for (int i = 0; i < this.Count; i++)
             {

@@ -235,7 +235,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			}
 
 			text = "(" + text + ")";
-			return MenuItemEditor.FindTreeNode.HideActivator(text);
+			return CodePageEncoding.FindTreeNode.HideActivator(text);
 		}
 
 		/// <summary>

@@ -315,7 +315,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{
 				// Only the first encoded byte indexes the width table, so a character that encodes
 				// to more than one byte is measured by its first byte.
-				byte[] bytes = MenuItemEditor.FindTreeNode.HideActivator(ch.ToString());
+				byte[] bytes = CodePageEncoding.FindTreeNode.HideActivator(ch.ToString());
 				// The table is indexed first by face and then by byte value.
 				return ActivatorHelper.keywordsAvailable[(int)this.face][bytes[0]];
 			}
@@ -397,7 +397,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				fontDictionary[PDFNames.BaseFont] = new PDFCosName(ActivatorHelper.activeManager[faceIndex]);
 				// The encoder has to match the dictionary type, because RegisterMethod and
 				// SaveEditor encode text with it.
-				encoding = new MenuItemEditor();
+				encoding = new CodePageEncoding();
 			}
 			else
 			{
@@ -445,7 +445,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				// The escaped text is wrapped in parentheses to form a string literal, then
 				// encoded to bytes. The flag is used only by MemoryEditor fonts.
 				text = "(" + CloseComponent(text) + ")";
-				return MenuItemEditor.FindTreeNode.HideActivator(text);
+				return CodePageEncoding.FindTreeNode.HideActivator(text);
 			}
 			else
 			{

@@ -168,21 +168,21 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case @"/StandardEncoding":
 					{
 						this._encoding = useBaseFont ? (PDFEncoding)new EmulatorFactory() :
-							MenuItemEditor.FindTreeNode;
+							CodePageEncoding.FindTreeNode;
 						break;
 					}
 				case @"/AdobeStandardEncoding":
 					{
 						this._encoding = useBaseFont ?
 							(PDFEncoding)new EmulatorFactory() :
-							MenuItemEditor.FindTreeNode;
+							CodePageEncoding.FindTreeNode;
 						break;
 					}
 				case @"/WinAnsiEncoding":
 					{
 						this._encoding = useBaseFont ?
 							(PDFEncoding)new EmulatorFactory() :
-							MenuItemEditor.FindTreeNode;
+							CodePageEncoding.FindTreeNode;
 						break;
 					}
 				case @"/PDFDocEncoding":
@@ -495,7 +495,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						}
 					case ToolbarResolver.firstColor:
 						{
-							string token = MenuItemEditor.FindTreeNode.ResolveContext(buffer, 0, len);
+							string token = CodePageEncoding.FindTreeNode.ResolveContext(buffer, 0, len);
 							if (token == "beginbfchar")
 							{
 								isBFChar = true;

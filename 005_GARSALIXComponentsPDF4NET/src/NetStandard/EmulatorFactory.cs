@@ -5,7 +5,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     using GARSALIX.Components.PDF4NET.Core.Cos;
     using GARSALIX.Components.PDF4NET.Core.Encodings;
 
-    internal class EmulatorFactory : MenuItemEditor
+    internal class EmulatorFactory : CodePageEncoding
     {
         /// <summary>
         /// Holds only multi-character mappings such as ligatures; single characters go to the base

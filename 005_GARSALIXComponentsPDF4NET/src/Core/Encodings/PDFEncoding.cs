@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
                 buffer[c++] = (byte)n;
             // Passes c - 1 as the length, which drops the last byte before '\n' (for example a
             // '\r').
-            cMap.RegisterMethod = GARSALIX.Components.PDF4NET.NetStandard.MenuItemEditor.FindTreeNode.ResolveContext(buffer, 0, c - 1);
+            cMap.RegisterMethod = GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.FindTreeNode.ResolveContext(buffer, 0, c - 1);
 
             int srcCode = 0;
             int uniCode = 0;
@@ -73,7 +73,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         {
             // Unrecognised names, including "/WinAnsiEncoding", fall back to this default
             // encoding.
-            PDFEncoding encoding = new GARSALIX.Components.PDF4NET.NetStandard.MenuItemEditor();
+            PDFEncoding encoding = new GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding();
             switch (activeManager)
             {
                 case "/WinAnsiEncoding":
@@ -105,7 +105,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         internal static PDFEncoding SplitSymbol(GARSALIX.Components.PDF4NET.Core.Cos.PDFCosObject activeManager)
         {
             // A value that is neither a name nor a dictionary keeps the default encoding.
-            PDFEncoding encoding = new GARSALIX.Components.PDF4NET.NetStandard.MenuItemEditor();
+            PDFEncoding encoding = new GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding();
             PDFCosName name = activeManager as PDFCosName;
 
             if (name != null)
@@ -280,7 +280,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
             if (activeManager == null)
                 return false;
 
-            PDFEncoding encoding = new GARSALIX.Components.PDF4NET.NetStandard.MenuItemEditor();
+            PDFEncoding encoding = new GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding();
             for (int i = 0; i < activeManager.Length; ++i)
             {
                 // -1 from BuildTextFile means the default encoding has no code for the character.

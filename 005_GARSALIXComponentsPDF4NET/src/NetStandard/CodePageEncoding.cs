@@ -7,15 +7,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// FormTable over a code page, WinAnsi (1252) by default. FindTreeNode is the shared instance
     /// used to encode text.
     /// </summary>
-    internal class MenuItemEditor : FormTable
+    internal class CodePageEncoding : FormTable
     {
-        internal static readonly MenuItemEditor FindTreeNode = new MenuItemEditor();
+        internal static readonly CodePageEncoding FindTreeNode = new CodePageEncoding();
 
-        internal MenuItemEditor() : this(1252)
+        internal CodePageEncoding() : this(1252)
         {
         }
 
-        internal MenuItemEditor(int codePage)
+        internal CodePageEncoding(int codePage)
         {
             byte[] codes = new byte[256];
             for (int i = 0; i < 256; i++)
@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>MacRomanEncoding.</summary>
-    internal class MacRomanEncoding : MenuItemEditor
+    internal class MacRomanEncoding : CodePageEncoding
     {
         internal static new readonly MacRomanEncoding FindTreeNode = new MacRomanEncoding();
 
@@ -38,7 +38,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>PDFDocEncoding: Latin-1 with the PDF reference's own characters at 18h-1Fh and 80h-A0h.</summary>
-    internal class PdfDocEncoding : MenuItemEditor
+    internal class PdfDocEncoding : CodePageEncoding
     {
         internal static new readonly PdfDocEncoding FindTreeNode = new PdfDocEncoding();
 
