@@ -165,7 +165,7 @@ namespace GARSALIX.Components.PDF4NET
         {
             bool swapped = false;
 
-            CodePageEncoding filter = CodePageEncoding.FindTreeNode;
+            CodePageEncoding filter = CodePageEncoding.Shared;
             
             for (int i = 0; i < this.Count; i++)
             {

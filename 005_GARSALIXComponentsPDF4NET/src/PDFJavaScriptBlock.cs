@@ -120,7 +120,7 @@ namespace GARSALIX.Components.PDF4NET
 				}
 				else
 				{
-					byte[] scriptBytes = CodePageEncoding.FindTreeNode.HideActivator(value);
+					byte[] scriptBytes = CodePageEncoding.Shared.HideActivator(value);
 					PDFBlockStream scriptStream = new PDFBlockStream();
 					scriptStream.Write(scriptBytes, 0, scriptBytes.Length);
 					scriptBytes = null;

@@ -1677,7 +1677,7 @@ namespace GARSALIX.Components.PDF4NET.Core
                 // final object.
                 if (count > 255 || i == objStreams.Count - 1) {
                     var pObjStm = new PDFCosStream();
-                    byte[] data = (CodePageEncoding.FindTreeNode
+                    byte[] data = (CodePageEncoding.Shared
                         .HideActivator(objStmHeader.ToString()));
                     var pObjStmWriter = new PDFBlockStream();
                     var pObjStmDataWriter

@@ -255,7 +255,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             // New fonts start in subset mode with text copy enabled.
             subset = true;
             enableTextCopy = true;
-            encoding = CodePageEncoding.FindTreeNode;
+            encoding = CodePageEncoding.Shared;
             fontName = otfFont.PostScriptName;
             PublishDatabase = otfFont.SortCommand(embed, unicode);
 
@@ -574,7 +574,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     }
                 }
                 builder.Append(">");
-                result = CodePageEncoding.FindTreeNode.HideActivator(builder.ToString());
+                result = CodePageEncoding.Shared.HideActivator(builder.ToString());
             }
             return result;
         }
@@ -654,7 +654,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     }
                 }
                 builder.Append(">");
-                result = CodePageEncoding.FindTreeNode.HideActivator(builder.ToString());
+                result = CodePageEncoding.Shared.HideActivator(builder.ToString());
             }
             return result;
         }

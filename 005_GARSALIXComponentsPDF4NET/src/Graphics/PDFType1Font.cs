@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             PublishDatabase = CleanConnection(fm, bEmbed == true ? fontStream : null);
             // Set after the dictionary is built; it matches the WinAnsiEncoding written into the
             // font dictionary.
-            encoding = CodePageEncoding.FindTreeNode;
+            encoding = CodePageEncoding.Shared;
             CloseNode();
         }
 

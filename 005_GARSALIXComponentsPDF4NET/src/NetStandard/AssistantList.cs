@@ -168,35 +168,35 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case @"/StandardEncoding":
 					{
 						this._encoding = useBaseFont ? (PDFEncoding)new EmulatorFactory() :
-							CodePageEncoding.FindTreeNode;
+							CodePageEncoding.Shared;
 						break;
 					}
 				case @"/AdobeStandardEncoding":
 					{
 						this._encoding = useBaseFont ?
 							(PDFEncoding)new EmulatorFactory() :
-							CodePageEncoding.FindTreeNode;
+							CodePageEncoding.Shared;
 						break;
 					}
 				case @"/WinAnsiEncoding":
 					{
 						this._encoding = useBaseFont ?
 							(PDFEncoding)new EmulatorFactory() :
-							CodePageEncoding.FindTreeNode;
+							CodePageEncoding.Shared;
 						break;
 					}
 				case @"/PDFDocEncoding":
 					{
 						this._encoding = useBaseFont ?
 							(PDFEncoding)new PdfDocEncoding() :
-							PdfDocEncoding.FindTreeNode;
+							PdfDocEncoding.Shared;
 						break;
 					}
 				case @"/MacRomanEncoding":
 					{
 						this._encoding = useBaseFont ?
 							(PDFEncoding)new MacRomanEncoding() :
-							MacRomanEncoding.FindTreeNode;
+							MacRomanEncoding.Shared;
 						break;
 					}
 				case @"/UniGB-UCS2-H":
@@ -495,7 +495,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						}
 					case ToolbarResolver.firstColor:
 						{
-							string token = CodePageEncoding.FindTreeNode.ResolveContext(buffer, 0, len);
+							string token = CodePageEncoding.Shared.ResolveContext(buffer, 0, len);
 							if (token == "beginbfchar")
 							{
 								isBFChar = true;

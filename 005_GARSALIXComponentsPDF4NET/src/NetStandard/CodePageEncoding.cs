@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// </summary>
     internal class CodePageEncoding : FormTable
     {
-        internal static readonly CodePageEncoding FindTreeNode = new CodePageEncoding();
+        internal static readonly CodePageEncoding Shared = new CodePageEncoding();
 
         internal CodePageEncoding() : this(1252)
         {
@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>MacRomanEncoding.</summary>
     internal class MacRomanEncoding : CodePageEncoding
     {
-        internal static new readonly MacRomanEncoding FindTreeNode = new MacRomanEncoding();
+        internal static new readonly MacRomanEncoding Shared = new MacRomanEncoding();
 
         internal MacRomanEncoding() : base(10000)
         {
@@ -40,7 +40,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>PDFDocEncoding: Latin-1 with the PDF reference's own characters at 18h-1Fh and 80h-A0h.</summary>
     internal class PdfDocEncoding : CodePageEncoding
     {
-        internal static new readonly PdfDocEncoding FindTreeNode = new PdfDocEncoding();
+        internal static new readonly PdfDocEncoding Shared = new PdfDocEncoding();
 
         internal PdfDocEncoding() : base(28591)
         {

@@ -148,7 +148,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
         {			//1. 编码并排序文件名数组
             // Every name is re-encoded in place, and because itemsArray shares the same name
             // objects it sees the new keys too.
-            CodePageEncoding encoder = CodePageEncoding.FindTreeNode;
+            CodePageEncoding encoder = CodePageEncoding.Shared;
             int i = 0;
             for (i = 0; i < this.Count; ++i)
             {

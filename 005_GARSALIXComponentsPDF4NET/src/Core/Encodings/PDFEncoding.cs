@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
                 buffer[c++] = (byte)n;
             // Passes c - 1 as the length, which drops the last byte before '\n' (for example a
             // '\r').
-            cMap.RegisterMethod = GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.FindTreeNode.ResolveContext(buffer, 0, c - 1);
+            cMap.RegisterMethod = GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.ResolveContext(buffer, 0, c - 1);
 
             int srcCode = 0;
             int uniCode = 0;
