@@ -4,7 +4,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>
     /// The plain single-byte encoding the library creates and fills (written from its uses): a
-    /// FormTable over a code page, WinAnsi (1252) by default. FindTreeNode is the shared instance
+    /// FormTable over a code page, WinAnsi (1252) by default. Shared is the shared instance
     /// used to encode text.
     /// </summary>
     internal class CodePageEncoding : FormTable
