@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal List<PDFTextGlyph> AddAddin(byte[] activeManager)
 		{
 			List<PDFTextGlyph> tokens = new List<PDFTextGlyph>();
-			if (this._encoding is FormTable)
+			if (this._encoding is CustomEncoding)
 			{
 				for (int i = 0; i < activeManager.Length; i++)
 				{
@@ -154,7 +154,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			PDFCosStream toUnicodeStream = activeManager[PDFNames.ToUnicode] as PDFCosStream;
 			if (!isBuildInFont && toUnicodeStream != null)
 			{
-				this._encoding = new Package(this._encoding as FormTable);
+				this._encoding = new Package(this._encoding as CustomEncoding);
 				this.ResolveDisk(toUnicodeStream);
 			}
 			return this._encoding;

@@ -4,10 +4,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>
     /// The plain single-byte encoding the library creates and fills (written from its uses): a
-    /// FormTable over a code page, WinAnsi (1252) by default. Shared is the shared instance
+    /// CustomEncoding over a code page, WinAnsi (1252) by default. Shared is the shared instance
     /// used to encode text.
     /// </summary>
-    internal class CodePageEncoding : FormTable
+    internal class CodePageEncoding : CustomEncoding
     {
         internal static readonly CodePageEncoding Shared = new CodePageEncoding();
 

@@ -24,7 +24,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Seeds all 256 single-byte codes from builder, each marked one byte long; with a null
         /// builder both maps stay empty.
         /// </summary>
-        internal Package(FormTable builder)
+        internal Package(CustomEncoding builder)
             : this()
         {
             if (builder != null)

@@ -6,7 +6,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// 自定义编码
     /// </summary>
-    internal class FormTable : Core.Encodings.PDFEncoding
+    internal class CustomEncoding : Core.Encodings.PDFEncoding
     {
         /// <summary> 编码中包含的所有字符
         /// </summary>
@@ -18,7 +18,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         /// <summary> 构造函数
         /// </summary>
-        internal FormTable():base()
+        internal CustomEncoding():base()
         {
             // Maps position in valuesPosition to a byte code; a subclass must also fill
             // valuesPosition with one character per entry.
