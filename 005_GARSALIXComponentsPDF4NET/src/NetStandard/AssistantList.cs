@@ -70,7 +70,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					tokens.Add(glyph);
 				}
 			}
-			else if (this._encoding is QueueAttribute ||
+			else if (this._encoding is NullEncoding ||
 					 this._encoding is PcitureType)
 			{
 				for (int i = 0; i < activeManager.Length / 2; i++)

@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
       /// Character-map encoding that records, for each code, its byte length (1 or 2) alongside its
       /// Unicode text.
       /// </summary>
-      internal class Package : QueueAttribute
+      internal class Package : NullEncoding
     {
         private Dictionary<int, int> codeLengths;
         private Dictionary<int, string> unicodeMap;

@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Maps codes to Unicode text and splits byte data into glyphs using one- and two-byte codes.
     /// </summary>
-    internal class PackageTable : QueueAttribute
+    internal class PackageTable : NullEncoding
     {
         private Dictionary<int, string> unicodeMap;
         

@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Two-byte encoding: each character is written as a big-endian 16-bit code, and a code maps
     /// back to the character with that value.
     /// </summary>
-    internal class PcitureType : QueueAttribute
+    internal class PcitureType : NullEncoding
     {
 
         #region Constructors

@@ -6,11 +6,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// 不做任何编码
     /// </summary>
-    internal class QueueAttribute : Core.Encodings.PDFEncoding
+    internal class NullEncoding : Core.Encodings.PDFEncoding
     {
         /// <summary> 未指定字体编码时的编码实例
         /// </summary>
-        public QueueAttribute():base()
+        public NullEncoding():base()
         {
         }
 
