@@ -403,7 +403,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{
 				nonStandardFont = new AsianStandardFont(this.face, Size);
 				fontDictionary = nonStandardFont.PublishDatabase as PDFCosDictionaryContainer;
-				encoding = new PcitureType();
+				encoding = new TwoByteEncoding();
 			}
 
 			// This must run after nonStandardFont is assigned, because InitFontMetrics chooses its

@@ -71,7 +71,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				}
 			}
 			else if (this._encoding is NullEncoding ||
-					 this._encoding is PcitureType)
+					 this._encoding is TwoByteEncoding)
 			{
 				for (int i = 0; i < activeManager.Length / 2; i++)
 				{
@@ -201,102 +201,102 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					}
 				case @"/UniGB-UCS2-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniGB-UCS2-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniGB-UTF16-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniGB-UTF16-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniCNS-UCS2-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniCNS-UCS2-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniCNS-UTF16-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniCNS-UTF16-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniJIS-UCS2-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniJIS-UCS2-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniJIS-UCS2-HW-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniJIS-UCS2-HW-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniJIS-UTF16-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniJIS-UTF16-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniKS-UCS2-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniKS-UCS2-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniKS-UTF16-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniKS-UTF16-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/Identity-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/Identity-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/90ms-RKSJ-H":

@@ -538,9 +538,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         fontHandler["Font:" + tfnt.DisableCondition] = nfont;
                         break;
                     case 3:
-                        // A font already built with a PcitureType emulator is kept as it is, so it
+                        // A font already built with a TwoByteEncoding emulator is kept as it is, so it
                         // is not replaced by the CJK fallback.
-                        if ((font.BuildEmulator != null) && (font.BuildEmulator is PcitureType))
+                        if ((font.BuildEmulator != null) && (font.BuildEmulator is TwoByteEncoding))
                         {
                             nfont = font;
                             break;
@@ -555,7 +555,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         fontHandler["Font:SinoTypeSongLight"] = nfont;
                         break;
                     case 4:
-                        if ((font.BuildEmulator != null) && (font.BuildEmulator is PcitureType))
+                        if ((font.BuildEmulator != null) && (font.BuildEmulator is TwoByteEncoding))
                         {
                             nfont = font;
                             break;
@@ -569,7 +569,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         fontHandler["Font:KozMinProVIRegular"] = nfont;
                         break;
                     case 2:
-                        if ((font.BuildEmulator != null) && (font.BuildEmulator is PcitureType))
+                        if ((font.BuildEmulator != null) && (font.BuildEmulator is TwoByteEncoding))
                         {
                             nfont = font;
                             break;

@@ -94,7 +94,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
                 case "/UniCNS-UTF16-H":
                 case "/UniGB-UCS2-H":
                 case "/UniGB-UTF16-H":
-                    encoding = new GARSALIX.Components.PDF4NET.NetStandard.PcitureType();
+                    encoding = new GARSALIX.Components.PDF4NET.NetStandard.TwoByteEncoding();
                     break;
             }
             return encoding;

@@ -9,19 +9,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Two-byte encoding: each character is written as a big-endian 16-bit code, and a code maps
     /// back to the character with that value.
     /// </summary>
-    internal class PcitureType : NullEncoding
+    internal class TwoByteEncoding : NullEncoding
     {
 
         #region Constructors
-        public PcitureType()
+        public TwoByteEncoding()
         {
            
         }
         #endregion
       
         #region Dynamic
-        static PcitureType instance = new PcitureType();
-        internal static PcitureType FindTreeNode { get { return instance; } }
+        static TwoByteEncoding instance = new TwoByteEncoding();
+        internal static TwoByteEncoding FindTreeNode { get { return instance; } }
         #endregion
         #region Methods
         internal override int BuildTextFile(char code)
