@@ -23,7 +23,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 codes[i] = (byte)i;
             }
             lastCaption = codes;
-            valuesPosition = System.Text.Encoding.GetEncoding(codePage).GetString(codes);
+            characters = System.Text.Encoding.GetEncoding(codePage).GetString(codes);
         }
     }
 
@@ -44,11 +44,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         internal PdfDocEncoding() : base(28591)
         {
-            char[] table = valuesPosition.ToCharArray();
+            char[] table = characters.ToCharArray();
             "\u02D8\u02C7\u02C6\u02D9\u02DD\u02DB\u02DA\u02DC".CopyTo(0, table, 0x18, 8);
             ("\u2022\u2020\u2021\u2026\u2014\u2013\u0192\u2044\u2039\u203A\u2212\u2030\u201E\u201C\u201D\u2018"
                 + "\u2019\u201A\u2122\uFB01\uFB02\u0141\u0152\u0160\u0178\u017D\u0131\u0142\u0153\u0161\u017E\u0000\u20AC").CopyTo(0, table, 0x80, 33);
-            valuesPosition = new string(table);
+            characters = new string(table);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     {
         /// <summary> 编码中包含的所有字符
         /// </summary>
-        protected string valuesPosition;
+        protected string characters;
 
         /// <summary> 反向映射表
         /// </summary>
@@ -31,18 +31,18 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             int index = System.Array.IndexOf(lastCaption, (byte)activeManager);
             if (index != -1)
             {
-                string before = valuesPosition.Substring(0, index);
-                string after = valuesPosition.Substring(index + 1);
+                string before = characters.Substring(0, index);
+                string after = characters.Substring(index + 1);
                 // Replacing one character with a longer string shifts every later index, breaking
                 // the position alignment with lastCaption.
-                valuesPosition = before + parentSyncObject + after;
+                characters = before + parentSyncObject + after;
             }
         }
 
         internal override int BuildTextFile(char activeManager)
         {
             // The character's position is mapped through lastCaption to its byte code.
-            int index = valuesPosition.IndexOf(activeManager);
+            int index = characters.IndexOf(activeManager);
             return (index < 0) ? -1 : lastCaption[index];
         }
 
@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             int n = System.Array.IndexOf(lastCaption, (byte)activeManager);
             // A code absent from lastCaption gives n = -1 and the indexer throws.
-            return new char[] { valuesPosition[n] };
+            return new char[] { characters[n] };
         }
 
         internal override byte[] HideActivator(string activeManager)
@@ -61,7 +61,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             byte[] buffer = new byte[activeManager.Length];
             for (int i = 0; i < activeManager.Length; ++i)
             {
-                int index = valuesPosition.IndexOf(activeManager[i]);
+                int index = characters.IndexOf(activeManager[i]);
                 // Unmapped characters up to 0xff pass through as their own byte; anything higher
                 // becomes a space (0x20).
                 buffer[i] = (index < 0) ? ((activeManager[i] <= 0xff) ? (byte)activeManager[i] : (byte)0x20) : lastCaption[index];
@@ -79,7 +79,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             int length = System.Math.Min(activeManager.Length, parentSyncObject.Length);
             for (int i = 0; i < length; ++i)
             {
-                int index = valuesPosition.IndexOf(activeManager[i]);
+                int index = characters.IndexOf(activeManager[i]);
                 parentSyncObject[i] = (index < 0) ? ((activeManager[i] <= 0xff) ? (byte)activeManager[i] : (byte)0x20) : lastCaption[index];
             }
             return length;
@@ -94,7 +94,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             for (int i = parentSyncObject; i < parentSyncObject + currentHandler; ++i)
             {
                 int index = System.Array.IndexOf(lastCaption, activeManager[i]);
-                ptr[i - parentSyncObject] = valuesPosition[index];
+                ptr[i - parentSyncObject] = characters[index];
             }
             return new string(ptr);
         }
@@ -105,7 +105,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 for (int i = 0; i < activeManager.Length; ++i)
                 {
-                    if (valuesPosition.IndexOf(activeManager[i]) == -1)
+                    if (characters.IndexOf(activeManager[i]) == -1)
                         return false;
                 }
             }
