@@ -22,7 +22,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 codes[i] = (byte)i;
             }
-            lastCaption = codes;
+            reverseMap = codes;
             characters = System.Text.Encoding.GetEncoding(codePage).GetString(codes);
         }
     }

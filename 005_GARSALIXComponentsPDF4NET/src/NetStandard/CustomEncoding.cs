@@ -14,7 +14,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         /// <summary> 反向映射表
         /// </summary>
-        protected byte[] lastCaption;
+        protected byte[] reverseMap;
 
         /// <summary> 构造函数
         /// </summary>
@@ -22,13 +22,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             // Maps position in valuesPosition to a byte code; a subclass must also fill
             // valuesPosition with one character per entry.
-            lastCaption = new byte[256];
+            reverseMap = new byte[256];
         }
 
         internal override void ChangeMemory(int activeManager, string parentSyncObject)
         {
             // Only codes already present in the table can be remapped; an unknown code is ignored.
-            int index = System.Array.IndexOf(lastCaption, (byte)activeManager);
+            int index = System.Array.IndexOf(reverseMap, (byte)activeManager);
             if (index != -1)
             {
                 string before = characters.Substring(0, index);
@@ -43,12 +43,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             // The character's position is mapped through lastCaption to its byte code.
             int index = characters.IndexOf(activeManager);
-            return (index < 0) ? -1 : lastCaption[index];
+            return (index < 0) ? -1 : reverseMap[index];
         }
 
         internal override char[] ConnectResource(int activeManager)
         {
-            int n = System.Array.IndexOf(lastCaption, (byte)activeManager);
+            int n = System.Array.IndexOf(reverseMap, (byte)activeManager);
             // A code absent from lastCaption gives n = -1 and the indexer throws.
             return new char[] { characters[n] };
         }
@@ -64,7 +64,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 int index = characters.IndexOf(activeManager[i]);
                 // Unmapped characters up to 0xff pass through as their own byte; anything higher
                 // becomes a space (0x20).
-                buffer[i] = (index < 0) ? ((activeManager[i] <= 0xff) ? (byte)activeManager[i] : (byte)0x20) : lastCaption[index];
+                buffer[i] = (index < 0) ? ((activeManager[i] <= 0xff) ? (byte)activeManager[i] : (byte)0x20) : reverseMap[index];
             }
             return buffer;
         }
@@ -80,7 +80,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             for (int i = 0; i < length; ++i)
             {
                 int index = characters.IndexOf(activeManager[i]);
-                parentSyncObject[i] = (index < 0) ? ((activeManager[i] <= 0xff) ? (byte)activeManager[i] : (byte)0x20) : lastCaption[index];
+                parentSyncObject[i] = (index < 0) ? ((activeManager[i] <= 0xff) ? (byte)activeManager[i] : (byte)0x20) : reverseMap[index];
             }
             return length;
         }
@@ -93,7 +93,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             char[] ptr = new char[currentHandler];
             for (int i = parentSyncObject; i < parentSyncObject + currentHandler; ++i)
             {
-                int index = System.Array.IndexOf(lastCaption, activeManager[i]);
+                int index = System.Array.IndexOf(reverseMap, activeManager[i]);
                 ptr[i - parentSyncObject] = characters[index];
             }
             return new string(ptr);
