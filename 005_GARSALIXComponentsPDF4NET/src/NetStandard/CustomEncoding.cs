@@ -20,8 +20,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         internal CustomEncoding():base()
         {
-            // Maps position in valuesPosition to a byte code; a subclass must also fill
-            // valuesPosition with one character per entry.
+            // Maps position in characters to a byte code; a subclass must also fill
+            // characters with one character per entry.
             reverseMap = new byte[256];
         }
 
@@ -34,14 +34,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 string before = characters.Substring(0, index);
                 string after = characters.Substring(index + 1);
                 // Replacing one character with a longer string shifts every later index, breaking
-                // the position alignment with lastCaption.
+                // the position alignment with reverseMap.
                 characters = before + parentSyncObject + after;
             }
         }
 
         internal override int BuildTextFile(char activeManager)
         {
-            // The character's position is mapped through lastCaption to its byte code.
+            // The character's position is mapped through reverseMap to its byte code.
             int index = characters.IndexOf(activeManager);
             return (index < 0) ? -1 : reverseMap[index];
         }
@@ -49,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal override char[] ConnectResource(int activeManager)
         {
             int n = System.Array.IndexOf(reverseMap, (byte)activeManager);
-            // A code absent from lastCaption gives n = -1 and the indexer throws.
+            // A code absent from reverseMap gives n = -1 and the indexer throws.
             return new char[] { characters[n] };
         }
 
