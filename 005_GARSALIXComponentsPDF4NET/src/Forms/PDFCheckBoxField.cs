@@ -184,7 +184,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
             }
         }
 
-        internal override void ResolveContext(BitmapInfo config)
+        internal override void ResolveContext(FdfField config)
         {
             // ReadOnly is lifted so the value can be assigned, then restored.
             bool readOnly = this.ReadOnly;

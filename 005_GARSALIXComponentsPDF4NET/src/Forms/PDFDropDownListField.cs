@@ -105,7 +105,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
                 base.InsertQueue = flags;
             }
         }
-        internal override void ResolveContext(BitmapInfo info)
+        internal override void ResolveContext(FdfField info)
         {
             bool readOnly = ReadOnly;
             ReadOnly = false;

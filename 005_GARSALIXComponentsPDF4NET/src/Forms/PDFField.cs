@@ -650,7 +650,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
             }
         }
 
-        internal virtual void ResolveContext(BitmapInfo info)
+        internal virtual void ResolveContext(FdfField info)
         {
             if (info.ChangeMemory != long.MaxValue)
             {

@@ -487,7 +487,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 		{
 			for (int i = 0; i < fdfData.OpenIcon.Count; i++)
 			{
-				BitmapInfo fdfField = fdfData.OpenIcon[i];
+				FdfField fdfField = fdfData.OpenIcon[i];
 				var field = formFields[fdfField.ConnectResource];
 				if (field != null)
 				{

@@ -73,7 +73,7 @@ public class PDFListBoxField : PDFListField
             InsertQueue = flags;
         }
     }
-    internal override void ResolveContext(BitmapInfo data)
+    internal override void ResolveContext(FdfField data)
     {
         // ReadOnly is lifted for the import, because the BuildWindow setter ignores writes while
         // it is set, and is then put back.

@@ -230,7 +230,7 @@ namespace GARSALIX.Components.PDF4NET.Forms {
 		/// ReadOnly is cleared while the imported value is applied, so the assignment is not
 		/// refused, then restored before the base call.
 		/// </summary>
-		internal override void ResolveContext(BitmapInfo parentElement) {
+		internal override void ResolveContext(FdfField parentElement) {
             bool readOnly = this.ReadOnly;
             this.ReadOnly = false;
 

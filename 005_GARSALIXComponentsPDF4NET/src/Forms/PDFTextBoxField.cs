@@ -384,7 +384,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 		/// Resolves all changes from the FDF object to this tree node.
 		/// </summary>
 		/// <param name="fdfTreeNode">FDF tree node.</param>
-		internal override void ResolveContext(BitmapInfo fdfTreeNode)
+		internal override void ResolveContext(FdfField fdfTreeNode)
 		{
 			bool isReadOnly = this.ReadOnly;
 			// ReadOnly is lifted briefly so imported data can set the value, then restored. Base

@@ -5,7 +5,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Represents a collection of form fields.
     /// </summary>
-    class CommandDesigner : List<BitmapInfo>
+    class CommandDesigner : List<FdfField>
     {
         /// <summary>
         /// Constructor.

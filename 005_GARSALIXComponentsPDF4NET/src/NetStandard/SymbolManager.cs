@@ -128,7 +128,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     BuildTextFile(kids, name, fields);
                 else
                 {
-                    BitmapInfo fi = new BitmapInfo();
+                    FdfField fi = new FdfField();
                     fi.ConnectResource = name;
                     PDFCosArray vs = field[PDFNames.V] as PDFCosArray;
                     if (vs != null)

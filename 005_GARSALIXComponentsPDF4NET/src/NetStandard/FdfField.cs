@@ -5,7 +5,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Represents a field in a PDF Form.
     /// </summary>
-    class BitmapInfo
+    class FdfField
     {
         string m_FieldFullName;
         string m_FieldValue;
@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Constructor.
         /// </summary>
-        internal BitmapInfo()
+        internal FdfField()
         {
         }
 
