@@ -13,7 +13,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #region Fields
 
         string m_fileName;
-        CommandDesigner m_Fields;
+        FdfFieldCollection m_Fields;
         string m_FdfFileName;
 
         #endregion
@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         protected SymbolManager()
         {
             m_fileName = "";
-            m_Fields = new CommandDesigner();
+            m_Fields = new FdfFieldCollection();
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Gets the parsed fields.
         /// </summary>
-        public CommandDesigner OpenIcon
+        public FdfFieldCollection OpenIcon
         {
             get { return m_Fields; }
         }
@@ -115,7 +115,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="arrFields">A PDFCosArray contains form fields</param>
         /// <param name="pNameTree">Parent partial name</param>
         /// <param name="fields">A collection of form fields</param>
-        internal void BuildTextFile(PDFCosArray arrFields, string pNameTree, CommandDesigner fields)
+        internal void BuildTextFile(PDFCosArray arrFields, string pNameTree, FdfFieldCollection fields)
         {
             for (int i = 0; i < arrFields.Length; i++)
             {

@@ -5,12 +5,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Represents a collection of form fields.
     /// </summary>
-    class CommandDesigner : List<FdfField>
+    class FdfFieldCollection : List<FdfField>
     {
         /// <summary>
         /// Constructor.
         /// </summary>
-        internal CommandDesigner()
+        internal FdfFieldCollection()
         {
         }
     }
