@@ -468,7 +468,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			// not throw.
 			if (dataFormat == PDFFormDataFormat.FDF)
 			{
-				SymbolManager formImportProcessor = SymbolManager.UncheckForm(stream);
+				FdfDocument formImportProcessor = FdfDocument.UncheckForm(stream);
 				UnregisterDisk(formImportProcessor);
 			}
 
@@ -483,7 +483,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 				ImportXmlData(stream);
 			}
 		}
-        internal void UnregisterDisk(SymbolManager fdfData)
+        internal void UnregisterDisk(FdfDocument fdfData)
 		{
 			for (int i = 0; i < fdfData.OpenIcon.Count; i++)
 			{

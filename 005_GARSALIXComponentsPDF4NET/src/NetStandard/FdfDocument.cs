@@ -8,7 +8,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// This class is to hold the acroform fields.
     /// </summary>
-    class SymbolManager
+    class FdfDocument
     {
         #region Fields
 
@@ -18,7 +18,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         #endregion
 
-        protected SymbolManager()
+        protected FdfDocument()
         {
             m_fileName = "";
             m_Fields = new FdfFieldCollection();
@@ -48,19 +48,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Open an FDF file according to its file name.
         /// </summary>
         /// <param name="fileName">The name of the file to open.</param>
-        public static SymbolManager ClearEditor(string fileName)
+        public static FdfDocument ClearEditor(string fileName)
         {
             FileStream inputStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-            return SymbolManager.UncheckForm(fileName, inputStream);
+            return FdfDocument.UncheckForm(fileName, inputStream);
         }
-        internal static SymbolManager UncheckForm(Stream inputStream)
+        internal static FdfDocument UncheckForm(Stream inputStream)
         {
-            return SymbolManager.UncheckForm("", inputStream);
+            return FdfDocument.UncheckForm("", inputStream);
         }
-        internal static SymbolManager UncheckForm(string fileName, Stream inputStream)
+        internal static FdfDocument UncheckForm(string fileName, Stream inputStream)
         {
             // create and instance of the class
-            SymbolManager pdf = new SymbolManager();
+            FdfDocument pdf = new FdfDocument();
             // initialize the PDF file name
             pdf.ResolvePartition = fileName;
             try
