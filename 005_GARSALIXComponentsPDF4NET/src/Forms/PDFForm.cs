@@ -468,7 +468,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			// not throw.
 			if (dataFormat == PDFFormDataFormat.FDF)
 			{
-				FdfDocument formImportProcessor = FdfDocument.UncheckForm(stream);
+				FdfDocument formImportProcessor = FdfDocument.Open(stream);
 				UnregisterDisk(formImportProcessor);
 			}
 

@@ -51,13 +51,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         public static FdfDocument ClearEditor(string fileName)
         {
             FileStream inputStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-            return FdfDocument.UncheckForm(fileName, inputStream);
+            return FdfDocument.Open(fileName, inputStream);
         }
-        internal static FdfDocument UncheckForm(Stream inputStream)
+        internal static FdfDocument Open(Stream inputStream)
         {
-            return FdfDocument.UncheckForm("", inputStream);
+            return FdfDocument.Open("", inputStream);
         }
-        internal static FdfDocument UncheckForm(string fileName, Stream inputStream)
+        internal static FdfDocument Open(string fileName, Stream inputStream)
         {
             // create and instance of the class
             FdfDocument pdf = new FdfDocument();
