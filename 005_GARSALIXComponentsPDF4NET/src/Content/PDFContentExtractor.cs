@@ -354,15 +354,15 @@ namespace GARSALIX.Components.PDF4NET.Content
 				// runs backwards so removal keeps the indexes valid.
 				if (context.AddAddin.IncreaseDirectory != null && context.AddAddin.IncreaseDirectory.VisualExtractionBounds != null)
 				{
-                    for (int i = (parser as FunctionOptions).ExitRegistry.Count - 1; i >= 0; i--)
+                    for (int i = (parser as TextRunExtractor).ExitRegistry.Count - 1; i >= 0; i--)
 					{
-                        if ((parser as FunctionOptions).ExitRegistry[i].Glyphs.Count == 0)
+                        if ((parser as TextRunExtractor).ExitRegistry[i].Glyphs.Count == 0)
                         {
-                            (parser as FunctionOptions).ExitRegistry.RemoveAt(i);
+                            (parser as TextRunExtractor).ExitRegistry.RemoveAt(i);
                         }
 					}
 				}
-                textRuns = new PDFTextRunCollection((parser as FunctionOptions).ExitRegistry);
+                textRuns = new PDFTextRunCollection((parser as TextRunExtractor).ExitRegistry);
 				// Glyph corners are mapped using the crop box and page rotation. The media box is
 				// used when there is no crop box.
 				PDFStandardRectangle cropBox = _page.CropBox;
@@ -407,7 +407,7 @@ namespace GARSALIX.Components.PDF4NET.Content
 			if (context == null)
 				throw new ArgumentNullException("context");
 			StringBuilder _text = new StringBuilder();
-            PDFTextRunCollection runs = this.ExtractTextRuns<FunctionOptions>(context);
+            PDFTextRunCollection runs = this.ExtractTextRuns<TextRunExtractor>(context);
 			for (int i = 0; i < runs.Count; i++)
 			{
 				if (i > 0)
@@ -456,7 +456,7 @@ namespace GARSALIX.Components.PDF4NET.Content
 				throw new ArgumentNullException("context");
 			List<PDFTextLine> lines = new List<PDFTextLine>();
 			List<PDFTextRun> lineTextRuns = new List<PDFTextRun>();
-            PDFTextRunCollection runs = this.ExtractTextRuns<FunctionOptions>(context);
+            PDFTextRunCollection runs = this.ExtractTextRuns<TextRunExtractor>(context);
 			for (int i = 0; i < runs.Count; i++)
 			{
 				if (i > 0)

@@ -9,7 +9,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Text;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
 	internal class DriveContext :
-		FunctionOptions
+		TextRunExtractor
 	{
 		#region 构造方法
 

@@ -11,21 +11,21 @@ using GARSALIX.Components.PDF4NET.Graphics.Operators;
 #pragma warning disable 1591
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-	class FunctionOptions : PDFContentParser
+	class TextRunExtractor : PDFContentParser
 	{
 		protected List<PDFTextRun> activeVersion;
 
         private PDFContentStreamOperatorType filterMap;
 
-        #region FunctionOptions
+        #region TextRunExtractor
 
-        public FunctionOptions() : base()
+        public TextRunExtractor() : base()
 		{
 			activeVersion = new List<PDFTextRun>();
 			filterMap = PDFContentStreamOperatorType.Stroke;
 		}
 
-		internal FunctionOptions(PDFGraphicsState activeManager) : base(activeManager)
+		internal TextRunExtractor(PDFGraphicsState activeManager) : base(activeManager)
 		{
 			activeVersion = new List<PDFTextRun>();
 			filterMap = PDFContentStreamOperatorType.Stroke;
