@@ -354,15 +354,15 @@ namespace GARSALIX.Components.PDF4NET.Content
 				// runs backwards so removal keeps the indexes valid.
 				if (context.AddAddin.IncreaseDirectory != null && context.AddAddin.IncreaseDirectory.VisualExtractionBounds != null)
 				{
-                    for (int i = (parser as TextRunExtractor).ExitRegistry.Count - 1; i >= 0; i--)
+                    for (int i = (parser as TextRunExtractor).TextRuns.Count - 1; i >= 0; i--)
 					{
-                        if ((parser as TextRunExtractor).ExitRegistry[i].Glyphs.Count == 0)
+                        if ((parser as TextRunExtractor).TextRuns[i].Glyphs.Count == 0)
                         {
-                            (parser as TextRunExtractor).ExitRegistry.RemoveAt(i);
+                            (parser as TextRunExtractor).TextRuns.RemoveAt(i);
                         }
 					}
 				}
-                textRuns = new PDFTextRunCollection((parser as TextRunExtractor).ExitRegistry);
+                textRuns = new PDFTextRunCollection((parser as TextRunExtractor).TextRuns);
 				// Glyph corners are mapped using the crop box and page rotation. The media box is
 				// used when there is no crop box.
 				PDFStandardRectangle cropBox = _page.CropBox;

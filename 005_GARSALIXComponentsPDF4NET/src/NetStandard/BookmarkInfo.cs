@@ -673,9 +673,9 @@ internal class BookmarkInfo : PDFContentParser
                             this.textContext.HandleOperator(op, doubleOperands, objectOperands);
                             // Each run produced by the show operator becomes one text object. The
                             // run buffer is cleared afterwards so runs are never emitted twice.
-                            for (int i = 0; i < this.textContext.ExitRegistry.Count; i++)
+                            for (int i = 0; i < this.textContext.TextRuns.Count; i++)
                             {
-                                PDFTextVisualObject pdftextVisualObject = new PDFTextVisualObject(this.textContext.ExitRegistry[i], this.contentContainer);
+                                PDFTextVisualObject pdftextVisualObject = new PDFTextVisualObject(this.textContext.TextRuns[i], this.contentContainer);
                                 pdftextVisualObject.RenderingMode = pdfgraphicsState.TextRenderingMode;
                                 pdftextVisualObject.CTM = new PDFMatrix(pdfgraphicsState.CTM);
                                 pdftextVisualObject.TextMatrix = new PDFMatrix(pdfgraphicsState.Tm);
@@ -695,7 +695,7 @@ internal class BookmarkInfo : PDFContentParser
                                 pdftextVisualObject.OptionalContentGroup = this.OptionalContentGroup;
                                 this.visualObjects.Add(pdftextVisualObject);
                             }
-                            this.textContext.ExitRegistry.Clear();
+                            this.textContext.TextRuns.Clear();
                         }
                     }
                 }

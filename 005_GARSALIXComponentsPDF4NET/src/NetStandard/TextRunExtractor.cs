@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		#endregion
 
 		#region ExitRegistry
-		internal List<PDFTextRun> ExitRegistry
+		internal List<PDFTextRun> TextRuns
 		{
 			get { return activeVersion; }
 		}
@@ -148,9 +148,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						activeTheme.ChangeMemory = memory;
 
 						// merge the vector from the subparser
-						for (int i = 0; i < subparser.ExitRegistry.Count; i++) 
+						for (int i = 0; i < subparser.TextRuns.Count; i++) 
 						{
-							activeVersion.Add (subparser.ExitRegistry [i]);
+							activeVersion.Add (subparser.TextRuns [i]);
 						}
 					}
 				}
