@@ -33,7 +33,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
 		#endregion
 
-		#region ExitRegistry
+		#region TextRuns
 		internal List<PDFTextRun> TextRuns
 		{
 			get { return activeVersion; }
