@@ -379,7 +379,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 
             // Content under a tag other than [0] gives no signer info; without this check
             // PDFCustomDigitalSignature throws for documents signed with Adobe.
-            if (content.AddProcess != 0)
+            if (content.TagNumber != 0)
                 return null;
 
             signedData = content[0] as Asn1Sequence;
@@ -419,7 +419,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             // the result stays null.
             if (signerIdentifier != null)
             {
-                if (signerIdentifier.AddProcess != 0)
+                if (signerIdentifier.TagNumber != 0)
                     return null;
             }
             else
@@ -439,7 +439,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
                 if (certificates == null)
                     return null;
 
-                if (certificates.AddProcess != 0)
+                if (certificates.TagNumber != 0)
                     return null;
 
                 for (int i = 0; i < certificates.Count; i++)

@@ -139,7 +139,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures.Asn1
         private bool isExplicit;
 
         /// <summary>The context-specific tag number.</summary>
-        internal int AddProcess { get { return number; } }
+        internal int TagNumber { get { return number; } }
         internal Asn1ContextSpecificSequence(int number, bool isExplicit)
         {
             this.number = number & 0x1F;
