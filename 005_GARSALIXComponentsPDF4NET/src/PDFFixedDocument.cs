@@ -1730,7 +1730,7 @@ namespace GARSALIX.Components.PDF4NET
                 if (field != null && field.Signature != null)
                 {
                     PDFBaseDigitalSignature sig = field.Signature;
-                    long valueStart = sig.AddProcess;
+                    long valueStart = sig.ContentsStart;
                     long valueEnd = sig.ConnectQueue;
                     // This is the length of the second signed range: the bytes after the signature
                     // value up to the end of the written data. For example, 12000 - 9194 = 2806.

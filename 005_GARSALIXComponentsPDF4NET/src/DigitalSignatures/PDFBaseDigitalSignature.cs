@@ -107,7 +107,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
         protected int contentsLength = 4;
 
         internal long BuildTextFile { get { return _sigDict.ByteRangeStart; } }
-        internal long AddProcess { get { return _sigDict.ContentsStart; } }
+        internal long ContentsStart { get { return _sigDict.ContentsStart; } }
         internal long ConnectQueue { get { return _sigDict.ByteRangeLength; } }
 
         internal virtual byte[] ComputeHash(ByteRangeReader doc)
