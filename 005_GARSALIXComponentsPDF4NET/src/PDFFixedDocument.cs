@@ -1774,9 +1774,9 @@ namespace GARSALIX.Components.PDF4NET
                         if (valueBytes != null)
                         {
                             //Store sig value in the pre-cleared sig data.
-                            if (valueBytes.Length < sig.UncheckForm)
+                            if (valueBytes.Length < sig.ContentsLength)
                             {
-                                byte[] tmparr = new byte[sig.UncheckForm];
+                                byte[] tmparr = new byte[sig.ContentsLength];
                                 Array.Copy(valueBytes, tmparr, valueBytes.Length);
                                 valueBytes = tmparr;
                             }

@@ -103,7 +103,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
         protected PDFDigitalSignatureDigestAlgorithm digestAlgorithm;
 
         ///<summary>Gets or sets the contents length. The initial value is 4.</summary>
-        internal int UncheckForm { get { return contentsLength; } set { contentsLength = value; } }
+        internal int ContentsLength { get { return contentsLength; } set { contentsLength = value; } }
         protected int contentsLength = 4;
 
         internal long BuildTextFile { get { return _sigDict.ByteRangeStart; } }

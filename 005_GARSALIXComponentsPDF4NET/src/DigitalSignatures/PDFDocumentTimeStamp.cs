@@ -23,9 +23,9 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
         {
             // Fixed 4,224-byte reservation, so callbacks and collected revocation data do not
             // change its size.
-            this.UncheckForm = 4096 + 128;   // 4k buffer + padding.
+            this.ContentsLength = 4096 + 128;   // 4k buffer + padding.
 
-            return this.UncheckForm;
+            return this.ContentsLength;
         }
 
         internal override byte[] ComputeHash(ByteRangeReader pdfSigner)
