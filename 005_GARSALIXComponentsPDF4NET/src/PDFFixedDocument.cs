@@ -1735,7 +1735,7 @@ namespace GARSALIX.Components.PDF4NET
                     // This is the length of the second signed range: the bytes after the signature
                     // value up to the end of the written data. For example, 12000 - 9194 = 2806.
                     long valueLength = lastPosition - valueEnd;
-                    long byteRangeStart = sig.BuildTextFile;
+                    long byteRangeStart = sig.ByteRangeStart;
 
                     //Set the value of the ByteRange entry.
                     if (valueStart > 0)

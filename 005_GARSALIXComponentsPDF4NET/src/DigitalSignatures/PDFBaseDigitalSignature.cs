@@ -106,7 +106,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
         internal int ContentsLength { get { return contentsLength; } set { contentsLength = value; } }
         protected int contentsLength = 4;
 
-        internal long BuildTextFile { get { return _sigDict.ByteRangeStart; } }
+        internal long ByteRangeStart { get { return _sigDict.ByteRangeStart; } }
         internal long ContentsStart { get { return _sigDict.ContentsStart; } }
         internal long ConnectQueue { get { return _sigDict.ByteRangeLength; } }
 
