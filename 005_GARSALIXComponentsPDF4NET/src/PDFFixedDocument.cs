@@ -1731,7 +1731,7 @@ namespace GARSALIX.Components.PDF4NET
                 {
                     PDFBaseDigitalSignature sig = field.Signature;
                     long valueStart = sig.ContentsStart;
-                    long valueEnd = sig.ConnectQueue;
+                    long valueEnd = sig.ByteRangeLength;
                     // This is the length of the second signed range: the bytes after the signature
                     // value up to the end of the written data. For example, 12000 - 9194 = 2806.
                     long valueLength = lastPosition - valueEnd;

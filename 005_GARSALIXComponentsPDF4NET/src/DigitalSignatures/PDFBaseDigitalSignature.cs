@@ -108,7 +108,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 
         internal long ByteRangeStart { get { return _sigDict.ByteRangeStart; } }
         internal long ContentsStart { get { return _sigDict.ContentsStart; } }
-        internal long ConnectQueue { get { return _sigDict.ByteRangeLength; } }
+        internal long ByteRangeLength { get { return _sigDict.ByteRangeLength; } }
 
         internal virtual byte[] ComputeHash(ByteRangeReader doc)
         {
