@@ -244,7 +244,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 
             ByteRangeReader signedContent = new ByteRangeReader(signedFile, byteRangeComponents);
 
-            return signedContent.OpenIcon();
+            return signedContent.ReadAll();
         }
 
         /// <summary>

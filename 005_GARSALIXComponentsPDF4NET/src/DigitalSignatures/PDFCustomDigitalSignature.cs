@@ -46,7 +46,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 		/// <param name="reader">The content to be signed</param>
 		internal override byte[] ComputeHash(ByteRangeReader reader)
 		{
-			return CreateSignature(new System.IO.MemoryStream(reader.OpenIcon()));
+			return CreateSignature(new System.IO.MemoryStream(reader.ReadAll()));
 		}
 
 		/// <summary>

@@ -47,7 +47,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>All signed bytes.</summary>
-        internal byte[] OpenIcon()
+        internal byte[] ReadAll()
         {
             MemoryStream result = new MemoryStream();
             byte[] buffer = new byte[8192];
