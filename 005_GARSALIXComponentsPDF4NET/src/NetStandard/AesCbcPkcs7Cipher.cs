@@ -15,7 +15,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private MemoryStream input = new MemoryStream();
 
         /// <summary>Starts encryption or decryption with the IV and key.</summary>
-        internal void ResolveDisk(bool encrypt, byte[] iv, byte[] key)
+        internal void Init(bool encrypt, byte[] iv, byte[] key)
         {
             this.encrypt = encrypt;
             this.iv = iv;

@@ -16,7 +16,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             resolver = new AesCbcPkcs7Cipher();
             // Takes iv before key, the reverse of this constructor's order.
-            resolver.ResolveDisk(encode, iv, key);
+            resolver.Init(encode, iv, key);
 
             // When encoding, the IV goes through the resolver once, ahead of any caller data, and
             // the output is discarded.
