@@ -24,7 +24,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>Output size of an update call: always 0, the output comes with the final block.</summary>
-        internal int UncheckForm(int count) { return 0; }
+        internal int GetUpdateOutputSize(int count) { return 0; }
 
         /// <summary>Collects data.</summary>
         internal int ConnectQueue(byte[] data, int offset, int count, byte[] output, int outputOffset)

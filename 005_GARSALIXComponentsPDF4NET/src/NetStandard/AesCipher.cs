@@ -39,7 +39,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="count"></param>
         internal byte[] CloneServer(byte[] blocks, int offset, int count)
         {
-            int decodedBytes =resolver.UncheckForm(count);
+            int decodedBytes =resolver.GetUpdateOutputSize(count);
             byte[] result = null;
             // If the size is zero or less, result stays null and null is returned, so callers must
             // check for it.
