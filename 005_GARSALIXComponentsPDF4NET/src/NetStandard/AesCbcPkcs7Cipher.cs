@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal int GetUpdateOutputSize(int count) { return 0; }
 
         /// <summary>Collects data.</summary>
-        internal int ConnectQueue(byte[] data, int offset, int count, byte[] output, int outputOffset)
+        internal int ProcessBytes(byte[] data, int offset, int count, byte[] output, int outputOffset)
         {
             input.Write(data, offset, count);
             return 0;

@@ -51,7 +51,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 decodedBytes = 0;
             }
-            resolver.ConnectQueue(blocks, offset, count, result, 0);
+            resolver.ProcessBytes(blocks, offset, count, result, 0);
             return result;
         }
         /// <summary>
