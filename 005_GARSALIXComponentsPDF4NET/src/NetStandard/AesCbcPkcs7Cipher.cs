@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>Largest output size of the final block.</summary>
-        internal int ClearEditor(int count) { return (int)input.Length + count + 16; }
+        internal int GetOutputSize(int count) { return (int)input.Length + count + 16; }
 
         /// <summary>Transforms the collected data; returns the count of bytes written.</summary>
         internal int BuildTextFile(byte[] output, int outputOffset)

@@ -61,7 +61,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
 
             // Sized by the resolver, then trimmed to the bytes it actually wrote.
-            byte[] ret = new byte[resolver.ClearEditor(0)];
+            byte[] ret = new byte[resolver.GetOutputSize(0)];
 
             int ByteReader = 0;
 
