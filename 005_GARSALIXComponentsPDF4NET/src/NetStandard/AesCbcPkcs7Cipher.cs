@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal int GetOutputSize(int count) { return (int)input.Length + count + 16; }
 
         /// <summary>Transforms the collected data; returns the count of bytes written.</summary>
-        internal int BuildTextFile(byte[] output, int outputOffset)
+        internal int DoFinal(byte[] output, int outputOffset)
         {
             using (Aes aes = Aes.Create())
             {

@@ -65,7 +65,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             int ByteReader = 0;
 
-            ByteReader = resolver.BuildTextFile(ret, 0);
+            ByteReader = resolver.DoFinal(ret, 0);
 
             if (ByteReader != ret.Length)
             {
