@@ -21,15 +21,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // When encoding, the IV goes through the resolver once, ahead of any caller data, and
             // the output is discarded.
             if (encode)
-                CloneServer(iv, 0, iv.Length);
+                Update(iv, 0, iv.Length);
         }
         /// <summary>
         /// 使用加密算法处理指定的字节数组
         /// </summary>
         /// <param name="blocks">要处理的字节数组</param>
-        internal byte[] CloneServer(byte[] blocks)
+        internal byte[] Update(byte[] blocks)
         {
-            return CloneServer(blocks, 0, blocks.Length);
+            return Update(blocks, 0, blocks.Length);
         }
         /// <summary>
         /// 使用加密算法处理指定的字节数组
@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="blocks">要处理的字节数组</param>
         /// <param name="offset"></param>
         /// <param name="count"></param>
-        internal byte[] CloneServer(byte[] blocks, int offset, int count)
+        internal byte[] Update(byte[] blocks, int offset, int count)
         {
             int decodedBytes =resolver.GetUpdateOutputSize(count);
             byte[] result = null;
@@ -85,7 +85,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             using (MemoryStream result_ms = new MemoryStream())
             {
-                byte[] dec_data = CloneServer(data, 0, data.Length);
+                byte[] dec_data = Update(data, 0, data.Length);
 
                 if (dec_data != null && dec_data.Length != 0)
                     result_ms.Write(dec_data, 0, dec_data.Length);

@@ -335,7 +335,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
         internal override void CloseComponent(byte[] buf, int offset, int count, System.IO.Stream output)
         {
-            byte[] encodedData = aes.CloneServer(buf, offset, count);
+            byte[] encodedData = aes.Update(buf, offset, count);
 
             if (encodedData != null)
             {
@@ -398,7 +398,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
                 if (count > 0)
                 {
-                    byte[] streamData = aes.CloneServer(chunk, 0, count);
+                    byte[] streamData = aes.Update(chunk, 0, count);
 
                     if (streamData != null)
                     {
@@ -449,7 +449,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
                     if (count > 0)
                     {
-                        byte[] decodedData = decryptCipher.CloneServer(chunk, 0, count);
+                        byte[] decodedData = decryptCipher.Update(chunk, 0, count);
 
                         if (decodedData != null)
                         {
