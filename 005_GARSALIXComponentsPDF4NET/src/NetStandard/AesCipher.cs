@@ -57,7 +57,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// 获取剩余的最终数据块
         /// </summary>
-        internal byte[] AddAddin()
+        internal byte[] DoFinal()
         {
 
             // Sized by the resolver, then trimmed to the bytes it actually wrote.
@@ -94,7 +94,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 // bytes processed above.
                 try
                 {
-                    byte[] lastbytes = AddAddin();
+                    byte[] lastbytes = DoFinal();
 
                     result_ms.Write(lastbytes, 0, lastbytes.Length);
                 }

@@ -345,7 +345,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
         internal override void DeployAction(System.IO.Stream output)
         {
-            byte[] encodedData = aes.AddAddin();
+            byte[] encodedData = aes.DoFinal();
 
             if (encodedData != null)
             {
@@ -408,7 +408,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             }
             while (count >= chunk.Length);
 
-            byte[] data = aes.AddAddin();
+            byte[] data = aes.DoFinal();
 
             if (data != null)
             {
@@ -459,7 +459,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 }
                 while (count >= chunk.Length);
 
-                byte[] temp = decryptCipher.AddAddin();
+                byte[] temp = decryptCipher.DoFinal();
 
                 if (temp != null)
                 {
