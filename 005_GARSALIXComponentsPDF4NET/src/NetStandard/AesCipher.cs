@@ -81,7 +81,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// 处理全部数据并附加最终数据块
         /// </summary>
         /// <param name="data"></param>
-        internal byte[] ResolvePartition(byte[] data)
+        internal byte[] DoFinal(byte[] data)
         {
             using (MemoryStream result_ms = new MemoryStream())
             {

@@ -265,7 +265,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             AesCipher encryptCipher =
                 new AesCipher(true, encryptionKey, seedSalt);
 
-            return encryptCipher.ResolvePartition(buf);
+            return encryptCipher.DoFinal(buf);
         }
 
         internal override byte[] DisposeReference(byte[] buf, int objectNumber, int generationNumber)
@@ -287,7 +287,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
                 try
                 {
-                    decodedData = decryptCipher.ResolvePartition(input);
+                    decodedData = decryptCipher.DoFinal(input);
                 }
                 catch
                 {
