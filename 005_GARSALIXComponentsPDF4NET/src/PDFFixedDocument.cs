@@ -1730,12 +1730,12 @@ namespace GARSALIX.Components.PDF4NET
                 if (field != null && field.Signature != null)
                 {
                     PDFBaseDigitalSignature sig = field.Signature;
-                    long valueStart = sig.AddProcess;
-                    long valueEnd = sig.ConnectQueue;
+                    long valueStart = sig.ContentsStart;
+                    long valueEnd = sig.ByteRangeLength;
                     // This is the length of the second signed range: the bytes after the signature
                     // value up to the end of the written data. For example, 12000 - 9194 = 2806.
                     long valueLength = lastPosition - valueEnd;
-                    long byteRangeStart = sig.BuildTextFile;
+                    long byteRangeStart = sig.ByteRangeStart;
 
                     //Set the value of the ByteRange entry.
                     if (valueStart > 0)
@@ -1755,7 +1755,7 @@ namespace GARSALIX.Components.PDF4NET
                         }
 
                         stream.Seek(byteRangeStart, SeekOrigin.Begin);
-                        byte[] byteRangeempBytes = MenuItemEditor.FindTreeNode.HideActivator(byteRangeValue);
+                        byte[] byteRangeempBytes = CodePageEncoding.Shared.HideActivator(byteRangeValue);
                         stream.Write(byteRangeempBytes, 0, byteRangeempBytes.Length);
                     }
                     
@@ -1767,16 +1767,16 @@ namespace GARSALIX.Components.PDF4NET
                     if ((!(sig is PDFComputedDigitalSignature) && sig.Certificate != null && (sig.Certificate.HasPrivateKey || hasComputeHandler)) || field.Signature is PDFDocumentTimeStamp || field.Signature is PDFCustomDigitalSignature)
                     {
                         //Create a new byte counter with the byte ranges.
-                        AddinResolver counter = new AddinResolver(stream, new long[] { 0, valueStart, valueEnd, valueLength});
+                        ByteRangeReader counter = new ByteRangeReader(stream, new long[] { 0, valueStart, valueEnd, valueLength});
 
                         //Create signature value.
                         byte[] valueBytes = sig.AddAddin(counter);
                         if (valueBytes != null)
                         {
                             //Store sig value in the pre-cleared sig data.
-                            if (valueBytes.Length < sig.UncheckForm)
+                            if (valueBytes.Length < sig.ContentsLength)
                             {
-                                byte[] tmparr = new byte[sig.UncheckForm];
+                                byte[] tmparr = new byte[sig.ContentsLength];
                                 Array.Copy(valueBytes, tmparr, valueBytes.Length);
                                 valueBytes = tmparr;
                             }
@@ -1786,7 +1786,7 @@ namespace GARSALIX.Components.PDF4NET
                             // This must happen after the whole file has been written, because the
                             // signed ranges cover the rest of the file.
                             stream.Seek(valueStart, SeekOrigin.Begin);
-                            byte[] tempBytes = MenuItemEditor.FindTreeNode.HideActivator(valueString);
+                            byte[] tempBytes = CodePageEncoding.Shared.HideActivator(valueString);
                             stream.Write(tempBytes, 0, tempBytes.Length);
                         }
                     }                    

@@ -264,7 +264,7 @@ namespace GARSALIX.Components.PDF4NET.Content
 			PDFCosArray arr = _page.ContentStreamContainer[PDFNames.Contents] as PDFCosArray;
 			if (arr != null)
 			{
-                VectorSettings parser = new VectorSettings() { DeployNode = ocgName, Context = _page.ContentStreamContainer };
+                OptionalContentExtractor parser = new OptionalContentExtractor() { DeployNode = ocgName, Context = _page.ContentStreamContainer };
 				for (int i = 0; i < arr.Length; i++)
 				{
 					PDFCosStream str = arr[i] as PDFCosStream;
@@ -354,15 +354,15 @@ namespace GARSALIX.Components.PDF4NET.Content
 				// runs backwards so removal keeps the indexes valid.
 				if (context.AddAddin.IncreaseDirectory != null && context.AddAddin.IncreaseDirectory.VisualExtractionBounds != null)
 				{
-                    for (int i = (parser as FunctionOptions).ExitRegistry.Count - 1; i >= 0; i--)
+                    for (int i = (parser as TextRunExtractor).TextRuns.Count - 1; i >= 0; i--)
 					{
-                        if ((parser as FunctionOptions).ExitRegistry[i].Glyphs.Count == 0)
+                        if ((parser as TextRunExtractor).TextRuns[i].Glyphs.Count == 0)
                         {
-                            (parser as FunctionOptions).ExitRegistry.RemoveAt(i);
+                            (parser as TextRunExtractor).TextRuns.RemoveAt(i);
                         }
 					}
 				}
-                textRuns = new PDFTextRunCollection((parser as FunctionOptions).ExitRegistry);
+                textRuns = new PDFTextRunCollection((parser as TextRunExtractor).TextRuns);
 				// Glyph corners are mapped using the crop box and page rotation. The media box is
 				// used when there is no crop box.
 				PDFStandardRectangle cropBox = _page.CropBox;
@@ -407,7 +407,7 @@ namespace GARSALIX.Components.PDF4NET.Content
 			if (context == null)
 				throw new ArgumentNullException("context");
 			StringBuilder _text = new StringBuilder();
-            PDFTextRunCollection runs = this.ExtractTextRuns<FunctionOptions>(context);
+            PDFTextRunCollection runs = this.ExtractTextRuns<TextRunExtractor>(context);
 			for (int i = 0; i < runs.Count; i++)
 			{
 				if (i > 0)
@@ -456,7 +456,7 @@ namespace GARSALIX.Components.PDF4NET.Content
 				throw new ArgumentNullException("context");
 			List<PDFTextLine> lines = new List<PDFTextLine>();
 			List<PDFTextRun> lineTextRuns = new List<PDFTextRun>();
-            PDFTextRunCollection runs = this.ExtractTextRuns<FunctionOptions>(context);
+            PDFTextRunCollection runs = this.ExtractTextRuns<TextRunExtractor>(context);
 			for (int i = 0; i < runs.Count; i++)
 			{
 				if (i > 0)

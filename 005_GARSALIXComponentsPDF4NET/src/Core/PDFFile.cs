@@ -501,7 +501,7 @@ namespace GARSALIX.Components.PDF4NET.Core
                 }
             }
             if (contents != null) {
-                var desc = new VectorSettings();
+                var desc = new OptionalContentExtractor();
                 desc.DeployNode = ocgName;
                 desc.Context = pageDict;
                 for (int i = 0; i < contents.Length; ++i) {
@@ -1677,7 +1677,7 @@ namespace GARSALIX.Components.PDF4NET.Core
                 // final object.
                 if (count > 255 || i == objStreams.Count - 1) {
                     var pObjStm = new PDFCosStream();
-                    byte[] data = (MenuItemEditor.FindTreeNode
+                    byte[] data = (CodePageEncoding.Shared
                         .HideActivator(objStmHeader.ToString()));
                     var pObjStmWriter = new PDFBlockStream();
                     var pObjStmDataWriter

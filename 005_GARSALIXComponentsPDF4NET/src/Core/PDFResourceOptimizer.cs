@@ -52,11 +52,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 			// page tree.
 			if (document != null)
 			{
-				DiskToken.GenerateContext(document);
+				FontMerger.Merge(document);
 			}
 			else
 			{
-				DiskToken.GenerateContext(file.IncreaseDirectory);
+				FontMerger.Merge(file.IncreaseDirectory);
 			}
 		}
 
@@ -67,11 +67,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 		{
 			if (document != null)
 			{
-				OptionsStack.GenerateContext(document);
+				ImageMerger.Merge(document);
 			}
 			else
 			{
-				OptionsStack.GenerateContext(file.IncreaseDirectory);
+				ImageMerger.Merge(file.IncreaseDirectory);
 			}
 		}
 
@@ -82,11 +82,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 		{
 			if (document != null)
 			{
-				QueueTable.GenerateContext(document);
+				ColorSpaceMerger.Merge(document);
 			}
 			else
 			{
-				QueueTable.GenerateContext(file.IncreaseDirectory);
+				ColorSpaceMerger.Merge(file.IncreaseDirectory);
 			}
 		}
 
@@ -97,11 +97,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 		{
 			if (document != null)
 			{
-				StubAttribute.GenerateContext(document);
+				GraphicsStateMerger.Merge(document);
 			}
 			else
 			{
-				StubAttribute.GenerateContext(file.IncreaseDirectory);
+				GraphicsStateMerger.Merge(file.IncreaseDirectory);
 			}
 		}
 	}

@@ -103,20 +103,20 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
         protected PDFDigitalSignatureDigestAlgorithm digestAlgorithm;
 
         ///<summary>Gets or sets the contents length. The initial value is 4.</summary>
-        internal int UncheckForm { get { return contentsLength; } set { contentsLength = value; } }
+        internal int ContentsLength { get { return contentsLength; } set { contentsLength = value; } }
         protected int contentsLength = 4;
 
-        internal long BuildTextFile { get { return _sigDict.ByteRangeStart; } }
-        internal long AddProcess { get { return _sigDict.ContentsStart; } }
-        internal long ConnectQueue { get { return _sigDict.ByteRangeLength; } }
+        internal long ByteRangeStart { get { return _sigDict.ByteRangeStart; } }
+        internal long ContentsStart { get { return _sigDict.ContentsStart; } }
+        internal long ByteRangeLength { get { return _sigDict.ByteRangeLength; } }
 
-        internal virtual byte[] ComputeHash(AddinResolver doc)
+        internal virtual byte[] ComputeHash(ByteRangeReader doc)
         {
             return null;
         }
  
         // The signing calls under the names the document writer and AspectSettings use.
-        internal byte[] AddAddin(AddinResolver doc) { return ComputeHash(doc); }
+        internal byte[] AddAddin(ByteRangeReader doc) { return ComputeHash(doc); }
         internal int ResolvePartition() { return GetEstimatedPKCS1SignatureLength(); }
 
         internal virtual int GetEstimatedPKCS1SignatureLength()

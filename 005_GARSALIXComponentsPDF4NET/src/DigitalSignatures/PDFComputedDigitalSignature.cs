@@ -242,9 +242,9 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
         {
             long[] byteRangeComponents = GetByteRange();
 
-            AddinResolver signedContent = new AddinResolver(signedFile, byteRangeComponents);
+            ByteRangeReader signedContent = new ByteRangeReader(signedFile, byteRangeComponents);
 
-            return signedContent.OpenIcon();
+            return signedContent.ReadAll();
         }
 
         /// <summary>
@@ -260,9 +260,9 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             {
                 // The depth value 999 is passed through as given; every top-level object the
                 // decoder resolves is returned, and callers read only the first one.
-                List<NodeFactory> asn1Nodes = DomainTable.GenerateContext(signatureData, 999);
+                List<DerNode> asn1Nodes = DerParser.ParseNodes(signatureData, 999);
                 List<Asn1Object> sequences = new List<Asn1Object>();
-                DomainTable.ResolvePartition(asn1Nodes, sequences);
+                DerParser.ResolvePartition(asn1Nodes, sequences);
 
                 result = sequences.ToArray();
             }
@@ -270,7 +270,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             return result;
         }
 
-        private byte[] ComputeHash(AddinResolver reader, HashAlgorithm hashAlgorithm)
+        private byte[] ComputeHash(ByteRangeReader reader, HashAlgorithm hashAlgorithm)
         {
             byte[] buffer = new byte[65536];
             int count = 0;
@@ -377,8 +377,9 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             if (content == null)
                 return null;
 
-            // issue 48 PDFCustomDigitalSignature throws for documents signed with Adobe
-            if (content.AddProcess != 0)
+            // Content under a tag other than [0] gives no signer info; without this check
+            // PDFCustomDigitalSignature throws for documents signed with Adobe.
+            if (content.TagNumber != 0)
                 return null;
 
             signedData = content[0] as Asn1Sequence;
@@ -418,7 +419,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             // the result stays null.
             if (signerIdentifier != null)
             {
-                if (signerIdentifier.AddProcess != 0)
+                if (signerIdentifier.TagNumber != 0)
                     return null;
             }
             else
@@ -438,7 +439,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
                 if (certificates == null)
                     return null;
 
-                if (certificates.AddProcess != 0)
+                if (certificates.TagNumber != 0)
                     return null;
 
                 for (int i = 0; i < certificates.Count; i++)

@@ -23,12 +23,12 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
         {
             // Fixed 4,224-byte reservation, so callbacks and collected revocation data do not
             // change its size.
-            this.UncheckForm = 4096 + 128;   // 4k buffer + padding.
+            this.ContentsLength = 4096 + 128;   // 4k buffer + padding.
 
-            return this.UncheckForm;
+            return this.ContentsLength;
         }
 
-        internal override byte[] ComputeHash(AddinResolver pdfSigner)
+        internal override byte[] ComputeHash(ByteRangeReader pdfSigner)
         {
             ActionSerializer controller = new ActionSerializer(pdfSigner);
             return controller.HideActivator(this.timeStampDigestAlgorithm, this.OnSignatureTimestampNeeded);

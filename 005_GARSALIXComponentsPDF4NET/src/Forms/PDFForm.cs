@@ -468,7 +468,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			// not throw.
 			if (dataFormat == PDFFormDataFormat.FDF)
 			{
-				SymbolManager formImportProcessor = SymbolManager.UncheckForm(stream);
+				FdfDocument formImportProcessor = FdfDocument.Open(stream);
 				UnregisterDisk(formImportProcessor);
 			}
 
@@ -483,11 +483,11 @@ namespace GARSALIX.Components.PDF4NET.Forms
 				ImportXmlData(stream);
 			}
 		}
-        internal void UnregisterDisk(SymbolManager fdfData)
+        internal void UnregisterDisk(FdfDocument fdfData)
 		{
 			for (int i = 0; i < fdfData.OpenIcon.Count; i++)
 			{
-				BitmapInfo fdfField = fdfData.OpenIcon[i];
+				FdfField fdfField = fdfData.OpenIcon[i];
 				var field = formFields[fdfField.ConnectResource];
 				if (field != null)
 				{

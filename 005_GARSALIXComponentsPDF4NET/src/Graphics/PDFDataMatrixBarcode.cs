@@ -169,30 +169,30 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			}
 			return encoding;
 		}
-		private WindowTree CreateEncoder(DataMatrixEncoding encoding)
+		private DataMatrixEncoder CreateEncoder(DataMatrixEncoding encoding)
 		{
-			WindowTree result;
+			DataMatrixEncoder result;
 			if (encoding != DataMatrixEncoding.Base256)
 			{
 				if (encoding != DataMatrixEncoding.Numeric)
 				{
-					result = new Assembly();
+					result = new DataMatrixAsciiEncoder();
 				}
 				else
 				{
-					result = new StubLayout();
+					result = new DataMatrixNumericEncoder();
 				}
 			}
 			else
 			{
-				result = new ProcessEditor();
+				result = new DataMatrixBase256Encoder();
 			}
 			return result;
 		}
 		private byte[] EncodeData()
 		{
 			DataMatrixEncoding encoding = this.SelectEncoding();
-			return this.CreateEncoder(encoding).GenerateContext(this.GetData());
+			return this.CreateEncoder(encoding).Encode(this.GetData());
 		}
 		private MemorySet FindSymbolSize(byte[] codewords)
 		{
@@ -315,7 +315,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				throw new PDFBarcodeException("The data can not be encoded as a DataMatrix barcode.");
 			}
 			byte[] symbolData = this.AddErrorCorrection(codewords, symbolSize);
-			DeploymentQueue placement = new DeploymentQueue();
+			DataMatrixPlacement placement = new DataMatrixPlacement();
 			int[] modules = placement.ConnectQueue(symbolSize.ChangeMemory, symbolSize.UnregisterDisk);
 			double moduleWidth = this.xDimension;
 			double moduleHeight = this.xDimension;

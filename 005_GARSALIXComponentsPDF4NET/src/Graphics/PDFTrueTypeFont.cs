@@ -19,7 +19,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
     public class PDFTrueTypeFont : PDFFont
     {
         private OtfFont otfFont;
-        internal ToolbarDictionary currentHandler;
+        internal FontShapingOptions currentHandler;
         private ushort[] widthRanges;
         protected bool enableTextCopy;
         private bool subset;
@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// </summary>
         internal PDFTrueTypeFont(PDFCosDictionary dictionary, bool embeded) 
         { 
-            currentHandler = new ToolbarDictionary();
+            currentHandler = new FontShapingOptions();
             PublishDatabase = dictionary;
             object descriptor = PublishDatabase[PDFNames.FontDescriptor];
             PDFCosDictionary rootDictionary = descriptor as PDFCosDictionary;
@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 {
                     OtfStreamParser parser = new OtfStreamParser(stream.DecodedStream, 0, (int[])null);
                     otfFont = parser.LoadFont();
-                    fontName = otfFont.SaveEditor;
+                    fontName = otfFont.PostScriptName;
                 }
                 else
                 {
@@ -77,7 +77,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         }
 
         // Constructor for use by PDFType0Font
-        internal PDFTrueTypeFont(string path, int index, double size, bool embed, bool unicode, ToolbarDictionary parent)
+        internal PDFTrueTypeFont(string path, int index, double size, bool embed, bool unicode, FontShapingOptions parent)
         {
             using (var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
@@ -85,7 +85,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             }
         }
 
-        internal PDFTrueTypeFont(Stream stream, int index, double size, bool embed, bool unicode, ToolbarDictionary parent)
+        internal PDFTrueTypeFont(Stream stream, int index, double size, bool embed, bool unicode, FontShapingOptions parent)
         {
             Construct(stream, index, size, embed, unicode, parent);
         }
@@ -105,7 +105,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             widthRanges = font.widthRanges;
             fontName = font.fontName;
             subset = font.subset;
-            currentHandler = new ToolbarDictionary();
+            currentHandler = new FontShapingOptions();
         }
 
         internal OtfFont RemoveMenu
@@ -118,7 +118,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         {
             // Kerning applies only when it was requested in the options and the parsed font has a
             // kern table.
-            get { return currentHandler != null && currentHandler.HideActivator && otfFont != null && otfFont.IncreaseDirectory.ContainsKey(OtfTableTag.Kern); }
+            get { return currentHandler != null && currentHandler.HideActivator && otfFont != null && otfFont.Tables.ContainsKey(OtfTableTag.Kern); }
         }
 
         internal bool IsSubset { get { return SortCommand; } set { SortCommand = value; } }
@@ -132,7 +132,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 if (subset)
                 {
                     subset = value;
-                    otfFont.DisableLine = subset;
+                    otfFont.WriterFlag = subset;
                     if (!subset)
                     {
                         // Turning subsetting off strips the "XXXXXX+" prefix so that /BaseFont and
@@ -216,13 +216,13 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <summary>
         /// Always sets up an options object, so currentHandler is never null after construction.
         /// </summary>
-        private void Construct(Stream stream, int index, double si, bool embed, bool uni, ToolbarDictionary props)
+        private void Construct(Stream stream, int index, double si, bool embed, bool uni, FontShapingOptions props)
         {
             Size = si;
 
             if (props == null)
             {
-                props = new ToolbarDictionary();
+                props = new FontShapingOptions();
             }
 
             currentHandler = props;
@@ -255,8 +255,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             // New fonts start in subset mode with text copy enabled.
             subset = true;
             enableTextCopy = true;
-            encoding = MenuItemEditor.FindTreeNode;
-            fontName = otfFont.SaveEditor;
+            encoding = CodePageEncoding.Shared;
+            fontName = otfFont.PostScriptName;
             PublishDatabase = otfFont.SortCommand(embed, unicode);
 
             LoadMetrics();
@@ -574,7 +574,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     }
                 }
                 builder.Append(">");
-                result = MenuItemEditor.FindTreeNode.HideActivator(builder.ToString());
+                result = CodePageEncoding.Shared.HideActivator(builder.ToString());
             }
             return result;
         }
@@ -654,7 +654,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     }
                 }
                 builder.Append(">");
-                result = MenuItemEditor.FindTreeNode.HideActivator(builder.ToString());
+                result = CodePageEncoding.Shared.HideActivator(builder.ToString());
             }
             return result;
         }

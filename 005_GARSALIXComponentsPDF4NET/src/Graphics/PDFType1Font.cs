@@ -22,22 +22,22 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         internal PDFType1Font(Stream metricsStream, bool bMetricFileIsAfm, Stream fontStream, double fontSize, bool bEmbed)
         {
             Size = fontSize;
-            ImageAttribute fm;
+            Type1FontMetrics fm;
             if (bMetricFileIsAfm)
             {
-                fm = StoreCollection.GenerateContext(metricsStream);
+                fm = AfmReader.Read(metricsStream);
             }
             else
             {
-                StreamService pfmLoader = new StreamService("");
-                fm = pfmLoader.CloneServer(metricsStream);
+                PfmReader pfmLoader = new PfmReader("");
+                fm = pfmLoader.Read(metricsStream);
             }
             // The font program is embedded only when bEmbed is set; otherwise the font stream is
             // never read.
             PublishDatabase = CleanConnection(fm, bEmbed == true ? fontStream : null);
             // Set after the dictionary is built; it matches the WinAnsiEncoding written into the
             // font dictionary.
-            encoding = MenuItemEditor.FindTreeNode;
+            encoding = CodePageEncoding.Shared;
             CloseNode();
         }
 
@@ -144,31 +144,31 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// Builds a simple Type 1 font dictionary with FirstChar 0, LastChar 255 and a 256-entry
         /// Widths array.
         /// </summary>
-        private PDFCosDictionaryContainer CleanConnection(ImageAttribute fm, Stream fontStream)
+        private PDFCosDictionaryContainer CleanConnection(Type1FontMetrics fm, Stream fontStream)
         {
             rootFilter = new double[256];
             for (int i = 0; i < 256; i++)
             {
-                if (fm.InsertTreeNode.ContainsKey(i))
+                if (fm.Widths.ContainsKey(i))
                 {
-                    rootFilter[i] = fm.InsertTreeNode[i];
+                    rootFilter[i] = fm.Widths[i];
                 }
                 else
                 {
-                    rootFilter[i] = fm.ViewContext; //in case the char is not defined, the width is the space width
+                    rootFilter[i] = fm.SpaceWidth; //in case the char is not defined, the width is the space width
                 }
             }
             //Create FontDescriptor
             PDFCosDictionaryContainer fd = new PDFCosDictionaryContainer();
             fd[PDFNames.Type] = PDFNames.FontDescriptor;
-            fd[PDFNames.FontName] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.SplitSymbol));
-            fd[PDFNames.CapHeight] = new PDFCosNumber(fm.RemoveMenu);
-            fd[PDFNames.Ascent] = new PDFCosNumber(fm.AddConnection);
-            fd[PDFNames.Descent] = new PDFCosNumber(fm.CopyCondition);
-            fd[PDFNames.ItalicAngle] = new PDFCosNumber(fm.DisposeReference);
-            fd[PDFNames.StemV] = new PDFCosNumber(fm.EnableOutline);
-            fd[PDFNames.FontBBox] = new PDFCosArray(fm.DeployAction);
-            fd[PDFNames.Flags] = new PDFCosNumber(fm.EnablePciture);
+            fd[PDFNames.FontName] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.FontName));
+            fd[PDFNames.CapHeight] = new PDFCosNumber(fm.CapHeight);
+            fd[PDFNames.Ascent] = new PDFCosNumber(fm.Ascender);
+            fd[PDFNames.Descent] = new PDFCosNumber(fm.Descender);
+            fd[PDFNames.ItalicAngle] = new PDFCosNumber(fm.ItalicAngle);
+            fd[PDFNames.StemV] = new PDFCosNumber(fm.StdVW);
+            fd[PDFNames.FontBBox] = new PDFCosArray(fm.FontBBox);
+            fd[PDFNames.Flags] = new PDFCosNumber(fm.Flags);
             //embed the font if such was specified
             if (fontStream != null)
             {
@@ -194,8 +194,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 [PDFNames.Type] = PDFNames.Font,
                 [PDFNames.Subtype] = PDFNames.Type1,
             };
-            baseFont[PDFNames.BaseFont] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.SplitSymbol));
-            baseFont[PDFNames.Name] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.SplitSymbol));
+            baseFont[PDFNames.BaseFont] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.FontName));
+            baseFont[PDFNames.Name] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(fm.FontName));
             baseFont[PDFNames.Encoding] = PDFNames.WinAnsiEncoding;
             baseFont[PDFNames.FirstChar] = new PDFCosNumber(0);
             baseFont[PDFNames.LastChar] = new PDFCosNumber(255);

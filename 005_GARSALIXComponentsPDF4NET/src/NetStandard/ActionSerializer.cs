@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     internal class ActionSerializer
     {
-        private AddinResolver activeManager;
+        private ByteRangeReader activeManager;
         private X509Certificate2 parentSyncObject;
         private List<X509Certificate2> currentHandler;
         private PDFDigitalSignatureDigestAlgorithm variableInstance;
@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private List<byte[]> addressInitialized;
         private byte[] generatorHeader = null;
 
-        internal ActionSerializer(AddinResolver activeManager)
+        internal ActionSerializer(ByteRangeReader activeManager)
         {
             this.activeManager = activeManager; 
         }
@@ -445,7 +445,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return signatureTimestamp;
         }
 
-        private byte[] DisposeVector(AddinResolver activeManager, PDFDigitalSignatureDigestAlgorithm parentSyncObject)
+        private byte[] DisposeVector(ByteRangeReader activeManager, PDFDigitalSignatureDigestAlgorithm parentSyncObject)
         {
             byte[] documentDigest = null;
             using (HashAlgorithm hashAlgorithm = TestTextFile(parentSyncObject))
@@ -552,14 +552,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             byte[] bytes = null;
             try
             {
-                List<NodeFactory> nodes = DomainTable.GenerateContext(activeManager, 2);
-                List<NodeFactory> nodesDetails = null;
-                nodesDetails = DomainTable.GenerateContext(nodes[0].AddProcess[0].UncheckForm, 1);
+                List<DerNode> nodes = DerParser.ParseNodes(activeManager, 2);
+                List<DerNode> nodesDetails = null;
+                nodesDetails = DerParser.ParseNodes(nodes[0].Children[0].Content, 1);
 
-                if (nodesDetails[0].ResolveDisk == 2)
+                if (nodesDetails[0].Tag == 2)
                 {
-                    if (nodesDetails[0].ClearEditor[2] == 0)
-                        bytes = nodes[0].AddProcess[1].ClearEditor;
+                    if (nodesDetails[0].Encoded[2] == 0)
+                        bytes = nodes[0].Children[1].Encoded;
                 }
             }
             catch

@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal List<PDFTextGlyph> AddAddin(byte[] activeManager)
 		{
 			List<PDFTextGlyph> tokens = new List<PDFTextGlyph>();
-			if (this._encoding is FormTable)
+			if (this._encoding is CustomEncoding)
 			{
 				for (int i = 0; i < activeManager.Length; i++)
 				{
@@ -70,8 +70,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					tokens.Add(glyph);
 				}
 			}
-			else if (this._encoding is QueueAttribute ||
-					 this._encoding is PcitureType)
+			else if (this._encoding is NullEncoding ||
+					 this._encoding is TwoByteEncoding)
 			{
 				for (int i = 0; i < activeManager.Length / 2; i++)
 				{
@@ -154,7 +154,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			PDFCosStream toUnicodeStream = activeManager[PDFNames.ToUnicode] as PDFCosStream;
 			if (!isBuildInFont && toUnicodeStream != null)
 			{
-				this._encoding = new Package(this._encoding as FormTable);
+				this._encoding = new Package(this._encoding as CustomEncoding);
 				this.ResolveDisk(toUnicodeStream);
 			}
 			return this._encoding;
@@ -168,135 +168,135 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case @"/StandardEncoding":
 					{
 						this._encoding = useBaseFont ? (PDFEncoding)new EmulatorFactory() :
-							MenuItemEditor.FindTreeNode;
+							CodePageEncoding.Shared;
 						break;
 					}
 				case @"/AdobeStandardEncoding":
 					{
 						this._encoding = useBaseFont ?
 							(PDFEncoding)new EmulatorFactory() :
-							MenuItemEditor.FindTreeNode;
+							CodePageEncoding.Shared;
 						break;
 					}
 				case @"/WinAnsiEncoding":
 					{
 						this._encoding = useBaseFont ?
 							(PDFEncoding)new EmulatorFactory() :
-							MenuItemEditor.FindTreeNode;
+							CodePageEncoding.Shared;
 						break;
 					}
 				case @"/PDFDocEncoding":
 					{
 						this._encoding = useBaseFont ?
-							(PDFEncoding)new NetworkLayout() :
-							NetworkLayout.FindTreeNode;
+							(PDFEncoding)new PdfDocEncoding() :
+							PdfDocEncoding.Shared;
 						break;
 					}
 				case @"/MacRomanEncoding":
 					{
 						this._encoding = useBaseFont ?
-							(PDFEncoding)new AssistantSerializer() :
-							AssistantSerializer.FindTreeNode;
+							(PDFEncoding)new MacRomanEncoding() :
+							MacRomanEncoding.Shared;
 						break;
 					}
 				case @"/UniGB-UCS2-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniGB-UCS2-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniGB-UTF16-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniGB-UTF16-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniCNS-UCS2-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniCNS-UCS2-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniCNS-UTF16-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniCNS-UTF16-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniJIS-UCS2-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniJIS-UCS2-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniJIS-UCS2-HW-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniJIS-UCS2-HW-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniJIS-UTF16-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniJIS-UTF16-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniKS-UCS2-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniKS-UCS2-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniKS-UTF16-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/UniKS-UTF16-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/Identity-H":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/Identity-V":
 					{
-						this._encoding = PcitureType.FindTreeNode;
+						this._encoding = TwoByteEncoding.FindTreeNode;
 						break;
 					}
 				case @"/90ms-RKSJ-H":
@@ -495,7 +495,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						}
 					case ToolbarResolver.firstColor:
 						{
-							string token = MenuItemEditor.FindTreeNode.ResolveContext(buffer, 0, len);
+							string token = CodePageEncoding.Shared.ResolveContext(buffer, 0, len);
 							if (token == "beginbfchar")
 							{
 								isBFChar = true;

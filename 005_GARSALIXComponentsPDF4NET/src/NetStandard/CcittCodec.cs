@@ -60,12 +60,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>CCITTFaxDecode filter.</summary>
-    internal class PluginTree
+    internal class CcittFaxDecodeFilter
     {
         private readonly int k, columns, rows;
         private readonly bool blackIs1, byteAlign;
 
-        internal PluginTree(PDFCosDictionary parms)
+        internal CcittFaxDecodeFilter(PDFCosDictionary parms)
         {
             if (parms == null) parms = new PDFCosDictionary();
             k = (int)parms.GetKeyValueAsNumber(PDFNames.K, 0);
@@ -148,9 +148,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
     /// <summary>JBIG2Decode filter: no part holds a JBIG2 decoder and no served package does it; its callers
     /// catch the failure and leave the image data empty.</summary>
-    internal class ConnectionEditor
+    internal class Jbig2DecodeFilter
     {
-        internal ConnectionEditor(PDFCosDictionary parms) { }
+        internal Jbig2DecodeFilter(PDFCosDictionary parms) { }
 
         internal PDFStream CloneServer(Stream input) { throw new NotSupportedException("JBIG2 decoding is not available."); }
 
@@ -158,7 +158,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
 
     /// <summary>Decoder of the CCITT strips of a TIFF file (TiffCompression 2, 3 and 4).</summary>
-    internal partial class MethodStack
+    internal partial class TiffCcittDecoder
     {
         internal PDFBlockStream DisconnectConfig()
         {

@@ -8,7 +8,7 @@ using System.IO.Compression;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-	internal class EmulatorHelper
+	internal class LzwDecoderState
 	{
 		#region fields
 		private bool connectResource;
@@ -17,18 +17,18 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		private int changeMemory;
 		private int unregisterDisk;
 		private int cleanProject;
-		private TemplateInvoker[] findTreeNode;
+		private LzwTableEntry[] table;
 		private byte[] increaseDirectory = null;
 		private int insertQueue;
 		private int saveEditor;
 		#endregion
 
 		#region Constructors
-		internal EmulatorHelper()
+		internal LzwDecoderState()
 		{
-			findTreeNode = new TemplateInvoker[0x2000];
-			for ( int i = 0; i < findTreeNode.Length; ++i )
-				findTreeNode[i] = new TemplateInvoker();
+			table = new LzwTableEntry[0x2000];
+			for ( int i = 0; i < table.Length; ++i )
+				table[i] = new LzwTableEntry();
 			increaseDirectory = new byte[0x1001];
 		}
 		#endregion
@@ -64,9 +64,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			get { return this.cleanProject; }
 			set { this.cleanProject = value; }
 		}
-		internal TemplateInvoker[] FindTreeNode
+		internal LzwTableEntry[] Table
 		{
-			get { return this.findTreeNode; }
+			get { return this.table; }
 		}
 		internal byte[] IncreaseDirectory
 		{

@@ -6,57 +6,57 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     // handed to System.Security.Cryptography.
 
     /// <summary>A hash function used by the AES-256 key derivation.</summary>
-    internal abstract class BookmarkProvider
+    internal abstract class HashProvider
     {
         protected abstract HashAlgorithm Create();
 
-        internal byte[] SplitSymbol(byte[] data)
+        internal byte[] ComputeHash(byte[] data)
         {
-            return SplitSymbol(data, 0, data.Length);
+            return ComputeHash(data, 0, data.Length);
         }
 
-        internal byte[] SplitSymbol(byte[] data, int offset, int count)
+        internal byte[] ComputeHash(byte[] data, int offset, int count)
         {
             using (HashAlgorithm hash = Create()) return hash.ComputeHash(data, offset, count);
         }
     }
 
     /// <summary>SHA-256.</summary>
-    internal class DeploymentLoader : BookmarkProvider
+    internal class Sha256Provider : HashProvider
     {
         protected override HashAlgorithm Create() { return SHA256.Create(); }
     }
 
     /// <summary>SHA-384 or SHA-512.</summary>
-    internal class DiskList : BookmarkProvider
+    internal class Sha384Or512Provider : HashProvider
     {
         private readonly int bits;
 
-        internal DiskList(int bits) { this.bits = bits; }
+        internal Sha384Or512Provider(int bits) { this.bits = bits; }
 
         protected override HashAlgorithm Create() { return bits == 384 ? (HashAlgorithm)SHA384.Create() : SHA512.Create(); }
     }
 
     /// <summary>MD5 of the standard security handler.</summary>
-    internal class BuilderTable
+    internal class Md5Provider
     {
-        internal byte[] PublishDatabase(byte[] data) { return PublishDatabase(data, 0, data.Length); }
+        internal byte[] ComputeHash(byte[] data) { return ComputeHash(data, 0, data.Length); }
 
-        internal byte[] PublishDatabase(byte[] data, int offset, int count)
+        internal byte[] ComputeHash(byte[] data, int offset, int count)
         {
             using (MD5 md5 = MD5.Create()) return md5.ComputeHash(data, offset, count);
         }
 
-        /// <summary>Starts a new hash; each PublishDatabase call already hashes on its own.</summary>
-        internal void EnableFunction() { }
+        /// <summary>Starts a new hash; each ComputeHash call already hashes on its own.</summary>
+        internal void Initialize() { }
     }
 
     /// <summary>AES in CBC mode without padding, one 16-byte block per call.</summary>
-    internal class ActivatorService
+    internal class AesCbcCipher
     {
         private ICryptoTransform transform;
 
-        internal void UncheckForm(bool encrypt, byte[] iv, byte[] key)
+        internal void Initialize(bool encrypt, byte[] iv, byte[] key)
         {
             using (Aes aes = Aes.Create())
             {
@@ -66,18 +66,18 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal void BuildTextFile(byte[] input, int inputOffset, byte[] output, int outputOffset)
+        internal void TransformBlock(byte[] input, int inputOffset, byte[] output, int outputOffset)
         {
             transform.TransformBlock(input, inputOffset, 16, output, outputOffset);
         }
     }
 
     /// <summary>AES in ECB mode without padding, one 16-byte block per call (the /Perms value).</summary>
-    internal class PageTree
+    internal class AesEcbCipher
     {
         private ICryptoTransform transform;
 
-        internal void BuildWindow(bool encrypt, byte[] key)
+        internal void Initialize(bool encrypt, byte[] key)
         {
             using (Aes aes = Aes.Create())
             {
@@ -87,7 +87,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal void EnableFunction(byte[] input, int inputOffset, byte[] output, int outputOffset)
+        internal void TransformBlock(byte[] input, int inputOffset, byte[] output, int outputOffset)
         {
             transform.TransformBlock(input, inputOffset, 16, output, outputOffset);
         }

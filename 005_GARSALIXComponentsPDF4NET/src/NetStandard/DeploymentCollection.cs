@@ -3,7 +3,7 @@ using System.IO;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
 	/// <summary>
-	/// Pushes raw input through ConditionResolver in 16 KB chunks into outputStream.
+	/// Pushes raw input through ZlibCodec in 16 KB chunks into outputStream.
 	/// </summary>
 	internal class DeploymentCollection
 	{
@@ -14,7 +14,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal DeploymentCollection(Stream outputStream)
 		{
 			this.outputStream = outputStream;
-			this.encoder = new ConditionResolver(outputStream, StubLoader.activeManager, NetworkContext.addressInitialized);
+			this.encoder = new ZlibCodec(outputStream, ZlibDirection.Compress, ZlibLevel.Default);
 		}
 
 		internal void ResolvePartition(System.IO.Stream inputStream)
@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			// stale buffer data on. The loop ends when Read returns 0.
 			while (readCount > 0)
 			{
-				encoder.ResolveContext(this.buffer, 0, readCount);
+				encoder.Push(this.buffer, 0, readCount);
 				//Read part of the encoded data
 				readCount = inputStream.Read(this.buffer, 0, this.buffer.Length) ;
 			}
@@ -37,14 +37,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// </summary>
 		internal void OpenIcon()
 		{
-			encoder.ChangeMemory();
-			encoder.UnregisterDisk();
+			encoder.Finish();
+			encoder.End();
 			this.outputStream.Position = 0;
 		}
 
 		#region private data member
 		private System.IO.Stream outputStream;
-		private ConditionResolver encoder;
+		private ZlibCodec encoder;
 		private byte[] buffer = new byte[16384];
 		#endregion
 	}

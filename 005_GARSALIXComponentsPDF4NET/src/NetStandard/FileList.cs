@@ -1989,12 +1989,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
 			long _tiffPosition = stream.Position;
 
-			ContextService exifService = new ContextService();
+			TiffFile exifService = new TiffFile();
 
-			exifService.AddAddin(stream, _tiffPosition, false, false);
+			exifService.Load(stream, _tiffPosition, false, false);
 
 			PackageStack oc = null;
-			if (exifService.CloneServer[0].ChangeMemory.TryGetValue(NetworkService.colorPosition, out oc))
+			if (exifService.Frames[0].ChangeMemory.TryGetValue(NetworkService.colorPosition, out oc))
 			{
 				lastWindow = (int)oc.UncheckForm;
 			}

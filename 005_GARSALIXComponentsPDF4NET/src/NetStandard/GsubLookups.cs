@@ -5,14 +5,14 @@ using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-	internal class TemplateTable : IconSerializer
+	internal class LigatureSubstitutionSubtable : LookupSubtable
 	{
 		private ushort userDataHandle;
 		private ushort propStoreInstance;
 		private ToolboxStack propStorePosition;
-		private TextFileType[][] currentOptions;
+		private LigatureRecord[][] currentOptions;
 
-		public TemplateTable()
+		public LigatureSubstitutionSubtable()
 		{
 		}
 
@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal TextFileType[][] LoadStore
+		internal LigatureRecord[][] LoadStore
 		{
 			get
 			{
@@ -68,10 +68,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads a ligature substitution subtable. Coverage and ligature-set offsets are relative
 		/// to the subtable start, captured in src before any field is read.
 		/// </summary>
-		internal static TemplateTable ViewAddin(Stream activeManager)
+		internal static LigatureSubstitutionSubtable Read(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			TemplateTable c = new TemplateTable();
+			LigatureSubstitutionSubtable c = new LigatureSubstitutionSubtable();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 			c.propStoreInstance = QuoteComponent(activeManager, ref c.isValid);
 			ushort nSubTables = QuoteComponent(activeManager, ref c.isValid);
@@ -80,23 +80,23 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (c.propStoreInstance > 0)
 			{
 				long r = activeManager.Seek(src + c.propStoreInstance, SeekOrigin.Begin);
-				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				c.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 
-			c.currentOptions = new TextFileType[nSubTables][];
+			c.currentOptions = new LigatureRecord[nSubTables][];
 			for (int i = 0; i < nSubTables; i++)
 			{
 				long r = activeManager.Seek(src + subTabOffsets[i], SeekOrigin.Begin);
 				ushort m = QuoteComponent(activeManager, ref c.isValid);
 				ushort[] by = new ushort[m];
 				CheckClient(activeManager, by, ref c.isValid);
-				c.currentOptions[i] = new TextFileType[m];
+				c.currentOptions[i] = new LigatureRecord[m];
 				for (int j = 0; j < m; j++)
 				{
 					// Ligature offsets are relative to the start of their ligature set, not the
 					// subtable, so both offsets are added to src.
 					r = activeManager.Seek(src + subTabOffsets[i] + by[j], SeekOrigin.Begin);
-					c.currentOptions[i][j] = TextFileType.ViewAddin(activeManager);
+					c.currentOptions[i][j] = LigatureRecord.Read(activeManager);
 				}
 			}
 			return c;
@@ -120,7 +120,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					int ruleset = propStorePosition.SplitEmulator(activeManager[i]);
 					if (ruleset >= 0 && ruleset < currentOptions.Length)
 					{
-						TextFileType[] subsets = currentOptions[ruleset];
+						LigatureRecord[] subsets = currentOptions[ruleset];
 
 						bool found = false;
 						for (int j = 0; j < subsets.Length; j++)
@@ -163,7 +163,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return activeManager;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			return "Ligature lookup";
 		}
@@ -176,12 +176,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		ushort	Component[CompCount -1];	// component glyph IDs of the ligature
 	}
 	*/
-	internal class TextFileType : OtfTable
+	internal class LigatureRecord : OtfTable
 	{
 		private ushort firstPath;
 		private ushort[] rootGenerator;
 
-		public TextFileType()
+		public LigatureRecord()
 		{
 		}
 
@@ -209,9 +209,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal static TextFileType ViewAddin(Stream activeManager)
+		internal static LigatureRecord Read(Stream activeManager)
 		{
-			TextFileType l = new TextFileType();
+			LigatureRecord l = new LigatureRecord();
 			// The component count includes the first glyph, which is matched through coverage, so
 			// only count - 1 glyph ids are stored.
 			l.firstPath = QuoteComponent(activeManager, ref l.isValid);
@@ -234,9 +234,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Base class for single GSUB subtable
 	/// </summary>
-	internal class IconSerializer : OtfTable
+	internal class LookupSubtable : OtfTable
 	{
-		public IconSerializer()
+		public LookupSubtable()
 		{
 		}
 
@@ -254,15 +254,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// GSUB lookup instance
 	/// </summary>
-	internal class DialogStream : DeploymentEventArgs
+	internal class GsubLookupTable : DeploymentEventArgs
 	{
-		private IconSerializer[] sessionHandle;
+		private LookupSubtable[] sessionHandle;
 
-		internal DialogStream()
+		internal GsubLookupTable()
 		{
 		}
 
-		internal IconSerializer[] HideMethod
+		internal LookupSubtable[] HideMethod
 		{
 			get
 			{
@@ -274,10 +274,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads a lookup and creates one subtable reader per subtable offset, chosen by lookup
 		/// type. Each offset is relative to the lookup start.
 		/// </summary>
-		internal static DialogStream ViewAddin(Stream activeManager, int parentSyncObject, DockingPaneStack currentHandler)
+		internal static GsubLookupTable Read(Stream activeManager, int parentSyncObject, OtfGsubTable currentHandler)
 		{
 			long offset = activeManager.Position;
-			DialogStream l = new DialogStream();
+			GsubLookupTable l = new GsubLookupTable();
 
 			// The bounds check runs only when a positive length is passed in. Otherwise validity
 			// is left to the field reads.
@@ -285,7 +285,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				l.IsValid = offset + parentSyncObject <= activeManager.Length ? true : false;
 
 			DeleteControl(l, activeManager);
-			l.sessionHandle = new IconSerializer[l.lockInitialized.Length];
+			l.sessionHandle = new LookupSubtable[l.lockInitialized.Length];
 			for (int i = 0; i < l.lockInitialized.Length; i++)
 			{
 				long r = activeManager.Seek(offset + l.lockInitialized[i], SeekOrigin.Begin);
@@ -294,29 +294,29 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				// Unlisted types leave their slot null.
 				switch (lookupType)
 				{
-					case SolutionEventArgs.lastCaption:
+					case GsubLookupType.ReverseChainingSingle:
 						break;
-					case SolutionEventArgs.activeManager:
-						l.sessionHandle[i] = EditorDictionary.ViewAddin(activeManager);
+					case GsubLookupType.Single:
+						l.sessionHandle[i] = SingleSubstitutionSubtable.Read(activeManager);
 						break;
-					case SolutionEventArgs.parentSyncObject:
-						l.sessionHandle[i] = ContextContext.ViewAddin(activeManager);
+					case GsubLookupType.Multiple:
+						l.sessionHandle[i] = MultipleSubstitutionSubtable.Read(activeManager);
 						break;
-					case SolutionEventArgs.currentHandler:
-						l.sessionHandle[i] = ViewEditor.ViewAddin(activeManager);
+					case GsubLookupType.Alternate:
+						l.sessionHandle[i] = AlternateSubstitutionSubtable.Read(activeManager);
 						break;
-					case SolutionEventArgs.variableInstance:
-						l.sessionHandle[i] = TemplateTable.ViewAddin(activeManager);
+					case GsubLookupType.Ligature:
+						l.sessionHandle[i] = LigatureSubstitutionSubtable.Read(activeManager);
 						break;
-					case SolutionEventArgs.parentUri:
-						l.sessionHandle[i] = PageManager.ViewAddin(activeManager, currentHandler);
+					case GsubLookupType.Context:
+						l.sessionHandle[i] = ContextSubstitutionSubtable.Read(activeManager, currentHandler);
 						break;
-					case SolutionEventArgs.filterMap:
-						l.sessionHandle[i] = ActionStream.ViewAddin(activeManager, currentHandler);
+					case GsubLookupType.ChainingContext:
+						l.sessionHandle[i] = ChainingContextSubstitutionSubtable.Read(activeManager, currentHandler);
 						break;
-					case SolutionEventArgs.valuesPosition:
+					case GsubLookupType.Extension:
 						ushort lookupFlag;
-						l.sessionHandle[i] = AspectResolver.ViewAddin(activeManager, currentHandler, out lookupFlag);
+						l.sessionHandle[i] = ExtensionSubstitutionSubtable.Read(activeManager, currentHandler, out lookupFlag);
 						break;
 				}
 			}
@@ -356,33 +356,33 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return p;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			string str = "Unknown lookup type";
 			switch (filterToken)
 			{
-				case SolutionEventArgs.activeManager:
+				case GsubLookupType.Single:
 					str = "Single";
 					break;
-				case SolutionEventArgs.parentSyncObject:
+				case GsubLookupType.Multiple:
 					str = "Multiple";
 					break;
-				case SolutionEventArgs.currentHandler:
+				case GsubLookupType.Alternate:
 					str = "Alternate";
 					break;
-				case SolutionEventArgs.variableInstance:
+				case GsubLookupType.Ligature:
 					str = "Ligature";
 					break;
-				case SolutionEventArgs.parentUri:
+				case GsubLookupType.Context:
 					str = "Context";
 					break;
-				case SolutionEventArgs.filterMap:
+				case GsubLookupType.ChainingContext:
 					str = "ChainingContext";
 					break;
-				case SolutionEventArgs.valuesPosition:
+				case GsubLookupType.Extension:
 					str = "ExtensionSubstitution";
 					break;
-				case SolutionEventArgs.lastCaption:
+				case GsubLookupType.ReverseChainingSingle:
 					str = "ReverseChainingContextSingle";
 					break;
 			}
@@ -393,29 +393,29 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// GSUB lookup types known
 	/// </summary>
-	internal class SolutionEventArgs
+	internal class GsubLookupType
 	{
-		internal const ushort activeManager = 1;
-		internal const ushort parentSyncObject = 2;
-		internal const ushort currentHandler = 3;
-		internal const ushort variableInstance = 4;
-		internal const ushort parentUri = 5;
-		internal const ushort filterMap = 6;
-		internal const ushort valuesPosition = 7;
-		internal const ushort lastCaption = 8;
+		internal const ushort Single = 1;
+		internal const ushort Multiple = 2;
+		internal const ushort Alternate = 3;
+		internal const ushort Ligature = 4;
+		internal const ushort Context = 5;
+		internal const ushort ChainingContext = 6;
+		internal const ushort Extension = 7;
+		internal const ushort ReverseChainingSingle = 8;
 	}
 
 	/// <summary>
 	/// Multiple substitution subtable: each covered glyph is replaced by a sequence of glyphs.
 	/// </summary>
-	internal class ContextContext : IconSerializer
+	internal class MultipleSubstitutionSubtable : LookupSubtable
 	{
 		private ushort userDataHandle;
 		private ushort propStoreInstance;
 		private ToolboxStack propStorePosition;
 		private ushort[][] urlInitialized;
 
-		public ContextContext()
+		public MultipleSubstitutionSubtable()
 		{
 		}
 
@@ -471,10 +471,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Sequence offsets are relative to the subtable start. Each sequence is a glyph count
 		/// followed by that many glyph ids.
 		/// </summary>
-		internal static ContextContext ViewAddin(Stream activeManager)
+		internal static MultipleSubstitutionSubtable Read(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			ContextContext c = new ContextContext();
+			MultipleSubstitutionSubtable c = new MultipleSubstitutionSubtable();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 			c.propStoreInstance = QuoteComponent(activeManager, ref c.isValid);
 			ushort nSubTables = QuoteComponent(activeManager, ref c.isValid);
@@ -483,7 +483,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (c.propStoreInstance > 0)
 			{
 				long r = activeManager.Seek(src + c.propStoreInstance, SeekOrigin.Begin);
-				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				c.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 
 			c.urlInitialized = new ushort[nSubTables][];
@@ -521,7 +521,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return activeManager;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			return "Multiple lookup";
 		}
@@ -530,7 +530,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Class functions and members for Single formats 1 and 2
 	/// </summary>
-	internal class EditorDictionary : IconSerializer
+	internal class SingleSubstitutionSubtable : LookupSubtable
 	{
 		private ushort userDataHandle;
 		private ushort propStoreInstance;
@@ -539,7 +539,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		private ushort firstData;
 		private ushort[] propStoreCollection;
 
-		public EditorDictionary()
+		public SingleSubstitutionSubtable()
 		{
 		}
 
@@ -620,10 +620,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// substitute list indexed by coverage position. Any other format marks the subtable
 		/// invalid.
 		/// </summary>
-		internal static EditorDictionary ViewAddin(Stream activeManager)
+		internal static SingleSubstitutionSubtable Read(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			EditorDictionary s = new EditorDictionary();
+			SingleSubstitutionSubtable s = new SingleSubstitutionSubtable();
 			s.userDataHandle = QuoteComponent(activeManager, ref s.isValid);
 			s.propStoreInstance = QuoteComponent(activeManager, ref s.isValid);
 			switch (s.userDataHandle)
@@ -645,7 +645,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (s.propStoreInstance > 0)
 			{
 				long r = activeManager.Seek(src + s.propStoreInstance, SeekOrigin.Begin);
-				s.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				s.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 			return s;
 		}
@@ -687,7 +687,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return activeManager;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			return "Single lookup";
 		}
@@ -704,7 +704,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		{
 		}
 
-		internal static PackageSerializer ViewAddin(Stream activeManager)
+		internal static PackageSerializer Read(Stream activeManager)
 		{
 			PackageSerializer l = new PackageSerializer();
 
@@ -725,12 +725,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 	}
 
-	internal class SelectionSite : ActivatorToken
+	internal class ChainingContextSubtable : ActivatorToken
 	{
 		protected ushort userDataHandle;
-		private DialogCollection keywordsToken;
+		private OtfGposTable keywordsToken;
 
-		public SelectionSite()
+		public ChainingContextSubtable()
 		{
 		}
 
@@ -746,7 +746,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal DialogCollection RemoveStream
+		internal OtfGposTable RemoveStream
 		{
 			get
 			{
@@ -763,10 +763,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// start and its own offsets line up. If the format cannot be read, or is not 1 to 3, the
 		/// result is null.
 		/// </summary>
-		internal static SelectionSite ViewAddin(Stream activeManager, DialogCollection parentSyncObject)
+		internal static ChainingContextSubtable Read(Stream activeManager, OtfGposTable parentSyncObject)
 		{
 			long src = activeManager.Position;
-			SelectionSite l = null;
+			ChainingContextSubtable l = null;
 			bool isValid = true;
 			ushort format = QuoteComponent(activeManager, ref isValid);
 
@@ -776,13 +776,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				switch (format)
 				{
 					case 1:
-						l = TemplateService.FindDockingPane(activeManager);
+						l = ChainingContextFormat1.ReadFormat(activeManager);
 						break;
 					case 2:
-						l = SymbolInfo.ProcessPartition(activeManager);
+						l = ChainingContextFormat2.ReadFormat(activeManager);
 						break;
 					case 3:
-						l = DeploymentManager.SaveMethod(activeManager);
+						l = ChainingContextFormat3.ReadFormat(activeManager);
 						break;
 				}
 			}
@@ -793,25 +793,25 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return l;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			return "Chaining context lookup";
 		}
 	}
 
-	internal class TemplateService : SelectionSite
+	internal class ChainingContextFormat1 : ChainingContextSubtable
 	{
 		private ToolboxStack propStorePosition;
 		private DriveToken[][] logInitialized;
 
-		internal TemplateService()
+		internal ChainingContextFormat1()
 		{
 		}
 
-		internal static TemplateService FindDockingPane(Stream activeManager)
+		internal static ChainingContextFormat1 ReadFormat(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			TemplateService c = new TemplateService();
+			ChainingContextFormat1 c = new ChainingContextFormat1();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 			ushort offChainBackCoverage = QuoteComponent(activeManager, ref c.isValid);
 			ushort nRuleSets = QuoteComponent(activeManager, ref c.isValid);
@@ -820,7 +820,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (offChainBackCoverage > 0)
 			{
 				long r = activeManager.Seek(src + offChainBackCoverage, SeekOrigin.Begin);
-				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				c.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 
 			c.logInitialized = new DriveToken[nRuleSets][];
@@ -840,14 +840,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						// Rule offsets are relative to their rule set, so both offsets are added
 						// to src.
 						r = activeManager.Seek(src + ruleSetOffsets[i] + by[j], SeekOrigin.Begin);
-						c.logInitialized[i][j] = DriveToken.ViewAddin(activeManager);
+						c.logInitialized[i][j] = DriveToken.Read(activeManager);
 					}
 				}
 			}
 			return c;
 		}
 
-		public override string PublishClient()
+		public override string LookupName()
 		{
 			return "Chaining context lookup - format 1";
 		}
@@ -881,7 +881,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		uint16	LookupListIndex;// index (zero based) to LookupList
 	}*/
 
-	internal class SymbolInfo : SelectionSite
+	internal class ChainingContextFormat2 : ChainingContextSubtable
 	{
 		private ToolboxStack propStorePosition;
 		private ControlLayout activeCaption;
@@ -889,7 +889,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		private ControlLayout valuesHeader;
 		private WindowSerializer[][] queryCount;
 
-		internal SymbolInfo()
+		internal ChainingContextFormat2()
 		{
 		}
 
@@ -897,10 +897,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads chaining context format 2. The coverage and the three class definitions are
 		/// optional; a zero offset leaves the field null.
 		/// </summary>
-		internal static SymbolInfo ProcessPartition(Stream activeManager)
+		internal static ChainingContextFormat2 ReadFormat(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			SymbolInfo c = new SymbolInfo();
+			ChainingContextFormat2 c = new ChainingContextFormat2();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 			ushort offCoverage = QuoteComponent(activeManager, ref c.isValid);
 			ushort backCoverage = QuoteComponent(activeManager, ref c.isValid);
@@ -912,22 +912,22 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (offCoverage > 0)
 			{
 				long r = activeManager.Seek(src + offCoverage, SeekOrigin.Begin);
-				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				c.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 			if (backCoverage > 0)
 			{
 				long r = activeManager.Seek(src + backCoverage, SeekOrigin.Begin);
-				c.activeCaption = ControlLayout.ViewAddin(activeManager);
+				c.activeCaption = ControlLayout.Read(activeManager);
 			}
 			if (inputCoverage > 0)
 			{
 				activeManager.Seek(src + inputCoverage, SeekOrigin.Begin);
-				c.dataSet = ControlLayout.ViewAddin(activeManager);
+				c.dataSet = ControlLayout.Read(activeManager);
 			}
 			if (lookaheadCoverage > 0)
 			{
 				activeManager.Seek(src + lookaheadCoverage, SeekOrigin.Begin);
-				c.valuesHeader = ControlLayout.ViewAddin(activeManager);
+				c.valuesHeader = ControlLayout.Read(activeManager);
 			}
 
 			c.queryCount = new WindowSerializer[nRuleSets][];
@@ -944,27 +944,27 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					{
 						// Rule offsets are relative to the start of their rule set.
 						r = activeManager.Seek(src + ruleSetOffsets[i] + m[f], SeekOrigin.Begin);
-						c.queryCount[i][f] = WindowSerializer.ViewAddin(activeManager);
+						c.queryCount[i][f] = WindowSerializer.Read(activeManager);
 					}
 				}
 			}
 			return c;
 		}
 
-		public override string PublishClient()
+		public override string LookupName()
 		{
 			return "Chaining context lookup - format 2";
 		}
 	}
 
-	internal class DeploymentManager : SelectionSite
+	internal class ChainingContextFormat3 : ChainingContextSubtable
 	{
 		private ToolboxStack[] lockCache;
 		private ToolboxStack[] addressSet;
 		private ToolboxStack[] previousWindow;
 		private ushort[] uriInstance;
 
-		internal DeploymentManager()
+		internal ChainingContextFormat3()
 		{
 		}
 
@@ -973,10 +973,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// records. Each list is a count followed by its offsets, read in that order before any
 		/// seek.
 		/// </summary>
-		internal static DeploymentManager SaveMethod(Stream activeManager)
+		internal static ChainingContextFormat3 ReadFormat(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			DeploymentManager c = new DeploymentManager();
+			ChainingContextFormat3 c = new ChainingContextFormat3();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 
 			ushort nCoverages = QuoteComponent(activeManager, ref c.isValid);
@@ -1008,7 +1008,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				if (coverageOffsets[i] > 0)
 				{
 					long r = activeManager.Seek(src + coverageOffsets[i], SeekOrigin.Begin);
-					c.lockCache[i] = ToolboxStack.ViewAddin(activeManager);
+					c.lockCache[i] = ToolboxStack.Read(activeManager);
 				}
 			}
 			for (int i = 0; i < nBackTrCoverages; i++)
@@ -1016,7 +1016,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				if (backCoverageOffsets[i] > 0)
 				{
 					long r = activeManager.Seek(src + backCoverageOffsets[i], SeekOrigin.Begin);
-					c.addressSet[i] = ToolboxStack.ViewAddin(activeManager);
+					c.addressSet[i] = ToolboxStack.Read(activeManager);
 				}
 			}
 			for (int i = 0; i < ncCoverages; i++)
@@ -1024,13 +1024,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				if (lookaheadCoverageOffsets[i] > 0)
 				{
 					long r = activeManager.Seek(src + lookaheadCoverageOffsets[i], SeekOrigin.Begin);
-					c.previousWindow[i] = ToolboxStack.ViewAddin(activeManager);
+					c.previousWindow[i] = ToolboxStack.Read(activeManager);
 				}
 			}
 			return c;
 		}
 
-		public override string PublishClient()
+		public override string LookupName()
 		{
 			return "Chaining context lookup - format 3";
 		}
@@ -1041,12 +1041,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// Base class for context substitution lookup subtables
 	/// </summary>
 	///
-	internal class DiskOptions : ActivatorToken
+	internal class ContextSubtable : ActivatorToken
 	{
 		protected ushort userDataHandle;
-		private DialogCollection keywordsToken;
+		private OtfGposTable keywordsToken;
 
-		public DiskOptions()
+		public ContextSubtable()
 		{
 		}
 
@@ -1062,7 +1062,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 		}
 
-		internal DialogCollection RemoveStream
+		internal OtfGposTable RemoveStream
 		{
 			get
 			{
@@ -1078,10 +1078,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Same dispatch as the chaining variant: the format is peeked, the stream is rewound by 2
 		/// bytes, and null is returned for unreadable or unknown formats.
 		/// </summary>
-		internal static DiskOptions ViewAddin(Stream activeManager, DialogCollection parentSyncObject)
+		internal static ContextSubtable Read(Stream activeManager, OtfGposTable parentSyncObject)
 		{
 			long src = activeManager.Position;
-			DiskOptions l = null;
+			ContextSubtable l = null;
 			bool isValid = true;
 			ushort format = QuoteComponent(activeManager, ref isValid);
 
@@ -1091,13 +1091,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				switch (format)
 				{
 					case 1:
-						l = ContextToken.FindDockingPane(activeManager);
+						l = ContextFormat1.ReadFormat(activeManager);
 						break;
 					case 2:
-						l = NetworkScope.ProcessPartition(activeManager);
+						l = ContextFormat2.ReadFormat(activeManager);
 						break;
 					case 3:
-						l = NodeConverter.SaveMethod(activeManager);
+						l = ContextFormat3.ReadFormat(activeManager);
 						break;
 				}
 			}
@@ -1108,19 +1108,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			return l;
 		}
 
-		public virtual string PublishClient()
+		public virtual string LookupName()
 		{
 			return "Context lookup";
 		}
 	}
 
-	internal class ContextToken : DiskOptions
+	internal class ContextFormat1 : ContextSubtable
 
 	{
 		private ToolboxStack propStorePosition;
 		private PathTable[][] rootVersion;
 
-		internal ContextToken()
+		internal ContextFormat1()
 		{
 		}
 
@@ -1128,10 +1128,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads context format 1. Rule-set and rule offsets are relative to the subtable start and
 		/// to their rule set, as in the chaining variant.
 		/// </summary>
-		internal static ContextToken FindDockingPane(Stream activeManager)
+		internal static ContextFormat1 ReadFormat(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			ContextToken c = new ContextToken();
+			ContextFormat1 c = new ContextFormat1();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 			ushort offChainBackCoverage = QuoteComponent(activeManager, ref c.isValid);
 			ushort nRuleSets = QuoteComponent(activeManager, ref c.isValid);
@@ -1140,7 +1140,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (offChainBackCoverage > 0)
 			{
 				long r = activeManager.Seek(src + offChainBackCoverage, SeekOrigin.Begin);
-				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				c.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 
 			c.rootVersion = new PathTable[nRuleSets][];
@@ -1157,26 +1157,26 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					for (int j = 0; j < m; j++)
 					{
 						long r = activeManager.Seek(src + ruleSetOffsets[i] + rOff[j], SeekOrigin.Begin);
-						c.rootVersion[i][j] = PathTable.ViewAddin(activeManager);
+						c.rootVersion[i][j] = PathTable.Read(activeManager);
 					}
 				}
 			}
 			return c;
 		}
 
-		public override string PublishClient()
+		public override string LookupName()
 		{
 			return "Context lookup - format 1";
 		}
 	}
 
-	internal class NetworkScope : DiskOptions
+	internal class ContextFormat2 : ContextSubtable
 	{
 		private ToolboxStack propStorePosition;
 		private ControlLayout valuesList;
 		private PathTable[][] rootVersion;
 
-		internal NetworkScope()
+		internal ContextFormat2()
 		{
 		}
 
@@ -1184,10 +1184,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Reads context format 2: coverage, one class definition and class-based rule sets. A zero
 		/// offset leaves the table or rule set null.
 		/// </summary>
-		internal static NetworkScope ProcessPartition(Stream activeManager)
+		internal static ContextFormat2 ReadFormat(Stream activeManager)
 		{
 			long src = activeManager.Position;
-			NetworkScope c = new NetworkScope();
+			ContextFormat2 c = new ContextFormat2();
 			c.userDataHandle = QuoteComponent(activeManager, ref c.isValid);
 			ushort offChainBackCoverage = QuoteComponent(activeManager, ref c.isValid);
 			ushort offChainClassDef = QuoteComponent(activeManager, ref c.isValid);
@@ -1197,12 +1197,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (offChainBackCoverage > 0)
 			{
 				long r = activeManager.Seek(src + offChainBackCoverage, SeekOrigin.Begin);
-				c.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+				c.propStorePosition = ToolboxStack.Read(activeManager);
 			}
 			if (offChainClassDef > 0)
 			{
 				long r = activeManager.Seek(src + offChainClassDef, SeekOrigin.Begin);
-				c.valuesList = ControlLayout.ViewAddin(activeManager);
+				c.valuesList = ControlLayout.Read(activeManager);
 			}
 
 			c.rootVersion = new PathTable[nRuleSets][];
@@ -1218,14 +1218,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					for (int k = 0; k < j; k++)
 					{
 						r = activeManager.Seek(src + ruleSetOffsets[i] + nOff[k], SeekOrigin.Begin);
-						c.rootVersion[i][k] = PathTable.ViewAddin(activeManager);
+						c.rootVersion[i][k] = PathTable.Read(activeManager);
 					}
 				}
 			}
 			return c;
 		}
 
-		public override string PublishClient()
+		public override string LookupName()
 		{
 			return "Context lookup - format 2";
 		}

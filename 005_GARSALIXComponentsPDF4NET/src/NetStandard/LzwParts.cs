@@ -4,22 +4,22 @@ using System.IO;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>One entry of the LZW decoding table: previous code, first and last byte, length.</summary>
-    internal class TemplateInvoker
+    internal class LzwTableEntry
     {
-        internal int OpenIcon;
-        internal byte UncheckForm;
-        internal byte ClearEditor;
-        internal ushort ResolveDisk;
+        internal int Previous;
+        internal byte FirstByte;
+        internal byte LastByte;
+        internal ushort Length;
     }
 
     /// <summary>Writes codes most significant bit first, as LZWDecode reads them.</summary>
-    internal class FileType
+    internal class LzwBitWriter
     {
         private readonly Stream output;
         private int buffer;
         private int count;
 
-        internal FileType(Stream output) { this.output = output; }
+        internal LzwBitWriter(Stream output) { this.output = output; }
 
         internal void Write(int code, int bits)
         {
@@ -44,17 +44,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// LZW encoder with the PDF/TIFF conventions: 9 to 12 bit codes, clear code 256, end of data
     /// 257, code width growing one code early (written from LzwFilter.Encode's calls).
     /// </summary>
-    internal class AssistantService
+    internal class LzwEncoder
     {
         private const int Clear = 256, EndOfData = 257, MaxCode = 4095;
-        private readonly FileType writer;
+        private readonly LzwBitWriter writer;
         private Dictionary<long, int> table;
         private int next, width, prefix;
 
-        internal AssistantService(FileType writer, string name) { this.writer = writer; }
+        internal LzwEncoder(LzwBitWriter writer, string name) { this.writer = writer; }
 
         /// <summary>Starts with an empty table.</summary>
-        internal void PublishDatabase()
+        internal void Reset()
         {
             table = new Dictionary<long, int>();
             next = 258;
@@ -63,10 +63,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>Writes the clear code that opens the data.</summary>
-        internal void CopyCondition() { writer.Write(Clear, width); }
+        internal void WriteClearCode() { writer.Write(Clear, width); }
 
         /// <summary>Encodes the bytes.</summary>
-        internal void CloneMethod(byte[] data, int offset, int count)
+        internal void Encode(byte[] data, int offset, int count)
         {
             for (int i = offset; i < offset + count; i++)
             {
@@ -84,14 +84,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 else
                 {
                     writer.Write(Clear, width);
-                    PublishDatabase();
+                    Reset();
                 }
                 prefix = b;
             }
         }
 
         /// <summary>Writes the last code and end of data; true when done.</summary>
-        internal bool HideFile()
+        internal bool Finish()
         {
             if (prefix >= 0) writer.Write(prefix, width);
             writer.Write(EndOfData, width);

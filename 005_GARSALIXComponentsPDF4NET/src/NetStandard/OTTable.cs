@@ -7,12 +7,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#7.4
     /// </summary>
-    internal class NodeConverter : DiskOptions
+    internal class ContextFormat3 : ContextSubtable
     {
         private ToolboxStack[]  firstFilter;        //Coverage tables for the input positions
         private ushort[] uriInstance;               //Sequence index / lookup index pairs
 
-        internal NodeConverter()
+        internal ContextFormat3()
             : base()
         {
         }
@@ -22,11 +22,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// position; every coverage offset is relative to that start, so it is captured before any
         /// read.
         /// </summary>
-        internal static NodeConverter SaveMethod(Stream activeManager)
+        internal static ContextFormat3 ReadFormat(Stream activeManager)
         {
             long streamStart = activeManager.Position;
 
-            NodeConverter newLookupSubtable = new NodeConverter();
+            ContextFormat3 newLookupSubtable = new ContextFormat3();
 
             newLookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref newLookupSubtable.isValid);
             ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref newLookupSubtable.isValid);
@@ -58,14 +58,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (substArray[i] > 0)
                 {
                     long lRead = activeManager.Seek(streamStart + substArray[i], SeekOrigin.Begin);
-                    newLookupSubtable.firstFilter[i] = ToolboxStack.ViewAddin(activeManager);                    
+                    newLookupSubtable.firstFilter[i] = ToolboxStack.Read(activeManager);                    
                 }
             }
 
             return newLookupSubtable; 
         }
 
-        public override string PublishClient()
+        public override string LookupName()
         {
             return "Context lookup - format 3";
         }
@@ -78,13 +78,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#7.8
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#anchor
     /// </remarks>
-    internal class ConnectionProvider : ActivatorToken
+    internal class CursiveAttachmentSubtable : ActivatorToken
     {        
         protected ushort userDataHandle;                  //Subtable format
         protected ToolboxStack propStorePosition;                  //Coverage table
         protected PackageSerializer[] syncObjectCount;
 
-        public ConnectionProvider()
+        public CursiveAttachmentSubtable()
             : base()
         {
         }
@@ -99,10 +99,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a cursive attachment subtable; anchor offsets are relative to the subtable start
         /// captured here.
         /// </summary>
-        internal static ConnectionProvider ViewAddin(Stream activeManager)
+        internal static CursiveAttachmentSubtable Read(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
-            ConnectionProvider result = new ConnectionProvider();
+            CursiveAttachmentSubtable result = new CursiveAttachmentSubtable();
 
             result.userDataHandle = OtfTable.QuoteComponent(activeManager, ref result.isValid);
             ushort injectHandler = OtfTable.QuoteComponent(activeManager, ref result.isValid);
@@ -125,7 +125,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (injectHandler > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + injectHandler, SeekOrigin.Begin);
-                result.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                result.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
             for (int i = 0; i < markArray.Length; i++)
@@ -135,23 +135,23 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (markArray[i] != 0)
                 {
                     long lRead = activeManager.Seek(baseOffset + markArray[i], SeekOrigin.Begin);
-                    result.syncObjectCount[i] = PackageSerializer.ViewAddin(activeManager);
+                    result.syncObjectCount[i] = PackageSerializer.Read(activeManager);
                 }
             }
 
             return result;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Cursive attachment lookup - format 1";
         }
     }
 
-    internal class ToolboxInvoker : IconSerializer
+    internal class ExtensionPositioningSubtable : LookupSubtable
     {
 
-        public ToolboxInvoker()
+        public ExtensionPositioningSubtable()
             : base()
         {
         }
@@ -162,7 +162,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// type, returned through currentHandler, and a 32-bit offset to the wrapped subtable,
         /// relative to the extension subtable start.
         /// </summary>
-        internal static ActivatorToken ViewAddin(Stream activeManager, DialogCollection parentSyncObject, out ushort currentHandler)
+        internal static ActivatorToken Read(Stream activeManager, OtfGposTable parentSyncObject, out ushort currentHandler)
         {
             long baseOffset = activeManager.Position;
             bool resultValid = true;
@@ -175,29 +175,29 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             switch (currentHandler)
             {
-                case ConditionFactory.activeManager:
-                    return AssemblyDictionary.ViewAddin(activeManager);
+                case GposLookupType.activeManager:
+                    return SingleAdjustmentSubtable.Read(activeManager);
 
-                case ConditionFactory.parentSyncObject:
-                    return IconCollection.ViewAddin(activeManager);
+                case GposLookupType.parentSyncObject:
+                    return PairAdjustmentSubtable.Read(activeManager);
 
-                case ConditionFactory.currentHandler:
-                    return ConnectionProvider.ViewAddin(activeManager);
+                case GposLookupType.currentHandler:
+                    return CursiveAttachmentSubtable.Read(activeManager);
 
-                case ConditionFactory.variableInstance:
-                    return AddinDesigner.ViewAddin(activeManager);
+                case GposLookupType.variableInstance:
+                    return MarkToBaseAttachmentSubtable.Read(activeManager);
 
-                case ConditionFactory.parentUri:
-                    return PartitionSite.ViewAddin(activeManager);
+                case GposLookupType.parentUri:
+                    return MarkToLigatureAttachmentSubtable.Read(activeManager);
 
-                case ConditionFactory.filterMap:
-                    return DialogContext.ViewAddin(activeManager);
+                case GposLookupType.filterMap:
+                    return MarkToMarkAttachmentSubtable.Read(activeManager);
 
-                case ConditionFactory.valuesPosition:
-                    return DiskOptions.ViewAddin(activeManager, parentSyncObject);
+                case GposLookupType.valuesPosition:
+                    return ContextSubtable.Read(activeManager, parentSyncObject);
 
-                case ConditionFactory.lastCaption:
-                    return SelectionSite.ViewAddin(activeManager, parentSyncObject);
+                case GposLookupType.lastCaption:
+                    return ChainingContextSubtable.Read(activeManager, parentSyncObject);
 
                 // Type 9 is not listed, so an extension pointing to another extension, or any
                 // unknown type, yields null.
@@ -206,7 +206,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Extension positioning lookup";
         }
@@ -219,11 +219,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
     }
 
-    internal class NetworkLoader : DeploymentEventArgs
+    internal class GposLookupTable : DeploymentEventArgs
     {
         private ActivatorToken[] sessionHandle;
 
-        internal NetworkLoader()
+        internal GposLookupTable()
             : base()
         {
         }
@@ -237,10 +237,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads one lookup table and all of its subtables. When a table length is given, the table
         /// is flagged invalid if it would run past the end of the stream.
         /// </summary>
-        internal static NetworkLoader ViewAddin(Stream activeManager, int parentSyncObject, DialogCollection currentHandler)
+        internal static GposLookupTable Read(Stream activeManager, int parentSyncObject, OtfGposTable currentHandler)
         {            
             long streamStart = activeManager.Position;
-            NetworkLoader lookupTable = new NetworkLoader();
+            GposLookupTable lookupTable = new GposLookupTable();
 
             if (parentSyncObject > 0)
             {
@@ -260,44 +260,44 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 ushort type = lookupTable.filterToken;
                 switch (type)
                 {
-                    case ConditionFactory.activeManager:                        
-                        lookupTable.sessionHandle[i] = AssemblyDictionary.ViewAddin(activeManager);
+                    case GposLookupType.activeManager:                        
+                        lookupTable.sessionHandle[i] = SingleAdjustmentSubtable.Read(activeManager);
                         break;
 
-                    case ConditionFactory.parentSyncObject:                        
-                        lookupTable.sessionHandle[i] = IconCollection.ViewAddin(activeManager);
+                    case GposLookupType.parentSyncObject:                        
+                        lookupTable.sessionHandle[i] = PairAdjustmentSubtable.Read(activeManager);
                         break;
 
-                    case ConditionFactory.currentHandler:
-                        lookupTable.sessionHandle[i] = ConnectionProvider.ViewAddin(activeManager);
+                    case GposLookupType.currentHandler:
+                        lookupTable.sessionHandle[i] = CursiveAttachmentSubtable.Read(activeManager);
                         break;
 
-                    case ConditionFactory.variableInstance:                        
-                        lookupTable.sessionHandle[i] = AddinDesigner.ViewAddin(activeManager);
+                    case GposLookupType.variableInstance:                        
+                        lookupTable.sessionHandle[i] = MarkToBaseAttachmentSubtable.Read(activeManager);
                         break;
 
-                    case ConditionFactory.parentUri:                        
-                        lookupTable.sessionHandle[i] = PartitionSite.ViewAddin(activeManager);
+                    case GposLookupType.parentUri:                        
+                        lookupTable.sessionHandle[i] = MarkToLigatureAttachmentSubtable.Read(activeManager);
                         break;
 
-                    case ConditionFactory.filterMap:                        
-                        lookupTable.sessionHandle[i] = DialogContext.ViewAddin(activeManager);
+                    case GposLookupType.filterMap:                        
+                        lookupTable.sessionHandle[i] = MarkToMarkAttachmentSubtable.Read(activeManager);
                         break;
 
-                    case ConditionFactory.valuesPosition:                        
-                        lookupTable.sessionHandle[i] = DiskOptions.ViewAddin(activeManager, currentHandler);
+                    case GposLookupType.valuesPosition:                        
+                        lookupTable.sessionHandle[i] = ContextSubtable.Read(activeManager, currentHandler);
                         break;
 
-                    case ConditionFactory.lastCaption:                        
-                        lookupTable.sessionHandle[i] = SelectionSite.ViewAddin(activeManager, currentHandler);
+                    case GposLookupType.lastCaption:                        
+                        lookupTable.sessionHandle[i] = ChainingContextSubtable.Read(activeManager, currentHandler);
                         break;
 
-                    case ConditionFactory.addressInitialized:
+                    case GposLookupType.addressInitialized:
                         {
                             ushort temp;
                             // The real type returned by the extension subtable is not kept here;
                             // the unwrapped subtable is stored in its place.
-                            lookupTable.sessionHandle[i] = ToolboxInvoker.ViewAddin(activeManager, currentHandler, out temp);
+                            lookupTable.sessionHandle[i] = ExtensionPositioningSubtable.Read(activeManager, currentHandler, out temp);
                         }
                         break;
                 }
@@ -306,7 +306,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return lookupTable;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Unknown lookup type";
         }
@@ -316,7 +316,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// Lookup type numbers used to select the subtable reader: 1 single, 2 pair, 3 cursive, 4
     /// mark-to-base, 5 mark-to-ligature, 6 mark-to-mark, 7 context, 8 chained context, 9 extension.
     /// </summary>
-    internal class ConditionFactory
+    internal class GposLookupType
     {
         internal const ushort activeManager = 1;
         internal const ushort parentSyncObject = 2;
@@ -328,7 +328,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal const ushort lastCaption = 8;
         internal const ushort addressInitialized = 9;
 
-        public ConditionFactory()
+        public GposLookupType()
         {
         }
     }
@@ -344,7 +344,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a mark array: a count followed by mark records, whose anchor offsets are relative
         /// to the mark array start captured here.
         /// </summary>
-        internal static SymbolOptions[] ViewAddin(Stream activeManager)
+        internal static SymbolOptions[] Read(Stream activeManager)
         {
             SymbolOptions[] anchorResult = null;            
             bool resultValid = true;
@@ -363,7 +363,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 // Records are read in sequence; each record reader restores the position after
                 // following its anchor offset, so the next record starts where the last one ended.
-                anchorResult[i] = SymbolOptions.ViewAddin(activeManager, startAt);                
+                anchorResult[i] = SymbolOptions.Read(activeManager, startAt);                
             }
 
             return anchorResult;
@@ -384,7 +384,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads one mark record; parentSyncObject is the mark array start that the anchor offset
         /// is measured from.
         /// </summary>
-        internal static SymbolOptions ViewAddin(Stream activeManager, uint parentSyncObject)
+        internal static SymbolOptions Read(Stream activeManager, uint parentSyncObject)
         {
             SymbolOptions result = new SymbolOptions();            
 
@@ -398,7 +398,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 long current = activeManager.Position;
 
                 long lRead = activeManager.Seek(parentSyncObject + pos, SeekOrigin.Begin);
-                result.lineToken = PackageSerializer.ViewAddin(activeManager);
+                result.lineToken = PackageSerializer.Read(activeManager);
                 activeManager.Position = current;
             }
 
@@ -409,7 +409,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#7.9
     /// </summary>
-    internal class AddinDesigner : ActivatorToken
+    internal class MarkToBaseAttachmentSubtable : ActivatorToken
     {        
         protected ushort userDataHandle;
         private ToolboxStack messageMap;
@@ -417,7 +417,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private SymbolOptions[] uriID;
         private PackageSerializer[][] timerToken;
 
-        public AddinDesigner()
+        public MarkToBaseAttachmentSubtable()
             : base()
         {
         }
@@ -431,10 +431,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Reads a mark-to-base subtable; all four offsets are relative to the subtable start.
         /// </summary>
-        internal static AddinDesigner ViewAddin(Stream activeManager)
+        internal static MarkToBaseAttachmentSubtable Read(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
-            AddinDesigner result = new AddinDesigner();
+            MarkToBaseAttachmentSubtable result = new MarkToBaseAttachmentSubtable();
 
             result.userDataHandle = OtfTable.QuoteComponent(activeManager, ref result.isValid);
             ushort markCoverageOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
@@ -446,19 +446,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (markCoverageOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + markCoverageOffset, SeekOrigin.Begin);
-                result.messageMap = ToolboxStack.ViewAddin(activeManager);
+                result.messageMap = ToolboxStack.Read(activeManager);
             }
 
             if (baseCoverOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + baseCoverOffset, SeekOrigin.Begin);
-                result.outputEnabled = ToolboxStack.ViewAddin(activeManager);
+                result.outputEnabled = ToolboxStack.Read(activeManager);
             }
 
             if (markArrayOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + markArrayOffset, SeekOrigin.Begin);                
-                result.uriID = PackageService.ViewAddin(activeManager);
+                result.uriID = PackageService.Read(activeManager);
             }
 
             if (baseArrayOffset > 0)
@@ -487,7 +487,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             // Base anchor offsets are relative to the base array, not to the
                             // subtable.
                             long lRead2 = activeManager.Seek(baseOffset + baseArrayOffset + sublevel[i * classCount + j], SeekOrigin.Begin);
-                            result.timerToken[i][j] = PackageSerializer.ViewAddin(activeManager);
+                            result.timerToken[i][j] = PackageSerializer.Read(activeManager);
                         }
                     }
                 }
@@ -496,13 +496,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return result;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Mark-to-Base attachment lookup - format 1";
         }
     }
 
-    internal class PartitionSite : ActivatorToken
+    internal class MarkToLigatureAttachmentSubtable : ActivatorToken
     {
         protected ushort userDataHandle;
         private ToolboxStack messageMap;
@@ -511,7 +511,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         //some members are an array of anchor tables refering to each ligature component, this arrayvaries per component separately
         private PackageSerializer[][][] filterDisposed;
 
-        public PartitionSite()
+        public MarkToLigatureAttachmentSubtable()
             : base()
         {
         }
@@ -526,10 +526,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a mark-to-ligature subtable: each ligature has its own attach table with one row
         /// per component, so the anchor array has three levels: ligature, component, mark class.
         /// </summary>
-        internal static PartitionSite ViewAddin(Stream activeManager)
+        internal static MarkToLigatureAttachmentSubtable Read(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
-            PartitionSite result = new PartitionSite();
+            MarkToLigatureAttachmentSubtable result = new MarkToLigatureAttachmentSubtable();
 
             result.userDataHandle = OtfTable.QuoteComponent(activeManager, ref result.isValid);
             ushort markCoverageOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
@@ -541,19 +541,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (markCoverageOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + markCoverageOffset, SeekOrigin.Begin);
-                result.messageMap = ToolboxStack.ViewAddin(activeManager);
+                result.messageMap = ToolboxStack.Read(activeManager);
             }
 
             if (ligatureCoverOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + ligatureCoverOffset, SeekOrigin.Begin);
-                result.activeQuery = ToolboxStack.ViewAddin(activeManager);
+                result.activeQuery = ToolboxStack.Read(activeManager);
             }
 
             if (markArrayOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + markArrayOffset, SeekOrigin.Begin);                
-                result.uriID = PackageService.ViewAddin(activeManager);
+                result.uriID = PackageService.Read(activeManager);
             }
 
             if (ligatureArrayOffset > 0)
@@ -595,7 +595,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 // Anchor offsets are relative to the ligature attach table, so
                                 // three offsets add up: subtable, ligature array and attach table.
                                 long lRead3 = activeManager.Seek(baseOffset + ligatureArrayOffset + ligatureOffset[i] + sublevel[j * classCount + k], SeekOrigin.Begin);
-                                result.filterDisposed[i][j][k] = PackageSerializer.ViewAddin(activeManager);
+                                result.filterDisposed[i][j][k] = PackageSerializer.Read(activeManager);
                             }    
                         }
                     }
@@ -605,13 +605,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return result;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Mark-to-Ligature attachment lookup - format 1";
         }
     }
 
-    internal class DialogContext : ActivatorToken
+    internal class MarkToMarkAttachmentSubtable : ActivatorToken
     {
         protected ushort userDataHandle;
         private ToolboxStack currentSession;
@@ -619,7 +619,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private SymbolOptions[] timerCache;
         private PackageSerializer[][] activeLog;
 
-        public DialogContext()
+        public MarkToMarkAttachmentSubtable()
             : base()
         {
         }
@@ -634,10 +634,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a mark-to-mark subtable, laid out like mark-to-base with a second mark taking the
         /// place of the base.
         /// </summary>
-        internal static DialogContext ViewAddin(Stream activeManager)
+        internal static MarkToMarkAttachmentSubtable Read(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
-            DialogContext result = new DialogContext();
+            MarkToMarkAttachmentSubtable result = new MarkToMarkAttachmentSubtable();
 
             result.userDataHandle = OtfTable.QuoteComponent(activeManager, ref result.isValid);
             ushort markCoverageOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
@@ -649,19 +649,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (markCoverageOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + markCoverageOffset, SeekOrigin.Begin);
-                result.currentSession = ToolboxStack.ViewAddin(activeManager);
+                result.currentSession = ToolboxStack.Read(activeManager);
             }
 
             if (mark2CoverOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + mark2CoverOffset, SeekOrigin.Begin);
-                result.managerCollection = ToolboxStack.ViewAddin(activeManager);
+                result.managerCollection = ToolboxStack.Read(activeManager);
             }
 
             if (mark1ArrayOffset > 0)
             {
                 long lRead = activeManager.Seek(baseOffset + mark1ArrayOffset, SeekOrigin.Begin);                
-                result.timerCache = PackageService.ViewAddin(activeManager);
+                result.timerCache = PackageService.Read(activeManager);
             }
 
             if (mark2ArrayOffset > 0)
@@ -686,7 +686,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         {
                             // Mark2 anchor offsets are relative to the mark2 array start.
                             long lRead2 = activeManager.Seek(baseOffset + mark2ArrayOffset + sublevel[i * classCount + j], SeekOrigin.Begin);
-                            result.activeLog[i][j] = PackageSerializer.ViewAddin(activeManager);
+                            result.activeLog[i][j] = PackageSerializer.Read(activeManager);
                         }
                     }
                 }
@@ -695,7 +695,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return result;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Mark-to-Mark attachment lookup - format 1";
         }
@@ -704,14 +704,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Base class for the pair adjustment positioning subtables; reads the format and creates the matching subtable...    
     /// </summary>
-    internal class IconCollection : ActivatorToken
+    internal class PairAdjustmentSubtable : ActivatorToken
     {
         protected ushort userDataHandle;                  //Subtable format
         protected ushort namesCache;        //Value format for the first glyph
         protected ushort urlHandle;        //Value format for the second glyph
         protected ToolboxStack propStorePosition;                
 
-        public IconCollection()
+        public PairAdjustmentSubtable()
             : base()
         {
         }
@@ -727,10 +727,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// subtable from its first byte and can measure its own offsets from there. An unknown
         /// format or a failed read returns null.
         /// </summary>
-        internal static IconCollection ViewAddin(Stream activeManager)
+        internal static PairAdjustmentSubtable Read(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
-            IconCollection result = null;
+            PairAdjustmentSubtable result = null;
             bool formatValid = true;
 
             ushort format = OtfTable.QuoteComponent(activeManager, ref formatValid);
@@ -740,11 +740,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 switch (format)
                 {
                     case 1: //FORMAT 1
-                        result = BookmarkToken.FindDockingPane(activeManager);
+                        result = PairAdjustmentFormat1.ReadFormat(activeManager);
                         break;
 
                     case 2: //FORMAT 2
-                        result = PageEditor.ProcessPartition(activeManager);
+                        result = PairAdjustmentFormat2.ReadFormat(activeManager);
                         break;
 
                     default:
@@ -759,11 +759,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.2
     /// </summary>
-    internal class BookmarkToken : IconCollection
+    internal class PairAdjustmentFormat1 : PairAdjustmentSubtable
     {
-        private ActivitySite[][] nextUserData; 
+        private PairValueRecord[][] nextUserData; 
 
-        internal BookmarkToken()
+        internal PairAdjustmentFormat1()
             : base()
         {
         }
@@ -772,10 +772,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a pair positioning subtable in format 1: the pair sets reached through the offsets
         /// after the header, then the coverage table.
         /// </summary>
-        internal static BookmarkToken FindDockingPane(Stream activeManager)
+        internal static PairAdjustmentFormat1 ReadFormat(Stream activeManager)
         {
             long streamStart = activeManager.Position;
-            BookmarkToken lookupSubtable = new BookmarkToken();
+            PairAdjustmentFormat1 lookupSubtable = new PairAdjustmentFormat1();
           
             lookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
             ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
@@ -797,7 +797,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             ushort[] pairSetOffsets = new ushort[rulesCount];
             OtfTable.CheckClient(activeManager, pairSetOffsets, ref lookupSubtable.isValid);
 
-            lookupSubtable.nextUserData = new ActivitySite[rulesCount][];
+            lookupSubtable.nextUserData = new PairValueRecord[rulesCount][];
             for (int i = 0; i < rulesCount; i++)
             {
                 long lSet = activeManager.Seek(streamStart + pairSetOffsets[i], SeekOrigin.Begin);
@@ -807,10 +807,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     lookupSubtable.isValid = false;
                     count = 0;
                 }
-                lookupSubtable.nextUserData[i] = new ActivitySite[count];
+                lookupSubtable.nextUserData[i] = new PairValueRecord[count];
                 for (int j = 0; j < count; j++)
                 {
-                    lookupSubtable.nextUserData[i][j] = ActivitySite.ViewAddin(activeManager, true, lookupSubtable.namesCache, lookupSubtable.urlHandle);
+                    lookupSubtable.nextUserData[i][j] = PairValueRecord.Read(activeManager, true, lookupSubtable.namesCache, lookupSubtable.urlHandle);
                 }
             }            
 
@@ -818,13 +818,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (substitutionPos > 0)
             {
                 long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
-                lookupSubtable.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                lookupSubtable.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
             return lookupSubtable;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Pair adjustment lookup - format 1";
         }
@@ -833,13 +833,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.2
     /// </summary>
-    internal class PageEditor : IconCollection
+    internal class PairAdjustmentFormat2 : PairAdjustmentSubtable
     {
         private ControlLayout versionInstance;
         private ControlLayout categoryHeader;
-        private ActivitySite[][] previousWrapper;        
+        private PairValueRecord[][] previousWrapper;        
 
-        internal PageEditor()
+        internal PairAdjustmentFormat2()
             : base()
         {
         }
@@ -848,10 +848,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a pair positioning subtable in format 2: class records read inline, then coverage
         /// and the two class definition tables.
         /// </summary>
-        internal static PageEditor ProcessPartition(Stream activeManager)
+        internal static PairAdjustmentFormat2 ReadFormat(Stream activeManager)
         {
             long streamStart = activeManager.Position;
-            PageEditor lookupSubtable = new PageEditor();
+            PairAdjustmentFormat2 lookupSubtable = new PairAdjustmentFormat2();
            
             lookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
             ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
@@ -875,38 +875,38 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 classmmtA = 0;
             }
 
-            lookupSubtable.previousWrapper = new ActivitySite[classmmtA][];
+            lookupSubtable.previousWrapper = new PairValueRecord[classmmtA][];
             for (int i = 0; i < classmmtA; i++)
             {                
-                lookupSubtable.previousWrapper[i] = new ActivitySite[classCount];
+                lookupSubtable.previousWrapper[i] = new PairValueRecord[classCount];
                 for (int j = 0; j < classCount; j++)
                 {
-                    lookupSubtable.previousWrapper[i][j] = ActivitySite.ViewAddin(activeManager, false, lookupSubtable.namesCache, lookupSubtable.urlHandle);
+                    lookupSubtable.previousWrapper[i][j] = PairValueRecord.Read(activeManager, false, lookupSubtable.namesCache, lookupSubtable.urlHandle);
                 }
             }
 
             if (substitutionPos > 0)
             {
                 long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
-                lookupSubtable.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                lookupSubtable.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
             if (valFmtA > 0)
             {
                 long lRead = activeManager.Seek(streamStart + valFmtA, SeekOrigin.Begin);
-                lookupSubtable.versionInstance = ControlLayout.ViewAddin(activeManager);                
+                lookupSubtable.versionInstance = ControlLayout.Read(activeManager);                
             }
 
             if (valFmtB > 0)
             {
                 long lRead = activeManager.Seek(streamStart + valFmtB, SeekOrigin.Begin);
-                lookupSubtable.categoryHeader = ControlLayout.ViewAddin(activeManager);                
+                lookupSubtable.categoryHeader = ControlLayout.Read(activeManager);                
             }
 
             return lookupSubtable;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Pair adjustment lookup - format 2";
         }
@@ -915,13 +915,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// General class for pair value records and Class2Record...
     /// </summary>
-    internal class ActivitySite : OtfTable
+    internal class PairValueRecord : OtfTable
     {
         private ushort timerCount;     //second glyph, only in pair value records
         private BitmapLayout variable;
         private BitmapLayout pathCollection;
        
-        public ActivitySite()
+        public PairValueRecord()
             : base()
         {}
 
@@ -929,9 +929,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads one pair value record (parentSyncObject true, with the second glyph id) or one
         /// Class2 record (false); a value record is present only when its value format is non-zero.
         /// </summary>
-        internal static ActivitySite ViewAddin(Stream activeManager, bool parentSyncObject, ushort currentHandler, ushort variableInstance)
+        internal static PairValueRecord Read(Stream activeManager, bool parentSyncObject, ushort currentHandler, ushort variableInstance)
         {            
-            ActivitySite lookupSubtable = new ActivitySite();
+            PairValueRecord lookupSubtable = new PairValueRecord();
 
             if (parentSyncObject == true)
             {
@@ -940,12 +940,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             if (currentHandler != 0)
             {
-                lookupSubtable.variable = BitmapLayout.ViewAddin(activeManager);
+                lookupSubtable.variable = BitmapLayout.Read(activeManager);
             }
 
             if (variableInstance != 0)
             {
-                lookupSubtable.pathCollection = BitmapLayout.ViewAddin(activeManager);                
+                lookupSubtable.pathCollection = BitmapLayout.Read(activeManager);                
             }
 
             return lookupSubtable;
@@ -955,13 +955,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// Base class for the single adjustment positioning subtables; reads the format and creates the matching subtable...    
     /// </summary>
-    internal class AssemblyDictionary : ActivatorToken
+    internal class SingleAdjustmentSubtable : ActivatorToken
     {
         protected ushort userDataHandle;                  //Subtable format
         protected ushort captionToken;        //Value format
         protected ToolboxStack propStorePosition;                
 
-        public AssemblyDictionary()
+        public SingleAdjustmentSubtable()
             : base()
         {
         }
@@ -976,10 +976,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Peeks at the format word and steps back, as for pair adjustment, so each reader starts
         /// at the subtable start.
         /// </summary>
-        internal static AssemblyDictionary ViewAddin(Stream activeManager)
+        internal static SingleAdjustmentSubtable Read(Stream activeManager)
         {
             long baseOffset = activeManager.Position;
-            AssemblyDictionary result = null;
+            SingleAdjustmentSubtable result = null;
             bool formatValid = true;
 
             ushort format = OtfTable.QuoteComponent(activeManager, ref formatValid);
@@ -989,11 +989,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 switch (format)
                 {
                     case 1: //FORMAT 1
-                        result = TreeNodeLoader.FindDockingPane(activeManager);
+                        result = SingleAdjustmentFormat1.ReadFormat(activeManager);
                         break;
 
                     case 2: //FORMAT 2
-                        result = PackageSet.ProcessPartition(activeManager);
+                        result = SingleAdjustmentFormat2.ReadFormat(activeManager);
                         break;
 
                     default:
@@ -1008,11 +1008,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.1
     /// </summary>
-    internal class TreeNodeLoader : AssemblyDictionary
+    internal class SingleAdjustmentFormat1 : SingleAdjustmentSubtable
     {
         private BitmapLayout cancelCache; 
 
-        internal TreeNodeLoader()
+        internal SingleAdjustmentFormat1()
             : base()
         {
         }
@@ -1021,28 +1021,28 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Reads a single positioning subtable in format 1: one value record shared by every
         /// covered glyph, then the coverage table.
         /// </summary>
-        internal static TreeNodeLoader FindDockingPane(Stream activeManager)
+        internal static SingleAdjustmentFormat1 ReadFormat(Stream activeManager)
         {
             long streamStart = activeManager.Position;
-            TreeNodeLoader lookupSubtable = new TreeNodeLoader();
+            SingleAdjustmentFormat1 lookupSubtable = new SingleAdjustmentFormat1();
           
             lookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
             ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
             lookupSubtable.captionToken = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
             // The value record is read inline before seeking to coverage, since it follows the
             // header directly.
-            lookupSubtable.cancelCache = BitmapLayout.ViewAddin(activeManager);
+            lookupSubtable.cancelCache = BitmapLayout.Read(activeManager);
             
             if (substitutionPos > 0)
             {
                 long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
-                lookupSubtable.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                lookupSubtable.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
         return lookupSubtable;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Single adjustment lookup - format 1";
         }
@@ -1051,19 +1051,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.1
     /// </summary>
-    internal class PackageSet : AssemblyDictionary
+    internal class SingleAdjustmentFormat2 : SingleAdjustmentSubtable
     {
         private BitmapLayout[] lineCache; 
 
-        internal PackageSet()
+        internal SingleAdjustmentFormat2()
             : base()
         {
         }
 
-        internal static PackageSet ProcessPartition(Stream activeManager)
+        internal static SingleAdjustmentFormat2 ReadFormat(Stream activeManager)
         {
             long streamStart = activeManager.Position;
-            PackageSet lookupSubtable = new PackageSet();
+            SingleAdjustmentFormat2 lookupSubtable = new SingleAdjustmentFormat2();
            
             lookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
             ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
@@ -1080,19 +1080,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             lookupSubtable.lineCache = new BitmapLayout[codeCount];
             for (int i = 0; i < codeCount; i++)
             {
-                lookupSubtable.lineCache[i] = BitmapLayout.ViewAddin(activeManager);
+                lookupSubtable.lineCache[i] = BitmapLayout.Read(activeManager);
             }
 
             if (substitutionPos > 0)
             {
                 long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
-                lookupSubtable.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+                lookupSubtable.propStorePosition = ToolboxStack.Read(activeManager);
             }
 
             return lookupSubtable;
         }
 
-        public virtual string PublishClient()
+        public virtual string LookupName()
         {
             return "Single adjustment lookup - format 2";
         }
@@ -1118,7 +1118,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// four 16-bit words that are read and dropped. The value format is not consulted, so
         /// exactly 16 bytes are always consumed.
         /// </summary>
-        internal static BitmapLayout ViewAddin(Stream activeManager)
+        internal static BitmapLayout Read(Stream activeManager)
         {
             BitmapLayout result = new BitmapLayout();
 

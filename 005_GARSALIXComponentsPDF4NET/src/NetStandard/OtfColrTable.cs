@@ -4,7 +4,7 @@ using System.IO;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    #region [ ContextDesigner ]
+    #region [ OtfColrTable ]
     /// <summary>
     /// OpenType font colr table class.
     /// </summary>
@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// "colr" (Color) table.
     /// Vector color glyph font.
     /// </description>
-    internal class ContextDesigner : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class OtfColrTable : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -23,25 +23,25 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// The base glyph records, keyed by glyph ID.
         /// </summary>
-        private Dictionary<ushort, SymbolConverter> baseGlyphRecords;
+        private Dictionary<ushort, ColrBaseGlyphRecord> baseGlyphRecords;
 
         /// <summary>
         /// List of the layer information objects.
         /// </summary>
-        private XmlFileEventArgs[] layerRecords;
+        private ColrLayerRecord[] layerRecords;
         #endregion
 
         #region [ Constructors ]
-        internal ContextDesigner()
+        internal OtfColrTable()
         {
             this.tag = Graphics.Fonts.Otf.OtfTableTag.Colr;
-            this.baseGlyphRecords = new Dictionary<ushort, SymbolConverter>();
+            this.baseGlyphRecords = new Dictionary<ushort, ColrBaseGlyphRecord>();
         }
         #endregion
 
         #region [ Properties ]
 
-        internal Dictionary<ushort, SymbolConverter> CloneFunction
+        internal Dictionary<ushort, ColrBaseGlyphRecord> CloneFunction
         {
             get { return this.baseGlyphRecords; }
         }
@@ -49,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Gets the list of the layer information.
         /// </summary>
-        internal XmlFileEventArgs[] OrderOptions
+        internal ColrLayerRecord[] OrderOptions
         {
             get { return this.layerRecords; }
         }
@@ -62,10 +62,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The colors table object from the stream.</returns>
-        internal static ContextDesigner ViewAddin(Stream stream, uint length)
+        internal static OtfColrTable Read(Stream stream, uint length)
         {
             long start = stream.Position;
-            ContextDesigner table = new ContextDesigner();
+            OtfColrTable table = new OtfColrTable();
             if (length > 0)
             {
                 table.IsValid = ((start + length) <= stream.Length);
@@ -81,15 +81,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             for (int i = 0; i < numBaseGlyphRecords; i++)
             {
-                SymbolConverter record = SymbolConverter.ViewAddin(stream, 0);
+                ColrBaseGlyphRecord record = ColrBaseGlyphRecord.Read(stream, 0);
                 table.baseGlyphRecords[record.AttachAspect] = record;
             }
 
-            table.layerRecords = new XmlFileEventArgs[numLayerRecords];
+            table.layerRecords = new ColrLayerRecord[numLayerRecords];
             position = stream.Seek(start + layerRecordsOffset, SeekOrigin.Begin);
             for (int i = 0; i < numLayerRecords; i++)
             {
-                table.layerRecords[i] = XmlFileEventArgs.ViewAddin(stream, 0);
+                table.layerRecords[i] = ColrLayerRecord.Read(stream, 0);
             }
 
             return table;
@@ -98,11 +98,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
     #endregion
 
-    #region [ SymbolConverter ]
+    #region [ ColrBaseGlyphRecord ]
     /// <summary>
     /// Base glyph record object class.
     /// </summary>
-    internal class SymbolConverter : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class ColrBaseGlyphRecord : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -122,7 +122,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal SymbolConverter()
+        internal ColrBaseGlyphRecord()
         { }
         #endregion
 
@@ -160,9 +160,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The base glyph records object from the stream.</returns>
-        internal static SymbolConverter ViewAddin(Stream stream, uint length)
+        internal static ColrBaseGlyphRecord Read(Stream stream, uint length)
         {
-            SymbolConverter record = new SymbolConverter();
+            ColrBaseGlyphRecord record = new ColrBaseGlyphRecord();
             if (length > 0)
             {
                 record.IsValid = ((stream.Position + length) <= stream.Length);
@@ -177,11 +177,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
     #endregion
 
-    #region [ XmlFileEventArgs ]
+    #region [ ColrLayerRecord ]
     /// <summary>
     /// Layer record object class.
     /// </summary>
-    internal class XmlFileEventArgs : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class ColrLayerRecord : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -196,7 +196,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal XmlFileEventArgs()
+        internal ColrLayerRecord()
         { }
         #endregion
 
@@ -225,9 +225,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The layer records object from the stream.</returns>
-        internal static XmlFileEventArgs ViewAddin(System.IO.Stream stream, uint length)
+        internal static ColrLayerRecord Read(System.IO.Stream stream, uint length)
         {
-            XmlFileEventArgs layerRecord = new XmlFileEventArgs();
+            ColrLayerRecord layerRecord = new ColrLayerRecord();
             if (length > 0)
             {
                 layerRecord.IsValid = ((stream.Position + length) <= stream.Length);

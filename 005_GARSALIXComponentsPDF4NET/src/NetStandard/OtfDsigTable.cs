@@ -3,14 +3,14 @@ using System.IO;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    #region [ FunctionService ]
+    #region [ OtfDsigTable ]
     /// <summary>
     /// OpenType font DSIG Table class.
     /// </summary>
     /// <description>
     /// "DSIG" (Digital Signature) table.
     /// </description>
-    internal class FunctionService : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class OtfDsigTable : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -32,11 +32,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Array of signature records with a length field first. 
         /// </summary>
-        private MenuQueue[] signatureRecords;
+        private DsigSignatureRecord[] signatureRecords;
         #endregion
 
         #region [ Constructors ]
-        internal FunctionService()
+        internal OtfDsigTable()
         {
             this.tag = Graphics.Fonts.Otf.OtfTableTag.Dsig;
         }
@@ -62,7 +62,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             set { this.flags = value; }
         }
 
-        internal MenuQueue[] PrintMenuItem
+        internal DsigSignatureRecord[] PrintMenuItem
         {
             get { return this.signatureRecords; }
             set { this.signatureRecords = value; }
@@ -76,9 +76,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The OTF DSIG table object from the stream.</returns>
-        internal static FunctionService ViewAddin(System.IO.Stream stream, uint length)
+        internal static OtfDsigTable Read(System.IO.Stream stream, uint length)
         {
-            FunctionService table = new FunctionService();
+            OtfDsigTable table = new OtfDsigTable();
             if (length > 0)
             {
                 table.IsValid = ((stream.Position + length) <= stream.Length);
@@ -88,10 +88,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             table.version = SaveFunction(stream, ref table.isValid);
             table.numSignatures = QuoteComponent(stream, ref table.isValid);
             table.flags = QuoteComponent(stream, ref table.isValid);
-            table.signatureRecords = new MenuQueue[(int)table.numSignatures];
+            table.signatureRecords = new DsigSignatureRecord[(int)table.numSignatures];
             for (int i = 0; i < table.numSignatures; i++)
             {
-                table.signatureRecords[i] = MenuQueue.ViewAddin(stream, 0, tableStart);
+                table.signatureRecords[i] = DsigSignatureRecord.Read(stream, 0, tableStart);
             }
             return table;
         }
@@ -99,11 +99,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
     #endregion
 
-    #region [ MenuQueue ]
+    #region [ DsigSignatureRecord ]
     /// <summary>
     /// OpenType font DSIG Table signature record class.
     /// </summary>
-    internal class MenuQueue : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class DsigSignatureRecord : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -124,11 +124,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// Signature data.
         /// </summary>
-        private ToolboxSite signatureBlock;
+        private DsigSignatureBlock signatureBlock;
         #endregion
 
         #region [ Constructors ]
-        internal MenuQueue()
+        internal DsigSignatureRecord()
         {
         }
         #endregion
@@ -153,7 +153,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             set { this.signatureOffset = value; }
         }
 
-        internal ToolboxSite CheckBitmap
+        internal DsigSignatureBlock CheckBitmap
         {
             get { return this.signatureBlock; }
             set { this.signatureBlock = value; }
@@ -168,9 +168,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="length">The seek byte counts.</param>
         /// <param name="tableStart">The position of the DSIG table in the stream.</param>
         /// <returns>The OTF DSIG signature record object from the stream.</returns>
-        internal static MenuQueue ViewAddin(Stream stream, int length, long tableStart)
+        internal static DsigSignatureRecord Read(Stream stream, int length, long tableStart)
         {
-            MenuQueue record = new MenuQueue();
+            DsigSignatureRecord record = new DsigSignatureRecord();
             if (length > 0)
             {
                 record.IsValid = ((stream.Position + length) <= stream.Length);
@@ -181,7 +181,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             record.signatureOffset = SaveFunction(stream, ref record.isValid);
             long recordEnd = stream.Position;
             stream.Seek(tableStart + record.signatureOffset, SeekOrigin.Begin);
-            record.signatureBlock = ToolboxSite.ViewAddin(stream, 0);
+            record.signatureBlock = DsigSignatureBlock.Read(stream, 0);
             stream.Seek(recordEnd, SeekOrigin.Begin);
             return record;
         }
@@ -189,11 +189,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
     #endregion
 
-    #region [ ToolboxSite ]
+    #region [ DsigSignatureBlock ]
     /// <summary>
     /// OpenType font DSIG Table signature data class.
     /// </summary>
-    internal class ToolboxSite : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class DsigSignatureBlock : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -218,7 +218,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal ToolboxSite()
+        internal DsigSignatureBlock()
         { }
         #endregion
 
@@ -256,9 +256,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="stream">The true type font stream object.</param>
         /// <param name="length">The seek byte counts.</param>
         /// <returns>The OTF DSIG signature data object from the stream.</returns>
-        internal static ToolboxSite ViewAddin(Stream stream, int length)
+        internal static DsigSignatureBlock Read(Stream stream, int length)
         {
-            ToolboxSite data = new ToolboxSite();
+            DsigSignatureBlock data = new DsigSignatureBlock();
             if (length > 0)
             {
                 data.IsValid = ((stream.Position + length) <= stream.Length);

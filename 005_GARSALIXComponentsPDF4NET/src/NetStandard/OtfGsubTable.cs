@@ -2,14 +2,14 @@ using System.Collections.Generic;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    #region [ DockingPaneStack ]
+    #region [ OtfGsubTable ]
     /// <summary>
     /// OpenType font gsub table class.
     /// </summary>
     /// <description>
     /// "gsub" (Glyph Substitution) table.
     /// </description>
-    internal class DockingPaneStack : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class OtfGsubTable : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -63,7 +63,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal DockingPaneStack()
+        internal OtfGsubTable()
         {
             this.tag = Graphics.Fonts.Otf.OtfTableTag.Gsub;
             this.firstFeatureLookups = new List<int>();
@@ -136,10 +136,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="length">The seek byte counts.</param>
         /// <param name="options">The enabled feature options.</param>
         /// <returns>The GSUB table object from the stream.</returns>
-        internal static DockingPaneStack ViewAddin(System.IO.Stream stream, uint length, ToolbarDictionary options)
+        internal static OtfGsubTable Read(System.IO.Stream stream, uint length, FontShapingOptions options)
         {
             long start = stream.Position;
-            DockingPaneStack table = new DockingPaneStack();
+            OtfGsubTable table = new OtfGsubTable();
             if (length > 0)
             {
                 table.IsValid = ((start + length) <= stream.Length);
@@ -151,9 +151,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             table.featureListOffset = QuoteComponent(stream, ref table.isValid);
             table.lookupListOffset = QuoteComponent(stream, ref table.isValid);
             long position = stream.Seek(start + table.scriptListOffset, System.IO.SeekOrigin.Begin);
-            table.scriptList = DatabaseTree.ViewAddin(stream, 0);
+            table.scriptList = DatabaseTree.Read(stream, 0);
             position = stream.Seek(start + table.featureListOffset, System.IO.SeekOrigin.Begin);
-            table.featureList = ToolbarManager.ViewAddin(stream, 0, options);
+            table.featureList = ToolbarManager.Read(stream, 0, options);
             if (options.ResolveContext)
             {
                 table.ReplaceResource(table.firstFeatureLookups, StoreConverter.valuesList);
@@ -195,7 +195,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
 
             position = stream.Seek(start + table.lookupListOffset, System.IO.SeekOrigin.Begin);
-            table.lookupList = ActivityStack.ViewAddin(stream, 0, table, null);
+            table.lookupList = ActivityStack.Read(stream, 0, table, null);
             return table;
         }
 
@@ -244,7 +244,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        offset = ((DialogStream)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
+                        offset = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
                     }
                 }
             }
@@ -262,7 +262,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        offset = ((DialogStream)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
+                        offset = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
                     }
                 }
             }
@@ -280,7 +280,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        offset = ((DialogStream)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
+                        offset = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
                     }
                 }
             }
@@ -298,7 +298,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        offset = ((DialogStream)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
+                        offset = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
                     }
                 }
             }
@@ -316,7 +316,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        offset = ((DialogStream)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
+                        offset = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
                     }
                 }
             }
@@ -334,7 +334,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        offset = ((DialogStream)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
+                        offset = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).OpenStream(offset);
                     }
                 }
             }
@@ -352,7 +352,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        glyphIndex = ((DialogStream)this.lookupList.CopyTextFile[feat]).ClearMenu(glyphIndex);
+                        glyphIndex = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).ClearMenu(glyphIndex);
                     }
                 }
             }
@@ -370,7 +370,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (feat < this.lookupList.CopyTextFile.Length)
                     {
-                        glyphIndex = ((DialogStream)this.lookupList.CopyTextFile[feat]).ClearMenu(glyphIndex);
+                        glyphIndex = ((GsubLookupTable)this.lookupList.CopyTextFile[feat]).ClearMenu(glyphIndex);
                     }
                 }
             }
@@ -381,14 +381,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     }
     #endregion
 
-    #region [ DialogCollection ]
+    #region [ OtfGposTable ]
     /// <summary>
     /// OpenType font gpos table class.
     /// </summary>
     /// <description>
     /// "gpos" (Glyph Position) table.
     /// </description>
-    internal class DialogCollection : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
+    internal class OtfGposTable : GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf.OtfTable
     {
         #region [ Fields ]
         /// <summary>
@@ -433,7 +433,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
 
         #region [ Constructors ]
-        internal DialogCollection()
+        internal OtfGposTable()
         {
             this.tag = Graphics.Fonts.Otf.OtfTableTag.Gsub;
          }
@@ -498,10 +498,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="length">The seek byte counts.</param>
         /// <param name="options">The enabled feature options.</param>
         /// <returns>The GPOS table object from the stream.</returns>
-        internal static DialogCollection ViewAddin(System.IO.Stream stream, uint length, ToolbarDictionary options)
+        internal static OtfGposTable Read(System.IO.Stream stream, uint length, FontShapingOptions options)
         {
             long start = stream.Position;
-            DialogCollection table = new DialogCollection();
+            OtfGposTable table = new OtfGposTable();
             if (length > 0)
             {
                 table.IsValid = ((start + length) <= stream.Length);
@@ -513,11 +513,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             table.featureListOffset = QuoteComponent(stream, ref table.isValid);
             table.lookupListOffset = QuoteComponent(stream, ref table.isValid);
             long position = stream.Seek(start + table.scriptListOffset, System.IO.SeekOrigin.Begin);
-            table.scriptList = DatabaseTree.ViewAddin(stream, 0);
+            table.scriptList = DatabaseTree.Read(stream, 0);
             position = stream.Seek(start + table.featureListOffset, System.IO.SeekOrigin.Begin);
-            table.featureList = ToolbarManager.ViewAddin(stream, 0, options);
+            table.featureList = ToolbarManager.Read(stream, 0, options);
             position = stream.Seek(start + table.lookupListOffset, System.IO.SeekOrigin.Begin);
-            table.lookupList = ActivityStack.ViewAddin(stream, 0, null, table);
+            table.lookupList = ActivityStack.Read(stream, 0, null, table);
             return table;
         }
         #endregion

@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
       /// Character-map encoding that records, for each code, its byte length (1 or 2) alongside its
       /// Unicode text.
       /// </summary>
-      internal class Package : QueueAttribute
+      internal class Package : NullEncoding
     {
         private Dictionary<int, int> codeLengths;
         private Dictionary<int, string> unicodeMap;
@@ -24,7 +24,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Seeds all 256 single-byte codes from builder, each marked one byte long; with a null
         /// builder both maps stay empty.
         /// </summary>
-        internal Package(FormTable builder)
+        internal Package(CustomEncoding builder)
             : this()
         {
             if (builder != null)

@@ -16,7 +16,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private TiffCompression parentSyncObject;
         private ImageConverter currentHandler;
         private int variableInstance;
-        private MenuSet parentUri;
+        private EndianReader parentUri;
         private Dictionary<NetworkService, PackageStack> filterMap;
         private uint[] valuesPosition;
         private uint[] lastCaption;
@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private uint[] containerToken;
         private bool maskTransparent;
 
-        internal RegistryDictionary(MenuSet activeManager, bool parentSyncObject)
+        internal RegistryDictionary(EndianReader activeManager, bool parentSyncObject)
         {
             this.parentUri = activeManager;
             this.activeManager = parentSyncObject;
@@ -184,16 +184,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     else
                     {
-                        parentUri.UncheckForm.Seek(texts1.UncheckForm, SeekOrigin.Begin);
+                        parentUri.BaseStream.Seek(texts1.UncheckForm, SeekOrigin.Begin);
                         for (int i = 0; i < barcodeImages.Length; i++)
                         {
                             if (texts1.ClearEditor == ServerService.currentHandler)
                             {
-                                barcodeImages[i] = parentUri.ResolveDisk();
+                                barcodeImages[i] = parentUri.ReadUInt32();
                             }
                             else
                             {
-                                barcodeImages[i] = parentUri.ResolvePartition();
+                                barcodeImages[i] = parentUri.ReadUInt16();
                             }
                         }
                     }
@@ -209,16 +209,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     else
                     {
-                        parentUri.UncheckForm.Seek(texts2.UncheckForm, SeekOrigin.Begin);
+                        parentUri.BaseStream.Seek(texts2.UncheckForm, SeekOrigin.Begin);
                         for (int i = 0; i < stairsHeights.Length; i++)
                         {
                             if (texts2.ClearEditor == ServerService.currentHandler)
                             {
-                                stairsHeights[i] = parentUri.ResolveDisk();
+                                stairsHeights[i] = parentUri.ReadUInt32();
                             }
                             else
                             {
-                                stairsHeights[i] = parentUri.ResolvePartition();
+                                stairsHeights[i] = parentUri.ReadUInt16();
                             }
                         }
                     }
@@ -233,8 +233,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             return;
                         }
                         byte[] Button = new byte[(int)stairsHeights[j]];
-                        parentUri.UncheckForm.Seek(barcodeImages[j], SeekOrigin.Begin);
-                        if (parentUri.UncheckForm.Read(Button, 0, Button.Length) != Button.Length)
+                        parentUri.BaseStream.Seek(barcodeImages[j], SeekOrigin.Begin);
+                        if (parentUri.BaseStream.Read(Button, 0, Button.Length) != Button.Length)
                         {
                             return;
                         }
@@ -263,16 +263,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     else
                     {
-                        parentUri.UncheckForm.Seek(texts1.UncheckForm, SeekOrigin.Begin);
+                        parentUri.BaseStream.Seek(texts1.UncheckForm, SeekOrigin.Begin);
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
                             if (texts1.ClearEditor == ServerService.currentHandler)
                             {
-                                valuesPosition[i] = parentUri.ResolveDisk();
+                                valuesPosition[i] = parentUri.ReadUInt32();
                             }
                             else
                             {
-                                valuesPosition[i] = parentUri.ResolvePartition();
+                                valuesPosition[i] = parentUri.ReadUInt16();
                             }
                         }
                     }
@@ -289,16 +289,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     else
                     {
-                        parentUri.UncheckForm.Seek(texts2.UncheckForm, SeekOrigin.Begin);
+                        parentUri.BaseStream.Seek(texts2.UncheckForm, SeekOrigin.Begin);
                         for (int i = 0; i < lastCaption.Length; i++)
                         {
                             if (texts2.ClearEditor == ServerService.currentHandler)
                             {
-                                lastCaption[i] = parentUri.ResolveDisk();
+                                lastCaption[i] = parentUri.ReadUInt32();
                             }
                             else
                             {
-                                lastCaption[i] = parentUri.ResolvePartition();
+                                lastCaption[i] = parentUri.ReadUInt16();
                             }
                         }
                     }
@@ -322,8 +322,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         return;
                     }
                     byte[] Button = new byte[(int)lastCaption[i]];
-                    parentUri.UncheckForm.Seek(valuesPosition[i], SeekOrigin.Begin);
-                    if (parentUri.UncheckForm.Read(Button, 0, Button.Length) != Button.Length)
+                    parentUri.BaseStream.Seek(valuesPosition[i], SeekOrigin.Begin);
+                    if (parentUri.BaseStream.Read(Button, 0, Button.Length) != Button.Length)
                     {
                         return;
                     }
@@ -334,7 +334,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         private bool IsWithinStream(long offset, long length)
         {
-            long size = parentUri.UncheckForm.Length;
+            long size = parentUri.BaseStream.Length;
             return offset >= 0 && length >= 0 && length <= int.MaxValue &&
                 offset <= size && length <= size - offset;
         }
@@ -350,23 +350,23 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 }
                 fontSet = new byte[texts1.ConnectQueue];
                 int stairsHeights = texts1.ConnectQueue / 3;
-                parentUri.UncheckForm.Seek(texts1.UncheckForm, SeekOrigin.Begin);
+                parentUri.BaseStream.Seek(texts1.UncheckForm, SeekOrigin.Begin);
                 byte[] MenuServer = new byte[2];
                 for (int j = 0; j < stairsHeights; j++)
                 {
-                    parentUri.UncheckForm.Read(MenuServer, 0, MenuServer.Length);
+                    parentUri.BaseStream.Read(MenuServer, 0, MenuServer.Length);
                     int temp = 256 * MenuServer[0] + MenuServer[1];
                     fontSet[3 * j] = (temp > 255 ? (byte)((255.0 * (double)(temp) / 65535.0) + 0.5) : (byte)temp);
                 }
                 for (int j = 0; j < stairsHeights; j++)
                 {
-                    int num = parentUri.UncheckForm.Read(MenuServer, 0, MenuServer.Length);
+                    int num = parentUri.BaseStream.Read(MenuServer, 0, MenuServer.Length);
                     int temp = 256 * MenuServer[0] + MenuServer[1];
                     fontSet[(3 * j) + 1] = (temp > 255 ? (byte)((255.0 * (double)(temp) / 65535.0) + 0.5) : (byte)temp);
                 }
                 for (int j = 0; j < stairsHeights; j++)
                 {
-                    int num = parentUri.UncheckForm.Read(MenuServer, 0, MenuServer.Length);
+                    int num = parentUri.BaseStream.Read(MenuServer, 0, MenuServer.Length);
                     int temp = 256 * MenuServer[0] + MenuServer[1];
                     fontSet[(3 * j) + 2] = (temp > 255 ? (byte)((255.0 * (double)(temp) / 65535.0) + 0.5) : (byte)temp);
                 }
@@ -384,7 +384,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     reason[0] = texts1.UncheckForm;
                     return;
                 }
-                parentUri.UncheckForm.Seek(texts1.UncheckForm, SeekOrigin.Begin);
+                parentUri.BaseStream.Seek(texts1.UncheckForm, SeekOrigin.Begin);
                 if (!IsWithinStream(texts1.UncheckForm, texts1.ConnectQueue))
                 {
                     return;
@@ -394,11 +394,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (texts1.ClearEditor == ServerService.parentSyncObject)
                     {
-                        reason[i] = parentUri.ResolvePartition();
+                        reason[i] = parentUri.ReadUInt16();
                     }
                     else
                     {
-                        reason[i] = parentUri.ResolveDisk();
+                        reason[i] = parentUri.ReadUInt32();
                     }
                 }
             }
@@ -415,7 +415,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     containerToken[0] = texts1.UncheckForm;
                     return;
                 }
-                parentUri.UncheckForm.Seek(texts1.UncheckForm, SeekOrigin.Begin);
+                parentUri.BaseStream.Seek(texts1.UncheckForm, SeekOrigin.Begin);
                 if (!IsWithinStream(texts1.UncheckForm, texts1.ConnectQueue))
                 {
                     return;
@@ -425,11 +425,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (texts1.ClearEditor == ServerService.parentSyncObject)
                     {
-                        containerToken[i] = parentUri.ResolvePartition();
+                        containerToken[i] = parentUri.ReadUInt16();
                     }
                     else
                     {
-                        containerToken[i] = parentUri.ResolveDisk();
+                        containerToken[i] = parentUri.ReadUInt32();
                     }
                 }
             }
@@ -512,7 +512,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
             else
             {
-                var au = new DatabaseQueue(this.parentUri.UncheckForm, this.containerToken != null ? false : variableInstance);
+                var au = new DatabaseQueue(this.parentUri.BaseStream, this.containerToken != null ? false : variableInstance);
                 au.addressInitialized += new ClientFactory(AddConnection);
                 resources = au;
             }
@@ -674,7 +674,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 {
                                     fontSet = (int)filterMap[NetworkService.fontSet].UncheckForm;
                                 }
-                                var bad = new MethodStack(activeManager, SaveEditor, DisableLine,
+                                var bad = new TiffCcittDecoder(activeManager, SaveEditor, DisableLine,
                                                                      nameSet, addressInitialized, fontSet);
                                 Label2 = bad.DisconnectConfig();
                             }
@@ -684,7 +684,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 {
                                     bk[PDFNames.Rows] = new PDFCosNumber(filterMap[NetworkService.nameSet].UncheckForm);
                                 }
-                                var bj = new PluginTree(bk);
+                                var bj = new CcittFaxDecodeFilter(bk);
                                 for (int k = 0; k < addressInitialized.Count; k++)
                                 {
                                     var bag = new PDFBlockStream();
@@ -722,7 +722,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 PDFCosStream resources1 = null;
                 if (this.activeManager)
                 {
-                    var j = new DatabaseQueue(this.parentUri.UncheckForm, variableInstance);
+                    var j = new DatabaseQueue(this.parentUri.BaseStream, variableInstance);
                     j.addressInitialized += new ClientFactory(CopyCondition);
                     resources1 = j;
                 }
@@ -812,7 +812,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             MemoryStream Label4 = new MemoryStream(Label3);
 
-            ConditionResolver Label5 = new ConditionResolver(Label4, StubLoader.activeManager, NetworkContext.addressInitialized);
+            ZlibCodec Label5 = new ZlibCodec(Label4, ZlibDirection.Compress, ZlibLevel.Default);
 
             int Label6 = 0;
             int temp = 0;
@@ -826,7 +826,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
                             activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var auk = new AddinLayout(activeManager, lastCaption[i]);
+                            var auk = new StreamSlice(activeManager, lastCaption[i]);
                             Label6 = auk.Read(Label1, 0, Label1.Length);
                             while (Label6 > 0)
                             {
@@ -840,21 +840,21 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                         Label2[temp++] = Label1[j + 2];
                                     }
                                     Label4.Position = 0;
-                                    var aul = Label5.ResolveContext(Label2, 0, temp);
+                                    var aul = Label5.Push(Label2, 0, temp);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 else
                                 {
                                     Label4.Position = 0;
-                                    var auq = Label5.ResolveContext(Label1, 0, Label6);
+                                    var auq = Label5.Push(Label1, 0, Label6);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 Label6 = auk.Read(Label1, 0, Label1.Length);
                             }
                         }
                         Label4.Position = 0;
-                        Label5.ChangeMemory();
-                        Label5.UnregisterDisk();
+                        Label5.Finish();
+                        Label5.End();
                         parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
@@ -866,17 +866,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         byte[] bda = null;
                         long bdb = 0;
                         var bdc = new PDFMemoryStream(8388608);
-                        var bdd = new ConditionResolver(bdc, StubLoader.parentSyncObject, NetworkContext.addressInitialized);
+                        var bdd = new ZlibCodec(bdc, ZlibDirection.Decompress, ZlibLevel.Default);
                         parentSyncObject.BuildTextFile.BuildWindow((int)currentHandler, 0);
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
                             activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var bde = new AddinLayout(activeManager, lastCaption[i]);
+                            var bde = new StreamSlice(activeManager, lastCaption[i]);
                             Label6 = bde.Read(Label1, 0, Label1.Length);
                             while (Label6 > 0)
                             {
                                 bdc.Position = 0;
-                                var aun = bdd.ResolveContext(Label1, 0, Label6);
+                                var aun = bdd.Push(Label1, 0, Label6);
                                 bda = bdc.Buffer;
                                 bdb = bdc.Position;
                                 if (containerToken != null)
@@ -895,20 +895,20 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                         }
                                     }
                                     Label4.Position = 0;
-                                    var aui = Label5.ResolveContext(Label2, 0, temp);
+                                    var aui = Label5.Push(Label2, 0, temp);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 else
                                 {
                                     Label4.Position = 0;
-                                    var aus = Label5.ResolveContext(bda, 0, (int)bdb);
+                                    var aus = Label5.Push(bda, 0, (int)bdb);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 Label6 = bde.Read(Label1, 0, Label1.Length);
                             }
                             bdc.Position = 0;
-                            bdd.ChangeMemory();
-                            bdd.UnregisterDisk();
+                            bdd.Finish();
+                            bdd.End();
                             bda = bdc.Buffer;
                             bdb = bdc.Position;
                             if (bdb > 0)
@@ -929,20 +929,20 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                         }
                                     }
                                     Label4.Position = 0;
-                                    var ivp = Label5.ResolveContext(Label2, 0, temp);
+                                    var ivp = Label5.Push(Label2, 0, temp);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 else
                                 {
                                     Label4.Position = 0;
-                                    var iuw = Label5.ResolveContext(bda, 0, (int)bdb);
+                                    var iuw = Label5.Push(bda, 0, (int)bdb);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                             }
                         }
                         Label4.Position = 0;
-                        Label5.ChangeMemory();
-                        Label5.UnregisterDisk();
+                        Label5.Finish();
+                        Label5.End();
                         parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
@@ -984,7 +984,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             bfi.BeginDecode();
 
                             activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var bfp = new AddinLayout(activeManager, lastCaption[i]);
+                            var bfp = new StreamSlice(activeManager, lastCaption[i]);
                             Label6 = bfp.Read(Label1, 0, Label1.Length);
                             while (Label6 > 0)
                             {
@@ -1034,21 +1034,21 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                         }
                                     }
                                     Label4.Position = 0;
-                                    var iwg = Label5.ResolveContext(Label2, 0, temp);
+                                    var iwg = Label5.Push(Label2, 0, temp);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 else
                                 {
                                     Label4.Position = 0;
-                                    var iwj = Label5.ResolveContext(bda, 0, (int)bdb);
+                                    var iwj = Label5.Push(bda, 0, (int)bdb);
                                     parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                                 }
                                 Label6 = bfp.Read(Label1, 0, Label1.Length);
                             }
                         }
                         Label4.Position = 0;
-                        Label5.ChangeMemory();
-                        Label5.UnregisterDisk();
+                        Label5.Finish();
+                        Label5.End();
                         parentSyncObject.BuildTextFile.CloseComponent(Label3, 0, (int)Label4.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
@@ -1065,12 +1065,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
                         var bv = new PDFBlockStream();
                         var ddz = new PDFBlockStream();
-                        var aae = new PluginTree(bu);
+                        var aae = new CcittFaxDecodeFilter(bu);
 
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
                             activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var bw = new AddinLayout(activeManager, lastCaption[i]);
+                            var bw = new StreamSlice(activeManager, lastCaption[i]);
                             aae.UpdateTemplate(bw).WriteTo(bv);
                         }
                         bv.Position = 0;
@@ -1112,7 +1112,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             MemoryStream Label5 = new MemoryStream(Label4.Length);
 
-            ConditionResolver Label6 = new ConditionResolver(Label5, StubLoader.activeManager, NetworkContext.addressInitialized);
+            ZlibCodec Label6 = new ZlibCodec(Label5, ZlibDirection.Compress, ZlibLevel.Default);
 
             int Label7 = 0;
 
@@ -1126,7 +1126,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
                             var bib = activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var ik = new AddinLayout(activeManager, lastCaption[i]);
+                            var ik = new StreamSlice(activeManager, lastCaption[i]);
                             Label7 = ik.Read(Label1, 0, Label1.Length);
                             while (Label7 > 0)
                             {
@@ -1136,14 +1136,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     Label2[Label3++] = Label1[j + 3];
                                 }
                                 Label5.Position = 0;
-                                var imi = Label6.ResolveContext(Label2, 0, Label3);
+                                var imi = Label6.Push(Label2, 0, Label3);
                                 parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                                 Label7 = ik.Read(Label1, 0, Label1.Length);
                             }
                         }
                         Label5.Position = 0;
-                        Label6.ChangeMemory();
-                        Label6.UnregisterDisk();
+                        Label6.Finish();
+                        Label6.End();
                         parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
@@ -1155,17 +1155,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         byte[] dmg = null;
                         long dmh = 0;
                         var dmi = new PDFMemoryStream(8388608);
-                        var dmj = new ConditionResolver(dmi, StubLoader.parentSyncObject, NetworkContext.addressInitialized);
+                        var dmj = new ZlibCodec(dmi, ZlibDirection.Decompress, ZlibLevel.Default);
                         parentSyncObject.BuildTextFile.BuildWindow((int)currentHandler, 0);
                         for (int i = 0; i < valuesPosition.Length; i++)
                         {
                             var dmk = activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var ik = new AddinLayout(activeManager, lastCaption[i]);
+                            var ik = new StreamSlice(activeManager, lastCaption[i]);
                             Label7 = ik.Read(Label1, 0, Label1.Length);
                             while (Label7 > 0)
                             {
                                 dmi.Position = 0;
-                                var ivv = dmj.ResolveContext(Label1, 0, Label7);
+                                var ivv = dmj.Push(Label1, 0, Label7);
                                 dmg = dmi.Buffer;
                                 dmh = dmi.Position;
                                 Label3 = 0;
@@ -1177,13 +1177,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     }
                                 }
                                 Label5.Position = 0;
-                                var ivw = Label6.ResolveContext(Label2, 0, Label3);
+                                var ivw = Label6.Push(Label2, 0, Label3);
                                 parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                                 Label7 = ik.Read(Label1, 0, Label1.Length);
                             }
                             dmi.Position = 0;
-                            dmj.ChangeMemory();
-                            dmj.UnregisterDisk();
+                            dmj.Finish();
+                            dmj.End();
                             dmg = dmi.Buffer;
                             dmh = dmi.Position;
                             if (dmh > 0)
@@ -1197,13 +1197,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     }
                                 }
                                 Label5.Position = 0;
-                                var ivx = Label6.ResolveContext(Label2, 0, Label3);
+                                var ivx = Label6.Push(Label2, 0, Label3);
                                 parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                             }
                         }
                         Label5.Position = 0;
-                        Label6.ChangeMemory();
-                        Label6.UnregisterDisk();
+                        Label6.Finish();
+                        Label6.End();
                         parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
@@ -1237,7 +1237,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             bgk.BeginDecode();
 
                             var bgq = activeManager.Seek(valuesPosition[i], SeekOrigin.Begin);
-                            var ik = new AddinLayout(activeManager, lastCaption[i]);
+                            var ik = new StreamSlice(activeManager, lastCaption[i]);
                             Label7 = ik.Read(Label1, 0, Label1.Length);
                             while (Label7 > 0)
                             {
@@ -1275,14 +1275,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     }
                                 }
                                 Label5.Position = 0;
-                                var iwd = Label6.ResolveContext(Label2, 0, Label3);
+                                var iwd = Label6.Push(Label2, 0, Label3);
                                 parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                                 Label7 = ik.Read(Label1, 0, Label1.Length);
                             }
                         }
                         Label5.Position = 0;
-                        Label6.ChangeMemory();
-                        Label6.UnregisterDisk();
+                        Label6.Finish();
+                        Label6.End();
                         parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }

@@ -67,18 +67,18 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <returns><b>true</b> if succeeded, otherwise - <b>false</b>.</returns>
 		internal bool ResolveContext(System.IO.Stream srcStm)
 		{
-			ContextCollection reader = new ContextCollection(srcStm);
-			this.left   = reader.ResolvePartition();
-			this.top    = reader.ResolvePartition();
-			this.width  = reader.ResolvePartition();
-			this.height = reader.ResolvePartition();
+			LittleEndianReader reader = new LittleEndianReader(srcStm);
+			this.left   = reader.ReadUInt16();
+			this.top    = reader.ReadUInt16();
+			this.width  = reader.ReadUInt16();
+			this.height = reader.ReadUInt16();
 
 			if (this.width < 0 || this.height < 0 || (long)this.width * this.height > int.MaxValue)
 			{
 				return false;
 			}
 
-			byte val2 = (byte)reader.ClearEditor();
+			byte val2 = (byte)reader.ReadByte();
 
 			bool isPalette = (val2 & 0x80) == 0x80;
 			int colorCount = 1 << ((val2 & 0x07) + 1);

@@ -53,7 +53,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             PDFCosNumber colors = new PDFCosNumber(3);
             decodeParms[PDFNames.Colors] = colors;
 
-            CommandHelper reader = new CommandHelper(input);
+            BigEndianReader reader = new BigEndianReader(input);
 
             int n = buffer.Length;
             int bytesRead = 0;
@@ -64,8 +64,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             while (readChunks)
             {
-                length = reader.OpenIcon();
-                int chunkType = reader.OpenIcon();
+                length = reader.ReadInt32();
+                int chunkType = reader.ReadInt32();
                 if (chunkType == 0)
                 {
                     throw new PngDecodeException("Invalid PNG image, missing IEND chunk.");
@@ -80,12 +80,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     {
                         case DialogInvoker.IhdrChunk:
 
-                            width = reader.OpenIcon();
+                            width = reader.ReadInt32();
                             decodeParms[PDFNames.Columns] = new PDFCosNumber(width);
-                            height = reader.OpenIcon();
-                            bitDepth = reader.ClearEditor();
+                            height = reader.ReadInt32();
+                            bitDepth = reader.ReadByte();
                             decodeParms[PDFNames.BitsPerComponent] = new PDFCosNumber(bitDepth);
-                            colorType = reader.ClearEditor();
+                            colorType = reader.ReadByte();
 
                             switch (colorType)
                             {
@@ -108,9 +108,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
                             }
 
-                            int compressionMethod = reader.ClearEditor();
-                            int filterMethod = reader.ClearEditor();
-                            interlaceMethod = reader.ClearEditor();
+                            int compressionMethod = reader.ReadByte();
+                            int filterMethod = reader.ReadByte();
+                            interlaceMethod = reader.ReadByte();
 
                             break;
 

@@ -129,14 +129,14 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                         break;
                     case "/CCITTFaxDecode":
                     case "/CCF":
-                        var decompressor = new PluginTree(filterParms[loadArgs] as PDFCosDictionary);
+                        var decompressor = new CcittFaxDecodeFilter(filterParms[loadArgs] as PDFCosDictionary);
                         workStream = decompressor.UpdateTemplate(workStream);
                         break;
                     case "/JBIG2Decode":
                     case "/JBIG2":
                         try
                         {
-                            var decodeJb2 = new ConnectionEditor(filterParms[loadArgs] as PDFCosDictionary);
+                            var decodeJb2 = new Jbig2DecodeFilter(filterParms[loadArgs] as PDFCosDictionary);
                             workStream = decodeJb2.CloneServer(workStream);
                         }
                         catch
@@ -283,14 +283,14 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                     break;
                 case "/CCITTFaxDecode":
                 case "/CCF":
-                    var decompressor = new PluginTree(decodeParams);
+                    var decompressor = new CcittFaxDecodeFilter(decodeParams);
                     decompressor.UpdateTemplate(localStream, imageStream);
                     break;
                 case "/JBIG2Decode":
                 case "/JBIG2":
                     try
                     {
-                        var decodeJb2 = new ConnectionEditor(decodeParams);
+                        var decodeJb2 = new Jbig2DecodeFilter(decodeParams);
                         decodeJb2.CloneServer(localStream, imageStream);
                     }
                     catch
@@ -539,7 +539,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
         {
             input.Position = 0;
 
-            return RunFlate(input, output, StubLoader.activeManager);
+            return RunFlate(input, output, ZlibDirection.Compress);
         }
 
         internal static PDFBlockStream UncheckForm(Stream input)
@@ -937,24 +937,24 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             return upperLeft;
         }
 
-        private static long RunFlate(Stream input, Stream output, StubLoader mode)
+        private static long RunFlate(Stream input, Stream output, ZlibDirection mode)
         {
             var positionBefore = output.Position;
             var bufferSize = 4096;
             var checkBuffer = new byte[bufferSize];
-            var consoles = new ConditionResolver(output, mode, NetworkContext.addressInitialized);
+            var consoles = new ZlibCodec(output, mode, ZlibLevel.Default);
 
             try
             {
                 var fortReadResult = input.Read(checkBuffer, 0, bufferSize);
                 while (fortReadResult > 0)
                 {
-                    consoles.ResolveContext(checkBuffer, 0, fortReadResult);
+                    consoles.Push(checkBuffer, 0, fortReadResult);
                     fortReadResult = input.Read(checkBuffer, 0, bufferSize);
                 }
 
-                consoles.ChangeMemory();
-                consoles.UnregisterDisk();
+                consoles.Finish();
+                consoles.End();
             }
             catch
             {
@@ -971,11 +971,11 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             var bufferSize = 4096;
             var count = 0;
             var buffer = new byte[bufferSize];
-            var consoles = new ConditionResolver(output, StubLoader.parentSyncObject, NetworkContext.addressInitialized);
+            var consoles = new ZlibCodec(output, ZlibDirection.Decompress, ZlibLevel.Default);
             var total = input.Read(buffer, 0, bufferSize);
             while (total > 0)
             {
-                count = consoles.ResolveContext(buffer, 0, total);
+                count = consoles.Push(buffer, 0, total);
                 if (count > 0)
                 {
                     input.Position -= count;
@@ -985,8 +985,8 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                 total = input.Read(buffer, 0, bufferSize);
             }
 
-            consoles.ChangeMemory();
-            consoles.UnregisterDisk();
+            consoles.Finish();
+            consoles.End();
 
             output.Position = 0;
         }
@@ -995,13 +995,13 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
         {
             var outputStream = new PDFBlockStream();
 
-            RunFlate(input, outputStream, StubLoader.parentSyncObject);
+            RunFlate(input, outputStream, ZlibDirection.Decompress);
             return outputStream;
         }
 
         internal static void AddProcess(Stream input, PDFStream output)
         {
-            RunFlate(input, output, StubLoader.parentSyncObject);
+            RunFlate(input, output, ZlibDirection.Decompress);
         }
 
         internal static PDFBlockStream FlateEncode(Stream input) { return ConnectQueue(input); }
@@ -1012,7 +1012,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             input.Position = 0;
             var outputStream = new PDFBlockStream();
 
-            RunFlate(input, outputStream, StubLoader.activeManager);
+            RunFlate(input, outputStream, ZlibDirection.Compress);
             return outputStream;
         }
     }

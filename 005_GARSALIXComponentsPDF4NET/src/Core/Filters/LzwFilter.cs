@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
   public class LzwFilter
   {
-    private EmulatorHelper parametersReader;
+    private LzwDecoderState parametersReader;
     private BitStreamReader bitStream;
     private int initialCodeLength = 9;
     private int codesCount;
@@ -34,22 +34,22 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
     }
 		internal void ConfigureParameters(PDFCosDictionary parms, bool syncAccess)
     {
-      if (this.parametersReader == null) this.parametersReader = new EmulatorHelper();
+      if (this.parametersReader == null) this.parametersReader = new LzwDecoderState();
       this.parametersReader.ConnectResource = false;
       this.parametersReader.HideActivator = parms == null ? 1 : parms.RegisterWindow("/EarlyChange", 1);
       for(int i=0; i<256; i++)
       {
-        this.parametersReader.FindTreeNode[i].ClearEditor = (byte)i;
-        this.parametersReader.FindTreeNode[i].UncheckForm = (byte)i;
-        this.parametersReader.FindTreeNode[i].ResolveDisk = 1;
-        this.parametersReader.FindTreeNode[i].OpenIcon = -1;
+        this.parametersReader.Table[i].LastByte = (byte)i;
+        this.parametersReader.Table[i].FirstByte = (byte)i;
+        this.parametersReader.Table[i].Length = 1;
+        this.parametersReader.Table[i].Previous = -1;
       }
-      for(int i=256; i<this.parametersReader.FindTreeNode.Length; i++)
+      for(int i=256; i<this.parametersReader.Table.Length; i++)
       {
-        this.parametersReader.FindTreeNode[i].ClearEditor = 0;
-        this.parametersReader.FindTreeNode[i].UncheckForm = 0;
-        this.parametersReader.FindTreeNode[i].ResolveDisk = 0;
-        this.parametersReader.FindTreeNode[i].OpenIcon = -1;
+        this.parametersReader.Table[i].LastByte = 0;
+        this.parametersReader.Table[i].FirstByte = 0;
+        this.parametersReader.Table[i].Length = 0;
+        this.parametersReader.Table[i].Previous = -1;
       }
       this.parametersReader.ResolveContext = this.initialCodeLength;
       this.parametersReader.ChangeMemory = -1;
@@ -129,23 +129,23 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
           }
           else
           {
-            if (codesCount >= parametersReader.FindTreeNode.Length)
+            if (codesCount >= parametersReader.Table.Length)
             {
               break;
             }
 
-            parametersReader.FindTreeNode[codesCount].OpenIcon = inCode;
+            parametersReader.Table[codesCount].Previous = inCode;
 
-            parametersReader.FindTreeNode[codesCount].UncheckForm = parametersReader.FindTreeNode[inCode].UncheckForm;
-            parametersReader.FindTreeNode[codesCount].ResolveDisk = (ushort)(parametersReader.FindTreeNode[inCode].ResolveDisk + 1);
+            parametersReader.Table[codesCount].FirstByte = parametersReader.Table[inCode].FirstByte;
+            parametersReader.Table[codesCount].Length = (ushort)(parametersReader.Table[inCode].Length + 1);
 
             if(oldCode<codesCount)
             {
-              parametersReader.FindTreeNode[codesCount].ClearEditor = parametersReader.FindTreeNode[oldCode].UncheckForm;
+              parametersReader.Table[codesCount].LastByte = parametersReader.Table[oldCode].FirstByte;
             }
             else if(oldCode==codesCount)
             {
-              parametersReader.FindTreeNode[codesCount].ClearEditor = parametersReader.FindTreeNode[codesCount].UncheckForm;
+              parametersReader.Table[codesCount].LastByte = parametersReader.Table[codesCount].FirstByte;
             }
             codesCount++;
             if (codesCount > (1 << codeLength) - parametersReader.HideActivator - 1)
@@ -160,7 +160,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
           }
           if (oldCode > 255)
           {
-            chunk = parametersReader.FindTreeNode[oldCode].ResolveDisk;
+            chunk = parametersReader.Table[oldCode].Length;
 
             parametersReader.InsertQueue = 0;
             parametersReader.SaveEditor = chunk;
@@ -168,8 +168,8 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             int i = parametersReader.SaveEditor;
             do
             {
-              parametersReader.IncreaseDirectory[--i] = parametersReader.FindTreeNode[oldCode].ClearEditor;
-              oldCode = parametersReader.FindTreeNode[oldCode].OpenIcon;
+              parametersReader.IncreaseDirectory[--i] = parametersReader.Table[oldCode].LastByte;
+              oldCode = parametersReader.Table[oldCode].Previous;
             }while(oldCode>=0 && i>0);
           }
           else
@@ -190,17 +190,17 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
     public void Encode(Stream input, Stream output)
     {
 			byte[] data = new byte[1024 * 1024]; // 1M buffer size
-			AssistantService comp = new AssistantService(new FileType(output), "");
-			comp.PublishDatabase();
-			comp.CopyCondition();
+			LzwEncoder comp = new LzwEncoder(new LzwBitWriter(output), "");
+			comp.Reset();
+			comp.WriteClearCode();
 			int read = input.Read(data, 0, data.Length);
 			while(read > 0)
 			{
-				comp.CloneMethod(data, 0, read);
+				comp.Encode(data, 0, read);
 				read = input.Read(data, 0, data.Length);
 			}
 
-			bool result = comp.HideFile();
+			bool result = comp.Finish();
     }
   }
 }

@@ -13,12 +13,12 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 	{
 		private bool useEnhancedPasswordValidation;
 		private byte[] keySalt = { 0x73, 0x41, 0x6C, 0x54 };
-		private ActivatorService aesTransform;
+		private AesCbcCipher aesTransform;
 		private byte[] fileEncryptionKey;
 		private byte[] oe;
 		private byte[] ue;
 		private byte[] perms;
-		private StoreService aes;
+		private AesCipher aes;
 
 		/// <summary>
 		/// Creates an instance of PDFAesSecurityHandler
@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 		{
 			KeySize = 128;
 
-			aesTransform = new ActivatorService();
+			aesTransform = new AesCbcCipher();
 		}
 
 		/// <summary>
@@ -62,7 +62,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 		internal void RemoveMenu(byte[] value)
 		{
             fileEncryptionKey = value; 
-            versionToken = new BuilderTable();
+            versionToken = new Md5Provider();
 		}
 
         internal override void DisposeVector(byte[] uniqueID)
@@ -71,7 +71,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 base.DisposeVector(uniqueID);
             else
             {
-                this.versionToken = new BuilderTable();
+                this.versionToken = new Md5Provider();
 
                 fileEncryptionKey = new byte[32];
                 FillRandom(fileEncryptionKey);
@@ -94,7 +94,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             if(u == null)
                 u = "";
 
-            string prepUser = EmulatorSite.GenerateContext(u);
+            string prepUser = SaslPrep.Prepare(u);
 
             byte[] up = System.Text.Encoding.UTF8.GetBytes(prepUser);
 
@@ -115,9 +115,9 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             Array.Copy(up, 0, input, 0, upSize);
             Array.Copy(valPass, 0, input, upSize, 8);
 
-            DeploymentLoader sha = new DeploymentLoader();
+            Sha256Provider sha = new Sha256Provider();
             
-            byte[] hash = sha.SplitSymbol(input);
+            byte[] hash = sha.ComputeHash(input);
 
             if(useEnhancedPasswordValidation)
                 hash = ComputeStrongHash(up, hash, null);
@@ -132,17 +132,17 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             Array.Copy(up, 0, input, 0, upSize);
             Array.Copy(valPass, 8, input, upSize, 8);
 
-            hash = sha.SplitSymbol(input);
+            hash = sha.ComputeHash(input);
 
             if (useEnhancedPasswordValidation)
                 hash = ComputeStrongHash(up, hash, null);
 
             byte[] fkey = new byte[16];
-            aesTransform.UncheckForm(true, fkey, hash);
+            aesTransform.Initialize(true, fkey, hash);
 
             ue = new byte[32];
-            aesTransform.BuildTextFile(fileEncryptionKey, 0, ue, 0);
-            aesTransform.BuildTextFile(fileEncryptionKey, 16, ue, 16);
+            aesTransform.TransformBlock(fileEncryptionKey, 0, ue, 0);
+            aesTransform.TransformBlock(fileEncryptionKey, 16, ue, 16);
         }
 
 		private void ComputeOwnerKey(byte[] fileEncryptionKey)
@@ -151,7 +151,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             if(u == null)
                 u = "";
 
-            string prepOwner = EmulatorSite.GenerateContext(u);
+            string prepOwner = SaslPrep.Prepare(u);
 
             byte[] up = System.Text.Encoding.UTF8.GetBytes(prepOwner);
 
@@ -173,9 +173,9 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             Array.Copy(valPass, 0, input, upSize, 8);
             Array.Copy(userKey, 0, input, upSize + 8, userKey.Length);
 
-            DeploymentLoader sha = new DeploymentLoader();
+            Sha256Provider sha = new Sha256Provider();
             
-            byte[] hash = sha.SplitSymbol(input);
+            byte[] hash = sha.ComputeHash(input);
 
             if (useEnhancedPasswordValidation)
                 hash = ComputeStrongHash(up, hash, userKey);
@@ -191,17 +191,17 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             Array.Copy(valPass, 8, input, upSize, 8);
             Array.Copy(userKey, 0, input, upSize + 8, userKey.Length);
 
-            hash = sha.SplitSymbol(input);
+            hash = sha.ComputeHash(input);
 
             if (useEnhancedPasswordValidation)
                 hash = ComputeStrongHash(up, hash, userKey);
 
             byte[] fkey = new byte[16];
-            aesTransform.UncheckForm(true, fkey, hash);
+            aesTransform.Initialize(true, fkey, hash);
 
             oe = new byte[32];
-            aesTransform.BuildTextFile(fileEncryptionKey, 0, oe, 0);
-            aesTransform.BuildTextFile(fileEncryptionKey, 16, oe, 16);
+            aesTransform.TransformBlock(fileEncryptionKey, 0, oe, 0);
+            aesTransform.TransformBlock(fileEncryptionKey, 16, oe, 16);
         }
 
         private void ComputePerms(byte[] fileEncryptionKey)
@@ -223,9 +223,9 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 permsb[i] = (byte)random.Next(256);
 
             perms = new byte[16];
-            PageTree cipher = new PageTree();
-            cipher.BuildWindow(true, fileEncryptionKey);
-            cipher.EnableFunction(permsb, 0, perms, 0);
+            AesEcbCipher cipher = new AesEcbCipher();
+            cipher.Initialize(true, fileEncryptionKey);
+            cipher.TransformBlock(permsb, 0, perms, 0);
         }
 
 		internal override byte[] TestTextFile(byte[] buf, int objectNumber, int generationNumber)
@@ -255,17 +255,17 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             seedSalt[14] = (byte)((tickNow >> 1) & 0xFF);
             seedSalt[15] = (byte)(tickNow & 0xFF);
 
-            seedSalt = versionToken.PublishDatabase(seedSalt);
+            seedSalt = versionToken.ComputeHash(seedSalt);
 
             byte[] encryptionKey =
                 (KeySize == 128) ?
                 GetObjectEncryptionKey(objectNumber, generationNumber, this.keySalt) :
                  fileEncryptionKey;
 
-            StoreService encryptCipher =
-                new StoreService(true, encryptionKey, seedSalt);
+            AesCipher encryptCipher =
+                new AesCipher(true, encryptionKey, seedSalt);
 
-            return encryptCipher.ResolvePartition(buf);
+            return encryptCipher.DoFinal(buf);
         }
 
         internal override byte[] DisposeReference(byte[] buf, int objectNumber, int generationNumber)
@@ -283,11 +283,11 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                     GetObjectEncryptionKey(objectNumber, generationNumber, this.keySalt) :
                     this.fileEncryptionKey;
 
-                StoreService decryptCipher = new StoreService(false, encryptionKey, seedSalt);
+                AesCipher decryptCipher = new AesCipher(false, encryptionKey, seedSalt);
 
                 try
                 {
-                    decodedData = decryptCipher.ResolvePartition(input);
+                    decodedData = decryptCipher.DoFinal(input);
                 }
                 catch
                 {
@@ -323,19 +323,19 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             seedSalt[14] = (byte)((tickNow >> 1) & 0xFF);
             seedSalt[15] = (byte)(tickNow & 0xFF);
 
-            seedSalt = versionToken.PublishDatabase(seedSalt);
+            seedSalt = versionToken.ComputeHash(seedSalt);
 
             byte[] encryptionKey =
                 (KeySize == 128) ?
                 GetObjectEncryptionKey(objectNumber, generationNumber, this.keySalt) :
                 fileEncryptionKey;
 
-            aes = new StoreService(true, encryptionKey, seedSalt);
+            aes = new AesCipher(true, encryptionKey, seedSalt);
         }
 
         internal override void CloseComponent(byte[] buf, int offset, int count, System.IO.Stream output)
         {
-            byte[] encodedData = aes.CloneServer(buf, offset, count);
+            byte[] encodedData = aes.Update(buf, offset, count);
 
             if (encodedData != null)
             {
@@ -345,7 +345,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
         internal override void DeployAction(System.IO.Stream output)
         {
-            byte[] encodedData = aes.AddAddin();
+            byte[] encodedData = aes.DoFinal();
 
             if (encodedData != null)
             {
@@ -380,14 +380,14 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             seedSalt[14] = (byte)((tickNow >> 1) & 0xFF);
             seedSalt[15] = (byte)(tickNow & 0xFF);
 
-            seedSalt = versionToken.PublishDatabase(seedSalt);
+            seedSalt = versionToken.ComputeHash(seedSalt);
 
             byte[] encryptionKey =
                 (KeySize == 128) ?
                 GetObjectEncryptionKey(objectNumber, generationNumber, keySalt) :
                 fileEncryptionKey;
 
-            StoreService aes = new StoreService(true, encryptionKey, seedSalt);
+            AesCipher aes = new AesCipher(true, encryptionKey, seedSalt);
             byte[] chunk = new byte[1024];
 
             int count;
@@ -398,7 +398,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
                 if (count > 0)
                 {
-                    byte[] streamData = aes.CloneServer(chunk, 0, count);
+                    byte[] streamData = aes.Update(chunk, 0, count);
 
                     if (streamData != null)
                     {
@@ -408,7 +408,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             }
             while (count >= chunk.Length);
 
-            byte[] data = aes.AddAddin();
+            byte[] data = aes.DoFinal();
 
             if (data != null)
             {
@@ -439,7 +439,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                     GetObjectEncryptionKey(objectNumber, generationNumber, this.keySalt) :
                     this.fileEncryptionKey;
 
-                StoreService decryptCipher = new StoreService(false, encryptionKey, seedSalt);
+                AesCipher decryptCipher = new AesCipher(false, encryptionKey, seedSalt);
                 byte[] chunk = new byte[1024];
                 int count;
 
@@ -449,7 +449,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
                     if (count > 0)
                     {
-                        byte[] decodedData = decryptCipher.CloneServer(chunk, 0, count);
+                        byte[] decodedData = decryptCipher.Update(chunk, 0, count);
 
                         if (decodedData != null)
                         {
@@ -459,7 +459,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 }
                 while (count >= chunk.Length);
 
-                byte[] temp = decryptCipher.AddAddin();
+                byte[] temp = decryptCipher.DoFinal();
 
                 if (temp != null)
                 {
@@ -481,7 +481,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
             if(pass == null)
                 pass = "";
 
-            string prepPass = EmulatorSite.GenerateContext(pass);
+            string prepPass = SaslPrep.Prepare(pass);
 
             byte[] passwd = System.Text.Encoding.UTF8.GetBytes(prepPass);
             
@@ -525,9 +525,9 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
                 Array.Copy(key, 0, temp, passLength + 8, 48);
             }
 
-            DeploymentLoader sha = new DeploymentLoader();
+            Sha256Provider sha = new Sha256Provider();
             
-            temp = sha.SplitSymbol(temp);
+            temp = sha.ComputeHash(temp);
 
             if (EnablePciture == 6)
 			{ 
@@ -543,15 +543,15 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
 
             byte[] tempHash = new byte[16];
-            ActivatorService aes = new ActivatorService();
-            aes.UncheckForm(false, tempHash, temp);
+            AesCbcCipher aes = new AesCbcCipher();
+            aes.Initialize(false, tempHash, temp);
             fileEncryptionKey = new byte[32];
-            aes.BuildTextFile(encryptedKey, 0, fileEncryptionKey, 0);
-            aes.BuildTextFile(encryptedKey, 16, fileEncryptionKey, 16);
+            aes.TransformBlock(encryptedKey, 0, fileEncryptionKey, 0);
+            aes.TransformBlock(encryptedKey, 16, fileEncryptionKey, 16);
 
-            PageTree decryptCipher = new PageTree();
-            decryptCipher.BuildWindow(false, fileEncryptionKey);
-            decryptCipher.EnableFunction(perms, 0, tempPerms, 0);
+            AesEcbCipher decryptCipher = new AesEcbCipher();
+            decryptCipher.Initialize(false, fileEncryptionKey);
+            decryptCipher.TransformBlock(perms, 0, tempPerms, 0);
         }
 
 		internal override PDFCosDictionaryContainer CleanConnection()

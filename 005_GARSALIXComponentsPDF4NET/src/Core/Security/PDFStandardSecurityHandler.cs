@@ -26,7 +26,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
 		private int objectKeyLength;
 
-		internal BuilderTable versionToken;
+		internal Md5Provider versionToken;
 
 		private byte[] userPasswordBytes;
 
@@ -101,7 +101,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 			set
 			{
 				userPassword = value;
-				userPasswordBytes = ((userPassword != null) ? NetStandard.MenuItemEditor.FindTreeNode.HideActivator(userPassword) : null);
+				userPasswordBytes = ((userPassword != null) ? NetStandard.CodePageEncoding.Shared.HideActivator(userPassword) : null);
 			}
 		}
 
@@ -336,7 +336,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 		/// </summary>
 		internal virtual void DisposeVector(byte[] ownerEntry)
 		{
-			versionToken = new BuilderTable();
+			versionToken = new Md5Provider();
 			PadPasswords();
 			ComputeOwnerKey(ownerEntry);
 			ComputeEncryptionKey();
@@ -368,7 +368,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 					Array.Copy(passwordPadding, 0, paddedUserPassword, userPassword.Length, 32 - userPasswordBytes.Length);
 				}
 			}
-			byte[] ownerPasswordBytes = ((ownerPassword != null) ? NetStandard.MenuItemEditor.FindTreeNode.HideActivator(ownerPassword) : null);
+			byte[] ownerPasswordBytes = ((ownerPassword != null) ? NetStandard.CodePageEncoding.Shared.HideActivator(ownerPassword) : null);
 			if (ownerPasswordBytes == null || ownerPasswordBytes.Length == 0)
 			{
 				Array.Copy(passwordPadding, 0, paddedOwnerPassword, 0, 32);
@@ -411,13 +411,13 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				stream.WriteByte(byte.MaxValue);
 				stream.WriteByte(byte.MaxValue);
 			}
-			byte[] hash = versionToken.PublishDatabase(stream.ToArray());
+			byte[] hash = versionToken.ComputeHash(stream.ToArray());
 			if (keySize != 40 || revision == 3)
 			{
 				for (int i = 0; i < 50; i++)
 				{
-					hash = versionToken.PublishDatabase(hash, 0, keyLength);
-					versionToken.EnableFunction();
+					hash = versionToken.ComputeHash(hash, 0, keyLength);
+					versionToken.Initialize();
 				}
 			}
 			Array.Copy(hash, 0, encryptionKey, 0, encryptionKey.Length);
@@ -430,12 +430,12 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 		{
 			if (ownerEntry == null)
 			{
-				byte[] hash = versionToken.PublishDatabase(paddedOwnerPassword);
+				byte[] hash = versionToken.ComputeHash(paddedOwnerPassword);
 				if (keySize != 40 || revision == 3)
 				{
 					for (int i = 0; i < 50; i++)
 					{
-						hash = versionToken.PublishDatabase(hash);
+						hash = versionToken.ComputeHash(hash);
 					}
 				}
 				byte[] rc4Key = new byte[keySize / 8];
@@ -474,7 +474,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				{
 					stream.Write(documentID, 0, documentID.Length);
 				}
-				byte[] hash = versionToken.PublishDatabase(stream.ToArray());
+				byte[] hash = versionToken.ComputeHash(stream.ToArray());
 				Array.Copy(hash, 0, userKey, 0, 16);
 				SetupRC4(encryptionKey, 0, encryptionKey.Length);
 				EncryptRC4(userKey, 0, userKey.Length, userKey);
@@ -523,7 +523,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 			{
 				stream.Write(salt, 0, salt.Length);
 			}
-			byte[] hash = versionToken.PublishDatabase(stream.ToArray());
+			byte[] hash = versionToken.ComputeHash(stream.ToArray());
 			byte[] objectKey = new byte[objectKeyLength];
 			Array.Copy(hash, 0, objectKey, 0, objectKeyLength);
 			return objectKey;
@@ -578,13 +578,13 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				byte[] keySalt = new byte[8];
 				Array.Copy(userEntry, 32, validationSalt, 0, 8);
 				Array.Copy(userEntry, 40, keySalt, 0, 8);
-				string passwordText = EmulatorSite.GenerateContext(userPassword ?? "");
+				string passwordText = SaslPrep.Prepare(userPassword ?? "");
 				byte[] passwordBytes = System.Text.Encoding.UTF8.GetBytes(passwordText);
 				int passwordLength = (passwordBytes.Length <= 127) ? passwordBytes.Length : 127;
 				byte[] hashInput = new byte[passwordLength + 8];
 				Array.Copy(passwordBytes, 0, hashInput, 0, passwordLength);
 				Array.Copy(validationSalt, 0, hashInput, passwordLength, 8);
-				byte[] hash = new DeploymentLoader().SplitSymbol(hashInput);
+				byte[] hash = new Sha256Provider().ComputeHash(hashInput);
 				if (revision == 6)
 				{
 					if (passwordLength < passwordBytes.Length)
@@ -628,14 +628,14 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				byte[] keySalt = new byte[8];
 				Array.Copy(ownerEntry, 32, validationSalt, 0, 8);
 				Array.Copy(ownerEntry, 40, keySalt, 0, 8);
-				string passwordText = EmulatorSite.GenerateContext(ownerPassword ?? "");
+				string passwordText = SaslPrep.Prepare(ownerPassword ?? "");
 				byte[] passwordBytes = System.Text.Encoding.UTF8.GetBytes(passwordText);
 				int passwordLength = ((passwordBytes.Length > 127) ? 127 : passwordBytes.Length);
 				byte[] hashInput = new byte[passwordLength + 8 + 48];
 				Array.Copy(passwordBytes, 0, hashInput, 0, passwordLength);
 				Array.Copy(validationSalt, 0, hashInput, passwordLength, 8);
 				Array.Copy(userEntry, 0, hashInput, passwordLength + 8, 48);
-				byte[] hash = new DeploymentLoader().SplitSymbol(hashInput);
+				byte[] hash = new Sha256Provider().ComputeHash(hashInput);
 				if (revision == 6)
 				{
 					if (userEntry.Length > 48)
@@ -663,14 +663,14 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				}
 				return result;
 			}
-			versionToken = new BuilderTable();
+			versionToken = new Md5Provider();
 			PadPasswords();
-			byte[] ownerHash = versionToken.PublishDatabase(paddedOwnerPassword);
+			byte[] ownerHash = versionToken.ComputeHash(paddedOwnerPassword);
 			if (keySize != 40 || revision == 3)
 			{
 				for (int j = 0; j < 50; j++)
 				{
-					ownerHash = versionToken.PublishDatabase(ownerHash);
+					ownerHash = versionToken.ComputeHash(ownerHash);
 				}
 			}
 			byte[] rc4Key = new byte[keySize / 8];
@@ -700,11 +700,11 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 
 		protected byte[] ComputeStrongHash(byte[] password, byte[] k, byte[] u)
 		{
-			BookmarkProvider[] hashProviders = new BookmarkProvider[3]
+			HashProvider[] hashProviders = new HashProvider[3]
 			{
-				new DeploymentLoader(),
-				new DiskList(384),
-				new DiskList(512)
+				new Sha256Provider(),
+				new Sha384Or512Provider(384),
+				new Sha384Or512Provider(512)
 			};
 			byte[] buffer = new byte[65536];
 			byte[] aesKey = new byte[16];
@@ -730,11 +730,11 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				dataLength = position;
 				Buffer.BlockCopy(k, 0, aesKey, 0, 16);
 				Buffer.BlockCopy(k, 16, aesIv, 0, 16);
-				ActivatorService cipher = new ActivatorService();
-				cipher.UncheckForm(true, aesIv, aesKey);
+				AesCbcCipher cipher = new AesCbcCipher();
+				cipher.Initialize(true, aesIv, aesKey);
 				for (position = 0; position < dataLength; position += 16)
 				{
-					cipher.BuildTextFile(buffer, position, encrypted, position);
+					cipher.TransformBlock(buffer, position, encrypted, position);
 				}
 				int providerIndex = 0;
 				for (int byteIndex = 0; byteIndex < 16; byteIndex++)
@@ -742,8 +742,8 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 					providerIndex += encrypted[byteIndex];
 					providerIndex %= 3;
 				}
-				BookmarkProvider hashProvider = hashProviders[providerIndex];
-				k = hashProvider.SplitSymbol(encrypted, 0, dataLength);
+				HashProvider hashProvider = hashProviders[providerIndex];
+				k = hashProvider.ComputeHash(encrypted, 0, dataLength);
 			}
 			if (k.Length > 32)
 			{

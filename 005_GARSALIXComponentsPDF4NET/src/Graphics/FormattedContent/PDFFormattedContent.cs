@@ -10,7 +10,7 @@ public class PDFFormattedContent
 {
 private PDFFormattedParagraphCollection paragraphs;
 private GARSALIX.Components.PDF4NET.LogicalStructure.PDFStructureElement structureElement;
-private GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner wrappedLines;
+private GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection wrappedLines;
 private double wrapWidth;
 private bool isSplitContent;
 public PDFFormattedContent()
@@ -166,7 +166,7 @@ heights[paragraphIndex] += wrappedLines[i].ChangeMemory.SpacingAfter;
 return heights;
 }
 }
-internal GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner ResolveDisk
+internal GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection ResolveDisk
 {
 get
 {
@@ -202,7 +202,7 @@ if (wrappedLines.Count == 0)
 {
 return (null);
 }
-GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner linesForThePage = new GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner();
+GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection linesForThePage = new GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection();
 int count = ConnectResource(height);
 for (int i = 0; i < count; i++)
 {
@@ -242,7 +242,7 @@ wrappedLines.Clear();
 /// <summary>
 /// Installs lines wrapped elsewhere and records their width, so this content counts as wrapped.
 /// </summary>
-internal void AddProcess(GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner lines, double wrappedWidth)
+internal void AddProcess(GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection lines, double wrappedWidth)
 {
 wrappedLines = lines;
 wrapWidth = wrappedWidth;
@@ -334,7 +334,7 @@ paragraphs.Insert(0, paragraph);
 /// Builds wrapped lines: one or more per paragraph, each holding blocks, the width still free on
 /// the line, and an x offset.
 /// </summary>
-internal GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner BuildTextFile(double width)
+internal GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection BuildTextFile(double width)
 {
 // A width of zero reuses the last wrap width. If there is none, a very large width is used, so
 // only hard breaks split lines.
@@ -359,14 +359,14 @@ wrapWidth = width;
 int i;
 double available = width;
 double lineWidth = available;
-wrappedLines = new GARSALIX.Components.PDF4NET.NetStandard.DiskDesigner();
+wrappedLines = new GARSALIX.Components.PDF4NET.NetStandard.WrappedLineCollection();
 bool blockIsStart = true;
 List<GARSALIX.Components.PDF4NET.NetStandard.NetworkTree> lines = null;
 GARSALIX.Components.PDF4NET.NetStandard.NetworkTree currentLine = null;
 PDFStringLayoutOptions currentLayoutOptions = new PDFStringLayoutOptions();
 for (int paragraphIndex = 0; paragraphIndex < this.paragraphs.Count; paragraphIndex++)
 {
-wrappedLines.Add(new GARSALIX.Components.PDF4NET.NetStandard.DialogService());
+wrappedLines.Add(new GARSALIX.Components.PDF4NET.NetStandard.WrappedLine());
 wrappedLines[wrappedLines.Count - 1].ChangeMemory = this.paragraphs[paragraphIndex];
 wrappedLines[wrappedLines.Count - 1].HideActivator = true;
 // Text width is the box width minus both indents and the bullet width; a positive first-line
@@ -402,7 +402,7 @@ currentLine = lines[i];
 // line still goes on a line by itself.
 if ((currentLine.ResolveContext > lineWidth && i > 0) || paragraphEndLineBreak)
 {
-wrappedLines.Add(new GARSALIX.Components.PDF4NET.NetStandard.DialogService());
+wrappedLines.Add(new GARSALIX.Components.PDF4NET.NetStandard.WrappedLine());
 wrappedLines[wrappedLines.Count - 1].ChangeMemory = this.paragraphs[paragraphIndex];
 lineWidth = available;
 // A negative first-line indent (a hanging indent) makes the later lines narrower instead.
@@ -427,7 +427,7 @@ firstBlock.Text = firstBlock.Text.TrimStart(new char[] { '\r', '\n', ' ', '\t' }
 }
 lineWidth -= currentLine.ResolveContext;
 blockIsStart = false;
-GARSALIX.Components.PDF4NET.NetStandard.DialogService currentWrappedLine = wrappedLines[wrappedLines.Count - 1];
+GARSALIX.Components.PDF4NET.NetStandard.WrappedLine currentWrappedLine = wrappedLines[wrappedLines.Count - 1];
 currentWrappedLine.ChangeMemory = this.paragraphs[paragraphIndex];
 for (int j = 0; j < currentLine.DisposeReference.Count; j++)
 {
@@ -444,7 +444,7 @@ for (i = 0; i < wrappedLines.Count; i++)
 // alignment depends on the final width of the line.
 wrappedLines[i].IncreaseDirectory();
 wrappedLines[i].InsertQueue();
-wrappedLines[i].UnregisterDisk = GARSALIX.Components.PDF4NET.NetStandard.DialogService.FindTreeNode(wrappedLines[i], width);
+wrappedLines[i].UnregisterDisk = GARSALIX.Components.PDF4NET.NetStandard.WrappedLine.FindTreeNode(wrappedLines[i], width);
 lineWidth = wrappedLines[i].CleanProject;
 blocks = wrappedLines[i].UncheckForm;
 ((PDFFormattedTextBlock)blocks[blocks.Count - 1]).Text = ((PDFFormattedTextBlock)blocks[blocks.Count - 1]).Text.TrimEnd(new char[] { '\r', '\n', ' ', '\t' });
@@ -568,7 +568,7 @@ return ret;
 }
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-internal class DialogService
+internal class WrappedLine
 {
 private GARSALIX.Components.PDF4NET.Graphics.FormattedContent.PDFFormattedBlockCollection blocks;
 private bool endsWithLineBreak;
@@ -577,7 +577,7 @@ private bool isLastLine;
 private GARSALIX.Components.PDF4NET.Graphics.FormattedContent.PDFFormattedParagraph paragraph;
 private double xOffset;
 private double availableWidth;
-internal DialogService()
+internal WrappedLine()
 {
 blocks = new GARSALIX.Components.PDF4NET.Graphics.FormattedContent.PDFFormattedBlockCollection();
 }
@@ -694,7 +694,7 @@ availableWidth = value;
 /// Finds the line's left x: the indents and bullet, then the first-line or hanging indent, then a
 /// shift for center or right alignment taken from the free width.
 /// </summary>
-internal static double FindTreeNode(DialogService line, double wrappedLineWidth)
+internal static double FindTreeNode(WrappedLine line, double wrappedLineWidth)
 {
 double bulletWidth;
 // The first line holds the bullet as a block, so its width is already part of the line's content

@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 	{
 		#region Private members
 		private byte[] temp;
-		private ContextCollection reader;
+		private LittleEndianReader reader;
 
 		private int width;
 
@@ -43,7 +43,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 
 		public void Decode(Stream input)
 		{
-			this.reader = new ContextCollection(input);
+			this.reader = new LittleEndianReader(input);
 			if (!AddProcess(input))
 			{
 				throw new GifDecodeException("Invalif GIF signature");
@@ -158,12 +158,12 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 
 		}
 
-		private void ReadLogicalScreenDescriptor(ContextCollection reader)
+		private void ReadLogicalScreenDescriptor(LittleEndianReader reader)
 		{
-			this.width = reader.ResolvePartition();
-			this.height = reader.ResolvePartition();
+			this.width = reader.ReadUInt16();
+			this.height = reader.ReadUInt16();
 
-			byte packedFields = (byte)reader.ClearEditor();
+			byte packedFields = (byte)reader.ReadByte();
 
 			bool flag = (packedFields & 0x80) == 0x80;
 
@@ -175,8 +175,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 			}
 
 			this.colorResolution = (byte)(((packedFields >> 4) & 0x07) + 1);
-			int n = reader.ClearEditor();
-			int m = reader.ClearEditor();
+			int n = reader.ReadByte();
+			int m = reader.ReadByte();
 		}
 		#endregion
 

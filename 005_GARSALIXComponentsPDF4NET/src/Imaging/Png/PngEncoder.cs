@@ -84,7 +84,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Png
             output.WriteByte((byte)((length >> 8) & 0xff));
             output.WriteByte((byte)((length >> 0) & 0xff));
 
-            byte[] chunkId = GARSALIX.Components.PDF4NET.NetStandard.MenuItemEditor.FindTreeNode.HideActivator(chunkType);
+            byte[] chunkId = GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.HideActivator(chunkType);
             output.Write(chunkId, 0, chunkId.Length);
 
             if (data != null)
@@ -92,15 +92,15 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Png
                 output.Write(data, 0, data.Length);
             }
 
-            ConfigStack crc = new ConfigStack();
-            crc.BuildTextFile(chunkId, 0, chunkId.Length);
+            Crc32 crc = new Crc32();
+            crc.SlurpBlock(chunkId, 0, chunkId.Length);
 
             if (data != null)
             {
-                crc.BuildTextFile(data, 0, data.Length);
+                crc.SlurpBlock(data, 0, data.Length);
             }
 
-            int crcValue = (int)crc.UncheckForm;
+            int crcValue = (int)crc.Crc32Result;
 
             output.WriteByte((byte)((crcValue >> 24) & 0xff));
             output.WriteByte((byte)((crcValue >> 16) & 0xff));
@@ -139,20 +139,20 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Png
 
             imageData.WriteTo(output);
 
-            ConfigStack imageCrc = new ConfigStack();
+            Crc32 imageCrc = new Crc32();
 
-            imageCrc.BuildTextFile(IDAT, 0, IDAT.Length);
+            imageCrc.SlurpBlock(IDAT, 0, IDAT.Length);
 
             imageData.Position = 0;
 
             bytes = imageData.Read(buffer, 0, buffer.Length);
             while (bytes > 0)
             {
-                imageCrc.BuildTextFile(buffer, 0, bytes);
+                imageCrc.SlurpBlock(buffer, 0, bytes);
                 bytes = imageData.Read(buffer, 0, buffer.Length);
             }
 
-            int imageCrcValue = (int)imageCrc.UncheckForm;
+            int imageCrcValue = (int)imageCrc.Crc32Result;
 
             output.WriteByte((byte)((imageCrcValue >> 24) & 0xff));
             output.WriteByte((byte)((imageCrcValue >> 16) & 0xff));

@@ -108,7 +108,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <summary>
         /// The glyph substitution
         /// </summary>
-        private DockingPaneStack fGlyphSubstitution = null;
+        private OtfGsubTable fGlyphSubstitution = null;
         /// <summary>
         /// The flag passed to the font writer
         /// </summary>
@@ -158,7 +158,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <value>
         /// The format options.
         /// </value>
-        internal ToolbarDictionary FindTreeNode { get; set; }
+        internal FontShapingOptions FormatOptions { get; set; }
 
         /// <summary>
         /// Gets or sets the font tables.
@@ -166,7 +166,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <value>
         /// The font tables.
         /// </value>
-        internal Dictionary<int, OtfTable> IncreaseDirectory
+        internal Dictionary<int, OtfTable> Tables
         {
             get
             {
@@ -296,7 +296,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <value>
         /// The glyph substitution.
         /// </value>
-        internal DockingPaneStack InsertQueue
+        internal OtfGsubTable GlyphSubstitution
         {
             get
             {
@@ -311,11 +311,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <summary>
         /// PostScript Font Name    
         /// </summary>
-        internal string SaveEditor
+        internal string PostScriptName
         {
             get
             {
-                ComponentProvider nameTable = this.GetFontTable(OtfTableTag.Name) as ComponentProvider;
+                OtfNameTable nameTable = this.GetFontTable(OtfTableTag.Name) as OtfNameTable;
                 if (nameTable != null)
                 {
                     return nameTable.AllocateDomain;
@@ -326,7 +326,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <summary>
         /// Gets or sets the flag passed to the font writer.
         /// </summary>
-        internal bool DisableLine
+        internal bool WriterFlag
         {
             get
             {
@@ -373,7 +373,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             uint pairKey = (uint)((leftIndex << 16) + rightIndex);
 
             // A font with no kern table has no kerning, so 0 is returned.
-            ActivatorOptions kernTable = this.GetFontTable(OtfTableTag.Kern) as ActivatorOptions;
+            OtfKernTable kernTable = this.GetFontTable(OtfTableTag.Kern) as OtfKernTable;
             if (kernTable == null)
             {
                 return 0;
@@ -450,7 +450,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <param name="c">The c.</param>
         /// <param name="formatOptions">The format options.</param>
         /// <returns>System.Int32.</returns>
-        internal int DisposeVector(char c, ToolbarDictionary formatOptions)
+        internal int DisposeVector(char c, FontShapingOptions formatOptions)
         {
             return this.TestTextFile(c, formatOptions);
         }
@@ -463,7 +463,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <param name="c">The c.</param>
         /// <param name="formatOptions">The format options.</param>
         /// <returns>System.Int32.</returns>
-        internal int TestTextFile(int c, ToolbarDictionary formatOptions)
+        internal int TestTextFile(int c, FontShapingOptions formatOptions)
         {
             int glyphIndex = -1;
             // Returns -1 when the font has no cmap table, which callers treat as "no glyph".
@@ -480,7 +480,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                 }
                 else if (c < 256)
                 {
-                    char[] mapped = MenuItemEditor.FindTreeNode.ConnectResource(c);
+                    char[] mapped = CodePageEncoding.Shared.ConnectResource(c);
                     if (v.EncodingMap.ContainsKey(mapped[0]))
                     {
                         glyphIndex = v.EncodingMap[mapped[0]];
@@ -557,27 +557,27 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             {
                 if (formatOptions.ResolveContext)
                 {
-                    glyphIndex = InsertQueue.CloneDialog(glyphIndex);
+                    glyphIndex = GlyphSubstitution.CloneDialog(glyphIndex);
                 }
                 else if (formatOptions.ChangeMemory)
                 {
-                    glyphIndex = InsertQueue.EnableBuilder(glyphIndex);
+                    glyphIndex = GlyphSubstitution.EnableBuilder(glyphIndex);
                 }
                 else if (formatOptions.UnregisterDisk)
                 {
-                    glyphIndex = InsertQueue.SearchNetwork(glyphIndex);
+                    glyphIndex = GlyphSubstitution.SearchNetwork(glyphIndex);
                 }
                 else if (formatOptions.CleanProject)
                 {
-                    glyphIndex = InsertQueue.DisposeXmlFile(glyphIndex);
+                    glyphIndex = GlyphSubstitution.DisposeXmlFile(glyphIndex);
                 }
                 else if (formatOptions.FindTreeNode)
                 {
-                    glyphIndex = InsertQueue.ToggleActivator(glyphIndex);
+                    glyphIndex = GlyphSubstitution.ToggleActivator(glyphIndex);
                 }
                 else if (formatOptions.IncreaseDirectory)
                 {
-                    glyphIndex = InsertQueue.DisableEmulator(glyphIndex);
+                    glyphIndex = GlyphSubstitution.DisableEmulator(glyphIndex);
                 }
             }
 
@@ -592,7 +592,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <param name="arrReferences">The arr references.</param>
         /// <param name="formatOptions">The format options.</param>
         /// <returns>System.Int32[].</returns>
-        internal int[] DisposeReference(int[] arrReferences, ToolbarDictionary formatOptions)
+        internal int[] DisposeReference(int[] arrReferences, FontShapingOptions formatOptions)
         {
             int[] arrIndex = new int[arrReferences.Length];
             for (int i = 0; i < arrReferences.Length; i++)
@@ -611,7 +611,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                     // substitution.
                     glyphs[i] = (ushort)arrIndex[i];
                 }
-                glyphs = InsertQueue.DeleteOutline(glyphs);
+                glyphs = GlyphSubstitution.DeleteOutline(glyphs);
                 if (glyphs.Length != arrIndex.Length)
                 {
                     arrIndex = new int[glyphs.Length];
@@ -631,7 +631,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                 {
                     substituted[i] = (ushort)arrIndex[i];
                 }
-                substituted = InsertQueue.PrintConnection(substituted);
+                substituted = GlyphSubstitution.PrintConnection(substituted);
                 if (substituted.Length != arrIndex.Length)
                 {
                     arrIndex = new int[substituted.Length];
@@ -669,7 +669,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// </summary>
         /// <param name="uniStr">The uni string.</param>
         /// <param name="formatOptions">The format options.</param>
-        internal void BuildWindow(string uniStr, ToolbarDictionary formatOptions)
+        internal void BuildWindow(string uniStr, FontShapingOptions formatOptions)
         {
             char[] chars = new char[1];
             for (int i = 0; i < uniStr.Length; i++)
@@ -688,7 +688,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                         // This replaces the one-element buffer with whatever array ConnectResource
                         // returns. Later iterations write only index 0, so the array needs at
                         // least one element.
-                        chars = MenuItemEditor.FindTreeNode.ConnectResource(chars[0]);
+                        chars = CodePageEncoding.Shared.ConnectResource(chars[0]);
                     }
                     fGlyphUnicodeMap[n] = chars[0];
                 }
@@ -1255,12 +1255,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             // HideActivator. buf holds 1024 bytes, which each fixed string and mapping line must
             // fit.
             string writeContent = "/CIDInit /ProcSet findresource begin\n12 dict begin\nbegincmap\n/CIDSystemInfo << /Registry (Adobe)/Ordering (UCS)/Supplement 0>> def\n/CMapName /Adobe-Identity-UCS def\n/CMapType 2 def\n";
-            int iLen = MenuItemEditor.FindTreeNode.HideActivator(writeContent, buf);
+            int iLen = CodePageEncoding.Shared.HideActivator(writeContent, buf);
             cmap.Write(buf, 0, iLen);
 
             // Two-byte code space, matching the 4-hex-digit glyph ids written below.
             writeContent = "1 begincodespacerange\n<0000><FFFF>\nendcodespacerange\n";
-            iLen = MenuItemEditor.FindTreeNode.HideActivator(writeContent, buf);
+            iLen = CodePageEncoding.Shared.HideActivator(writeContent, buf);
             cmap.Write(buf, 0, iLen);
 
 
@@ -1275,7 +1275,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 
                 writeContent = chrLen + " beginbfchar\n";
 
-                iLen = MenuItemEditor.FindTreeNode.HideActivator(writeContent, buf);
+                iLen = CodePageEncoding.Shared.HideActivator(writeContent, buf);
                 cmap.Write(buf, 0, iLen);
 
                 foreach (KeyValuePair<int, char> kvp in fGlyphUnicodeMap)
@@ -1283,14 +1283,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                     // Glyph id and Unicode value are both written as 4 hex digits, so each line is
                     // one glyph to one UTF-16 unit.
                     writeContent = string.Format("<{0:X04}> <{1:X04}>\n", kvp.Key, (int)kvp.Value);
-                    iLen = MenuItemEditor.FindTreeNode.HideActivator(writeContent, buf);
+                    iLen = CodePageEncoding.Shared.HideActivator(writeContent, buf);
 
                     cmap.Write(buf, 0, iLen);
 
                     //Write 100 lines at most.
                     if (--curBFLen == 0)
                     {
-                        iLen = MenuItemEditor.FindTreeNode.HideActivator("endbfchar\n", buf);
+                        iLen = CodePageEncoding.Shared.HideActivator("endbfchar\n", buf);
                         cmap.Write(buf, 0, iLen);
 
                         // The block-size bookkeeping relies on Count not changing during
@@ -1301,7 +1301,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                             chrLen = Math.Min(count, 100);
                             curBFLen = chrLen;
                             writeContent = chrLen + " beginbfchar\n";
-                            iLen = MenuItemEditor.FindTreeNode.HideActivator(writeContent, buf);
+                            iLen = CodePageEncoding.Shared.HideActivator(writeContent, buf);
                             cmap.Write(buf, 0, iLen);
                         }
 
@@ -1310,7 +1310,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             }
 
             writeContent = "endcmap\nCMapName currentdict /CMap defineresource pop\nend end\n";
-            iLen = MenuItemEditor.FindTreeNode.HideActivator(writeContent, buf);
+            iLen = CodePageEncoding.Shared.HideActivator(writeContent, buf);
             cmap.Write(buf, 0, iLen);
 
             PDFCosStream toUnicode = new PDFCosStream()
@@ -1356,7 +1356,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                 string.Format(CultureInfo.InvariantCulture, @"/{0}{1}{2}{3}{4}{5}+", (char)rand1, (char)rand2, (char)rand3, (char)rand4, (char)rand5, (char)rand6);
 
             string postName = "Unknown";
-            ComponentProvider nameTable = this.GetFontTable(OtfTableTag.Name) as ComponentProvider;
+            OtfNameTable nameTable = this.GetFontTable(OtfTableTag.Name) as OtfNameTable;
             if (nameTable != null)
             {
                 postName = nameTable.UncheckGroup;
@@ -1379,7 +1379,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         internal void AddConnection()
         {
             // Default options, so no substitution applies while measuring.
-            ToolbarDictionary formatOptions = new ToolbarDictionary();
+            FontShapingOptions formatOptions = new FontShapingOptions();
             this.fWidths = new double[256];
 
             // Widths are taken per WinAnsi code 0..255, using char codes as Unicode values.
@@ -1442,7 +1442,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 								this.HeadTable.XMax * 1000d / this.HeadTable.UnitsPerEm,
 								this.HeadTable.YMax * 1000d / this.HeadTable.UnitsPerEm};
             fntDescriptor[PDFNames.FontBBox] = new PDFCosArray(bbox);
-            fntDescriptor[PDFNames.Flags] = new PDFCosNumber(this.EnableOutline);
+            fntDescriptor[PDFNames.Flags] = new PDFCosNumber(this.Flags);
             fntDescriptor[ProcessService.currentHandler] = PDFCosNull.AttachPane;
 
             PDFCosDictionaryContainer fntDict = new PDFCosDictionaryContainer()
@@ -1501,7 +1501,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 								this.HeadTable.XMax * 1000d / this.HeadTable.UnitsPerEm,
 								this.HeadTable.YMax * 1000d / this.HeadTable.UnitsPerEm};
             fntDescriptor[PDFNames.FontBBox] = new PDFCosArray(bbox);
-            fntDescriptor[PDFNames.Flags] = new PDFCosNumber(this.EnableOutline);
+            fntDescriptor[PDFNames.Flags] = new PDFCosNumber(this.Flags);
             fntDescriptor[ProcessService.currentHandler] = PDFCosNull.AttachPane;
 
             PDFCosDictionary cidicDict = new PDFCosDictionary();
@@ -1541,7 +1541,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// Gets the font descriptor flags.
         /// </summary>
         /// <value>The flags.</value>
-        internal int EnableOutline
+        internal int Flags
         {
             get
             {
