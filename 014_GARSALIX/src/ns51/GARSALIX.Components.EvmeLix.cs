@@ -20,7 +20,7 @@ namespace ns51
         private bool isResizing;
         private int handleWidth;
         private int handleHeight;
-        private FieldFlags resizeEdges;
+        private ResizeEdges resizeEdges;
         private Point lastMousePosition;
         private Rectangle topLeftHandle;
         private Rectangle topHandle;
@@ -46,7 +46,7 @@ namespace ns51
             this.bottomLeftHandle = new Rectangle(0, 0, this.handleWidth, this.handleHeight);
             this.bottomHandle = new Rectangle(0, 0, this.handleWidth, this.handleHeight);
             this.bottomRightHandle = new Rectangle(0, 0, this.handleWidth, this.handleHeight);
-            this.resizeEdges = FieldFlags.None;
+            this.resizeEdges = ResizeEdges.None;
         }
 
         /// <summary>
@@ -93,11 +93,11 @@ namespace ns51
                 Point point = base.PointToScreen(e.Location);
                 int num = point.X - this.lastMousePosition.X;
                 int num2 = point.Y - this.lastMousePosition.Y;
-                FieldFlags startEdges = this.resizeEdges;
+                ResizeEdges startEdges = this.resizeEdges;
                 // No handle was hit, so the whole control is moved instead of resized. The move is
                 // stopped at the parent's right and bottom edges, but moves to the left or up are
                 // always allowed.
-                if (this.resizeEdges == FieldFlags.None)
+                if (this.resizeEdges == ResizeEdges.None)
                 {
                     // This assumes the parent is a PDFPageView. With any other parent the cast
                     // gives null and the next line throws.
@@ -111,11 +111,9 @@ namespace ns51
                         base.Top += num2;
                     }
                 }
-                // FieldFlags values double as edge markers here: NoExport is the left edge,
-                // Multiline the right, ReadOnly the top and Required the bottom. Dragging the left
-                // edge moves Left by the mouse delta and shrinks Width by the same amount, so the
-                // right edge stays put.
-                if ((this.resizeEdges & FieldFlags.NoExport) == FieldFlags.NoExport)
+                // Dragging the left edge moves Left by the mouse delta and shrinks Width by the
+                // same amount, so the right edge stays put.
+                if ((this.resizeEdges & ResizeEdges.Left) == ResizeEdges.Left)
                 {
                     base.Left += num;
                     int width = base.Width - num;
@@ -135,14 +133,14 @@ namespace ns51
                         {
                             width = -width;
                         }
-                        this.resizeEdges &= ~FieldFlags.NoExport;
-                        this.resizeEdges |= FieldFlags.Multiline;
+                        this.resizeEdges &= ~ResizeEdges.Left;
+                        this.resizeEdges |= ResizeEdges.Right;
                     }
                     base.Width = width;
                 }
                 // The top edge works like the left edge: Top moves down by the delta while Height
                 // shrinks by it, so the bottom edge stays fixed.
-                if ((this.resizeEdges & FieldFlags.ReadOnly) == FieldFlags.ReadOnly)
+                if ((this.resizeEdges & ResizeEdges.Top) == ResizeEdges.Top)
                 {
                     base.Top += num2;
                     int height = base.Height - num2;
@@ -158,15 +156,15 @@ namespace ns51
                         {
                             height = -height;
                         }
-                        this.resizeEdges &= ~FieldFlags.ReadOnly;
-                        this.resizeEdges |= FieldFlags.Required;
+                        this.resizeEdges &= ~ResizeEdges.Top;
+                        this.resizeEdges |= ResizeEdges.Bottom;
                     }
                     base.Height = height;
                 }
                 // The right edge only changes Width, and Left stays fixed. A delta that takes the
                 // width below 1 flips the drag over to the left edge. The edges held at the start
                 // of the move are checked, so a flip made above takes effect from the next move.
-                if ((startEdges & FieldFlags.Multiline) == FieldFlags.Multiline)
+                if ((startEdges & ResizeEdges.Right) == ResizeEdges.Right)
                 {
                     int num5 = base.Width + num;
                     if ((num5 < 1) && (num < 0))
@@ -179,14 +177,14 @@ namespace ns51
                         {
                             num5 = -num5;
                         }
-                        this.resizeEdges &= ~FieldFlags.Multiline;
-                        this.resizeEdges |= FieldFlags.NoExport;
+                        this.resizeEdges &= ~ResizeEdges.Right;
+                        this.resizeEdges |= ResizeEdges.Left;
                     }
                     base.Width = num5;
                 }
                 // The bottom edge only changes Height. Crossing above the top edge flips the drag
                 // over to the top edge.
-                if ((startEdges & FieldFlags.Required) == FieldFlags.Required)
+                if ((startEdges & ResizeEdges.Bottom) == ResizeEdges.Bottom)
                 {
                     int num6 = base.Height + num2;
                     if ((num6 < 1) && (num2 < 0))
@@ -199,8 +197,8 @@ namespace ns51
                         {
                             num6 = -num6;
                         }
-                        this.resizeEdges &= ~FieldFlags.Required;
-                        this.resizeEdges |= FieldFlags.ReadOnly;
+                        this.resizeEdges &= ~ResizeEdges.Bottom;
+                        this.resizeEdges |= ResizeEdges.Top;
                     }
                     base.Height = num6;
                 }
@@ -228,16 +226,16 @@ namespace ns51
                 this.isResizing = false;
                 base.Capture = false;
                 this.OnResizeEnded(this.resizeEdges);
-                this.resizeEdges = FieldFlags.None;
+                this.resizeEdges = ResizeEdges.None;
             }
             base.OnMouseUp(e);
         }
 
-        protected virtual void OnResizeStarted(FieldFlags edges)
+        protected virtual void OnResizeStarted(ResizeEdges edges)
         {
         }
 
-        protected virtual void OnResizeEnded(FieldFlags edges)
+        protected virtual void OnResizeEnded(ResizeEdges edges)
         {
         }
 
@@ -297,40 +295,40 @@ namespace ns51
         /// control, the bottom-right handle wins. Outside every handle the result is None, which
         /// means a move.
         /// </summary>
-        private FieldFlags GetEdgesAt(Point location)
+        private ResizeEdges GetEdgesAt(Point location)
         {
-            FieldFlags edges = FieldFlags.None;
+            ResizeEdges edges = ResizeEdges.None;
             if (this.topLeftHandle.Contains(location))
             {
-                edges = FieldFlags.ReadOnly | FieldFlags.NoExport;
+                edges = ResizeEdges.Top | ResizeEdges.Left;
             }
             if (this.topHandle.Contains(location))
             {
-                edges = FieldFlags.ReadOnly;
+                edges = ResizeEdges.Top;
             }
             if (this.topRightHandle.Contains(location))
             {
-                edges = FieldFlags.ReadOnly | FieldFlags.Multiline;
+                edges = ResizeEdges.Top | ResizeEdges.Right;
             }
             if (this.leftHandle.Contains(location))
             {
-                edges = FieldFlags.NoExport;
+                edges = ResizeEdges.Left;
             }
             if (this.rightHandle.Contains(location))
             {
-                edges = FieldFlags.Multiline;
+                edges = ResizeEdges.Right;
             }
             if (this.bottomLeftHandle.Contains(location))
             {
-                edges = FieldFlags.Required | FieldFlags.NoExport;
+                edges = ResizeEdges.Bottom | ResizeEdges.Left;
             }
             if (this.bottomHandle.Contains(location))
             {
-                edges = FieldFlags.Required;
+                edges = ResizeEdges.Bottom;
             }
             if (this.bottomRightHandle.Contains(location))
             {
-                edges = FieldFlags.Required | FieldFlags.Multiline;
+                edges = ResizeEdges.Bottom | ResizeEdges.Right;
             }
             return edges;
         }
@@ -590,7 +588,7 @@ namespace ns51
             }
         }
 
-        protected override void OnResizeStarted(FieldFlags edges)
+        protected override void OnResizeStarted(ResizeEdges edges)
         {
             this.resizeFinished = false;
             if (this.resizeStarted != null)
@@ -599,7 +597,7 @@ namespace ns51
             }
         }
 
-        protected override void OnResizeEnded(FieldFlags edges)
+        protected override void OnResizeEnded(ResizeEdges edges)
         {
             this.resizeFinished = true;
             if (this.resizeEnded != null)
