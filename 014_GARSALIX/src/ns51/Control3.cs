@@ -24,7 +24,7 @@ namespace ns51
     /// Drop-down list editor. It paints the selected item and a button, opens a pop-up list on
     /// focus or click, and reports the end of editing through editComplete.
     /// </summary>
-    internal class Control3 : ns51.Control2, ns51.IFieldWidgetHolder
+    internal class Control3 : ns51.FieldEditorControl, ns51.IFieldWidgetHolder
     {
         private DropDownHost dropDown;
 

@@ -19,7 +19,7 @@ namespace ns51
 	/// Editor control for a list box field; it draws the options itself and keeps a local top index
 	/// that is mirrored into the field's /TI entry.
 	/// </summary>
-	internal class ListBoxFieldControl : Control2, IFieldWidgetHolder
+	internal class ListBoxFieldControl : FieldEditorControl, IFieldWidgetHolder
 	{
 		public ListBoxFieldControl()
 		{

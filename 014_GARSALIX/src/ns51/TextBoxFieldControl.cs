@@ -25,7 +25,7 @@ namespace ns51
     /// selection indices are offsets into the buffer that are mapped to (column, line) by walking
     /// line lengths.
     /// </summary>
-    class TextBoxFieldControl : Control2, IFieldWidgetHolder
+    class TextBoxFieldControl : FieldEditorControl, IFieldWidgetHolder
     {
         public static int CreateCaret(IntPtr hWnd, IntPtr hBitmap, int nWidth, int nHeight) => GARSALIX.Components.WinForms.User32.CreateCaret(hWnd, hBitmap, nWidth, nHeight);
         public static int ShowCaret(IntPtr hWnd) => GARSALIX.Components.WinForms.User32.ShowCaret(hWnd);

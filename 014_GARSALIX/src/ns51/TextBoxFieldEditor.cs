@@ -18,7 +18,7 @@ namespace ns51
   /// In-place editor for a text form field: hosts one WinForms TextBox sized, coloured and bordered
   /// from the field widget, and writes the typed text back to the field when focus leaves.
   /// </summary>
-  internal class TextBoxFieldEditor : Control2, IFieldWidgetHolder
+  internal class TextBoxFieldEditor : FieldEditorControl, IFieldWidgetHolder
   {
     private System.Windows.Forms.TextBox textBox;
     private EventHandler<AnnotationEditorEventArgs> editComplete;

@@ -20,7 +20,7 @@ namespace ns51
     /// border and matrix that a subclass paints with. Subclasses react through OnWidgetAssigned and
     /// OnTabNavigate.
     /// </summary>
-    internal class Control2 : Control
+    internal class FieldEditorControl : Control
     {
 
 
@@ -44,7 +44,7 @@ namespace ns51
 
         #region Public Constructors
 
-        public Control2()
+        public FieldEditorControl()
         {
             // All painting happens in OnPaint into a double buffer, which avoids flicker.
             // Selectable lets the control take focus and receive keys.
