@@ -3,8 +3,8 @@ using System;
 namespace ns51
 {
     /// <summary>
-    /// Outcome of an edit. Control3 passes the Shift state of Tab as committed, so committed also
-    /// gives the direction to the next field.
+    /// Outcome of an edit. DropDownListFieldControl passes the Shift state of Tab as committed, so
+    /// committed also gives the direction to the next field.
     /// </summary>
     internal class AnnotationEditorEventArgs : EventArgs
     {

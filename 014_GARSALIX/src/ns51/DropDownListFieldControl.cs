@@ -24,13 +24,13 @@ namespace ns51
     /// Drop-down list editor. It paints the selected item and a button, opens a pop-up list on
     /// focus or click, and reports the end of editing through editComplete.
     /// </summary>
-    internal class Control3 : ns51.FieldEditorControl, ns51.IFieldWidgetHolder
+    internal class DropDownListFieldControl : ns51.FieldEditorControl, ns51.IFieldWidgetHolder
     {
         private DropDownHost dropDown;
 
         private Boolean isDropDownOpen;
         private event EventHandler<AnnotationEditorEventArgs> editComplete;
-        public Control3()
+        public DropDownListFieldControl()
         {
             ns51.ListBoxFieldControl code = new ns51.ListBoxFieldControl();
             dropDown = new DropDownHost(code);
