@@ -23,7 +23,7 @@ namespace ns51
             this.Items.Add(host);
         }
 
-        internal Control method_0()
+        internal Control GetContent()
         {
             return this.content;
         }

@@ -145,7 +145,7 @@ namespace ns51
 
             // The list spans seven field lengths, matching the Height * 7 size given to the list.
             int width = 7;
-            ListBoxFieldControl control4 = this.dropDown.method_0() as ListBoxFieldControl;
+            ListBoxFieldControl control4 = this.dropDown.GetContent() as ListBoxFieldControl;
             control4.PageView = this.PageView;
             // Handlers are added on each opening and removed in dropDown_Closing, so there is one
             // subscription per open list.
@@ -210,7 +210,7 @@ namespace ns51
             // New delegate instances still remove the earlier ones, because delegate equality
             // compares target and method.
             this.dropDown.Closing -= new ToolStripDropDownClosingEventHandler(this.dropDown_Closing);
-            ListBoxFieldControl code = this.dropDown.method_0() as ListBoxFieldControl;
+            ListBoxFieldControl code = this.dropDown.GetContent() as ListBoxFieldControl;
             code.MouseClick -= new MouseEventHandler(this.OnListMouseClick);
             code.RemoveSelectionChangedHandler(new EventHandler<AnnotationEditorEventArgs>(this.OnListSelectionChanged));
             this.Refresh();
