@@ -31,7 +31,7 @@ namespace ns51
         /// <summary>
         /// Opens the list next to owner in the given direction, sized to this pop-up.
         /// </summary>
-        internal void method_2(Control owner, ToolStripDropDownDirection direction)
+        internal void ShowNextTo(Control owner, ToolStripDropDownDirection direction)
         {
             this.content.Size = this.Size;
             Point location = new Point(0, 0);

@@ -167,22 +167,22 @@ namespace ns51
                 case 90:
                     this.dropDown.Width = width * Width;
                     this.dropDown.Height = Height;
-                    this.dropDown.method_2(this, ToolStripDropDownDirection.Left);
+                    this.dropDown.ShowNextTo(this, ToolStripDropDownDirection.Left);
                     break;
                 case 0:
                     this.dropDown.Width = Width;
                     this.dropDown.Height = width * Height;
-                    this.dropDown.method_2(this, ToolStripDropDownDirection.BelowRight);
+                    this.dropDown.ShowNextTo(this, ToolStripDropDownDirection.BelowRight);
                     break;
                 case 270:
                     this.dropDown.Width = width * Width;
                     this.dropDown.Height = Height;
-                    this.dropDown.method_2(this, ToolStripDropDownDirection.Right);
+                    this.dropDown.ShowNextTo(this, ToolStripDropDownDirection.Right);
                     break;
                 case 180:
                     this.dropDown.Width = Width;
                     this.dropDown.Height = width * Height;
-                    this.dropDown.method_2(this, ToolStripDropDownDirection.AboveRight);
+                    this.dropDown.ShowNextTo(this, ToolStripDropDownDirection.AboveRight);
                     break;
             }
         }
