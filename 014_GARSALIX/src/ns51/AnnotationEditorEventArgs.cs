@@ -1,6 +1,6 @@
 using System;
 
-namespace ns51
+namespace InPlaceEditing
 {
     /// <summary>
     /// Outcome of an edit. DropDownListFieldControl passes the Shift state of Tab as committed, so

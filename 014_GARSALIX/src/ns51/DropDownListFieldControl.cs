@@ -17,14 +17,14 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using AnnotationAppearance;
 
-namespace ns51
+namespace InPlaceEditing
 {
     using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
     /// Drop-down list editor. It paints the selected item and a button, opens a pop-up list on
     /// focus or click, and reports the end of editing through editComplete.
     /// </summary>
-    internal class DropDownListFieldControl : ns51.FieldEditorControl, ns51.IFieldWidgetHolder
+    internal class DropDownListFieldControl : InPlaceEditing.FieldEditorControl, InPlaceEditing.IFieldWidgetHolder
     {
         private DropDownHost dropDown;
 
@@ -32,7 +32,7 @@ namespace ns51
         private event EventHandler<AnnotationEditorEventArgs> editComplete;
         public DropDownListFieldControl()
         {
-            ns51.ListBoxFieldControl code = new ns51.ListBoxFieldControl();
+            InPlaceEditing.ListBoxFieldControl code = new InPlaceEditing.ListBoxFieldControl();
             dropDown = new DropDownHost(code);
         }
 

@@ -13,7 +13,7 @@ using GARSALIX.Components.PDFEngine.PDFObjects;
 using PdfFonts;
 using AnnotationAppearance;
 
-namespace ns51
+namespace InPlaceEditing
 {
     /// <summary>
     /// Base editor for a form field widget. It keeps the zoom, rotations, field-space size, font,

@@ -1,4 +1,4 @@
-namespace ns51
+namespace InPlaceEditing
 {
     using Point = System.Drawing.Point; // the renderer declares a global Point
     using AnnotationAppearance;

@@ -1,6 +1,6 @@
 using GARSALIX.Components.EvmeLix.Forms;
 
-namespace ns51
+namespace InPlaceEditing
 {
     /// <summary>
     /// Exposes a field widget and the name of its field.

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using AnnotationAppearance;
 
 
-namespace ns51
+namespace InPlaceEditing
 {
 	using Point = System.Drawing.Point; // the renderer declares a global Point
 	/// <summary>

@@ -1,6 +1,6 @@
 using System;
 
-namespace ns51
+namespace InPlaceEditing
 {
     /// <summary>
     /// The edges a resize handle drags. Flags: one bit each, so they combine; Top | Bottom is 3.

@@ -11,7 +11,7 @@ using System.Drawing;
 using AnnotationAppearance;
 using System.Globalization;
 
-namespace ns51
+namespace InPlaceEditing
 {
   using Point = System.Drawing.Point; // the renderer declares a global Point
   /// <summary>

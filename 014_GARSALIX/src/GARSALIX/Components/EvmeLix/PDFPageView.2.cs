@@ -60,7 +60,7 @@ namespace GARSALIX.Components.EvmeLix
             this.popupToolTip.SetToolTip(this, "");
             this.popupToolTip.Popup += new System.Windows.Forms.PopupEventHandler(this.popupToolTip_Popup);
             this.popupToolTip.Draw += new System.Windows.Forms.DrawToolTipEventHandler(this.popupToolTip_Draw);
-            this.popupWindows = new System.Collections.Generic.List<ns51.AnnotationPopupWindow>();
+            this.popupWindows = new System.Collections.Generic.List<InPlaceEditing.AnnotationPopupWindow>();
             this.pageOffsets = new double[] { 8.329999923706055, 12.5, 25.0, 50.0, 100.0, 125.0, 150.0, 200.0, 400.0, 800.0, 1600.0, 2400.0, 3200.0, 6400.0 };
             this.hoverColor = System.Drawing.Color.FromArgb(96, 255, 255, 0);
             this.selectionColor = System.Drawing.Color.FromArgb(96, 0, 0, 0);
@@ -424,7 +424,7 @@ namespace GARSALIX.Components.EvmeLix
                     // Index 1 is used for the widget added just above. This relies on the binding
                     // already holding one widget at index 0.
                     field.Widgets[1].AttachToPage(this.Page);
-                    ns51.TextBoxFieldControl control = new ns51.TextBoxFieldControl();
+                    InPlaceEditing.TextBoxFieldControl control = new InPlaceEditing.TextBoxFieldControl();
                     control.PageView = this;
                     control.SetFieldWidget(field.Widgets[1]);
                     control.Text = pdffreeTextAnnotation.Contents;
@@ -437,7 +437,7 @@ namespace GARSALIX.Components.EvmeLix
                     System.Drawing.Rectangle rectangle = this.ConvertPDFRectangleToScreenRectangle(pdffreeTextAnnotation.PDFRectangle);
                     control.Location = rectangle.Location;
                     control.Size = rectangle.Size;
-                    control.AddFocusChanged(new System.EventHandler<ns51.AnnotationEditorEventArgs>(this.OnEditorFocusChanged));
+                    control.AddFocusChanged(new System.EventHandler<InPlaceEditing.AnnotationEditorEventArgs>(this.OnEditorFocusChanged));
                     base.Controls.Add(control);
                     control.Focus();
                     // Only one editor is tracked at a time. UnloadPageViews removes and disposes
@@ -516,7 +516,7 @@ namespace GARSALIX.Components.EvmeLix
                         FieldWidgets.RotatableFieldWidget widget = new FieldWidgets.RotatableFieldWidget(freeTextAnnotation.GetAnnotationCosObject());
                         field.Widgets.Add(widget);
                         widget.AttachToPage(freeTextAnnotation.Page);
-                        ns51.TextBoxFieldControl control = new ns51.TextBoxFieldControl();
+                        InPlaceEditing.TextBoxFieldControl control = new InPlaceEditing.TextBoxFieldControl();
                         control.PageView = this;
                         control.SetFieldWidget(field.Widgets[1]);
                         control.Text = freeTextAnnotation.Contents;
@@ -529,7 +529,7 @@ namespace GARSALIX.Components.EvmeLix
                         System.Drawing.Rectangle rectangle = this.ConvertPDFRectangleToScreenRectangle(pageIndex, freeTextAnnotation.PDFRectangle);
                         control.Location = rectangle.Location;
                         control.Size = rectangle.Size;
-                        control.AddFocusChanged(new System.EventHandler<ns51.AnnotationEditorEventArgs>(this.OnEditorFocusChanged));
+                        control.AddFocusChanged(new System.EventHandler<InPlaceEditing.AnnotationEditorEventArgs>(this.OnEditorFocusChanged));
                         base.Controls.Add(control);
                         control.Focus();
                         this.activeFieldEditor = control;
@@ -1004,7 +1004,7 @@ namespace GARSALIX.Components.EvmeLix
         public bool EnableRepeatedKeys { get; set; }
 
         // The field editor placed over a widget or free-text annotation (one at a time).
-        private ns51.IFieldWidgetHolder activeFieldEditor;
+        private InPlaceEditing.IFieldWidgetHolder activeFieldEditor;
 
         private void SetZoom(double zoom)
         {
@@ -1219,7 +1219,7 @@ namespace GARSALIX.Components.EvmeLix
         }
 
         // The editor lost focus or finished (it has written its text to the field on each key): it is removed.
-        private void OnEditorFocusChanged(object sender, ns51.AnnotationEditorEventArgs e)
+        private void OnEditorFocusChanged(object sender, InPlaceEditing.AnnotationEditorEventArgs e)
         {
             System.Windows.Forms.Control editor = sender as System.Windows.Forms.Control;
             if (editor == null || !object.ReferenceEquals(editor, this.activeFieldEditor))

@@ -15,7 +15,7 @@ using GARSALIX.Components.EvmeLix.Forms;
 using GARSALIX.Components.EvmeLix.Annotations;
 using GARSALIX.Components.PDFEngine;
 using GARSALIX.Components.PDFEngine.PDFObjects;
-using ns51;
+using InPlaceEditing;
 using AnnotationTools;
 using Annotations.Handles;
 using AnnotationEditing;
