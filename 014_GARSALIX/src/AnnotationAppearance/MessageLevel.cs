@@ -1,4 +1,4 @@
-namespace ns7
+namespace AnnotationAppearance
 {
 	/// <summary>
 	/// Severity of a rendering message raised by the page renderers (callers cast other codes in).

@@ -6,7 +6,7 @@ namespace AnnotationAppearance
 	{
 		private bool cancel;
 		private int pageNumber;
-		private ns7.MessageLevel level;
+		private MessageLevel level;
 		private string message;
 
 		public bool Cancel
@@ -28,7 +28,7 @@ namespace AnnotationAppearance
 		/// <summary>
 		/// Cancel always starts false, and nothing shown here sets it to true.
 		/// </summary>
-		public PageEventArgs(int pageNumber, ns7.MessageLevel level, string message)
+		public PageEventArgs(int pageNumber, MessageLevel level, string message)
 		{
 			this.pageNumber = pageNumber;
 			this.level = level;

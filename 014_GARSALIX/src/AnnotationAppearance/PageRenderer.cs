@@ -20,7 +20,6 @@ using GARSALIX.Components.EvmeLix;
 using GARSALIX.Components.PDFRender4NET.Exceptions;
 using PdfCore;
 using PdfUtilities;
-using ns7;
 using PdfFonts;
 using PdfFunctions;
 using App.Tiff;

@@ -121,7 +121,7 @@ namespace PdfRendering
 			}
 		}
 
-		internal void RaiseMessage(ns7.MessageLevel level, string message)
+		internal void RaiseMessage(AnnotationAppearance.MessageLevel level, string message)
 		{
 			if (this.messageHandler != null)
 			{
@@ -172,7 +172,7 @@ namespace PdfRendering
 			}
 			catch (Exception ex)
 			{
-				this.RaiseMessage(ns7.MessageLevel.const_4, ex.Message);
+				this.RaiseMessage(AnnotationAppearance.MessageLevel.const_4, ex.Message);
 			}
 			if (this.appendEndToken)
 			{
@@ -1522,7 +1522,7 @@ namespace PdfRendering
 			}
 			catch (Exception ex)
 			{
-				this.RaiseMessage(ns7.MessageLevel.const_3, ex.Message);
+				this.RaiseMessage(AnnotationAppearance.MessageLevel.const_3, ex.Message);
 			}
 		}
 
