@@ -8,7 +8,6 @@ using GARSALIX.Components.EvmeLix.Graphics;
 using GARSALIX.Components.PDFEngine;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 
-using ns60;
 
 namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 {

@@ -1,4 +1,4 @@
-namespace ns60
+namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 {
 	/// <summary>
 	/// The script PDFFontBase.DetectScript finds in a text, used to pick a font family.
