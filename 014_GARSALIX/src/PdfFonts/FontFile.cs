@@ -61,10 +61,10 @@ namespace PdfFonts
 			return this.GetOutline(this.GetGlyphId(glyphName));
 		}
 
-		internal AnnotationAppearance.Class94 vmethod_1(string glyphKey)
+		internal AnnotationAppearance.FontGlyph vmethod_1(string glyphKey)
 		{
 			GraphicsPath outline = this.GetOutline(this.GetGlyphId(glyphKey));
-			return outline == null ? null : new AnnotationAppearance.Class94(outline);
+			return outline == null ? null : new AnnotationAppearance.FontGlyph(outline);
 		}
 
 		/// <summary>The advance of a CID (its glyph id), 0 when the program has no width for it.</summary>
@@ -83,10 +83,10 @@ namespace PdfFonts
 			return this.GetOutline(this.GetCharacterGlyph(character));
 		}
 
-		internal AnnotationAppearance.Class94 vmethod_5(char character)
+		internal AnnotationAppearance.FontGlyph vmethod_5(char character)
 		{
 			GraphicsPath outline = this.GetOutline(this.GetCharacterGlyph(character));
-			return outline == null ? null : new AnnotationAppearance.Class94(outline);
+			return outline == null ? null : new AnnotationAppearance.FontGlyph(outline);
 		}
 
 		private int GetCharacterGlyph(char character)

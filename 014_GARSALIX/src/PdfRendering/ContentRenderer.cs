@@ -1747,7 +1747,7 @@ namespace PdfRendering
 						{
 							advance = font.DefaultWidth;
 						}
-						AnnotationAppearance.Class94 glyph = null;
+						AnnotationAppearance.FontGlyph glyph = null;
 						if (encodingKind != Compression.Levels.EncodingKind.Ucs2)
 						{
 							if (font.BaseFont.Contains("Calibri") && code == 3)
@@ -1795,14 +1795,14 @@ namespace PdfRendering
 						}
 						if (font.FontEncoding == Compression.Levels.EncodingKind.const_0 && !font.HasDifferences)
 						{
-							AnnotationAppearance.Class94 glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
+							AnnotationAppearance.FontGlyph glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
 							this.AppendGlyph(textPath, glyph, x / font.FontProgram.vmethod_6(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.vmethod_6() + y / font.FontProgram.vmethod_6());
 						}
 						else
 						{
 							if (font.Encoding[(int)text[k]] != "space")
 							{
-								AnnotationAppearance.Class94 glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
+								AnnotationAppearance.FontGlyph glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
 								this.AppendGlyph(textPath, glyph, x / font.FontProgram.vmethod_6(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.vmethod_6() + y / font.FontProgram.vmethod_6());
 							}
 						}
@@ -1829,7 +1829,7 @@ namespace PdfRendering
 			}
 		}
 
-		private void AppendGlyph(GraphicsPath targetPath, AnnotationAppearance.Class94 glyph, double offsetX, double offsetY)
+		private void AppendGlyph(GraphicsPath targetPath, AnnotationAppearance.FontGlyph glyph, double offsetX, double offsetY)
 		{
 			if (glyph != null)
 			{

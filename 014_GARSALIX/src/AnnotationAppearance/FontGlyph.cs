@@ -5,11 +5,11 @@ namespace AnnotationAppearance
 	/// <summary>
 	/// One glyph of a font program: its outline in glyph space (1000 units to the em).
 	/// </summary>
-	internal class Class94
+	internal class FontGlyph
 	{
 		private GraphicsPath outline;
 
-		internal Class94(GraphicsPath outline)
+		internal FontGlyph(GraphicsPath outline)
 		{
 			this.outline = outline;
 		}
