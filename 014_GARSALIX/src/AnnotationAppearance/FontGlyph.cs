@@ -17,7 +17,7 @@ namespace AnnotationAppearance
 		/// <summary>
 		/// A copy of the outline (callers move it into place).
 		/// </summary>
-		internal GraphicsPath method_9()
+		internal GraphicsPath GetOutline()
 		{
 			return (GraphicsPath)this.outline.Clone();
 		}

@@ -1833,7 +1833,7 @@ namespace PdfRendering
 		{
 			if (glyph != null)
 			{
-				GraphicsPath glyphPath = glyph.method_9();
+				GraphicsPath glyphPath = glyph.GetOutline();
 				if (glyphPath.PointCount != 0)
 				{
 					Matrix matrix = new Matrix(1f, 0f, 0f, 1f, (float)offsetX, (float)offsetY);
