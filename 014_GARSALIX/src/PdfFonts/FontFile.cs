@@ -33,7 +33,7 @@ namespace PdfFonts
 		internal EncodingKind Encoding { get; set; }
 
 		/// <summary>The name the font goes by in the document.</summary>
-		internal void method_0(string fontName)
+		internal void SetFontName(string fontName)
 		{
 			this.fontName = fontName;
 		}

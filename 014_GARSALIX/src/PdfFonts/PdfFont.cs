@@ -939,7 +939,7 @@ namespace PdfFonts
             }
             if (font.FontProgram != null)
             {
-                font.FontProgram.method_0(font.FontName);
+                font.FontProgram.SetFontName(font.FontName);
             }
             return font;
         }
