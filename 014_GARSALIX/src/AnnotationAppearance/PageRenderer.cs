@@ -1932,7 +1932,7 @@ namespace AnnotationAppearance
 			PdfFont font = state.method_47();
 			if (font != null && state.FontSize != 0.0)
 			{
-				font.FontProgram.method_1(state);
+				font.FontProgram.SetGlyphSize(state);
 				if (font.FontProgram is PdfFonts.Type3Font)
 				{
 					this.DrawType3Text(font, text);

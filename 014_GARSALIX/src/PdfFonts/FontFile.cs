@@ -39,7 +39,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>Glyphs are built at the font size of the text state that draws with them.</summary>
-		internal void method_1(AnnotationAppearance.GraphicsState2 state)
+		internal void SetGlyphSize(AnnotationAppearance.GraphicsState2 state)
 		{
 			this.glyphSize = state.FontSize;
 		}
