@@ -2052,7 +2052,7 @@ namespace AnnotationAppearance
 						}
 						else
 						{
-							advance = (double)font.FontProgram.vmethod_3((char)code) / font.FontProgram.method_2();
+							advance = (double)font.FontProgram.vmethod_3((char)code) / font.FontProgram.GetFontUnitsPerThousand();
 							glyphPath = font.FontProgram.vmethod_4((char)code);
 						}
 						advance += state.method_39() * textSpaceUnits / state.FontSize;
@@ -2084,7 +2084,7 @@ namespace AnnotationAppearance
 						string decoded = PdfStringUtilities.DecodeText(unicodeBytes);
 						for (int j = 0; j < decoded.Length; j++)
 						{
-							advance = font.FontProgram.vmethod_3(decoded[j]) / font.FontProgram.method_2();
+							advance = font.FontProgram.vmethod_3(decoded[j]) / font.FontProgram.GetFontUnitsPerThousand();
 							if (advance == 0.0)
 							{
 								advance = font.MissingWidth;
@@ -2113,7 +2113,7 @@ namespace AnnotationAppearance
 					{
 						for (int j = 1; j < text.Length; j++)
 						{
-							advance = font.Widths[(int)text[j]] / font.FontProgram.method_2();
+							advance = font.Widths[(int)text[j]] / font.FontProgram.GetFontUnitsPerThousand();
 							advance += state.method_39() * textSpaceUnits / state.FontSize;
 							if (text[j] == 32)
 							{

@@ -329,13 +329,13 @@ namespace InPlaceEditing
             for (Int32 index = 0; index < text.Length; index++)
             {
                 flags = this.GetFontResource().FontProgram.vmethod_3(text[index])
-                    / this.GetFontResource().FontProgram.method_2();
+                    / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
                 Int32 num2 = (Int32)text[index];
                 // When the font program gives a zero advance, the Widths entry is used, if the
                 // code is inside the array.
                 if ((flags == 0) && (num2 < this.GetFontResource().Widths.Length))
                 {
-                    flags = this.GetFontResource().Widths[num2] / this.GetFontResource().FontProgram.method_2();
+                    flags = this.GetFontResource().Widths[num2] / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
                 }
                 // Characters below space advance the pen but draw no outline.
                 if (text[index] >= ' ')

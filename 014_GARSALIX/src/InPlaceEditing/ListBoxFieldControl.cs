@@ -289,13 +289,13 @@ namespace InPlaceEditing
 			double unitsPerEm = 1000.0;
 			for (int i = 0; i < text.Length; i++)
 			{
-				advance = this.GetFontResource().FontProgram.vmethod_3(text[i]) / this.GetFontResource().FontProgram.method_2();
+				advance = this.GetFontResource().FontProgram.vmethod_3(text[i]) / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
 				int code = (int)text[i];
 				// A zero width from the font program falls back to the width table, and only for
 				// codes inside that table.
 				if (advance == 0.0 && code < this.GetFontResource().Widths.Length)
 				{
-					advance = this.GetFontResource().Widths[code] / this.GetFontResource().FontProgram.method_2();
+					advance = this.GetFontResource().Widths[code] / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
 				}
 				// Control characters still move the pen forward, but no outline is drawn for them.
 				if (text[i] >= ' ')

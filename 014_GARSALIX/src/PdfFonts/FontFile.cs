@@ -9,7 +9,7 @@ namespace PdfFonts
 {
 	/// <summary>
 	/// A PDF font's program as text is drawn and measured with it, in a glyph space of 1000 units
-	/// to the em (so method_2 and vmethod_6 are 1). The glyphs come from the renderer's font
+	/// to the em (so GetFontUnitsPerThousand and vmethod_6 are 1). The glyphs come from the renderer's font
 	/// program (Fonts.Parsing.FontProgram), by glyph id ("GID:n", "CID:n"), glyph name or character.
 	/// </summary>
 	internal class FontFile
@@ -45,7 +45,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>Font units per 1000 of text space.</summary>
-		internal double method_2()
+		internal double GetFontUnitsPerThousand()
 		{
 			return 1.0;
 		}

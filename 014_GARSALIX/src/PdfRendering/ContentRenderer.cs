@@ -1761,7 +1761,7 @@ namespace PdfRendering
 						}
 						else
 						{
-							advance = font.FontProgram.vmethod_3((char)code) / font.FontProgram.method_2();
+							advance = font.FontProgram.vmethod_3((char)code) / font.FontProgram.GetFontUnitsPerThousand();
 							glyph = font.FontProgram.vmethod_5((char)code);
 						}
 						advance += state.GetCharacterSpacing() * scale / state.FontSize;
@@ -1783,7 +1783,7 @@ namespace PdfRendering
 				{
 					for (int k = 1; k < text.Length; k++)
 					{
-						advance = font.Widths[(int)text[k]] / font.FontProgram.method_2();
+						advance = font.Widths[(int)text[k]] / font.FontProgram.GetFontUnitsPerThousand();
 						if (advance == -1.0)
 						{
 							advance = font.MissingWidth;
@@ -1891,7 +1891,7 @@ namespace PdfRendering
 				}
 				for (int j = 1; j < text.Length; j++)
 				{
-					advance = font.Widths[(int)text[j]] / font.FontProgram.method_2();
+					advance = font.Widths[(int)text[j]] / font.FontProgram.GetFontUnitsPerThousand();
 					advance += state.GetCharacterSpacing() * scale / state.FontSize;
 					if (text[j] == 32)
 					{
