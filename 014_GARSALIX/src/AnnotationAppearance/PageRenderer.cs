@@ -1966,7 +1966,7 @@ namespace AnnotationAppearance
 				offsetY = -880.0;
 			}
 			double advance = 0.0;
-			double fontScale = font.FontProgram.vmethod_6();
+			double fontScale = font.FontProgram.GetGlyphSpaceScale();
 			GraphicsPath textPath = new GraphicsPath();
 			for (int i = 0; i < segments.Count; i++)
 			{
@@ -2203,10 +2203,10 @@ namespace AnnotationAppearance
 				for (int j = 1; j < text.Length; j++)
 				{
 					advance = font.Widths[(int)text[j]];
-					advance += state.method_39() * type3Font.vmethod_6() / state.FontSize;
+					advance += state.method_39() * type3Font.GetGlyphSpaceScale() / state.FontSize;
 					if (text[j] == 32)
 					{
-						advance += state.method_41() * type3Font.vmethod_6() / state.FontSize;
+						advance += state.method_41() * type3Font.GetGlyphSpaceScale() / state.FontSize;
 					}
 					Bitmap bitmap = type3Font.method_5(font.Encoding[(int)text[j]]);
 					if (bitmap != null)

@@ -341,13 +341,13 @@ namespace InPlaceEditing
                 if (text[index] >= ' ')
                 {
                     GraphicsPath path2 = this.GetFontResource().FontProgram.vmethod_4(text[index]);
-                    this.AppendGlyphPath(path, path2, x / this.GetFontResource().FontProgram.vmethod_6());
+                    this.AppendGlyphPath(path, path2, x / this.GetFontResource().FontProgram.GetGlyphSpaceScale());
                 }
                 x += flags;
             }
-            // Together with the division by vmethod_6 in each offset, a glyph lands at
+            // Together with the division by GetGlyphSpaceScale in each offset, a glyph lands at
             // x·FontSize/1000: x = 500 at 12 pt gives 6 pt.
-            double single2 = this.FontSize / fontUnits * this.GetFontResource().FontProgram.vmethod_6();
+            double single2 = this.FontSize / fontUnits * this.GetFontResource().FontProgram.GetGlyphSpaceScale();
             Matrix oldmatrix = new Matrix((Single)single2, 0f, 0f, (Single)single2, 0f, 0f);
             path.Transform(oldmatrix);
             // Winding fill keeps overlapping contours solid.

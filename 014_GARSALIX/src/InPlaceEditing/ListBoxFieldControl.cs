@@ -301,12 +301,12 @@ namespace InPlaceEditing
 				if (text[i] >= ' ')
 				{
 					GraphicsPath glyphPath = this.GetFontResource().FontProgram.vmethod_4(text[i]);
-					this.AppendGlyph(textPath, glyphPath, offset / (double)this.GetFontResource().FontProgram.vmethod_6());
+					this.AppendGlyph(textPath, glyphPath, offset / (double)this.GetFontResource().FontProgram.GetGlyphSpaceScale());
 				}
 				offset += advance;
 			}
 			// At 10 pt the factor is 10 / 1000 times the font's own scale.
-			double scale = (double)this.FontSize / unitsPerEm * (double)this.GetFontResource().FontProgram.vmethod_6();
+			double scale = (double)this.FontSize / unitsPerEm * (double)this.GetFontResource().FontProgram.GetGlyphSpaceScale();
 			Matrix matrix = new Matrix((float)scale, 0f, 0f, (float)scale, 0f, 0f);
 			textPath.Transform(matrix);
 			textPath.FillMode = FillMode.Winding;

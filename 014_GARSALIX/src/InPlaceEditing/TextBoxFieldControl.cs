@@ -1200,7 +1200,7 @@ namespace InPlaceEditing
                         // The offset is the running advance of the characters before this one, so
                         // each glyph is placed after the previous one in glyph space before the
                         // whole path is scaled.
-                        AppendGlyph(selectedPath, glyphPath, widthSum / GetFontResource().FontProgram.vmethod_6());
+                        AppendGlyph(selectedPath, glyphPath, widthSum / GetFontResource().FontProgram.GetGlyphSpaceScale());
 
                         currentPath = selectedPath;
                     }
@@ -1213,7 +1213,7 @@ namespace InPlaceEditing
                                 normalPath = new GraphicsPath();
                             }
 
-                            AppendGlyph(normalPath, glyphPath, widthSum / GetFontResource().FontProgram.vmethod_6());
+                            AppendGlyph(normalPath, glyphPath, widthSum / GetFontResource().FontProgram.GetGlyphSpaceScale());
 
                             currentPath = normalPath;
                         }
@@ -1229,7 +1229,7 @@ namespace InPlaceEditing
                                 trailingPath = new GraphicsPath();
                             }
 
-                            AppendGlyph(trailingPath, glyphPath, widthSum / GetFontResource().FontProgram.vmethod_6());
+                            AppendGlyph(trailingPath, glyphPath, widthSum / GetFontResource().FontProgram.GetGlyphSpaceScale());
 
                             currentPath = trailingPath;
                         }
@@ -1251,7 +1251,7 @@ namespace InPlaceEditing
                     }
                     else
                     {
-                        listX.Add(listX[listX.Count - 1] + charWidth / GetFontResource().FontProgram.vmethod_6());
+                        listX.Add(listX[listX.Count - 1] + charWidth / GetFontResource().FontProgram.GetGlyphSpaceScale());
                     }
                 }
                 else
@@ -1264,9 +1264,9 @@ namespace InPlaceEditing
                     }
 
                     // Control characters such as the "\r" kept at line ends get no width. They
-                    // reuse the previous edge divided by vmethod_6, because every entry is
+                    // reuse the previous edge divided by GetGlyphSpaceScale, because every entry is
                     // multiplied by scale below.
-                    listX.Add(lastX / GetFontResource().FontProgram.vmethod_6());                    
+                    listX.Add(lastX / GetFontResource().FontProgram.GetGlyphSpaceScale());                    
 
                     charWidth = 0;
                 }
@@ -1275,8 +1275,8 @@ namespace InPlaceEditing
             }
 
             // Converts glyph units to points. glyphUnits is 1000 units per em, so at FontSize 12
-            // one unit is 0.012 pt times the font's vmethod_6 factor.
-            double scale = FontSize / glyphUnits * GetFontResource().FontProgram.vmethod_6();
+            // one unit is 0.012 pt times the font's GetGlyphSpaceScale factor.
+            double scale = FontSize / glyphUnits * GetFontResource().FontProgram.GetGlyphSpaceScale();
 
             Matrix matrix0 = new Matrix((float)scale, 0, 0, (float)scale, 0, 0);
 

@@ -9,8 +9,9 @@ namespace PdfFonts
 {
 	/// <summary>
 	/// A PDF font's program as text is drawn and measured with it, in a glyph space of 1000 units
-	/// to the em (so GetFontUnitsPerThousand and vmethod_6 are 1). The glyphs come from the renderer's font
-	/// program (Fonts.Parsing.FontProgram), by glyph id ("GID:n", "CID:n"), glyph name or character.
+	/// to the em (so GetFontUnitsPerThousand and GetGlyphSpaceScale are 1). The glyphs come from
+	/// the renderer's font program (Fonts.Parsing.FontProgram), by glyph id ("GID:n", "CID:n"),
+	/// glyph name or character.
 	/// </summary>
 	internal class FontFile
 	{
@@ -51,7 +52,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>Glyph space units per font unit.</summary>
-		internal virtual double vmethod_6()
+		internal virtual double GetGlyphSpaceScale()
 		{
 			return 1.0;
 		}

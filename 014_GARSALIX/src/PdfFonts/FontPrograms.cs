@@ -186,7 +186,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>Glyph space units per text space unit.</summary>
-		internal override double vmethod_6()
+		internal override double GetGlyphSpaceScale()
 		{
 			return this.fontMatrix[0] != 0.0 ? 1.0 / this.fontMatrix[0] : 1000.0;
 		}

@@ -1767,7 +1767,7 @@ namespace PdfRendering
 						advance += state.GetCharacterSpacing() * scale / state.FontSize;
 						if (glyph != null)
 						{
-							this.AppendGlyph(textPath, glyph, x / font.FontProgram.vmethod_6(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.vmethod_6() + y / font.FontProgram.vmethod_6());
+							this.AppendGlyph(textPath, glyph, x / font.FontProgram.GetGlyphSpaceScale(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.GetGlyphSpaceScale() + y / font.FontProgram.GetGlyphSpaceScale());
 						}
 						if (isVertical)
 						{
@@ -1796,14 +1796,14 @@ namespace PdfRendering
 						if (font.FontEncoding == Compression.Levels.EncodingKind.const_0 && !font.HasDifferences)
 						{
 							AnnotationAppearance.FontGlyph glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
-							this.AppendGlyph(textPath, glyph, x / font.FontProgram.vmethod_6(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.vmethod_6() + y / font.FontProgram.vmethod_6());
+							this.AppendGlyph(textPath, glyph, x / font.FontProgram.GetGlyphSpaceScale(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.GetGlyphSpaceScale() + y / font.FontProgram.GetGlyphSpaceScale());
 						}
 						else
 						{
 							if (font.Encoding[(int)text[k]] != "space")
 							{
 								AnnotationAppearance.FontGlyph glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
-								this.AppendGlyph(textPath, glyph, x / font.FontProgram.vmethod_6(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.vmethod_6() + y / font.FontProgram.vmethod_6());
+								this.AppendGlyph(textPath, glyph, x / font.FontProgram.GetGlyphSpaceScale(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.GetGlyphSpaceScale() + y / font.FontProgram.GetGlyphSpaceScale());
 							}
 						}
 						if (isVertical)
@@ -1817,7 +1817,7 @@ namespace PdfRendering
 					}
 				}
 			}
-			Matrix matrix = new Matrix((float)(state.FontSize / scale * (state.GetTextHorizontalScaling() / 100.0) * font.FontProgram.vmethod_6()), 0f, 0f, (float)(state.FontSize / scale * font.FontProgram.vmethod_6()), 0f, 0f);
+			Matrix matrix = new Matrix((float)(state.FontSize / scale * (state.GetTextHorizontalScaling() / 100.0) * font.FontProgram.GetGlyphSpaceScale()), 0f, 0f, (float)(state.FontSize / scale * font.FontProgram.GetGlyphSpaceScale()), 0f, 0f);
 			textPath.Transform(matrix);
 			matrix.Dispose();
 			textPath.FillMode = FillMode.Winding;
