@@ -2048,7 +2048,7 @@ namespace AnnotationAppearance
 						GraphicsPath glyphPath = null;
 						if (encodingKind != Compression.Levels.EncodingKind.Ucs2)
 						{
-							glyphPath = font.FontProgram.vmethod_0(glyphName);
+							glyphPath = font.FontProgram.GetOutlineByName(glyphName);
 						}
 						else
 						{
@@ -2119,7 +2119,7 @@ namespace AnnotationAppearance
 							{
 								advance += state.method_41() * textSpaceUnits / state.FontSize;
 							}
-							GraphicsPath glyphPath = font.FontProgram.vmethod_0(font.Encoding[(int)text[j]]);
+							GraphicsPath glyphPath = font.FontProgram.GetOutlineByName(font.Encoding[(int)text[j]]);
 							if (glyphPath != null)
 							{
 								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.method_43() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);

@@ -57,7 +57,7 @@ namespace PdfFonts
 			return 1.0;
 		}
 
-		internal GraphicsPath vmethod_0(string glyphName)
+		internal GraphicsPath GetOutlineByName(string glyphName)
 		{
 			return this.GetOutline(this.GetGlyphId(glyphName));
 		}
