@@ -62,7 +62,7 @@ namespace PdfFonts
 			return this.GetOutline(this.GetGlyphId(glyphName));
 		}
 
-		internal AnnotationAppearance.FontGlyph vmethod_1(string glyphKey)
+		internal AnnotationAppearance.FontGlyph GetGlyphByKey(string glyphKey)
 		{
 			GraphicsPath outline = this.GetOutline(this.GetGlyphId(glyphKey));
 			return outline == null ? null : new AnnotationAppearance.FontGlyph(outline);

@@ -1756,7 +1756,7 @@ namespace PdfRendering
 							}
 							else
 							{
-								glyph = font.FontProgram.vmethod_1(glyphKey);
+								glyph = font.FontProgram.GetGlyphByKey(glyphKey);
 							}
 						}
 						else
@@ -1795,14 +1795,14 @@ namespace PdfRendering
 						}
 						if (font.FontEncoding == Compression.Levels.EncodingKind.const_0 && !font.HasDifferences)
 						{
-							AnnotationAppearance.FontGlyph glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
+							AnnotationAppearance.FontGlyph glyph = font.FontProgram.GetGlyphByKey(font.Encoding[(int)text[k]]);
 							this.AppendGlyph(textPath, glyph, x / font.FontProgram.GetGlyphSpaceScale(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.GetGlyphSpaceScale() + y / font.FontProgram.GetGlyphSpaceScale());
 						}
 						else
 						{
 							if (font.Encoding[(int)text[k]] != "space")
 							{
-								AnnotationAppearance.FontGlyph glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
+								AnnotationAppearance.FontGlyph glyph = font.FontProgram.GetGlyphByKey(font.Encoding[(int)text[k]]);
 								this.AppendGlyph(textPath, glyph, x / font.FontProgram.GetGlyphSpaceScale(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.GetGlyphSpaceScale() + y / font.FontProgram.GetGlyphSpaceScale());
 							}
 						}
