@@ -2034,12 +2034,12 @@ namespace AnnotationAppearance
 							}
 							else if (state.method_39() == 0.0)
 							{
-								advance = font.FontProgram.vmethod_2(code);
+								advance = font.FontProgram.GetCidAdvance(code);
 							}
 						}
 						else if (state.method_39() == 0.0)
 						{
-							advance = font.FontProgram.vmethod_2(code);
+							advance = font.FontProgram.GetCidAdvance(code);
 						}
 						if (advance == 0.0)
 						{

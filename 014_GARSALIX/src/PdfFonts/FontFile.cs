@@ -69,7 +69,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>The advance of a CID (its glyph id), 0 when the program has no width for it.</summary>
-		internal double vmethod_2(int cid)
+		internal double GetCidAdvance(int cid)
 		{
 			return this.GetAdvance(cid);
 		}

@@ -107,7 +107,7 @@ namespace PdfFonts
 		/// <summary>The advance width of a glyph, in thousandths of an em.</summary>
 		internal double method_21(int glyphId)
 		{
-			return new FontFile(this.Program, 0, false).vmethod_2(glyphId);
+			return new FontFile(this.Program, 0, false).GetCidAdvance(glyphId);
 		}
 
 		/// <summary>The glyph id of a glyph name, -1 when the program lacks it.</summary>

@@ -1736,7 +1736,7 @@ namespace PdfRendering
 							}
 							else
 							{
-								advance = font.FontProgram.vmethod_2(code);
+								advance = font.FontProgram.GetCidAdvance(code);
 								if (advance == 0.0)
 								{
 									advance = font.DefaultWidth;

@@ -734,7 +734,7 @@ namespace PdfTextExtraction
                         // missing.
                         if ((glyphWidth == 0) && (font.FontProgram != null))
                         {
-                            glyphWidth = font.FontProgram.vmethod_2(cid);
+                            glyphWidth = font.FontProgram.GetCidAdvance(cid);
                         }
                         if (glyphWidth == 0)
                         {
