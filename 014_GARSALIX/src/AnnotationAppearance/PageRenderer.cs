@@ -2052,7 +2052,7 @@ namespace AnnotationAppearance
 						}
 						else
 						{
-							advance = (double)font.FontProgram.vmethod_3((char)code) / font.FontProgram.GetFontUnitsPerThousand();
+							advance = (double)font.FontProgram.GetCharacterAdvance((char)code) / font.FontProgram.GetFontUnitsPerThousand();
 							glyphPath = font.FontProgram.vmethod_4((char)code);
 						}
 						advance += state.method_39() * textSpaceUnits / state.FontSize;
@@ -2084,7 +2084,7 @@ namespace AnnotationAppearance
 						string decoded = PdfStringUtilities.DecodeText(unicodeBytes);
 						for (int j = 0; j < decoded.Length; j++)
 						{
-							advance = font.FontProgram.vmethod_3(decoded[j]) / font.FontProgram.GetFontUnitsPerThousand();
+							advance = font.FontProgram.GetCharacterAdvance(decoded[j]) / font.FontProgram.GetFontUnitsPerThousand();
 							if (advance == 0.0)
 							{
 								advance = font.MissingWidth;

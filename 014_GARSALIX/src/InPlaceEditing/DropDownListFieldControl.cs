@@ -328,7 +328,7 @@ namespace InPlaceEditing
             
             for (Int32 index = 0; index < text.Length; index++)
             {
-                flags = this.GetFontResource().FontProgram.vmethod_3(text[index])
+                flags = this.GetFontResource().FontProgram.GetCharacterAdvance(text[index])
                     / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
                 Int32 num2 = (Int32)text[index];
                 // When the font program gives a zero advance, the Widths entry is used, if the

@@ -289,7 +289,7 @@ namespace InPlaceEditing
 			double unitsPerEm = 1000.0;
 			for (int i = 0; i < text.Length; i++)
 			{
-				advance = this.GetFontResource().FontProgram.vmethod_3(text[i]) / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
+				advance = this.GetFontResource().FontProgram.GetCharacterAdvance(text[i]) / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
 				int code = (int)text[i];
 				// A zero width from the font program falls back to the width table, and only for
 				// codes inside that table.

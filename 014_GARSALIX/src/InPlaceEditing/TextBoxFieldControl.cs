@@ -1163,7 +1163,7 @@ namespace InPlaceEditing
                 // The glyph advance is in font units divided by the font's unit scale. If it is
                 // zero the character is missing from the embedded font, and the fallback width
                 // table below is used when the character code is within its range.
-                charWidth = GetFontResource().FontProgram.vmethod_3(lineText[i]) / GetFontResource().FontProgram.GetFontUnitsPerThousand();
+                charWidth = GetFontResource().FontProgram.GetCharacterAdvance(lineText[i]) / GetFontResource().FontProgram.GetFontUnitsPerThousand();
 
                 int charCode = lineText[i];
 

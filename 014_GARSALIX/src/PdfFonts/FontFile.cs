@@ -74,7 +74,7 @@ namespace PdfFonts
 			return this.GetAdvance(cid);
 		}
 
-		internal double vmethod_3(char character)
+		internal double GetCharacterAdvance(char character)
 		{
 			return this.GetAdvance(this.GetCharacterGlyph(character));
 		}

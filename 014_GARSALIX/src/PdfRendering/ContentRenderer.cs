@@ -1761,7 +1761,7 @@ namespace PdfRendering
 						}
 						else
 						{
-							advance = font.FontProgram.vmethod_3((char)code) / font.FontProgram.GetFontUnitsPerThousand();
+							advance = font.FontProgram.GetCharacterAdvance((char)code) / font.FontProgram.GetFontUnitsPerThousand();
 							glyph = font.FontProgram.vmethod_5((char)code);
 						}
 						advance += state.GetCharacterSpacing() * scale / state.FontSize;
