@@ -2053,7 +2053,7 @@ namespace AnnotationAppearance
 						else
 						{
 							advance = (double)font.FontProgram.GetCharacterAdvance((char)code) / font.FontProgram.GetFontUnitsPerThousand();
-							glyphPath = font.FontProgram.vmethod_4((char)code);
+							glyphPath = font.FontProgram.GetCharacterOutline((char)code);
 						}
 						advance += state.method_39() * textSpaceUnits / state.FontSize;
 						if (glyphPath != null)
@@ -2094,7 +2094,7 @@ namespace AnnotationAppearance
 							{
 								advance += state.method_41() * textSpaceUnits / state.FontSize;
 							}
-							GraphicsPath glyphPath = font.FontProgram.vmethod_4(decoded[j]);
+							GraphicsPath glyphPath = font.FontProgram.GetCharacterOutline(decoded[j]);
 							if (glyphPath != null)
 							{
 								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.method_43() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);

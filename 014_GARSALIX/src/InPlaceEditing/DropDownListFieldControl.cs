@@ -340,7 +340,7 @@ namespace InPlaceEditing
                 // Characters below space advance the pen but draw no outline.
                 if (text[index] >= ' ')
                 {
-                    GraphicsPath path2 = this.GetFontResource().FontProgram.vmethod_4(text[index]);
+                    GraphicsPath path2 = this.GetFontResource().FontProgram.GetCharacterOutline(text[index]);
                     this.AppendGlyphPath(path, path2, x / this.GetFontResource().FontProgram.GetGlyphSpaceScale());
                 }
                 x += flags;

@@ -300,7 +300,7 @@ namespace InPlaceEditing
 				// Control characters still move the pen forward, but no outline is drawn for them.
 				if (text[i] >= ' ')
 				{
-					GraphicsPath glyphPath = this.GetFontResource().FontProgram.vmethod_4(text[i]);
+					GraphicsPath glyphPath = this.GetFontResource().FontProgram.GetCharacterOutline(text[i]);
 					this.AppendGlyph(textPath, glyphPath, offset / (double)this.GetFontResource().FontProgram.GetGlyphSpaceScale());
 				}
 				offset += advance;

@@ -1179,7 +1179,7 @@ namespace InPlaceEditing
                 {
                     GraphicsPath glyphPath;
 
-                    glyphPath = GetFontResource().FontProgram.vmethod_4(lineText[i]); //prepare character graphicsPath
+                    glyphPath = GetFontResource().FontProgram.GetCharacterOutline(lineText[i]); //prepare character graphicsPath
 
                     // Each line is split into at most three paths, leading unselected, selected
                     // and trailing unselected, so the selected run can be drawn over a highlight

@@ -79,7 +79,7 @@ namespace PdfFonts
 			return this.GetAdvance(this.GetCharacterGlyph(character));
 		}
 
-		internal GraphicsPath vmethod_4(char character)
+		internal GraphicsPath GetCharacterOutline(char character)
 		{
 			return this.GetOutline(this.GetCharacterGlyph(character));
 		}
