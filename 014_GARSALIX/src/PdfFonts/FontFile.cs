@@ -84,7 +84,7 @@ namespace PdfFonts
 			return this.GetOutline(this.GetCharacterGlyph(character));
 		}
 
-		internal AnnotationAppearance.FontGlyph vmethod_5(char character)
+		internal AnnotationAppearance.FontGlyph GetCharacterFontGlyph(char character)
 		{
 			GraphicsPath outline = this.GetOutline(this.GetCharacterGlyph(character));
 			return outline == null ? null : new AnnotationAppearance.FontGlyph(outline);

@@ -1762,7 +1762,7 @@ namespace PdfRendering
 						else
 						{
 							advance = font.FontProgram.GetCharacterAdvance((char)code) / font.FontProgram.GetFontUnitsPerThousand();
-							glyph = font.FontProgram.vmethod_5((char)code);
+							glyph = font.FontProgram.GetCharacterFontGlyph((char)code);
 						}
 						advance += state.GetCharacterSpacing() * scale / state.FontSize;
 						if (glyph != null)
