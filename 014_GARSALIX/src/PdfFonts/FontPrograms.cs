@@ -50,7 +50,7 @@ namespace PdfFonts
 		{
 		}
 
-		internal void method_14()
+		internal void Parse()
 		{
 			this.Load();
 		}

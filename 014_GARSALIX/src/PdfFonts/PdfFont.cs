@@ -360,7 +360,7 @@ namespace PdfFonts
                             byte[] fontData = FilterHelpers.ApplyFilters(fontFile.Stream, fontFile.Dictionary.GetText("/Filter", ""));
                             MemoryStream stream = new MemoryStream(fontData);
                             Type1Parser parser = new Type1Parser(stream);
-                            parser.method_14();
+                            parser.Parse();
                             stream.Close();
                             stream = null;
                             Type1Font type1Font = new Type1Font(parser);
