@@ -67,7 +67,7 @@ namespace PdfFonts
 			this.Program = program;
 		}
 
-		internal void method_1()
+		internal void Parse()
 		{
 			this.Load();
 		}

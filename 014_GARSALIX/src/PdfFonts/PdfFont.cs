@@ -429,7 +429,7 @@ namespace PdfFonts
                                     // false.
                                     bool isSymbol = (((baseFont == "/ENJGYE+TimesNewRomanPS-ItalicMT") || (baseFont == "/ENJGYE+TimesNewRomanPS-BoldMT")) || (baseFont == "/PGGJBI+TimesNewRomanPS-BoldMT")) || ((baseFont == "/NQMXZM+TimesNewRomanPS-ItalicMT") || (baseFont == "/ENJGYE+Wingdings"));
                                     CffParser cffParser = new CffParser(stream, isSymbol);
-                                    cffParser.method_1();
+                                    cffParser.Parse();
                                     stream.Close();
                                     stream = null;
                                     if (FilterHelpers.IsEmptyString(encodingName))
@@ -631,7 +631,7 @@ namespace PdfFonts
                                 try
                                 {
                                     CffParser cffParser = new CffParser(stream, false);
-                                    cffParser.method_1();
+                                    cffParser.Parse();
                                     stream.Close();
                                     stream = null;
                                     if (FilterHelpers.IsEmptyString(encodingName))
