@@ -88,7 +88,7 @@ namespace PdfFonts
 		{
 		}
 
-		internal void method_7()
+		internal void Parse()
 		{
 			this.Load();
 		}

@@ -390,7 +390,7 @@ namespace PdfFonts
                                 try
                                 {
                                     parser = new OpenTypeParser(stream, baseFont);
-                                    parser.method_7();
+                                    parser.Parse();
                                     stream.Close();
                                     stream = null;
                                 }
@@ -484,7 +484,7 @@ namespace PdfFonts
                             try
                             {
                                 parser = new OpenTypeParser(toRead, baseFont);
-                                parser.method_7();
+                                parser.Parse();
                                 toRead.Close();
                                 toRead = null;
                             }
@@ -527,7 +527,7 @@ namespace PdfFonts
                                 try
                                 {
                                     parser = new OpenTypeParser(stream, baseFont);
-                                    parser.method_7();
+                                    parser.Parse();
                                     stream.Close();
                                     stream = null;
                                 }
@@ -600,7 +600,7 @@ namespace PdfFonts
                                 try
                                 {
                                     parser = new OpenTypeParser(stream, baseFont);
-                                    parser.method_7();
+                                    parser.Parse();
                                     stream.Close();
                                     stream = null;
                                 }
@@ -731,7 +731,7 @@ namespace PdfFonts
                             try
                             {
                                 parser = new OpenTypeParser(fileStream, baseFont);
-                                parser.method_7();
+                                parser.Parse();
                                 fileStream.Close();
                                 fileStream = null;
                             }
@@ -753,7 +753,7 @@ namespace PdfFonts
                             // fontStream is always null here, so the parser opens the path that
                             // smethod_11 chose.
                             parser = new OpenTypeParser(fontStream, systemFontPath, lookupFlag);
-                            parser.method_7();
+                            parser.Parse();
                             if (fontStream != null)
                             {
                                 fontStream.Dispose();
