@@ -94,7 +94,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>Whether the outlines are CFF (an OpenType font rather than a TrueType one).</summary>
-		internal bool method_1()
+		internal bool HasCffOutlines()
 		{
 			return this.Program is Compression.Buffers.CffFont;
 		}

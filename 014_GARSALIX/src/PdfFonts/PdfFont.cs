@@ -400,7 +400,7 @@ namespace PdfFonts
                                     throw new GARSALIX.Components.PDFRender4NET.Exceptions.FontParserException(message, exception);
                                 }
                                 program = new OpenTypeFont(parser, flags);
-                                if (parser.method_1())
+                                if (parser.HasCffOutlines())
                                 {
                                     // Flag bit 4 (value 4) in the descriptor makes the program's
                                     // own encoding win even when the dictionary named one.
@@ -536,7 +536,7 @@ namespace PdfFonts
                                     string message = "Error parsing font: " + baseFont + ", " + subtype;
                                     throw new GARSALIX.Components.PDFRender4NET.Exceptions.FontParserException(message, exception);
                                 }
-                                if (!parser.method_1())
+                                if (!parser.HasCffOutlines())
                                 {
                                     TrueTypeFont2 trueTypeFont = new TrueTypeFont2(parser, flags);
                                     font.FontProgram = trueTypeFont;
@@ -564,7 +564,7 @@ namespace PdfFonts
                                     OpenTypeFont openTypeFont = new OpenTypeFont(parser, flags);
                                     font.FontProgram = openTypeFont;
                                     font.FontProgram.Encoding = font.FontEncoding;
-                                    if (parser.method_1())
+                                    if (parser.HasCffOutlines())
                                     {
                                         if (FilterHelpers.IsEmptyString(encodingName) || ((flags & 4) == 4))
                                         {
@@ -610,7 +610,7 @@ namespace PdfFonts
                                     throw new GARSALIX.Components.PDFRender4NET.Exceptions.FontParserException(message, exception);
                                 }
                                 program = new OpenTypeFont(parser, flags);
-                                if (parser.method_1())
+                                if (parser.HasCffOutlines())
                                 {
                                     if (FilterHelpers.IsEmptyString(encodingName) || ((flags & 4) == 4))
                                     {
