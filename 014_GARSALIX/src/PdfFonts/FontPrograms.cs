@@ -99,7 +99,7 @@ namespace PdfFonts
 			return this.Program is Compression.Buffers.CffFont;
 		}
 
-		internal CffParser method_2()
+		internal CffParser CreateCffParser()
 		{
 			return new CffParser(this.Program);
 		}

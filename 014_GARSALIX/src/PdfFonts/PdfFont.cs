@@ -406,7 +406,7 @@ namespace PdfFonts
                                     // own encoding win even when the dictionary named one.
                                     if (FilterHelpers.IsEmptyString(encodingName) || ((flags & 4) == 4))
                                     {
-                                        encoderNames = parser.method_2().Encoding;
+                                        encoderNames = parser.CreateCffParser().Encoding;
                                     }
                                 }
                                 else if (((OpenTypeFont)program).method_3())
@@ -568,7 +568,7 @@ namespace PdfFonts
                                     {
                                         if (FilterHelpers.IsEmptyString(encodingName) || ((flags & 4) == 4))
                                         {
-                                            encoderNames = parser.method_2().Encoding;
+                                            encoderNames = parser.CreateCffParser().Encoding;
                                         }
                                     }
                                     else if (openTypeFont.method_3())
@@ -614,7 +614,7 @@ namespace PdfFonts
                                 {
                                     if (FilterHelpers.IsEmptyString(encodingName) || ((flags & 4) == 4))
                                     {
-                                        encoderNames = parser.method_2().Encoding;
+                                        encoderNames = parser.CreateCffParser().Encoding;
                                     }
                                 }
                                 else if (((OpenTypeFont)program).method_3())
