@@ -105,7 +105,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>The advance width of a glyph, in thousandths of an em.</summary>
-		internal double method_21(int glyphId)
+		internal double GetGlyphAdvance(int glyphId)
 		{
 			return new FontFile(this.Program, 0, false).GetCidAdvance(glyphId);
 		}

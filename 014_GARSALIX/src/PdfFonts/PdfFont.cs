@@ -776,7 +776,7 @@ namespace PdfFonts
                         int glyphIndex = parser.method_23(encoderNames[i]);
                         if (glyphIndex != -1)
                         {
-                            font.Widths[i] = parser.method_21(glyphIndex);
+                            font.Widths[i] = parser.GetGlyphAdvance(glyphIndex);
                         }
                     }
                 }
