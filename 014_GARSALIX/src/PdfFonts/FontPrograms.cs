@@ -111,7 +111,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>The glyph id of a glyph name, -1 when the program lacks it.</summary>
-		internal int method_23(string glyphName)
+		internal int FindGlyphId(string glyphName)
 		{
 			int id = this.Program == null || glyphName == null ? 0 : this.Program.GetGlyphIdByName(glyphName);
 			return id > 0 ? id : -1;

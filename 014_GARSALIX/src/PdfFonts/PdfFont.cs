@@ -773,7 +773,7 @@ namespace PdfFonts
                     font.Widths = new double[0x100];
                     for (int i = 0; i < font.Widths.Length; i++)
                     {
-                        int glyphIndex = parser.method_23(encoderNames[i]);
+                        int glyphIndex = parser.FindGlyphId(encoderNames[i]);
                         if (glyphIndex != -1)
                         {
                             font.Widths[i] = parser.GetGlyphAdvance(glyphIndex);
