@@ -142,7 +142,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>Whether codes go straight to glyphs ("CID:n"): a symbolic font (flag 4).</summary>
-		internal bool method_3()
+		internal bool IsSymbolic()
 		{
 			return (this.flags & 4) == 4;
 		}

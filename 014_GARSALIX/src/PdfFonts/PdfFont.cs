@@ -409,7 +409,7 @@ namespace PdfFonts
                                         encoderNames = parser.CreateCffParser().Encoding;
                                     }
                                 }
-                                else if (((OpenTypeFont)program).method_3())
+                                else if (((OpenTypeFont)program).IsSymbolic())
                                 {
                                     // Codes 0-255 become "CID:n" names and Differences are
                                     // discarded. Glyph lookups then go straight by code.
@@ -545,7 +545,7 @@ namespace PdfFonts
                                     // to the program itself as a glyph-name table. Codes are then
                                     // looked up as "CID:n", and the font program's encoding is
                                     // fixed to const_14.
-                                    if (trueTypeFont.method_3())
+                                    if (trueTypeFont.IsSymbolic())
                                     {
                                         for (int i = 0; i < 0x100; i++)
                                         {
@@ -571,7 +571,7 @@ namespace PdfFonts
                                             encoderNames = parser.CreateCffParser().Encoding;
                                         }
                                     }
-                                    else if (openTypeFont.method_3())
+                                    else if (openTypeFont.IsSymbolic())
                                     {
                                         for (int i = 0; i < 0x100; i++)
                                         {
@@ -617,7 +617,7 @@ namespace PdfFonts
                                         encoderNames = parser.CreateCffParser().Encoding;
                                     }
                                 }
-                                else if (((OpenTypeFont)program).method_3())
+                                else if (((OpenTypeFont)program).IsSymbolic())
                                 {
                                     for (int j = 0; j < 0x100; j++)
                                     {
