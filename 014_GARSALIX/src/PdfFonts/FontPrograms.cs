@@ -157,7 +157,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>Glyph names per code ("CID:n" keys then find the glyph through them).</summary>
-		internal void method_4(string[] glyphNames)
+		internal void SetGlyphNames(string[] glyphNames)
 		{
 			this.glyphNames = glyphNames;
 		}

@@ -553,7 +553,7 @@ namespace PdfFonts
                                         }
                                         if (differences != null)
                                         {
-                                            trueTypeFont.method_4(App.Fonts.GlyphListTable.ApplyDifferences(font.FontName, encoderNames, differences));
+                                            trueTypeFont.SetGlyphNames(App.Fonts.GlyphListTable.ApplyDifferences(font.FontName, encoderNames, differences));
                                         }
                                         differences = null;
                                         font.FontProgram.Encoding = EncodingKind.Symbolic;
