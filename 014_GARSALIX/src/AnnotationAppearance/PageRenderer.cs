@@ -2188,7 +2188,7 @@ namespace AnnotationAppearance
 					{
 						double adjustment = App.Rendering.PdfLexer.ParseDouble(text);
 						totalAdvance -= adjustment;
-						this.graphics.TranslateTransform((float)(-adjustment * state.FontSize * 0.001 * (type3Font.method_3()[2] - type3Font.method_3()[0]) * (state.method_52() / 100.0)), 0f, MatrixOrder.Prepend);
+						this.graphics.TranslateTransform((float)(-adjustment * state.FontSize * 0.001 * (type3Font.GetFontBBox()[2] - type3Font.GetFontBBox()[0]) * (state.method_52() / 100.0)), 0f, MatrixOrder.Prepend);
 						continue;
 					}
 					catch
@@ -2211,9 +2211,9 @@ namespace AnnotationAppearance
 					Bitmap bitmap = type3Font.method_5(font.Encoding[(int)text[j]]);
 					if (bitmap != null)
 					{
-						PointF upperLeft = new PointF((float)type3Font.method_3()[0], (float)((double)type3Font.method_3()[3] * this.CurrentState().FontSize));
-						PointF upperRight = new PointF((float)((double)type3Font.method_3()[2] * this.CurrentState().FontSize), (float)((double)type3Font.method_3()[3] * this.CurrentState().FontSize));
-						PointF lowerLeft = new PointF((float)type3Font.method_3()[0], (float)type3Font.method_3()[1]);
+						PointF upperLeft = new PointF((float)type3Font.GetFontBBox()[0], (float)((double)type3Font.GetFontBBox()[3] * this.CurrentState().FontSize));
+						PointF upperRight = new PointF((float)((double)type3Font.GetFontBBox()[2] * this.CurrentState().FontSize), (float)((double)type3Font.GetFontBBox()[3] * this.CurrentState().FontSize));
+						PointF lowerLeft = new PointF((float)type3Font.GetFontBBox()[0], (float)type3Font.GetFontBBox()[1]);
 						PointF[] destPoints = new PointF[]
 						{
 							upperLeft,

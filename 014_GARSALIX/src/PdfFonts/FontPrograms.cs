@@ -191,7 +191,7 @@ namespace PdfFonts
 			return this.fontMatrix[0] != 0.0 ? 1.0 / this.fontMatrix[0] : 1000.0;
 		}
 
-		internal double[] method_3()
+		internal double[] GetFontBBox()
 		{
 			return this.fontBBox;
 		}
