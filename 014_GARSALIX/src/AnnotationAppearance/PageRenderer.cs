@@ -2176,7 +2176,7 @@ namespace AnnotationAppearance
 			}
 			double totalAdvance = 0.0;
 			double advance = 0.0;
-			Matrix matrix = new Matrix((float)type3Font.method_4()[0], (float)type3Font.method_4()[1], (float)type3Font.method_4()[2], (float)type3Font.method_4()[3], (float)type3Font.method_4()[4], (float)type3Font.method_4()[5]);
+			Matrix matrix = new Matrix((float)type3Font.GetFontMatrix()[0], (float)type3Font.GetFontMatrix()[1], (float)type3Font.GetFontMatrix()[2], (float)type3Font.GetFontMatrix()[3], (float)type3Font.GetFontMatrix()[4], (float)type3Font.GetFontMatrix()[5]);
 			PdfRendering.PdfPageRenderer.PrependTransform(this.graphics, matrix);
 			matrix.Dispose();
 			for (int i = 0; i < segments.Count; i++)

@@ -196,7 +196,7 @@ namespace PdfFonts
 			return this.fontBBox;
 		}
 
-		internal double[] method_4()
+		internal double[] GetFontMatrix()
 		{
 			return this.fontMatrix;
 		}

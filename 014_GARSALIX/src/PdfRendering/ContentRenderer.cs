@@ -1862,7 +1862,7 @@ namespace PdfRendering
 			double totalAdvance = 0.0;
 			double advance = 0.0;
 			this.SaveState();
-			PDFMatrix glyphMatrix = new PDFMatrix(type3Font.method_4());
+			PDFMatrix glyphMatrix = new PDFMatrix(type3Font.GetFontMatrix());
 			glyphMatrix.Scale(state.FontSize, state.FontSize);
 			this.CurrentState.SetLineMatrix(new PDFMatrix(this.CurrentState.GetTextMatrixCopy()));
 			this.CurrentState.GetLineMatrix().Multiply(glyphMatrix);
@@ -1876,7 +1876,7 @@ namespace PdfRendering
 					{
 						double offset = App.Rendering.PdfLexer.ParseDouble(text);
 						totalAdvance -= offset;
-						this.CurrentState.GetLineMatrix().Translate(-offset * 0.001 * 1.0 / type3Font.method_4()[0], 0.0);
+						this.CurrentState.GetLineMatrix().Translate(-offset * 0.001 * 1.0 / type3Font.GetFontMatrix()[0], 0.0);
 						this.CurrentState.SetDirty(true);
 						continue;
 					}
@@ -1902,7 +1902,7 @@ namespace PdfRendering
 					{
 						this.RenderForm(glyphProcedure);
 					}
-					this.CurrentState.GetLineMatrix().Translate(advance * type3Font.method_4()[0], 0.0);
+					this.CurrentState.GetLineMatrix().Translate(advance * type3Font.GetFontMatrix()[0], 0.0);
 					this.CurrentState.SetDirty(true);
 					totalAdvance += advance;
 				}
