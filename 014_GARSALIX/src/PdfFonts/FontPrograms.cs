@@ -202,7 +202,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>The glyph's content stream, null when the font has none of that name.</summary>
-		internal PDFCosObject method_6(string glyphName)
+		internal PDFCosObject GetCharProc(string glyphName)
 		{
 			return this.charProcs != null && glyphName != null ? this.charProcs["/" + glyphName.TrimStart('/')] as PDFCosObject : null;
 		}
@@ -213,7 +213,7 @@ namespace PdfFonts
 		/// </summary>
 		internal Bitmap method_5(string glyphName)
 		{
-			PDFCosObject glyph = this.method_6(glyphName);
+			PDFCosObject glyph = this.GetCharProc(glyphName);
 			double width = this.fontBBox[2] - this.fontBBox[0], height = this.fontBBox[3] - this.fontBBox[1];
 			if (glyph == null || width <= 0.0 || height <= 0.0)
 			{

@@ -1897,7 +1897,7 @@ namespace PdfRendering
 					{
 						advance += state.GetWordSpacing() * scale / state.FontSize;
 					}
-					PDFCosObject glyphProcedure = type3Font.method_6(font.Encoding[(int)text[j]]);
+					PDFCosObject glyphProcedure = type3Font.GetCharProc(font.Encoding[(int)text[j]]);
 					if (glyphProcedure != null)
 					{
 						this.RenderForm(glyphProcedure);
