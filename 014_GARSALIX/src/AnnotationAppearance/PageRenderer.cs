@@ -2208,7 +2208,7 @@ namespace AnnotationAppearance
 					{
 						advance += state.method_41() * type3Font.GetGlyphSpaceScale() / state.FontSize;
 					}
-					Bitmap bitmap = type3Font.method_5(font.Encoding[(int)text[j]]);
+					Bitmap bitmap = type3Font.DrawGlyphBitmap(font.Encoding[(int)text[j]]);
 					if (bitmap != null)
 					{
 						PointF upperLeft = new PointF((float)type3Font.GetFontBBox()[0], (float)((double)type3Font.GetFontBBox()[3] * this.CurrentState().FontSize));

@@ -211,7 +211,7 @@ namespace PdfFonts
 		/// The glyph drawn into a bitmap over the font box (at most 256 pixels a side), null when
 		/// the font has no such glyph.
 		/// </summary>
-		internal Bitmap method_5(string glyphName)
+		internal Bitmap DrawGlyphBitmap(string glyphName)
 		{
 			PDFCosObject glyph = this.GetCharProc(glyphName);
 			double width = this.fontBBox[2] - this.fontBBox[0], height = this.fontBBox[3] - this.fontBBox[1];
