@@ -458,8 +458,8 @@ namespace PdfFonts
                 {
                     // Type1 without a usable descriptor, and Symbol and ZapfDingbats always, take
                     // metrics from the built-in standard-font tables. When loading is requested,
-                    // the outline is read from the substitute program that smethod_10 returns for
-                    // that name.
+                    // the outline is read from the substitute program that GetStandardFontStream
+                    // returns for that name.
                     for (int j = 0; j < App.Fonts.GlyphListTable.StandardFontPatterns.Length; j++)
                     {
                         if (App.Fonts.GlyphListTable.StandardFontPatterns[j].IndexOf(font.FontName + "*") != -1)
@@ -476,7 +476,7 @@ namespace PdfFonts
                         if (loadFontProgram)
                         {
                             // FontName is replaced by the table's program name. Later steps use
-                            // the substitute name, including the fontFiles lookup and method_0 at
+                            // the substitute name, including the fontFiles lookup and SetFontName at
                             // the end.
                             font.FontName = App.Fonts.GlyphListTable.StandardFontFiles[index];
                             Stream toRead = App.Fonts.GlyphListTable.GetStandardFontStream(font.FontName, 0);
@@ -751,7 +751,7 @@ namespace PdfFonts
                         try
                         {
                             // fontStream is always null here, so the parser opens the path that
-                            // smethod_11 chose.
+                            // FindSubstituteFont chose.
                             parser = new OpenTypeParser(fontStream, systemFontPath, lookupFlag);
                             parser.Parse();
                             if (fontStream != null)
