@@ -102,7 +102,7 @@ namespace AnnotationAppearance
 		/// <summary>The text line matrix (Tlm); method_54/55 hold the matrix text is drawn with.</summary>
 		internal PDFMatrix TextMatrix { get { return this.textMatrix; } }
 
-		internal void method_0(bool value) { this.ignoreBlendModes = value; }
+		internal void SetIgnoreBlendModes(bool value) { this.ignoreBlendModes = value; }
 		internal List<PdfFunction> method_1() { return this.transferFunctions; }
 		internal double method_2() { return this.strokeAdjustment; }
 		internal void method_3(double value) { this.strokeAdjustment = value; }

@@ -895,7 +895,7 @@ namespace AnnotationAppearance
 
 		private void StrokePath(GraphicsState2 state, Graphics target, GraphicsPath path, bool adjustForTextScale)
 		{
-			state.method_0(this.stateFlag);
+			state.SetIgnoreBlendModes(this.stateFlag);
 			Pen pen = state.method_63();
 			if (adjustForTextScale)
 			{
@@ -927,7 +927,7 @@ namespace AnnotationAppearance
 
 		private void FillPath(GraphicsState2 state, Graphics target, GraphicsPath path)
 		{
-			state.method_0(this.stateFlag);
+			state.SetIgnoreBlendModes(this.stateFlag);
 			PathOperations.PatternPaint pattern = state.method_21() as PathOperations.PatternPaint;
 			if (pattern == null)
 			{
