@@ -103,7 +103,7 @@ namespace AnnotationAppearance
 		internal PDFMatrix TextMatrix { get { return this.textMatrix; } }
 
 		internal void SetIgnoreBlendModes(bool value) { this.ignoreBlendModes = value; }
-		internal List<PdfFunction> method_1() { return this.transferFunctions; }
+		internal List<PdfFunction> GetTransferFunctions() { return this.transferFunctions; }
 		internal double method_2() { return this.strokeAdjustment; }
 		internal void method_3(double value) { this.strokeAdjustment = value; }
 		internal System.Drawing.Drawing2D.GraphicsState method_6() { return this.gdiState; }

@@ -547,7 +547,7 @@ namespace AnnotationAppearance
 									PdfFunction function = PdfFunction.CreateFunction(transfers[i]);
 									if (function != null)
 									{
-										state.method_1().Add(function);
+										state.GetTransferFunctions().Add(function);
 									}
 								}
 							}
@@ -556,7 +556,7 @@ namespace AnnotationAppearance
 								PdfFunction transfer = PdfFunction.CreateFunction(extGState["/TR"]);
 								if (transfer != null)
 								{
-									state.method_1().Add(transfer);
+									state.GetTransferFunctions().Add(transfer);
 								}
 							}
 							double[] components = this.CurrentState().method_65(this.CurrentState().method_15());
