@@ -104,8 +104,8 @@ namespace AnnotationAppearance
 
 		internal void SetIgnoreBlendModes(bool value) { this.ignoreBlendModes = value; }
 		internal List<PdfFunction> GetTransferFunctions() { return this.transferFunctions; }
-		internal double method_2() { return this.strokeAdjustment; }
-		internal void method_3(double value) { this.strokeAdjustment = value; }
+		internal double GetStrokeAdjustment() { return this.strokeAdjustment; }
+		internal void SetStrokeAdjustment(double value) { this.strokeAdjustment = value; }
 		internal System.Drawing.Drawing2D.GraphicsState method_6() { return this.gdiState; }
 		internal void method_7(System.Drawing.Drawing2D.GraphicsState value) { this.gdiState = value; }
 		internal PDFMatrix method_8() { return this.ctm; }

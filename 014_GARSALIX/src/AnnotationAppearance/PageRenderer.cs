@@ -44,7 +44,7 @@ namespace AnnotationAppearance
 			this.graphics = graphics;
 			this.stateStack = new Stack();
 			GraphicsState2 initialState = new GraphicsState2();
-			initialState.method_3(stateValue);
+			initialState.SetStrokeAdjustment(stateValue);
 			initialState.method_26(alpha);
 			initialState.method_24(alpha);
 			this.stateStack.Push(initialState);
@@ -1247,7 +1247,7 @@ namespace AnnotationAppearance
 			{
 				alpha = this.CurrentState().method_25();
 			}
-			PageRenderer formRenderer = new PageRenderer(formContent, dict, this.sharedCache, this.graphics, alpha, this.CurrentState().method_2(), this.stateFlag, this.isPrinting);
+			PageRenderer formRenderer = new PageRenderer(formContent, dict, this.sharedCache, this.graphics, alpha, this.CurrentState().GetStrokeAdjustment(), this.stateFlag, this.isPrinting);
 			formRenderer.CurrentState().method_58(this.CurrentState().method_57());
 			formRenderer.Execute();
 			this.graphics.ResetClip();
