@@ -106,8 +106,8 @@ namespace AnnotationAppearance
 		internal List<PdfFunction> GetTransferFunctions() { return this.transferFunctions; }
 		internal double GetStrokeAdjustment() { return this.strokeAdjustment; }
 		internal void SetStrokeAdjustment(double value) { this.strokeAdjustment = value; }
-		internal System.Drawing.Drawing2D.GraphicsState method_6() { return this.gdiState; }
-		internal void method_7(System.Drawing.Drawing2D.GraphicsState value) { this.gdiState = value; }
+		internal System.Drawing.Drawing2D.GraphicsState GetGdiState() { return this.gdiState; }
+		internal void SetGdiState(System.Drawing.Drawing2D.GraphicsState value) { this.gdiState = value; }
 		internal PDFMatrix method_8() { return this.ctm; }
 		internal void method_9(PDFMatrix value) { this.ctm = value; }
 		internal PDFMatrix method_10() { return this.gdiMatrix; }

@@ -479,7 +479,7 @@ namespace AnnotationAppearance
 
 		private void SaveState()
 		{
-			this.CurrentState().method_7(this.graphics.Save());
+			this.CurrentState().SetGdiState(this.graphics.Save());
 			GraphicsState2 copy = new GraphicsState2(this.CurrentState());
 			this.stateStack.Push(copy);
 		}
@@ -492,7 +492,7 @@ namespace AnnotationAppearance
 			}
 			GraphicsState2 state = (GraphicsState2)this.stateStack.Pop();
 			state.Dispose();
-			this.graphics.Restore(this.CurrentState().method_6());
+			this.graphics.Restore(this.CurrentState().GetGdiState());
 		}
 
 		private void ConcatMatrix()
@@ -1702,7 +1702,7 @@ namespace AnnotationAppearance
 
 		private void BeginText()
 		{
-			this.CurrentState().method_7(this.graphics.Save());
+			this.CurrentState().SetGdiState(this.graphics.Save());
 			Matrix transform = this.graphics.Transform;
 			this.CurrentState().method_9(new PDFMatrix(transform));
 			this.lineTransform = new PDFMatrix(transform);
@@ -1711,11 +1711,11 @@ namespace AnnotationAppearance
 
 		private void EndText()
 		{
-			this.graphics.Restore(this.CurrentState().method_6());
+			this.graphics.Restore(this.CurrentState().GetGdiState());
 			Matrix matrix = this.CurrentState().method_8().method_1();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
-			this.CurrentState().method_7(null);
+			this.CurrentState().SetGdiState(null);
 		}
 
 		private void SetTextMatrix()
