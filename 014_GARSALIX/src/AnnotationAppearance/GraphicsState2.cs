@@ -108,8 +108,8 @@ namespace AnnotationAppearance
 		internal void SetStrokeAdjustment(double value) { this.strokeAdjustment = value; }
 		internal System.Drawing.Drawing2D.GraphicsState GetGdiState() { return this.gdiState; }
 		internal void SetGdiState(System.Drawing.Drawing2D.GraphicsState value) { this.gdiState = value; }
-		internal PDFMatrix method_8() { return this.ctm; }
-		internal void method_9(PDFMatrix value) { this.ctm = value; }
+		internal PDFMatrix GetCtm() { return this.ctm; }
+		internal void SetCtm(PDFMatrix value) { this.ctm = value; }
 		internal PDFMatrix method_10() { return this.gdiMatrix; }
 		internal ColorSpace method_11() { return this.strokeColorSpace; }
 		internal void method_12(ColorSpace value) { this.strokeColorSpace = value; }

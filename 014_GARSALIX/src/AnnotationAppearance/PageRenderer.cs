@@ -509,8 +509,8 @@ namespace AnnotationAppearance
 			Matrix matrix = pdfMatrix.method_1();
 			PdfRendering.PdfPageRenderer.PrependTransform(this.graphics, matrix);
 			matrix.Dispose();
-			this.CurrentState().method_8().Multiply(pdfMatrix);
-			this.lineTransform = new PDFMatrix(this.CurrentState().method_8());
+			this.CurrentState().GetCtm().Multiply(pdfMatrix);
+			this.lineTransform = new PDFMatrix(this.CurrentState().GetCtm());
 		}
 
 		private void SetExtGState()
@@ -1704,7 +1704,7 @@ namespace AnnotationAppearance
 		{
 			this.CurrentState().SetGdiState(this.graphics.Save());
 			Matrix transform = this.graphics.Transform;
-			this.CurrentState().method_9(new PDFMatrix(transform));
+			this.CurrentState().SetCtm(new PDFMatrix(transform));
 			this.lineTransform = new PDFMatrix(transform);
 			transform.Dispose();
 		}
@@ -1712,7 +1712,7 @@ namespace AnnotationAppearance
 		private void EndText()
 		{
 			this.graphics.Restore(this.CurrentState().GetGdiState());
-			Matrix matrix = this.CurrentState().method_8().method_1();
+			Matrix matrix = this.CurrentState().GetCtm().method_1();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
 			this.CurrentState().SetGdiState(null);
@@ -1736,7 +1736,7 @@ namespace AnnotationAppearance
 				values[3] = 1E-05f;
 			}
 			this.CurrentState().method_56(new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]));
-			Matrix matrix = this.CurrentState().method_8().method_1();
+			Matrix matrix = this.CurrentState().GetCtm().method_1();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
 			matrix = this.CurrentState().TextMatrix.method_1();

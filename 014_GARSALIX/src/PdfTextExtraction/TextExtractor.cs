@@ -369,11 +369,11 @@ namespace PdfTextExtraction
             values[1] = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             values[0] = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             PDFMatrix matrix = new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]);
-            this.CurrentGraphicsState().method_8().Multiply(matrix);
+            this.CurrentGraphicsState().GetCtm().Multiply(matrix);
             // After the transform changes, the line matrix is reset to a copy of it. Later moves
             // then start from the new transform and not from the old one.
             this.CurrentGraphicsState().method_56(new PDFMatrix(
-                this.CurrentGraphicsState().method_8()));
+                this.CurrentGraphicsState().GetCtm()));
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace PdfTextExtraction
                             // The nested extractor starts from a copy of this extractor's current
                             // transform. Changes it makes inside the form therefore cannot leak
                             // back out.
-                            formExtractor.CurrentGraphicsState().method_9(new PDFMatrix(this.CurrentGraphicsState().method_8()));
+                            formExtractor.CurrentGraphicsState().SetCtm(new PDFMatrix(this.CurrentGraphicsState().GetCtm()));
                             PDFArray matrixArray = xobject.Dictionary["/Matrix"] as PDFArray;
                             if (matrixArray != null)
                             {
@@ -414,7 +414,7 @@ namespace PdfTextExtraction
                                 // array throws, and the catch in the caller's extraction loop
                                 // swallows it.
                                 PDFMatrix matrix = new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]);
-                                formExtractor.CurrentGraphicsState().method_8().Multiply(matrix);
+                                formExtractor.CurrentGraphicsState().GetCtm().Multiply(matrix);
                             }
                             List<TextRun> formRuns;
                             // The form is added before it is read and removed in finally. This
@@ -444,9 +444,9 @@ namespace PdfTextExtraction
         private void BeginText()
         {
             this.CurrentGraphicsState().method_56(new PDFMatrix(
-                this.CurrentGraphicsState().method_8()));
+                this.CurrentGraphicsState().GetCtm()));
             this.CurrentGraphicsState().method_55(new PDFMatrix(
-                this.CurrentGraphicsState().method_8()));
+                this.CurrentGraphicsState().GetCtm()));
         }
 
         /// <summary>
@@ -456,9 +456,9 @@ namespace PdfTextExtraction
         private void EndText()
         {
             this.CurrentGraphicsState().method_56(new PDFMatrix(
-                this.CurrentGraphicsState().method_8()));
+                this.CurrentGraphicsState().GetCtm()));
             this.CurrentGraphicsState().method_55(new PDFMatrix(
-                this.CurrentGraphicsState().method_8()));
+                this.CurrentGraphicsState().GetCtm()));
         }
 
         /// <summary>
@@ -476,7 +476,7 @@ namespace PdfTextExtraction
             values[1] = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             values[0] = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             this.CurrentGraphicsState().method_56(new PDFMatrix(
-                this.CurrentGraphicsState().method_8()));
+                this.CurrentGraphicsState().GetCtm()));
             PDFMatrix matrix = new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]);
             // The line matrix is copied from the result, so a later T* or TD moves relative to
             // this new point.
