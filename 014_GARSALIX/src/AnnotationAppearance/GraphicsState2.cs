@@ -110,7 +110,7 @@ namespace AnnotationAppearance
 		internal void SetGdiState(System.Drawing.Drawing2D.GraphicsState value) { this.gdiState = value; }
 		internal PDFMatrix GetCtm() { return this.ctm; }
 		internal void SetCtm(PDFMatrix value) { this.ctm = value; }
-		internal PDFMatrix method_10() { return this.gdiMatrix; }
+		internal PDFMatrix GetGdiMatrix() { return this.gdiMatrix; }
 		internal ColorSpace method_11() { return this.strokeColorSpace; }
 		internal void method_12(ColorSpace value) { this.strokeColorSpace = value; }
 		internal ColorSpace method_13() { return this.fillColorSpace; }

@@ -505,7 +505,7 @@ namespace AnnotationAppearance
 			values[1] = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			values[0] = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			PDFMatrix pdfMatrix = new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]);
-			this.CurrentState().method_10().Multiply(pdfMatrix);
+			this.CurrentState().GetGdiMatrix().Multiply(pdfMatrix);
 			Matrix matrix = pdfMatrix.method_1();
 			PdfRendering.PdfPageRenderer.PrependTransform(this.graphics, matrix);
 			matrix.Dispose();
@@ -960,7 +960,7 @@ namespace AnnotationAppearance
 					patternMatrix.TY = 0.0;
 					double tx = state.method_61().TX;
 					double ty = state.method_61().TY;
-					textureBrush.TranslateTransform((float)(tx - state.method_10().TX), (float)(ty - state.method_10().TY), MatrixOrder.Prepend);
+					textureBrush.TranslateTransform((float)(tx - state.GetGdiMatrix().TX), (float)(ty - state.GetGdiMatrix().TY), MatrixOrder.Prepend);
 					Matrix matrix = patternMatrix.method_1();
 					textureBrush.MultiplyTransform(matrix, MatrixOrder.Prepend);
 					matrix.Dispose();
