@@ -111,8 +111,8 @@ namespace AnnotationAppearance
 		internal PDFMatrix GetCtm() { return this.ctm; }
 		internal void SetCtm(PDFMatrix value) { this.ctm = value; }
 		internal PDFMatrix GetGdiMatrix() { return this.gdiMatrix; }
-		internal ColorSpace method_11() { return this.strokeColorSpace; }
-		internal void method_12(ColorSpace value) { this.strokeColorSpace = value; }
+		internal ColorSpace GetStrokeColorSpace() { return this.strokeColorSpace; }
+		internal void SetStrokeColorSpace(ColorSpace value) { this.strokeColorSpace = value; }
 		internal ColorSpace method_13() { return this.fillColorSpace; }
 		internal void method_14(ColorSpace value) { this.fillColorSpace = value; }
 		internal double[] method_15() { return this.strokeComponents; }

@@ -560,7 +560,7 @@ namespace AnnotationAppearance
 								}
 							}
 							double[] components = this.CurrentState().method_65(this.CurrentState().method_15());
-							this.CurrentState().method_18(this.CurrentState().method_11().ConvertComponents(components));
+							this.CurrentState().method_18(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 							components = this.CurrentState().method_65(this.CurrentState().method_19());
 							this.CurrentState().method_22(this.CurrentState().method_13().ConvertComponents(components));
 						}
@@ -605,7 +605,7 @@ namespace AnnotationAppearance
 					state.method_18(new GrayColor());
 				}
 			}
-			state.method_12(colorSpace);
+			state.SetStrokeColorSpace(colorSpace);
 		}
 
 		private void SetFillColorSpace()
@@ -666,7 +666,7 @@ namespace AnnotationAppearance
 			double[] components = (double[])values.ToArray(typeof(double));
 			this.CurrentState().method_16(components);
 			components = this.CurrentState().method_65(components);
-			this.CurrentState().method_18(this.CurrentState().method_11().ConvertComponents(components));
+			this.CurrentState().method_18(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 		}
 
 		private void SetStrokeColorN()
@@ -697,7 +697,7 @@ namespace AnnotationAppearance
 			{
 				this.CurrentState().method_16(components);
 				components = this.CurrentState().method_65(components);
-				this.CurrentState().method_18(this.CurrentState().method_11().ConvertComponents(components));
+				this.CurrentState().method_18(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 			}
 		}
 
