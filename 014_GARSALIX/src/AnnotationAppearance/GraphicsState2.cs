@@ -113,8 +113,8 @@ namespace AnnotationAppearance
 		internal PDFMatrix GetGdiMatrix() { return this.gdiMatrix; }
 		internal ColorSpace GetStrokeColorSpace() { return this.strokeColorSpace; }
 		internal void SetStrokeColorSpace(ColorSpace value) { this.strokeColorSpace = value; }
-		internal ColorSpace method_13() { return this.fillColorSpace; }
-		internal void method_14(ColorSpace value) { this.fillColorSpace = value; }
+		internal ColorSpace GetFillColorSpace() { return this.fillColorSpace; }
+		internal void SetFillColorSpace(ColorSpace value) { this.fillColorSpace = value; }
 		internal double[] method_15() { return this.strokeComponents; }
 		internal void method_16(double[] value) { this.strokeComponents = value; }
 		internal PdfColor method_17() { return this.strokeColor; }

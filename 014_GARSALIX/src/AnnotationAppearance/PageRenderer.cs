@@ -562,7 +562,7 @@ namespace AnnotationAppearance
 							double[] components = this.CurrentState().method_65(this.CurrentState().method_15());
 							this.CurrentState().method_18(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 							components = this.CurrentState().method_65(this.CurrentState().method_19());
-							this.CurrentState().method_22(this.CurrentState().method_13().ConvertComponents(components));
+							this.CurrentState().method_22(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 						}
 					}
 				}
@@ -651,7 +651,7 @@ namespace AnnotationAppearance
 					state.method_22(new GrayColor());
 				}
 			}
-			state.method_14(colorSpace);
+			state.SetFillColorSpace(colorSpace);
 		}
 
 		private void SetStrokeColor()
@@ -718,7 +718,7 @@ namespace AnnotationAppearance
 			this.CurrentState().method_20(components);
 			this.CurrentState().method_60("");
 			components = this.CurrentState().method_65(components);
-			this.CurrentState().method_22(this.CurrentState().method_13().ConvertComponents(components));
+			this.CurrentState().method_22(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 		}
 
 		private void SetFillColorN()
@@ -749,7 +749,7 @@ namespace AnnotationAppearance
 			{
 				this.CurrentState().method_20(components);
 				components = this.CurrentState().method_65(components);
-				this.CurrentState().method_22(this.CurrentState().method_13().ConvertComponents(components));
+				this.CurrentState().method_22(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 				this.CurrentState().method_60("");
 				return;
 			}
