@@ -115,8 +115,8 @@ namespace AnnotationAppearance
 		internal void SetStrokeColorSpace(ColorSpace value) { this.strokeColorSpace = value; }
 		internal ColorSpace GetFillColorSpace() { return this.fillColorSpace; }
 		internal void SetFillColorSpace(ColorSpace value) { this.fillColorSpace = value; }
-		internal double[] method_15() { return this.strokeComponents; }
-		internal void method_16(double[] value) { this.strokeComponents = value; }
+		internal double[] GetStrokeComponents() { return this.strokeComponents; }
+		internal void SetStrokeComponents(double[] value) { this.strokeComponents = value; }
 		internal PdfColor method_17() { return this.strokeColor; }
 		internal void method_18(PdfColor value) { this.strokeColor = value; }
 		internal double[] method_19() { return this.fillComponents; }

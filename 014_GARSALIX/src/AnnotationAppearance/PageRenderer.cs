@@ -559,7 +559,7 @@ namespace AnnotationAppearance
 									state.GetTransferFunctions().Add(transfer);
 								}
 							}
-							double[] components = this.CurrentState().method_65(this.CurrentState().method_15());
+							double[] components = this.CurrentState().method_65(this.CurrentState().GetStrokeComponents());
 							this.CurrentState().method_18(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 							components = this.CurrentState().method_65(this.CurrentState().method_19());
 							this.CurrentState().method_22(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
@@ -664,7 +664,7 @@ namespace AnnotationAppearance
 				values.Insert(0, d);
 			}
 			double[] components = (double[])values.ToArray(typeof(double));
-			this.CurrentState().method_16(components);
+			this.CurrentState().SetStrokeComponents(components);
 			components = this.CurrentState().method_65(components);
 			this.CurrentState().method_18(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 		}
@@ -695,7 +695,7 @@ namespace AnnotationAppearance
 			double[] components = (double[])values.ToArray(typeof(double));
 			if (patternName == null)
 			{
-				this.CurrentState().method_16(components);
+				this.CurrentState().SetStrokeComponents(components);
 				components = this.CurrentState().method_65(components);
 				this.CurrentState().method_18(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 			}
