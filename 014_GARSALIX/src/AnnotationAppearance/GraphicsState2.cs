@@ -117,8 +117,8 @@ namespace AnnotationAppearance
 		internal void SetFillColorSpace(ColorSpace value) { this.fillColorSpace = value; }
 		internal double[] GetStrokeComponents() { return this.strokeComponents; }
 		internal void SetStrokeComponents(double[] value) { this.strokeComponents = value; }
-		internal PdfColor method_17() { return this.strokeColor; }
-		internal void method_18(PdfColor value) { this.strokeColor = value; }
+		internal PdfColor GetStrokeColor() { return this.strokeColor; }
+		internal void SetStrokeColor(PdfColor value) { this.strokeColor = value; }
 		internal double[] method_19() { return this.fillComponents; }
 		internal void method_20(double[] value) { this.fillComponents = value; }
 		internal PdfColor method_21() { return this.fillColor; }

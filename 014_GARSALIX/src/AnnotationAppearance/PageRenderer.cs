@@ -560,7 +560,7 @@ namespace AnnotationAppearance
 								}
 							}
 							double[] components = this.CurrentState().method_65(this.CurrentState().GetStrokeComponents());
-							this.CurrentState().method_18(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
+							this.CurrentState().SetStrokeColor(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 							components = this.CurrentState().method_65(this.CurrentState().method_19());
 							this.CurrentState().method_22(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 						}
@@ -594,15 +594,15 @@ namespace AnnotationAppearance
 				colorSpace = new DeviceColorSpace(name);
 				if (name == "/DeviceRGB")
 				{
-					state.method_18(new RgbColor());
+					state.SetStrokeColor(new RgbColor());
 				}
 				if (name == "/DeviceCMYK")
 				{
-					state.method_18(new CmykColor());
+					state.SetStrokeColor(new CmykColor());
 				}
 				if (name == "/DeviceGray")
 				{
-					state.method_18(new GrayColor());
+					state.SetStrokeColor(new GrayColor());
 				}
 			}
 			state.SetStrokeColorSpace(colorSpace);
@@ -666,7 +666,7 @@ namespace AnnotationAppearance
 			double[] components = (double[])values.ToArray(typeof(double));
 			this.CurrentState().SetStrokeComponents(components);
 			components = this.CurrentState().method_65(components);
-			this.CurrentState().method_18(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
+			this.CurrentState().SetStrokeColor(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 		}
 
 		private void SetStrokeColorN()
@@ -697,7 +697,7 @@ namespace AnnotationAppearance
 			{
 				this.CurrentState().SetStrokeComponents(components);
 				components = this.CurrentState().method_65(components);
-				this.CurrentState().method_18(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
+				this.CurrentState().SetStrokeColor(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 			}
 		}
 
