@@ -119,8 +119,8 @@ namespace AnnotationAppearance
 		internal void SetStrokeComponents(double[] value) { this.strokeComponents = value; }
 		internal PdfColor GetStrokeColor() { return this.strokeColor; }
 		internal void SetStrokeColor(PdfColor value) { this.strokeColor = value; }
-		internal double[] method_19() { return this.fillComponents; }
-		internal void method_20(double[] value) { this.fillComponents = value; }
+		internal double[] GetFillComponents() { return this.fillComponents; }
+		internal void SetFillComponents(double[] value) { this.fillComponents = value; }
 		internal PdfColor method_21() { return this.fillColor; }
 		internal void method_22(PdfColor value) { this.fillColor = value; this.ResetBrush(); }
 		internal double method_23() { return this.strokeAlpha; }

@@ -561,7 +561,7 @@ namespace AnnotationAppearance
 							}
 							double[] components = this.CurrentState().method_65(this.CurrentState().GetStrokeComponents());
 							this.CurrentState().SetStrokeColor(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
-							components = this.CurrentState().method_65(this.CurrentState().method_19());
+							components = this.CurrentState().method_65(this.CurrentState().GetFillComponents());
 							this.CurrentState().method_22(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 						}
 					}
@@ -715,7 +715,7 @@ namespace AnnotationAppearance
 				values.Insert(0, value);
 			}
 			double[] components = (double[])values.ToArray(typeof(double));
-			this.CurrentState().method_20(components);
+			this.CurrentState().SetFillComponents(components);
 			this.CurrentState().method_60("");
 			components = this.CurrentState().method_65(components);
 			this.CurrentState().method_22(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
@@ -747,7 +747,7 @@ namespace AnnotationAppearance
 			double[] components = (double[])values.ToArray(typeof(double));
 			if (patternName == null)
 			{
-				this.CurrentState().method_20(components);
+				this.CurrentState().SetFillComponents(components);
 				components = this.CurrentState().method_65(components);
 				this.CurrentState().method_22(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 				this.CurrentState().method_60("");
