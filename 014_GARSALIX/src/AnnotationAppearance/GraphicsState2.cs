@@ -121,8 +121,8 @@ namespace AnnotationAppearance
 		internal void SetStrokeColor(PdfColor value) { this.strokeColor = value; }
 		internal double[] GetFillComponents() { return this.fillComponents; }
 		internal void SetFillComponents(double[] value) { this.fillComponents = value; }
-		internal PdfColor method_21() { return this.fillColor; }
-		internal void method_22(PdfColor value) { this.fillColor = value; this.ResetBrush(); }
+		internal PdfColor GetFillColor() { return this.fillColor; }
+		internal void SetFillColor(PdfColor value) { this.fillColor = value; this.ResetBrush(); }
 		internal double method_23() { return this.strokeAlpha; }
 		internal void method_24(double value) { this.strokeAlpha = value; }
 		internal double method_25() { return this.fillAlpha; }

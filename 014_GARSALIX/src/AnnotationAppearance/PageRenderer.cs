@@ -562,7 +562,7 @@ namespace AnnotationAppearance
 							double[] components = this.CurrentState().method_65(this.CurrentState().GetStrokeComponents());
 							this.CurrentState().SetStrokeColor(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 							components = this.CurrentState().method_65(this.CurrentState().GetFillComponents());
-							this.CurrentState().method_22(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
+							this.CurrentState().SetFillColor(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 						}
 					}
 				}
@@ -640,15 +640,15 @@ namespace AnnotationAppearance
 				colorSpace = new DeviceColorSpace(name);
 				if (name == "/DeviceRGB")
 				{
-					state.method_22(new RgbColor());
+					state.SetFillColor(new RgbColor());
 				}
 				if (name == "/DeviceCMYK")
 				{
-					state.method_22(new CmykColor());
+					state.SetFillColor(new CmykColor());
 				}
 				if (name == "/DeviceGray")
 				{
-					state.method_22(new GrayColor());
+					state.SetFillColor(new GrayColor());
 				}
 			}
 			state.SetFillColorSpace(colorSpace);
@@ -718,7 +718,7 @@ namespace AnnotationAppearance
 			this.CurrentState().SetFillComponents(components);
 			this.CurrentState().method_60("");
 			components = this.CurrentState().method_65(components);
-			this.CurrentState().method_22(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
+			this.CurrentState().SetFillColor(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 		}
 
 		private void SetFillColorN()
@@ -749,7 +749,7 @@ namespace AnnotationAppearance
 			{
 				this.CurrentState().SetFillComponents(components);
 				components = this.CurrentState().method_65(components);
-				this.CurrentState().method_22(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
+				this.CurrentState().SetFillColor(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 				this.CurrentState().method_60("");
 				return;
 			}
@@ -801,7 +801,7 @@ namespace AnnotationAppearance
 				byte[] pngData = memoryStream.ToArray();
 				memoryStream.Dispose();
 				tileContent = null;
-				this.CurrentState().method_22(new PathOperations.PatternPaint(pngData));
+				this.CurrentState().SetFillColor(new PathOperations.PatternPaint(pngData));
 			}
 		}
 
@@ -928,7 +928,7 @@ namespace AnnotationAppearance
 		private void FillPath(GraphicsState2 state, Graphics target, GraphicsPath path)
 		{
 			state.SetIgnoreBlendModes(this.stateFlag);
-			PathOperations.PatternPaint pattern = state.method_21() as PathOperations.PatternPaint;
+			PathOperations.PatternPaint pattern = state.GetFillColor() as PathOperations.PatternPaint;
 			if (pattern == null)
 			{
 				if (state.method_59() != "")
@@ -1294,9 +1294,9 @@ namespace AnnotationAppearance
 						{
 							if (palette.Entries[0].R == 0)
 							{
-								if (this.CurrentState().method_21() != null)
+								if (this.CurrentState().GetFillColor() != null)
 								{
-									palette.Entries[0] = this.CurrentState().method_21().FullColor();
+									palette.Entries[0] = this.CurrentState().GetFillColor().FullColor();
 								}
 								else
 								{
@@ -1305,9 +1305,9 @@ namespace AnnotationAppearance
 							}
 							if (palette.Entries[1].R == 0)
 							{
-								if (this.CurrentState().method_21() != null)
+								if (this.CurrentState().GetFillColor() != null)
 								{
-									palette.Entries[1] = this.CurrentState().method_21().FullColor();
+									palette.Entries[1] = this.CurrentState().GetFillColor().FullColor();
 								}
 								else
 								{
@@ -1323,7 +1323,7 @@ namespace AnnotationAppearance
 						BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 						byte[] pixels = new byte[bitmapData.Stride * height];
 						Marshal.Copy(bitmapData.Scan0, pixels, 0, pixels.Length);
-						Color gdiColor = this.CurrentState().method_21().FullColor();
+						Color gdiColor = this.CurrentState().GetFillColor().FullColor();
 						for (int row = 0; row < height; row++)
 						{
 							for (int column = 0; column < width; column++)
