@@ -123,8 +123,8 @@ namespace AnnotationAppearance
 		internal void SetFillComponents(double[] value) { this.fillComponents = value; }
 		internal PdfColor GetFillColor() { return this.fillColor; }
 		internal void SetFillColor(PdfColor value) { this.fillColor = value; this.ResetBrush(); }
-		internal double method_23() { return this.strokeAlpha; }
-		internal void method_24(double value) { this.strokeAlpha = value; }
+		internal double GetStrokeAlpha() { return this.strokeAlpha; }
+		internal void SetStrokeAlpha(double value) { this.strokeAlpha = value; }
 		internal double method_25() { return this.fillAlpha; }
 		internal void method_26(double value) { this.fillAlpha = value; this.ResetBrush(); }
 		internal double method_27() { return this.miterLimit; }

@@ -46,7 +46,7 @@ namespace AnnotationAppearance
 			GraphicsState2 initialState = new GraphicsState2();
 			initialState.SetStrokeAdjustment(stateValue);
 			initialState.method_26(alpha);
-			initialState.method_24(alpha);
+			initialState.SetStrokeAlpha(alpha);
 			this.stateStack.Push(initialState);
 			this.cancelled = false;
 			this.baseAlpha = alpha;
@@ -527,7 +527,7 @@ namespace AnnotationAppearance
 						GraphicsState2 state = this.CurrentState();
 						if (extGState["/CA"] != null)
 						{
-							state.method_24(extGState.GetReal("/CA", 1.0));
+							state.SetStrokeAlpha(extGState.GetReal("/CA", 1.0));
 						}
 						if (extGState["/ca"] != null)
 						{
