@@ -125,8 +125,8 @@ namespace AnnotationAppearance
 		internal void SetFillColor(PdfColor value) { this.fillColor = value; this.ResetBrush(); }
 		internal double GetStrokeAlpha() { return this.strokeAlpha; }
 		internal void SetStrokeAlpha(double value) { this.strokeAlpha = value; }
-		internal double method_25() { return this.fillAlpha; }
-		internal void method_26(double value) { this.fillAlpha = value; this.ResetBrush(); }
+		internal double GetFillAlpha() { return this.fillAlpha; }
+		internal void SetFillAlpha(double value) { this.fillAlpha = value; this.ResetBrush(); }
 		internal double method_27() { return this.miterLimit; }
 		internal void method_28(double value) { this.miterLimit = value; }
 		internal void method_30(LineCap value) { this.lineCap = value; }

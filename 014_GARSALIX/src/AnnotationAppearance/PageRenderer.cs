@@ -45,7 +45,7 @@ namespace AnnotationAppearance
 			this.stateStack = new Stack();
 			GraphicsState2 initialState = new GraphicsState2();
 			initialState.SetStrokeAdjustment(stateValue);
-			initialState.method_26(alpha);
+			initialState.SetFillAlpha(alpha);
 			initialState.SetStrokeAlpha(alpha);
 			this.stateStack.Push(initialState);
 			this.cancelled = false;
@@ -531,7 +531,7 @@ namespace AnnotationAppearance
 						}
 						if (extGState["/ca"] != null)
 						{
-							state.method_26(extGState.GetReal("/ca", 1.0));
+							state.SetFillAlpha(extGState.GetReal("/ca", 1.0));
 						}
 						if (extGState["/BM"] != null)
 						{
@@ -1243,9 +1243,9 @@ namespace AnnotationAppearance
 			{
 				alpha = 0.5;
 			}
-			if (this.CurrentState().method_25() < 1.0)
+			if (this.CurrentState().GetFillAlpha() < 1.0)
 			{
-				alpha = this.CurrentState().method_25();
+				alpha = this.CurrentState().GetFillAlpha();
 			}
 			PageRenderer formRenderer = new PageRenderer(formContent, dict, this.sharedCache, this.graphics, alpha, this.CurrentState().GetStrokeAdjustment(), this.stateFlag, this.isPrinting);
 			formRenderer.CurrentState().method_58(this.CurrentState().method_57());
@@ -1384,7 +1384,7 @@ namespace AnnotationAppearance
 					new float[] { 1f, 0f, 0f, 0f, 0f },
 					new float[] { 0f, 1f, 0f, 0f, 0f },
 					new float[] { 0f, 0f, 1f, 0f, 0f },
-					new float[] { 0f, 0f, 0f, (float)(this.CurrentState().method_25() * this.baseAlpha), 0f },
+					new float[] { 0f, 0f, 0f, (float)(this.CurrentState().GetFillAlpha() * this.baseAlpha), 0f },
 					new float[] { 0f, 0f, 0f, 0f, 1f }
 				};
 				ColorMatrix colorMatrix = new ColorMatrix(matrixRows);
