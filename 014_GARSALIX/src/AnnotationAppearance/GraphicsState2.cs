@@ -127,8 +127,8 @@ namespace AnnotationAppearance
 		internal void SetStrokeAlpha(double value) { this.strokeAlpha = value; }
 		internal double GetFillAlpha() { return this.fillAlpha; }
 		internal void SetFillAlpha(double value) { this.fillAlpha = value; this.ResetBrush(); }
-		internal double method_27() { return this.miterLimit; }
-		internal void method_28(double value) { this.miterLimit = value; }
+		internal double GetMiterLimit() { return this.miterLimit; }
+		internal void SetMiterLimit(double value) { this.miterLimit = value; }
 		internal void method_30(LineCap value) { this.lineCap = value; }
 		internal void method_32(LineJoin value) { this.lineJoin = value; }
 		internal void method_34(double[] value) { this.dashPattern = value; }

@@ -830,7 +830,7 @@ namespace AnnotationAppearance
 		private void SetMiterLimit()
 		{
 			double value = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_28(value);
+			this.CurrentState().SetMiterLimit(value);
 		}
 
 		private void SetLineCap()
