@@ -129,7 +129,7 @@ namespace AnnotationAppearance
 		internal void SetFillAlpha(double value) { this.fillAlpha = value; this.ResetBrush(); }
 		internal double GetMiterLimit() { return this.miterLimit; }
 		internal void SetMiterLimit(double value) { this.miterLimit = value; }
-		internal void method_30(LineCap value) { this.lineCap = value; }
+		internal void SetLineCap(LineCap value) { this.lineCap = value; }
 		internal void method_32(LineJoin value) { this.lineJoin = value; }
 		internal void method_34(double[] value) { this.dashPattern = value; }
 		internal void method_36(double value) { this.dashOffset = value; }

@@ -839,13 +839,13 @@ namespace AnnotationAppearance
 			switch (style)
 			{
 				case 0:
-					this.CurrentState().method_30(LineCap.Flat);
+					this.CurrentState().SetLineCap(LineCap.Flat);
 					return;
 				case 1:
-					this.CurrentState().method_30(LineCap.Round);
+					this.CurrentState().SetLineCap(LineCap.Round);
 					return;
 				case 2:
-					this.CurrentState().method_30(LineCap.Square);
+					this.CurrentState().SetLineCap(LineCap.Square);
 					return;
 				default:
 					return;
