@@ -858,13 +858,13 @@ namespace AnnotationAppearance
 			switch (style)
 			{
 				case 0:
-					this.CurrentState().method_32(LineJoin.Miter);
+					this.CurrentState().SetLineJoin(LineJoin.Miter);
 					return;
 				case 1:
-					this.CurrentState().method_32(LineJoin.Round);
+					this.CurrentState().SetLineJoin(LineJoin.Round);
 					return;
 				case 2:
-					this.CurrentState().method_32(LineJoin.Bevel);
+					this.CurrentState().SetLineJoin(LineJoin.Bevel);
 					return;
 				default:
 					return;
