@@ -885,7 +885,7 @@ namespace AnnotationAppearance
 				};
 			}
 			this.CurrentState().method_36(phase);
-			this.CurrentState().method_34(dashes);
+			this.CurrentState().SetDashPattern(dashes);
 		}
 
 		private void StrokePath(GraphicsState2 state, Graphics target, GraphicsPath path)
