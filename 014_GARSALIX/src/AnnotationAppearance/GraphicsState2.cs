@@ -132,7 +132,7 @@ namespace AnnotationAppearance
 		internal void SetLineCap(LineCap value) { this.lineCap = value; }
 		internal void SetLineJoin(LineJoin value) { this.lineJoin = value; }
 		internal void SetDashPattern(double[] value) { this.dashPattern = value; }
-		internal void method_36(double value) { this.dashOffset = value; }
+		internal void SetDashOffset(double value) { this.dashOffset = value; }
 		internal TextRenderingMode method_37() { return this.textRenderingMode; }
 		internal void method_38(TextRenderingMode value) { this.textRenderingMode = value; }
 		internal double method_39() { return this.charSpacing; }

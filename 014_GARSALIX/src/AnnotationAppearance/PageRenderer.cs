@@ -884,7 +884,7 @@ namespace AnnotationAppearance
 					dashes[0]
 				};
 			}
-			this.CurrentState().method_36(phase);
+			this.CurrentState().SetDashOffset(phase);
 			this.CurrentState().SetDashPattern(dashes);
 		}
 
