@@ -133,8 +133,8 @@ namespace AnnotationAppearance
 		internal void SetLineJoin(LineJoin value) { this.lineJoin = value; }
 		internal void SetDashPattern(double[] value) { this.dashPattern = value; }
 		internal void SetDashOffset(double value) { this.dashOffset = value; }
-		internal TextRenderingMode method_37() { return this.textRenderingMode; }
-		internal void method_38(TextRenderingMode value) { this.textRenderingMode = value; }
+		internal TextRenderingMode GetTextRenderingMode() { return this.textRenderingMode; }
+		internal void SetTextRenderingMode(TextRenderingMode value) { this.textRenderingMode = value; }
 		internal double method_39() { return this.charSpacing; }
 		internal void method_40(double value) { this.charSpacing = value; }
 		internal double method_41() { return this.wordSpacing; }

@@ -1774,7 +1774,7 @@ namespace AnnotationAppearance
 		private void SetTextRenderMode()
 		{
 			double mode = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_38((TextRenderingMode)((int)mode));
+			this.CurrentState().SetTextRenderingMode((TextRenderingMode)((int)mode));
 		}
 
 		private void SetTextRise()
@@ -2140,15 +2140,15 @@ namespace AnnotationAppearance
 			textPath.Transform(matrix);
 			matrix.Dispose();
 			textPath.FillMode = FillMode.Winding;
-			if (state.method_37() == TextRenderingMode.const_1 || state.method_37() == TextRenderingMode.const_5)
+			if (state.GetTextRenderingMode() == TextRenderingMode.const_1 || state.GetTextRenderingMode() == TextRenderingMode.const_5)
 			{
 				this.StrokePath(state, this.graphics, textPath, true);
 			}
-			if (state.method_37() == TextRenderingMode.const_0 || state.method_37() == TextRenderingMode.const_4)
+			if (state.GetTextRenderingMode() == TextRenderingMode.const_0 || state.GetTextRenderingMode() == TextRenderingMode.const_4)
 			{
 				this.FillPath(state, this.graphics, textPath);
 			}
-			if (state.method_37() == TextRenderingMode.const_2 || state.method_37() == TextRenderingMode.const_6)
+			if (state.GetTextRenderingMode() == TextRenderingMode.const_2 || state.GetTextRenderingMode() == TextRenderingMode.const_6)
 			{
 				this.FillPath(state, this.graphics, textPath);
 				this.StrokePath(state, this.graphics, textPath, true);
