@@ -135,8 +135,8 @@ namespace AnnotationAppearance
 		internal void SetDashOffset(double value) { this.dashOffset = value; }
 		internal TextRenderingMode GetTextRenderingMode() { return this.textRenderingMode; }
 		internal void SetTextRenderingMode(TextRenderingMode value) { this.textRenderingMode = value; }
-		internal double method_39() { return this.charSpacing; }
-		internal void method_40(double value) { this.charSpacing = value; }
+		internal double GetCharSpacing() { return this.charSpacing; }
+		internal void SetCharSpacing(double value) { this.charSpacing = value; }
 		internal double method_41() { return this.wordSpacing; }
 		internal void method_42(double value) { this.wordSpacing = value; }
 		internal double method_43() { return this.textRise; }

@@ -1750,7 +1750,7 @@ namespace AnnotationAppearance
 		private void SetCharSpacing()
 		{
 			double charSpacing = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_40(charSpacing);
+			this.CurrentState().SetCharSpacing(charSpacing);
 		}
 
 		private void SetWordSpacing()
@@ -1880,7 +1880,7 @@ namespace AnnotationAppearance
 			double charSpacing = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			double wordSpacing = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			this.CurrentState().method_42(wordSpacing);
-			this.CurrentState().method_40(charSpacing);
+			this.CurrentState().SetCharSpacing(charSpacing);
 			this.NextLine();
 			this.DrawText(text);
 		}
@@ -2032,12 +2032,12 @@ namespace AnnotationAppearance
 							{
 								advance = (double)font.CidWidths[key];
 							}
-							else if (state.method_39() == 0.0)
+							else if (state.GetCharSpacing() == 0.0)
 							{
 								advance = font.FontProgram.GetCidAdvance(code);
 							}
 						}
-						else if (state.method_39() == 0.0)
+						else if (state.GetCharSpacing() == 0.0)
 						{
 							advance = font.FontProgram.GetCidAdvance(code);
 						}
@@ -2055,7 +2055,7 @@ namespace AnnotationAppearance
 							advance = (double)font.FontProgram.GetCharacterAdvance((char)code) / font.FontProgram.GetFontUnitsPerThousand();
 							glyphPath = font.FontProgram.GetCharacterOutline((char)code);
 						}
-						advance += state.method_39() * textSpaceUnits / state.FontSize;
+						advance += state.GetCharSpacing() * textSpaceUnits / state.FontSize;
 						if (glyphPath != null)
 						{
 							this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.method_43() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
@@ -2089,7 +2089,7 @@ namespace AnnotationAppearance
 							{
 								advance = font.MissingWidth;
 							}
-							advance += state.method_39() * textSpaceUnits / state.FontSize;
+							advance += state.GetCharSpacing() * textSpaceUnits / state.FontSize;
 							if (text[j] == 32)
 							{
 								advance += state.method_41() * textSpaceUnits / state.FontSize;
@@ -2114,7 +2114,7 @@ namespace AnnotationAppearance
 						for (int j = 1; j < text.Length; j++)
 						{
 							advance = font.Widths[(int)text[j]] / font.FontProgram.GetFontUnitsPerThousand();
-							advance += state.method_39() * textSpaceUnits / state.FontSize;
+							advance += state.GetCharSpacing() * textSpaceUnits / state.FontSize;
 							if (text[j] == 32)
 							{
 								advance += state.method_41() * textSpaceUnits / state.FontSize;
@@ -2203,7 +2203,7 @@ namespace AnnotationAppearance
 				for (int j = 1; j < text.Length; j++)
 				{
 					advance = font.Widths[(int)text[j]];
-					advance += state.method_39() * type3Font.GetGlyphSpaceScale() / state.FontSize;
+					advance += state.GetCharSpacing() * type3Font.GetGlyphSpaceScale() / state.FontSize;
 					if (text[j] == 32)
 					{
 						advance += state.method_41() * type3Font.GetGlyphSpaceScale() / state.FontSize;

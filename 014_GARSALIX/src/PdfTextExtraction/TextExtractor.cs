@@ -488,7 +488,7 @@ namespace PdfTextExtraction
         private void SetCharacterSpacing()
         {
             double value = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-            this.CurrentGraphicsState().method_40(value);
+            this.CurrentGraphicsState().SetCharSpacing(value);
         }
 
         private void SetWordSpacing()
@@ -597,7 +597,7 @@ namespace PdfTextExtraction
             double wordSpacing = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             // The spacing set here persists after this operator, like Tw and Tc would.
             this.CurrentGraphicsState().method_42(wordSpacing);
-            this.CurrentGraphicsState().method_40(characterSpacing);
+            this.CurrentGraphicsState().SetCharSpacing(characterSpacing);
             this.operands.Push(textBytes);
             this.NextLine();
             this.ShowText(textRuns);
@@ -745,7 +745,7 @@ namespace PdfTextExtraction
                             // Character spacing is in text-space units, so it is converted back
                             // into width units. With a size of 10 and spacing of 1, this adds 1 ×
                             // 1000/10 = 100 units.
-                            glyphWidth += (state.method_39() * unitsDivisor) / state.FontSize;
+                            glyphWidth += (state.GetCharSpacing() * unitsDivisor) / state.FontSize;
                         }
                         else
                         {
@@ -770,7 +770,7 @@ namespace PdfTextExtraction
                     {
                         if (state.FontSize != 0)
                         {
-                            glyphWidth = (font.Widths[textBytes[i]] + ((state.method_39() * unitsDivisor) / state.FontSize));
+                            glyphWidth = (font.Widths[textBytes[i]] + ((state.GetCharSpacing() * unitsDivisor) / state.FontSize));
                         }
                         else
                         {
