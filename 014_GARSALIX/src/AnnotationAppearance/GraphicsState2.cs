@@ -137,8 +137,8 @@ namespace AnnotationAppearance
 		internal void SetTextRenderingMode(TextRenderingMode value) { this.textRenderingMode = value; }
 		internal double GetCharSpacing() { return this.charSpacing; }
 		internal void SetCharSpacing(double value) { this.charSpacing = value; }
-		internal double method_41() { return this.wordSpacing; }
-		internal void method_42(double value) { this.wordSpacing = value; }
+		internal double GetWordSpacing() { return this.wordSpacing; }
+		internal void SetWordSpacing(double value) { this.wordSpacing = value; }
 		internal double method_43() { return this.textRise; }
 		internal void method_44(double value) { this.textRise = value; }
 		internal double method_45() { return this.textLeading; }

@@ -1756,7 +1756,7 @@ namespace AnnotationAppearance
 		private void SetWordSpacing()
 		{
 			double wordSpacing = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_42(wordSpacing);
+			this.CurrentState().SetWordSpacing(wordSpacing);
 		}
 
 		private void SetHorizontalScaling()
@@ -1879,7 +1879,7 @@ namespace AnnotationAppearance
 			byte[] text = (byte[])this.operandStack.Pop();
 			double charSpacing = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			double wordSpacing = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_42(wordSpacing);
+			this.CurrentState().SetWordSpacing(wordSpacing);
 			this.CurrentState().SetCharSpacing(charSpacing);
 			this.NextLine();
 			this.DrawText(text);
@@ -2092,7 +2092,7 @@ namespace AnnotationAppearance
 							advance += state.GetCharSpacing() * textSpaceUnits / state.FontSize;
 							if (text[j] == 32)
 							{
-								advance += state.method_41() * textSpaceUnits / state.FontSize;
+								advance += state.GetWordSpacing() * textSpaceUnits / state.FontSize;
 							}
 							GraphicsPath glyphPath = font.FontProgram.GetCharacterOutline(decoded[j]);
 							if (glyphPath != null)
@@ -2117,7 +2117,7 @@ namespace AnnotationAppearance
 							advance += state.GetCharSpacing() * textSpaceUnits / state.FontSize;
 							if (text[j] == 32)
 							{
-								advance += state.method_41() * textSpaceUnits / state.FontSize;
+								advance += state.GetWordSpacing() * textSpaceUnits / state.FontSize;
 							}
 							GraphicsPath glyphPath = font.FontProgram.GetOutlineByName(font.Encoding[(int)text[j]]);
 							if (glyphPath != null)
@@ -2206,7 +2206,7 @@ namespace AnnotationAppearance
 					advance += state.GetCharSpacing() * type3Font.GetGlyphSpaceScale() / state.FontSize;
 					if (text[j] == 32)
 					{
-						advance += state.method_41() * type3Font.GetGlyphSpaceScale() / state.FontSize;
+						advance += state.GetWordSpacing() * type3Font.GetGlyphSpaceScale() / state.FontSize;
 					}
 					Bitmap bitmap = type3Font.DrawGlyphBitmap(font.Encoding[(int)text[j]]);
 					if (bitmap != null)

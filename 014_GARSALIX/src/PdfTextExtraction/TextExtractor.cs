@@ -494,7 +494,7 @@ namespace PdfTextExtraction
         private void SetWordSpacing()
         {
             double value = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-            this.CurrentGraphicsState().method_42(value);
+            this.CurrentGraphicsState().SetWordSpacing(value);
         }
 
         private void SetHorizontalScaling()
@@ -596,7 +596,7 @@ namespace PdfTextExtraction
             double characterSpacing = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             double wordSpacing = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             // The spacing set here persists after this operator, like Tw and Tc would.
-            this.CurrentGraphicsState().method_42(wordSpacing);
+            this.CurrentGraphicsState().SetWordSpacing(wordSpacing);
             this.CurrentGraphicsState().SetCharSpacing(characterSpacing);
             this.operands.Push(textBytes);
             this.NextLine();
@@ -780,7 +780,7 @@ namespace PdfTextExtraction
                         // to two-byte codes.
                         if ((textBytes[i] == 0x20) && (state.FontSize != 0))
                         {
-                            glyphWidth += (state.method_41() * unitsDivisor) / state.FontSize;
+                            glyphWidth += (state.GetWordSpacing() * unitsDivisor) / state.FontSize;
                         }
                         advance += glyphWidth;
                         PdfRectangle glyphBox = new PdfRectangle(0, 0, 0, 0);
