@@ -139,8 +139,8 @@ namespace AnnotationAppearance
 		internal void SetCharSpacing(double value) { this.charSpacing = value; }
 		internal double GetWordSpacing() { return this.wordSpacing; }
 		internal void SetWordSpacing(double value) { this.wordSpacing = value; }
-		internal double method_43() { return this.textRise; }
-		internal void method_44(double value) { this.textRise = value; }
+		internal double GetTextRise() { return this.textRise; }
+		internal void SetTextRise(double value) { this.textRise = value; }
 		internal double method_45() { return this.textLeading; }
 		internal void method_46(double value) { this.textLeading = value; }
 		internal PdfFont method_47() { return this.font; }

@@ -1780,7 +1780,7 @@ namespace AnnotationAppearance
 		private void SetTextRise()
 		{
 			double rise = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_44(rise);
+			this.CurrentState().SetTextRise(rise);
 		}
 
 		private void SetFont()
@@ -2058,7 +2058,7 @@ namespace AnnotationAppearance
 						advance += state.GetCharSpacing() * textSpaceUnits / state.FontSize;
 						if (glyphPath != null)
 						{
-							this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.method_43() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
+							this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.GetTextRise() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
 						}
 						if (vertical)
 						{
@@ -2097,7 +2097,7 @@ namespace AnnotationAppearance
 							GraphicsPath glyphPath = font.FontProgram.GetCharacterOutline(decoded[j]);
 							if (glyphPath != null)
 							{
-								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.method_43() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
+								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.GetTextRise() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
 							}
 							if (vertical)
 							{
@@ -2122,7 +2122,7 @@ namespace AnnotationAppearance
 							GraphicsPath glyphPath = font.FontProgram.GetOutlineByName(font.Encoding[(int)text[j]]);
 							if (glyphPath != null)
 							{
-								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.method_43() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
+								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.GetTextRise() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
 							}
 							if (vertical)
 							{
