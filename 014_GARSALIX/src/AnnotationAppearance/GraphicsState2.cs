@@ -141,8 +141,8 @@ namespace AnnotationAppearance
 		internal void SetWordSpacing(double value) { this.wordSpacing = value; }
 		internal double GetTextRise() { return this.textRise; }
 		internal void SetTextRise(double value) { this.textRise = value; }
-		internal double method_45() { return this.textLeading; }
-		internal void method_46(double value) { this.textLeading = value; }
+		internal double GetTextLeading() { return this.textLeading; }
+		internal void SetTextLeading(double value) { this.textLeading = value; }
 		internal PdfFont method_47() { return this.font; }
 		internal void method_48(PdfFont value) { this.font = value; }
 		internal void method_49(double value) { this.fontSize = value; }

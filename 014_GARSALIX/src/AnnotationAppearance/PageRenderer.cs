@@ -1768,7 +1768,7 @@ namespace AnnotationAppearance
 		private void SetLeading()
 		{
 			double leading = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_46(leading);
+			this.CurrentState().SetTextLeading(leading);
 		}
 
 		private void SetTextRenderMode()
@@ -1845,8 +1845,8 @@ namespace AnnotationAppearance
 			Matrix matrix = this.lineTransform.method_1();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
-			this.CurrentState().TextMatrix.Translate(0.0, -this.CurrentState().method_45());
-			this.graphics.TranslateTransform(0f, (float)(-(float)this.CurrentState().method_45()), MatrixOrder.Prepend);
+			this.CurrentState().TextMatrix.Translate(0.0, -this.CurrentState().GetTextLeading());
+			this.graphics.TranslateTransform(0f, (float)(-(float)this.CurrentState().GetTextLeading()), MatrixOrder.Prepend);
 			matrix = this.graphics.Transform;
 			this.lineTransform = new PDFMatrix(matrix);
 			matrix.Dispose();
@@ -1861,7 +1861,7 @@ namespace AnnotationAppearance
 			matrix.Dispose();
 			this.CurrentState().TextMatrix.Translate(tx, ty);
 			this.graphics.TranslateTransform((float)tx, (float)ty, MatrixOrder.Prepend);
-			this.CurrentState().method_46(-ty);
+			this.CurrentState().SetTextLeading(-ty);
 			matrix = this.graphics.Transform;
 			this.lineTransform = new PDFMatrix(matrix);
 			matrix.Dispose();

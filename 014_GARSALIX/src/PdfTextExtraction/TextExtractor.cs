@@ -506,7 +506,7 @@ namespace PdfTextExtraction
         private void SetLeading()
         {
             double value = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-            this.CurrentGraphicsState().method_46(value);
+            this.CurrentGraphicsState().SetTextLeading(value);
         }
 
         /// <summary>
@@ -563,7 +563,7 @@ namespace PdfTextExtraction
         {
             // Moves down by the current leading. With a leading of 14, each T* shifts the line
             // start by -14 in text space.
-            this.CurrentGraphicsState().TextMatrix.Translate(0, -this.CurrentGraphicsState().method_45());
+            this.CurrentGraphicsState().TextMatrix.Translate(0, -this.CurrentGraphicsState().GetTextLeading());
             this.CurrentGraphicsState().method_55(new PDFMatrix(
                 this.CurrentGraphicsState().TextMatrix));
         }
@@ -575,7 +575,7 @@ namespace PdfTextExtraction
             this.CurrentGraphicsState().TextMatrix.Translate(tx, ty);
             // TD also sets the leading to -ty. For "0 -14 TD" the leading becomes 14, so later T*
             // operators keep the same line spacing.
-            this.CurrentGraphicsState().method_46(-ty);
+            this.CurrentGraphicsState().SetTextLeading(-ty);
             this.CurrentGraphicsState().method_55(new PDFMatrix(
                 this.CurrentGraphicsState().TextMatrix));
         }
