@@ -143,8 +143,8 @@ namespace AnnotationAppearance
 		internal void SetTextRise(double value) { this.textRise = value; }
 		internal double GetTextLeading() { return this.textLeading; }
 		internal void SetTextLeading(double value) { this.textLeading = value; }
-		internal PdfFont method_47() { return this.font; }
-		internal void method_48(PdfFont value) { this.font = value; }
+		internal PdfFont GetFont() { return this.font; }
+		internal void SetFont(PdfFont value) { this.font = value; }
 		internal void method_49(double value) { this.fontSize = value; }
 		internal string method_50() { return this.fontName; }
 		internal void method_51(string value) { this.fontName = value; }

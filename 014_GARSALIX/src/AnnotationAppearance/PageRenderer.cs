@@ -1821,7 +1821,7 @@ namespace AnnotationAppearance
 				}
 				this.fontCache["F:" + fontName] = font;
 			}
-			this.CurrentState().method_48(font);
+			this.CurrentState().SetFont(font);
 			this.CurrentState().method_49(fontSize);
 			this.CurrentState().method_51(fontName);
 		}
@@ -1929,7 +1929,7 @@ namespace AnnotationAppearance
 		private void DrawText(byte[] text)
 		{
 			GraphicsState2 state = this.CurrentState();
-			PdfFont font = state.method_47();
+			PdfFont font = state.GetFont();
 			if (font != null && state.FontSize != 0.0)
 			{
 				font.FontProgram.SetGlyphSize(state);

@@ -543,7 +543,7 @@ namespace PdfTextExtraction
             }
             // An unresolved font is still stored as null. ShowText then produces no run until a
             // usable font is selected.
-            this.CurrentGraphicsState().method_48(font);
+            this.CurrentGraphicsState().SetFont(font);
             this.CurrentGraphicsState().method_49(fontSize);
             this.CurrentGraphicsState().method_51(fontName);
         }
@@ -610,15 +610,15 @@ namespace PdfTextExtraction
             byte[] textBytes = (byte[])this.operands.Pop();
             TextRun run = new TextRun();
             List<int> insertPositions = new List<int>();
-            if (this.CurrentGraphicsState().method_47() != null)
+            if (this.CurrentGraphicsState().GetFont() != null)
             {
-                run.Text = this.CurrentGraphicsState().method_47().DecodeText(textBytes, insertPositions);
+                run.Text = this.CurrentGraphicsState().GetFont().DecodeText(textBytes, insertPositions);
             }
             // A null font or text that decodes to nothing produces no run. The text position is
             // then also not advanced.
             if (!string.IsNullOrEmpty(run.Text))
             {
-                run.method_0(this.CurrentGraphicsState().method_47().BaseFont);
+                run.method_0(this.CurrentGraphicsState().GetFont().BaseFont);
                 run.method_1((float)this.CurrentGraphicsState().FontSize);
                 run.method_2(new PDFMatrix(this.CurrentGraphicsState().method_54()));
                 List<PdfRectangle> glyphBounds = this.ComputeGlyphBounds(textBytes);
@@ -654,7 +654,7 @@ namespace PdfTextExtraction
         {
             List<PdfRectangle> bounds = new List<PdfRectangle>();
             GraphicsState2 state = this.CurrentGraphicsState();
-            PdfFont font = state.method_47();
+            PdfFont font = state.GetFont();
             if (font == null)
             {
                 bounds.Add(new PdfRectangle(0, 0, 0, 0));
