@@ -145,7 +145,7 @@ namespace AnnotationAppearance
 		internal void SetTextLeading(double value) { this.textLeading = value; }
 		internal PdfFont GetFont() { return this.font; }
 		internal void SetFont(PdfFont value) { this.font = value; }
-		internal void method_49(double value) { this.fontSize = value; }
+		internal void SetFontSize(double value) { this.fontSize = value; }
 		internal string method_50() { return this.fontName; }
 		internal void method_51(string value) { this.fontName = value; }
 		/// <summary>Horizontal scaling (Tz) in percent; 100 is unscaled.</summary>

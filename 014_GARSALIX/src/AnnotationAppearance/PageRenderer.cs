@@ -1822,7 +1822,7 @@ namespace AnnotationAppearance
 				this.fontCache["F:" + fontName] = font;
 			}
 			this.CurrentState().SetFont(font);
-			this.CurrentState().method_49(fontSize);
+			this.CurrentState().SetFontSize(fontSize);
 			this.CurrentState().method_51(fontName);
 		}
 

@@ -544,7 +544,7 @@ namespace PdfTextExtraction
             // An unresolved font is still stored as null. ShowText then produces no run until a
             // usable font is selected.
             this.CurrentGraphicsState().SetFont(font);
-            this.CurrentGraphicsState().method_49(fontSize);
+            this.CurrentGraphicsState().SetFontSize(fontSize);
             this.CurrentGraphicsState().method_51(fontName);
         }
 
