@@ -146,8 +146,8 @@ namespace AnnotationAppearance
 		internal PdfFont GetFont() { return this.font; }
 		internal void SetFont(PdfFont value) { this.font = value; }
 		internal void SetFontSize(double value) { this.fontSize = value; }
-		internal string method_50() { return this.fontName; }
-		internal void method_51(string value) { this.fontName = value; }
+		internal string GetFontName() { return this.fontName; }
+		internal void SetFontName(string value) { this.fontName = value; }
 		/// <summary>Horizontal scaling (Tz) in percent; 100 is unscaled.</summary>
 		internal double method_52() { return this.horizontalScaling; }
 		internal void method_53(double value) { this.horizontalScaling = value; }

@@ -1823,7 +1823,7 @@ namespace AnnotationAppearance
 			}
 			this.CurrentState().SetFont(font);
 			this.CurrentState().SetFontSize(fontSize);
-			this.CurrentState().method_51(fontName);
+			this.CurrentState().SetFontName(fontName);
 		}
 
 		private void MoveTextPosition()

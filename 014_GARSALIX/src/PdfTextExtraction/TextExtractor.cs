@@ -545,7 +545,7 @@ namespace PdfTextExtraction
             // usable font is selected.
             this.CurrentGraphicsState().SetFont(font);
             this.CurrentGraphicsState().SetFontSize(fontSize);
-            this.CurrentGraphicsState().method_51(fontName);
+            this.CurrentGraphicsState().SetFontName(fontName);
         }
 
         private void MoveText()
