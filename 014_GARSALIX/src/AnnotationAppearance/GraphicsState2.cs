@@ -149,8 +149,8 @@ namespace AnnotationAppearance
 		internal string GetFontName() { return this.fontName; }
 		internal void SetFontName(string value) { this.fontName = value; }
 		/// <summary>Horizontal scaling (Tz) in percent; 100 is unscaled.</summary>
-		internal double method_52() { return this.horizontalScaling; }
-		internal void method_53(double value) { this.horizontalScaling = value; }
+		internal double GetHorizontalScaling() { return this.horizontalScaling; }
+		internal void SetHorizontalScaling(double value) { this.horizontalScaling = value; }
 		internal PDFMatrix method_54() { return this.textDrawMatrix; }
 		internal void method_55(PDFMatrix value) { this.textDrawMatrix = value; }
 		internal void method_56(PDFMatrix value) { this.textMatrix = value; }

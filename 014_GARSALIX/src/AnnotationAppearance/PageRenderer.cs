@@ -1762,7 +1762,7 @@ namespace AnnotationAppearance
 		private void SetHorizontalScaling()
 		{
 			double scaling = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_53(scaling);
+			this.CurrentState().SetHorizontalScaling(scaling);
 		}
 
 		private void SetLeading()
@@ -2136,7 +2136,7 @@ namespace AnnotationAppearance
 					}
 				}
 			}
-			Matrix matrix = new Matrix((float)(state.FontSize / textSpaceUnits * (state.method_52() / 100.0) * fontScale), 0f, 0f, (float)(state.FontSize / textSpaceUnits * fontScale), 0f, 0f);
+			Matrix matrix = new Matrix((float)(state.FontSize / textSpaceUnits * (state.GetHorizontalScaling() / 100.0) * fontScale), 0f, 0f, (float)(state.FontSize / textSpaceUnits * fontScale), 0f, 0f);
 			textPath.Transform(matrix);
 			matrix.Dispose();
 			textPath.FillMode = FillMode.Winding;
@@ -2156,7 +2156,7 @@ namespace AnnotationAppearance
 			textPath.Dispose();
 			if (!vertical)
 			{
-				this.graphics.TranslateTransform((float)(offsetX * (state.FontSize / textSpaceUnits) * (state.method_52() / 100.0)), 0f, MatrixOrder.Prepend);
+				this.graphics.TranslateTransform((float)(offsetX * (state.FontSize / textSpaceUnits) * (state.GetHorizontalScaling() / 100.0)), 0f, MatrixOrder.Prepend);
 			}
 		}
 
@@ -2188,7 +2188,7 @@ namespace AnnotationAppearance
 					{
 						double adjustment = App.Rendering.PdfLexer.ParseDouble(text);
 						totalAdvance -= adjustment;
-						this.graphics.TranslateTransform((float)(-adjustment * state.FontSize * 0.001 * (type3Font.GetFontBBox()[2] - type3Font.GetFontBBox()[0]) * (state.method_52() / 100.0)), 0f, MatrixOrder.Prepend);
+						this.graphics.TranslateTransform((float)(-adjustment * state.FontSize * 0.001 * (type3Font.GetFontBBox()[2] - type3Font.GetFontBBox()[0]) * (state.GetHorizontalScaling() / 100.0)), 0f, MatrixOrder.Prepend);
 						continue;
 					}
 					catch
@@ -2228,7 +2228,7 @@ namespace AnnotationAppearance
 						this.graphics.DrawImage(bitmap, destPoints, srcRect, GraphicsUnit.Pixel, imageAttributes);
 						imageAttributes.Dispose();
 					}
-					this.graphics.TranslateTransform((float)(advance * state.FontSize * (state.method_52() / 100.0)), 0f, MatrixOrder.Prepend);
+					this.graphics.TranslateTransform((float)(advance * state.FontSize * (state.GetHorizontalScaling() / 100.0)), 0f, MatrixOrder.Prepend);
 					totalAdvance += advance;
 				}
 			}

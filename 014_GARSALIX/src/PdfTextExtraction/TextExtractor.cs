@@ -500,7 +500,7 @@ namespace PdfTextExtraction
         private void SetHorizontalScaling()
         {
             double value = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-            this.CurrentGraphicsState().method_53(value);
+            this.CurrentGraphicsState().SetHorizontalScaling(value);
         }
 
         private void SetLeading()
@@ -683,7 +683,7 @@ namespace PdfTextExtraction
             double glyphWidth = 0;
             // Width units become text-space units through the font size and horizontal scaling.
             // For a size of 12 and scaling of 100, a width of 500 gives 500 × 12/1000 × 1 = 6.
-            double widthScale = (state.FontSize / unitsDivisor) * (state.method_52() / 100);
+            double widthScale = (state.FontSize / unitsDivisor) * (state.GetHorizontalScaling() / 100);
             // Height always uses a divisor of 1000, even for Type3 fonts, and uses the absolute
             // size so a negative size does not flip the box.
             double heightScale = Math.Abs(state.FontSize / 1000);
