@@ -151,8 +151,8 @@ namespace AnnotationAppearance
 		/// <summary>Horizontal scaling (Tz) in percent; 100 is unscaled.</summary>
 		internal double GetHorizontalScaling() { return this.horizontalScaling; }
 		internal void SetHorizontalScaling(double value) { this.horizontalScaling = value; }
-		internal PDFMatrix method_54() { return this.textDrawMatrix; }
-		internal void method_55(PDFMatrix value) { this.textDrawMatrix = value; }
+		internal PDFMatrix GetTextDrawMatrix() { return this.textDrawMatrix; }
+		internal void SetTextDrawMatrix(PDFMatrix value) { this.textDrawMatrix = value; }
 		internal void method_56(PDFMatrix value) { this.textMatrix = value; }
 		internal string method_57() { return this.blendMode; }
 		internal void method_58(string value) { this.blendMode = value; this.ResetBrush(); }

@@ -445,7 +445,7 @@ namespace PdfTextExtraction
         {
             this.CurrentGraphicsState().method_56(new PDFMatrix(
                 this.CurrentGraphicsState().GetCtm()));
-            this.CurrentGraphicsState().method_55(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().GetCtm()));
         }
 
@@ -457,7 +457,7 @@ namespace PdfTextExtraction
         {
             this.CurrentGraphicsState().method_56(new PDFMatrix(
                 this.CurrentGraphicsState().GetCtm()));
-            this.CurrentGraphicsState().method_55(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().GetCtm()));
         }
 
@@ -481,7 +481,7 @@ namespace PdfTextExtraction
             // The line matrix is copied from the result, so a later T* or TD moves relative to
             // this new point.
             this.CurrentGraphicsState().TextMatrix.Multiply(matrix);
-            this.CurrentGraphicsState().method_55(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().TextMatrix));
         }
 
@@ -555,7 +555,7 @@ namespace PdfTextExtraction
             // The translation is applied to the current text matrix. The line matrix then takes a
             // copy of the result so that T* moves from this new line start.
             this.CurrentGraphicsState().TextMatrix.Translate(tx, ty);
-            this.CurrentGraphicsState().method_55(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().TextMatrix));
         }
 
@@ -564,7 +564,7 @@ namespace PdfTextExtraction
             // Moves down by the current leading. With a leading of 14, each T* shifts the line
             // start by -14 in text space.
             this.CurrentGraphicsState().TextMatrix.Translate(0, -this.CurrentGraphicsState().GetTextLeading());
-            this.CurrentGraphicsState().method_55(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().TextMatrix));
         }
 
@@ -576,7 +576,7 @@ namespace PdfTextExtraction
             // TD also sets the leading to -ty. For "0 -14 TD" the leading becomes 14, so later T*
             // operators keep the same line spacing.
             this.CurrentGraphicsState().SetTextLeading(-ty);
-            this.CurrentGraphicsState().method_55(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().TextMatrix));
         }
 
@@ -620,7 +620,7 @@ namespace PdfTextExtraction
             {
                 run.method_0(this.CurrentGraphicsState().GetFont().BaseFont);
                 run.method_1((float)this.CurrentGraphicsState().FontSize);
-                run.method_2(new PDFMatrix(this.CurrentGraphicsState().method_54()));
+                run.method_2(new PDFMatrix(this.CurrentGraphicsState().GetTextDrawMatrix()));
                 List<PdfRectangle> glyphBounds = this.ComputeGlyphBounds(textBytes);
                 // Entry 0 is the box of the whole run and the rest are per-glyph boxes. The run
                 // box is taken out before the glyph list is stored.
@@ -628,7 +628,7 @@ namespace PdfTextExtraction
                 glyphBounds.RemoveAt(0);
                 // Advances the text matrix by the run width so the next string starts after this
                 // one. The width is in the same units as the box, not in text space.
-                this.CurrentGraphicsState().method_54().Translate(run.Bounds.Width, 0);
+                this.CurrentGraphicsState().GetTextDrawMatrix().Translate(run.Bounds.Width, 0);
                 for (int i = 0; i < insertPositions.Count; i++)
                 {
                     if (insertPositions[i] <= glyphBounds.Count)
@@ -755,9 +755,9 @@ namespace PdfTextExtraction
                         }
                         advance += glyphWidth;
                         PdfRectangle glyphBox = new PdfRectangle(0, 0, 0, 0);
-                        glyphBox.LLX = state.method_54().TX + ((advance - glyphWidth) * widthScale);
-                        glyphBox.LLY = state.method_54().TY;
-                        glyphBox.URX = state.method_54().TX + (advance * widthScale);
+                        glyphBox.LLX = state.GetTextDrawMatrix().TX + ((advance - glyphWidth) * widthScale);
+                        glyphBox.LLY = state.GetTextDrawMatrix().TY;
+                        glyphBox.URX = state.GetTextDrawMatrix().TX + (advance * widthScale);
                         glyphBox.URY = glyphBox.LLY + (ascent * heightScale);
                         bounds.Add(glyphBox);
                     }
@@ -784,17 +784,17 @@ namespace PdfTextExtraction
                         }
                         advance += glyphWidth;
                         PdfRectangle glyphBox = new PdfRectangle(0, 0, 0, 0);
-                        glyphBox.LLX = state.method_54().TX + ((advance - glyphWidth) * widthScale);
-                        glyphBox.LLY = state.method_54().TY;
-                        glyphBox.URX = state.method_54().TX + (advance * widthScale);
+                        glyphBox.LLX = state.GetTextDrawMatrix().TX + ((advance - glyphWidth) * widthScale);
+                        glyphBox.LLY = state.GetTextDrawMatrix().TY;
+                        glyphBox.URX = state.GetTextDrawMatrix().TX + (advance * widthScale);
                         glyphBox.URY = glyphBox.LLY + (ascent * heightScale);
                         bounds.Add(glyphBox);
                     }
                 }
             }
             PdfRectangle runBox = new PdfRectangle(0, 0, 0, 0);
-            runBox.LLX = state.method_54().TX;
-            runBox.LLY = state.method_54().TY;
+            runBox.LLX = state.GetTextDrawMatrix().TX;
+            runBox.LLY = state.GetTextDrawMatrix().TY;
             // The run width is always positive, even when a large TJ adjustment makes the total
             // advance negative.
             runBox.URX = runBox.LLX + Math.Abs(advance * widthScale);
