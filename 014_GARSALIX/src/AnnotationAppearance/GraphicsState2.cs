@@ -99,7 +99,7 @@ namespace AnnotationAppearance
 
 		internal double LineWidth { get; set; }
 		internal double FontSize { get { return this.fontSize; } }
-		/// <summary>The text line matrix (Tlm); method_54/55 hold the matrix text is drawn with.</summary>
+		/// <summary>The text line matrix (Tlm); GetTextDrawMatrix/SetTextDrawMatrix hold the matrix text is drawn with.</summary>
 		internal PDFMatrix TextMatrix { get { return this.textMatrix; } }
 
 		internal void SetIgnoreBlendModes(bool value) { this.ignoreBlendModes = value; }
