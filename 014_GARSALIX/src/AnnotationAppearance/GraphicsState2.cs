@@ -153,7 +153,7 @@ namespace AnnotationAppearance
 		internal void SetHorizontalScaling(double value) { this.horizontalScaling = value; }
 		internal PDFMatrix GetTextDrawMatrix() { return this.textDrawMatrix; }
 		internal void SetTextDrawMatrix(PDFMatrix value) { this.textDrawMatrix = value; }
-		internal void method_56(PDFMatrix value) { this.textMatrix = value; }
+		internal void SetTextMatrix(PDFMatrix value) { this.textMatrix = value; }
 		internal string method_57() { return this.blendMode; }
 		internal void method_58(string value) { this.blendMode = value; this.ResetBrush(); }
 		internal string method_59() { return this.patternName; }

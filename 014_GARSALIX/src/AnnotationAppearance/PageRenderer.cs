@@ -1735,7 +1735,7 @@ namespace AnnotationAppearance
 			{
 				values[3] = 1E-05f;
 			}
-			this.CurrentState().method_56(new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]));
+			this.CurrentState().SetTextMatrix(new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]));
 			Matrix matrix = this.CurrentState().GetCtm().method_1();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();

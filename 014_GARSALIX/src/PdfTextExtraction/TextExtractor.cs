@@ -372,7 +372,7 @@ namespace PdfTextExtraction
             this.CurrentGraphicsState().GetCtm().Multiply(matrix);
             // After the transform changes, the line matrix is reset to a copy of it. Later moves
             // then start from the new transform and not from the old one.
-            this.CurrentGraphicsState().method_56(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().GetCtm()));
         }
 
@@ -443,7 +443,7 @@ namespace PdfTextExtraction
         /// </summary>
         private void BeginText()
         {
-            this.CurrentGraphicsState().method_56(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().GetCtm()));
             this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().GetCtm()));
@@ -455,7 +455,7 @@ namespace PdfTextExtraction
         /// </summary>
         private void EndText()
         {
-            this.CurrentGraphicsState().method_56(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().GetCtm()));
             this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().GetCtm()));
@@ -475,7 +475,7 @@ namespace PdfTextExtraction
             values[2] = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             values[1] = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             values[0] = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-            this.CurrentGraphicsState().method_56(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().GetCtm()));
             PDFMatrix matrix = new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]);
             // The line matrix is copied from the result, so a later T* or TD moves relative to
