@@ -154,8 +154,8 @@ namespace AnnotationAppearance
 		internal PDFMatrix GetTextDrawMatrix() { return this.textDrawMatrix; }
 		internal void SetTextDrawMatrix(PDFMatrix value) { this.textDrawMatrix = value; }
 		internal void SetTextMatrix(PDFMatrix value) { this.textMatrix = value; }
-		internal string method_57() { return this.blendMode; }
-		internal void method_58(string value) { this.blendMode = value; this.ResetBrush(); }
+		internal string GetBlendMode() { return this.blendMode; }
+		internal void SetBlendMode(string value) { this.blendMode = value; this.ResetBrush(); }
 		internal string method_59() { return this.patternName; }
 		internal void method_60(string value) { this.patternName = value; }
 		internal PDFMatrix method_61() { return this.patternMatrix; }

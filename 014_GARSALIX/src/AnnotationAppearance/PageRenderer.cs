@@ -535,7 +535,7 @@ namespace AnnotationAppearance
 						}
 						if (extGState["/BM"] != null)
 						{
-						    state.method_58(extGState.GetText("/BM", "/Normal"));
+						    state.SetBlendMode(extGState.GetText("/BM", "/Normal"));
 						}
 						if (extGState["/TR"] != null)
 						{
@@ -1239,7 +1239,7 @@ namespace AnnotationAppearance
 				this.graphics.SetClip(boxPath, CombineMode.Intersect);
 			}
 			double alpha = 1.0;
-			if (this.CurrentState().method_57() == "/Multiply")
+			if (this.CurrentState().GetBlendMode() == "/Multiply")
 			{
 				alpha = 0.5;
 			}
@@ -1248,7 +1248,7 @@ namespace AnnotationAppearance
 				alpha = this.CurrentState().GetFillAlpha();
 			}
 			PageRenderer formRenderer = new PageRenderer(formContent, dict, this.sharedCache, this.graphics, alpha, this.CurrentState().GetStrokeAdjustment(), this.stateFlag, this.isPrinting);
-			formRenderer.CurrentState().method_58(this.CurrentState().method_57());
+			formRenderer.CurrentState().SetBlendMode(this.CurrentState().GetBlendMode());
 			formRenderer.Execute();
 			this.graphics.ResetClip();
 			this.graphics.Restore(savedState);
