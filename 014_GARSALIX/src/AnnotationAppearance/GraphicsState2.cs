@@ -156,8 +156,8 @@ namespace AnnotationAppearance
 		internal void SetTextMatrix(PDFMatrix value) { this.textMatrix = value; }
 		internal string GetBlendMode() { return this.blendMode; }
 		internal void SetBlendMode(string value) { this.blendMode = value; this.ResetBrush(); }
-		internal string method_59() { return this.patternName; }
-		internal void method_60(string value) { this.patternName = value; }
+		internal string GetPatternName() { return this.patternName; }
+		internal void SetPatternName(string value) { this.patternName = value; }
 		internal PDFMatrix method_61() { return this.patternMatrix; }
 		internal void method_62(PDFMatrix value) { this.patternMatrix = value; }
 

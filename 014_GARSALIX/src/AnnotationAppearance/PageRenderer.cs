@@ -716,7 +716,7 @@ namespace AnnotationAppearance
 			}
 			double[] components = (double[])values.ToArray(typeof(double));
 			this.CurrentState().SetFillComponents(components);
-			this.CurrentState().method_60("");
+			this.CurrentState().SetPatternName("");
 			components = this.CurrentState().method_65(components);
 			this.CurrentState().SetFillColor(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 		}
@@ -750,10 +750,10 @@ namespace AnnotationAppearance
 				this.CurrentState().SetFillComponents(components);
 				components = this.CurrentState().method_65(components);
 				this.CurrentState().SetFillColor(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
-				this.CurrentState().method_60("");
+				this.CurrentState().SetPatternName("");
 				return;
 			}
-			this.CurrentState().method_60(patternName);
+			this.CurrentState().SetPatternName(patternName);
 			if (this.resources == null)
 			{
 				return;
@@ -931,7 +931,7 @@ namespace AnnotationAppearance
 			PathOperations.PatternPaint pattern = state.GetFillColor() as PathOperations.PatternPaint;
 			if (pattern == null)
 			{
-				if (state.method_59() != "")
+				if (state.GetPatternName() != "")
 				{
 					return;
 				}
