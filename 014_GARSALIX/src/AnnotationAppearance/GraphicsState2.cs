@@ -158,8 +158,8 @@ namespace AnnotationAppearance
 		internal void SetBlendMode(string value) { this.blendMode = value; this.ResetBrush(); }
 		internal string GetPatternName() { return this.patternName; }
 		internal void SetPatternName(string value) { this.patternName = value; }
-		internal PDFMatrix method_61() { return this.patternMatrix; }
-		internal void method_62(PDFMatrix value) { this.patternMatrix = value; }
+		internal PDFMatrix GetPatternMatrix() { return this.patternMatrix; }
+		internal void SetPatternMatrix(PDFMatrix value) { this.patternMatrix = value; }
 
 		/// <summary>
 		/// A new pen on every call; the caller disposes it. With "/Multiply" active and blend modes

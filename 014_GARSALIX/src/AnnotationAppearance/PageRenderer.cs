@@ -779,7 +779,7 @@ namespace AnnotationAppearance
 				{
 					patternMatrix = (pattern.Dictionary["/Matrix"] as PDFArray).ToFloatArray();
 				}
-				this.CurrentState().method_62(new PDFMatrix(patternMatrix[0], patternMatrix[1], patternMatrix[2], patternMatrix[3], patternMatrix[4], patternMatrix[5]));
+				this.CurrentState().SetPatternMatrix(new PDFMatrix(patternMatrix[0], patternMatrix[1], patternMatrix[2], patternMatrix[3], patternMatrix[4], patternMatrix[5]));
 				double[] bbox = (pattern.Dictionary["/BBox"] as PDFArray).ToFloatArray();
 				int tileWidth = (int)(Math.Abs(bbox[2] - bbox[0]) * 96.0 / 72.0 + 0.5);
 				int tileHeight = (int)(Math.Abs(bbox[3] - bbox[1]) * 96.0 / 72.0 + 0.5);
@@ -955,11 +955,11 @@ namespace AnnotationAppearance
 					MemoryStream memoryStream = new MemoryStream(pattern.PatternData);
 					Bitmap image = new Bitmap(memoryStream);
 					TextureBrush textureBrush = new TextureBrush(image, WrapMode.Tile);
-					PDFMatrix patternMatrix = new PDFMatrix(state.method_61());
+					PDFMatrix patternMatrix = new PDFMatrix(state.GetPatternMatrix());
 					patternMatrix.TX = 0.0;
 					patternMatrix.TY = 0.0;
-					double tx = state.method_61().TX;
-					double ty = state.method_61().TY;
+					double tx = state.GetPatternMatrix().TX;
+					double ty = state.GetPatternMatrix().TY;
 					textureBrush.TranslateTransform((float)(tx - state.GetGdiMatrix().TX), (float)(ty - state.GetGdiMatrix().TY), MatrixOrder.Prepend);
 					Matrix matrix = patternMatrix.method_1();
 					textureBrush.MultiplyTransform(matrix, MatrixOrder.Prepend);
