@@ -166,7 +166,7 @@ namespace AnnotationAppearance
 		/// not ignored the pen is fully transparent. Dash lengths are given in pen widths, as GDI+
 		/// measures them.
 		/// </summary>
-		internal Pen method_63()
+		internal Pen CreatePen()
 		{
 			double alpha = (!this.ignoreBlendModes && this.blendMode == "/Multiply") ? 0.0 : this.strokeAlpha;
 			Pen pen = new Pen(this.strokeColor.ToColor(alpha), (float)(this.LineWidth + this.strokeAdjustment));

@@ -896,7 +896,7 @@ namespace AnnotationAppearance
 		private void StrokePath(GraphicsState2 state, Graphics target, GraphicsPath path, bool adjustForTextScale)
 		{
 			state.SetIgnoreBlendModes(this.stateFlag);
-			Pen pen = state.method_63();
+			Pen pen = state.CreatePen();
 			if (adjustForTextScale)
 			{
 				Matrix matrix = target.Transform;
