@@ -195,7 +195,7 @@ namespace AnnotationAppearance
 		/// A solid brush that this state caches and owns (callers must not dispose it); null while a
 		/// pattern is selected, which the caller paints itself.
 		/// </summary>
-		internal Brush method_64()
+		internal Brush GetBrush()
 		{
 			if (this.patternName != "")
 			{

@@ -938,11 +938,11 @@ namespace AnnotationAppearance
 				RectangleF bounds = path.GetBounds();
 				if (path.PointCount > 2 && bounds.Height > 0f && bounds.Width > 0f)
 				{
-					Brush brush = state.method_64();
+					Brush brush = state.GetBrush();
 					target.FillPath(brush, path);
 					return;
 				}
-				Brush lineBrush = state.method_64();
+				Brush lineBrush = state.GetBrush();
 				Pen pen = new Pen(lineBrush, 0f);
 				target.DrawPath(pen, path);
 				pen.Dispose();
