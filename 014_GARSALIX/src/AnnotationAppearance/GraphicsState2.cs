@@ -213,7 +213,7 @@ namespace AnnotationAppearance
 		/// Runs each component through the transfer function of the same index (or the only one);
 		/// with no functions the values come back unchanged.
 		/// </summary>
-		internal double[] method_65(double[] values)
+		internal double[] ApplyTransferFunctions(double[] values)
 		{
 			if (this.transferFunctions.Count == 0)
 			{

@@ -559,9 +559,9 @@ namespace AnnotationAppearance
 									state.GetTransferFunctions().Add(transfer);
 								}
 							}
-							double[] components = this.CurrentState().method_65(this.CurrentState().GetStrokeComponents());
+							double[] components = this.CurrentState().ApplyTransferFunctions(this.CurrentState().GetStrokeComponents());
 							this.CurrentState().SetStrokeColor(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
-							components = this.CurrentState().method_65(this.CurrentState().GetFillComponents());
+							components = this.CurrentState().ApplyTransferFunctions(this.CurrentState().GetFillComponents());
 							this.CurrentState().SetFillColor(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 						}
 					}
@@ -665,7 +665,7 @@ namespace AnnotationAppearance
 			}
 			double[] components = (double[])values.ToArray(typeof(double));
 			this.CurrentState().SetStrokeComponents(components);
-			components = this.CurrentState().method_65(components);
+			components = this.CurrentState().ApplyTransferFunctions(components);
 			this.CurrentState().SetStrokeColor(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 		}
 
@@ -696,7 +696,7 @@ namespace AnnotationAppearance
 			if (patternName == null)
 			{
 				this.CurrentState().SetStrokeComponents(components);
-				components = this.CurrentState().method_65(components);
+				components = this.CurrentState().ApplyTransferFunctions(components);
 				this.CurrentState().SetStrokeColor(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 			}
 		}
@@ -717,7 +717,7 @@ namespace AnnotationAppearance
 			double[] components = (double[])values.ToArray(typeof(double));
 			this.CurrentState().SetFillComponents(components);
 			this.CurrentState().SetPatternName("");
-			components = this.CurrentState().method_65(components);
+			components = this.CurrentState().ApplyTransferFunctions(components);
 			this.CurrentState().SetFillColor(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 		}
 
@@ -748,7 +748,7 @@ namespace AnnotationAppearance
 			if (patternName == null)
 			{
 				this.CurrentState().SetFillComponents(components);
-				components = this.CurrentState().method_65(components);
+				components = this.CurrentState().ApplyTransferFunctions(components);
 				this.CurrentState().SetFillColor(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 				this.CurrentState().SetPatternName("");
 				return;
