@@ -174,8 +174,8 @@ namespace InPlaceEditing
 
         public int GetLineHeightPixels()
         {
-            // Converts the line height from points to device pixels using method_2 and method_12
-            // as scale factors, rounding to the nearest pixel. For example, 12pt at spacing 1.2
+            // Converts the line height from points to device pixels using GetScaleFactor and
+            // GetPageZoom as scale factors, rounding to the nearest pixel. For example, 12pt at spacing 1.2
             // gives 14.4pt, which at a factor of 1 is (int)(14.4/72+0.5) = 0 pixels. Real factors
             // are therefore expected to include the DPI.
             return (int)(GetLineHeight() * GetScaleFactor() * GetPageZoom() / 72 + 0.5);
@@ -1345,8 +1345,8 @@ namespace InPlaceEditing
 
         /// <summary>
         /// The glyph path is translated, copied into the target path, then translated back. This
-        /// works because the glyph path returned by vmethod_4 is reused between calls and must be
-        /// left unshifted.
+        /// works because the glyph path returned by GetCharacterOutline is reused between calls and
+        /// must be left unshifted.
         /// </summary>
         private void AppendGlyph(GraphicsPath targetPath, GraphicsPath glyphPath, double offset)
         {
