@@ -152,7 +152,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			SymbolInfo symbol = FindSuitableSymbol(data);
 			if (symbol != null)
 			{
-				result = (((double)symbol.method_0()) *
+				result = (((double)symbol.GetRows()) *
 					this.xDimension) + ((this.topQuietZone
 					+ this.bottomQuietZone) * this.xDimension);
 			}
@@ -349,7 +349,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			else
 			{
 				bool specialDataRegion =
-					((symbol.method_0() == 144) &&
+					((symbol.GetRows() == 144) &&
 					(symbol.method_1() == 144));
 
 				byte[][] blockData = 

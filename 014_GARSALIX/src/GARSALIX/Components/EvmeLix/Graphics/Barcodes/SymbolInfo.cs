@@ -28,7 +28,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			this.blockDataCodewords = blockDataCodewords;
 		}
 
-		internal int method_0() { return this.rows; }
+		internal int GetRows() { return this.rows; }
 		internal int method_1() { return this.columns; }
 		/// <summary>Data rows in one region: the rows less the two finder rows of each region.</summary>
 		internal int method_2() { return (this.rows - 2 * this.verticalRegions) / this.verticalRegions; }
