@@ -126,7 +126,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		/// </summary>
 		protected override double GetActualWidth()
 		{
-			// Stays 0 when no symbol can hold the data. Example: a symbol whose method_1() is 10,
+			// Stays 0 when no symbol can hold the data. Example: a symbol whose GetColumns() is 10,
 			// xDimension 1 and quiet zones of 1 gives 12.
 			double result = 0;
 			// Encodes the data again on every call, so measuring costs as much as choosing the
@@ -135,7 +135,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			SymbolInfo symbol = FindSuitableSymbol(data);
 			if (symbol != null)
 			{
-				result = (((double)symbol.method_1()) *
+				result = (((double)symbol.GetColumns()) *
 					this.xDimension) + ((this.leftQuietZone +
 					this.rightQuietZone) * this.xDimension);
 			}
@@ -350,7 +350,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			{
 				bool specialDataRegion =
 					((symbol.GetRows() == 144) &&
-					(symbol.method_1() == 144));
+					(symbol.GetColumns() == 144));
 
 				byte[][] blockData = 
 					new byte[symbol.method_10()][];

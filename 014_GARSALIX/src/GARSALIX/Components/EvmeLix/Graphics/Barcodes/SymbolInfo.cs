@@ -29,7 +29,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		}
 
 		internal int GetRows() { return this.rows; }
-		internal int method_1() { return this.columns; }
+		internal int GetColumns() { return this.columns; }
 		/// <summary>Data rows in one region: the rows less the two finder rows of each region.</summary>
 		internal int method_2() { return (this.rows - 2 * this.verticalRegions) / this.verticalRegions; }
 		/// <summary>Data columns in one region, as method_2 for the columns.</summary>
