@@ -471,7 +471,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			double symbolWidth = (
 				symbol.method_3() + 2) * xDimension;
 			double symbolHeight = (
-				symbol.method_2() + 2) * yDimension;
+				symbol.GetRegionDataRows() + 2) * yDimension;
 			for (int row = 0; row < symbol.method_5(); row++)
 			{
 				for (int column = 0; column < symbol.method_4(); 
@@ -495,7 +495,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 								yDimension, barColor);
 						}
 					}
-					for (int j = 0; j < symbol.method_2(); j++)
+					for (int j = 0; j < symbol.GetRegionDataRows(); j++)
 					{
 						if (j % 2 == 1)
 						{
@@ -525,7 +525,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 						double y = topPosition + (row * yDimension);
 						x += ((column / symbol.method_3()) * 2 *
 							xDimension);
-						y += ((row / symbol.method_2()) * 2 * 
+						y += ((row / symbol.GetRegionDataRows()) * 2 * 
 							yDimension);
 						// A value of 1 is always dark. Other non-zero values pack a codeword and
 						// bit: bit/10 - 1 is the index into preparedData, and bit%10 counts from
