@@ -467,9 +467,9 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			ledtPosition += this.leftQuietZone * xDimension;
 			topPosition += this.topQuietZone * yDimension;
 			// Each data region is drawn with a one-module border on every side. Example: if
-			// method_3() is 8 and xDimension is 1, a region block spans 10 units.
+			// GetRegionDataColumns() is 8 and xDimension is 1, a region block spans 10 units.
 			double symbolWidth = (
-				symbol.method_3() + 2) * xDimension;
+				symbol.GetRegionDataColumns() + 2) * xDimension;
 			double symbolHeight = (
 				symbol.GetRegionDataRows() + 2) * yDimension;
 			for (int row = 0; row < symbol.method_5(); row++)
@@ -485,7 +485,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 					barcodeRenderer.FillRectangle(ledtPosition + (column * symbolWidth), 
 						topPosition + (row * symbolHeight) + symbolHeight - yDimension,
 						symbolWidth, yDimension, barColor);
-					for (int i = 0; i < symbol.method_3(); i++)
+					for (int i = 0; i < symbol.GetRegionDataColumns(); i++)
 					{
 						if (i % 2 == 1)
 						{
@@ -523,7 +523,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 						double x = ledtPosition + (column * 
 							xDimension);
 						double y = topPosition + (row * yDimension);
-						x += ((column / symbol.method_3()) * 2 *
+						x += ((column / symbol.GetRegionDataColumns()) * 2 *
 							xDimension);
 						y += ((row / symbol.GetRegionDataRows()) * 2 * 
 							yDimension);

@@ -33,12 +33,12 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		/// <summary>Data rows in one region: the rows less the two finder rows of each region.</summary>
 		internal int GetRegionDataRows() { return (this.rows - 2 * this.verticalRegions) / this.verticalRegions; }
 		/// <summary>Data columns in one region, as GetRegionDataRows for the columns.</summary>
-		internal int method_3() { return (this.columns - 2 * this.horizontalRegions) / this.horizontalRegions; }
+		internal int GetRegionDataColumns() { return (this.columns - 2 * this.horizontalRegions) / this.horizontalRegions; }
 		internal int method_4() { return this.horizontalRegions; }
 		internal int method_5() { return this.verticalRegions; }
 		/// <summary>Data rows of the whole symbol, without the finder rows (the placement matrix height).</summary>
 		internal int method_6() { return this.GetRegionDataRows() * this.verticalRegions; }
-		internal int method_7() { return this.method_3() * this.horizontalRegions; }
+		internal int method_7() { return this.GetRegionDataColumns() * this.horizontalRegions; }
 		internal int method_8() { return this.dataCodewords; }
 		internal int method_9() { return this.errorCodewords; }
 		internal int method_10() { return this.blockCount; }
