@@ -474,7 +474,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				symbol.GetRegionDataRows() + 2) * yDimension;
 			for (int row = 0; row < symbol.method_5(); row++)
 			{
-				for (int column = 0; column < symbol.method_4(); 
+				for (int column = 0; column < symbol.GetHorizontalRegions(); 
 					column++)
 				{
 					// Per region, the left column and bottom row are solid. The top row and right
