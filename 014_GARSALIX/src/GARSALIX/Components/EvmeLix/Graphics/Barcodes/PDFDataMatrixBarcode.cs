@@ -472,7 +472,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				symbol.GetRegionDataColumns() + 2) * xDimension;
 			double symbolHeight = (
 				symbol.GetRegionDataRows() + 2) * yDimension;
-			for (int row = 0; row < symbol.method_5(); row++)
+			for (int row = 0; row < symbol.GetVerticalRegions(); row++)
 			{
 				for (int column = 0; column < symbol.GetHorizontalRegions(); 
 					column++)

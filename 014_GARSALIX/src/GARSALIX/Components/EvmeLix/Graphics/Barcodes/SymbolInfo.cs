@@ -35,7 +35,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		/// <summary>Data columns in one region, as GetRegionDataRows for the columns.</summary>
 		internal int GetRegionDataColumns() { return (this.columns - 2 * this.horizontalRegions) / this.horizontalRegions; }
 		internal int GetHorizontalRegions() { return this.horizontalRegions; }
-		internal int method_5() { return this.verticalRegions; }
+		internal int GetVerticalRegions() { return this.verticalRegions; }
 		/// <summary>Data rows of the whole symbol, without the finder rows (the placement matrix height).</summary>
 		internal int method_6() { return this.GetRegionDataRows() * this.verticalRegions; }
 		internal int method_7() { return this.GetRegionDataColumns() * this.horizontalRegions; }
