@@ -448,7 +448,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			byte[] preparedData = 
 				PrepareForPrinting(data, symbol);
 			ModulePlacer placement = new ModulePlacer();
-			int[] array = placement.method_6(symbol.method_6(), 
+			int[] array = placement.method_6(symbol.GetDataRows(), 
 				symbol.method_7());
 			placement = null;
 			double xDimension = this.xDimension;
@@ -511,7 +511,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			// row or column adds two more modules for its borders.
 			ledtPosition += xDimension;
 			topPosition += yDimension;
-			for (int row = 0; row < symbol.method_6(); row++)
+			for (int row = 0; row < symbol.GetDataRows(); row++)
 			{
 				for (int column = 0; column < symbol.method_7(); 
 					column++)
