@@ -449,7 +449,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				PrepareForPrinting(data, symbol);
 			ModulePlacer placement = new ModulePlacer();
 			int[] array = placement.method_6(symbol.GetDataRows(), 
-				symbol.method_7());
+				symbol.GetDataColumns());
 			placement = null;
 			double xDimension = this.xDimension;
 			// Modules are square, so both axes use xDimension.
@@ -513,10 +513,10 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			topPosition += yDimension;
 			for (int row = 0; row < symbol.GetDataRows(); row++)
 			{
-				for (int column = 0; column < symbol.method_7(); 
+				for (int column = 0; column < symbol.GetDataColumns(); 
 					column++)
 				{
-					int bit = array[(row * symbol.method_7()) + 
+					int bit = array[(row * symbol.GetDataColumns()) + 
 						column];
 					if (bit != 0)
 					{
