@@ -279,7 +279,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				DataMatrixSymbolSize.Auto)
 			{
 				symbol = symbols[(int)this.symbolSize];
-				if (data.Length > symbol.method_8())
+				if (data.Length > symbol.GetDataCodewords())
 				{
 					symbol = null;
 				}
@@ -289,7 +289,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				for (int i = 0; i < symbols.Length; i++)
 				{
 					if (data.Length <= 
-						symbols[i].method_8())
+						symbols[i].GetDataCodewords())
 					{
 						symbol = symbols[i];
 						break;
@@ -305,9 +305,9 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			// Only the first pad byte is the plain value 129. Later ones are scrambled by their
 			// absolute position in the stream. Example: 3 data bytes in a capacity of 5 give d0 d1
 			// d2 129 115.
-			if (data.Length < symbol.method_8())
+			if (data.Length < symbol.GetDataCodewords())
 			{
-				paddedData = new byte[symbol.method_8()];
+				paddedData = new byte[symbol.GetDataCodewords()];
 				Array.Copy(data, 0, paddedData, 0, data.Length);
 				for (int i = data.Length; i < paddedData.Length; 
 					i++)

@@ -39,7 +39,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		/// <summary>Data rows of the whole symbol, without the finder rows (the placement matrix height).</summary>
 		internal int GetDataRows() { return this.GetRegionDataRows() * this.verticalRegions; }
 		internal int GetDataColumns() { return this.GetRegionDataColumns() * this.horizontalRegions; }
-		internal int method_8() { return this.dataCodewords; }
+		internal int GetDataCodewords() { return this.dataCodewords; }
 		internal int method_9() { return this.errorCodewords; }
 		internal int method_10() { return this.blockCount; }
 		internal int method_11() { return this.blockDataCodewords; }
