@@ -336,7 +336,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			{
 				byte[] errorCorrectionBytes =
 					ReedSolomonEncoder.EncodeReedSolomon(
-					paddedData, symbol.method_9(),
+					paddedData, symbol.GetErrorCodewords(),
 					256, 301);
 
 				fullData = new byte[paddedData.Length +
@@ -360,7 +360,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 					symbol.method_11();
 				// Check bytes are split evenly across the blocks.
 				int encodedBlockDataLength =
-					symbol.method_9() /
+					symbol.GetErrorCodewords() /
 					symbol.method_10();
 
 				int i;
@@ -413,7 +413,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				}
 				// Place error correction bytes after data bytes.
 				byte[] errorCorrectionBytes = new
-					byte[symbol.method_9()];
+					byte[symbol.GetErrorCodewords()];
 				// Check bytes are interleaved the same round-robin way, then appended after all
 				// the data bytes.
 				for (j = 0; j < encodedBlockDataLength; j++)

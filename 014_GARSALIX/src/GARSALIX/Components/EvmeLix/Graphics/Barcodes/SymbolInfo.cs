@@ -40,7 +40,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		internal int GetDataRows() { return this.GetRegionDataRows() * this.verticalRegions; }
 		internal int GetDataColumns() { return this.GetRegionDataColumns() * this.horizontalRegions; }
 		internal int GetDataCodewords() { return this.dataCodewords; }
-		internal int method_9() { return this.errorCodewords; }
+		internal int GetErrorCodewords() { return this.errorCodewords; }
 		internal int method_10() { return this.blockCount; }
 		internal int method_11() { return this.blockDataCodewords; }
 	}
