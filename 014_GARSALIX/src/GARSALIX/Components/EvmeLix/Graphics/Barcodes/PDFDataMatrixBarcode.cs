@@ -332,7 +332,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			byte[] paddedData = PadTheData(data, symbol);
 			// GenerateCheckBytes returns one byte more than requested, and that last byte is never
 			// written. The copy below drops it.
-			if (symbol.method_10() == 1)
+			if (symbol.GetBlockCount() == 1)
 			{
 				byte[] errorCorrectionBytes =
 					ReedSolomonEncoder.EncodeReedSolomon(
@@ -353,19 +353,19 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 					(symbol.GetColumns() == 144));
 
 				byte[][] blockData = 
-					new byte[symbol.method_10()][];
+					new byte[symbol.GetBlockCount()][];
 				byte[][] encodedBlockData = 
-					new byte[symbol.method_10()][];
+					new byte[symbol.GetBlockCount()][];
 				int blockDataLength = 
 					symbol.method_11();
 				// Check bytes are split evenly across the blocks.
 				int encodedBlockDataLength =
 					symbol.GetErrorCodewords() /
-					symbol.method_10();
+					symbol.GetBlockCount();
 
 				int i;
 				// Prepare for interleaving.
-				for (i = 0; i < symbol.method_10(); i++)
+				for (i = 0; i < symbol.GetBlockCount(); i++)
 				{
 					blockData[i] = 
 						new byte[blockDataLength];
@@ -377,10 +377,10 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				// d2 to block 0. Slots past the padded data stay 0.
 				for (j = 0; j < blockDataLength; j++)
 				{
-					for (k = 0; k < symbol.method_10();
+					for (k = 0; k < symbol.GetBlockCount();
 						k++)
 					{
-						chain = j * symbol.method_10() +
+						chain = j * symbol.GetBlockCount() +
 							k;
 						if (chain < paddedData.Length)
 						{
@@ -392,7 +392,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				// Apply Reed-Solomon error correction.
 				int bytesToEncode;
 				for (j = 0; j < 
-					symbol.method_10(); 
+					symbol.GetBlockCount(); 
 					j++)
 				{
 					bytesToEncode = 
@@ -401,7 +401,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 					// final slot is kept out of the check bytes.
 					if (specialDataRegion &&
 						j >= 
-						(symbol.method_10() - 2))
+						(symbol.GetBlockCount() - 2))
 					{
 						bytesToEncode--;
 					}
@@ -418,9 +418,9 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				// the data bytes.
 				for (j = 0; j < encodedBlockDataLength; j++)
 				{
-					for (k = 0; k < symbol.method_10(); k++)
+					for (k = 0; k < symbol.GetBlockCount(); k++)
 					{
-						errorCorrectionBytes[(j * symbol.method_10()) + k] =
+						errorCorrectionBytes[(j * symbol.GetBlockCount()) + k] =
 							encodedBlockData[k][j];
 					}
 				}

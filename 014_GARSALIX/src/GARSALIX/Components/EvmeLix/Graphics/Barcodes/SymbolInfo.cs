@@ -41,7 +41,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		internal int GetDataColumns() { return this.GetRegionDataColumns() * this.horizontalRegions; }
 		internal int GetDataCodewords() { return this.dataCodewords; }
 		internal int GetErrorCodewords() { return this.errorCodewords; }
-		internal int method_10() { return this.blockCount; }
+		internal int GetBlockCount() { return this.blockCount; }
 		internal int method_11() { return this.blockDataCodewords; }
 	}
 }
