@@ -357,7 +357,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				byte[][] encodedBlockData = 
 					new byte[symbol.GetBlockCount()][];
 				int blockDataLength = 
-					symbol.method_11();
+					symbol.GetBlockDataCodewords();
 				// Check bytes are split evenly across the blocks.
 				int encodedBlockDataLength =
 					symbol.GetErrorCodewords() /

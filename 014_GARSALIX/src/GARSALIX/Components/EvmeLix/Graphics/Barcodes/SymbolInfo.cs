@@ -42,6 +42,6 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		internal int GetDataCodewords() { return this.dataCodewords; }
 		internal int GetErrorCodewords() { return this.errorCodewords; }
 		internal int GetBlockCount() { return this.blockCount; }
-		internal int method_11() { return this.blockDataCodewords; }
+		internal int GetBlockDataCodewords() { return this.blockDataCodewords; }
 	}
 }
