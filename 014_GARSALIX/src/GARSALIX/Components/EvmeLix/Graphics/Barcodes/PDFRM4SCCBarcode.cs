@@ -121,10 +121,10 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				{
 					RM4SCCSymbol barcodeSymbol = (RM4SCCSymbol)barcodeSymbols[data[i]];
 
-					// method_1 returns the packed value. Shifting by 8 gives the high part and
+					// GetCheckValue returns the packed value. Shifting by 8 gives the high part and
 					// masking with 255 gives the low part. The two parts are summed separately.
-					checkArray[0] += barcodeSymbol.method_1() >> 8;
-					checkArray[1] += barcodeSymbol.method_1() & 255;
+					checkArray[0] += barcodeSymbol.GetCheckValue() >> 8;
+					checkArray[1] += barcodeSymbol.GetCheckValue() & 255;
 				}
 
 				// Both sums are reduced to 0–5 so they index the 6×6 table.

@@ -28,7 +28,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		/// <summary>
 		/// The packed check value.
 		/// </summary>
-		internal int method_1()
+		internal int GetCheckValue()
 		{
 			return this.value;
 		}
