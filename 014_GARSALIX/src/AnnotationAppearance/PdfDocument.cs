@@ -378,7 +378,7 @@ namespace AnnotationAppearance
 				int remaining = searchText.Length;
 				string pending = searchText.ToLower();
 				int offset = hits[i].method_2();
-				for (int j = hits[i].method_0(); j < runs.Count; j++)
+				for (int j = hits[i].GetRunIndex(); j < runs.Count; j++)
 				{
 					TextRun part = runs[j].method_8(offset, remaining);
 					if (part != null)

@@ -14,7 +14,7 @@ namespace PdfTextExtraction
 
 		internal List<TextRun> TextRuns = new List<TextRun>();
 
-		internal int method_0()
+		internal int GetRunIndex()
 		{
 			return this.runIndex;
 		}
