@@ -305,7 +305,7 @@ namespace AnnotationAppearance
 								if (hit == null)
 								{
 									hit = new SearchHitData();
-									hit.method_1(i);
+									hit.SetRunIndex(i);
 									hit.method_3(j);
 								}
 								bool isMatch = true;

@@ -19,7 +19,7 @@ namespace PdfTextExtraction
 			return this.runIndex;
 		}
 
-		internal void method_1(int runIndex)
+		internal void SetRunIndex(int runIndex)
 		{
 			this.runIndex = runIndex;
 		}
