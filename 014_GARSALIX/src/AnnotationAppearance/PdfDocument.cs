@@ -377,7 +377,7 @@ namespace AnnotationAppearance
 				// unmatched tail of the pattern, used to check each fragment against it.
 				int remaining = searchText.Length;
 				string pending = searchText.ToLower();
-				int offset = hits[i].method_2();
+				int offset = hits[i].GetOffset();
 				for (int j = hits[i].GetRunIndex(); j < runs.Count; j++)
 				{
 					TextRun part = runs[j].method_8(offset, remaining);

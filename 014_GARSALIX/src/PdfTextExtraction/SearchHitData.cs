@@ -24,7 +24,7 @@ namespace PdfTextExtraction
 			this.runIndex = runIndex;
 		}
 
-		internal int method_2()
+		internal int GetOffset()
 		{
 			return this.offset;
 		}
