@@ -306,7 +306,7 @@ namespace AnnotationAppearance
 								{
 									hit = new SearchHitData();
 									hit.SetRunIndex(i);
-									hit.method_3(j);
+									hit.SetOffset(j);
 								}
 								bool isMatch = true;
 								// The comparison length is capped both by what is left of this run

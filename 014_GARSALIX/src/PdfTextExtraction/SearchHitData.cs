@@ -29,7 +29,7 @@ namespace PdfTextExtraction
 			return this.offset;
 		}
 
-		internal void method_3(int offset)
+		internal void SetOffset(int offset)
 		{
 			this.offset = offset;
 		}
