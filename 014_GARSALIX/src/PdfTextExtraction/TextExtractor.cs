@@ -618,7 +618,7 @@ namespace PdfTextExtraction
             // then also not advanced.
             if (!string.IsNullOrEmpty(run.Text))
             {
-                run.method_0(this.CurrentGraphicsState().GetFont().BaseFont);
+                run.SetFontName(this.CurrentGraphicsState().GetFont().BaseFont);
                 run.method_1((float)this.CurrentGraphicsState().FontSize);
                 run.method_2(new PDFMatrix(this.CurrentGraphicsState().GetTextDrawMatrix()));
                 List<PdfRectangle> glyphBounds = this.ComputeGlyphBounds(textBytes);

@@ -28,7 +28,7 @@ namespace PdfTextExtraction
 
 		internal int RunIndex;
 
-		internal void method_0(string fontName)
+		internal void SetFontName(string fontName)
 		{
 			this.FontName = fontName;
 		}
