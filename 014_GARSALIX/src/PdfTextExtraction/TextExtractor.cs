@@ -619,7 +619,7 @@ namespace PdfTextExtraction
             if (!string.IsNullOrEmpty(run.Text))
             {
                 run.SetFontName(this.CurrentGraphicsState().GetFont().BaseFont);
-                run.method_1((float)this.CurrentGraphicsState().FontSize);
+                run.SetFontSize((float)this.CurrentGraphicsState().FontSize);
                 run.method_2(new PDFMatrix(this.CurrentGraphicsState().GetTextDrawMatrix()));
                 List<PdfRectangle> glyphBounds = this.ComputeGlyphBounds(textBytes);
                 // Entry 0 is the box of the whole run and the rest are per-glyph boxes. The run

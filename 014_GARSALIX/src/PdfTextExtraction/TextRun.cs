@@ -33,7 +33,7 @@ namespace PdfTextExtraction
 			this.FontName = fontName;
 		}
 
-		internal void method_1(float fontSize)
+		internal void SetFontSize(float fontSize)
 		{
 			this.FontSize = fontSize;
 		}
