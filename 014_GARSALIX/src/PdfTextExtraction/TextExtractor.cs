@@ -620,7 +620,7 @@ namespace PdfTextExtraction
             {
                 run.SetFontName(this.CurrentGraphicsState().GetFont().BaseFont);
                 run.SetFontSize((float)this.CurrentGraphicsState().FontSize);
-                run.method_2(new PDFMatrix(this.CurrentGraphicsState().GetTextDrawMatrix()));
+                run.SetTextMatrix(new PDFMatrix(this.CurrentGraphicsState().GetTextDrawMatrix()));
                 List<PdfRectangle> glyphBounds = this.ComputeGlyphBounds(textBytes);
                 // Entry 0 is the box of the whole run and the rest are per-glyph boxes. The run
                 // box is taken out before the glyph list is stored.

@@ -38,7 +38,7 @@ namespace PdfTextExtraction
 			this.FontSize = fontSize;
 		}
 
-		internal void method_2(PDFMatrix textMatrix)
+		internal void SetTextMatrix(PDFMatrix textMatrix)
 		{
 			this.TextMatrix = textMatrix;
 		}
