@@ -404,7 +404,7 @@ namespace AnnotationAppearance
 						// pending is cut after the fragment, so the next run is checked only
 						// against the rest of the pattern.
 						pending = pending.Substring(index + part.Text.Length);
-						part.method_4(j);
+						part.SetRunIndex(j);
 						hits[i].TextRuns.Add(part);
 					}
 					// Only the first run starts at the hit offset; every following run is consumed

@@ -43,7 +43,7 @@ namespace PdfTextExtraction
 			this.TextMatrix = textMatrix;
 		}
 
-		internal void method_4(int runIndex)
+		internal void SetRunIndex(int runIndex)
 		{
 			this.RunIndex = runIndex;
 		}
