@@ -624,7 +624,7 @@ namespace PdfTextExtraction
                 List<PdfRectangle> glyphBounds = this.ComputeGlyphBounds(textBytes);
                 // Entry 0 is the box of the whole run and the rest are per-glyph boxes. The run
                 // box is taken out before the glyph list is stored.
-                run.method_5(glyphBounds[0]);
+                run.SetBounds(glyphBounds[0]);
                 glyphBounds.RemoveAt(0);
                 // Advances the text matrix by the run width so the next string starts after this
                 // one. The width is in the same units as the box, not in text space.

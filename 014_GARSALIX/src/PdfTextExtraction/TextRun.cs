@@ -48,7 +48,7 @@ namespace PdfTextExtraction
 			this.RunIndex = runIndex;
 		}
 
-		internal void method_5(PdfRectangle bounds)
+		internal void SetBounds(PdfRectangle bounds)
 		{
 			this.Bounds = bounds;
 		}
