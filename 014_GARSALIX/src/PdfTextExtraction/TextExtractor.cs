@@ -640,7 +640,7 @@ namespace PdfTextExtraction
                         glyphBounds.Insert(insertPositions[i], new PdfRectangle(0, 0, 0, 0));
                     }
                 }
-                run.method_6(glyphBounds.ToArray());
+                run.SetGlyphBounds(glyphBounds.ToArray());
                 run.method_9();
                 textRuns.Add(run);
             }

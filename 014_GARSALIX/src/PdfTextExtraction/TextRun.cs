@@ -53,7 +53,7 @@ namespace PdfTextExtraction
 			this.Bounds = bounds;
 		}
 
-		internal void method_6(PdfRectangle[] glyphBounds)
+		internal void SetGlyphBounds(PdfRectangle[] glyphBounds)
 		{
 			this.GlyphBounds = glyphBounds;
 		}
