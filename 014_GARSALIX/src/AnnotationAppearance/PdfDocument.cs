@@ -297,7 +297,7 @@ namespace AnnotationAppearance
 					{
 						// Both sides are lower-cased, so matching ignores case in the current
 						// culture's rules.
-						string text = runs[i].method_7().ToLower();
+						string text = runs[i].GetText().ToLower();
 						for (int j = 0; j < text.Length; j++)
 						{
 							if (text[j] == searchText[matched])

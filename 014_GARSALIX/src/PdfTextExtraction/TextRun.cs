@@ -58,7 +58,7 @@ namespace PdfTextExtraction
 			this.GlyphBounds = glyphBounds;
 		}
 
-		internal string method_7()
+		internal string GetText()
 		{
 			return this.Text;
 		}
