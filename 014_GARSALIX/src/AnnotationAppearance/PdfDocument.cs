@@ -380,7 +380,7 @@ namespace AnnotationAppearance
 				int offset = hits[i].GetOffset();
 				for (int j = hits[i].GetRunIndex(); j < runs.Count; j++)
 				{
-					TextRun part = runs[j].method_8(offset, remaining);
+					TextRun part = runs[j].GetPart(offset, remaining);
 					if (part != null)
 					{
 						int index = pending.IndexOf(part.Text.ToLower());
@@ -398,7 +398,7 @@ namespace AnnotationAppearance
 							if (prefix.Length > 0)
 							{
 								remaining = prefix.Length;
-								part = runs[j].method_8(offset, remaining);
+								part = runs[j].GetPart(offset, remaining);
 							}
 						}
 						// pending is cut after the fragment, so the next run is checked only

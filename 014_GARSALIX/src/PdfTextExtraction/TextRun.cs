@@ -67,7 +67,7 @@ namespace PdfTextExtraction
 		/// The part of the run from character offset, at most length characters; its box spans the
 		/// boxes of those characters. Null when offset is past the end.
 		/// </summary>
-		internal TextRun method_8(int offset, int length)
+		internal TextRun GetPart(int offset, int length)
 		{
 			if (offset >= this.Text.Length || length <= 0)
 			{
