@@ -641,7 +641,7 @@ namespace PdfTextExtraction
                     }
                 }
                 run.SetGlyphBounds(glyphBounds.ToArray());
-                run.method_9();
+                run.ComputeScaledFontSize();
                 textRuns.Add(run);
             }
         }

@@ -109,7 +109,7 @@ namespace PdfTextExtraction
 		/// <summary>
 		/// Works out the font size as it appears on the page: the size scaled by the text matrix.
 		/// </summary>
-		internal void method_9()
+		internal void ComputeScaledFontSize()
 		{
 			double scale = this.TextMatrix == null ? 1.0 : Math.Sqrt(this.TextMatrix.M21 * this.TextMatrix.M21 + this.TextMatrix.M22 * this.TextMatrix.M22);
 			this.ScaledFontSize = this.FontSize * scale;
