@@ -8,7 +8,7 @@ namespace PdfTextExtraction
 	/// <summary>
 	/// One shown string of a content stream: its text, font, size, text matrix, the box of the
 	/// whole run and one box per character. Written from TextExtractor (which fills it through
-	/// the method_N setters) and the search code.
+	/// its setters) and the search code.
 	/// </summary>
 	internal class TextRun
 	{
