@@ -5,7 +5,7 @@ namespace GARSALIX.Components.EvmeLix
 {
 	/// <summary>
 	/// The annotations of a page. Each change is reported through CollectionChanged unless
-	/// notifications are held back (method_0(true)) while the page loads.
+	/// notifications are held back (SuppressNotifications(true)) while the page loads.
 	/// </summary>
 	public class PDFAnnotationCollection : PDFCollection<PDFAnnotation, PDFPage>
 	{
@@ -17,7 +17,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 		}
 
-		internal void method_0(bool suppress)
+		internal void SuppressNotifications(bool suppress)
 		{
 			this.suppressNotifications = suppress;
 		}
