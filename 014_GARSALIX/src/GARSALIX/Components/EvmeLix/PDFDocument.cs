@@ -659,7 +659,7 @@ namespace GARSALIX.Components.EvmeLix
 
         private void LoadPages()
         {
-            pages.method_0(true);
+            pages.SuppressNotifications(true);
             for (int i = 0; i < GetPdfFile().Pages.Count; i++)
             {
                 var item = new PDFPage(GetPdfFile().Pages[i]) {Document = this};
@@ -697,7 +697,7 @@ namespace GARSALIX.Components.EvmeLix
                 pages.Add(item);
                 item.RotationChanged += OnPageRotationChanged;
             }
-            pages.method_0(false);
+            pages.SuppressNotifications(false);
         }
 
         private void LoadAnnotations()

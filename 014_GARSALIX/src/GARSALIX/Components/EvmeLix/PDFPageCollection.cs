@@ -4,7 +4,7 @@ namespace GARSALIX.Components.EvmeLix
 {
 	/// <summary>
 	/// The pages of a document. Each change is reported through CollectionChanged unless
-	/// notifications are held back (method_0(true)) while the document loads.
+	/// notifications are held back (SuppressNotifications(true)) while the document loads.
 	/// </summary>
 	public class PDFPageCollection : PDFCollection<PDFPage, PDFDocument>
 	{
@@ -16,7 +16,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 		}
 
-		internal void method_0(bool suppress)
+		internal void SuppressNotifications(bool suppress)
 		{
 			this.suppressNotifications = suppress;
 		}
