@@ -62,7 +62,7 @@ namespace GARSALIX.Components.EvmeLix
 		/// <summary>
 		/// Holds back (true) or resumes (false) repainting while the tree is rebuilt.
 		/// </summary>
-		internal void method_0(bool lockUpdate)
+		internal void SetUpdateLock(bool lockUpdate)
 		{
 			if (lockUpdate)
 			{

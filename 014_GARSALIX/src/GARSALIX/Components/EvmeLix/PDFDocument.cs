@@ -482,7 +482,7 @@ namespace GARSALIX.Components.EvmeLix
         {
             for (int i = 0; i < bookmarkViews.Count; i++)
             {
-                bookmarkViews[i].method_0(true);
+                bookmarkViews[i].SetUpdateLock(true);
             }
             var pdfdictionary = GetPdfFile().GetCatalog().Dictionary.GetDictionary("/Outlines", null);
             if (pdfdictionary != null)
@@ -493,7 +493,7 @@ namespace GARSALIX.Components.EvmeLix
             for (int j = 0; j < bookmarkViews.Count; j++)
             {
                 bookmarkViews[j].method_1(bookmarkViews[j].Nodes, bookmarks);
-                bookmarkViews[j].method_0(false);
+                bookmarkViews[j].SetUpdateLock(false);
             }
         }
 
