@@ -53,7 +53,7 @@ namespace GARSALIX.Components.EvmeLix
 						{
 							this.document.BookmarkViews.Add(this);
 						}
-						this.method_1(this.Nodes, this.document.Bookmarks);
+						this.AddBookmarkNodes(this.Nodes, this.document.Bookmarks);
 					}
 				}
 			}
@@ -77,7 +77,7 @@ namespace GARSALIX.Components.EvmeLix
 		/// <summary>
 		/// Adds one node per bookmark, with the child bookmarks below it.
 		/// </summary>
-		internal void method_1(TreeListNodeCollection nodes, PDFBookmarkCollection bookmarks)
+		internal void AddBookmarkNodes(TreeListNodeCollection nodes, PDFBookmarkCollection bookmarks)
 		{
 			if (bookmarks == null)
 			{
@@ -89,7 +89,7 @@ namespace GARSALIX.Components.EvmeLix
 				node.ColumnData[0] = bookmarks[i].Title;
 				node.Tag = bookmarks[i];
 				nodes.Add(node);
-				this.method_1(node.Nodes, bookmarks[i].Bookmarks);
+				this.AddBookmarkNodes(node.Nodes, bookmarks[i].Bookmarks);
 				node.IsExpanded = bookmarks[i].Expanded;
 			}
 			this.UpdateDimensions();

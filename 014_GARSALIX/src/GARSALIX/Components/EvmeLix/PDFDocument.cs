@@ -492,7 +492,7 @@ namespace GARSALIX.Components.EvmeLix
             }
             for (int j = 0; j < bookmarkViews.Count; j++)
             {
-                bookmarkViews[j].method_1(bookmarkViews[j].Nodes, bookmarks);
+                bookmarkViews[j].AddBookmarkNodes(bookmarkViews[j].Nodes, bookmarks);
                 bookmarkViews[j].SetUpdateLock(false);
             }
         }
