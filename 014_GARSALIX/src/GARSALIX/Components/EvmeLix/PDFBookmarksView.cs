@@ -45,7 +45,7 @@ namespace GARSALIX.Components.EvmeLix
 					{
 						this.document.BookmarkViews.Remove(this);
 					}
-					this.method_2();
+					this.ClearNodes();
 					this.document = value;
 					if (this.document != null)
 					{
@@ -96,7 +96,7 @@ namespace GARSALIX.Components.EvmeLix
 			this.Redraw();
 		}
 
-		internal void method_2()
+		internal void ClearNodes()
 		{
 			this.Nodes.Clear();
 			this.Redraw();

@@ -849,7 +849,7 @@ namespace GARSALIX.Components.EvmeLix
             }
             for (int i = 0; i < bookmarkViews.Count; i++)
             {
-                bookmarkViews[i].method_2();
+                bookmarkViews[i].ClearNodes();
             }
             for (int i = 0; i < fileAttachmentViews.Count; i++)
             {
