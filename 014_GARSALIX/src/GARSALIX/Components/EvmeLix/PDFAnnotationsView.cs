@@ -46,7 +46,7 @@ namespace GARSALIX.Components.EvmeLix
 						{
 							this.document.AnnotationViews.Add(this);
 						}
-						this.method_0(this.Nodes, this.document.Pages);
+						this.AddAnnotationNodes(this.Nodes, this.document.Pages);
 					}
 				}
 			}
@@ -55,7 +55,7 @@ namespace GARSALIX.Components.EvmeLix
 		/// <summary>
 		/// One node per page that has annotations, with a child node per annotation.
 		/// </summary>
-		internal void method_0(TreeListNodeCollection nodes, PDFPageCollection pages)
+		internal void AddAnnotationNodes(TreeListNodeCollection nodes, PDFPageCollection pages)
 		{
 			nodes.Clear();
 			for (int i = 0; i < pages.Count; i++)

@@ -739,7 +739,7 @@ namespace GARSALIX.Components.EvmeLix
         {
             for (int i = 0; i < annotationViews.Count; i++)
             {
-                annotationViews[i].method_0(annotationViews[i].Nodes, pageCollection);
+                annotationViews[i].AddAnnotationNodes(annotationViews[i].Nodes, pageCollection);
             }
         }
 
