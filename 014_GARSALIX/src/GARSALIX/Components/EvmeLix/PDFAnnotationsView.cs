@@ -38,7 +38,7 @@ namespace GARSALIX.Components.EvmeLix
 					{
 						this.document.AnnotationViews.Remove(this);
 					}
-					this.method_1();
+					this.ClearNodes();
 					this.document = value;
 					if (this.document != null)
 					{
@@ -82,7 +82,7 @@ namespace GARSALIX.Components.EvmeLix
 			this.Redraw();
 		}
 
-		internal void method_1()
+		internal void ClearNodes()
 		{
 			this.Nodes.Clear();
 			this.Redraw();

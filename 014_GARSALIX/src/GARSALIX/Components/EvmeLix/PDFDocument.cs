@@ -857,7 +857,7 @@ namespace GARSALIX.Components.EvmeLix
             }
             for (int i = 0; i < annotationViews.Count; i++)
             {
-                annotationViews[i].method_1();
+                annotationViews[i].ClearNodes();
             }
         }
 
