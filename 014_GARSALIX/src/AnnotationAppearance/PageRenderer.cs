@@ -506,7 +506,7 @@ namespace AnnotationAppearance
 			values[0] = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			PDFMatrix pdfMatrix = new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]);
 			this.CurrentState().GetGdiMatrix().Multiply(pdfMatrix);
-			Matrix matrix = pdfMatrix.method_1();
+			Matrix matrix = pdfMatrix.ToGdiMatrix();
 			PdfRendering.PdfPageRenderer.PrependTransform(this.graphics, matrix);
 			matrix.Dispose();
 			this.CurrentState().GetCtm().Multiply(pdfMatrix);
@@ -961,7 +961,7 @@ namespace AnnotationAppearance
 					double tx = state.GetPatternMatrix().TX;
 					double ty = state.GetPatternMatrix().TY;
 					textureBrush.TranslateTransform((float)(tx - state.GetGdiMatrix().TX), (float)(ty - state.GetGdiMatrix().TY), MatrixOrder.Prepend);
-					Matrix matrix = patternMatrix.method_1();
+					Matrix matrix = patternMatrix.ToGdiMatrix();
 					textureBrush.MultiplyTransform(matrix, MatrixOrder.Prepend);
 					matrix.Dispose();
 					Matrix transform = target.Transform;
@@ -1712,7 +1712,7 @@ namespace AnnotationAppearance
 		private void EndText()
 		{
 			this.graphics.Restore(this.CurrentState().GetGdiState());
-			Matrix matrix = this.CurrentState().GetCtm().method_1();
+			Matrix matrix = this.CurrentState().GetCtm().ToGdiMatrix();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
 			this.CurrentState().SetGdiState(null);
@@ -1736,10 +1736,10 @@ namespace AnnotationAppearance
 				values[3] = 1E-05f;
 			}
 			this.CurrentState().SetTextMatrix(new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]));
-			Matrix matrix = this.CurrentState().GetCtm().method_1();
+			Matrix matrix = this.CurrentState().GetCtm().ToGdiMatrix();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
-			matrix = this.CurrentState().TextMatrix.method_1();
+			matrix = this.CurrentState().TextMatrix.ToGdiMatrix();
 			PdfRendering.PdfPageRenderer.PrependTransform(this.graphics, matrix);
 			matrix.Dispose();
 			matrix = this.graphics.Transform;
@@ -1830,7 +1830,7 @@ namespace AnnotationAppearance
 		{
 			double ty = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			double tx = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			Matrix matrix = this.lineTransform.method_1();
+			Matrix matrix = this.lineTransform.ToGdiMatrix();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
 			this.CurrentState().TextMatrix.Translate(tx, ty);
@@ -1842,7 +1842,7 @@ namespace AnnotationAppearance
 
 		private void NextLine()
 		{
-			Matrix matrix = this.lineTransform.method_1();
+			Matrix matrix = this.lineTransform.ToGdiMatrix();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
 			this.CurrentState().TextMatrix.Translate(0.0, -this.CurrentState().GetTextLeading());
@@ -1856,7 +1856,7 @@ namespace AnnotationAppearance
 		{
 			double ty = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			double tx = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			Matrix matrix = this.lineTransform.method_1();
+			Matrix matrix = this.lineTransform.ToGdiMatrix();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
 			this.CurrentState().TextMatrix.Translate(tx, ty);

@@ -313,7 +313,7 @@ internal class PdfPageRenderer : IDisposable
 			// The text transform is prepended first so the pen width can be rescaled against the
 			// full device scale. Example: a width of 1 at scale 2 becomes 1 / (2 * 10) = 0.05, and
 			// a width of 2 at scale 0.5 becomes 1.
-			Matrix matrix = state.GetTextMatrixCopy().method_1();
+			Matrix matrix = state.GetTextMatrixCopy().ToGdiMatrix();
 			PrependTransform(target, matrix);
 			matrix.Dispose();
 			Matrix deviceTransform = target.Transform;
@@ -333,7 +333,7 @@ internal class PdfPageRenderer : IDisposable
 		}
 		else
 		{
-			Matrix lineMatrix = state.GetLineMatrix().method_1();
+			Matrix lineMatrix = state.GetLineMatrix().ToGdiMatrix();
 			PrependTransform(target, lineMatrix);
 			lineMatrix.Dispose();
 		}
@@ -375,13 +375,13 @@ internal class PdfPageRenderer : IDisposable
 			}
 			if (useTextMatrix)
 			{
-				Matrix matrix = state.GetTextMatrixCopy().method_1();
+				Matrix matrix = state.GetTextMatrixCopy().ToGdiMatrix();
 				PrependTransform(target, matrix);
 				matrix.Dispose();
 			}
 			else
 			{
-				Matrix lineMatrix = state.GetLineMatrix().method_1();
+				Matrix lineMatrix = state.GetLineMatrix().ToGdiMatrix();
 				PrependTransform(target, lineMatrix);
 				lineMatrix.Dispose();
 			}
@@ -418,7 +418,7 @@ internal class PdfPageRenderer : IDisposable
 			textureBrush.TranslateTransform((float)(tX - state.GetLineMatrix().TX), (float)(tY - state.GetLineMatrix().TY), MatrixOrder.Prepend);
 			PDFPoint patternScale = MatrixMath.GetScaleFactors(new PDFMatrix(patternMatrix));
 			textureBrush.ScaleTransform((float)patternScale.X, 0f - (float)patternScale.Y);
-			Matrix lineMatrix = state.GetLineMatrix().method_1();
+			Matrix lineMatrix = state.GetLineMatrix().ToGdiMatrix();
 			PrependTransform(target, lineMatrix);
 			lineMatrix.Dispose();
 			patternMatrix.Dispose();
@@ -483,7 +483,7 @@ internal class PdfPageRenderer : IDisposable
 		if (bounds.Width < 65536f && bounds.Height < 65536f && bounds.Width > 0f && bounds.Height > 0f)
 		{
 			Matrix transform = graphics.Transform;
-			Matrix matrix = pathObject.GetGraphicsState().GetLineMatrix().method_1();
+			Matrix matrix = pathObject.GetGraphicsState().GetLineMatrix().ToGdiMatrix();
 			PrependTransform(graphics, matrix);
 			matrix.Dispose();
 			graphics.Save();
@@ -499,7 +499,7 @@ internal class PdfPageRenderer : IDisposable
 		if (bounds.Width < 65536f && bounds.Height < 65536f && bounds.Width > 0f && bounds.Height > 0f)
 		{
 			Matrix transform = graphics.Transform;
-			Matrix matrix = pathObject.GetGraphicsState().GetLineMatrix().method_1();
+			Matrix matrix = pathObject.GetGraphicsState().GetLineMatrix().ToGdiMatrix();
 			PrependTransform(graphics, matrix);
 			matrix.Dispose();
 			graphics.Save();
@@ -540,7 +540,7 @@ internal class PdfPageRenderer : IDisposable
 		}
 		Bitmap image = imageObject.Image;
 		Matrix transform = graphics.Transform;
-		Matrix matrix = imageObject.GetGraphicsState().GetLineMatrix().method_1();
+		Matrix matrix = imageObject.GetGraphicsState().GetLineMatrix().ToGdiMatrix();
 		PrependTransform(graphics, matrix);
 		matrix.Dispose();
 		int width = image.Width;

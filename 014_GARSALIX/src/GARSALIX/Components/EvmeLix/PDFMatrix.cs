@@ -177,7 +177,7 @@ namespace GARSALIX.Components.EvmeLix
 		}
 
 		/// <summary>The same transform as a GDI+ matrix; the caller disposes it.</summary>
-		internal System.Drawing.Drawing2D.Matrix method_1()
+		internal System.Drawing.Drawing2D.Matrix ToGdiMatrix()
 		{
 			return new System.Drawing.Drawing2D.Matrix((float)this.m11, (float)this.m12, (float)this.m21, (float)this.m22, (float)this.tx, (float)this.ty);
 		}

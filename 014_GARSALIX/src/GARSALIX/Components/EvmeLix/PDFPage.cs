@@ -803,7 +803,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 					{
 						GraphicsState gstate = graphics.Save();
 						PDFRectangle bounds = textRuns[j].Bounds;
-						Matrix matrix = textRuns[j].TextMatrix.method_1();
+						Matrix matrix = textRuns[j].TextMatrix.ToGdiMatrix();
 						// Prepending the run's text matrix puts the rectangle at the text-space
 						// origin. Save and Restore keep that matrix from carrying over to the next
 						// run.
