@@ -753,7 +753,7 @@ namespace GARSALIX.Components.EvmeLix
         {
             if (metadata != null)
             {
-                metadata.method_1(this);
+                metadata.UpdateFromDocumentInformation(this);
                 engineDocument.GetPdfFile().GetCatalog().Dictionary["/Metadata"] = metadata.method_0();
             }
             else

@@ -9,7 +9,7 @@ namespace GARSALIX.Components.EvmeLix
 {
 	/// <summary>
 	/// The document's XMP metadata stream (/Metadata in the catalog). Before saving, the packet is
-	/// rebuilt from the document information (method_1) unless Xml was set by the user.
+	/// rebuilt from the document information (UpdateFromDocumentInformation) unless Xml was set by the user.
 	/// </summary>
 	public class PDFXMPMetadata
 	{
@@ -43,7 +43,7 @@ namespace GARSALIX.Components.EvmeLix
 		/// <summary>
 		/// Rebuilds the packet from the document information, unless the user set Xml.
 		/// </summary>
-		internal void method_1(PDFDocument document)
+		internal void UpdateFromDocumentInformation(PDFDocument document)
 		{
 			if (this.userSet || document.DocumentInformation == null)
 			{
