@@ -754,7 +754,7 @@ namespace GARSALIX.Components.EvmeLix
             if (metadata != null)
             {
                 metadata.UpdateFromDocumentInformation(this);
-                engineDocument.GetPdfFile().GetCatalog().Dictionary["/Metadata"] = metadata.method_0();
+                engineDocument.GetPdfFile().GetCatalog().Dictionary["/Metadata"] = metadata.CreateMetadataStream();
             }
             else
             {

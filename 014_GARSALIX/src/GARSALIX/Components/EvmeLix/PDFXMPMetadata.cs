@@ -66,7 +66,7 @@ namespace GARSALIX.Components.EvmeLix
 		/// <summary>
 		/// The metadata stream object to store in the catalog (uncompressed, as XMP requires).
 		/// </summary>
-		internal PDFCosObject method_0()
+		internal PDFCosObject CreateMetadataStream()
 		{
 			PDFCosObject stream = new PDFCosObject();
 			stream.Dictionary.SetNameValue("/Type", "/Metadata");
