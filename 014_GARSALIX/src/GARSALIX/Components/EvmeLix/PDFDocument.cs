@@ -746,7 +746,7 @@ namespace GARSALIX.Components.EvmeLix
         private void LoadForm()
         {
             form = new PDFForm(this, GetEngineDocument().GetPdfFile().GetCatalog());
-            form.method_3();
+            form.LoadFields();
         }
 
         private void SaveMetadata()

@@ -54,7 +54,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		/// <summary>
 		/// Loads the fields of the /Fields tree.
 		/// </summary>
-		internal void method_3()
+		internal void LoadFields()
 		{
 			PDFArray array = this.acroForm.Dictionary.GetArray("/Fields", null);
 			if (array != null)
