@@ -1034,7 +1034,7 @@ namespace GARSALIX.Components.EvmeLix
                 {
                     engineDocument.GetPdfFile().AddWatermark();
                 }
-                PdfEncryption.StandardSecurityHandler class2 = (securityManager != null) ? securityManager.method_0() : null;
+                PdfEncryption.StandardSecurityHandler class2 = (securityManager != null) ? securityManager.GetSecurityHandler() : null;
                 engineDocument.GetPdfFile().Save(stream, class2, documentId);
                 WriteSignatures(stream);
                 valueCache.Clear();

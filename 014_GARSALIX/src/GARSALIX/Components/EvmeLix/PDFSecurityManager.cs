@@ -20,7 +20,7 @@ namespace GARSALIX.Components.EvmeLix
 			this.securityHandler = securityHandler ?? new StandardSecurityHandler();
 		}
 
-		internal StandardSecurityHandler method_0()
+		internal StandardSecurityHandler GetSecurityHandler()
 		{
 			return this.securityHandler;
 		}
