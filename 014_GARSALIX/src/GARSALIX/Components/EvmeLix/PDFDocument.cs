@@ -209,7 +209,7 @@ namespace GARSALIX.Components.EvmeLix
                     {
                         if (viewerPreferences != null)
                         {
-                            engineDocument.GetPdfFile().GetCatalog().Dictionary.SetDictionary("/ViewerPreferences", viewerPreferences.method_0());
+                            engineDocument.GetPdfFile().GetCatalog().Dictionary.SetDictionary("/ViewerPreferences", viewerPreferences.GetDictionary());
                             return;
                         }
                         engineDocument.GetPdfFile().GetCatalog().Dictionary.RemoveEntry("/ViewerPreferences");

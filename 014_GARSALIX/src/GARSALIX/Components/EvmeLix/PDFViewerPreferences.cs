@@ -19,7 +19,7 @@ namespace GARSALIX.Components.EvmeLix
 			this.dictionary = dictionary;
 		}
 
-		internal PDFDictionary method_0()
+		internal PDFDictionary GetDictionary()
 		{
 			return this.dictionary;
 		}
