@@ -715,7 +715,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			List<TextRun> engineRuns = new List<TextRun>();
 			for (int i = 0; i < textRuns.Count; i++)
 			{
-				engineRuns.Add(textRuns[i].method_0());
+				engineRuns.Add(textRuns[i].GetTextRun());
 			}
 			List<SearchHitData> hits = null;
 			hits = document.GetEngineDocument().SearchText(engineRuns, document.Pages.IndexOf(this), text);

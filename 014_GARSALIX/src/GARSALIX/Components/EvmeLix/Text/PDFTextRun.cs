@@ -98,7 +98,7 @@ namespace GARSALIX.Components.EvmeLix.Text
 			return -1;
 		}
 
-		internal TextRun method_0()
+		internal TextRun GetTextRun()
 		{
 			return this.textRun;
 		}

@@ -76,7 +76,7 @@ namespace GARSALIX.Components.EvmeLix.Text
 					}
 					else
 					{
-						if (Math.Abs(currentMatrix.TX - (previousMatrix.TX + previousWidth)) > 0.25 * this.selectedTextRuns[i].TextRun.method_0().ScaledFontSize)
+						if (Math.Abs(currentMatrix.TX - (previousMatrix.TX + previousWidth)) > 0.25 * this.selectedTextRuns[i].TextRun.GetTextRun().ScaledFontSize)
 						{
 							stringBuilder.Append(" ");
 						}
