@@ -47,7 +47,7 @@ namespace PdfRendering
         private static PDFPoint[] GetOrientedBounds(PDFPoint[] points, PDFMatrix matrix)
         {
             PDFPoint center = GetCentroid(points);
-            double angle = matrix.GetRotationAngle();
+            double angle = matrix.GetRotationDegrees();
             PDFMatrix toLocal = new PDFMatrix();
             toLocal.Translate(-center.X, -center.Y);
             // Rotating by 360 minus the angle undoes the matrix rotation; the points are changed

@@ -183,7 +183,7 @@ namespace GARSALIX.Components.EvmeLix
 		}
 
 		/// <summary>The rotation of the x axis, in degrees (0 to 360), as Rotate takes it.</summary>
-		internal double GetRotationAngle()
+		internal double GetRotationDegrees()
 		{
 			double angle = Math.Atan2(this.m12, this.m11) * 180.0 / Math.PI;
 			return angle < 0.0 ? angle + 360.0 : angle;
