@@ -29,7 +29,7 @@ namespace Annotations.Handles
 
 		internal double Width { get; set; }
 
-		internal LineJoin2 method_0()
+		internal LineJoin2 GetLineJoin()
 		{
 			return this.lineJoin;
 		}

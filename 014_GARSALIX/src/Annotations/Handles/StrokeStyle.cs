@@ -158,10 +158,10 @@ namespace Annotations.Handles
                     this.SetLineCap(pen.method_2());
                     ContentOperators.smethod_2(stream, this.GetLineCap());
                 }
-                bool flag7 = pen.method_0() != this.GetLineJoin();
+                bool flag7 = pen.GetLineJoin() != this.GetLineJoin();
                 if (flag7)
                 {
-                    this.SetLineJoin(pen.method_0());
+                    this.SetLineJoin(pen.GetLineJoin());
                     ContentOperators.smethod_3(stream, this.GetLineJoin());
                 }
                 // The dash pattern comes from the style with phase 0. Solid writes an empty array,
