@@ -34,7 +34,7 @@ namespace Annotations.Handles
 			return this.lineJoin;
 		}
 
-		internal LineCap2 method_2()
+		internal LineCap2 GetLineCap()
 		{
 			return this.lineCap;
 		}

@@ -152,10 +152,10 @@ namespace Annotations.Handles
                     this.LineWidth = pen.Width;
                     ContentOperators.smethod_1(stream, this.LineWidth);
                 }
-                bool flag6 = pen.method_2() != this.GetLineCap();
+                bool flag6 = pen.GetLineCap() != this.GetLineCap();
                 if (flag6)
                 {
-                    this.SetLineCap(pen.method_2());
+                    this.SetLineCap(pen.GetLineCap());
                     ContentOperators.smethod_2(stream, this.GetLineCap());
                 }
                 bool flag7 = pen.GetLineJoin() != this.GetLineJoin();
