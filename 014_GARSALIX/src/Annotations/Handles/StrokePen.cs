@@ -39,7 +39,7 @@ namespace Annotations.Handles
 			return this.lineCap;
 		}
 
-		internal DashStyle2 method_4()
+		internal DashStyle2 GetDashStyle()
 		{
 			return this.dashStyle;
 		}

@@ -166,10 +166,10 @@ namespace Annotations.Handles
                 }
                 // The dash pattern comes from the style with phase 0. Solid writes an empty array,
                 // which gives a continuous line.
-                bool flag8 = pen.method_4() != this.GetDashStyle();
+                bool flag8 = pen.GetDashStyle() != this.GetDashStyle();
                 if (flag8)
                 {
-                    this.SetDashStyle(pen.method_4());
+                    this.SetDashStyle(pen.GetDashStyle());
                     double[] array = null;
                     // Undefined has no case, so the array stays null and is passed on as null.
                     switch (this.GetDashStyle())
