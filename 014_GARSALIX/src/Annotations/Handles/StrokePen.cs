@@ -44,7 +44,7 @@ namespace Annotations.Handles
 			return this.dashStyle;
 		}
 
-		internal double method_6()
+		internal double GetDashPhase()
 		{
 			return this.dashPhase;
 		}
