@@ -49,7 +49,7 @@ namespace Annotations.Handles
 			return this.dashPhase;
 		}
 
-		internal double[] method_8()
+		internal double[] GetDashArray()
 		{
 			return this.dashArray;
 		}

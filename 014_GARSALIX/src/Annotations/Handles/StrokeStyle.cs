@@ -214,13 +214,13 @@ namespace Annotations.Handles
                 }
                 // The array test compares references, so an array with equal contents but a
                 // different instance still writes the operator again.
-                bool flag9 = pen.GetDashPhase() != this.GetDashPhase() || pen.method_8() != this.GetDashArray();
+                bool flag9 = pen.GetDashPhase() != this.GetDashPhase() || pen.GetDashArray() != this.GetDashArray();
                 if (flag9)
                 {
                     this.SetDashPhase(pen.GetDashPhase());
                     // The stored array is a clone, so later changes to the pen's array are not
                     // seen as the tracked state.
-                    this.SetDashArray((pen.method_8() != null) ? ((double[])pen.method_8().Clone()) : null);
+                    this.SetDashArray((pen.GetDashArray() != null) ? ((double[])pen.GetDashArray().Clone()) : null);
                     ContentOperators.smethod_4(stream, this.GetDashArray(), this.GetDashPhase());
                 }
             }
