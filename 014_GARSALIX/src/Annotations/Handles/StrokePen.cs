@@ -5,7 +5,7 @@ namespace Annotations.Handles
 {
 	/// <summary>
 	/// The pen the annotation drawers stroke with: colour, width, line cap and join, dash style,
-	/// dash phase and dash array (read by StrokeStyle through method_0 to method_8).
+	/// dash phase and dash array (read by StrokeStyle through GetLineJoin to GetDashArray).
 	/// </summary>
 	internal class StrokePen : IDisposable
 	{
