@@ -55,7 +55,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			}
 			else
 			{
-				this.matrix = this.encoder.method_0(this.Data, this.errorCorrectionLevel, this.characterSet);
+				this.matrix = this.encoder.EncodeText(this.Data, this.errorCorrectionLevel, this.characterSet);
 			}
 
 			// Each module is a square of side xDimension, so 21 rows at xDimension 2 give a height
@@ -71,7 +71,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			}
 			else
 			{
-				this.matrix = this.encoder.method_0(this.Data, this.errorCorrectionLevel, this.characterSet);
+				this.matrix = this.encoder.EncodeText(this.Data, this.errorCorrectionLevel, this.characterSet);
 			}
 
 			return this.xDimension * this.matrix.GetWidth();
@@ -90,7 +90,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			}
 			else
 			{
-				this.matrix = this.encoder.method_0(this.Data, this.errorCorrectionLevel, this.characterSet);
+				this.matrix = this.encoder.EncodeText(this.Data, this.errorCorrectionLevel, this.characterSet);
 			}
 
 			sbyte[][] values = this.matrix.GetCells();

@@ -10,7 +10,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 	/// </summary>
 	internal class QRCodeEncoder
 	{
-		internal ByteMatrix method_0(string data, QRErrorCorrectionLevel level, QRCharacterSet characterSet)
+		internal ByteMatrix EncodeText(string data, QRErrorCorrectionLevel level, QRCharacterSet characterSet)
 		{
 			string name = characterSet == QRCharacterSet.Cp437 ? "IBM437" : (characterSet == QRCharacterSet.ShiftJIS ? "Shift_JIS" : characterSet.ToString().Replace("ISO8859_", "ISO-8859-"));
 			return Encode(data, level, name);
