@@ -51,7 +51,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			// not passed.
 			if (this.alternateData != null)
 			{
-				this.matrix = this.encoder.method_1(this.alternateData, this.errorCorrectionLevel);
+				this.matrix = this.encoder.EncodeBytes(this.alternateData, this.errorCorrectionLevel);
 			}
 			else
 			{
@@ -67,7 +67,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		{
 			if (this.alternateData != null)
 			{
-				this.matrix = this.encoder.method_1(this.alternateData, this.errorCorrectionLevel);
+				this.matrix = this.encoder.EncodeBytes(this.alternateData, this.errorCorrectionLevel);
 			}
 			else
 			{
@@ -86,7 +86,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		{
 			if (this.alternateData != null)
 			{
-				this.matrix = this.encoder.method_1(this.alternateData, this.errorCorrectionLevel);
+				this.matrix = this.encoder.EncodeBytes(this.alternateData, this.errorCorrectionLevel);
 			}
 			else
 			{

@@ -19,7 +19,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		/// <summary>
 		/// Binary data, encoded byte by byte.
 		/// </summary>
-		internal ByteMatrix method_1(byte[] data, QRErrorCorrectionLevel level)
+		internal ByteMatrix EncodeBytes(byte[] data, QRErrorCorrectionLevel level)
 		{
 			return Encode(Encoding.GetEncoding(28591).GetString(data), level, "ISO-8859-1");
 		}
