@@ -13,7 +13,7 @@ namespace Rendering.Encoding
 
 		private int ncol;
 
-		internal int[] method_6(int nrow, int ncol)
+		internal int[] PlaceModules(int nrow, int ncol)
 		{
 			this.nrow = nrow;
 			this.ncol = ncol;

@@ -448,7 +448,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			byte[] preparedData = 
 				PrepareForPrinting(data, symbol);
 			ModulePlacer placement = new ModulePlacer();
-			int[] array = placement.method_6(symbol.GetDataRows(), 
+			int[] array = placement.PlaceModules(symbol.GetDataRows(), 
 				symbol.GetDataColumns());
 			placement = null;
 			double xDimension = this.xDimension;
