@@ -1261,7 +1261,7 @@ namespace AnnotationAppearance
 			bool isMask = false;
 			App.Tiff.ImageDecoder decoder = new App.Tiff.ImageDecoder(image);
 			int messageCode = -1;
-			Bitmap bitmap = decoder.method_11(out isMask, true, out messageCode);
+			Bitmap bitmap = decoder.DecodeBitmap(out isMask, true, out messageCode);
 			if (messageCode > 0)
 			{
 				this.RaiseMessage((MessageLevel)messageCode);

@@ -1063,7 +1063,7 @@ namespace PdfRendering
 			Bitmap bitmap;
 			if (this.localCache[imageObject] == null)
 			{
-				bitmap = decoder.method_11(out isMask, true, out status);
+				bitmap = decoder.DecodeBitmap(out isMask, true, out status);
 				this.localCache[imageObject] = bitmap;
 			}
 			else

@@ -26,7 +26,7 @@ namespace App.Tiff
 		/// isMask tells a stencil mask (its set bits are painted, the others are transparent);
 		/// status is 0, or the PDFPageRenderingError code when the image cannot be decoded.
 		/// </summary>
-		internal Bitmap method_11(out bool isMask, bool withMask, out int status)
+		internal Bitmap DecodeBitmap(out bool isMask, bool withMask, out int status)
 		{
 			isMask = this.imageObject.Dictionary.GetBool("/ImageMask", false);
 			status = 0;
