@@ -13,7 +13,7 @@ namespace FontParsing
 	/// </summary>
 	internal class FontTable
 	{
-		internal uint uint_0;
+		internal uint Tag;
 
 		internal uint uint_1;
 
@@ -26,7 +26,7 @@ namespace FontParsing
 		/// <summary>The tag as text ("head", "OS/2", ...).</summary>
 		internal string method_0()
 		{
-			return new string(new char[] { (char)(this.uint_0 >> 24), (char)((this.uint_0 >> 16) & 0xff), (char)((this.uint_0 >> 8) & 0xff), (char)(this.uint_0 & 0xff) });
+			return new string(new char[] { (char)(this.Tag >> 24), (char)((this.Tag >> 16) & 0xff), (char)((this.Tag >> 8) & 0xff), (char)(this.Tag & 0xff) });
 		}
 	}
 

@@ -70,7 +70,7 @@ namespace FontParsing
 					for (int j = 0; j < (int)this.class320_0.NumTables; j++)
 					{
 						FontTable table = new FontTable();
-						table.uint_0 = this.method_29(this.binaryReader_0);
+						table.Tag = this.method_29(this.binaryReader_0);
 						table.uint_1 = this.method_29(this.binaryReader_0);
 						table.uint_2 = this.method_29(this.binaryReader_0);
 						table.uint_3 = this.method_29(this.binaryReader_0);
