@@ -15,7 +15,7 @@ namespace FontParsing
 	{
 		internal uint Tag;
 
-		internal uint uint_1;
+		internal uint Checksum;
 
 		internal uint uint_2;
 
