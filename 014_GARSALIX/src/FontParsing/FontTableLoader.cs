@@ -17,7 +17,7 @@ namespace FontParsing
 
 		internal uint Checksum;
 
-		internal uint uint_2;
+		internal uint Offset;
 
 		internal uint uint_3;
 
@@ -125,7 +125,7 @@ namespace FontParsing
 				if (data == null && this.stream_0 != null)
 				{
 					data = new byte[table.uint_3];
-					this.stream_0.Seek(table.uint_2, SeekOrigin.Begin);
+					this.stream_0.Seek(table.Offset, SeekOrigin.Begin);
 					this.stream_0.Read(data, 0, data.Length);
 				}
 				if (data != null)
