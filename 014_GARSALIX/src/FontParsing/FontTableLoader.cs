@@ -19,7 +19,7 @@ namespace FontParsing
 
 		internal uint Offset;
 
-		internal uint uint_3;
+		internal uint Length;
 
 		internal byte[] byte_0;
 
@@ -124,13 +124,13 @@ namespace FontParsing
 				byte[] data = table.byte_0;
 				if (data == null && this.stream_0 != null)
 				{
-					data = new byte[table.uint_3];
+					data = new byte[table.Length];
 					this.stream_0.Seek(table.Offset, SeekOrigin.Begin);
 					this.stream_0.Read(data, 0, data.Length);
 				}
 				if (data != null)
 				{
-					this.tables[tag] = table.byte_0 == null ? data : data.Length > table.uint_3 ? Truncate(data, (int)table.uint_3) : data;
+					this.tables[tag] = table.byte_0 == null ? data : data.Length > table.Length ? Truncate(data, (int)table.Length) : data;
 				}
 			}
 			Dictionary<App.Resources.SignatureTag, byte[]> sfntTables = new Dictionary<App.Resources.SignatureTag, byte[]>();

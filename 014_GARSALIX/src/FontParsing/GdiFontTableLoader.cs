@@ -79,7 +79,7 @@ namespace FontParsing
 					this.stream_0 = new MemoryStream(data);
 					this.binaryReader_0 = new BinaryReader(this.stream_0);
 					result = new FontTable();
-					result.uint_3 = (uint)data.Length;
+					result.Length = (uint)data.Length;
 					result.byte_0 = data;
 					this.method_3()[tableName] = result;
 				}

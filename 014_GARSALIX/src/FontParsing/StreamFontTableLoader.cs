@@ -73,7 +73,7 @@ namespace FontParsing
 						table.Tag = this.method_29(this.binaryReader_0);
 						table.Checksum = this.method_29(this.binaryReader_0);
 						table.Offset = this.method_29(this.binaryReader_0);
-						table.uint_3 = this.method_29(this.binaryReader_0);
+						table.Length = this.method_29(this.binaryReader_0);
 						this.method_3()[table.method_0()] = table;
 					}
 				}
