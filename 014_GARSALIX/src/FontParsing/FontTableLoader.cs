@@ -21,7 +21,7 @@ namespace FontParsing
 
 		internal uint Length;
 
-		internal byte[] byte_0;
+		internal byte[] Data;
 
 		/// <summary>The tag as text ("head", "OS/2", ...).</summary>
 		internal string method_0()
@@ -121,7 +121,7 @@ namespace FontParsing
 				{
 					continue;
 				}
-				byte[] data = table.byte_0;
+				byte[] data = table.Data;
 				if (data == null && this.stream_0 != null)
 				{
 					data = new byte[table.Length];
@@ -130,7 +130,7 @@ namespace FontParsing
 				}
 				if (data != null)
 				{
-					this.tables[tag] = table.byte_0 == null ? data : data.Length > table.Length ? Truncate(data, (int)table.Length) : data;
+					this.tables[tag] = table.Data == null ? data : data.Length > table.Length ? Truncate(data, (int)table.Length) : data;
 				}
 			}
 			Dictionary<App.Resources.SignatureTag, byte[]> sfntTables = new Dictionary<App.Resources.SignatureTag, byte[]>();

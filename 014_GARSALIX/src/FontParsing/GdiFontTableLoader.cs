@@ -80,7 +80,7 @@ namespace FontParsing
 					this.binaryReader_0 = new BinaryReader(this.stream_0);
 					result = new FontTable();
 					result.Length = (uint)data.Length;
-					result.byte_0 = data;
+					result.Data = data;
 					this.method_3()[tableName] = result;
 				}
 			}
