@@ -24,7 +24,7 @@ namespace FontParsing
 		internal byte[] Data;
 
 		/// <summary>The tag as text ("head", "OS/2", ...).</summary>
-		internal string method_0()
+		internal string GetTagName()
 		{
 			return new string(new char[] { (char)(this.Tag >> 24), (char)((this.Tag >> 16) & 0xff), (char)((this.Tag >> 8) & 0xff), (char)(this.Tag & 0xff) });
 		}

@@ -74,7 +74,7 @@ namespace FontParsing
 						table.Checksum = this.method_29(this.binaryReader_0);
 						table.Offset = this.method_29(this.binaryReader_0);
 						table.Length = this.method_29(this.binaryReader_0);
-						this.method_3()[table.method_0()] = table;
+						this.method_3()[table.GetTagName()] = table;
 					}
 				}
 			}
