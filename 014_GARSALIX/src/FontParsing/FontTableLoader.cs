@@ -41,7 +41,7 @@ namespace FontParsing
 		// The tables the font object and the embedded program are made of.
 		private static readonly string[] tableTags = { "head", "hhea", "hmtx", "maxp", "cmap", "name", "post", "OS/2", "glyf", "loca", "cvt ", "fpgm", "prep" };
 
-		protected Stream stream_0;
+		protected Stream stream;
 
 		protected BinaryReader binaryReader_0;
 
@@ -122,11 +122,11 @@ namespace FontParsing
 					continue;
 				}
 				byte[] data = table.Data;
-				if (data == null && this.stream_0 != null)
+				if (data == null && this.stream != null)
 				{
 					data = new byte[table.Length];
-					this.stream_0.Seek(table.Offset, SeekOrigin.Begin);
-					this.stream_0.Read(data, 0, data.Length);
+					this.stream.Seek(table.Offset, SeekOrigin.Begin);
+					this.stream.Read(data, 0, data.Length);
 				}
 				if (data != null)
 				{

@@ -76,8 +76,8 @@ namespace FontParsing
 				byte[] data = this.ReadFontData(tableName);
 				if (data != null)
 				{
-					this.stream_0 = new MemoryStream(data);
-					this.binaryReader_0 = new BinaryReader(this.stream_0);
+					this.stream = new MemoryStream(data);
+					this.binaryReader_0 = new BinaryReader(this.stream);
 					result = new FontTable();
 					result.Length = (uint)data.Length;
 					result.Data = data;

@@ -16,15 +16,15 @@ namespace FontParsing
 
 		internal StreamFontTableLoader(Stream stream)
 		{
-			this.stream_0 = stream;
+			this.stream = stream;
 		}
 
 		protected override void LoadTables()
 		{
 			bool isValid = true;
-			if (this.stream_0 != null)
+			if (this.stream != null)
 			{
-				this.binaryReader_0 = new BinaryReader(this.stream_0);
+				this.binaryReader_0 = new BinaryReader(this.stream);
 				uint trueTag = 1953658213u;
 				uint openTypeTag = 1330926671u;
 				uint version = this.method_29(this.binaryReader_0);
