@@ -43,7 +43,7 @@ namespace FontParsing
 
 		protected Stream stream;
 
-		protected BinaryReader binaryReader_0;
+		protected BinaryReader reader;
 
 		protected FontFileHeader class320_0;
 

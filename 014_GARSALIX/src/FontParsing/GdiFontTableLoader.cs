@@ -53,7 +53,7 @@ namespace FontParsing
 				this.dictionary_1["cvt "] = this.GetTable("cvt ");
 				this.dictionary_1["fpgm"] = this.GetTable("fpgm");
 				this.dictionary_1["prep"] = this.GetTable("prep");
-				this.binaryReader_0 = null;
+				this.reader = null;
 			}
 			finally
 			{
@@ -77,7 +77,7 @@ namespace FontParsing
 				if (data != null)
 				{
 					this.stream = new MemoryStream(data);
-					this.binaryReader_0 = new BinaryReader(this.stream);
+					this.reader = new BinaryReader(this.stream);
 					result = new FontTable();
 					result.Length = (uint)data.Length;
 					result.Data = data;

@@ -24,25 +24,25 @@ namespace FontParsing
 			bool isValid = true;
 			if (this.stream != null)
 			{
-				this.binaryReader_0 = new BinaryReader(this.stream);
+				this.reader = new BinaryReader(this.stream);
 				uint trueTag = 1953658213u;
 				uint openTypeTag = 1330926671u;
-				uint version = this.method_29(this.binaryReader_0);
+				uint version = this.method_29(this.reader);
 				bool isCollection = version == 1953784678u;
 				if (isCollection)
 				{
-					this.method_29(this.binaryReader_0);
-					uint fontCount = this.method_29(this.binaryReader_0);
+					this.method_29(this.reader);
+					uint fontCount = this.method_29(this.reader);
 					bool indexInRange = this.fontIndex >= 0 && (long)this.fontIndex < (long)((ulong)fontCount);
 					if (indexInRange)
 					{
 						uint[] offsets = new uint[fontCount];
 						for (int i = 0; i < (int)fontCount; i++)
 						{
-							offsets[i] = this.method_29(this.binaryReader_0);
+							offsets[i] = this.method_29(this.reader);
 						}
-						this.binaryReader_0.BaseStream.Seek((long)((ulong)offsets[this.fontIndex]), SeekOrigin.Begin);
-						version = this.method_29(this.binaryReader_0);
+						this.reader.BaseStream.Seek((long)((ulong)offsets[this.fontIndex]), SeekOrigin.Begin);
+						version = this.method_29(this.reader);
 					}
 					else
 					{
@@ -62,18 +62,18 @@ namespace FontParsing
 				}
 				if (isValid)
 				{
-					this.class320_0.NumTables = this.method_31(this.binaryReader_0);
-					this.class320_0.SearchRange = this.method_31(this.binaryReader_0);
-					this.class320_0.EntrySelector = this.method_31(this.binaryReader_0);
-					this.class320_0.RangeShift = this.method_31(this.binaryReader_0);
+					this.class320_0.NumTables = this.method_31(this.reader);
+					this.class320_0.SearchRange = this.method_31(this.reader);
+					this.class320_0.EntrySelector = this.method_31(this.reader);
+					this.class320_0.RangeShift = this.method_31(this.reader);
 					this.dictionary_1 = new Dictionary<string, FontTable>();
 					for (int j = 0; j < (int)this.class320_0.NumTables; j++)
 					{
 						FontTable table = new FontTable();
-						table.Tag = this.method_29(this.binaryReader_0);
-						table.Checksum = this.method_29(this.binaryReader_0);
-						table.Offset = this.method_29(this.binaryReader_0);
-						table.Length = this.method_29(this.binaryReader_0);
+						table.Tag = this.method_29(this.reader);
+						table.Checksum = this.method_29(this.reader);
+						table.Offset = this.method_29(this.reader);
+						table.Length = this.method_29(this.reader);
 						this.method_3()[table.GetTagName()] = table;
 					}
 				}
@@ -81,7 +81,7 @@ namespace FontParsing
 			if (isValid)
 			{
 				this.method_14();
-				this.binaryReader_0 = null;
+				this.reader = null;
 			}
 		}
 
