@@ -45,7 +45,7 @@ namespace FontParsing
 
 		protected BinaryReader reader;
 
-		protected FontFileHeader class320_0;
+		protected FontFileHeader header;
 
 		protected Dictionary<string, FontTable> dictionary_1;
 

@@ -49,9 +49,9 @@ namespace FontParsing
 						throw new ArgumentOutOfRangeException("fontIndex", "Font index cannot be less than zero or greater than number of fonts in the collection.");
 					}
 				}
-				this.class320_0 = new FontFileHeader();
-				this.class320_0.Version = (float)version / 65536f;
-				bool unknownVersion = this.class320_0.Version != 1.0 && version != trueTag;
+				this.header = new FontFileHeader();
+				this.header.Version = (float)version / 65536f;
+				bool unknownVersion = this.header.Version != 1.0 && version != trueTag;
 				if (unknownVersion)
 				{
 					bool notOpenType = version != openTypeTag;
@@ -62,12 +62,12 @@ namespace FontParsing
 				}
 				if (isValid)
 				{
-					this.class320_0.NumTables = this.method_31(this.reader);
-					this.class320_0.SearchRange = this.method_31(this.reader);
-					this.class320_0.EntrySelector = this.method_31(this.reader);
-					this.class320_0.RangeShift = this.method_31(this.reader);
+					this.header.NumTables = this.method_31(this.reader);
+					this.header.SearchRange = this.method_31(this.reader);
+					this.header.EntrySelector = this.method_31(this.reader);
+					this.header.RangeShift = this.method_31(this.reader);
 					this.dictionary_1 = new Dictionary<string, FontTable>();
-					for (int j = 0; j < (int)this.class320_0.NumTables; j++)
+					for (int j = 0; j < (int)this.header.NumTables; j++)
 					{
 						FontTable table = new FontTable();
 						table.Tag = this.method_29(this.reader);
