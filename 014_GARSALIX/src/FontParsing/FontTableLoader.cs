@@ -47,7 +47,7 @@ namespace FontParsing
 
 		protected FontFileHeader header;
 
-		protected Dictionary<string, FontTable> dictionary_1;
+		protected Dictionary<string, FontTable> tableDirectory;
 
 		private Dictionary<string, byte[]> tables = new Dictionary<string, byte[]>();
 
@@ -78,7 +78,7 @@ namespace FontParsing
 
 		internal Dictionary<string, FontTable> method_3()
 		{
-			return this.dictionary_1;
+			return this.tableDirectory;
 		}
 
 		/// <summary>The tag's four characters as a big-endian number.</summary>
@@ -101,9 +101,9 @@ namespace FontParsing
 
 		internal void Parse()
 		{
-			if (this.dictionary_1 == null)
+			if (this.tableDirectory == null)
 			{
-				this.dictionary_1 = new Dictionary<string, FontTable>();
+				this.tableDirectory = new Dictionary<string, FontTable>();
 			}
 			this.LoadTables();
 		}

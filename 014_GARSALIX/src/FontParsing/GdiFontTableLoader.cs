@@ -46,13 +46,13 @@ namespace FontParsing
 				this.deviceContext = GdiFontTableLoader.CreateDC("DISPLAY", null, null, IntPtr.Zero);
 				this.fontHandle = this.font.ToHfont();
 				previousFont = GdiFontTableLoader.SelectObject(this.deviceContext, this.fontHandle);
-				this.dictionary_1 = new Dictionary<string, FontTable>();
+				this.tableDirectory = new Dictionary<string, FontTable>();
 				this.method_14();
-				this.dictionary_1["loca"] = this.GetTable("loca");
-				this.dictionary_1["glyf"] = this.GetTable("glyf");
-				this.dictionary_1["cvt "] = this.GetTable("cvt ");
-				this.dictionary_1["fpgm"] = this.GetTable("fpgm");
-				this.dictionary_1["prep"] = this.GetTable("prep");
+				this.tableDirectory["loca"] = this.GetTable("loca");
+				this.tableDirectory["glyf"] = this.GetTable("glyf");
+				this.tableDirectory["cvt "] = this.GetTable("cvt ");
+				this.tableDirectory["fpgm"] = this.GetTable("fpgm");
+				this.tableDirectory["prep"] = this.GetTable("prep");
 				this.reader = null;
 			}
 			finally

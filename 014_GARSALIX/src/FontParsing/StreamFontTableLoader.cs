@@ -66,7 +66,7 @@ namespace FontParsing
 					this.header.SearchRange = this.method_31(this.reader);
 					this.header.EntrySelector = this.method_31(this.reader);
 					this.header.RangeShift = this.method_31(this.reader);
-					this.dictionary_1 = new Dictionary<string, FontTable>();
+					this.tableDirectory = new Dictionary<string, FontTable>();
 					for (int j = 0; j < (int)this.header.NumTables; j++)
 					{
 						FontTable table = new FontTable();
