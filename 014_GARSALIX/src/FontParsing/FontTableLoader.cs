@@ -76,7 +76,7 @@ namespace FontParsing
 		{
 		}
 
-		internal Dictionary<string, FontTable> method_3()
+		internal Dictionary<string, FontTable> GetTableDirectory()
 		{
 			return this.tableDirectory;
 		}

@@ -66,10 +66,10 @@ namespace FontParsing
 		protected override FontTable GetTable(string tableName)
 		{
 			FontTable result = null;
-			bool found = this.method_3().ContainsKey(tableName);
+			bool found = this.GetTableDirectory().ContainsKey(tableName);
 			if (found)
 			{
-				result = this.method_3()[tableName];
+				result = this.GetTableDirectory()[tableName];
 			}
 			else
 			{
@@ -81,7 +81,7 @@ namespace FontParsing
 					result = new FontTable();
 					result.Length = (uint)data.Length;
 					result.Data = data;
-					this.method_3()[tableName] = result;
+					this.GetTableDirectory()[tableName] = result;
 				}
 			}
 			return result;

@@ -74,7 +74,7 @@ namespace FontParsing
 						table.Checksum = this.method_29(this.reader);
 						table.Offset = this.method_29(this.reader);
 						table.Length = this.method_29(this.reader);
-						this.method_3()[table.GetTagName()] = table;
+						this.GetTableDirectory()[table.GetTagName()] = table;
 					}
 				}
 			}
@@ -88,10 +88,10 @@ namespace FontParsing
 		protected override FontTable GetTable(string tableName)
 		{
 			FontTable result = null;
-			bool found = this.method_3().ContainsKey(tableName);
+			bool found = this.GetTableDirectory().ContainsKey(tableName);
 			if (found)
 			{
-				result = this.method_3()[tableName];
+				result = this.GetTableDirectory()[tableName];
 			}
 			return result;
 		}
