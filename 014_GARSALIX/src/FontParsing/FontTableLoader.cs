@@ -82,7 +82,7 @@ namespace FontParsing
 		}
 
 		/// <summary>The tag's four characters as a big-endian number.</summary>
-		internal uint method_11(string tag)
+		internal uint GetTagValue(string tag)
 		{
 			return (uint)tag[0] << 24 | (uint)tag[1] << 16 | (uint)tag[2] << 8 | tag[3];
 		}
@@ -136,7 +136,7 @@ namespace FontParsing
 			Dictionary<App.Resources.SignatureTag, byte[]> sfntTables = new Dictionary<App.Resources.SignatureTag, byte[]>();
 			foreach (KeyValuePair<string, byte[]> table in this.tables)
 			{
-				sfntTables[(App.Resources.SignatureTag)this.method_11(table.Key)] = table.Value;
+				sfntTables[(App.Resources.SignatureTag)this.GetTagValue(table.Key)] = table.Value;
 			}
 			this.font = new PdfAppearance.TrueTypeFont();
 			this.font.LoadFromTables(sfntTables);
@@ -241,7 +241,7 @@ namespace FontParsing
 			foreach (string tag in tags)
 			{
 				byte[] data = this.tables[tag];
-				WriteU32(output, this.method_11(tag));
+				WriteU32(output, this.GetTagValue(tag));
 				WriteU32(output, CheckSum(data));
 				WriteU32(output, (uint)offset);
 				WriteU32(output, (uint)data.Length);

@@ -89,7 +89,7 @@ namespace FontParsing
 
 		private byte[] ReadFontData(string tableName)
 		{
-			uint tag = this.method_11(tableName);
+			uint tag = this.GetTagValue(tableName);
 			uint size = GdiFontTableLoader.GetFontData(this.deviceContext, tag, 0u, null, 0u);
 			byte[] result;
 			if (size != uint.MaxValue)
