@@ -87,7 +87,7 @@ namespace FontParsing
 			return (uint)tag[0] << 24 | (uint)tag[1] << 16 | (uint)tag[2] << 8 | tag[3];
 		}
 
-		internal uint method_29(BinaryReader reader)
+		internal uint ReadUInt32(BinaryReader reader)
 		{
 			byte[] b = reader.ReadBytes(4);
 			return (uint)b[0] << 24 | (uint)b[1] << 16 | (uint)b[2] << 8 | b[3];

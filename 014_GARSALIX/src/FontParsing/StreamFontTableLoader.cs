@@ -27,22 +27,22 @@ namespace FontParsing
 				this.reader = new BinaryReader(this.stream);
 				uint trueTag = 1953658213u;
 				uint openTypeTag = 1330926671u;
-				uint version = this.method_29(this.reader);
+				uint version = this.ReadUInt32(this.reader);
 				bool isCollection = version == 1953784678u;
 				if (isCollection)
 				{
-					this.method_29(this.reader);
-					uint fontCount = this.method_29(this.reader);
+					this.ReadUInt32(this.reader);
+					uint fontCount = this.ReadUInt32(this.reader);
 					bool indexInRange = this.fontIndex >= 0 && (long)this.fontIndex < (long)((ulong)fontCount);
 					if (indexInRange)
 					{
 						uint[] offsets = new uint[fontCount];
 						for (int i = 0; i < (int)fontCount; i++)
 						{
-							offsets[i] = this.method_29(this.reader);
+							offsets[i] = this.ReadUInt32(this.reader);
 						}
 						this.reader.BaseStream.Seek((long)((ulong)offsets[this.fontIndex]), SeekOrigin.Begin);
-						version = this.method_29(this.reader);
+						version = this.ReadUInt32(this.reader);
 					}
 					else
 					{
@@ -70,10 +70,10 @@ namespace FontParsing
 					for (int j = 0; j < (int)this.header.NumTables; j++)
 					{
 						FontTable table = new FontTable();
-						table.Tag = this.method_29(this.reader);
-						table.Checksum = this.method_29(this.reader);
-						table.Offset = this.method_29(this.reader);
-						table.Length = this.method_29(this.reader);
+						table.Tag = this.ReadUInt32(this.reader);
+						table.Checksum = this.ReadUInt32(this.reader);
+						table.Offset = this.ReadUInt32(this.reader);
+						table.Length = this.ReadUInt32(this.reader);
 						this.GetTableDirectory()[table.GetTagName()] = table;
 					}
 				}
