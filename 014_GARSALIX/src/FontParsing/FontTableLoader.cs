@@ -93,7 +93,7 @@ namespace FontParsing
 			return (uint)b[0] << 24 | (uint)b[1] << 16 | (uint)b[2] << 8 | b[3];
 		}
 
-		internal ushort method_31(BinaryReader reader)
+		internal ushort ReadUInt16(BinaryReader reader)
 		{
 			byte[] b = reader.ReadBytes(2);
 			return (ushort)(b[0] << 8 | b[1]);

@@ -62,10 +62,10 @@ namespace FontParsing
 				}
 				if (isValid)
 				{
-					this.header.NumTables = this.method_31(this.reader);
-					this.header.SearchRange = this.method_31(this.reader);
-					this.header.EntrySelector = this.method_31(this.reader);
-					this.header.RangeShift = this.method_31(this.reader);
+					this.header.NumTables = this.ReadUInt16(this.reader);
+					this.header.SearchRange = this.ReadUInt16(this.reader);
+					this.header.EntrySelector = this.ReadUInt16(this.reader);
+					this.header.RangeShift = this.ReadUInt16(this.reader);
 					this.tableDirectory = new Dictionary<string, FontTable>();
 					for (int j = 0; j < (int)this.header.NumTables; j++)
 					{
