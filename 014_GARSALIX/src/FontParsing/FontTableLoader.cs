@@ -112,7 +112,7 @@ namespace FontParsing
 		/// Reads the tables once the directory is known: names, metrics, widths and the Unicode
 		/// (3,1) or symbol (3,0) character map.
 		/// </summary>
-		internal void method_14()
+		internal void ReadTables()
 		{
 			foreach (string tag in tableTags)
 			{

@@ -47,7 +47,7 @@ namespace FontParsing
 				this.fontHandle = this.font.ToHfont();
 				previousFont = GdiFontTableLoader.SelectObject(this.deviceContext, this.fontHandle);
 				this.tableDirectory = new Dictionary<string, FontTable>();
-				this.method_14();
+				this.ReadTables();
 				this.tableDirectory["loca"] = this.GetTable("loca");
 				this.tableDirectory["glyf"] = this.GetTable("glyf");
 				this.tableDirectory["cvt "] = this.GetTable("cvt ");

@@ -80,7 +80,7 @@ namespace FontParsing
 			}
 			if (isValid)
 			{
-				this.method_14();
+				this.ReadTables();
 				this.reader = null;
 			}
 		}
