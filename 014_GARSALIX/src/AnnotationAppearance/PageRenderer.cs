@@ -72,7 +72,7 @@ namespace AnnotationAppearance
 		}
 
 		// The page content alone.
-		internal void method_1(Graphics graphics)
+		internal void DrawPageContent(Graphics graphics)
 		{
 			this.method_3(graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent.Page, false, false, 0.0);
 		}

@@ -716,7 +716,7 @@ namespace AnnotationAppearance
 			// from this render stays cached.
 			Hashtable htable = new Hashtable();
 			PageRenderer renderer = new PageRenderer(pdfpage, pdfFile, null, htable);
-			renderer.method_1(graphics);
+			renderer.DrawPageContent(graphics);
 			renderer = null;
 			if (detached)
 			{
