@@ -74,19 +74,19 @@ namespace AnnotationAppearance
 		// The page content alone.
 		internal void DrawPageContent(Graphics graphics)
 		{
-			this.method_3(graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent.Page, false, false, 0.0);
+			this.DrawPage(graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent.Page, false, false, 0.0);
 		}
 
 		internal void method_2(Graphics graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent content, bool fitToPrinterMargins, double penAdjust)
 		{
-			this.method_3(graphics, content, fitToPrinterMargins, false, penAdjust);
+			this.DrawPage(graphics, content, fitToPrinterMargins, false, penAdjust);
 		}
 
 		/// <summary>
 		/// Draws the page into graphics, whose unit is the point and whose origin is the page's top
 		/// left corner; content says whether the page, the annotations and the form fields are drawn.
 		/// </summary>
-		internal void method_3(Graphics graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent content, bool fitToPrinterMargins, bool downscaleLargeImages, double penAdjust)
+		internal void DrawPage(Graphics graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent content, bool fitToPrinterMargins, bool downscaleLargeImages, double penAdjust)
 		{
 			double[] box = this.page.GetMediaBox();
 			this.graphics = graphics;

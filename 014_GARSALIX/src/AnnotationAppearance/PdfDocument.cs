@@ -631,7 +631,7 @@ namespace AnnotationAppearance
 			// The error event is attached only while rendering and detached right after, so the
 			// short-lived renderer does not keep this document's handler.
 			renderer.PageRenderingError += OnPageRenderingError;
-			renderer.method_3(graphics, content, fitToPrinterMargins, downscaleLargeImages, penAdjust);
+			renderer.DrawPage(graphics, content, fitToPrinterMargins, downscaleLargeImages, penAdjust);
 			renderer.PageRenderingError -= OnPageRenderingError;
 			renderer = null;
 			graphics.PageUnit = pageUnit;
