@@ -77,7 +77,7 @@ namespace AnnotationAppearance
 			this.DrawPage(graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent.Page, false, false, 0.0);
 		}
 
-		internal void method_2(Graphics graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent content, bool fitToPrinterMargins, double penAdjust)
+		internal void DrawPage(Graphics graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent content, bool fitToPrinterMargins, double penAdjust)
 		{
 			this.DrawPage(graphics, content, fitToPrinterMargins, false, penAdjust);
 		}

@@ -562,7 +562,7 @@ namespace AnnotationAppearance
 			{
 				gstate = metafileGraphics.Save();
 			}
-			renderer.method_2(metafileGraphics, PDFPrintContent.Page, false, 0.0);
+			renderer.DrawPage(metafileGraphics, PDFPrintContent.Page, false, 0.0);
 			RenderContents(renderer, hdc, dpiX, pageNumber, null);
 			if (!licensed)
 			{
