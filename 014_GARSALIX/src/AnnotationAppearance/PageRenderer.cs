@@ -101,7 +101,7 @@ namespace AnnotationAppearance
 		}
 
 		// All annotations (printing on a device context).
-		internal void method_5(IntPtr hdc, double resolution)
+		internal void PrintAnnotations(IntPtr hdc, double resolution)
 		{
 			this.DrawOnDeviceContext(hdc, null);
 		}

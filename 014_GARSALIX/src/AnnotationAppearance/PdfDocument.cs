@@ -586,7 +586,7 @@ namespace AnnotationAppearance
 				{
 					renderer = new PageRenderer(pages[pageNumber], pdfFile, null, objectCache);
 				}
-				renderer.method_5(hdc, resolution);
+				renderer.PrintAnnotations(hdc, resolution);
 				return;
 			}
 			for (int i = 0; i < annotations.Count; i++)
