@@ -106,7 +106,7 @@ namespace AnnotationAppearance
 			this.DrawOnDeviceContext(hdc, null);
 		}
 
-		internal void method_6(IntPtr hdc, double resolution, PDFDictionary annotation)
+		internal void PrintAnnotation(IntPtr hdc, double resolution, PDFDictionary annotation)
 		{
 			this.DrawOnDeviceContext(hdc, annotation);
 		}

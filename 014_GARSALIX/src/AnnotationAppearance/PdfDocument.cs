@@ -592,7 +592,7 @@ namespace AnnotationAppearance
 			for (int i = 0; i < annotations.Count; i++)
 			{
 				pages[pageNumber].EnsureAppearance(annotations[i], objectCache);
-				renderer.method_6(hdc, resolution, annotations[i]);
+				renderer.PrintAnnotation(hdc, resolution, annotations[i]);
 			}
 		}
 
