@@ -191,7 +191,7 @@ namespace PdfUtilities
 			Op(stream, "c", x1, y1, x2, y2, x3, y3);
 		}
 
-		internal static void smethod_17(Stream stream, double x, double y)
+		internal static void MoveTo(Stream stream, double x, double y)
 		{
 			Op(stream, "m", x, y);
 		}

@@ -151,7 +151,7 @@ namespace Annotations.Handles
             double step = sweepAngle / pieces * System.Math.PI / 180.0;
             double angle = startAngle * System.Math.PI / 180.0;
             double k = 4.0 / 3.0 * System.Math.Tan(step / 4.0);
-            ContentOperators.smethod_17(this.contentObject.InternalStream, cx + rx * System.Math.Cos(angle), cy + ry * System.Math.Sin(angle));
+            ContentOperators.MoveTo(this.contentObject.InternalStream, cx + rx * System.Math.Cos(angle), cy + ry * System.Math.Sin(angle));
             for (int i = 0; i < pieces; i++, angle += step)
             {
                 double end = angle + step;

@@ -637,7 +637,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Diamond:
-						ContentOperators.smethod_17(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
+						ContentOperators.MoveTo(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
 						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.URY);
 						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.URX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
 						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.LLY);
