@@ -196,7 +196,7 @@ namespace PdfUtilities
 			Op(stream, "m", x, y);
 		}
 
-		internal static void smethod_18(Stream stream, double x, double y)
+		internal static void LineTo(Stream stream, double x, double y)
 		{
 			Op(stream, "l", x, y);
 		}

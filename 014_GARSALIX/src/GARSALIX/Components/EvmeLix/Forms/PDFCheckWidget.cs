@@ -638,9 +638,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						return;
 					case PDFCheckSymbolStyle.Diamond:
 						ContentOperators.MoveTo(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
-						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.URY);
-						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.URX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
-						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.LLY);
+						ContentOperators.LineTo(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.URY);
+						ContentOperators.LineTo(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.URX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
+						ContentOperators.LineTo(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.LLY);
 						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Square:
