@@ -204,7 +204,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// A line segment: m then l.
 		/// </summary>
-		internal static void smethod_20(Stream stream, double x1, double y1, double x2, double y2)
+		internal static void AppendLine(Stream stream, double x1, double y1, double x2, double y2)
 		{
 			Op(stream, "m", x1, y1);
 			Op(stream, "l", x2, y2);

@@ -131,7 +131,7 @@ namespace Annotations.Handles
                 return;
             }
             this.CurrentState().ApplyStrokeSettings(this.contentObject.InternalStream, pen, this.GraphicsContainer);
-            ContentOperators.smethod_20(this.contentObject.InternalStream, x1, y1, x2, y2);
+            ContentOperators.AppendLine(this.contentObject.InternalStream, x1, y1, x2, y2);
             ContentOperators.Stroke(this.contentObject.InternalStream);
         }
 

@@ -626,8 +626,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					case PDFCheckSymbolStyle.Cross2:
 					case PDFCheckSymbolStyle.Cross3:
 						ContentOperators.smethod_1(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0);
-						ContentOperators.smethod_20(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.URX, symbolRectangle.URY);
-						ContentOperators.smethod_20(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.URY, symbolRectangle.URX, symbolRectangle.LLY);
+						ContentOperators.AppendLine(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.URX, symbolRectangle.URY);
+						ContentOperators.AppendLine(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.URY, symbolRectangle.URX, symbolRectangle.LLY);
 						ContentOperators.smethod_11(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Dash:
