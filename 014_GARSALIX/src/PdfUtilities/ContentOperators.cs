@@ -250,7 +250,7 @@ namespace PdfUtilities
 			Write(stream, "W n\n");
 		}
 
-		internal static void smethod_1(Stream stream, double lineWidth)
+		internal static void SetLineWidth(Stream stream, double lineWidth)
 		{
 			Op(stream, "w", lineWidth);
 		}

@@ -150,7 +150,7 @@ namespace Annotations.Handles
                 if (flag5)
                 {
                     this.LineWidth = pen.Width;
-                    ContentOperators.smethod_1(stream, this.LineWidth);
+                    ContentOperators.SetLineWidth(stream, this.LineWidth);
                 }
                 bool flag6 = pen.GetLineCap() != this.GetLineCap();
                 if (flag6)

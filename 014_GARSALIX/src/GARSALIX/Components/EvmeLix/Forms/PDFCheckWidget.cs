@@ -625,7 +625,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					case PDFCheckSymbolStyle.Cross:
 					case PDFCheckSymbolStyle.Cross2:
 					case PDFCheckSymbolStyle.Cross3:
-						ContentOperators.smethod_1(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0);
+						ContentOperators.SetLineWidth(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0);
 						ContentOperators.AppendLine(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.URX, symbolRectangle.URY);
 						ContentOperators.AppendLine(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.URY, symbolRectangle.URX, symbolRectangle.LLY);
 						ContentOperators.smethod_11(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
