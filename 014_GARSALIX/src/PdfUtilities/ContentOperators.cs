@@ -255,7 +255,7 @@ namespace PdfUtilities
 			Op(stream, "w", lineWidth);
 		}
 
-		internal static void smethod_2(Stream stream, LineCap2 lineCap)
+		internal static void SetLineCap(Stream stream, LineCap2 lineCap)
 		{
 			Op(stream, "J", (int)lineCap);
 		}

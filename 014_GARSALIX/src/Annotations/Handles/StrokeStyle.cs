@@ -156,7 +156,7 @@ namespace Annotations.Handles
                 if (flag6)
                 {
                     this.SetLineCap(pen.GetLineCap());
-                    ContentOperators.smethod_2(stream, this.GetLineCap());
+                    ContentOperators.SetLineCap(stream, this.GetLineCap());
                 }
                 bool flag7 = pen.GetLineJoin() != this.GetLineJoin();
                 if (flag7)
