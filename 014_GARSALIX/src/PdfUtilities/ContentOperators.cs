@@ -260,7 +260,7 @@ namespace PdfUtilities
 			Op(stream, "J", (int)lineCap);
 		}
 
-		internal static void smethod_3(Stream stream, LineJoin2 lineJoin)
+		internal static void SetLineJoin(Stream stream, LineJoin2 lineJoin)
 		{
 			Op(stream, "j", (int)lineJoin);
 		}

@@ -162,7 +162,7 @@ namespace Annotations.Handles
                 if (flag7)
                 {
                     this.SetLineJoin(pen.GetLineJoin());
-                    ContentOperators.smethod_3(stream, this.GetLineJoin());
+                    ContentOperators.SetLineJoin(stream, this.GetLineJoin());
                 }
                 // The dash pattern comes from the style with phase 0. Solid writes an empty array,
                 // which gives a continuous line.
