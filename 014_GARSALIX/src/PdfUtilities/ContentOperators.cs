@@ -268,7 +268,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// The dash pattern; a null array means a solid line.
 		/// </summary>
-		internal static void smethod_4(Stream stream, double[] dashArray, double phase)
+		internal static void SetDashPattern(Stream stream, double[] dashArray, double phase)
 		{
 			StringBuilder sb = new StringBuilder("[");
 			if (dashArray != null)

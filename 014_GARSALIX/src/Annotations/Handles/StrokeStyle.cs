@@ -210,7 +210,7 @@ namespace Annotations.Handles
                             };
                             break;
                     }
-                    ContentOperators.smethod_4(stream, array, 0.0);
+                    ContentOperators.SetDashPattern(stream, array, 0.0);
                 }
                 // The array test compares references, so an array with equal contents but a
                 // different instance still writes the operator again.
@@ -221,7 +221,7 @@ namespace Annotations.Handles
                     // The stored array is a clone, so later changes to the pen's array are not
                     // seen as the tracked state.
                     this.SetDashArray((pen.GetDashArray() != null) ? ((double[])pen.GetDashArray().Clone()) : null);
-                    ContentOperators.smethod_4(stream, this.GetDashArray(), this.GetDashPhase());
+                    ContentOperators.SetDashPattern(stream, this.GetDashArray(), this.GetDashPhase());
                 }
             }
         }
