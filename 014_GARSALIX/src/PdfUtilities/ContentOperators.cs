@@ -282,7 +282,7 @@ namespace PdfUtilities
 			Write(stream, sb.ToString());
 		}
 
-		internal static void smethod_5(Stream stream, double a, double b, double c, double d, double e, double f)
+		internal static void ConcatMatrix(Stream stream, double a, double b, double c, double d, double e, double f)
 		{
 			Op(stream, "cm", a, b, c, d, e, f);
 		}

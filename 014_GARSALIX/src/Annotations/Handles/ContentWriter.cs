@@ -445,11 +445,11 @@ namespace Annotations.Handles
             // this bottom-up space: y is flipped over the box while it draws, and back after (the
             // flip is its own inverse). Its text is written upright in the flipped space.
             double flipY = this.BoundingBox[1] + this.BoundingBox[3];
-            ContentOperators.smethod_5(this.contentObject.InternalStream, 1, 0, 0, -1, 0, flipY);
+            ContentOperators.ConcatMatrix(this.contentObject.InternalStream, 1, 0, 0, -1, 0, flipY);
             this.topDown = true;
             barcode.Render();
             this.topDown = false;
-            ContentOperators.smethod_5(this.contentObject.InternalStream, 1, 0, 0, -1, 0, flipY);
+            ContentOperators.ConcatMatrix(this.contentObject.InternalStream, 1, 0, 0, -1, 0, flipY);
         }
 
         public override string ToString()
