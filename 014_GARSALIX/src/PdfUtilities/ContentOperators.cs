@@ -290,7 +290,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// Stroking colour space (CS).
 		/// </summary>
-		internal static void smethod_7(Stream stream, PDFColor color)
+		internal static void SetStrokeColorSpace(Stream stream, PDFColor color)
 		{
 			Write(stream, color.GetColorSpace().Name + " CS\n");
 		}

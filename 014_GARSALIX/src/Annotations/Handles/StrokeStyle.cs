@@ -139,7 +139,7 @@ namespace Annotations.Handles
                     bool flag4 = !pen.Color.GetColorSpace().Equals(this.GetStrokeColor().GetColorSpace());
                     if (flag4)
                     {
-                        ContentOperators.smethod_7(stream, pen.Color);
+                        ContentOperators.SetStrokeColorSpace(stream, pen.Color);
                     }
                     // A clone is stored so later changes to the pen's colour object cannot alter
                     // the tracked state.

@@ -603,7 +603,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			if (textColor != null) {
 				ContentOperators.smethod_8(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				ContentOperators.smethod_10(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
-				ContentOperators.smethod_7(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
+				ContentOperators.SetStrokeColorSpace(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				ContentOperators.smethod_9(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				switch (this.CheckSymbolStyle) {
 					case PDFCheckSymbolStyle.Check:
