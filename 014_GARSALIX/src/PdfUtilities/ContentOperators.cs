@@ -298,7 +298,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// Non-stroking colour space (cs).
 		/// </summary>
-		internal static void smethod_8(Stream stream, PDFColor color)
+		internal static void SetFillColorSpace(Stream stream, PDFColor color)
 		{
 			Write(stream, color.GetColorSpace().Name + " cs\n");
 		}

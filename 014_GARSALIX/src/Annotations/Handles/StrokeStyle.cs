@@ -250,7 +250,7 @@ namespace Annotations.Handles
                     bool flag4 = !holder.Color.GetColorSpace().Equals(this.GetFillColor().GetColorSpace().Type);
                     if (flag4)
                     {
-                        ContentOperators.smethod_8(stream, holder.Color);
+                        ContentOperators.SetFillColorSpace(stream, holder.Color);
                     }
                     this.SetFillColor((PDFColor)holder.Color.Clone());
                     ContentOperators.smethod_10(stream, this.GetFillColor());

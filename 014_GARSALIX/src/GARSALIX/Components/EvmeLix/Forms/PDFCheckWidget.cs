@@ -601,7 +601,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			// Without a text color nothing is drawn, so a checked appearance then shows only the
 			// border and background.
 			if (textColor != null) {
-				ContentOperators.smethod_8(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
+				ContentOperators.SetFillColorSpace(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				ContentOperators.smethod_10(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				ContentOperators.SetStrokeColorSpace(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				ContentOperators.smethod_9(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
