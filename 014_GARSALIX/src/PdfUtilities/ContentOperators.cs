@@ -306,7 +306,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// Stroking colour (SC).
 		/// </summary>
-		internal static void smethod_9(Stream stream, PDFColor color)
+		internal static void SetStrokeColor(Stream stream, PDFColor color)
 		{
 			Write(stream, color.ToStrokeOperator() + "\n");
 		}

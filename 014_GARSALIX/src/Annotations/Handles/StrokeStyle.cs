@@ -144,7 +144,7 @@ namespace Annotations.Handles
                     // A clone is stored so later changes to the pen's colour object cannot alter
                     // the tracked state.
                     this.SetStrokeColor((PDFColor)pen.Color.Clone());
-                    ContentOperators.smethod_9(stream, this.GetStrokeColor());
+                    ContentOperators.SetStrokeColor(stream, this.GetStrokeColor());
                 }
                 bool flag5 = pen.Width != this.LineWidth;
                 if (flag5)

@@ -604,7 +604,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				ContentOperators.SetFillColorSpace(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				ContentOperators.smethod_10(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				ContentOperators.SetStrokeColorSpace(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
-				ContentOperators.smethod_9(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
+				ContentOperators.SetStrokeColor(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				switch (this.CheckSymbolStyle) {
 					case PDFCheckSymbolStyle.Check:
 						ContentOperators.ConcatMatrix(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0, 0.0, 0.0, 1.0, symbolRectangle.LLX, symbolRectangle.URY);
