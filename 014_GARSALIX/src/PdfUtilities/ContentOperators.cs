@@ -314,7 +314,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// Non-stroking colour (sc).
 		/// </summary>
-		internal static void smethod_10(Stream stream, PDFColor color)
+		internal static void SetFillColor(Stream stream, PDFColor color)
 		{
 			Write(stream, color.ToFillOperator() + "\n");
 		}

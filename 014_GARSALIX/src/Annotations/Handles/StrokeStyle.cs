@@ -253,7 +253,7 @@ namespace Annotations.Handles
                         ContentOperators.SetFillColorSpace(stream, holder.Color);
                     }
                     this.SetFillColor((PDFColor)holder.Color.Clone());
-                    ContentOperators.smethod_10(stream, this.GetFillColor());
+                    ContentOperators.SetFillColor(stream, this.GetFillColor());
                 }
             }
         }

@@ -602,7 +602,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			// border and background.
 			if (textColor != null) {
 				ContentOperators.SetFillColorSpace(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
-				ContentOperators.smethod_10(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
+				ContentOperators.SetFillColor(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				ContentOperators.SetStrokeColorSpace(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				ContentOperators.SetStrokeColor(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				switch (this.CheckSymbolStyle) {
