@@ -82,11 +82,6 @@ namespace PdfUtilities
 			AppendRectangle(stream, x, y, width, height, angle);
 		}
 
-		internal static void smethod_21(Stream stream, double x, double y, double width, double height, double angle)
-		{
-			AppendRectangle(stream, x, y, width, height, angle);
-		}
-
 		/// <summary>
 		/// The crop rectangle's path (re); its callers clip to it with Clip.
 		/// </summary>

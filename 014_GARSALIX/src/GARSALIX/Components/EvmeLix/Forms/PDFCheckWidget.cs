@@ -633,7 +633,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					case PDFCheckSymbolStyle.Dash:
 						// The dash is a bar 2 units tall, vertically centred and inset 2 more
 						// units on each side. For example, a width of 10 gives a bar 6 wide.
-						ContentOperators.smethod_21(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + 2.0, symbolRectangle.LLY + (symbolRectangle.Height - 2.0) / 2.0, symbolRectangle.Width - 4.0, 2.0, 0.0);
+						ContentOperators.AppendRectangle(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + 2.0, symbolRectangle.LLY + (symbolRectangle.Height - 2.0) / 2.0, symbolRectangle.Width - 4.0, 2.0, 0.0);
 						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Diamond:
@@ -644,7 +644,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Square:
-						ContentOperators.smethod_21(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
+						ContentOperators.AppendRectangle(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
 						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Star:
