@@ -124,11 +124,6 @@ namespace PdfUtilities
 			Write(stream, "h\n");
 		}
 
-		internal static void smethod_23(Stream stream, double x, double y, double width, double height, double angle)
-		{
-			AppendPath(stream, x, y, width, height, angle);
-		}
-
 		/// <summary>
 		/// A rectangle with corners rounded by radius.
 		/// </summary>

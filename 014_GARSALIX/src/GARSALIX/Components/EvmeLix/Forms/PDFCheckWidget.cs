@@ -619,7 +619,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						FilterHelpers.WriteAsciiString(targetAppearance.GetContentWriter().GetContentObject().InternalStream, text);
 						return;
 					case PDFCheckSymbolStyle.Circle:
-						ContentOperators.smethod_23(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
+						ContentOperators.AppendPath(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
 						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Cross:
