@@ -205,11 +205,6 @@ namespace PdfUtilities
 			Write(stream, "S\n");
 		}
 
-		internal static void smethod_11(Stream stream)
-		{
-			Stroke(stream);
-		}
-
 		internal static void Fill(Stream stream)
 		{
 			Write(stream, "f\n");

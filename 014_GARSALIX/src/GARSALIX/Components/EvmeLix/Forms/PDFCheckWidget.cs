@@ -628,7 +628,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						ContentOperators.SetLineWidth(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0);
 						ContentOperators.AppendLine(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.URX, symbolRectangle.URY);
 						ContentOperators.AppendLine(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.URY, symbolRectangle.URX, symbolRectangle.LLY);
-						ContentOperators.smethod_11(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
+						ContentOperators.Stroke(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Dash:
 						// The dash is a bar 2 units tall, vertically centred and inset 2 more
