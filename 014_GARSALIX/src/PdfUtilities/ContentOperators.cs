@@ -210,11 +210,6 @@ namespace PdfUtilities
 			Write(stream, "f\n");
 		}
 
-		internal static void smethod_12(Stream stream)
-		{
-			Fill(stream);
-		}
-
 		internal static void FillAlternate(Stream stream)
 		{
 			Write(stream, "f*\n");

@@ -620,7 +620,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						return;
 					case PDFCheckSymbolStyle.Circle:
 						ContentOperators.AppendPath(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
-						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
+						ContentOperators.Fill(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Cross:
 					case PDFCheckSymbolStyle.Cross2:
@@ -634,18 +634,18 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						// The dash is a bar 2 units tall, vertically centred and inset 2 more
 						// units on each side. For example, a width of 10 gives a bar 6 wide.
 						ContentOperators.AppendRectangle(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + 2.0, symbolRectangle.LLY + (symbolRectangle.Height - 2.0) / 2.0, symbolRectangle.Width - 4.0, 2.0, 0.0);
-						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
+						ContentOperators.Fill(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Diamond:
 						ContentOperators.MoveTo(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
 						ContentOperators.LineTo(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.URY);
 						ContentOperators.LineTo(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.URX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
 						ContentOperators.LineTo(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.LLY);
-						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
+						ContentOperators.Fill(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Square:
 						ContentOperators.AppendRectangle(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
-						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
+						ContentOperators.Fill(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Star:
 						ContentOperators.ConcatMatrix(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0, 0.0, 0.0, 1.0, symbolRectangle.LLX, symbolRectangle.URY);
