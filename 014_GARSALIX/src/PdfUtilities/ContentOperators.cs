@@ -102,7 +102,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// An ellipse inside the box, as four Bezier curves.
 		/// </summary>
-		internal static void AppendPath(Stream stream, double x, double y, double width, double height, double angle)
+		internal static void AppendEllipse(Stream stream, double x, double y, double width, double height, double angle)
 		{
 			double rx = width / 2.0, ry = height / 2.0, cx = x + rx, cy = y + ry;
 			double kx = rx * Kappa, ky = ry * Kappa;

@@ -279,7 +279,7 @@ namespace Annotations.Handles
             }
             this.CurrentState().ApplyStrokeSettings(this.contentObject.InternalStream, pen, this.GraphicsContainer);
             this.CurrentState().ApplyFillSettings(this.contentObject.InternalStream, brush, this.GraphicsContainer);
-            ContentOperators.AppendPath(this.contentObject.InternalStream, x, y, width, height, angle);
+            ContentOperators.AppendEllipse(this.contentObject.InternalStream, x, y, width, height, angle);
             if (pen != null && pen.Color != null && brush != null && brush.Color != null)
             {
                 ContentOperators.FillAndStroke(this.contentObject.InternalStream);

@@ -619,7 +619,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						FilterHelpers.WriteAsciiString(targetAppearance.GetContentWriter().GetContentObject().InternalStream, text);
 						return;
 					case PDFCheckSymbolStyle.Circle:
-						ContentOperators.AppendPath(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
+						ContentOperators.AppendEllipse(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
 						ContentOperators.Fill(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Cross:
