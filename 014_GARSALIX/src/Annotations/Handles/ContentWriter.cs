@@ -271,7 +271,7 @@ namespace Annotations.Handles
             }
         }
 
-        internal void PaintPath(StrokePen pen, ColorHolder brush, double x, double y, double width, double height, double angle)
+        internal void PaintEllipse(StrokePen pen, ColorHolder brush, double x, double y, double width, double height, double angle)
         {
             if ((pen == null || pen.Color == null) && (brush == null || brush.Color == null))
             {
@@ -295,12 +295,12 @@ namespace Annotations.Handles
 
         internal void StrokePath(StrokePen pen, double x, double y, double width, double height)
         {
-            this.PaintPath(pen, null, x, y, width, height, 0.0);
+            this.PaintEllipse(pen, null, x, y, width, height, 0.0);
         }
 
         internal void FillPath(ColorHolder brush, double x, double y, double width, double height)
         {
-            this.PaintPath(null, brush, x, y, width, height, 0.0);
+            this.PaintEllipse(null, brush, x, y, width, height, 0.0);
         }
 
         internal void StrokeCurve(StrokePen pen, double x1, double y1, double x2, double y2, double x3, double y3)
