@@ -293,7 +293,7 @@ namespace Annotations.Handles
             ContentOperators.Fill(this.contentObject.InternalStream);
         }
 
-        internal void StrokePath(StrokePen pen, double x, double y, double width, double height)
+        internal void StrokeEllipse(StrokePen pen, double x, double y, double width, double height)
         {
             this.PaintEllipse(pen, null, x, y, width, height, 0.0);
         }

@@ -105,7 +105,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             });
                     }
                     if (this.CheckSymbolStyle == PDFCheckSymbolStyle.Circle)
-                        annotationAppearance.GetContentWriter().StrokePath(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
+                        annotationAppearance.GetContentWriter().StrokeEllipse(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
                     else
                         annotationAppearance.GetContentWriter().DrawRectangle(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
                     // After a full outline, all four insets equal the border width.
