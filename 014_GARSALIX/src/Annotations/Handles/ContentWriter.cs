@@ -298,7 +298,7 @@ namespace Annotations.Handles
             this.PaintEllipse(pen, null, x, y, width, height, 0.0);
         }
 
-        internal void FillPath(ColorHolder brush, double x, double y, double width, double height)
+        internal void FillEllipse(ColorHolder brush, double x, double y, double width, double height)
         {
             this.PaintEllipse(null, brush, x, y, width, height, 0.0);
         }

@@ -62,7 +62,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 // Circle-style items fill an ellipse, and all other styles fill a rectangle over
                 // the whole appearance.
                 if (CheckSymbolStyle == PDFCheckSymbolStyle.Circle)
-                    annotationAppearance.GetContentWriter().FillPath(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
+                    annotationAppearance.GetContentWriter().FillEllipse(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
                 else
                     annotationAppearance.GetContentWriter().FillRectangle(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
             }
