@@ -11,7 +11,7 @@ namespace Annotations.Handles
 	{
 		private LineJoin2 lineJoin = LineJoin2.const_0;
 
-		private LineCap2 lineCap = LineCap2.const_0;
+		private LineCap2 lineCap = LineCap2.Butt;
 
 		private DashStyle2 dashStyle = DashStyle2.Solid;
 
@@ -78,9 +78,9 @@ namespace Annotations.Handles
 	/// </summary>
 	internal enum LineCap2
 	{
-		const_0,
-		const_1,
-		const_2
+		Butt,
+		Round,
+		ProjectingSquare
 	}
 
 	/// <summary>

@@ -21,7 +21,7 @@ namespace Annotations.Handles
             this.strokeColor = new PDFGrayColor();
             this.fillColor = new PDFGrayColor();
             this.lineWidth = 1.0;
-            this.lineCap = LineCap2.const_0;
+            this.lineCap = LineCap2.Butt;
             this.lineJoin = LineJoin2.const_0;
             this.dashPhase = 0.0;
             this.dashArray = null;
