@@ -9,7 +9,7 @@ namespace Annotations.Handles
 	/// </summary>
 	internal class StrokePen : IDisposable
 	{
-		private LineJoin2 lineJoin = LineJoin2.const_0;
+		private LineJoin2 lineJoin = LineJoin2.Miter;
 
 		private LineCap2 lineCap = LineCap2.Butt;
 
@@ -88,9 +88,9 @@ namespace Annotations.Handles
 	/// </summary>
 	internal enum LineJoin2
 	{
-		const_0,
-		const_1,
-		const_2
+		Miter,
+		Round,
+		Bevel
 	}
 
 	/// <summary>

@@ -22,7 +22,7 @@ namespace Annotations.Handles
             this.fillColor = new PDFGrayColor();
             this.lineWidth = 1.0;
             this.lineCap = LineCap2.Butt;
-            this.lineJoin = LineJoin2.const_0;
+            this.lineJoin = LineJoin2.Miter;
             this.dashPhase = 0.0;
             this.dashArray = null;
             this.scaleX = this.scaleY = 1.0;
