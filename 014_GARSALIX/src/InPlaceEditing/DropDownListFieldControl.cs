@@ -32,8 +32,8 @@ namespace InPlaceEditing
         private event EventHandler<AnnotationEditorEventArgs> editComplete;
         public DropDownListFieldControl()
         {
-            InPlaceEditing.ListBoxFieldControl code = new InPlaceEditing.ListBoxFieldControl();
-            dropDown = new DropDownHost(code);
+            InPlaceEditing.ListBoxFieldControl listControl = new InPlaceEditing.ListBoxFieldControl();
+            dropDown = new DropDownHost(listControl);
         }
 
         #region Public Event
@@ -145,17 +145,17 @@ namespace InPlaceEditing
 
             // The list spans seven field lengths, matching the Height * 7 size given to the list.
             int width = 7;
-            ListBoxFieldControl control4 = this.dropDown.GetContent() as ListBoxFieldControl;
-            control4.PageView = this.PageView;
+            ListBoxFieldControl listControl = this.dropDown.GetContent() as ListBoxFieldControl;
+            listControl.PageView = this.PageView;
             // Handlers are added on each opening and removed in dropDown_Closing, so there is one
             // subscription per open list.
-            control4.MouseClick += new MouseEventHandler(OnListMouseClick);
-            control4.AddSelectionChangedHandler(new EventHandler<AnnotationEditorEventArgs>(OnListSelectionChanged));
-            control4.SetFieldWidget(this.FieldWidget);
-            control4.SetScaleFactor(GetScaleFactor());
-            control4.Visible = true;
-            control4.SetPageZoom(GetPageZoom());
-            control4.SetSize(new SizeF(GetSize().Width, GetSize().Height * 7));
+            listControl.MouseClick += new MouseEventHandler(OnListMouseClick);
+            listControl.AddSelectionChangedHandler(new EventHandler<AnnotationEditorEventArgs>(OnListSelectionChanged));
+            listControl.SetFieldWidget(this.FieldWidget);
+            listControl.SetScaleFactor(GetScaleFactor());
+            listControl.Visible = true;
+            listControl.SetPageZoom(GetPageZoom());
+            listControl.SetSize(new SizeF(GetSize().Width, GetSize().Height * 7));
             // Set before the list is shown, so the focus loss it causes does not end the edit.
             this.isDropDownOpen = true;
             this.dropDown.Closing += new ToolStripDropDownClosingEventHandler(dropDown_Closing);
@@ -210,9 +210,9 @@ namespace InPlaceEditing
             // New delegate instances still remove the earlier ones, because delegate equality
             // compares target and method.
             this.dropDown.Closing -= new ToolStripDropDownClosingEventHandler(this.dropDown_Closing);
-            ListBoxFieldControl code = this.dropDown.GetContent() as ListBoxFieldControl;
-            code.MouseClick -= new MouseEventHandler(this.OnListMouseClick);
-            code.RemoveSelectionChangedHandler(new EventHandler<AnnotationEditorEventArgs>(this.OnListSelectionChanged));
+            ListBoxFieldControl listControl = this.dropDown.GetContent() as ListBoxFieldControl;
+            listControl.MouseClick -= new MouseEventHandler(this.OnListMouseClick);
+            listControl.RemoveSelectionChangedHandler(new EventHandler<AnnotationEditorEventArgs>(this.OnListSelectionChanged));
             this.Refresh();
         }
 
