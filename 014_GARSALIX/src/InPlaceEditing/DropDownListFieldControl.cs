@@ -294,9 +294,9 @@ namespace InPlaceEditing
             // 100×20 with border 1, x is 89 and the width is 10; the triangle base runs 91.5–96.5
             // at y 13.33 and its apex is at 94, 6.67.
             Double x = this.GetSize().Width - this.GetSize().Height / 2f - this.BorderWidth;
-            Double num2 = this.GetSize().Height / 2f;
-            graphics.FillRectangle(SystemBrushes.Control, (Single)x, (Single)this.BorderWidth, (Single)num2, this.GetSize().Height - 2f * (Single)this.BorderWidth);
-            PointF[] points = new PointF[] { new PointF((Single)(x + (num2 / 4.0)), this.GetSize().Height * 2f / 3f), new PointF((Single)(x + ((num2 * 3.0) / 4.0)), this.GetSize().Height * 2f / 3f), new PointF((Single)(x + (num2 / 2.0)), this.GetSize().Height / 3f) };
+            Double buttonWidth = this.GetSize().Height / 2f;
+            graphics.FillRectangle(SystemBrushes.Control, (Single)x, (Single)this.BorderWidth, (Single)buttonWidth, this.GetSize().Height - 2f * (Single)this.BorderWidth);
+            PointF[] points = new PointF[] { new PointF((Single)(x + (buttonWidth / 4.0)), this.GetSize().Height * 2f / 3f), new PointF((Single)(x + ((buttonWidth * 3.0) / 4.0)), this.GetSize().Height * 2f / 3f), new PointF((Single)(x + (buttonWidth / 2.0)), this.GetSize().Height / 3f) };
             graphics.FillPolygon(SystemBrushes.ControlText, points);
         }
 
@@ -323,19 +323,19 @@ namespace InPlaceEditing
 
             GraphicsPath path = new GraphicsPath();
             Double x = 0;
-            Double flags = 0;
+            Double advance = 0;
             Double fontUnits = 1000;
             
             for (Int32 index = 0; index < text.Length; index++)
             {
-                flags = this.GetFontResource().FontProgram.GetCharacterAdvance(text[index])
+                advance = this.GetFontResource().FontProgram.GetCharacterAdvance(text[index])
                     / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
-                Int32 num2 = (Int32)text[index];
+                Int32 code = (Int32)text[index];
                 // When the font program gives a zero advance, the Widths entry is used, if the
                 // code is inside the array.
-                if ((flags == 0) && (num2 < this.GetFontResource().Widths.Length))
+                if ((advance == 0) && (code < this.GetFontResource().Widths.Length))
                 {
-                    flags = this.GetFontResource().Widths[num2] / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
+                    advance = this.GetFontResource().Widths[code] / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
                 }
                 // Characters below space advance the pen but draw no outline.
                 if (text[index] >= ' ')
@@ -343,7 +343,7 @@ namespace InPlaceEditing
                     GraphicsPath path2 = this.GetFontResource().FontProgram.GetCharacterOutline(text[index]);
                     this.AppendGlyphPath(path, path2, x / this.GetFontResource().FontProgram.GetGlyphSpaceScale());
                 }
-                x += flags;
+                x += advance;
             }
             // Together with the division by GetGlyphSpaceScale in each offset, a glyph lands at
             // x·FontSize/1000: x = 500 at 12 pt gives 6 pt.
