@@ -340,16 +340,16 @@ namespace InPlaceEditing
                 // Characters below space advance the pen but draw no outline.
                 if (text[index] >= ' ')
                 {
-                    GraphicsPath path2 = this.GetFontResource().FontProgram.GetCharacterOutline(text[index]);
-                    this.AppendGlyphPath(path, path2, x / this.GetFontResource().FontProgram.GetGlyphSpaceScale());
+                    GraphicsPath glyphPath = this.GetFontResource().FontProgram.GetCharacterOutline(text[index]);
+                    this.AppendGlyphPath(path, glyphPath, x / this.GetFontResource().FontProgram.GetGlyphSpaceScale());
                 }
                 x += advance;
             }
             // Together with the division by GetGlyphSpaceScale in each offset, a glyph lands at
             // x·FontSize/1000: x = 500 at 12 pt gives 6 pt.
-            double single2 = this.FontSize / fontUnits * this.GetFontResource().FontProgram.GetGlyphSpaceScale();
-            Matrix oldmatrix = new Matrix((Single)single2, 0f, 0f, (Single)single2, 0f, 0f);
-            path.Transform(oldmatrix);
+            double scale = this.FontSize / fontUnits * this.GetFontResource().FontProgram.GetGlyphSpaceScale();
+            Matrix scaleMatrix = new Matrix((Single)scale, 0f, 0f, (Single)scale, 0f, 0f);
+            path.Transform(scaleMatrix);
             // Winding fill keeps overlapping contours solid.
             path.FillMode = FillMode.Winding;
             SolidBrush brush = new SolidBrush(this.ForeColor);
