@@ -91,8 +91,8 @@ namespace InPlaceEditing
                 // Deltas are taken in screen coordinates. Left and Top change during the drag, so
                 // client coordinates would shift under the mouse and give the wrong delta.
                 Point point = base.PointToScreen(e.Location);
-                int num = point.X - this.lastMousePosition.X;
-                int num2 = point.Y - this.lastMousePosition.Y;
+                int dx = point.X - this.lastMousePosition.X;
+                int dy = point.Y - this.lastMousePosition.Y;
                 ResizeEdges startEdges = this.resizeEdges;
                 // No handle was hit, so the whole control is moved instead of resized. The move is
                 // stopped at the parent's right and bottom edges, but moves to the left or up are
@@ -102,26 +102,26 @@ namespace InPlaceEditing
                     // This assumes the parent is a PDFPageView. With any other parent the cast
                     // gives null and the next line throws.
                     PDFPageView parent = base.Parent as PDFPageView;
-                    if ((base.Left + base.Width) + num < parent.ClientRectangle.Width || num < 0)
+                    if ((base.Left + base.Width) + dx < parent.ClientRectangle.Width || dx < 0)
                     {
-                        base.Left += num;
+                        base.Left += dx;
                     }
-                    if ((base.Top + base.Height) + num2 < parent.ClientRectangle.Height || num2 < 0)
+                    if ((base.Top + base.Height) + dy < parent.ClientRectangle.Height || dy < 0)
                     {
-                        base.Top += num2;
+                        base.Top += dy;
                     }
                 }
                 // Dragging the left edge moves Left by the mouse delta and shrinks Width by the
                 // same amount, so the right edge stays put.
                 if ((this.resizeEdges & ResizeEdges.Left) == ResizeEdges.Left)
                 {
-                    base.Left += num;
-                    int width = base.Width - num;
+                    base.Left += dx;
+                    int width = base.Width - dx;
                     // If the left edge is dragged past the right edge, the width is flipped to
                     // positive and the drag carries on as a right-edge drag. For example, Width 10
                     // with a delta of 14 gives -4, so the width becomes 4 and later moves grow the
                     // right side.
-                    if ((width < 1) && (num > 0))
+                    if ((width < 1) && (dx > 0))
                     {
                         // A zero width is raised to 1 so the control never collapses to an empty
                         // size.
@@ -142,11 +142,11 @@ namespace InPlaceEditing
                 // shrinks by it, so the bottom edge stays fixed.
                 if ((this.resizeEdges & ResizeEdges.Top) == ResizeEdges.Top)
                 {
-                    base.Top += num2;
-                    int height = base.Height - num2;
+                    base.Top += dy;
+                    int height = base.Height - dy;
                     // Crossing the bottom edge flips the drag from top to bottom, the same way the
                     // left edge flips to the right.
-                    if ((height < 1) && (num2 > 0))
+                    if ((height < 1) && (dy > 0))
                     {
                         if (height == 0)
                         {
@@ -166,41 +166,41 @@ namespace InPlaceEditing
                 // of the move are checked, so a flip made above takes effect from the next move.
                 if ((startEdges & ResizeEdges.Right) == ResizeEdges.Right)
                 {
-                    int num5 = base.Width + num;
-                    if ((num5 < 1) && (num < 0))
+                    int newWidth = base.Width + dx;
+                    if ((newWidth < 1) && (dx < 0))
                     {
-                        if (num5 == 0)
+                        if (newWidth == 0)
                         {
-                            num5 = 1;
+                            newWidth = 1;
                         }
-                        else if (num5 < 0)
+                        else if (newWidth < 0)
                         {
-                            num5 = -num5;
+                            newWidth = -newWidth;
                         }
                         this.resizeEdges &= ~ResizeEdges.Right;
                         this.resizeEdges |= ResizeEdges.Left;
                     }
-                    base.Width = num5;
+                    base.Width = newWidth;
                 }
                 // The bottom edge only changes Height. Crossing above the top edge flips the drag
                 // over to the top edge.
                 if ((startEdges & ResizeEdges.Bottom) == ResizeEdges.Bottom)
                 {
-                    int num6 = base.Height + num2;
-                    if ((num6 < 1) && (num2 < 0))
+                    int newHeight = base.Height + dy;
+                    if ((newHeight < 1) && (dy < 0))
                     {
-                        if (num6 == 0)
+                        if (newHeight == 0)
                         {
-                            num6 = 1;
+                            newHeight = 1;
                         }
-                        else if (num6 < 0)
+                        else if (newHeight < 0)
                         {
-                            num6 = -num6;
+                            newHeight = -newHeight;
                         }
                         this.resizeEdges &= ~ResizeEdges.Bottom;
                         this.resizeEdges |= ResizeEdges.Top;
                     }
-                    base.Height = num6;
+                    base.Height = newHeight;
                 }
                 // The screen position is stored after every step, so each MouseMove applies only
                 // the movement since the previous event.
