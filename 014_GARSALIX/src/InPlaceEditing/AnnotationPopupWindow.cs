@@ -529,11 +529,11 @@ namespace InPlaceEditing
                 {
                     this.lastTop = base.Top;
                 }
-                int num = base.Left - this.lastLeft;
+                int dx = base.Left - this.lastLeft;
                 // Screen Y grows downward but PDF page Y grows upward, so the vertical delta is
                 // negated before it is applied.
-                int num2 = -(base.Top - this.lastTop);
-                if ((num != 0) || (num2 != 0))
+                int dy = -(base.Top - this.lastTop);
+                if ((dx != 0) || (dy != 0))
                 {
                     // When updateBoundsOnMove is false, the baseline still moves, so later moves
                     // are measured from the new spot and nothing builds up.
@@ -541,8 +541,8 @@ namespace InPlaceEditing
                     {
                         // Pixels are converted to points at 96 DPI and zoom/100. For example, at
                         // 200 zoom, a 10-pixel move comes to about 3.75 points.
-                        double xDistance = PageGeometry.ScaleToPoints((double) num, 96.0, this.zoom / 100.0);
-                        double yDistance = PageGeometry.ScaleToPoints((double) num2, 96.0, this.zoom / 100.0);
+                        double xDistance = PageGeometry.ScaleToPoints((double) dx, 96.0, this.zoom / 100.0);
+                        double yDistance = PageGeometry.ScaleToPoints((double) dy, 96.0, this.zoom / 100.0);
                         this.popupAnnotation.ApplyEditOperation(AnnotationEditOperation.Translate, xDistance, yDistance);
                     }
                 }
@@ -564,21 +564,21 @@ namespace InPlaceEditing
                 {
                     this.lastHeight = base.Height;
                 }
-                int num = base.Width - this.lastWidth;
+                int widthChange = base.Width - this.lastWidth;
                 // Negating the height change fits PDF's upward Y. Growing the control downward
                 // lowers the bottom of the rectangle, which is the ResizeBottom edge.
-                int num2 = -(base.Height - this.lastHeight);
-                if ((num != 0) || (num2 != 0))
+                int heightChange = -(base.Height - this.lastHeight);
+                if ((widthChange != 0) || (heightChange != 0))
                 {
-                    double width = PageGeometry.ScaleToPoints((double) num, 96.0, this.zoom / 100.0);
-                    double height = PageGeometry.ScaleToPoints((double) num2, 96.0, this.zoom / 100.0);
+                    double width = PageGeometry.ScaleToPoints((double) widthChange, 96.0, this.zoom / 100.0);
+                    double height = PageGeometry.ScaleToPoints((double) heightChange, 96.0, this.zoom / 100.0);
                     // Width and height go to the annotation as separate edge operations, and only
                     // when they actually changed.
-                    if (num != 0)
+                    if (widthChange != 0)
                     {
                         this.popupAnnotation.ApplyEditOperation(AnnotationEditOperation.ResizeRight, width, 0.0);
                     }
-                    if (num2 != 0)
+                    if (heightChange != 0)
                     {
                         this.popupAnnotation.ApplyEditOperation(AnnotationEditOperation.ResizeBottom, 0.0, height);
                     }
