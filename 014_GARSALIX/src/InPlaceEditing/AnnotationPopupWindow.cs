@@ -541,8 +541,8 @@ namespace InPlaceEditing
                     {
                         // Pixels are converted to points at 96 DPI and zoom/100. For example, at
                         // 200 zoom, a 10-pixel move comes to about 3.75 points.
-                        double xDistance = PageGeometry.ScaleToPoints((double) dx, 96.0, this.zoom / 100.0);
-                        double yDistance = PageGeometry.ScaleToPoints((double) dy, 96.0, this.zoom / 100.0);
+                        double xDistance = PageGeometry.ScaleToPoints(dx, 96.0, this.zoom / 100.0);
+                        double yDistance = PageGeometry.ScaleToPoints(dy, 96.0, this.zoom / 100.0);
                         this.popupAnnotation.ApplyEditOperation(AnnotationEditOperation.Translate, xDistance, yDistance);
                     }
                 }
@@ -570,8 +570,8 @@ namespace InPlaceEditing
                 int heightChange = -(base.Height - this.lastHeight);
                 if ((widthChange != 0) || (heightChange != 0))
                 {
-                    double width = PageGeometry.ScaleToPoints((double) widthChange, 96.0, this.zoom / 100.0);
-                    double height = PageGeometry.ScaleToPoints((double) heightChange, 96.0, this.zoom / 100.0);
+                    double width = PageGeometry.ScaleToPoints(widthChange, 96.0, this.zoom / 100.0);
+                    double height = PageGeometry.ScaleToPoints(heightChange, 96.0, this.zoom / 100.0);
                     // Width and height go to the annotation as separate edge operations, and only
                     // when they actually changed.
                     if (widthChange != 0)
