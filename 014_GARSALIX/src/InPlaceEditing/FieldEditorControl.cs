@@ -291,22 +291,22 @@ namespace InPlaceEditing
                 }
             }
 
-            PDFCosObject font1 = null;
+            PDFCosObject fontObject = null;
             t = widgetObject;
 
 
             // looking for the font in the resource dictionary
             while (fontName.Length > 0)
             {
-                PDFDictionary dr1 = t.Dictionary.GetDictionary("/DR", null);
-                if (dr1 != null)
+                PDFDictionary defaultResources = t.Dictionary.GetDictionary("/DR", null);
+                if (defaultResources != null)
                 {
-                    PDFDictionary fonts = dr1.GetDictionary("/Font", null);
+                    PDFDictionary fonts = defaultResources.GetDictionary("/Font", null);
                     if (fonts != null)
-                        font1 = fonts.GetCosObject(fontName, null);
+                        fontObject = fonts.GetCosObject(fontName, null);
                 }
 
-                if (font1 != null)
+                if (fontObject != null)
                     break;
 
                 t = t.Dictionary.GetCosObject("/Parent", null);
@@ -315,24 +315,24 @@ namespace InPlaceEditing
             }
 
             // Reached when /DA names no font or no /DR along the chain holds it.
-            if (font1 == null)
+            if (fontObject == null)
             {
-                font1 = new PDFCosObject();
-                font1.Dictionary.SetNameEntry("/Type", "/Font");
-                font1.Dictionary.SetNameEntry("/Subtype", "/Type1");
-                font1.Dictionary.SetNameEntry("/BaseFont", "/Helvetica");
-                font1.Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
+                fontObject = new PDFCosObject();
+                fontObject.Dictionary.SetNameEntry("/Type", "/Font");
+                fontObject.Dictionary.SetNameEntry("/Subtype", "/Type1");
+                fontObject.Dictionary.SetNameEntry("/BaseFont", "/Helvetica");
+                fontObject.Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
             }
 
             // A font object with a number other than 0 is first looked up by that number in the
             // document; when it is unnumbered or not found there, a font is built from its
             // dictionary.
-            String fontRef = font1.SourceObjectId.ToString();
+            String fontRef = fontObject.SourceObjectId.ToString();
             if (fontRef != "0")
                 font = m_fieldWidget.Page.Document.GetEngineDocument().GetObjectCache()[fontRef] as PdfFont;
             if (font == null)
             {
-                font = PdfFont.CreateOrNull(font1.Dictionary, true);
+                font = PdfFont.CreateOrNull(fontObject.Dictionary, true);
             }
             return font;
         }
