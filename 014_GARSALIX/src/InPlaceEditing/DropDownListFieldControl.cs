@@ -420,11 +420,11 @@ namespace InPlaceEditing
             this.BorderColor = Color.Empty;
 
             // applies border and background colours
-            PDFDictionary dict1 = this.FieldWidget.GetAnnotationDictionary().GetDictionary("/MK", null);
-            if (dict1 != null)
+            PDFDictionary appearanceCharacteristics = this.FieldWidget.GetAnnotationDictionary().GetDictionary("/MK", null);
+            if (appearanceCharacteristics != null)
             {
                 // background colour
-                PDFArray dictbg = dict1["/BG"] as PDFArray;
+                PDFArray dictbg = appearanceCharacteristics["/BG"] as PDFArray;
                 if (dictbg != null)
                 {
                     ColorCore.ColorSpace col = null;
@@ -441,7 +441,7 @@ namespace InPlaceEditing
                 }
 
                 // border colour
-                PDFArray dictbc = dict1["/BC"] as PDFArray;
+                PDFArray dictbc = appearanceCharacteristics["/BC"] as PDFArray;
                 if (dictbc != null)
                 {
                     ColorCore.ColorSpace col = null;
@@ -459,31 +459,31 @@ namespace InPlaceEditing
 
             // border width
             this.BorderWidth = 1;
-            PDFDictionary dict2 = FieldWidget.GetAnnotationDictionary().GetDictionary("/BS", null);
-            if (dict2 != null)
-                BorderWidth = dict2.GetReal("/W", 1);
+            PDFDictionary borderStyle = FieldWidget.GetAnnotationDictionary().GetDictionary("/BS", null);
+            if (borderStyle != null)
+                BorderWidth = borderStyle.GetReal("/W", 1);
 
             // default appearance
-            String da1 = FieldWidget.GetAnnotationDictionary().GetText("/DA", "");
+            String defaultAppearance = FieldWidget.GetAnnotationDictionary().GetText("/DA", "");
             // /DA is inherited, so the /Parent chain is walked until one is found.
-            if (da1.Length == 0)
+            if (defaultAppearance.Length == 0)
             {
                 PDFDictionary field = FieldWidget.GetAnnotationDictionary().GetDictionary("/Parent", null);
                 while (field != null)
                 {
-                    da1 = field.GetText("/DA", "");
-                    if (da1.Length > 0)
+                    defaultAppearance = field.GetText("/DA", "");
+                    if (defaultAppearance.Length > 0)
                         break;
                     field = field.GetDictionary("/Parent", null);
                 }
             }
 
-            if (da1.Length > 0)
+            if (defaultAppearance.Length > 0)
             {
                 // Operands are read from the tokens just before each operator, and later operators
                 // override earlier ones. "/Helv 0 Tf 0 g" gives size 10, since 0 maps to 10, and a
                 // black foreground.
-                String[] da = da1.Split((Char[])null, StringSplitOptions.RemoveEmptyEntries);
+                String[] da = defaultAppearance.Split((Char[])null, StringSplitOptions.RemoveEmptyEntries);
                 for (Int32 i = 0; i < da.Length; i++)
                 {
                     // font size
