@@ -1278,25 +1278,25 @@ namespace InPlaceEditing
             // one unit is 0.012 pt times the font's GetGlyphSpaceScale factor.
             double scale = FontSize / glyphUnits * GetFontResource().FontProgram.GetGlyphSpaceScale();
 
-            Matrix matrix0 = new Matrix((float)scale, 0, 0, (float)scale, 0, 0);
+            Matrix scaleMatrix = new Matrix((float)scale, 0, 0, (float)scale, 0, 0);
 
             if (normalPath != null)
             {
-                normalPath.Transform(matrix0);
+                normalPath.Transform(scaleMatrix);
 
                 normalPath.FillMode = FillMode.Winding;
             }
 
             if (selectedPath != null)
             {
-                selectedPath.Transform(matrix0);
+                selectedPath.Transform(scaleMatrix);
 
                 selectedPath.FillMode = FillMode.Winding;
             }
 
             if (trailingPath != null)
             {
-                trailingPath.Transform(matrix0);
+                trailingPath.Transform(scaleMatrix);
 
                 trailingPath.FillMode = FillMode.Winding;
             }
@@ -1355,15 +1355,15 @@ namespace InPlaceEditing
                 return;
             }
 
-            Matrix matrix0 = new Matrix(1, 0, 0, 1, (float)offset, 0);
+            Matrix shiftMatrix = new Matrix(1, 0, 0, 1, (float)offset, 0);
 
-            glyphPath.Transform(matrix0);
+            glyphPath.Transform(shiftMatrix);
             
             targetPath.AddPath(glyphPath, false);
 
-            matrix0 = new Matrix(1, 0, 0, 1, (float)(-offset), 0);
+            shiftMatrix = new Matrix(1, 0, 0, 1, (float)(-offset), 0);
 
-            glyphPath.Transform(matrix0);
+            glyphPath.Transform(shiftMatrix);
         }
 
         /// <summary>
