@@ -355,7 +355,7 @@ namespace InPlaceEditing
             }
         }
 
-        public string GetFieldName()
+        public string GetFieldValue()
         {
             return "";
         }

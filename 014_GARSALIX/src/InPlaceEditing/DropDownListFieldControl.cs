@@ -524,7 +524,7 @@ namespace InPlaceEditing
         #endregion
 
         #region Public Methods
-        public String GetFieldName()
+        public String GetFieldValue()
         {
             // Returns the item's Value, not the displayed Name that DrawSelectedItem shows; null
             // when nothing is selected.

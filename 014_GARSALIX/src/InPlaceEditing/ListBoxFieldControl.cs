@@ -511,7 +511,7 @@ namespace InPlaceEditing
 			return index;
 		}
 
-		public string GetFieldName()
+		public string GetFieldValue()
 		{
 			GARSALIX.Components.EvmeLix.Forms.PDFListItem selectedItem = this.Field.SelectedItem;
 			if (selectedItem == null)

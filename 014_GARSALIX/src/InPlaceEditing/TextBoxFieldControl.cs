@@ -1972,7 +1972,7 @@ namespace InPlaceEditing
 
         #region IFieldWidgetHolder Members
 
-        public string GetFieldName()
+        public string GetFieldValue()
         {
             return Text;
         }

@@ -250,7 +250,7 @@ namespace InPlaceEditing
       this.textBox.Size = size;
     }
 
-    public string GetFieldName()
+    public string GetFieldValue()
     {
       return this.textBox.Text;
     }
