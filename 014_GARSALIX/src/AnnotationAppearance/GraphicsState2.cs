@@ -99,74 +99,74 @@ namespace AnnotationAppearance
 
 		internal double LineWidth { get; set; }
 		internal double FontSize { get { return this.fontSize; } }
-		/// <summary>The text line matrix (Tlm); method_54/55 hold the matrix text is drawn with.</summary>
+		/// <summary>The text line matrix (Tlm); GetTextDrawMatrix/SetTextDrawMatrix hold the matrix text is drawn with.</summary>
 		internal PDFMatrix TextMatrix { get { return this.textMatrix; } }
 
-		internal void method_0(bool value) { this.ignoreBlendModes = value; }
-		internal List<PdfFunction> method_1() { return this.transferFunctions; }
-		internal double method_2() { return this.strokeAdjustment; }
-		internal void method_3(double value) { this.strokeAdjustment = value; }
-		internal System.Drawing.Drawing2D.GraphicsState method_6() { return this.gdiState; }
-		internal void method_7(System.Drawing.Drawing2D.GraphicsState value) { this.gdiState = value; }
-		internal PDFMatrix method_8() { return this.ctm; }
-		internal void method_9(PDFMatrix value) { this.ctm = value; }
-		internal PDFMatrix method_10() { return this.gdiMatrix; }
-		internal ColorSpace method_11() { return this.strokeColorSpace; }
-		internal void method_12(ColorSpace value) { this.strokeColorSpace = value; }
-		internal ColorSpace method_13() { return this.fillColorSpace; }
-		internal void method_14(ColorSpace value) { this.fillColorSpace = value; }
-		internal double[] method_15() { return this.strokeComponents; }
-		internal void method_16(double[] value) { this.strokeComponents = value; }
-		internal PdfColor method_17() { return this.strokeColor; }
-		internal void method_18(PdfColor value) { this.strokeColor = value; }
-		internal double[] method_19() { return this.fillComponents; }
-		internal void method_20(double[] value) { this.fillComponents = value; }
-		internal PdfColor method_21() { return this.fillColor; }
-		internal void method_22(PdfColor value) { this.fillColor = value; this.ResetBrush(); }
-		internal double method_23() { return this.strokeAlpha; }
-		internal void method_24(double value) { this.strokeAlpha = value; }
-		internal double method_25() { return this.fillAlpha; }
-		internal void method_26(double value) { this.fillAlpha = value; this.ResetBrush(); }
-		internal double method_27() { return this.miterLimit; }
-		internal void method_28(double value) { this.miterLimit = value; }
-		internal void method_30(LineCap value) { this.lineCap = value; }
-		internal void method_32(LineJoin value) { this.lineJoin = value; }
-		internal void method_34(double[] value) { this.dashPattern = value; }
-		internal void method_36(double value) { this.dashOffset = value; }
-		internal TextRenderingMode method_37() { return this.textRenderingMode; }
-		internal void method_38(TextRenderingMode value) { this.textRenderingMode = value; }
-		internal double method_39() { return this.charSpacing; }
-		internal void method_40(double value) { this.charSpacing = value; }
-		internal double method_41() { return this.wordSpacing; }
-		internal void method_42(double value) { this.wordSpacing = value; }
-		internal double method_43() { return this.textRise; }
-		internal void method_44(double value) { this.textRise = value; }
-		internal double method_45() { return this.textLeading; }
-		internal void method_46(double value) { this.textLeading = value; }
-		internal PdfFont method_47() { return this.font; }
-		internal void method_48(PdfFont value) { this.font = value; }
-		internal void method_49(double value) { this.fontSize = value; }
-		internal string method_50() { return this.fontName; }
-		internal void method_51(string value) { this.fontName = value; }
+		internal void SetIgnoreBlendModes(bool value) { this.ignoreBlendModes = value; }
+		internal List<PdfFunction> GetTransferFunctions() { return this.transferFunctions; }
+		internal double GetStrokeAdjustment() { return this.strokeAdjustment; }
+		internal void SetStrokeAdjustment(double value) { this.strokeAdjustment = value; }
+		internal System.Drawing.Drawing2D.GraphicsState GetGdiState() { return this.gdiState; }
+		internal void SetGdiState(System.Drawing.Drawing2D.GraphicsState value) { this.gdiState = value; }
+		internal PDFMatrix GetCtm() { return this.ctm; }
+		internal void SetCtm(PDFMatrix value) { this.ctm = value; }
+		internal PDFMatrix GetGdiMatrix() { return this.gdiMatrix; }
+		internal ColorSpace GetStrokeColorSpace() { return this.strokeColorSpace; }
+		internal void SetStrokeColorSpace(ColorSpace value) { this.strokeColorSpace = value; }
+		internal ColorSpace GetFillColorSpace() { return this.fillColorSpace; }
+		internal void SetFillColorSpace(ColorSpace value) { this.fillColorSpace = value; }
+		internal double[] GetStrokeComponents() { return this.strokeComponents; }
+		internal void SetStrokeComponents(double[] value) { this.strokeComponents = value; }
+		internal PdfColor GetStrokeColor() { return this.strokeColor; }
+		internal void SetStrokeColor(PdfColor value) { this.strokeColor = value; }
+		internal double[] GetFillComponents() { return this.fillComponents; }
+		internal void SetFillComponents(double[] value) { this.fillComponents = value; }
+		internal PdfColor GetFillColor() { return this.fillColor; }
+		internal void SetFillColor(PdfColor value) { this.fillColor = value; this.ResetBrush(); }
+		internal double GetStrokeAlpha() { return this.strokeAlpha; }
+		internal void SetStrokeAlpha(double value) { this.strokeAlpha = value; }
+		internal double GetFillAlpha() { return this.fillAlpha; }
+		internal void SetFillAlpha(double value) { this.fillAlpha = value; this.ResetBrush(); }
+		internal double GetMiterLimit() { return this.miterLimit; }
+		internal void SetMiterLimit(double value) { this.miterLimit = value; }
+		internal void SetLineCap(LineCap value) { this.lineCap = value; }
+		internal void SetLineJoin(LineJoin value) { this.lineJoin = value; }
+		internal void SetDashPattern(double[] value) { this.dashPattern = value; }
+		internal void SetDashOffset(double value) { this.dashOffset = value; }
+		internal TextRenderingMode GetTextRenderingMode() { return this.textRenderingMode; }
+		internal void SetTextRenderingMode(TextRenderingMode value) { this.textRenderingMode = value; }
+		internal double GetCharSpacing() { return this.charSpacing; }
+		internal void SetCharSpacing(double value) { this.charSpacing = value; }
+		internal double GetWordSpacing() { return this.wordSpacing; }
+		internal void SetWordSpacing(double value) { this.wordSpacing = value; }
+		internal double GetTextRise() { return this.textRise; }
+		internal void SetTextRise(double value) { this.textRise = value; }
+		internal double GetTextLeading() { return this.textLeading; }
+		internal void SetTextLeading(double value) { this.textLeading = value; }
+		internal PdfFont GetFont() { return this.font; }
+		internal void SetFont(PdfFont value) { this.font = value; }
+		internal void SetFontSize(double value) { this.fontSize = value; }
+		internal string GetFontName() { return this.fontName; }
+		internal void SetFontName(string value) { this.fontName = value; }
 		/// <summary>Horizontal scaling (Tz) in percent; 100 is unscaled.</summary>
-		internal double method_52() { return this.horizontalScaling; }
-		internal void method_53(double value) { this.horizontalScaling = value; }
-		internal PDFMatrix method_54() { return this.textDrawMatrix; }
-		internal void method_55(PDFMatrix value) { this.textDrawMatrix = value; }
-		internal void method_56(PDFMatrix value) { this.textMatrix = value; }
-		internal string method_57() { return this.blendMode; }
-		internal void method_58(string value) { this.blendMode = value; this.ResetBrush(); }
-		internal string method_59() { return this.patternName; }
-		internal void method_60(string value) { this.patternName = value; }
-		internal PDFMatrix method_61() { return this.patternMatrix; }
-		internal void method_62(PDFMatrix value) { this.patternMatrix = value; }
+		internal double GetHorizontalScaling() { return this.horizontalScaling; }
+		internal void SetHorizontalScaling(double value) { this.horizontalScaling = value; }
+		internal PDFMatrix GetTextDrawMatrix() { return this.textDrawMatrix; }
+		internal void SetTextDrawMatrix(PDFMatrix value) { this.textDrawMatrix = value; }
+		internal void SetTextMatrix(PDFMatrix value) { this.textMatrix = value; }
+		internal string GetBlendMode() { return this.blendMode; }
+		internal void SetBlendMode(string value) { this.blendMode = value; this.ResetBrush(); }
+		internal string GetPatternName() { return this.patternName; }
+		internal void SetPatternName(string value) { this.patternName = value; }
+		internal PDFMatrix GetPatternMatrix() { return this.patternMatrix; }
+		internal void SetPatternMatrix(PDFMatrix value) { this.patternMatrix = value; }
 
 		/// <summary>
 		/// A new pen on every call; the caller disposes it. With "/Multiply" active and blend modes
 		/// not ignored the pen is fully transparent. Dash lengths are given in pen widths, as GDI+
 		/// measures them.
 		/// </summary>
-		internal Pen method_63()
+		internal Pen CreatePen()
 		{
 			double alpha = (!this.ignoreBlendModes && this.blendMode == "/Multiply") ? 0.0 : this.strokeAlpha;
 			Pen pen = new Pen(this.strokeColor.ToColor(alpha), (float)(this.LineWidth + this.strokeAdjustment));
@@ -195,7 +195,7 @@ namespace AnnotationAppearance
 		/// A solid brush that this state caches and owns (callers must not dispose it); null while a
 		/// pattern is selected, which the caller paints itself.
 		/// </summary>
-		internal Brush method_64()
+		internal Brush GetBrush()
 		{
 			if (this.patternName != "")
 			{
@@ -213,7 +213,7 @@ namespace AnnotationAppearance
 		/// Runs each component through the transfer function of the same index (or the only one);
 		/// with no functions the values come back unchanged.
 		/// </summary>
-		internal double[] method_65(double[] values)
+		internal double[] ApplyTransferFunctions(double[] values)
 		{
 			if (this.transferFunctions.Count == 0)
 			{

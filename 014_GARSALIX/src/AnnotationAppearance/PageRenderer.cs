@@ -20,7 +20,6 @@ using GARSALIX.Components.EvmeLix;
 using GARSALIX.Components.PDFRender4NET.Exceptions;
 using PdfCore;
 using PdfUtilities;
-using ns7;
 using PdfFonts;
 using PdfFunctions;
 using App.Tiff;
@@ -45,9 +44,9 @@ namespace AnnotationAppearance
 			this.graphics = graphics;
 			this.stateStack = new Stack();
 			GraphicsState2 initialState = new GraphicsState2();
-			initialState.method_3(stateValue);
-			initialState.method_26(alpha);
-			initialState.method_24(alpha);
+			initialState.SetStrokeAdjustment(stateValue);
+			initialState.SetFillAlpha(alpha);
+			initialState.SetStrokeAlpha(alpha);
 			this.stateStack.Push(initialState);
 			this.cancelled = false;
 			this.baseAlpha = alpha;
@@ -73,21 +72,21 @@ namespace AnnotationAppearance
 		}
 
 		// The page content alone.
-		internal void method_1(Graphics graphics)
+		internal void DrawPageContent(Graphics graphics)
 		{
-			this.method_3(graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent.Page, false, false, 0.0);
+			this.DrawPage(graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent.Page, false, false, 0.0);
 		}
 
-		internal void method_2(Graphics graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent content, bool fitToPrinterMargins, double penAdjust)
+		internal void DrawPage(Graphics graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent content, bool fitToPrinterMargins, double penAdjust)
 		{
-			this.method_3(graphics, content, fitToPrinterMargins, false, penAdjust);
+			this.DrawPage(graphics, content, fitToPrinterMargins, false, penAdjust);
 		}
 
 		/// <summary>
 		/// Draws the page into graphics, whose unit is the point and whose origin is the page's top
 		/// left corner; content says whether the page, the annotations and the form fields are drawn.
 		/// </summary>
-		internal void method_3(Graphics graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent content, bool fitToPrinterMargins, bool downscaleLargeImages, double penAdjust)
+		internal void DrawPage(Graphics graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent content, bool fitToPrinterMargins, bool downscaleLargeImages, double penAdjust)
 		{
 			double[] box = this.page.GetMediaBox();
 			this.graphics = graphics;
@@ -102,12 +101,12 @@ namespace AnnotationAppearance
 		}
 
 		// All annotations (printing on a device context).
-		internal void method_5(IntPtr hdc, double resolution)
+		internal void PrintAnnotations(IntPtr hdc, double resolution)
 		{
 			this.DrawOnDeviceContext(hdc, null);
 		}
 
-		internal void method_6(IntPtr hdc, double resolution, PDFDictionary annotation)
+		internal void PrintAnnotation(IntPtr hdc, double resolution, PDFDictionary annotation)
 		{
 			this.DrawOnDeviceContext(hdc, annotation);
 		}
@@ -480,7 +479,7 @@ namespace AnnotationAppearance
 
 		private void SaveState()
 		{
-			this.CurrentState().method_7(this.graphics.Save());
+			this.CurrentState().SetGdiState(this.graphics.Save());
 			GraphicsState2 copy = new GraphicsState2(this.CurrentState());
 			this.stateStack.Push(copy);
 		}
@@ -493,7 +492,7 @@ namespace AnnotationAppearance
 			}
 			GraphicsState2 state = (GraphicsState2)this.stateStack.Pop();
 			state.Dispose();
-			this.graphics.Restore(this.CurrentState().method_6());
+			this.graphics.Restore(this.CurrentState().GetGdiState());
 		}
 
 		private void ConcatMatrix()
@@ -506,12 +505,12 @@ namespace AnnotationAppearance
 			values[1] = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			values[0] = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			PDFMatrix pdfMatrix = new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]);
-			this.CurrentState().method_10().Multiply(pdfMatrix);
-			Matrix matrix = pdfMatrix.method_1();
+			this.CurrentState().GetGdiMatrix().Multiply(pdfMatrix);
+			Matrix matrix = pdfMatrix.ToGdiMatrix();
 			PdfRendering.PdfPageRenderer.PrependTransform(this.graphics, matrix);
 			matrix.Dispose();
-			this.CurrentState().method_8().Multiply(pdfMatrix);
-			this.lineTransform = new PDFMatrix(this.CurrentState().method_8());
+			this.CurrentState().GetCtm().Multiply(pdfMatrix);
+			this.lineTransform = new PDFMatrix(this.CurrentState().GetCtm());
 		}
 
 		private void SetExtGState()
@@ -528,15 +527,15 @@ namespace AnnotationAppearance
 						GraphicsState2 state = this.CurrentState();
 						if (extGState["/CA"] != null)
 						{
-							state.method_24(extGState.GetReal("/CA", 1.0));
+							state.SetStrokeAlpha(extGState.GetReal("/CA", 1.0));
 						}
 						if (extGState["/ca"] != null)
 						{
-							state.method_26(extGState.GetReal("/ca", 1.0));
+							state.SetFillAlpha(extGState.GetReal("/ca", 1.0));
 						}
 						if (extGState["/BM"] != null)
 						{
-						    state.method_58(extGState.GetText("/BM", "/Normal"));
+						    state.SetBlendMode(extGState.GetText("/BM", "/Normal"));
 						}
 						if (extGState["/TR"] != null)
 						{
@@ -548,7 +547,7 @@ namespace AnnotationAppearance
 									PdfFunction function = PdfFunction.CreateFunction(transfers[i]);
 									if (function != null)
 									{
-										state.method_1().Add(function);
+										state.GetTransferFunctions().Add(function);
 									}
 								}
 							}
@@ -557,13 +556,13 @@ namespace AnnotationAppearance
 								PdfFunction transfer = PdfFunction.CreateFunction(extGState["/TR"]);
 								if (transfer != null)
 								{
-									state.method_1().Add(transfer);
+									state.GetTransferFunctions().Add(transfer);
 								}
 							}
-							double[] components = this.CurrentState().method_65(this.CurrentState().method_15());
-							this.CurrentState().method_18(this.CurrentState().method_11().ConvertComponents(components));
-							components = this.CurrentState().method_65(this.CurrentState().method_19());
-							this.CurrentState().method_22(this.CurrentState().method_13().ConvertComponents(components));
+							double[] components = this.CurrentState().ApplyTransferFunctions(this.CurrentState().GetStrokeComponents());
+							this.CurrentState().SetStrokeColor(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
+							components = this.CurrentState().ApplyTransferFunctions(this.CurrentState().GetFillComponents());
+							this.CurrentState().SetFillColor(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 						}
 					}
 				}
@@ -595,18 +594,18 @@ namespace AnnotationAppearance
 				colorSpace = new DeviceColorSpace(name);
 				if (name == "/DeviceRGB")
 				{
-					state.method_18(new RgbColor());
+					state.SetStrokeColor(new RgbColor());
 				}
 				if (name == "/DeviceCMYK")
 				{
-					state.method_18(new CmykColor());
+					state.SetStrokeColor(new CmykColor());
 				}
 				if (name == "/DeviceGray")
 				{
-					state.method_18(new GrayColor());
+					state.SetStrokeColor(new GrayColor());
 				}
 			}
-			state.method_12(colorSpace);
+			state.SetStrokeColorSpace(colorSpace);
 		}
 
 		private void SetFillColorSpace()
@@ -641,18 +640,18 @@ namespace AnnotationAppearance
 				colorSpace = new DeviceColorSpace(name);
 				if (name == "/DeviceRGB")
 				{
-					state.method_22(new RgbColor());
+					state.SetFillColor(new RgbColor());
 				}
 				if (name == "/DeviceCMYK")
 				{
-					state.method_22(new CmykColor());
+					state.SetFillColor(new CmykColor());
 				}
 				if (name == "/DeviceGray")
 				{
-					state.method_22(new GrayColor());
+					state.SetFillColor(new GrayColor());
 				}
 			}
-			state.method_14(colorSpace);
+			state.SetFillColorSpace(colorSpace);
 		}
 
 		private void SetStrokeColor()
@@ -665,9 +664,9 @@ namespace AnnotationAppearance
 				values.Insert(0, d);
 			}
 			double[] components = (double[])values.ToArray(typeof(double));
-			this.CurrentState().method_16(components);
-			components = this.CurrentState().method_65(components);
-			this.CurrentState().method_18(this.CurrentState().method_11().ConvertComponents(components));
+			this.CurrentState().SetStrokeComponents(components);
+			components = this.CurrentState().ApplyTransferFunctions(components);
+			this.CurrentState().SetStrokeColor(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 		}
 
 		private void SetStrokeColorN()
@@ -696,9 +695,9 @@ namespace AnnotationAppearance
 			double[] components = (double[])values.ToArray(typeof(double));
 			if (patternName == null)
 			{
-				this.CurrentState().method_16(components);
-				components = this.CurrentState().method_65(components);
-				this.CurrentState().method_18(this.CurrentState().method_11().ConvertComponents(components));
+				this.CurrentState().SetStrokeComponents(components);
+				components = this.CurrentState().ApplyTransferFunctions(components);
+				this.CurrentState().SetStrokeColor(this.CurrentState().GetStrokeColorSpace().ConvertComponents(components));
 			}
 		}
 
@@ -716,10 +715,10 @@ namespace AnnotationAppearance
 				values.Insert(0, value);
 			}
 			double[] components = (double[])values.ToArray(typeof(double));
-			this.CurrentState().method_20(components);
-			this.CurrentState().method_60("");
-			components = this.CurrentState().method_65(components);
-			this.CurrentState().method_22(this.CurrentState().method_13().ConvertComponents(components));
+			this.CurrentState().SetFillComponents(components);
+			this.CurrentState().SetPatternName("");
+			components = this.CurrentState().ApplyTransferFunctions(components);
+			this.CurrentState().SetFillColor(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
 		}
 
 		private void SetFillColorN()
@@ -748,13 +747,13 @@ namespace AnnotationAppearance
 			double[] components = (double[])values.ToArray(typeof(double));
 			if (patternName == null)
 			{
-				this.CurrentState().method_20(components);
-				components = this.CurrentState().method_65(components);
-				this.CurrentState().method_22(this.CurrentState().method_13().ConvertComponents(components));
-				this.CurrentState().method_60("");
+				this.CurrentState().SetFillComponents(components);
+				components = this.CurrentState().ApplyTransferFunctions(components);
+				this.CurrentState().SetFillColor(this.CurrentState().GetFillColorSpace().ConvertComponents(components));
+				this.CurrentState().SetPatternName("");
 				return;
 			}
-			this.CurrentState().method_60(patternName);
+			this.CurrentState().SetPatternName(patternName);
 			if (this.resources == null)
 			{
 				return;
@@ -780,7 +779,7 @@ namespace AnnotationAppearance
 				{
 					patternMatrix = (pattern.Dictionary["/Matrix"] as PDFArray).ToFloatArray();
 				}
-				this.CurrentState().method_62(new PDFMatrix(patternMatrix[0], patternMatrix[1], patternMatrix[2], patternMatrix[3], patternMatrix[4], patternMatrix[5]));
+				this.CurrentState().SetPatternMatrix(new PDFMatrix(patternMatrix[0], patternMatrix[1], patternMatrix[2], patternMatrix[3], patternMatrix[4], patternMatrix[5]));
 				double[] bbox = (pattern.Dictionary["/BBox"] as PDFArray).ToFloatArray();
 				int tileWidth = (int)(Math.Abs(bbox[2] - bbox[0]) * 96.0 / 72.0 + 0.5);
 				int tileHeight = (int)(Math.Abs(bbox[3] - bbox[1]) * 96.0 / 72.0 + 0.5);
@@ -802,7 +801,7 @@ namespace AnnotationAppearance
 				byte[] pngData = memoryStream.ToArray();
 				memoryStream.Dispose();
 				tileContent = null;
-				this.CurrentState().method_22(new PathOperations.PatternPaint(pngData));
+				this.CurrentState().SetFillColor(new PathOperations.PatternPaint(pngData));
 			}
 		}
 
@@ -831,7 +830,7 @@ namespace AnnotationAppearance
 		private void SetMiterLimit()
 		{
 			double value = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_28(value);
+			this.CurrentState().SetMiterLimit(value);
 		}
 
 		private void SetLineCap()
@@ -840,13 +839,13 @@ namespace AnnotationAppearance
 			switch (style)
 			{
 				case 0:
-					this.CurrentState().method_30(LineCap.Flat);
+					this.CurrentState().SetLineCap(LineCap.Flat);
 					return;
 				case 1:
-					this.CurrentState().method_30(LineCap.Round);
+					this.CurrentState().SetLineCap(LineCap.Round);
 					return;
 				case 2:
-					this.CurrentState().method_30(LineCap.Square);
+					this.CurrentState().SetLineCap(LineCap.Square);
 					return;
 				default:
 					return;
@@ -859,13 +858,13 @@ namespace AnnotationAppearance
 			switch (style)
 			{
 				case 0:
-					this.CurrentState().method_32(LineJoin.Miter);
+					this.CurrentState().SetLineJoin(LineJoin.Miter);
 					return;
 				case 1:
-					this.CurrentState().method_32(LineJoin.Round);
+					this.CurrentState().SetLineJoin(LineJoin.Round);
 					return;
 				case 2:
-					this.CurrentState().method_32(LineJoin.Bevel);
+					this.CurrentState().SetLineJoin(LineJoin.Bevel);
 					return;
 				default:
 					return;
@@ -885,8 +884,8 @@ namespace AnnotationAppearance
 					dashes[0]
 				};
 			}
-			this.CurrentState().method_36(phase);
-			this.CurrentState().method_34(dashes);
+			this.CurrentState().SetDashOffset(phase);
+			this.CurrentState().SetDashPattern(dashes);
 		}
 
 		private void StrokePath(GraphicsState2 state, Graphics target, GraphicsPath path)
@@ -896,8 +895,8 @@ namespace AnnotationAppearance
 
 		private void StrokePath(GraphicsState2 state, Graphics target, GraphicsPath path, bool adjustForTextScale)
 		{
-			state.method_0(this.stateFlag);
-			Pen pen = state.method_63();
+			state.SetIgnoreBlendModes(this.stateFlag);
+			Pen pen = state.CreatePen();
 			if (adjustForTextScale)
 			{
 				Matrix matrix = target.Transform;
@@ -928,22 +927,22 @@ namespace AnnotationAppearance
 
 		private void FillPath(GraphicsState2 state, Graphics target, GraphicsPath path)
 		{
-			state.method_0(this.stateFlag);
-			PathOperations.PatternPaint pattern = state.method_21() as PathOperations.PatternPaint;
+			state.SetIgnoreBlendModes(this.stateFlag);
+			PathOperations.PatternPaint pattern = state.GetFillColor() as PathOperations.PatternPaint;
 			if (pattern == null)
 			{
-				if (state.method_59() != "")
+				if (state.GetPatternName() != "")
 				{
 					return;
 				}
 				RectangleF bounds = path.GetBounds();
 				if (path.PointCount > 2 && bounds.Height > 0f && bounds.Width > 0f)
 				{
-					Brush brush = state.method_64();
+					Brush brush = state.GetBrush();
 					target.FillPath(brush, path);
 					return;
 				}
-				Brush lineBrush = state.method_64();
+				Brush lineBrush = state.GetBrush();
 				Pen pen = new Pen(lineBrush, 0f);
 				target.DrawPath(pen, path);
 				pen.Dispose();
@@ -956,13 +955,13 @@ namespace AnnotationAppearance
 					MemoryStream memoryStream = new MemoryStream(pattern.PatternData);
 					Bitmap image = new Bitmap(memoryStream);
 					TextureBrush textureBrush = new TextureBrush(image, WrapMode.Tile);
-					PDFMatrix patternMatrix = new PDFMatrix(state.method_61());
+					PDFMatrix patternMatrix = new PDFMatrix(state.GetPatternMatrix());
 					patternMatrix.TX = 0.0;
 					patternMatrix.TY = 0.0;
-					double tx = state.method_61().TX;
-					double ty = state.method_61().TY;
-					textureBrush.TranslateTransform((float)(tx - state.method_10().TX), (float)(ty - state.method_10().TY), MatrixOrder.Prepend);
-					Matrix matrix = patternMatrix.method_1();
+					double tx = state.GetPatternMatrix().TX;
+					double ty = state.GetPatternMatrix().TY;
+					textureBrush.TranslateTransform((float)(tx - state.GetGdiMatrix().TX), (float)(ty - state.GetGdiMatrix().TY), MatrixOrder.Prepend);
+					Matrix matrix = patternMatrix.ToGdiMatrix();
 					textureBrush.MultiplyTransform(matrix, MatrixOrder.Prepend);
 					matrix.Dispose();
 					Matrix transform = target.Transform;
@@ -1240,16 +1239,16 @@ namespace AnnotationAppearance
 				this.graphics.SetClip(boxPath, CombineMode.Intersect);
 			}
 			double alpha = 1.0;
-			if (this.CurrentState().method_57() == "/Multiply")
+			if (this.CurrentState().GetBlendMode() == "/Multiply")
 			{
 				alpha = 0.5;
 			}
-			if (this.CurrentState().method_25() < 1.0)
+			if (this.CurrentState().GetFillAlpha() < 1.0)
 			{
-				alpha = this.CurrentState().method_25();
+				alpha = this.CurrentState().GetFillAlpha();
 			}
-			PageRenderer formRenderer = new PageRenderer(formContent, dict, this.sharedCache, this.graphics, alpha, this.CurrentState().method_2(), this.stateFlag, this.isPrinting);
-			formRenderer.CurrentState().method_58(this.CurrentState().method_57());
+			PageRenderer formRenderer = new PageRenderer(formContent, dict, this.sharedCache, this.graphics, alpha, this.CurrentState().GetStrokeAdjustment(), this.stateFlag, this.isPrinting);
+			formRenderer.CurrentState().SetBlendMode(this.CurrentState().GetBlendMode());
 			formRenderer.Execute();
 			this.graphics.ResetClip();
 			this.graphics.Restore(savedState);
@@ -1262,7 +1261,7 @@ namespace AnnotationAppearance
 			bool isMask = false;
 			App.Tiff.ImageDecoder decoder = new App.Tiff.ImageDecoder(image);
 			int messageCode = -1;
-			Bitmap bitmap = decoder.method_11(out isMask, true, out messageCode);
+			Bitmap bitmap = decoder.DecodeBitmap(out isMask, true, out messageCode);
 			if (messageCode > 0)
 			{
 				this.RaiseMessage((MessageLevel)messageCode);
@@ -1295,9 +1294,9 @@ namespace AnnotationAppearance
 						{
 							if (palette.Entries[0].R == 0)
 							{
-								if (this.CurrentState().method_21() != null)
+								if (this.CurrentState().GetFillColor() != null)
 								{
-									palette.Entries[0] = this.CurrentState().method_21().FullColor();
+									palette.Entries[0] = this.CurrentState().GetFillColor().FullColor();
 								}
 								else
 								{
@@ -1306,9 +1305,9 @@ namespace AnnotationAppearance
 							}
 							if (palette.Entries[1].R == 0)
 							{
-								if (this.CurrentState().method_21() != null)
+								if (this.CurrentState().GetFillColor() != null)
 								{
-									palette.Entries[1] = this.CurrentState().method_21().FullColor();
+									palette.Entries[1] = this.CurrentState().GetFillColor().FullColor();
 								}
 								else
 								{
@@ -1324,7 +1323,7 @@ namespace AnnotationAppearance
 						BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 						byte[] pixels = new byte[bitmapData.Stride * height];
 						Marshal.Copy(bitmapData.Scan0, pixels, 0, pixels.Length);
-						Color gdiColor = this.CurrentState().method_21().FullColor();
+						Color gdiColor = this.CurrentState().GetFillColor().FullColor();
 						for (int row = 0; row < height; row++)
 						{
 							for (int column = 0; column < width; column++)
@@ -1385,7 +1384,7 @@ namespace AnnotationAppearance
 					new float[] { 1f, 0f, 0f, 0f, 0f },
 					new float[] { 0f, 1f, 0f, 0f, 0f },
 					new float[] { 0f, 0f, 1f, 0f, 0f },
-					new float[] { 0f, 0f, 0f, (float)(this.CurrentState().method_25() * this.baseAlpha), 0f },
+					new float[] { 0f, 0f, 0f, (float)(this.CurrentState().GetFillAlpha() * this.baseAlpha), 0f },
 					new float[] { 0f, 0f, 0f, 0f, 1f }
 				};
 				ColorMatrix colorMatrix = new ColorMatrix(matrixRows);
@@ -1703,20 +1702,20 @@ namespace AnnotationAppearance
 
 		private void BeginText()
 		{
-			this.CurrentState().method_7(this.graphics.Save());
+			this.CurrentState().SetGdiState(this.graphics.Save());
 			Matrix transform = this.graphics.Transform;
-			this.CurrentState().method_9(new PDFMatrix(transform));
+			this.CurrentState().SetCtm(new PDFMatrix(transform));
 			this.lineTransform = new PDFMatrix(transform);
 			transform.Dispose();
 		}
 
 		private void EndText()
 		{
-			this.graphics.Restore(this.CurrentState().method_6());
-			Matrix matrix = this.CurrentState().method_8().method_1();
+			this.graphics.Restore(this.CurrentState().GetGdiState());
+			Matrix matrix = this.CurrentState().GetCtm().ToGdiMatrix();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
-			this.CurrentState().method_7(null);
+			this.CurrentState().SetGdiState(null);
 		}
 
 		private void SetTextMatrix()
@@ -1736,11 +1735,11 @@ namespace AnnotationAppearance
 			{
 				values[3] = 1E-05f;
 			}
-			this.CurrentState().method_56(new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]));
-			Matrix matrix = this.CurrentState().method_8().method_1();
+			this.CurrentState().SetTextMatrix(new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]));
+			Matrix matrix = this.CurrentState().GetCtm().ToGdiMatrix();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
-			matrix = this.CurrentState().TextMatrix.method_1();
+			matrix = this.CurrentState().TextMatrix.ToGdiMatrix();
 			PdfRendering.PdfPageRenderer.PrependTransform(this.graphics, matrix);
 			matrix.Dispose();
 			matrix = this.graphics.Transform;
@@ -1751,37 +1750,37 @@ namespace AnnotationAppearance
 		private void SetCharSpacing()
 		{
 			double charSpacing = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_40(charSpacing);
+			this.CurrentState().SetCharSpacing(charSpacing);
 		}
 
 		private void SetWordSpacing()
 		{
 			double wordSpacing = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_42(wordSpacing);
+			this.CurrentState().SetWordSpacing(wordSpacing);
 		}
 
 		private void SetHorizontalScaling()
 		{
 			double scaling = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_53(scaling);
+			this.CurrentState().SetHorizontalScaling(scaling);
 		}
 
 		private void SetLeading()
 		{
 			double leading = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_46(leading);
+			this.CurrentState().SetTextLeading(leading);
 		}
 
 		private void SetTextRenderMode()
 		{
 			double mode = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_38((TextRenderingMode)((int)mode));
+			this.CurrentState().SetTextRenderingMode((TextRenderingMode)((int)mode));
 		}
 
 		private void SetTextRise()
 		{
 			double rise = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_44(rise);
+			this.CurrentState().SetTextRise(rise);
 		}
 
 		private void SetFont()
@@ -1822,16 +1821,16 @@ namespace AnnotationAppearance
 				}
 				this.fontCache["F:" + fontName] = font;
 			}
-			this.CurrentState().method_48(font);
-			this.CurrentState().method_49(fontSize);
-			this.CurrentState().method_51(fontName);
+			this.CurrentState().SetFont(font);
+			this.CurrentState().SetFontSize(fontSize);
+			this.CurrentState().SetFontName(fontName);
 		}
 
 		private void MoveTextPosition()
 		{
 			double ty = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			double tx = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			Matrix matrix = this.lineTransform.method_1();
+			Matrix matrix = this.lineTransform.ToGdiMatrix();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
 			this.CurrentState().TextMatrix.Translate(tx, ty);
@@ -1843,11 +1842,11 @@ namespace AnnotationAppearance
 
 		private void NextLine()
 		{
-			Matrix matrix = this.lineTransform.method_1();
+			Matrix matrix = this.lineTransform.ToGdiMatrix();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
-			this.CurrentState().TextMatrix.Translate(0.0, -this.CurrentState().method_45());
-			this.graphics.TranslateTransform(0f, (float)(-(float)this.CurrentState().method_45()), MatrixOrder.Prepend);
+			this.CurrentState().TextMatrix.Translate(0.0, -this.CurrentState().GetTextLeading());
+			this.graphics.TranslateTransform(0f, (float)(-(float)this.CurrentState().GetTextLeading()), MatrixOrder.Prepend);
 			matrix = this.graphics.Transform;
 			this.lineTransform = new PDFMatrix(matrix);
 			matrix.Dispose();
@@ -1857,12 +1856,12 @@ namespace AnnotationAppearance
 		{
 			double ty = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			double tx = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			Matrix matrix = this.lineTransform.method_1();
+			Matrix matrix = this.lineTransform.ToGdiMatrix();
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
 			this.CurrentState().TextMatrix.Translate(tx, ty);
 			this.graphics.TranslateTransform((float)tx, (float)ty, MatrixOrder.Prepend);
-			this.CurrentState().method_46(-ty);
+			this.CurrentState().SetTextLeading(-ty);
 			matrix = this.graphics.Transform;
 			this.lineTransform = new PDFMatrix(matrix);
 			matrix.Dispose();
@@ -1880,8 +1879,8 @@ namespace AnnotationAppearance
 			byte[] text = (byte[])this.operandStack.Pop();
 			double charSpacing = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			double wordSpacing = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_42(wordSpacing);
-			this.CurrentState().method_40(charSpacing);
+			this.CurrentState().SetWordSpacing(wordSpacing);
+			this.CurrentState().SetCharSpacing(charSpacing);
 			this.NextLine();
 			this.DrawText(text);
 		}
@@ -1930,10 +1929,10 @@ namespace AnnotationAppearance
 		private void DrawText(byte[] text)
 		{
 			GraphicsState2 state = this.CurrentState();
-			PdfFont font = state.method_47();
+			PdfFont font = state.GetFont();
 			if (font != null && state.FontSize != 0.0)
 			{
-				font.FontProgram.method_1(state);
+				font.FontProgram.SetGlyphSize(state);
 				if (font.FontProgram is PdfFonts.Type3Font)
 				{
 					this.DrawType3Text(font, text);
@@ -1967,7 +1966,7 @@ namespace AnnotationAppearance
 				offsetY = -880.0;
 			}
 			double advance = 0.0;
-			double fontScale = font.FontProgram.vmethod_6();
+			double fontScale = font.FontProgram.GetGlyphSpaceScale();
 			GraphicsPath textPath = new GraphicsPath();
 			for (int i = 0; i < segments.Count; i++)
 			{
@@ -2033,14 +2032,14 @@ namespace AnnotationAppearance
 							{
 								advance = (double)font.CidWidths[key];
 							}
-							else if (state.method_39() == 0.0)
+							else if (state.GetCharSpacing() == 0.0)
 							{
-								advance = font.FontProgram.vmethod_2(code);
+								advance = font.FontProgram.GetCidAdvance(code);
 							}
 						}
-						else if (state.method_39() == 0.0)
+						else if (state.GetCharSpacing() == 0.0)
 						{
-							advance = font.FontProgram.vmethod_2(code);
+							advance = font.FontProgram.GetCidAdvance(code);
 						}
 						if (advance == 0.0)
 						{
@@ -2049,17 +2048,17 @@ namespace AnnotationAppearance
 						GraphicsPath glyphPath = null;
 						if (encodingKind != Compression.Levels.EncodingKind.Ucs2)
 						{
-							glyphPath = font.FontProgram.vmethod_0(glyphName);
+							glyphPath = font.FontProgram.GetOutlineByName(glyphName);
 						}
 						else
 						{
-							advance = (double)font.FontProgram.vmethod_3((char)code) / font.FontProgram.method_2();
-							glyphPath = font.FontProgram.vmethod_4((char)code);
+							advance = (double)font.FontProgram.GetCharacterAdvance((char)code) / font.FontProgram.GetFontUnitsPerThousand();
+							glyphPath = font.FontProgram.GetCharacterOutline((char)code);
 						}
-						advance += state.method_39() * textSpaceUnits / state.FontSize;
+						advance += state.GetCharSpacing() * textSpaceUnits / state.FontSize;
 						if (glyphPath != null)
 						{
-							this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.method_43() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
+							this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.GetTextRise() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
 						}
 						if (vertical)
 						{
@@ -2085,20 +2084,20 @@ namespace AnnotationAppearance
 						string decoded = PdfStringUtilities.DecodeText(unicodeBytes);
 						for (int j = 0; j < decoded.Length; j++)
 						{
-							advance = font.FontProgram.vmethod_3(decoded[j]) / font.FontProgram.method_2();
+							advance = font.FontProgram.GetCharacterAdvance(decoded[j]) / font.FontProgram.GetFontUnitsPerThousand();
 							if (advance == 0.0)
 							{
 								advance = font.MissingWidth;
 							}
-							advance += state.method_39() * textSpaceUnits / state.FontSize;
+							advance += state.GetCharSpacing() * textSpaceUnits / state.FontSize;
 							if (text[j] == 32)
 							{
-								advance += state.method_41() * textSpaceUnits / state.FontSize;
+								advance += state.GetWordSpacing() * textSpaceUnits / state.FontSize;
 							}
-							GraphicsPath glyphPath = font.FontProgram.vmethod_4(decoded[j]);
+							GraphicsPath glyphPath = font.FontProgram.GetCharacterOutline(decoded[j]);
 							if (glyphPath != null)
 							{
-								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.method_43() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
+								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.GetTextRise() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
 							}
 							if (vertical)
 							{
@@ -2114,16 +2113,16 @@ namespace AnnotationAppearance
 					{
 						for (int j = 1; j < text.Length; j++)
 						{
-							advance = font.Widths[(int)text[j]] / font.FontProgram.method_2();
-							advance += state.method_39() * textSpaceUnits / state.FontSize;
+							advance = font.Widths[(int)text[j]] / font.FontProgram.GetFontUnitsPerThousand();
+							advance += state.GetCharSpacing() * textSpaceUnits / state.FontSize;
 							if (text[j] == 32)
 							{
-								advance += state.method_41() * textSpaceUnits / state.FontSize;
+								advance += state.GetWordSpacing() * textSpaceUnits / state.FontSize;
 							}
-							GraphicsPath glyphPath = font.FontProgram.vmethod_0(font.Encoding[(int)text[j]]);
+							GraphicsPath glyphPath = font.FontProgram.GetOutlineByName(font.Encoding[(int)text[j]]);
 							if (glyphPath != null)
 							{
-								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.method_43() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
+								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.GetTextRise() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
 							}
 							if (vertical)
 							{
@@ -2137,19 +2136,19 @@ namespace AnnotationAppearance
 					}
 				}
 			}
-			Matrix matrix = new Matrix((float)(state.FontSize / textSpaceUnits * (state.method_52() / 100.0) * fontScale), 0f, 0f, (float)(state.FontSize / textSpaceUnits * fontScale), 0f, 0f);
+			Matrix matrix = new Matrix((float)(state.FontSize / textSpaceUnits * (state.GetHorizontalScaling() / 100.0) * fontScale), 0f, 0f, (float)(state.FontSize / textSpaceUnits * fontScale), 0f, 0f);
 			textPath.Transform(matrix);
 			matrix.Dispose();
 			textPath.FillMode = FillMode.Winding;
-			if (state.method_37() == TextRenderingMode.Stroke || state.method_37() == TextRenderingMode.StrokeClip)
+			if (state.GetTextRenderingMode() == TextRenderingMode.Stroke || state.GetTextRenderingMode() == TextRenderingMode.StrokeClip)
 			{
 				this.StrokePath(state, this.graphics, textPath, true);
 			}
-			if (state.method_37() == TextRenderingMode.Fill || state.method_37() == TextRenderingMode.FillClip)
+			if (state.GetTextRenderingMode() == TextRenderingMode.Fill || state.GetTextRenderingMode() == TextRenderingMode.FillClip)
 			{
 				this.FillPath(state, this.graphics, textPath);
 			}
-			if (state.method_37() == TextRenderingMode.FillStroke || state.method_37() == TextRenderingMode.FillStrokeClip)
+			if (state.GetTextRenderingMode() == TextRenderingMode.FillStroke || state.GetTextRenderingMode() == TextRenderingMode.FillStrokeClip)
 			{
 				this.FillPath(state, this.graphics, textPath);
 				this.StrokePath(state, this.graphics, textPath, true);
@@ -2157,7 +2156,7 @@ namespace AnnotationAppearance
 			textPath.Dispose();
 			if (!vertical)
 			{
-				this.graphics.TranslateTransform((float)(offsetX * (state.FontSize / textSpaceUnits) * (state.method_52() / 100.0)), 0f, MatrixOrder.Prepend);
+				this.graphics.TranslateTransform((float)(offsetX * (state.FontSize / textSpaceUnits) * (state.GetHorizontalScaling() / 100.0)), 0f, MatrixOrder.Prepend);
 			}
 		}
 
@@ -2177,7 +2176,7 @@ namespace AnnotationAppearance
 			}
 			double totalAdvance = 0.0;
 			double advance = 0.0;
-			Matrix matrix = new Matrix((float)type3Font.method_4()[0], (float)type3Font.method_4()[1], (float)type3Font.method_4()[2], (float)type3Font.method_4()[3], (float)type3Font.method_4()[4], (float)type3Font.method_4()[5]);
+			Matrix matrix = new Matrix((float)type3Font.GetFontMatrix()[0], (float)type3Font.GetFontMatrix()[1], (float)type3Font.GetFontMatrix()[2], (float)type3Font.GetFontMatrix()[3], (float)type3Font.GetFontMatrix()[4], (float)type3Font.GetFontMatrix()[5]);
 			PdfRendering.PdfPageRenderer.PrependTransform(this.graphics, matrix);
 			matrix.Dispose();
 			for (int i = 0; i < segments.Count; i++)
@@ -2189,7 +2188,7 @@ namespace AnnotationAppearance
 					{
 						double adjustment = App.Rendering.PdfLexer.ParseDouble(text);
 						totalAdvance -= adjustment;
-						this.graphics.TranslateTransform((float)(-adjustment * state.FontSize * 0.001 * (type3Font.method_3()[2] - type3Font.method_3()[0]) * (state.method_52() / 100.0)), 0f, MatrixOrder.Prepend);
+						this.graphics.TranslateTransform((float)(-adjustment * state.FontSize * 0.001 * (type3Font.GetFontBBox()[2] - type3Font.GetFontBBox()[0]) * (state.GetHorizontalScaling() / 100.0)), 0f, MatrixOrder.Prepend);
 						continue;
 					}
 					catch
@@ -2204,17 +2203,17 @@ namespace AnnotationAppearance
 				for (int j = 1; j < text.Length; j++)
 				{
 					advance = font.Widths[(int)text[j]];
-					advance += state.method_39() * type3Font.vmethod_6() / state.FontSize;
+					advance += state.GetCharSpacing() * type3Font.GetGlyphSpaceScale() / state.FontSize;
 					if (text[j] == 32)
 					{
-						advance += state.method_41() * type3Font.vmethod_6() / state.FontSize;
+						advance += state.GetWordSpacing() * type3Font.GetGlyphSpaceScale() / state.FontSize;
 					}
-					Bitmap bitmap = type3Font.method_5(font.Encoding[(int)text[j]]);
+					Bitmap bitmap = type3Font.DrawGlyphBitmap(font.Encoding[(int)text[j]]);
 					if (bitmap != null)
 					{
-						PointF upperLeft = new PointF((float)type3Font.method_3()[0], (float)((double)type3Font.method_3()[3] * this.CurrentState().FontSize));
-						PointF upperRight = new PointF((float)((double)type3Font.method_3()[2] * this.CurrentState().FontSize), (float)((double)type3Font.method_3()[3] * this.CurrentState().FontSize));
-						PointF lowerLeft = new PointF((float)type3Font.method_3()[0], (float)type3Font.method_3()[1]);
+						PointF upperLeft = new PointF((float)type3Font.GetFontBBox()[0], (float)((double)type3Font.GetFontBBox()[3] * this.CurrentState().FontSize));
+						PointF upperRight = new PointF((float)((double)type3Font.GetFontBBox()[2] * this.CurrentState().FontSize), (float)((double)type3Font.GetFontBBox()[3] * this.CurrentState().FontSize));
+						PointF lowerLeft = new PointF((float)type3Font.GetFontBBox()[0], (float)type3Font.GetFontBBox()[1]);
 						PointF[] destPoints = new PointF[]
 						{
 							upperLeft,
@@ -2229,7 +2228,7 @@ namespace AnnotationAppearance
 						this.graphics.DrawImage(bitmap, destPoints, srcRect, GraphicsUnit.Pixel, imageAttributes);
 						imageAttributes.Dispose();
 					}
-					this.graphics.TranslateTransform((float)(advance * state.FontSize * (state.method_52() / 100.0)), 0f, MatrixOrder.Prepend);
+					this.graphics.TranslateTransform((float)(advance * state.FontSize * (state.GetHorizontalScaling() / 100.0)), 0f, MatrixOrder.Prepend);
 					totalAdvance += advance;
 				}
 			}

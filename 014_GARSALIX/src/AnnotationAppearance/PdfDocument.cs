@@ -297,7 +297,7 @@ namespace AnnotationAppearance
 					{
 						// Both sides are lower-cased, so matching ignores case in the current
 						// culture's rules.
-						string text = runs[i].method_7().ToLower();
+						string text = runs[i].GetText().ToLower();
 						for (int j = 0; j < text.Length; j++)
 						{
 							if (text[j] == searchText[matched])
@@ -305,8 +305,8 @@ namespace AnnotationAppearance
 								if (hit == null)
 								{
 									hit = new SearchHitData();
-									hit.method_1(i);
-									hit.method_3(j);
+									hit.SetRunIndex(i);
+									hit.SetOffset(j);
 								}
 								bool isMatch = true;
 								// The comparison length is capped both by what is left of this run
@@ -377,10 +377,10 @@ namespace AnnotationAppearance
 				// unmatched tail of the pattern, used to check each fragment against it.
 				int remaining = searchText.Length;
 				string pending = searchText.ToLower();
-				int offset = hits[i].method_2();
-				for (int j = hits[i].method_0(); j < runs.Count; j++)
+				int offset = hits[i].GetOffset();
+				for (int j = hits[i].GetRunIndex(); j < runs.Count; j++)
 				{
-					TextRun part = runs[j].method_8(offset, remaining);
+					TextRun part = runs[j].GetPart(offset, remaining);
 					if (part != null)
 					{
 						int index = pending.IndexOf(part.Text.ToLower());
@@ -398,13 +398,13 @@ namespace AnnotationAppearance
 							if (prefix.Length > 0)
 							{
 								remaining = prefix.Length;
-								part = runs[j].method_8(offset, remaining);
+								part = runs[j].GetPart(offset, remaining);
 							}
 						}
 						// pending is cut after the fragment, so the next run is checked only
 						// against the rest of the pattern.
 						pending = pending.Substring(index + part.Text.Length);
-						part.method_4(j);
+						part.SetRunIndex(j);
 						hits[i].TextRuns.Add(part);
 					}
 					// Only the first run starts at the hit offset; every following run is consumed
@@ -562,7 +562,7 @@ namespace AnnotationAppearance
 			{
 				gstate = metafileGraphics.Save();
 			}
-			renderer.method_2(metafileGraphics, PDFPrintContent.Page, false, 0.0);
+			renderer.DrawPage(metafileGraphics, PDFPrintContent.Page, false, 0.0);
 			RenderContents(renderer, hdc, dpiX, pageNumber, null);
 			if (!licensed)
 			{
@@ -586,13 +586,13 @@ namespace AnnotationAppearance
 				{
 					renderer = new PageRenderer(pages[pageNumber], pdfFile, null, objectCache);
 				}
-				renderer.method_5(hdc, resolution);
+				renderer.PrintAnnotations(hdc, resolution);
 				return;
 			}
 			for (int i = 0; i < annotations.Count; i++)
 			{
 				pages[pageNumber].EnsureAppearance(annotations[i], objectCache);
-				renderer.method_6(hdc, resolution, annotations[i]);
+				renderer.PrintAnnotation(hdc, resolution, annotations[i]);
 			}
 		}
 
@@ -631,7 +631,7 @@ namespace AnnotationAppearance
 			// The error event is attached only while rendering and detached right after, so the
 			// short-lived renderer does not keep this document's handler.
 			renderer.PageRenderingError += OnPageRenderingError;
-			renderer.method_3(graphics, content, fitToPrinterMargins, downscaleLargeImages, penAdjust);
+			renderer.DrawPage(graphics, content, fitToPrinterMargins, downscaleLargeImages, penAdjust);
 			renderer.PageRenderingError -= OnPageRenderingError;
 			renderer = null;
 			graphics.PageUnit = pageUnit;
@@ -716,7 +716,7 @@ namespace AnnotationAppearance
 			// from this render stays cached.
 			Hashtable htable = new Hashtable();
 			PageRenderer renderer = new PageRenderer(pdfpage, pdfFile, null, htable);
-			renderer.method_1(graphics);
+			renderer.DrawPageContent(graphics);
 			renderer = null;
 			if (detached)
 			{

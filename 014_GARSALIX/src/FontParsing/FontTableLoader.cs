@@ -13,20 +13,20 @@ namespace FontParsing
 	/// </summary>
 	internal class FontTable
 	{
-		internal uint uint_0;
+		internal uint Tag;
 
-		internal uint uint_1;
+		internal uint Checksum;
 
-		internal uint uint_2;
+		internal uint Offset;
 
-		internal uint uint_3;
+		internal uint Length;
 
-		internal byte[] byte_0;
+		internal byte[] Data;
 
 		/// <summary>The tag as text ("head", "OS/2", ...).</summary>
-		internal string method_0()
+		internal string GetTagName()
 		{
-			return new string(new char[] { (char)(this.uint_0 >> 24), (char)((this.uint_0 >> 16) & 0xff), (char)((this.uint_0 >> 8) & 0xff), (char)(this.uint_0 & 0xff) });
+			return new string(new char[] { (char)(this.Tag >> 24), (char)((this.Tag >> 16) & 0xff), (char)((this.Tag >> 8) & 0xff), (char)(this.Tag & 0xff) });
 		}
 	}
 
@@ -41,13 +41,13 @@ namespace FontParsing
 		// The tables the font object and the embedded program are made of.
 		private static readonly string[] tableTags = { "head", "hhea", "hmtx", "maxp", "cmap", "name", "post", "OS/2", "glyf", "loca", "cvt ", "fpgm", "prep" };
 
-		protected Stream stream_0;
+		protected Stream stream;
 
-		protected BinaryReader binaryReader_0;
+		protected BinaryReader reader;
 
-		protected FontFileHeader class320_0;
+		protected FontFileHeader header;
 
-		protected Dictionary<string, FontTable> dictionary_1;
+		protected Dictionary<string, FontTable> tableDirectory;
 
 		private Dictionary<string, byte[]> tables = new Dictionary<string, byte[]>();
 
@@ -76,24 +76,24 @@ namespace FontParsing
 		{
 		}
 
-		internal Dictionary<string, FontTable> method_3()
+		internal Dictionary<string, FontTable> GetTableDirectory()
 		{
-			return this.dictionary_1;
+			return this.tableDirectory;
 		}
 
 		/// <summary>The tag's four characters as a big-endian number.</summary>
-		internal uint method_11(string tag)
+		internal uint GetTagValue(string tag)
 		{
 			return (uint)tag[0] << 24 | (uint)tag[1] << 16 | (uint)tag[2] << 8 | tag[3];
 		}
 
-		internal uint method_29(BinaryReader reader)
+		internal uint ReadUInt32(BinaryReader reader)
 		{
 			byte[] b = reader.ReadBytes(4);
 			return (uint)b[0] << 24 | (uint)b[1] << 16 | (uint)b[2] << 8 | b[3];
 		}
 
-		internal ushort method_31(BinaryReader reader)
+		internal ushort ReadUInt16(BinaryReader reader)
 		{
 			byte[] b = reader.ReadBytes(2);
 			return (ushort)(b[0] << 8 | b[1]);
@@ -101,9 +101,9 @@ namespace FontParsing
 
 		internal void Parse()
 		{
-			if (this.dictionary_1 == null)
+			if (this.tableDirectory == null)
 			{
-				this.dictionary_1 = new Dictionary<string, FontTable>();
+				this.tableDirectory = new Dictionary<string, FontTable>();
 			}
 			this.LoadTables();
 		}
@@ -112,7 +112,7 @@ namespace FontParsing
 		/// Reads the tables once the directory is known: names, metrics, widths and the Unicode
 		/// (3,1) or symbol (3,0) character map.
 		/// </summary>
-		internal void method_14()
+		internal void ReadTables()
 		{
 			foreach (string tag in tableTags)
 			{
@@ -121,22 +121,22 @@ namespace FontParsing
 				{
 					continue;
 				}
-				byte[] data = table.byte_0;
-				if (data == null && this.stream_0 != null)
+				byte[] data = table.Data;
+				if (data == null && this.stream != null)
 				{
-					data = new byte[table.uint_3];
-					this.stream_0.Seek(table.uint_2, SeekOrigin.Begin);
-					this.stream_0.Read(data, 0, data.Length);
+					data = new byte[table.Length];
+					this.stream.Seek(table.Offset, SeekOrigin.Begin);
+					this.stream.Read(data, 0, data.Length);
 				}
 				if (data != null)
 				{
-					this.tables[tag] = table.byte_0 == null ? data : data.Length > table.uint_3 ? Truncate(data, (int)table.uint_3) : data;
+					this.tables[tag] = table.Data == null ? data : data.Length > table.Length ? Truncate(data, (int)table.Length) : data;
 				}
 			}
 			Dictionary<App.Resources.SignatureTag, byte[]> sfntTables = new Dictionary<App.Resources.SignatureTag, byte[]>();
 			foreach (KeyValuePair<string, byte[]> table in this.tables)
 			{
-				sfntTables[(App.Resources.SignatureTag)this.method_11(table.Key)] = table.Value;
+				sfntTables[(App.Resources.SignatureTag)this.GetTagValue(table.Key)] = table.Value;
 			}
 			this.font = new PdfAppearance.TrueTypeFont();
 			this.font.LoadFromTables(sfntTables);
@@ -241,7 +241,7 @@ namespace FontParsing
 			foreach (string tag in tags)
 			{
 				byte[] data = this.tables[tag];
-				WriteU32(output, this.method_11(tag));
+				WriteU32(output, this.GetTagValue(tag));
 				WriteU32(output, CheckSum(data));
 				WriteU32(output, (uint)offset);
 				WriteU32(output, (uint)data.Length);

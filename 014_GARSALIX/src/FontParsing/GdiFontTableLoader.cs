@@ -46,14 +46,14 @@ namespace FontParsing
 				this.deviceContext = GdiFontTableLoader.CreateDC("DISPLAY", null, null, IntPtr.Zero);
 				this.fontHandle = this.font.ToHfont();
 				previousFont = GdiFontTableLoader.SelectObject(this.deviceContext, this.fontHandle);
-				this.dictionary_1 = new Dictionary<string, FontTable>();
-				this.method_14();
-				this.dictionary_1["loca"] = this.GetTable("loca");
-				this.dictionary_1["glyf"] = this.GetTable("glyf");
-				this.dictionary_1["cvt "] = this.GetTable("cvt ");
-				this.dictionary_1["fpgm"] = this.GetTable("fpgm");
-				this.dictionary_1["prep"] = this.GetTable("prep");
-				this.binaryReader_0 = null;
+				this.tableDirectory = new Dictionary<string, FontTable>();
+				this.ReadTables();
+				this.tableDirectory["loca"] = this.GetTable("loca");
+				this.tableDirectory["glyf"] = this.GetTable("glyf");
+				this.tableDirectory["cvt "] = this.GetTable("cvt ");
+				this.tableDirectory["fpgm"] = this.GetTable("fpgm");
+				this.tableDirectory["prep"] = this.GetTable("prep");
+				this.reader = null;
 			}
 			finally
 			{
@@ -66,22 +66,22 @@ namespace FontParsing
 		protected override FontTable GetTable(string tableName)
 		{
 			FontTable result = null;
-			bool found = this.method_3().ContainsKey(tableName);
+			bool found = this.GetTableDirectory().ContainsKey(tableName);
 			if (found)
 			{
-				result = this.method_3()[tableName];
+				result = this.GetTableDirectory()[tableName];
 			}
 			else
 			{
 				byte[] data = this.ReadFontData(tableName);
 				if (data != null)
 				{
-					this.stream_0 = new MemoryStream(data);
-					this.binaryReader_0 = new BinaryReader(this.stream_0);
+					this.stream = new MemoryStream(data);
+					this.reader = new BinaryReader(this.stream);
 					result = new FontTable();
-					result.uint_3 = (uint)data.Length;
-					result.byte_0 = data;
-					this.method_3()[tableName] = result;
+					result.Length = (uint)data.Length;
+					result.Data = data;
+					this.GetTableDirectory()[tableName] = result;
 				}
 			}
 			return result;
@@ -89,7 +89,7 @@ namespace FontParsing
 
 		private byte[] ReadFontData(string tableName)
 		{
-			uint tag = this.method_11(tableName);
+			uint tag = this.GetTagValue(tableName);
 			uint size = GdiFontTableLoader.GetFontData(this.deviceContext, tag, 0u, null, 0u);
 			byte[] result;
 			if (size != uint.MaxValue)

@@ -16,42 +16,42 @@ namespace FontParsing
 
 		internal StreamFontTableLoader(Stream stream)
 		{
-			this.stream_0 = stream;
+			this.stream = stream;
 		}
 
 		protected override void LoadTables()
 		{
 			bool isValid = true;
-			if (this.stream_0 != null)
+			if (this.stream != null)
 			{
-				this.binaryReader_0 = new BinaryReader(this.stream_0);
+				this.reader = new BinaryReader(this.stream);
 				uint trueTag = 1953658213u;
 				uint openTypeTag = 1330926671u;
-				uint version = this.method_29(this.binaryReader_0);
+				uint version = this.ReadUInt32(this.reader);
 				bool isCollection = version == 1953784678u;
 				if (isCollection)
 				{
-					this.method_29(this.binaryReader_0);
-					uint fontCount = this.method_29(this.binaryReader_0);
+					this.ReadUInt32(this.reader);
+					uint fontCount = this.ReadUInt32(this.reader);
 					bool indexInRange = this.fontIndex >= 0 && (long)this.fontIndex < (long)((ulong)fontCount);
 					if (indexInRange)
 					{
 						uint[] offsets = new uint[fontCount];
 						for (int i = 0; i < (int)fontCount; i++)
 						{
-							offsets[i] = this.method_29(this.binaryReader_0);
+							offsets[i] = this.ReadUInt32(this.reader);
 						}
-						this.binaryReader_0.BaseStream.Seek((long)((ulong)offsets[this.fontIndex]), SeekOrigin.Begin);
-						version = this.method_29(this.binaryReader_0);
+						this.reader.BaseStream.Seek((long)((ulong)offsets[this.fontIndex]), SeekOrigin.Begin);
+						version = this.ReadUInt32(this.reader);
 					}
 					else
 					{
 						throw new ArgumentOutOfRangeException("fontIndex", "Font index cannot be less than zero or greater than number of fonts in the collection.");
 					}
 				}
-				this.class320_0 = new FontFileHeader();
-				this.class320_0.Version = (float)version / 65536f;
-				bool unknownVersion = this.class320_0.Version != 1.0 && version != trueTag;
+				this.header = new FontFileHeader();
+				this.header.Version = (float)version / 65536f;
+				bool unknownVersion = this.header.Version != 1.0 && version != trueTag;
 				if (unknownVersion)
 				{
 					bool notOpenType = version != openTypeTag;
@@ -62,36 +62,36 @@ namespace FontParsing
 				}
 				if (isValid)
 				{
-					this.class320_0.NumTables = this.method_31(this.binaryReader_0);
-					this.class320_0.SearchRange = this.method_31(this.binaryReader_0);
-					this.class320_0.EntrySelector = this.method_31(this.binaryReader_0);
-					this.class320_0.RangeShift = this.method_31(this.binaryReader_0);
-					this.dictionary_1 = new Dictionary<string, FontTable>();
-					for (int j = 0; j < (int)this.class320_0.NumTables; j++)
+					this.header.NumTables = this.ReadUInt16(this.reader);
+					this.header.SearchRange = this.ReadUInt16(this.reader);
+					this.header.EntrySelector = this.ReadUInt16(this.reader);
+					this.header.RangeShift = this.ReadUInt16(this.reader);
+					this.tableDirectory = new Dictionary<string, FontTable>();
+					for (int j = 0; j < (int)this.header.NumTables; j++)
 					{
 						FontTable table = new FontTable();
-						table.uint_0 = this.method_29(this.binaryReader_0);
-						table.uint_1 = this.method_29(this.binaryReader_0);
-						table.uint_2 = this.method_29(this.binaryReader_0);
-						table.uint_3 = this.method_29(this.binaryReader_0);
-						this.method_3()[table.method_0()] = table;
+						table.Tag = this.ReadUInt32(this.reader);
+						table.Checksum = this.ReadUInt32(this.reader);
+						table.Offset = this.ReadUInt32(this.reader);
+						table.Length = this.ReadUInt32(this.reader);
+						this.GetTableDirectory()[table.GetTagName()] = table;
 					}
 				}
 			}
 			if (isValid)
 			{
-				this.method_14();
-				this.binaryReader_0 = null;
+				this.ReadTables();
+				this.reader = null;
 			}
 		}
 
 		protected override FontTable GetTable(string tableName)
 		{
 			FontTable result = null;
-			bool found = this.method_3().ContainsKey(tableName);
+			bool found = this.GetTableDirectory().ContainsKey(tableName);
 			if (found)
 			{
-				result = this.method_3()[tableName];
+				result = this.GetTableDirectory()[tableName];
 			}
 			return result;
 		}

@@ -9,8 +9,9 @@ namespace PdfFonts
 {
 	/// <summary>
 	/// A PDF font's program as text is drawn and measured with it, in a glyph space of 1000 units
-	/// to the em (so method_2 and vmethod_6 are 1). The glyphs come from the renderer's font
-	/// program (Fonts.Parsing.FontProgram), by glyph id ("GID:n", "CID:n"), glyph name or character.
+	/// to the em (so GetFontUnitsPerThousand and GetGlyphSpaceScale are 1). The glyphs come from
+	/// the renderer's font program (Fonts.Parsing.FontProgram), by glyph id ("GID:n", "CID:n"),
+	/// glyph name or character.
 	/// </summary>
 	internal class FontFile
 	{
@@ -33,60 +34,60 @@ namespace PdfFonts
 		internal EncodingKind Encoding { get; set; }
 
 		/// <summary>The name the font goes by in the document.</summary>
-		internal void method_0(string fontName)
+		internal void SetFontName(string fontName)
 		{
 			this.fontName = fontName;
 		}
 
 		/// <summary>Glyphs are built at the font size of the text state that draws with them.</summary>
-		internal void method_1(AnnotationAppearance.GraphicsState2 state)
+		internal void SetGlyphSize(AnnotationAppearance.GraphicsState2 state)
 		{
 			this.glyphSize = state.FontSize;
 		}
 
 		/// <summary>Font units per 1000 of text space.</summary>
-		internal double method_2()
+		internal double GetFontUnitsPerThousand()
 		{
 			return 1.0;
 		}
 
 		/// <summary>Glyph space units per font unit.</summary>
-		internal virtual double vmethod_6()
+		internal virtual double GetGlyphSpaceScale()
 		{
 			return 1.0;
 		}
 
-		internal GraphicsPath vmethod_0(string glyphName)
+		internal GraphicsPath GetOutlineByName(string glyphName)
 		{
 			return this.GetOutline(this.GetGlyphId(glyphName));
 		}
 
-		internal AnnotationAppearance.Class94 vmethod_1(string glyphKey)
+		internal AnnotationAppearance.FontGlyph GetGlyphByKey(string glyphKey)
 		{
 			GraphicsPath outline = this.GetOutline(this.GetGlyphId(glyphKey));
-			return outline == null ? null : new AnnotationAppearance.Class94(outline);
+			return outline == null ? null : new AnnotationAppearance.FontGlyph(outline);
 		}
 
 		/// <summary>The advance of a CID (its glyph id), 0 when the program has no width for it.</summary>
-		internal double vmethod_2(int cid)
+		internal double GetCidAdvance(int cid)
 		{
 			return this.GetAdvance(cid);
 		}
 
-		internal double vmethod_3(char character)
+		internal double GetCharacterAdvance(char character)
 		{
 			return this.GetAdvance(this.GetCharacterGlyph(character));
 		}
 
-		internal GraphicsPath vmethod_4(char character)
+		internal GraphicsPath GetCharacterOutline(char character)
 		{
 			return this.GetOutline(this.GetCharacterGlyph(character));
 		}
 
-		internal AnnotationAppearance.Class94 vmethod_5(char character)
+		internal AnnotationAppearance.FontGlyph GetCharacterFontGlyph(char character)
 		{
 			GraphicsPath outline = this.GetOutline(this.GetCharacterGlyph(character));
-			return outline == null ? null : new AnnotationAppearance.Class94(outline);
+			return outline == null ? null : new AnnotationAppearance.FontGlyph(outline);
 		}
 
 		private int GetCharacterGlyph(char character)

@@ -50,7 +50,7 @@ namespace PdfFonts
 		{
 		}
 
-		internal void method_14()
+		internal void Parse()
 		{
 			this.Load();
 		}
@@ -67,7 +67,7 @@ namespace PdfFonts
 			this.Program = program;
 		}
 
-		internal void method_1()
+		internal void Parse()
 		{
 			this.Load();
 		}
@@ -88,30 +88,30 @@ namespace PdfFonts
 		{
 		}
 
-		internal void method_7()
+		internal void Parse()
 		{
 			this.Load();
 		}
 
 		/// <summary>Whether the outlines are CFF (an OpenType font rather than a TrueType one).</summary>
-		internal bool method_1()
+		internal bool HasCffOutlines()
 		{
 			return this.Program is Compression.Buffers.CffFont;
 		}
 
-		internal CffParser method_2()
+		internal CffParser CreateCffParser()
 		{
 			return new CffParser(this.Program);
 		}
 
 		/// <summary>The advance width of a glyph, in thousandths of an em.</summary>
-		internal double method_21(int glyphId)
+		internal double GetGlyphAdvance(int glyphId)
 		{
-			return new FontFile(this.Program, 0, false).vmethod_2(glyphId);
+			return new FontFile(this.Program, 0, false).GetCidAdvance(glyphId);
 		}
 
 		/// <summary>The glyph id of a glyph name, -1 when the program lacks it.</summary>
-		internal int method_23(string glyphName)
+		internal int FindGlyphId(string glyphName)
 		{
 			int id = this.Program == null || glyphName == null ? 0 : this.Program.GetGlyphIdByName(glyphName);
 			return id > 0 ? id : -1;
@@ -142,7 +142,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>Whether codes go straight to glyphs ("CID:n"): a symbolic font (flag 4).</summary>
-		internal bool method_3()
+		internal bool IsSymbolic()
 		{
 			return (this.flags & 4) == 4;
 		}
@@ -157,7 +157,7 @@ namespace PdfFonts
 		}
 
 		/// <summary>Glyph names per code ("CID:n" keys then find the glyph through them).</summary>
-		internal void method_4(string[] glyphNames)
+		internal void SetGlyphNames(string[] glyphNames)
 		{
 			this.glyphNames = glyphNames;
 		}
@@ -186,23 +186,23 @@ namespace PdfFonts
 		}
 
 		/// <summary>Glyph space units per text space unit.</summary>
-		internal override double vmethod_6()
+		internal override double GetGlyphSpaceScale()
 		{
 			return this.fontMatrix[0] != 0.0 ? 1.0 / this.fontMatrix[0] : 1000.0;
 		}
 
-		internal double[] method_3()
+		internal double[] GetFontBBox()
 		{
 			return this.fontBBox;
 		}
 
-		internal double[] method_4()
+		internal double[] GetFontMatrix()
 		{
 			return this.fontMatrix;
 		}
 
 		/// <summary>The glyph's content stream, null when the font has none of that name.</summary>
-		internal PDFCosObject method_6(string glyphName)
+		internal PDFCosObject GetCharProc(string glyphName)
 		{
 			return this.charProcs != null && glyphName != null ? this.charProcs["/" + glyphName.TrimStart('/')] as PDFCosObject : null;
 		}
@@ -211,9 +211,9 @@ namespace PdfFonts
 		/// The glyph drawn into a bitmap over the font box (at most 256 pixels a side), null when
 		/// the font has no such glyph.
 		/// </summary>
-		internal Bitmap method_5(string glyphName)
+		internal Bitmap DrawGlyphBitmap(string glyphName)
 		{
-			PDFCosObject glyph = this.method_6(glyphName);
+			PDFCosObject glyph = this.GetCharProc(glyphName);
 			double width = this.fontBBox[2] - this.fontBBox[0], height = this.fontBBox[3] - this.fontBBox[1];
 			if (glyph == null || width <= 0.0 || height <= 0.0)
 			{

@@ -360,7 +360,7 @@ namespace PdfFonts
                             byte[] fontData = FilterHelpers.ApplyFilters(fontFile.Stream, fontFile.Dictionary.GetText("/Filter", ""));
                             MemoryStream stream = new MemoryStream(fontData);
                             Type1Parser parser = new Type1Parser(stream);
-                            parser.method_14();
+                            parser.Parse();
                             stream.Close();
                             stream = null;
                             Type1Font type1Font = new Type1Font(parser);
@@ -390,7 +390,7 @@ namespace PdfFonts
                                 try
                                 {
                                     parser = new OpenTypeParser(stream, baseFont);
-                                    parser.method_7();
+                                    parser.Parse();
                                     stream.Close();
                                     stream = null;
                                 }
@@ -400,16 +400,16 @@ namespace PdfFonts
                                     throw new GARSALIX.Components.PDFRender4NET.Exceptions.FontParserException(message, exception);
                                 }
                                 program = new OpenTypeFont(parser, flags);
-                                if (parser.method_1())
+                                if (parser.HasCffOutlines())
                                 {
                                     // Flag bit 4 (value 4) in the descriptor makes the program's
                                     // own encoding win even when the dictionary named one.
                                     if (FilterHelpers.IsEmptyString(encodingName) || ((flags & 4) == 4))
                                     {
-                                        encoderNames = parser.method_2().Encoding;
+                                        encoderNames = parser.CreateCffParser().Encoding;
                                     }
                                 }
-                                else if (((OpenTypeFont)program).method_3())
+                                else if (((OpenTypeFont)program).IsSymbolic())
                                 {
                                     // Codes 0-255 become "CID:n" names and Differences are
                                     // discarded. Glyph lookups then go straight by code.
@@ -429,7 +429,7 @@ namespace PdfFonts
                                     // false.
                                     bool isSymbol = (((baseFont == "/ENJGYE+TimesNewRomanPS-ItalicMT") || (baseFont == "/ENJGYE+TimesNewRomanPS-BoldMT")) || (baseFont == "/PGGJBI+TimesNewRomanPS-BoldMT")) || ((baseFont == "/NQMXZM+TimesNewRomanPS-ItalicMT") || (baseFont == "/ENJGYE+Wingdings"));
                                     CffParser cffParser = new CffParser(stream, isSymbol);
-                                    cffParser.method_1();
+                                    cffParser.Parse();
                                     stream.Close();
                                     stream = null;
                                     if (FilterHelpers.IsEmptyString(encodingName))
@@ -458,8 +458,8 @@ namespace PdfFonts
                 {
                     // Type1 without a usable descriptor, and Symbol and ZapfDingbats always, take
                     // metrics from the built-in standard-font tables. When loading is requested,
-                    // the outline is read from the substitute program that smethod_10 returns for
-                    // that name.
+                    // the outline is read from the substitute program that GetStandardFontStream
+                    // returns for that name.
                     for (int j = 0; j < App.Fonts.GlyphListTable.StandardFontPatterns.Length; j++)
                     {
                         if (App.Fonts.GlyphListTable.StandardFontPatterns[j].IndexOf(font.FontName + "*") != -1)
@@ -476,7 +476,7 @@ namespace PdfFonts
                         if (loadFontProgram)
                         {
                             // FontName is replaced by the table's program name. Later steps use
-                            // the substitute name, including the fontFiles lookup and method_0 at
+                            // the substitute name, including the fontFiles lookup and SetFontName at
                             // the end.
                             font.FontName = App.Fonts.GlyphListTable.StandardFontFiles[index];
                             Stream toRead = App.Fonts.GlyphListTable.GetStandardFontStream(font.FontName, 0);
@@ -484,7 +484,7 @@ namespace PdfFonts
                             try
                             {
                                 parser = new OpenTypeParser(toRead, baseFont);
-                                parser.method_7();
+                                parser.Parse();
                                 toRead.Close();
                                 toRead = null;
                             }
@@ -527,7 +527,7 @@ namespace PdfFonts
                                 try
                                 {
                                     parser = new OpenTypeParser(stream, baseFont);
-                                    parser.method_7();
+                                    parser.Parse();
                                     stream.Close();
                                     stream = null;
                                 }
@@ -536,7 +536,7 @@ namespace PdfFonts
                                     string message = "Error parsing font: " + baseFont + ", " + subtype;
                                     throw new GARSALIX.Components.PDFRender4NET.Exceptions.FontParserException(message, exception);
                                 }
-                                if (!parser.method_1())
+                                if (!parser.HasCffOutlines())
                                 {
                                     TrueTypeFont2 trueTypeFont = new TrueTypeFont2(parser, flags);
                                     font.FontProgram = trueTypeFont;
@@ -545,7 +545,7 @@ namespace PdfFonts
                                     // to the program itself as a glyph-name table. Codes are then
                                     // looked up as "CID:n", and the font program's encoding is
                                     // fixed to const_14.
-                                    if (trueTypeFont.method_3())
+                                    if (trueTypeFont.IsSymbolic())
                                     {
                                         for (int i = 0; i < 0x100; i++)
                                         {
@@ -553,7 +553,7 @@ namespace PdfFonts
                                         }
                                         if (differences != null)
                                         {
-                                            trueTypeFont.method_4(App.Fonts.GlyphListTable.ApplyDifferences(font.FontName, encoderNames, differences));
+                                            trueTypeFont.SetGlyphNames(App.Fonts.GlyphListTable.ApplyDifferences(font.FontName, encoderNames, differences));
                                         }
                                         differences = null;
                                         font.FontProgram.Encoding = EncodingKind.Symbolic;
@@ -564,14 +564,14 @@ namespace PdfFonts
                                     OpenTypeFont openTypeFont = new OpenTypeFont(parser, flags);
                                     font.FontProgram = openTypeFont;
                                     font.FontProgram.Encoding = font.FontEncoding;
-                                    if (parser.method_1())
+                                    if (parser.HasCffOutlines())
                                     {
                                         if (FilterHelpers.IsEmptyString(encodingName) || ((flags & 4) == 4))
                                         {
-                                            encoderNames = parser.method_2().Encoding;
+                                            encoderNames = parser.CreateCffParser().Encoding;
                                         }
                                     }
-                                    else if (openTypeFont.method_3())
+                                    else if (openTypeFont.IsSymbolic())
                                     {
                                         for (int i = 0; i < 0x100; i++)
                                         {
@@ -600,7 +600,7 @@ namespace PdfFonts
                                 try
                                 {
                                     parser = new OpenTypeParser(stream, baseFont);
-                                    parser.method_7();
+                                    parser.Parse();
                                     stream.Close();
                                     stream = null;
                                 }
@@ -610,14 +610,14 @@ namespace PdfFonts
                                     throw new GARSALIX.Components.PDFRender4NET.Exceptions.FontParserException(message, exception);
                                 }
                                 program = new OpenTypeFont(parser, flags);
-                                if (parser.method_1())
+                                if (parser.HasCffOutlines())
                                 {
                                     if (FilterHelpers.IsEmptyString(encodingName) || ((flags & 4) == 4))
                                     {
-                                        encoderNames = parser.method_2().Encoding;
+                                        encoderNames = parser.CreateCffParser().Encoding;
                                     }
                                 }
-                                else if (((OpenTypeFont)program).method_3())
+                                else if (((OpenTypeFont)program).IsSymbolic())
                                 {
                                     for (int j = 0; j < 0x100; j++)
                                     {
@@ -631,7 +631,7 @@ namespace PdfFonts
                                 try
                                 {
                                     CffParser cffParser = new CffParser(stream, false);
-                                    cffParser.method_1();
+                                    cffParser.Parse();
                                     stream.Close();
                                     stream = null;
                                     if (FilterHelpers.IsEmptyString(encodingName))
@@ -731,7 +731,7 @@ namespace PdfFonts
                             try
                             {
                                 parser = new OpenTypeParser(fileStream, baseFont);
-                                parser.method_7();
+                                parser.Parse();
                                 fileStream.Close();
                                 fileStream = null;
                             }
@@ -751,9 +751,9 @@ namespace PdfFonts
                         try
                         {
                             // fontStream is always null here, so the parser opens the path that
-                            // smethod_11 chose.
+                            // FindSubstituteFont chose.
                             parser = new OpenTypeParser(fontStream, systemFontPath, lookupFlag);
-                            parser.method_7();
+                            parser.Parse();
                             if (fontStream != null)
                             {
                                 fontStream.Dispose();
@@ -773,10 +773,10 @@ namespace PdfFonts
                     font.Widths = new double[0x100];
                     for (int i = 0; i < font.Widths.Length; i++)
                     {
-                        int glyphIndex = parser.method_23(encoderNames[i]);
+                        int glyphIndex = parser.FindGlyphId(encoderNames[i]);
                         if (glyphIndex != -1)
                         {
-                            font.Widths[i] = parser.method_21(glyphIndex);
+                            font.Widths[i] = parser.GetGlyphAdvance(glyphIndex);
                         }
                     }
                 }
@@ -939,7 +939,7 @@ namespace PdfFonts
             }
             if (font.FontProgram != null)
             {
-                font.FontProgram.method_0(font.FontName);
+                font.FontProgram.SetFontName(font.FontName);
             }
             return font;
         }

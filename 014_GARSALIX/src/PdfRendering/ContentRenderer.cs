@@ -121,7 +121,7 @@ namespace PdfRendering
 			}
 		}
 
-		internal void RaiseMessage(ns7.MessageLevel level, string message)
+		internal void RaiseMessage(AnnotationAppearance.MessageLevel level, string message)
 		{
 			if (this.messageHandler != null)
 			{
@@ -172,7 +172,7 @@ namespace PdfRendering
 			}
 			catch (Exception ex)
 			{
-				this.RaiseMessage(ns7.MessageLevel.const_4, ex.Message);
+				this.RaiseMessage(AnnotationAppearance.MessageLevel.const_4, ex.Message);
 			}
 			if (this.appendEndToken)
 			{
@@ -1063,7 +1063,7 @@ namespace PdfRendering
 			Bitmap bitmap;
 			if (this.localCache[imageObject] == null)
 			{
-				bitmap = decoder.method_11(out isMask, true, out status);
+				bitmap = decoder.DecodeBitmap(out isMask, true, out status);
 				this.localCache[imageObject] = bitmap;
 			}
 			else
@@ -1522,7 +1522,7 @@ namespace PdfRendering
 			}
 			catch (Exception ex)
 			{
-				this.RaiseMessage(ns7.MessageLevel.const_3, ex.Message);
+				this.RaiseMessage(AnnotationAppearance.MessageLevel.const_3, ex.Message);
 			}
 		}
 
@@ -1736,7 +1736,7 @@ namespace PdfRendering
 							}
 							else
 							{
-								advance = font.FontProgram.vmethod_2(code);
+								advance = font.FontProgram.GetCidAdvance(code);
 								if (advance == 0.0)
 								{
 									advance = font.DefaultWidth;
@@ -1747,7 +1747,7 @@ namespace PdfRendering
 						{
 							advance = font.DefaultWidth;
 						}
-						AnnotationAppearance.Class94 glyph = null;
+						AnnotationAppearance.FontGlyph glyph = null;
 						if (encodingKind != Compression.Levels.EncodingKind.Ucs2)
 						{
 							if (font.BaseFont.Contains("Calibri") && code == 3)
@@ -1756,18 +1756,18 @@ namespace PdfRendering
 							}
 							else
 							{
-								glyph = font.FontProgram.vmethod_1(glyphKey);
+								glyph = font.FontProgram.GetGlyphByKey(glyphKey);
 							}
 						}
 						else
 						{
-							advance = font.FontProgram.vmethod_3((char)code) / font.FontProgram.method_2();
-							glyph = font.FontProgram.vmethod_5((char)code);
+							advance = font.FontProgram.GetCharacterAdvance((char)code) / font.FontProgram.GetFontUnitsPerThousand();
+							glyph = font.FontProgram.GetCharacterFontGlyph((char)code);
 						}
 						advance += state.GetCharacterSpacing() * scale / state.FontSize;
 						if (glyph != null)
 						{
-							this.AppendGlyph(textPath, glyph, x / font.FontProgram.vmethod_6(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.vmethod_6() + y / font.FontProgram.vmethod_6());
+							this.AppendGlyph(textPath, glyph, x / font.FontProgram.GetGlyphSpaceScale(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.GetGlyphSpaceScale() + y / font.FontProgram.GetGlyphSpaceScale());
 						}
 						if (isVertical)
 						{
@@ -1783,7 +1783,7 @@ namespace PdfRendering
 				{
 					for (int k = 1; k < text.Length; k++)
 					{
-						advance = font.Widths[(int)text[k]] / font.FontProgram.method_2();
+						advance = font.Widths[(int)text[k]] / font.FontProgram.GetFontUnitsPerThousand();
 						if (advance == -1.0)
 						{
 							advance = font.MissingWidth;
@@ -1795,15 +1795,15 @@ namespace PdfRendering
 						}
 						if (font.FontEncoding == Compression.Levels.EncodingKind.Standard && !font.HasDifferences)
 						{
-							AnnotationAppearance.Class94 glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
-							this.AppendGlyph(textPath, glyph, x / font.FontProgram.vmethod_6(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.vmethod_6() + y / font.FontProgram.vmethod_6());
+							AnnotationAppearance.FontGlyph glyph = font.FontProgram.GetGlyphByKey(font.Encoding[(int)text[k]]);
+							this.AppendGlyph(textPath, glyph, x / font.FontProgram.GetGlyphSpaceScale(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.GetGlyphSpaceScale() + y / font.FontProgram.GetGlyphSpaceScale());
 						}
 						else
 						{
 							if (font.Encoding[(int)text[k]] != "space")
 							{
-								AnnotationAppearance.Class94 glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
-								this.AppendGlyph(textPath, glyph, x / font.FontProgram.vmethod_6(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.vmethod_6() + y / font.FontProgram.vmethod_6());
+								AnnotationAppearance.FontGlyph glyph = font.FontProgram.GetGlyphByKey(font.Encoding[(int)text[k]]);
+								this.AppendGlyph(textPath, glyph, x / font.FontProgram.GetGlyphSpaceScale(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.GetGlyphSpaceScale() + y / font.FontProgram.GetGlyphSpaceScale());
 							}
 						}
 						if (isVertical)
@@ -1817,7 +1817,7 @@ namespace PdfRendering
 					}
 				}
 			}
-			Matrix matrix = new Matrix((float)(state.FontSize / scale * (state.GetTextHorizontalScaling() / 100.0) * font.FontProgram.vmethod_6()), 0f, 0f, (float)(state.FontSize / scale * font.FontProgram.vmethod_6()), 0f, 0f);
+			Matrix matrix = new Matrix((float)(state.FontSize / scale * (state.GetTextHorizontalScaling() / 100.0) * font.FontProgram.GetGlyphSpaceScale()), 0f, 0f, (float)(state.FontSize / scale * font.FontProgram.GetGlyphSpaceScale()), 0f, 0f);
 			textPath.Transform(matrix);
 			matrix.Dispose();
 			textPath.FillMode = FillMode.Winding;
@@ -1829,11 +1829,11 @@ namespace PdfRendering
 			}
 		}
 
-		private void AppendGlyph(GraphicsPath targetPath, AnnotationAppearance.Class94 glyph, double offsetX, double offsetY)
+		private void AppendGlyph(GraphicsPath targetPath, AnnotationAppearance.FontGlyph glyph, double offsetX, double offsetY)
 		{
 			if (glyph != null)
 			{
-				GraphicsPath glyphPath = glyph.method_9();
+				GraphicsPath glyphPath = glyph.GetOutline();
 				if (glyphPath.PointCount != 0)
 				{
 					Matrix matrix = new Matrix(1f, 0f, 0f, 1f, (float)offsetX, (float)offsetY);
@@ -1862,7 +1862,7 @@ namespace PdfRendering
 			double totalAdvance = 0.0;
 			double advance = 0.0;
 			this.SaveState();
-			PDFMatrix glyphMatrix = new PDFMatrix(type3Font.method_4());
+			PDFMatrix glyphMatrix = new PDFMatrix(type3Font.GetFontMatrix());
 			glyphMatrix.Scale(state.FontSize, state.FontSize);
 			this.CurrentState.SetLineMatrix(new PDFMatrix(this.CurrentState.GetTextMatrixCopy()));
 			this.CurrentState.GetLineMatrix().Multiply(glyphMatrix);
@@ -1876,7 +1876,7 @@ namespace PdfRendering
 					{
 						double offset = App.Rendering.PdfLexer.ParseDouble(text);
 						totalAdvance -= offset;
-						this.CurrentState.GetLineMatrix().Translate(-offset * 0.001 * 1.0 / type3Font.method_4()[0], 0.0);
+						this.CurrentState.GetLineMatrix().Translate(-offset * 0.001 * 1.0 / type3Font.GetFontMatrix()[0], 0.0);
 						this.CurrentState.SetDirty(true);
 						continue;
 					}
@@ -1891,18 +1891,18 @@ namespace PdfRendering
 				}
 				for (int j = 1; j < text.Length; j++)
 				{
-					advance = font.Widths[(int)text[j]] / font.FontProgram.method_2();
+					advance = font.Widths[(int)text[j]] / font.FontProgram.GetFontUnitsPerThousand();
 					advance += state.GetCharacterSpacing() * scale / state.FontSize;
 					if (text[j] == 32)
 					{
 						advance += state.GetWordSpacing() * scale / state.FontSize;
 					}
-					PDFCosObject glyphProcedure = type3Font.method_6(font.Encoding[(int)text[j]]);
+					PDFCosObject glyphProcedure = type3Font.GetCharProc(font.Encoding[(int)text[j]]);
 					if (glyphProcedure != null)
 					{
 						this.RenderForm(glyphProcedure);
 					}
-					this.CurrentState.GetLineMatrix().Translate(advance * type3Font.method_4()[0], 0.0);
+					this.CurrentState.GetLineMatrix().Translate(advance * type3Font.GetFontMatrix()[0], 0.0);
 					this.CurrentState.SetDirty(true);
 					totalAdvance += advance;
 				}

@@ -14,22 +14,22 @@ namespace PdfTextExtraction
 
 		internal List<TextRun> TextRuns = new List<TextRun>();
 
-		internal int method_0()
+		internal int GetRunIndex()
 		{
 			return this.runIndex;
 		}
 
-		internal void method_1(int runIndex)
+		internal void SetRunIndex(int runIndex)
 		{
 			this.runIndex = runIndex;
 		}
 
-		internal int method_2()
+		internal int GetOffset()
 		{
 			return this.offset;
 		}
 
-		internal void method_3(int offset)
+		internal void SetOffset(int offset)
 		{
 			this.offset = offset;
 		}

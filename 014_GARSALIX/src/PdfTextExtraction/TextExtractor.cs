@@ -369,11 +369,11 @@ namespace PdfTextExtraction
             values[1] = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             values[0] = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             PDFMatrix matrix = new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]);
-            this.CurrentGraphicsState().method_8().Multiply(matrix);
+            this.CurrentGraphicsState().GetCtm().Multiply(matrix);
             // After the transform changes, the line matrix is reset to a copy of it. Later moves
             // then start from the new transform and not from the old one.
-            this.CurrentGraphicsState().method_56(new PDFMatrix(
-                this.CurrentGraphicsState().method_8()));
+            this.CurrentGraphicsState().SetTextMatrix(new PDFMatrix(
+                this.CurrentGraphicsState().GetCtm()));
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace PdfTextExtraction
                             // The nested extractor starts from a copy of this extractor's current
                             // transform. Changes it makes inside the form therefore cannot leak
                             // back out.
-                            formExtractor.CurrentGraphicsState().method_9(new PDFMatrix(this.CurrentGraphicsState().method_8()));
+                            formExtractor.CurrentGraphicsState().SetCtm(new PDFMatrix(this.CurrentGraphicsState().GetCtm()));
                             PDFArray matrixArray = xobject.Dictionary["/Matrix"] as PDFArray;
                             if (matrixArray != null)
                             {
@@ -414,7 +414,7 @@ namespace PdfTextExtraction
                                 // array throws, and the catch in the caller's extraction loop
                                 // swallows it.
                                 PDFMatrix matrix = new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]);
-                                formExtractor.CurrentGraphicsState().method_8().Multiply(matrix);
+                                formExtractor.CurrentGraphicsState().GetCtm().Multiply(matrix);
                             }
                             List<TextRun> formRuns;
                             // The form is added before it is read and removed in finally. This
@@ -443,10 +443,10 @@ namespace PdfTextExtraction
         /// </summary>
         private void BeginText()
         {
-            this.CurrentGraphicsState().method_56(new PDFMatrix(
-                this.CurrentGraphicsState().method_8()));
-            this.CurrentGraphicsState().method_55(new PDFMatrix(
-                this.CurrentGraphicsState().method_8()));
+            this.CurrentGraphicsState().SetTextMatrix(new PDFMatrix(
+                this.CurrentGraphicsState().GetCtm()));
+            this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
+                this.CurrentGraphicsState().GetCtm()));
         }
 
         /// <summary>
@@ -455,10 +455,10 @@ namespace PdfTextExtraction
         /// </summary>
         private void EndText()
         {
-            this.CurrentGraphicsState().method_56(new PDFMatrix(
-                this.CurrentGraphicsState().method_8()));
-            this.CurrentGraphicsState().method_55(new PDFMatrix(
-                this.CurrentGraphicsState().method_8()));
+            this.CurrentGraphicsState().SetTextMatrix(new PDFMatrix(
+                this.CurrentGraphicsState().GetCtm()));
+            this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
+                this.CurrentGraphicsState().GetCtm()));
         }
 
         /// <summary>
@@ -475,38 +475,38 @@ namespace PdfTextExtraction
             values[2] = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             values[1] = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             values[0] = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-            this.CurrentGraphicsState().method_56(new PDFMatrix(
-                this.CurrentGraphicsState().method_8()));
+            this.CurrentGraphicsState().SetTextMatrix(new PDFMatrix(
+                this.CurrentGraphicsState().GetCtm()));
             PDFMatrix matrix = new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]);
             // The line matrix is copied from the result, so a later T* or TD moves relative to
             // this new point.
             this.CurrentGraphicsState().TextMatrix.Multiply(matrix);
-            this.CurrentGraphicsState().method_55(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().TextMatrix));
         }
 
         private void SetCharacterSpacing()
         {
             double value = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-            this.CurrentGraphicsState().method_40(value);
+            this.CurrentGraphicsState().SetCharSpacing(value);
         }
 
         private void SetWordSpacing()
         {
             double value = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-            this.CurrentGraphicsState().method_42(value);
+            this.CurrentGraphicsState().SetWordSpacing(value);
         }
 
         private void SetHorizontalScaling()
         {
             double value = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-            this.CurrentGraphicsState().method_53(value);
+            this.CurrentGraphicsState().SetHorizontalScaling(value);
         }
 
         private void SetLeading()
         {
             double value = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-            this.CurrentGraphicsState().method_46(value);
+            this.CurrentGraphicsState().SetTextLeading(value);
         }
 
         /// <summary>
@@ -543,9 +543,9 @@ namespace PdfTextExtraction
             }
             // An unresolved font is still stored as null. ShowText then produces no run until a
             // usable font is selected.
-            this.CurrentGraphicsState().method_48(font);
-            this.CurrentGraphicsState().method_49(fontSize);
-            this.CurrentGraphicsState().method_51(fontName);
+            this.CurrentGraphicsState().SetFont(font);
+            this.CurrentGraphicsState().SetFontSize(fontSize);
+            this.CurrentGraphicsState().SetFontName(fontName);
         }
 
         private void MoveText()
@@ -555,7 +555,7 @@ namespace PdfTextExtraction
             // The translation is applied to the current text matrix. The line matrix then takes a
             // copy of the result so that T* moves from this new line start.
             this.CurrentGraphicsState().TextMatrix.Translate(tx, ty);
-            this.CurrentGraphicsState().method_55(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().TextMatrix));
         }
 
@@ -563,8 +563,8 @@ namespace PdfTextExtraction
         {
             // Moves down by the current leading. With a leading of 14, each T* shifts the line
             // start by -14 in text space.
-            this.CurrentGraphicsState().TextMatrix.Translate(0, -this.CurrentGraphicsState().method_45());
-            this.CurrentGraphicsState().method_55(new PDFMatrix(
+            this.CurrentGraphicsState().TextMatrix.Translate(0, -this.CurrentGraphicsState().GetTextLeading());
+            this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().TextMatrix));
         }
 
@@ -575,8 +575,8 @@ namespace PdfTextExtraction
             this.CurrentGraphicsState().TextMatrix.Translate(tx, ty);
             // TD also sets the leading to -ty. For "0 -14 TD" the leading becomes 14, so later T*
             // operators keep the same line spacing.
-            this.CurrentGraphicsState().method_46(-ty);
-            this.CurrentGraphicsState().method_55(new PDFMatrix(
+            this.CurrentGraphicsState().SetTextLeading(-ty);
+            this.CurrentGraphicsState().SetTextDrawMatrix(new PDFMatrix(
                 this.CurrentGraphicsState().TextMatrix));
         }
 
@@ -596,8 +596,8 @@ namespace PdfTextExtraction
             double characterSpacing = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             double wordSpacing = PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
             // The spacing set here persists after this operator, like Tw and Tc would.
-            this.CurrentGraphicsState().method_42(wordSpacing);
-            this.CurrentGraphicsState().method_40(characterSpacing);
+            this.CurrentGraphicsState().SetWordSpacing(wordSpacing);
+            this.CurrentGraphicsState().SetCharSpacing(characterSpacing);
             this.operands.Push(textBytes);
             this.NextLine();
             this.ShowText(textRuns);
@@ -610,25 +610,25 @@ namespace PdfTextExtraction
             byte[] textBytes = (byte[])this.operands.Pop();
             TextRun run = new TextRun();
             List<int> insertPositions = new List<int>();
-            if (this.CurrentGraphicsState().method_47() != null)
+            if (this.CurrentGraphicsState().GetFont() != null)
             {
-                run.Text = this.CurrentGraphicsState().method_47().DecodeText(textBytes, insertPositions);
+                run.Text = this.CurrentGraphicsState().GetFont().DecodeText(textBytes, insertPositions);
             }
             // A null font or text that decodes to nothing produces no run. The text position is
             // then also not advanced.
             if (!string.IsNullOrEmpty(run.Text))
             {
-                run.method_0(this.CurrentGraphicsState().method_47().BaseFont);
-                run.method_1((float)this.CurrentGraphicsState().FontSize);
-                run.method_2(new PDFMatrix(this.CurrentGraphicsState().method_54()));
+                run.SetFontName(this.CurrentGraphicsState().GetFont().BaseFont);
+                run.SetFontSize((float)this.CurrentGraphicsState().FontSize);
+                run.SetTextMatrix(new PDFMatrix(this.CurrentGraphicsState().GetTextDrawMatrix()));
                 List<PdfRectangle> glyphBounds = this.ComputeGlyphBounds(textBytes);
                 // Entry 0 is the box of the whole run and the rest are per-glyph boxes. The run
                 // box is taken out before the glyph list is stored.
-                run.method_5(glyphBounds[0]);
+                run.SetBounds(glyphBounds[0]);
                 glyphBounds.RemoveAt(0);
                 // Advances the text matrix by the run width so the next string starts after this
                 // one. The width is in the same units as the box, not in text space.
-                this.CurrentGraphicsState().method_54().Translate(run.Bounds.Width, 0);
+                this.CurrentGraphicsState().GetTextDrawMatrix().Translate(run.Bounds.Width, 0);
                 for (int i = 0; i < insertPositions.Count; i++)
                 {
                     if (insertPositions[i] <= glyphBounds.Count)
@@ -640,8 +640,8 @@ namespace PdfTextExtraction
                         glyphBounds.Insert(insertPositions[i], new PdfRectangle(0, 0, 0, 0));
                     }
                 }
-                run.method_6(glyphBounds.ToArray());
-                run.method_9();
+                run.SetGlyphBounds(glyphBounds.ToArray());
+                run.ComputeScaledFontSize();
                 textRuns.Add(run);
             }
         }
@@ -654,7 +654,7 @@ namespace PdfTextExtraction
         {
             List<PdfRectangle> bounds = new List<PdfRectangle>();
             GraphicsState2 state = this.CurrentGraphicsState();
-            PdfFont font = state.method_47();
+            PdfFont font = state.GetFont();
             if (font == null)
             {
                 bounds.Add(new PdfRectangle(0, 0, 0, 0));
@@ -683,7 +683,7 @@ namespace PdfTextExtraction
             double glyphWidth = 0;
             // Width units become text-space units through the font size and horizontal scaling.
             // For a size of 12 and scaling of 100, a width of 500 gives 500 × 12/1000 × 1 = 6.
-            double widthScale = (state.FontSize / unitsDivisor) * (state.method_52() / 100);
+            double widthScale = (state.FontSize / unitsDivisor) * (state.GetHorizontalScaling() / 100);
             // Height always uses a divisor of 1000, even for Type3 fonts, and uses the absolute
             // size so a negative size does not flip the box.
             double heightScale = Math.Abs(state.FontSize / 1000);
@@ -734,7 +734,7 @@ namespace PdfTextExtraction
                         // missing.
                         if ((glyphWidth == 0) && (font.FontProgram != null))
                         {
-                            glyphWidth = font.FontProgram.vmethod_2(cid);
+                            glyphWidth = font.FontProgram.GetCidAdvance(cid);
                         }
                         if (glyphWidth == 0)
                         {
@@ -745,7 +745,7 @@ namespace PdfTextExtraction
                             // Character spacing is in text-space units, so it is converted back
                             // into width units. With a size of 10 and spacing of 1, this adds 1 ×
                             // 1000/10 = 100 units.
-                            glyphWidth += (state.method_39() * unitsDivisor) / state.FontSize;
+                            glyphWidth += (state.GetCharSpacing() * unitsDivisor) / state.FontSize;
                         }
                         else
                         {
@@ -755,9 +755,9 @@ namespace PdfTextExtraction
                         }
                         advance += glyphWidth;
                         PdfRectangle glyphBox = new PdfRectangle(0, 0, 0, 0);
-                        glyphBox.LLX = state.method_54().TX + ((advance - glyphWidth) * widthScale);
-                        glyphBox.LLY = state.method_54().TY;
-                        glyphBox.URX = state.method_54().TX + (advance * widthScale);
+                        glyphBox.LLX = state.GetTextDrawMatrix().TX + ((advance - glyphWidth) * widthScale);
+                        glyphBox.LLY = state.GetTextDrawMatrix().TY;
+                        glyphBox.URX = state.GetTextDrawMatrix().TX + (advance * widthScale);
                         glyphBox.URY = glyphBox.LLY + (ascent * heightScale);
                         bounds.Add(glyphBox);
                     }
@@ -770,7 +770,7 @@ namespace PdfTextExtraction
                     {
                         if (state.FontSize != 0)
                         {
-                            glyphWidth = (font.Widths[textBytes[i]] + ((state.method_39() * unitsDivisor) / state.FontSize));
+                            glyphWidth = (font.Widths[textBytes[i]] + ((state.GetCharSpacing() * unitsDivisor) / state.FontSize));
                         }
                         else
                         {
@@ -780,21 +780,21 @@ namespace PdfTextExtraction
                         // to two-byte codes.
                         if ((textBytes[i] == 0x20) && (state.FontSize != 0))
                         {
-                            glyphWidth += (state.method_41() * unitsDivisor) / state.FontSize;
+                            glyphWidth += (state.GetWordSpacing() * unitsDivisor) / state.FontSize;
                         }
                         advance += glyphWidth;
                         PdfRectangle glyphBox = new PdfRectangle(0, 0, 0, 0);
-                        glyphBox.LLX = state.method_54().TX + ((advance - glyphWidth) * widthScale);
-                        glyphBox.LLY = state.method_54().TY;
-                        glyphBox.URX = state.method_54().TX + (advance * widthScale);
+                        glyphBox.LLX = state.GetTextDrawMatrix().TX + ((advance - glyphWidth) * widthScale);
+                        glyphBox.LLY = state.GetTextDrawMatrix().TY;
+                        glyphBox.URX = state.GetTextDrawMatrix().TX + (advance * widthScale);
                         glyphBox.URY = glyphBox.LLY + (ascent * heightScale);
                         bounds.Add(glyphBox);
                     }
                 }
             }
             PdfRectangle runBox = new PdfRectangle(0, 0, 0, 0);
-            runBox.LLX = state.method_54().TX;
-            runBox.LLY = state.method_54().TY;
+            runBox.LLX = state.GetTextDrawMatrix().TX;
+            runBox.LLY = state.GetTextDrawMatrix().TY;
             // The run width is always positive, even when a large TJ adjustment makes the total
             // advance negative.
             runBox.URX = runBox.LLX + Math.Abs(advance * widthScale);

@@ -8,7 +8,7 @@ namespace PdfTextExtraction
 	/// <summary>
 	/// One shown string of a content stream: its text, font, size, text matrix, the box of the
 	/// whole run and one box per character. Written from TextExtractor (which fills it through
-	/// the method_N setters) and the search code.
+	/// its setters) and the search code.
 	/// </summary>
 	internal class TextRun
 	{
@@ -28,37 +28,37 @@ namespace PdfTextExtraction
 
 		internal int RunIndex;
 
-		internal void method_0(string fontName)
+		internal void SetFontName(string fontName)
 		{
 			this.FontName = fontName;
 		}
 
-		internal void method_1(float fontSize)
+		internal void SetFontSize(float fontSize)
 		{
 			this.FontSize = fontSize;
 		}
 
-		internal void method_2(PDFMatrix textMatrix)
+		internal void SetTextMatrix(PDFMatrix textMatrix)
 		{
 			this.TextMatrix = textMatrix;
 		}
 
-		internal void method_4(int runIndex)
+		internal void SetRunIndex(int runIndex)
 		{
 			this.RunIndex = runIndex;
 		}
 
-		internal void method_5(PdfRectangle bounds)
+		internal void SetBounds(PdfRectangle bounds)
 		{
 			this.Bounds = bounds;
 		}
 
-		internal void method_6(PdfRectangle[] glyphBounds)
+		internal void SetGlyphBounds(PdfRectangle[] glyphBounds)
 		{
 			this.GlyphBounds = glyphBounds;
 		}
 
-		internal string method_7()
+		internal string GetText()
 		{
 			return this.Text;
 		}
@@ -67,7 +67,7 @@ namespace PdfTextExtraction
 		/// The part of the run from character offset, at most length characters; its box spans the
 		/// boxes of those characters. Null when offset is past the end.
 		/// </summary>
-		internal TextRun method_8(int offset, int length)
+		internal TextRun GetPart(int offset, int length)
 		{
 			if (offset >= this.Text.Length || length <= 0)
 			{
@@ -109,7 +109,7 @@ namespace PdfTextExtraction
 		/// <summary>
 		/// Works out the font size as it appears on the page: the size scaled by the text matrix.
 		/// </summary>
-		internal void method_9()
+		internal void ComputeScaledFontSize()
 		{
 			double scale = this.TextMatrix == null ? 1.0 : Math.Sqrt(this.TextMatrix.M21 * this.TextMatrix.M21 + this.TextMatrix.M22 * this.TextMatrix.M22);
 			this.ScaledFontSize = this.FontSize * scale;

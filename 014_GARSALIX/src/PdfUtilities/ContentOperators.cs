@@ -82,11 +82,6 @@ namespace PdfUtilities
 			AppendRectangle(stream, x, y, width, height, angle);
 		}
 
-		internal static void smethod_21(Stream stream, double x, double y, double width, double height, double angle)
-		{
-			AppendRectangle(stream, x, y, width, height, angle);
-		}
-
 		/// <summary>
 		/// The crop rectangle's path (re); its callers clip to it with Clip.
 		/// </summary>
@@ -107,7 +102,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// An ellipse inside the box, as four Bezier curves.
 		/// </summary>
-		internal static void AppendPath(Stream stream, double x, double y, double width, double height, double angle)
+		internal static void AppendEllipse(Stream stream, double x, double y, double width, double height, double angle)
 		{
 			double rx = width / 2.0, ry = height / 2.0, cx = x + rx, cy = y + ry;
 			double kx = rx * Kappa, ky = ry * Kappa;
@@ -127,11 +122,6 @@ namespace PdfUtilities
 				Op(stream, "c", p[i], p[i + 1], p[i + 2], p[i + 3], p[i + 4], p[i + 5]);
 			}
 			Write(stream, "h\n");
-		}
-
-		internal static void smethod_23(Stream stream, double x, double y, double width, double height, double angle)
-		{
-			AppendPath(stream, x, y, width, height, angle);
 		}
 
 		/// <summary>
@@ -191,12 +181,12 @@ namespace PdfUtilities
 			Op(stream, "c", x1, y1, x2, y2, x3, y3);
 		}
 
-		internal static void smethod_17(Stream stream, double x, double y)
+		internal static void MoveTo(Stream stream, double x, double y)
 		{
 			Op(stream, "m", x, y);
 		}
 
-		internal static void smethod_18(Stream stream, double x, double y)
+		internal static void LineTo(Stream stream, double x, double y)
 		{
 			Op(stream, "l", x, y);
 		}
@@ -204,7 +194,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// A line segment: m then l.
 		/// </summary>
-		internal static void smethod_20(Stream stream, double x1, double y1, double x2, double y2)
+		internal static void AppendLine(Stream stream, double x1, double y1, double x2, double y2)
 		{
 			Op(stream, "m", x1, y1);
 			Op(stream, "l", x2, y2);
@@ -215,19 +205,9 @@ namespace PdfUtilities
 			Write(stream, "S\n");
 		}
 
-		internal static void smethod_11(Stream stream)
-		{
-			Stroke(stream);
-		}
-
 		internal static void Fill(Stream stream)
 		{
 			Write(stream, "f\n");
-		}
-
-		internal static void smethod_12(Stream stream)
-		{
-			Fill(stream);
 		}
 
 		internal static void FillAlternate(Stream stream)
@@ -250,17 +230,17 @@ namespace PdfUtilities
 			Write(stream, "W n\n");
 		}
 
-		internal static void smethod_1(Stream stream, double lineWidth)
+		internal static void SetLineWidth(Stream stream, double lineWidth)
 		{
 			Op(stream, "w", lineWidth);
 		}
 
-		internal static void smethod_2(Stream stream, LineCap2 lineCap)
+		internal static void SetLineCap(Stream stream, LineCap2 lineCap)
 		{
 			Op(stream, "J", (int)lineCap);
 		}
 
-		internal static void smethod_3(Stream stream, LineJoin2 lineJoin)
+		internal static void SetLineJoin(Stream stream, LineJoin2 lineJoin)
 		{
 			Op(stream, "j", (int)lineJoin);
 		}
@@ -268,7 +248,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// The dash pattern; a null array means a solid line.
 		/// </summary>
-		internal static void smethod_4(Stream stream, double[] dashArray, double phase)
+		internal static void SetDashPattern(Stream stream, double[] dashArray, double phase)
 		{
 			StringBuilder sb = new StringBuilder("[");
 			if (dashArray != null)
@@ -282,7 +262,7 @@ namespace PdfUtilities
 			Write(stream, sb.ToString());
 		}
 
-		internal static void smethod_5(Stream stream, double a, double b, double c, double d, double e, double f)
+		internal static void ConcatMatrix(Stream stream, double a, double b, double c, double d, double e, double f)
 		{
 			Op(stream, "cm", a, b, c, d, e, f);
 		}
@@ -290,7 +270,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// Stroking colour space (CS).
 		/// </summary>
-		internal static void smethod_7(Stream stream, PDFColor color)
+		internal static void SetStrokeColorSpace(Stream stream, PDFColor color)
 		{
 			Write(stream, color.GetColorSpace().Name + " CS\n");
 		}
@@ -298,7 +278,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// Non-stroking colour space (cs).
 		/// </summary>
-		internal static void smethod_8(Stream stream, PDFColor color)
+		internal static void SetFillColorSpace(Stream stream, PDFColor color)
 		{
 			Write(stream, color.GetColorSpace().Name + " cs\n");
 		}
@@ -306,7 +286,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// Stroking colour (SC).
 		/// </summary>
-		internal static void smethod_9(Stream stream, PDFColor color)
+		internal static void SetStrokeColor(Stream stream, PDFColor color)
 		{
 			Write(stream, color.ToStrokeOperator() + "\n");
 		}
@@ -314,7 +294,7 @@ namespace PdfUtilities
 		/// <summary>
 		/// Non-stroking colour (sc).
 		/// </summary>
-		internal static void smethod_10(Stream stream, PDFColor color)
+		internal static void SetFillColor(Stream stream, PDFColor color)
 		{
 			Write(stream, color.ToFillOperator() + "\n");
 		}

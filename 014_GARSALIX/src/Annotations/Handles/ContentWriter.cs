@@ -131,7 +131,7 @@ namespace Annotations.Handles
                 return;
             }
             this.CurrentState().ApplyStrokeSettings(this.contentObject.InternalStream, pen, this.GraphicsContainer);
-            ContentOperators.smethod_20(this.contentObject.InternalStream, x1, y1, x2, y2);
+            ContentOperators.AppendLine(this.contentObject.InternalStream, x1, y1, x2, y2);
             ContentOperators.Stroke(this.contentObject.InternalStream);
         }
 
@@ -151,7 +151,7 @@ namespace Annotations.Handles
             double step = sweepAngle / pieces * System.Math.PI / 180.0;
             double angle = startAngle * System.Math.PI / 180.0;
             double k = 4.0 / 3.0 * System.Math.Tan(step / 4.0);
-            ContentOperators.smethod_17(this.contentObject.InternalStream, cx + rx * System.Math.Cos(angle), cy + ry * System.Math.Sin(angle));
+            ContentOperators.MoveTo(this.contentObject.InternalStream, cx + rx * System.Math.Cos(angle), cy + ry * System.Math.Sin(angle));
             for (int i = 0; i < pieces; i++, angle += step)
             {
                 double end = angle + step;
@@ -271,7 +271,7 @@ namespace Annotations.Handles
             }
         }
 
-        internal void PaintPath(StrokePen pen, ColorHolder brush, double x, double y, double width, double height, double angle)
+        internal void PaintEllipse(StrokePen pen, ColorHolder brush, double x, double y, double width, double height, double angle)
         {
             if ((pen == null || pen.Color == null) && (brush == null || brush.Color == null))
             {
@@ -279,7 +279,7 @@ namespace Annotations.Handles
             }
             this.CurrentState().ApplyStrokeSettings(this.contentObject.InternalStream, pen, this.GraphicsContainer);
             this.CurrentState().ApplyFillSettings(this.contentObject.InternalStream, brush, this.GraphicsContainer);
-            ContentOperators.AppendPath(this.contentObject.InternalStream, x, y, width, height, angle);
+            ContentOperators.AppendEllipse(this.contentObject.InternalStream, x, y, width, height, angle);
             if (pen != null && pen.Color != null && brush != null && brush.Color != null)
             {
                 ContentOperators.FillAndStroke(this.contentObject.InternalStream);
@@ -293,14 +293,14 @@ namespace Annotations.Handles
             ContentOperators.Fill(this.contentObject.InternalStream);
         }
 
-        internal void StrokePath(StrokePen pen, double x, double y, double width, double height)
+        internal void StrokeEllipse(StrokePen pen, double x, double y, double width, double height)
         {
-            this.PaintPath(pen, null, x, y, width, height, 0.0);
+            this.PaintEllipse(pen, null, x, y, width, height, 0.0);
         }
 
-        internal void FillPath(ColorHolder brush, double x, double y, double width, double height)
+        internal void FillEllipse(ColorHolder brush, double x, double y, double width, double height)
         {
-            this.PaintPath(null, brush, x, y, width, height, 0.0);
+            this.PaintEllipse(null, brush, x, y, width, height, 0.0);
         }
 
         internal void StrokeCurve(StrokePen pen, double x1, double y1, double x2, double y2, double x3, double y3)
@@ -445,11 +445,11 @@ namespace Annotations.Handles
             // this bottom-up space: y is flipped over the box while it draws, and back after (the
             // flip is its own inverse). Its text is written upright in the flipped space.
             double flipY = this.BoundingBox[1] + this.BoundingBox[3];
-            ContentOperators.smethod_5(this.contentObject.InternalStream, 1, 0, 0, -1, 0, flipY);
+            ContentOperators.ConcatMatrix(this.contentObject.InternalStream, 1, 0, 0, -1, 0, flipY);
             this.topDown = true;
             barcode.Render();
             this.topDown = false;
-            ContentOperators.smethod_5(this.contentObject.InternalStream, 1, 0, 0, -1, 0, flipY);
+            ContentOperators.ConcatMatrix(this.contentObject.InternalStream, 1, 0, 0, -1, 0, flipY);
         }
 
         public override string ToString()

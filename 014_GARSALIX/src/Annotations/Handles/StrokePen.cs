@@ -5,13 +5,13 @@ namespace Annotations.Handles
 {
 	/// <summary>
 	/// The pen the annotation drawers stroke with: colour, width, line cap and join, dash style,
-	/// dash phase and dash array (read by StrokeStyle through method_0 to method_8).
+	/// dash phase and dash array (read by StrokeStyle through GetLineJoin to GetDashArray).
 	/// </summary>
 	internal class StrokePen : IDisposable
 	{
-		private LineJoin2 lineJoin = LineJoin2.const_0;
+		private LineJoin2 lineJoin = LineJoin2.Miter;
 
-		private LineCap2 lineCap = LineCap2.const_0;
+		private LineCap2 lineCap = LineCap2.Butt;
 
 		private DashStyle2 dashStyle = DashStyle2.Solid;
 
@@ -29,27 +29,27 @@ namespace Annotations.Handles
 
 		internal double Width { get; set; }
 
-		internal LineJoin2 method_0()
+		internal LineJoin2 GetLineJoin()
 		{
 			return this.lineJoin;
 		}
 
-		internal LineCap2 method_2()
+		internal LineCap2 GetLineCap()
 		{
 			return this.lineCap;
 		}
 
-		internal DashStyle2 method_4()
+		internal DashStyle2 GetDashStyle()
 		{
 			return this.dashStyle;
 		}
 
-		internal double method_6()
+		internal double GetDashPhase()
 		{
 			return this.dashPhase;
 		}
 
-		internal double[] method_8()
+		internal double[] GetDashArray()
 		{
 			return this.dashArray;
 		}
@@ -78,9 +78,9 @@ namespace Annotations.Handles
 	/// </summary>
 	internal enum LineCap2
 	{
-		const_0,
-		const_1,
-		const_2
+		Butt,
+		Round,
+		ProjectingSquare
 	}
 
 	/// <summary>
@@ -88,9 +88,9 @@ namespace Annotations.Handles
 	/// </summary>
 	internal enum LineJoin2
 	{
-		const_0,
-		const_1,
-		const_2
+		Miter,
+		Round,
+		Bevel
 	}
 
 	/// <summary>

@@ -21,8 +21,8 @@ namespace Annotations.Handles
             this.strokeColor = new PDFGrayColor();
             this.fillColor = new PDFGrayColor();
             this.lineWidth = 1.0;
-            this.lineCap = LineCap2.const_0;
-            this.lineJoin = LineJoin2.const_0;
+            this.lineCap = LineCap2.Butt;
+            this.lineJoin = LineJoin2.Miter;
             this.dashPhase = 0.0;
             this.dashArray = null;
             this.scaleX = this.scaleY = 1.0;
@@ -139,37 +139,37 @@ namespace Annotations.Handles
                     bool flag4 = !pen.Color.GetColorSpace().Equals(this.GetStrokeColor().GetColorSpace());
                     if (flag4)
                     {
-                        ContentOperators.smethod_7(stream, pen.Color);
+                        ContentOperators.SetStrokeColorSpace(stream, pen.Color);
                     }
                     // A clone is stored so later changes to the pen's colour object cannot alter
                     // the tracked state.
                     this.SetStrokeColor((PDFColor)pen.Color.Clone());
-                    ContentOperators.smethod_9(stream, this.GetStrokeColor());
+                    ContentOperators.SetStrokeColor(stream, this.GetStrokeColor());
                 }
                 bool flag5 = pen.Width != this.LineWidth;
                 if (flag5)
                 {
                     this.LineWidth = pen.Width;
-                    ContentOperators.smethod_1(stream, this.LineWidth);
+                    ContentOperators.SetLineWidth(stream, this.LineWidth);
                 }
-                bool flag6 = pen.method_2() != this.GetLineCap();
+                bool flag6 = pen.GetLineCap() != this.GetLineCap();
                 if (flag6)
                 {
-                    this.SetLineCap(pen.method_2());
-                    ContentOperators.smethod_2(stream, this.GetLineCap());
+                    this.SetLineCap(pen.GetLineCap());
+                    ContentOperators.SetLineCap(stream, this.GetLineCap());
                 }
-                bool flag7 = pen.method_0() != this.GetLineJoin();
+                bool flag7 = pen.GetLineJoin() != this.GetLineJoin();
                 if (flag7)
                 {
-                    this.SetLineJoin(pen.method_0());
-                    ContentOperators.smethod_3(stream, this.GetLineJoin());
+                    this.SetLineJoin(pen.GetLineJoin());
+                    ContentOperators.SetLineJoin(stream, this.GetLineJoin());
                 }
                 // The dash pattern comes from the style with phase 0. Solid writes an empty array,
                 // which gives a continuous line.
-                bool flag8 = pen.method_4() != this.GetDashStyle();
+                bool flag8 = pen.GetDashStyle() != this.GetDashStyle();
                 if (flag8)
                 {
-                    this.SetDashStyle(pen.method_4());
+                    this.SetDashStyle(pen.GetDashStyle());
                     double[] array = null;
                     // Undefined has no case, so the array stays null and is passed on as null.
                     switch (this.GetDashStyle())
@@ -210,18 +210,18 @@ namespace Annotations.Handles
                             };
                             break;
                     }
-                    ContentOperators.smethod_4(stream, array, 0.0);
+                    ContentOperators.SetDashPattern(stream, array, 0.0);
                 }
                 // The array test compares references, so an array with equal contents but a
                 // different instance still writes the operator again.
-                bool flag9 = pen.method_6() != this.GetDashPhase() || pen.method_8() != this.GetDashArray();
+                bool flag9 = pen.GetDashPhase() != this.GetDashPhase() || pen.GetDashArray() != this.GetDashArray();
                 if (flag9)
                 {
-                    this.SetDashPhase(pen.method_6());
+                    this.SetDashPhase(pen.GetDashPhase());
                     // The stored array is a clone, so later changes to the pen's array are not
                     // seen as the tracked state.
-                    this.SetDashArray((pen.method_8() != null) ? ((double[])pen.method_8().Clone()) : null);
-                    ContentOperators.smethod_4(stream, this.GetDashArray(), this.GetDashPhase());
+                    this.SetDashArray((pen.GetDashArray() != null) ? ((double[])pen.GetDashArray().Clone()) : null);
+                    ContentOperators.SetDashPattern(stream, this.GetDashArray(), this.GetDashPhase());
                 }
             }
         }
@@ -250,10 +250,10 @@ namespace Annotations.Handles
                     bool flag4 = !holder.Color.GetColorSpace().Equals(this.GetFillColor().GetColorSpace().Type);
                     if (flag4)
                     {
-                        ContentOperators.smethod_8(stream, holder.Color);
+                        ContentOperators.SetFillColorSpace(stream, holder.Color);
                     }
                     this.SetFillColor((PDFColor)holder.Color.Clone());
-                    ContentOperators.smethod_10(stream, this.GetFillColor());
+                    ContentOperators.SetFillColor(stream, this.GetFillColor());
                 }
             }
         }

@@ -45,7 +45,7 @@ namespace GARSALIX.Components.EvmeLix
 					{
 						this.document.BookmarkViews.Remove(this);
 					}
-					this.method_2();
+					this.ClearNodes();
 					this.document = value;
 					if (this.document != null)
 					{
@@ -53,7 +53,7 @@ namespace GARSALIX.Components.EvmeLix
 						{
 							this.document.BookmarkViews.Add(this);
 						}
-						this.method_1(this.Nodes, this.document.Bookmarks);
+						this.AddBookmarkNodes(this.Nodes, this.document.Bookmarks);
 					}
 				}
 			}
@@ -62,7 +62,7 @@ namespace GARSALIX.Components.EvmeLix
 		/// <summary>
 		/// Holds back (true) or resumes (false) repainting while the tree is rebuilt.
 		/// </summary>
-		internal void method_0(bool lockUpdate)
+		internal void SetUpdateLock(bool lockUpdate)
 		{
 			if (lockUpdate)
 			{
@@ -77,7 +77,7 @@ namespace GARSALIX.Components.EvmeLix
 		/// <summary>
 		/// Adds one node per bookmark, with the child bookmarks below it.
 		/// </summary>
-		internal void method_1(TreeListNodeCollection nodes, PDFBookmarkCollection bookmarks)
+		internal void AddBookmarkNodes(TreeListNodeCollection nodes, PDFBookmarkCollection bookmarks)
 		{
 			if (bookmarks == null)
 			{
@@ -89,14 +89,14 @@ namespace GARSALIX.Components.EvmeLix
 				node.ColumnData[0] = bookmarks[i].Title;
 				node.Tag = bookmarks[i];
 				nodes.Add(node);
-				this.method_1(node.Nodes, bookmarks[i].Bookmarks);
+				this.AddBookmarkNodes(node.Nodes, bookmarks[i].Bookmarks);
 				node.IsExpanded = bookmarks[i].Expanded;
 			}
 			this.UpdateDimensions();
 			this.Redraw();
 		}
 
-		internal void method_2()
+		internal void ClearNodes()
 		{
 			this.Nodes.Clear();
 			this.Redraw();

@@ -209,7 +209,7 @@ namespace GARSALIX.Components.EvmeLix
                     {
                         if (viewerPreferences != null)
                         {
-                            engineDocument.GetPdfFile().GetCatalog().Dictionary.SetDictionary("/ViewerPreferences", viewerPreferences.method_0());
+                            engineDocument.GetPdfFile().GetCatalog().Dictionary.SetDictionary("/ViewerPreferences", viewerPreferences.GetDictionary());
                             return;
                         }
                         engineDocument.GetPdfFile().GetCatalog().Dictionary.RemoveEntry("/ViewerPreferences");
@@ -482,7 +482,7 @@ namespace GARSALIX.Components.EvmeLix
         {
             for (int i = 0; i < bookmarkViews.Count; i++)
             {
-                bookmarkViews[i].method_0(true);
+                bookmarkViews[i].SetUpdateLock(true);
             }
             var pdfdictionary = GetPdfFile().GetCatalog().Dictionary.GetDictionary("/Outlines", null);
             if (pdfdictionary != null)
@@ -492,8 +492,8 @@ namespace GARSALIX.Components.EvmeLix
             }
             for (int j = 0; j < bookmarkViews.Count; j++)
             {
-                bookmarkViews[j].method_1(bookmarkViews[j].Nodes, bookmarks);
-                bookmarkViews[j].method_0(false);
+                bookmarkViews[j].AddBookmarkNodes(bookmarkViews[j].Nodes, bookmarks);
+                bookmarkViews[j].SetUpdateLock(false);
             }
         }
 
@@ -659,7 +659,7 @@ namespace GARSALIX.Components.EvmeLix
 
         private void LoadPages()
         {
-            pages.method_0(true);
+            pages.SuppressNotifications(true);
             for (int i = 0; i < GetPdfFile().Pages.Count; i++)
             {
                 var item = new PDFPage(GetPdfFile().Pages[i]) {Document = this};
@@ -697,7 +697,7 @@ namespace GARSALIX.Components.EvmeLix
                 pages.Add(item);
                 item.RotationChanged += OnPageRotationChanged;
             }
-            pages.method_0(false);
+            pages.SuppressNotifications(false);
         }
 
         private void LoadAnnotations()
@@ -739,22 +739,22 @@ namespace GARSALIX.Components.EvmeLix
         {
             for (int i = 0; i < annotationViews.Count; i++)
             {
-                annotationViews[i].method_0(annotationViews[i].Nodes, pageCollection);
+                annotationViews[i].AddAnnotationNodes(annotationViews[i].Nodes, pageCollection);
             }
         }
 
         private void LoadForm()
         {
             form = new PDFForm(this, GetEngineDocument().GetPdfFile().GetCatalog());
-            form.method_3();
+            form.LoadFields();
         }
 
         private void SaveMetadata()
         {
             if (metadata != null)
             {
-                metadata.method_1(this);
-                engineDocument.GetPdfFile().GetCatalog().Dictionary["/Metadata"] = metadata.method_0();
+                metadata.UpdateFromDocumentInformation(this);
+                engineDocument.GetPdfFile().GetCatalog().Dictionary["/Metadata"] = metadata.CreateMetadataStream();
             }
             else
             {
@@ -849,7 +849,7 @@ namespace GARSALIX.Components.EvmeLix
             }
             for (int i = 0; i < bookmarkViews.Count; i++)
             {
-                bookmarkViews[i].method_2();
+                bookmarkViews[i].ClearNodes();
             }
             for (int i = 0; i < fileAttachmentViews.Count; i++)
             {
@@ -857,7 +857,7 @@ namespace GARSALIX.Components.EvmeLix
             }
             for (int i = 0; i < annotationViews.Count; i++)
             {
-                annotationViews[i].method_1();
+                annotationViews[i].ClearNodes();
             }
         }
 
@@ -1034,7 +1034,7 @@ namespace GARSALIX.Components.EvmeLix
                 {
                     engineDocument.GetPdfFile().AddWatermark();
                 }
-                PdfEncryption.StandardSecurityHandler class2 = (securityManager != null) ? securityManager.method_0() : null;
+                PdfEncryption.StandardSecurityHandler class2 = (securityManager != null) ? securityManager.GetSecurityHandler() : null;
                 engineDocument.GetPdfFile().Save(stream, class2, documentId);
                 WriteSignatures(stream);
                 valueCache.Clear();

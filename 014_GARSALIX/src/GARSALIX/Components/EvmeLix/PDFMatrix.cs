@@ -177,13 +177,13 @@ namespace GARSALIX.Components.EvmeLix
 		}
 
 		/// <summary>The same transform as a GDI+ matrix; the caller disposes it.</summary>
-		internal System.Drawing.Drawing2D.Matrix method_1()
+		internal System.Drawing.Drawing2D.Matrix ToGdiMatrix()
 		{
 			return new System.Drawing.Drawing2D.Matrix((float)this.m11, (float)this.m12, (float)this.m21, (float)this.m22, (float)this.tx, (float)this.ty);
 		}
 
 		/// <summary>The rotation of the x axis, in degrees (0 to 360), as Rotate takes it.</summary>
-		internal double method_2()
+		internal double GetRotationDegrees()
 		{
 			double angle = Math.Atan2(this.m12, this.m11) * 180.0 / Math.PI;
 			return angle < 0.0 ? angle + 360.0 : angle;

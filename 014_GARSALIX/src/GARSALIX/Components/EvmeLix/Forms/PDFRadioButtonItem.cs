@@ -62,7 +62,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 // Circle-style items fill an ellipse, and all other styles fill a rectangle over
                 // the whole appearance.
                 if (CheckSymbolStyle == PDFCheckSymbolStyle.Circle)
-                    annotationAppearance.GetContentWriter().FillPath(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
+                    annotationAppearance.GetContentWriter().FillEllipse(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
                 else
                     annotationAppearance.GetContentWriter().FillRectangle(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
             }
@@ -105,7 +105,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             });
                     }
                     if (this.CheckSymbolStyle == PDFCheckSymbolStyle.Circle)
-                        annotationAppearance.GetContentWriter().StrokePath(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
+                        annotationAppearance.GetContentWriter().StrokeEllipse(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
                     else
                         annotationAppearance.GetContentWriter().DrawRectangle(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
                     // After a full outline, all four insets equal the border width.

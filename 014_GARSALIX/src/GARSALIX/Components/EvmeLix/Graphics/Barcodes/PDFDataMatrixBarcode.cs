@@ -126,7 +126,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		/// </summary>
 		protected override double GetActualWidth()
 		{
-			// Stays 0 when no symbol can hold the data. Example: a symbol whose method_1() is 10,
+			// Stays 0 when no symbol can hold the data. Example: a symbol whose GetColumns() is 10,
 			// xDimension 1 and quiet zones of 1 gives 12.
 			double result = 0;
 			// Encodes the data again on every call, so measuring costs as much as choosing the
@@ -135,7 +135,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			SymbolInfo symbol = FindSuitableSymbol(data);
 			if (symbol != null)
 			{
-				result = (((double)symbol.method_1()) *
+				result = (((double)symbol.GetColumns()) *
 					this.xDimension) + ((this.leftQuietZone +
 					this.rightQuietZone) * this.xDimension);
 			}
@@ -152,7 +152,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			SymbolInfo symbol = FindSuitableSymbol(data);
 			if (symbol != null)
 			{
-				result = (((double)symbol.method_0()) *
+				result = (((double)symbol.GetRows()) *
 					this.xDimension) + ((this.topQuietZone
 					+ this.bottomQuietZone) * this.xDimension);
 			}
@@ -279,7 +279,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				DataMatrixSymbolSize.Auto)
 			{
 				symbol = symbols[(int)this.symbolSize];
-				if (data.Length > symbol.method_8())
+				if (data.Length > symbol.GetDataCodewords())
 				{
 					symbol = null;
 				}
@@ -289,7 +289,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				for (int i = 0; i < symbols.Length; i++)
 				{
 					if (data.Length <= 
-						symbols[i].method_8())
+						symbols[i].GetDataCodewords())
 					{
 						symbol = symbols[i];
 						break;
@@ -305,9 +305,9 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			// Only the first pad byte is the plain value 129. Later ones are scrambled by their
 			// absolute position in the stream. Example: 3 data bytes in a capacity of 5 give d0 d1
 			// d2 129 115.
-			if (data.Length < symbol.method_8())
+			if (data.Length < symbol.GetDataCodewords())
 			{
-				paddedData = new byte[symbol.method_8()];
+				paddedData = new byte[symbol.GetDataCodewords()];
 				Array.Copy(data, 0, paddedData, 0, data.Length);
 				for (int i = data.Length; i < paddedData.Length; 
 					i++)
@@ -332,11 +332,11 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			byte[] paddedData = PadTheData(data, symbol);
 			// GenerateCheckBytes returns one byte more than requested, and that last byte is never
 			// written. The copy below drops it.
-			if (symbol.method_10() == 1)
+			if (symbol.GetBlockCount() == 1)
 			{
 				byte[] errorCorrectionBytes =
 					ReedSolomonEncoder.EncodeReedSolomon(
-					paddedData, symbol.method_9(),
+					paddedData, symbol.GetErrorCodewords(),
 					256, 301);
 
 				fullData = new byte[paddedData.Length +
@@ -349,23 +349,23 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			else
 			{
 				bool specialDataRegion =
-					((symbol.method_0() == 144) &&
-					(symbol.method_1() == 144));
+					((symbol.GetRows() == 144) &&
+					(symbol.GetColumns() == 144));
 
 				byte[][] blockData = 
-					new byte[symbol.method_10()][];
+					new byte[symbol.GetBlockCount()][];
 				byte[][] encodedBlockData = 
-					new byte[symbol.method_10()][];
+					new byte[symbol.GetBlockCount()][];
 				int blockDataLength = 
-					symbol.method_11();
+					symbol.GetBlockDataCodewords();
 				// Check bytes are split evenly across the blocks.
 				int encodedBlockDataLength =
-					symbol.method_9() /
-					symbol.method_10();
+					symbol.GetErrorCodewords() /
+					symbol.GetBlockCount();
 
 				int i;
 				// Prepare for interleaving.
-				for (i = 0; i < symbol.method_10(); i++)
+				for (i = 0; i < symbol.GetBlockCount(); i++)
 				{
 					blockData[i] = 
 						new byte[blockDataLength];
@@ -377,10 +377,10 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				// d2 to block 0. Slots past the padded data stay 0.
 				for (j = 0; j < blockDataLength; j++)
 				{
-					for (k = 0; k < symbol.method_10();
+					for (k = 0; k < symbol.GetBlockCount();
 						k++)
 					{
-						chain = j * symbol.method_10() +
+						chain = j * symbol.GetBlockCount() +
 							k;
 						if (chain < paddedData.Length)
 						{
@@ -392,7 +392,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				// Apply Reed-Solomon error correction.
 				int bytesToEncode;
 				for (j = 0; j < 
-					symbol.method_10(); 
+					symbol.GetBlockCount(); 
 					j++)
 				{
 					bytesToEncode = 
@@ -401,7 +401,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 					// final slot is kept out of the check bytes.
 					if (specialDataRegion &&
 						j >= 
-						(symbol.method_10() - 2))
+						(symbol.GetBlockCount() - 2))
 					{
 						bytesToEncode--;
 					}
@@ -413,14 +413,14 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				}
 				// Place error correction bytes after data bytes.
 				byte[] errorCorrectionBytes = new
-					byte[symbol.method_9()];
+					byte[symbol.GetErrorCodewords()];
 				// Check bytes are interleaved the same round-robin way, then appended after all
 				// the data bytes.
 				for (j = 0; j < encodedBlockDataLength; j++)
 				{
-					for (k = 0; k < symbol.method_10(); k++)
+					for (k = 0; k < symbol.GetBlockCount(); k++)
 					{
-						errorCorrectionBytes[(j * symbol.method_10()) + k] =
+						errorCorrectionBytes[(j * symbol.GetBlockCount()) + k] =
 							encodedBlockData[k][j];
 					}
 				}
@@ -448,8 +448,8 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			byte[] preparedData = 
 				PrepareForPrinting(data, symbol);
 			ModulePlacer placement = new ModulePlacer();
-			int[] array = placement.method_6(symbol.method_6(), 
-				symbol.method_7());
+			int[] array = placement.PlaceModules(symbol.GetDataRows(), 
+				symbol.GetDataColumns());
 			placement = null;
 			double xDimension = this.xDimension;
 			// Modules are square, so both axes use xDimension.
@@ -467,14 +467,14 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			ledtPosition += this.leftQuietZone * xDimension;
 			topPosition += this.topQuietZone * yDimension;
 			// Each data region is drawn with a one-module border on every side. Example: if
-			// method_3() is 8 and xDimension is 1, a region block spans 10 units.
+			// GetRegionDataColumns() is 8 and xDimension is 1, a region block spans 10 units.
 			double symbolWidth = (
-				symbol.method_3() + 2) * xDimension;
+				symbol.GetRegionDataColumns() + 2) * xDimension;
 			double symbolHeight = (
-				symbol.method_2() + 2) * yDimension;
-			for (int row = 0; row < symbol.method_5(); row++)
+				symbol.GetRegionDataRows() + 2) * yDimension;
+			for (int row = 0; row < symbol.GetVerticalRegions(); row++)
 			{
-				for (int column = 0; column < symbol.method_4(); 
+				for (int column = 0; column < symbol.GetHorizontalRegions(); 
 					column++)
 				{
 					// Per region, the left column and bottom row are solid. The top row and right
@@ -485,7 +485,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 					barcodeRenderer.FillRectangle(ledtPosition + (column * symbolWidth), 
 						topPosition + (row * symbolHeight) + symbolHeight - yDimension,
 						symbolWidth, yDimension, barColor);
-					for (int i = 0; i < symbol.method_3(); i++)
+					for (int i = 0; i < symbol.GetRegionDataColumns(); i++)
 					{
 						if (i % 2 == 1)
 						{
@@ -495,7 +495,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 								yDimension, barColor);
 						}
 					}
-					for (int j = 0; j < symbol.method_2(); j++)
+					for (int j = 0; j < symbol.GetRegionDataRows(); j++)
 					{
 						if (j % 2 == 1)
 						{
@@ -511,21 +511,21 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			// row or column adds two more modules for its borders.
 			ledtPosition += xDimension;
 			topPosition += yDimension;
-			for (int row = 0; row < symbol.method_6(); row++)
+			for (int row = 0; row < symbol.GetDataRows(); row++)
 			{
-				for (int column = 0; column < symbol.method_7(); 
+				for (int column = 0; column < symbol.GetDataColumns(); 
 					column++)
 				{
-					int bit = array[(row * symbol.method_7()) + 
+					int bit = array[(row * symbol.GetDataColumns()) + 
 						column];
 					if (bit != 0)
 					{
 						double x = ledtPosition + (column * 
 							xDimension);
 						double y = topPosition + (row * yDimension);
-						x += ((column / symbol.method_3()) * 2 *
+						x += ((column / symbol.GetRegionDataColumns()) * 2 *
 							xDimension);
-						y += ((row / symbol.method_2()) * 2 * 
+						y += ((row / symbol.GetRegionDataRows()) * 2 * 
 							yDimension);
 						// A value of 1 is always dark. Other non-zero values pack a codeword and
 						// bit: bit/10 - 1 is the index into preparedData, and bit%10 counts from

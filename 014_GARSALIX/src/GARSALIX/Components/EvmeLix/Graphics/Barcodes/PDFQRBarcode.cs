@@ -51,11 +51,11 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			// not passed.
 			if (this.alternateData != null)
 			{
-				this.matrix = this.encoder.method_1(this.alternateData, this.errorCorrectionLevel);
+				this.matrix = this.encoder.EncodeBytes(this.alternateData, this.errorCorrectionLevel);
 			}
 			else
 			{
-				this.matrix = this.encoder.method_0(this.Data, this.errorCorrectionLevel, this.characterSet);
+				this.matrix = this.encoder.EncodeText(this.Data, this.errorCorrectionLevel, this.characterSet);
 			}
 
 			// Each module is a square of side xDimension, so 21 rows at xDimension 2 give a height
@@ -67,11 +67,11 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		{
 			if (this.alternateData != null)
 			{
-				this.matrix = this.encoder.method_1(this.alternateData, this.errorCorrectionLevel);
+				this.matrix = this.encoder.EncodeBytes(this.alternateData, this.errorCorrectionLevel);
 			}
 			else
 			{
-				this.matrix = this.encoder.method_0(this.Data, this.errorCorrectionLevel, this.characterSet);
+				this.matrix = this.encoder.EncodeText(this.Data, this.errorCorrectionLevel, this.characterSet);
 			}
 
 			return this.xDimension * this.matrix.GetWidth();
@@ -86,11 +86,11 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		{
 			if (this.alternateData != null)
 			{
-				this.matrix = this.encoder.method_1(this.alternateData, this.errorCorrectionLevel);
+				this.matrix = this.encoder.EncodeBytes(this.alternateData, this.errorCorrectionLevel);
 			}
 			else
 			{
-				this.matrix = this.encoder.method_0(this.Data, this.errorCorrectionLevel, this.characterSet);
+				this.matrix = this.encoder.EncodeText(this.Data, this.errorCorrectionLevel, this.characterSet);
 			}
 
 			sbyte[][] values = this.matrix.GetCells();

@@ -10,7 +10,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 	/// </summary>
 	internal class QRCodeEncoder
 	{
-		internal ByteMatrix method_0(string data, QRErrorCorrectionLevel level, QRCharacterSet characterSet)
+		internal ByteMatrix EncodeText(string data, QRErrorCorrectionLevel level, QRCharacterSet characterSet)
 		{
 			string name = characterSet == QRCharacterSet.Cp437 ? "IBM437" : (characterSet == QRCharacterSet.ShiftJIS ? "Shift_JIS" : characterSet.ToString().Replace("ISO8859_", "ISO-8859-"));
 			return Encode(data, level, name);
@@ -19,7 +19,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		/// <summary>
 		/// Binary data, encoded byte by byte.
 		/// </summary>
-		internal ByteMatrix method_1(byte[] data, QRErrorCorrectionLevel level)
+		internal ByteMatrix EncodeBytes(byte[] data, QRErrorCorrectionLevel level)
 		{
 			return Encode(Encoding.GetEncoding(28591).GetString(data), level, "ISO-8859-1");
 		}

@@ -17,23 +17,23 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using AnnotationAppearance;
 
-namespace ns51
+namespace InPlaceEditing
 {
     using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
     /// Drop-down list editor. It paints the selected item and a button, opens a pop-up list on
     /// focus or click, and reports the end of editing through editComplete.
     /// </summary>
-    internal class Control3 : ns51.Control2, ns51.IFieldWidgetHolder
+    internal class DropDownListFieldControl : InPlaceEditing.FieldEditorControl, InPlaceEditing.IFieldWidgetHolder
     {
         private DropDownHost dropDown;
 
         private Boolean isDropDownOpen;
         private event EventHandler<AnnotationEditorEventArgs> editComplete;
-        public Control3()
+        public DropDownListFieldControl()
         {
-            ns51.ListBoxFieldControl code = new ns51.ListBoxFieldControl();
-            dropDown = new DropDownHost(code);
+            InPlaceEditing.ListBoxFieldControl listControl = new InPlaceEditing.ListBoxFieldControl();
+            dropDown = new DropDownHost(listControl);
         }
 
         #region Public Event
@@ -145,17 +145,17 @@ namespace ns51
 
             // The list spans seven field lengths, matching the Height * 7 size given to the list.
             int width = 7;
-            ListBoxFieldControl control4 = this.dropDown.method_0() as ListBoxFieldControl;
-            control4.PageView = this.PageView;
+            ListBoxFieldControl listControl = this.dropDown.GetContent() as ListBoxFieldControl;
+            listControl.PageView = this.PageView;
             // Handlers are added on each opening and removed in dropDown_Closing, so there is one
             // subscription per open list.
-            control4.MouseClick += new MouseEventHandler(OnListMouseClick);
-            control4.AddSelectionChangedHandler(new EventHandler<AnnotationEditorEventArgs>(OnListSelectionChanged));
-            control4.SetFieldWidget(this.FieldWidget);
-            control4.SetScaleFactor(GetScaleFactor());
-            control4.Visible = true;
-            control4.SetPageZoom(GetPageZoom());
-            control4.SetSize(new SizeF(GetSize().Width, GetSize().Height * 7));
+            listControl.MouseClick += new MouseEventHandler(OnListMouseClick);
+            listControl.AddSelectionChangedHandler(new EventHandler<AnnotationEditorEventArgs>(OnListSelectionChanged));
+            listControl.SetFieldWidget(this.FieldWidget);
+            listControl.SetScaleFactor(GetScaleFactor());
+            listControl.Visible = true;
+            listControl.SetPageZoom(GetPageZoom());
+            listControl.SetSize(new SizeF(GetSize().Width, GetSize().Height * 7));
             // Set before the list is shown, so the focus loss it causes does not end the edit.
             this.isDropDownOpen = true;
             this.dropDown.Closing += new ToolStripDropDownClosingEventHandler(dropDown_Closing);
@@ -167,22 +167,22 @@ namespace ns51
                 case 90:
                     this.dropDown.Width = width * Width;
                     this.dropDown.Height = Height;
-                    this.dropDown.method_2(this, ToolStripDropDownDirection.Left);
+                    this.dropDown.ShowNextTo(this, ToolStripDropDownDirection.Left);
                     break;
                 case 0:
                     this.dropDown.Width = Width;
                     this.dropDown.Height = width * Height;
-                    this.dropDown.method_2(this, ToolStripDropDownDirection.BelowRight);
+                    this.dropDown.ShowNextTo(this, ToolStripDropDownDirection.BelowRight);
                     break;
                 case 270:
                     this.dropDown.Width = width * Width;
                     this.dropDown.Height = Height;
-                    this.dropDown.method_2(this, ToolStripDropDownDirection.Right);
+                    this.dropDown.ShowNextTo(this, ToolStripDropDownDirection.Right);
                     break;
                 case 180:
                     this.dropDown.Width = Width;
                     this.dropDown.Height = width * Height;
-                    this.dropDown.method_2(this, ToolStripDropDownDirection.AboveRight);
+                    this.dropDown.ShowNextTo(this, ToolStripDropDownDirection.AboveRight);
                     break;
             }
         }
@@ -210,9 +210,9 @@ namespace ns51
             // New delegate instances still remove the earlier ones, because delegate equality
             // compares target and method.
             this.dropDown.Closing -= new ToolStripDropDownClosingEventHandler(this.dropDown_Closing);
-            ListBoxFieldControl code = this.dropDown.method_0() as ListBoxFieldControl;
-            code.MouseClick -= new MouseEventHandler(this.OnListMouseClick);
-            code.RemoveSelectionChangedHandler(new EventHandler<AnnotationEditorEventArgs>(this.OnListSelectionChanged));
+            ListBoxFieldControl listControl = this.dropDown.GetContent() as ListBoxFieldControl;
+            listControl.MouseClick -= new MouseEventHandler(this.OnListMouseClick);
+            listControl.RemoveSelectionChangedHandler(new EventHandler<AnnotationEditorEventArgs>(this.OnListSelectionChanged));
             this.Refresh();
         }
 
@@ -294,9 +294,9 @@ namespace ns51
             // 100×20 with border 1, x is 89 and the width is 10; the triangle base runs 91.5–96.5
             // at y 13.33 and its apex is at 94, 6.67.
             Double x = this.GetSize().Width - this.GetSize().Height / 2f - this.BorderWidth;
-            Double num2 = this.GetSize().Height / 2f;
-            graphics.FillRectangle(SystemBrushes.Control, (Single)x, (Single)this.BorderWidth, (Single)num2, this.GetSize().Height - 2f * (Single)this.BorderWidth);
-            PointF[] points = new PointF[] { new PointF((Single)(x + (num2 / 4.0)), this.GetSize().Height * 2f / 3f), new PointF((Single)(x + ((num2 * 3.0) / 4.0)), this.GetSize().Height * 2f / 3f), new PointF((Single)(x + (num2 / 2.0)), this.GetSize().Height / 3f) };
+            Double buttonWidth = this.GetSize().Height / 2f;
+            graphics.FillRectangle(SystemBrushes.Control, (Single)x, (Single)this.BorderWidth, (Single)buttonWidth, this.GetSize().Height - 2f * (Single)this.BorderWidth);
+            PointF[] points = new PointF[] { new PointF((Single)(x + (buttonWidth / 4.0)), this.GetSize().Height * 2f / 3f), new PointF((Single)(x + ((buttonWidth * 3.0) / 4.0)), this.GetSize().Height * 2f / 3f), new PointF((Single)(x + (buttonWidth / 2.0)), this.GetSize().Height / 3f) };
             graphics.FillPolygon(SystemBrushes.ControlText, points);
         }
 
@@ -323,33 +323,33 @@ namespace ns51
 
             GraphicsPath path = new GraphicsPath();
             Double x = 0;
-            Double flags = 0;
+            Double advance = 0;
             Double fontUnits = 1000;
             
             for (Int32 index = 0; index < text.Length; index++)
             {
-                flags = this.GetFontResource().FontProgram.vmethod_3(text[index])
-                    / this.GetFontResource().FontProgram.method_2();
-                Int32 num2 = (Int32)text[index];
+                advance = this.GetFontResource().FontProgram.GetCharacterAdvance(text[index])
+                    / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
+                Int32 code = (Int32)text[index];
                 // When the font program gives a zero advance, the Widths entry is used, if the
                 // code is inside the array.
-                if ((flags == 0) && (num2 < this.GetFontResource().Widths.Length))
+                if ((advance == 0) && (code < this.GetFontResource().Widths.Length))
                 {
-                    flags = this.GetFontResource().Widths[num2] / this.GetFontResource().FontProgram.method_2();
+                    advance = this.GetFontResource().Widths[code] / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
                 }
                 // Characters below space advance the pen but draw no outline.
                 if (text[index] >= ' ')
                 {
-                    GraphicsPath path2 = this.GetFontResource().FontProgram.vmethod_4(text[index]);
-                    this.AppendGlyphPath(path, path2, x / this.GetFontResource().FontProgram.vmethod_6());
+                    GraphicsPath glyphPath = this.GetFontResource().FontProgram.GetCharacterOutline(text[index]);
+                    this.AppendGlyphPath(path, glyphPath, x / this.GetFontResource().FontProgram.GetGlyphSpaceScale());
                 }
-                x += flags;
+                x += advance;
             }
-            // Together with the division by vmethod_6 in each offset, a glyph lands at
+            // Together with the division by GetGlyphSpaceScale in each offset, a glyph lands at
             // x·FontSize/1000: x = 500 at 12 pt gives 6 pt.
-            double single2 = this.FontSize / fontUnits * this.GetFontResource().FontProgram.vmethod_6();
-            Matrix oldmatrix = new Matrix((Single)single2, 0f, 0f, (Single)single2, 0f, 0f);
-            path.Transform(oldmatrix);
+            double scale = this.FontSize / fontUnits * this.GetFontResource().FontProgram.GetGlyphSpaceScale();
+            Matrix scaleMatrix = new Matrix((Single)scale, 0f, 0f, (Single)scale, 0f, 0f);
+            path.Transform(scaleMatrix);
             // Winding fill keeps overlapping contours solid.
             path.FillMode = FillMode.Winding;
             SolidBrush brush = new SolidBrush(this.ForeColor);
@@ -420,11 +420,11 @@ namespace ns51
             this.BorderColor = Color.Empty;
 
             // applies border and background colours
-            PDFDictionary dict1 = this.FieldWidget.GetAnnotationDictionary().GetDictionary("/MK", null);
-            if (dict1 != null)
+            PDFDictionary appearanceCharacteristics = this.FieldWidget.GetAnnotationDictionary().GetDictionary("/MK", null);
+            if (appearanceCharacteristics != null)
             {
                 // background colour
-                PDFArray dictbg = dict1["/BG"] as PDFArray;
+                PDFArray dictbg = appearanceCharacteristics["/BG"] as PDFArray;
                 if (dictbg != null)
                 {
                     ColorCore.ColorSpace col = null;
@@ -441,7 +441,7 @@ namespace ns51
                 }
 
                 // border colour
-                PDFArray dictbc = dict1["/BC"] as PDFArray;
+                PDFArray dictbc = appearanceCharacteristics["/BC"] as PDFArray;
                 if (dictbc != null)
                 {
                     ColorCore.ColorSpace col = null;
@@ -459,31 +459,31 @@ namespace ns51
 
             // border width
             this.BorderWidth = 1;
-            PDFDictionary dict2 = FieldWidget.GetAnnotationDictionary().GetDictionary("/BS", null);
-            if (dict2 != null)
-                BorderWidth = dict2.GetReal("/W", 1);
+            PDFDictionary borderStyle = FieldWidget.GetAnnotationDictionary().GetDictionary("/BS", null);
+            if (borderStyle != null)
+                BorderWidth = borderStyle.GetReal("/W", 1);
 
             // default appearance
-            String da1 = FieldWidget.GetAnnotationDictionary().GetText("/DA", "");
+            String defaultAppearance = FieldWidget.GetAnnotationDictionary().GetText("/DA", "");
             // /DA is inherited, so the /Parent chain is walked until one is found.
-            if (da1.Length == 0)
+            if (defaultAppearance.Length == 0)
             {
                 PDFDictionary field = FieldWidget.GetAnnotationDictionary().GetDictionary("/Parent", null);
                 while (field != null)
                 {
-                    da1 = field.GetText("/DA", "");
-                    if (da1.Length > 0)
+                    defaultAppearance = field.GetText("/DA", "");
+                    if (defaultAppearance.Length > 0)
                         break;
                     field = field.GetDictionary("/Parent", null);
                 }
             }
 
-            if (da1.Length > 0)
+            if (defaultAppearance.Length > 0)
             {
                 // Operands are read from the tokens just before each operator, and later operators
                 // override earlier ones. "/Helv 0 Tf 0 g" gives size 10, since 0 maps to 10, and a
                 // black foreground.
-                String[] da = da1.Split((Char[])null, StringSplitOptions.RemoveEmptyEntries);
+                String[] da = defaultAppearance.Split((Char[])null, StringSplitOptions.RemoveEmptyEntries);
                 for (Int32 i = 0; i < da.Length; i++)
                 {
                     // font size
@@ -524,7 +524,7 @@ namespace ns51
         #endregion
 
         #region Public Methods
-        public String GetFieldName()
+        public String GetFieldValue()
         {
             // Returns the item's Value, not the displayed Name that DrawSelectedItem shows; null
             // when nothing is selected.

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace ns51
+namespace InPlaceEditing
 {
     using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
@@ -23,7 +23,7 @@ namespace ns51
             this.Items.Add(host);
         }
 
-        internal Control method_0()
+        internal Control GetContent()
         {
             return this.content;
         }
@@ -31,7 +31,7 @@ namespace ns51
         /// <summary>
         /// Opens the list next to owner in the given direction, sized to this pop-up.
         /// </summary>
-        internal void method_2(Control owner, ToolStripDropDownDirection direction)
+        internal void ShowNextTo(Control owner, ToolStripDropDownDirection direction)
         {
             this.content.Size = this.Size;
             Point location = new Point(0, 0);

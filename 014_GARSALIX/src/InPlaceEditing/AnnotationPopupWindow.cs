@@ -1,4 +1,4 @@
-namespace ns51
+namespace InPlaceEditing
 {
     using Point = System.Drawing.Point; // the renderer declares a global Point
     using AnnotationAppearance;
@@ -20,7 +20,7 @@ namespace ns51
         private bool isResizing;
         private int handleWidth;
         private int handleHeight;
-        private FieldFlags resizeEdges;
+        private ResizeEdges resizeEdges;
         private Point lastMousePosition;
         private Rectangle topLeftHandle;
         private Rectangle topHandle;
@@ -46,7 +46,7 @@ namespace ns51
             this.bottomLeftHandle = new Rectangle(0, 0, this.handleWidth, this.handleHeight);
             this.bottomHandle = new Rectangle(0, 0, this.handleWidth, this.handleHeight);
             this.bottomRightHandle = new Rectangle(0, 0, this.handleWidth, this.handleHeight);
-            this.resizeEdges = FieldFlags.None;
+            this.resizeEdges = ResizeEdges.None;
         }
 
         /// <summary>
@@ -91,39 +91,37 @@ namespace ns51
                 // Deltas are taken in screen coordinates. Left and Top change during the drag, so
                 // client coordinates would shift under the mouse and give the wrong delta.
                 Point point = base.PointToScreen(e.Location);
-                int num = point.X - this.lastMousePosition.X;
-                int num2 = point.Y - this.lastMousePosition.Y;
-                FieldFlags startEdges = this.resizeEdges;
+                int dx = point.X - this.lastMousePosition.X;
+                int dy = point.Y - this.lastMousePosition.Y;
+                ResizeEdges startEdges = this.resizeEdges;
                 // No handle was hit, so the whole control is moved instead of resized. The move is
                 // stopped at the parent's right and bottom edges, but moves to the left or up are
                 // always allowed.
-                if (this.resizeEdges == FieldFlags.None)
+                if (this.resizeEdges == ResizeEdges.None)
                 {
                     // This assumes the parent is a PDFPageView. With any other parent the cast
                     // gives null and the next line throws.
                     PDFPageView parent = base.Parent as PDFPageView;
-                    if ((base.Left + base.Width) + num < parent.ClientRectangle.Width || num < 0)
+                    if ((base.Left + base.Width) + dx < parent.ClientRectangle.Width || dx < 0)
                     {
-                        base.Left += num;
+                        base.Left += dx;
                     }
-                    if ((base.Top + base.Height) + num2 < parent.ClientRectangle.Height || num2 < 0)
+                    if ((base.Top + base.Height) + dy < parent.ClientRectangle.Height || dy < 0)
                     {
-                        base.Top += num2;
+                        base.Top += dy;
                     }
                 }
-                // FieldFlags values double as edge markers here: NoExport is the left edge,
-                // Multiline the right, ReadOnly the top and Required the bottom. Dragging the left
-                // edge moves Left by the mouse delta and shrinks Width by the same amount, so the
-                // right edge stays put.
-                if ((this.resizeEdges & FieldFlags.NoExport) == FieldFlags.NoExport)
+                // Dragging the left edge moves Left by the mouse delta and shrinks Width by the
+                // same amount, so the right edge stays put.
+                if ((this.resizeEdges & ResizeEdges.Left) == ResizeEdges.Left)
                 {
-                    base.Left += num;
-                    int width = base.Width - num;
+                    base.Left += dx;
+                    int width = base.Width - dx;
                     // If the left edge is dragged past the right edge, the width is flipped to
                     // positive and the drag carries on as a right-edge drag. For example, Width 10
                     // with a delta of 14 gives -4, so the width becomes 4 and later moves grow the
                     // right side.
-                    if ((width < 1) && (num > 0))
+                    if ((width < 1) && (dx > 0))
                     {
                         // A zero width is raised to 1 so the control never collapses to an empty
                         // size.
@@ -135,20 +133,20 @@ namespace ns51
                         {
                             width = -width;
                         }
-                        this.resizeEdges &= ~FieldFlags.NoExport;
-                        this.resizeEdges |= FieldFlags.Multiline;
+                        this.resizeEdges &= ~ResizeEdges.Left;
+                        this.resizeEdges |= ResizeEdges.Right;
                     }
                     base.Width = width;
                 }
                 // The top edge works like the left edge: Top moves down by the delta while Height
                 // shrinks by it, so the bottom edge stays fixed.
-                if ((this.resizeEdges & FieldFlags.ReadOnly) == FieldFlags.ReadOnly)
+                if ((this.resizeEdges & ResizeEdges.Top) == ResizeEdges.Top)
                 {
-                    base.Top += num2;
-                    int height = base.Height - num2;
+                    base.Top += dy;
+                    int height = base.Height - dy;
                     // Crossing the bottom edge flips the drag from top to bottom, the same way the
                     // left edge flips to the right.
-                    if ((height < 1) && (num2 > 0))
+                    if ((height < 1) && (dy > 0))
                     {
                         if (height == 0)
                         {
@@ -158,51 +156,51 @@ namespace ns51
                         {
                             height = -height;
                         }
-                        this.resizeEdges &= ~FieldFlags.ReadOnly;
-                        this.resizeEdges |= FieldFlags.Required;
+                        this.resizeEdges &= ~ResizeEdges.Top;
+                        this.resizeEdges |= ResizeEdges.Bottom;
                     }
                     base.Height = height;
                 }
                 // The right edge only changes Width, and Left stays fixed. A delta that takes the
                 // width below 1 flips the drag over to the left edge. The edges held at the start
                 // of the move are checked, so a flip made above takes effect from the next move.
-                if ((startEdges & FieldFlags.Multiline) == FieldFlags.Multiline)
+                if ((startEdges & ResizeEdges.Right) == ResizeEdges.Right)
                 {
-                    int num5 = base.Width + num;
-                    if ((num5 < 1) && (num < 0))
+                    int newWidth = base.Width + dx;
+                    if ((newWidth < 1) && (dx < 0))
                     {
-                        if (num5 == 0)
+                        if (newWidth == 0)
                         {
-                            num5 = 1;
+                            newWidth = 1;
                         }
-                        else if (num5 < 0)
+                        else if (newWidth < 0)
                         {
-                            num5 = -num5;
+                            newWidth = -newWidth;
                         }
-                        this.resizeEdges &= ~FieldFlags.Multiline;
-                        this.resizeEdges |= FieldFlags.NoExport;
+                        this.resizeEdges &= ~ResizeEdges.Right;
+                        this.resizeEdges |= ResizeEdges.Left;
                     }
-                    base.Width = num5;
+                    base.Width = newWidth;
                 }
                 // The bottom edge only changes Height. Crossing above the top edge flips the drag
                 // over to the top edge.
-                if ((startEdges & FieldFlags.Required) == FieldFlags.Required)
+                if ((startEdges & ResizeEdges.Bottom) == ResizeEdges.Bottom)
                 {
-                    int num6 = base.Height + num2;
-                    if ((num6 < 1) && (num2 < 0))
+                    int newHeight = base.Height + dy;
+                    if ((newHeight < 1) && (dy < 0))
                     {
-                        if (num6 == 0)
+                        if (newHeight == 0)
                         {
-                            num6 = 1;
+                            newHeight = 1;
                         }
-                        else if (num6 < 0)
+                        else if (newHeight < 0)
                         {
-                            num6 = -num6;
+                            newHeight = -newHeight;
                         }
-                        this.resizeEdges &= ~FieldFlags.Required;
-                        this.resizeEdges |= FieldFlags.ReadOnly;
+                        this.resizeEdges &= ~ResizeEdges.Bottom;
+                        this.resizeEdges |= ResizeEdges.Top;
                     }
-                    base.Height = num6;
+                    base.Height = newHeight;
                 }
                 // The screen position is stored after every step, so each MouseMove applies only
                 // the movement since the previous event.
@@ -228,16 +226,16 @@ namespace ns51
                 this.isResizing = false;
                 base.Capture = false;
                 this.OnResizeEnded(this.resizeEdges);
-                this.resizeEdges = FieldFlags.None;
+                this.resizeEdges = ResizeEdges.None;
             }
             base.OnMouseUp(e);
         }
 
-        protected virtual void OnResizeStarted(FieldFlags edges)
+        protected virtual void OnResizeStarted(ResizeEdges edges)
         {
         }
 
-        protected virtual void OnResizeEnded(FieldFlags edges)
+        protected virtual void OnResizeEnded(ResizeEdges edges)
         {
         }
 
@@ -297,40 +295,40 @@ namespace ns51
         /// control, the bottom-right handle wins. Outside every handle the result is None, which
         /// means a move.
         /// </summary>
-        private FieldFlags GetEdgesAt(Point location)
+        private ResizeEdges GetEdgesAt(Point location)
         {
-            FieldFlags edges = FieldFlags.None;
+            ResizeEdges edges = ResizeEdges.None;
             if (this.topLeftHandle.Contains(location))
             {
-                edges = FieldFlags.ReadOnly | FieldFlags.NoExport;
+                edges = ResizeEdges.Top | ResizeEdges.Left;
             }
             if (this.topHandle.Contains(location))
             {
-                edges = FieldFlags.ReadOnly;
+                edges = ResizeEdges.Top;
             }
             if (this.topRightHandle.Contains(location))
             {
-                edges = FieldFlags.ReadOnly | FieldFlags.Multiline;
+                edges = ResizeEdges.Top | ResizeEdges.Right;
             }
             if (this.leftHandle.Contains(location))
             {
-                edges = FieldFlags.NoExport;
+                edges = ResizeEdges.Left;
             }
             if (this.rightHandle.Contains(location))
             {
-                edges = FieldFlags.Multiline;
+                edges = ResizeEdges.Right;
             }
             if (this.bottomLeftHandle.Contains(location))
             {
-                edges = FieldFlags.Required | FieldFlags.NoExport;
+                edges = ResizeEdges.Bottom | ResizeEdges.Left;
             }
             if (this.bottomHandle.Contains(location))
             {
-                edges = FieldFlags.Required;
+                edges = ResizeEdges.Bottom;
             }
             if (this.bottomRightHandle.Contains(location))
             {
-                edges = FieldFlags.Required | FieldFlags.Multiline;
+                edges = ResizeEdges.Bottom | ResizeEdges.Right;
             }
             return edges;
         }
@@ -357,7 +355,7 @@ namespace ns51
             }
         }
 
-        public string GetFieldName()
+        public string GetFieldValue()
         {
             return "";
         }
@@ -531,11 +529,11 @@ namespace ns51
                 {
                     this.lastTop = base.Top;
                 }
-                int num = base.Left - this.lastLeft;
+                int dx = base.Left - this.lastLeft;
                 // Screen Y grows downward but PDF page Y grows upward, so the vertical delta is
                 // negated before it is applied.
-                int num2 = -(base.Top - this.lastTop);
-                if ((num != 0) || (num2 != 0))
+                int dy = -(base.Top - this.lastTop);
+                if ((dx != 0) || (dy != 0))
                 {
                     // When updateBoundsOnMove is false, the baseline still moves, so later moves
                     // are measured from the new spot and nothing builds up.
@@ -543,8 +541,8 @@ namespace ns51
                     {
                         // Pixels are converted to points at 96 DPI and zoom/100. For example, at
                         // 200 zoom, a 10-pixel move comes to about 3.75 points.
-                        double xDistance = PageGeometry.ScaleToPoints((double) num, 96.0, this.zoom / 100.0);
-                        double yDistance = PageGeometry.ScaleToPoints((double) num2, 96.0, this.zoom / 100.0);
+                        double xDistance = PageGeometry.ScaleToPoints(dx, 96.0, this.zoom / 100.0);
+                        double yDistance = PageGeometry.ScaleToPoints(dy, 96.0, this.zoom / 100.0);
                         this.popupAnnotation.ApplyEditOperation(AnnotationEditOperation.Translate, xDistance, yDistance);
                     }
                 }
@@ -566,21 +564,21 @@ namespace ns51
                 {
                     this.lastHeight = base.Height;
                 }
-                int num = base.Width - this.lastWidth;
+                int widthChange = base.Width - this.lastWidth;
                 // Negating the height change fits PDF's upward Y. Growing the control downward
                 // lowers the bottom of the rectangle, which is the ResizeBottom edge.
-                int num2 = -(base.Height - this.lastHeight);
-                if ((num != 0) || (num2 != 0))
+                int heightChange = -(base.Height - this.lastHeight);
+                if ((widthChange != 0) || (heightChange != 0))
                 {
-                    double width = PageGeometry.ScaleToPoints((double) num, 96.0, this.zoom / 100.0);
-                    double height = PageGeometry.ScaleToPoints((double) num2, 96.0, this.zoom / 100.0);
+                    double width = PageGeometry.ScaleToPoints(widthChange, 96.0, this.zoom / 100.0);
+                    double height = PageGeometry.ScaleToPoints(heightChange, 96.0, this.zoom / 100.0);
                     // Width and height go to the annotation as separate edge operations, and only
                     // when they actually changed.
-                    if (num != 0)
+                    if (widthChange != 0)
                     {
                         this.popupAnnotation.ApplyEditOperation(AnnotationEditOperation.ResizeRight, width, 0.0);
                     }
-                    if (num2 != 0)
+                    if (heightChange != 0)
                     {
                         this.popupAnnotation.ApplyEditOperation(AnnotationEditOperation.ResizeBottom, 0.0, height);
                     }
@@ -590,7 +588,7 @@ namespace ns51
             }
         }
 
-        protected override void OnResizeStarted(FieldFlags edges)
+        protected override void OnResizeStarted(ResizeEdges edges)
         {
             this.resizeFinished = false;
             if (this.resizeStarted != null)
@@ -599,7 +597,7 @@ namespace ns51
             }
         }
 
-        protected override void OnResizeEnded(FieldFlags edges)
+        protected override void OnResizeEnded(ResizeEdges edges)
         {
             this.resizeFinished = true;
             if (this.resizeEnded != null)

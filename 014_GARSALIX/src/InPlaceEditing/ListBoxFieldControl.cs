@@ -12,14 +12,14 @@ using System.Windows.Forms;
 using AnnotationAppearance;
 
 
-namespace ns51
+namespace InPlaceEditing
 {
 	using Point = System.Drawing.Point; // the renderer declares a global Point
 	/// <summary>
 	/// Editor control for a list box field; it draws the options itself and keeps a local top index
 	/// that is mirrored into the field's /TI entry.
 	/// </summary>
-	internal class ListBoxFieldControl : Control2, IFieldWidgetHolder
+	internal class ListBoxFieldControl : FieldEditorControl, IFieldWidgetHolder
 	{
 		public ListBoxFieldControl()
 		{
@@ -289,24 +289,24 @@ namespace ns51
 			double unitsPerEm = 1000.0;
 			for (int i = 0; i < text.Length; i++)
 			{
-				advance = this.GetFontResource().FontProgram.vmethod_3(text[i]) / this.GetFontResource().FontProgram.method_2();
+				advance = this.GetFontResource().FontProgram.GetCharacterAdvance(text[i]) / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
 				int code = (int)text[i];
 				// A zero width from the font program falls back to the width table, and only for
 				// codes inside that table.
 				if (advance == 0.0 && code < this.GetFontResource().Widths.Length)
 				{
-					advance = this.GetFontResource().Widths[code] / this.GetFontResource().FontProgram.method_2();
+					advance = this.GetFontResource().Widths[code] / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
 				}
 				// Control characters still move the pen forward, but no outline is drawn for them.
 				if (text[i] >= ' ')
 				{
-					GraphicsPath glyphPath = this.GetFontResource().FontProgram.vmethod_4(text[i]);
-					this.AppendGlyph(textPath, glyphPath, offset / (double)this.GetFontResource().FontProgram.vmethod_6());
+					GraphicsPath glyphPath = this.GetFontResource().FontProgram.GetCharacterOutline(text[i]);
+					this.AppendGlyph(textPath, glyphPath, offset / (double)this.GetFontResource().FontProgram.GetGlyphSpaceScale());
 				}
 				offset += advance;
 			}
 			// At 10 pt the factor is 10 / 1000 times the font's own scale.
-			double scale = (double)this.FontSize / unitsPerEm * (double)this.GetFontResource().FontProgram.vmethod_6();
+			double scale = (double)this.FontSize / unitsPerEm * (double)this.GetFontResource().FontProgram.GetGlyphSpaceScale();
 			Matrix matrix = new Matrix((float)scale, 0f, 0f, (float)scale, 0f, 0f);
 			textPath.Transform(matrix);
 			textPath.FillMode = FillMode.Winding;
@@ -511,7 +511,7 @@ namespace ns51
 			return index;
 		}
 
-		public string GetFieldName()
+		public string GetFieldValue()
 		{
 			GARSALIX.Components.EvmeLix.Forms.PDFListItem selectedItem = this.Field.SelectedItem;
 			if (selectedItem == null)

@@ -16,7 +16,7 @@ using AnnotationAppearance;
 using GARSALIX.Components.PDFEngine;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 
-namespace ns51
+namespace InPlaceEditing
 {
     using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
@@ -25,7 +25,7 @@ namespace ns51
     /// selection indices are offsets into the buffer that are mapped to (column, line) by walking
     /// line lengths.
     /// </summary>
-    class TextBoxFieldControl : Control2, IFieldWidgetHolder
+    class TextBoxFieldControl : FieldEditorControl, IFieldWidgetHolder
     {
         public static int CreateCaret(IntPtr hWnd, IntPtr hBitmap, int nWidth, int nHeight) => GARSALIX.Components.WinForms.User32.CreateCaret(hWnd, hBitmap, nWidth, nHeight);
         public static int ShowCaret(IntPtr hWnd) => GARSALIX.Components.WinForms.User32.ShowCaret(hWnd);
@@ -174,8 +174,8 @@ namespace ns51
 
         public int GetLineHeightPixels()
         {
-            // Converts the line height from points to device pixels using method_2 and method_12
-            // as scale factors, rounding to the nearest pixel. For example, 12pt at spacing 1.2
+            // Converts the line height from points to device pixels using GetScaleFactor and
+            // GetPageZoom as scale factors, rounding to the nearest pixel. For example, 12pt at spacing 1.2
             // gives 14.4pt, which at a factor of 1 is (int)(14.4/72+0.5) = 0 pixels. Real factors
             // are therefore expected to include the DPI.
             return (int)(GetLineHeight() * GetScaleFactor() * GetPageZoom() / 72 + 0.5);
@@ -1163,7 +1163,7 @@ namespace ns51
                 // The glyph advance is in font units divided by the font's unit scale. If it is
                 // zero the character is missing from the embedded font, and the fallback width
                 // table below is used when the character code is within its range.
-                charWidth = GetFontResource().FontProgram.vmethod_3(lineText[i]) / GetFontResource().FontProgram.method_2();
+                charWidth = GetFontResource().FontProgram.GetCharacterAdvance(lineText[i]) / GetFontResource().FontProgram.GetFontUnitsPerThousand();
 
                 int charCode = lineText[i];
 
@@ -1171,7 +1171,7 @@ namespace ns51
                 {
                     if (charCode < GetFontResource().Widths.Length)
                     {
-                        charWidth = GetFontResource().Widths[charCode] / GetFontResource().FontProgram.method_2();
+                        charWidth = GetFontResource().Widths[charCode] / GetFontResource().FontProgram.GetFontUnitsPerThousand();
                     }
                 }
 
@@ -1179,7 +1179,7 @@ namespace ns51
                 {
                     GraphicsPath glyphPath;
 
-                    glyphPath = GetFontResource().FontProgram.vmethod_4(lineText[i]); //prepare character graphicsPath
+                    glyphPath = GetFontResource().FontProgram.GetCharacterOutline(lineText[i]); //prepare character graphicsPath
 
                     // Each line is split into at most three paths, leading unselected, selected
                     // and trailing unselected, so the selected run can be drawn over a highlight
@@ -1200,7 +1200,7 @@ namespace ns51
                         // The offset is the running advance of the characters before this one, so
                         // each glyph is placed after the previous one in glyph space before the
                         // whole path is scaled.
-                        AppendGlyph(selectedPath, glyphPath, widthSum / GetFontResource().FontProgram.vmethod_6());
+                        AppendGlyph(selectedPath, glyphPath, widthSum / GetFontResource().FontProgram.GetGlyphSpaceScale());
 
                         currentPath = selectedPath;
                     }
@@ -1213,7 +1213,7 @@ namespace ns51
                                 normalPath = new GraphicsPath();
                             }
 
-                            AppendGlyph(normalPath, glyphPath, widthSum / GetFontResource().FontProgram.vmethod_6());
+                            AppendGlyph(normalPath, glyphPath, widthSum / GetFontResource().FontProgram.GetGlyphSpaceScale());
 
                             currentPath = normalPath;
                         }
@@ -1229,7 +1229,7 @@ namespace ns51
                                 trailingPath = new GraphicsPath();
                             }
 
-                            AppendGlyph(trailingPath, glyphPath, widthSum / GetFontResource().FontProgram.vmethod_6());
+                            AppendGlyph(trailingPath, glyphPath, widthSum / GetFontResource().FontProgram.GetGlyphSpaceScale());
 
                             currentPath = trailingPath;
                         }
@@ -1251,7 +1251,7 @@ namespace ns51
                     }
                     else
                     {
-                        listX.Add(listX[listX.Count - 1] + charWidth / GetFontResource().FontProgram.vmethod_6());
+                        listX.Add(listX[listX.Count - 1] + charWidth / GetFontResource().FontProgram.GetGlyphSpaceScale());
                     }
                 }
                 else
@@ -1264,9 +1264,9 @@ namespace ns51
                     }
 
                     // Control characters such as the "\r" kept at line ends get no width. They
-                    // reuse the previous edge divided by vmethod_6, because every entry is
+                    // reuse the previous edge divided by GetGlyphSpaceScale, because every entry is
                     // multiplied by scale below.
-                    listX.Add(lastX / GetFontResource().FontProgram.vmethod_6());                    
+                    listX.Add(lastX / GetFontResource().FontProgram.GetGlyphSpaceScale());                    
 
                     charWidth = 0;
                 }
@@ -1275,28 +1275,28 @@ namespace ns51
             }
 
             // Converts glyph units to points. glyphUnits is 1000 units per em, so at FontSize 12
-            // one unit is 0.012 pt times the font's vmethod_6 factor.
-            double scale = FontSize / glyphUnits * GetFontResource().FontProgram.vmethod_6();
+            // one unit is 0.012 pt times the font's GetGlyphSpaceScale factor.
+            double scale = FontSize / glyphUnits * GetFontResource().FontProgram.GetGlyphSpaceScale();
 
-            Matrix matrix0 = new Matrix((float)scale, 0, 0, (float)scale, 0, 0);
+            Matrix scaleMatrix = new Matrix((float)scale, 0, 0, (float)scale, 0, 0);
 
             if (normalPath != null)
             {
-                normalPath.Transform(matrix0);
+                normalPath.Transform(scaleMatrix);
 
                 normalPath.FillMode = FillMode.Winding;
             }
 
             if (selectedPath != null)
             {
-                selectedPath.Transform(matrix0);
+                selectedPath.Transform(scaleMatrix);
 
                 selectedPath.FillMode = FillMode.Winding;
             }
 
             if (trailingPath != null)
             {
-                trailingPath.Transform(matrix0);
+                trailingPath.Transform(scaleMatrix);
 
                 trailingPath.FillMode = FillMode.Winding;
             }
@@ -1345,8 +1345,8 @@ namespace ns51
 
         /// <summary>
         /// The glyph path is translated, copied into the target path, then translated back. This
-        /// works because the glyph path returned by vmethod_4 is reused between calls and must be
-        /// left unshifted.
+        /// works because the glyph path returned by GetCharacterOutline is reused between calls and
+        /// must be left unshifted.
         /// </summary>
         private void AppendGlyph(GraphicsPath targetPath, GraphicsPath glyphPath, double offset)
         {
@@ -1355,15 +1355,15 @@ namespace ns51
                 return;
             }
 
-            Matrix matrix0 = new Matrix(1, 0, 0, 1, (float)offset, 0);
+            Matrix shiftMatrix = new Matrix(1, 0, 0, 1, (float)offset, 0);
 
-            glyphPath.Transform(matrix0);
+            glyphPath.Transform(shiftMatrix);
             
             targetPath.AddPath(glyphPath, false);
 
-            matrix0 = new Matrix(1, 0, 0, 1, (float)(-offset), 0);
+            shiftMatrix = new Matrix(1, 0, 0, 1, (float)(-offset), 0);
 
-            glyphPath.Transform(matrix0);
+            glyphPath.Transform(shiftMatrix);
         }
 
         /// <summary>
@@ -1972,7 +1972,7 @@ namespace ns51
 
         #region IFieldWidgetHolder Members
 
-        public string GetFieldName()
+        public string GetFieldValue()
         {
             return Text;
         }

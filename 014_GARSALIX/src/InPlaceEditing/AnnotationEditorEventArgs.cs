@@ -1,10 +1,10 @@
 using System;
 
-namespace ns51
+namespace InPlaceEditing
 {
     /// <summary>
-    /// Outcome of an edit. Control3 passes the Shift state of Tab as committed, so committed also
-    /// gives the direction to the next field.
+    /// Outcome of an edit. DropDownListFieldControl passes the Shift state of Tab as committed, so
+    /// committed also gives the direction to the next field.
     /// </summary>
     internal class AnnotationEditorEventArgs : EventArgs
     {

@@ -11,14 +11,14 @@ using System.Drawing;
 using AnnotationAppearance;
 using System.Globalization;
 
-namespace ns51
+namespace InPlaceEditing
 {
   using Point = System.Drawing.Point; // the renderer declares a global Point
   /// <summary>
   /// In-place editor for a text form field: hosts one WinForms TextBox sized, coloured and bordered
   /// from the field widget, and writes the typed text back to the field when focus leaves.
   /// </summary>
-  internal class TextBoxFieldEditor : Control2, IFieldWidgetHolder
+  internal class TextBoxFieldEditor : FieldEditorControl, IFieldWidgetHolder
   {
     private System.Windows.Forms.TextBox textBox;
     private EventHandler<AnnotationEditorEventArgs> editComplete;
@@ -250,7 +250,7 @@ namespace ns51
       this.textBox.Size = size;
     }
 
-    public string GetFieldName()
+    public string GetFieldValue()
     {
       return this.textBox.Text;
     }
