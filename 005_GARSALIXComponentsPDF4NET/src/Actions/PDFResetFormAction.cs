@@ -80,7 +80,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
             {
                 // The whole /Flags value is overwritten, so any other bits are lost.
                 int num = value ? 0 : 1;
-                base.CosAction[PDFNames.Flags] = new PDFCosNumber((double) num);
+                base.CosAction[PDFNames.Flags] = new PDFCosNumber(num);
             }
         }
     }
