@@ -126,7 +126,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                         num &= -257;
                         break;
                 }
-                base.CosAction[PDFNames.Flags] = new PDFCosNumber((double)num);
+                base.CosAction[PDFNames.Flags] = new PDFCosNumber(num);
             }
         }
 
@@ -184,7 +184,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 {
                     num |= 1;
                 }
-                base.CosAction[PDFNames.Flags] = new PDFCosNumber((double) num);
+                base.CosAction[PDFNames.Flags] = new PDFCosNumber(num);
             }
         }
 
@@ -208,7 +208,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 {
                     num &= -3;
                 }
-                base.CosAction[PDFNames.Flags] = new PDFCosNumber((double) num);
+                base.CosAction[PDFNames.Flags] = new PDFCosNumber(num);
             }
         }
 
@@ -229,7 +229,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 {
                     num &= -9;
                 }
-                base.CosAction[PDFNames.Flags] = new PDFCosNumber((double) num);
+                base.CosAction[PDFNames.Flags] = new PDFCosNumber(num);
             }
         }
 
@@ -250,7 +250,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 {
                     num &= -17;
                 }
-                base.CosAction[PDFNames.Flags] = new PDFCosNumber((double) num);
+                base.CosAction[PDFNames.Flags] = new PDFCosNumber(num);
             }
         }
 
@@ -271,7 +271,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 {
                     num &= -65;
                 }
-                base.CosAction[PDFNames.Flags] = new PDFCosNumber((double) num);
+                base.CosAction[PDFNames.Flags] = new PDFCosNumber(num);
             }
         }
 
@@ -292,7 +292,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 {
                     num &= -129;
                 }
-                base.CosAction[PDFNames.Flags] = new PDFCosNumber((double) num);
+                base.CosAction[PDFNames.Flags] = new PDFCosNumber(num);
             }
         }
 
@@ -313,7 +313,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 {
                     num &= -513;
                 }
-                base.CosAction[PDFNames.Flags] = new PDFCosNumber((double) num);
+                base.CosAction[PDFNames.Flags] = new PDFCosNumber(num);
             }
         }
 
@@ -334,7 +334,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 {
                     num &= -1025;
                 }
-                base.CosAction[PDFNames.Flags] = new PDFCosNumber((double) num);
+                base.CosAction[PDFNames.Flags] = new PDFCosNumber(num);
             }
         }
 
@@ -356,7 +356,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 {
                     num &= -8193;
                 }
-                base.CosAction[PDFNames.Flags] = new PDFCosNumber((double) num);
+                base.CosAction[PDFNames.Flags] = new PDFCosNumber(num);
             }
         }
     }
