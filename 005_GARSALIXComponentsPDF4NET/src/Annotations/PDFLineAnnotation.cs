@@ -200,7 +200,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 				PDFLineEndingStyle		symbol	= PDFLineEndingStyle.None;
 				// PDFLineEndingStyle defaults to None when /LE is missing or holds a name not
 				// listed here.
-				PDFCosArray			le		= this.FindFunction.PublishStore("/LE", null) as PDFCosArray;
+				PDFCosArray			le		= this.FindFunction.PublishStore("/LE", null);
 				if(le != null)
 				{
 					//get the string value
@@ -254,7 +254,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 			get
 			{
 				PDFLineEndingStyle		symbol	= PDFLineEndingStyle.None;
-				PDFCosArray			le		= this.FindFunction.PublishStore("/LE", null) as PDFCosArray;
+				PDFCosArray			le		= this.FindFunction.PublishStore("/LE", null);
 				if(le != null)
 				{
 					//get the string value
