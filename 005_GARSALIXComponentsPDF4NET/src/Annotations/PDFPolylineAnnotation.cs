@@ -369,7 +369,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 				sHeight = sr.Width;
 				double sx = sr.Width/sWidth;
 				double sy = sr.Height/sHeight;
-				AspectType.ResolvePartition((Stream)apStream.InternalStream, new double[]{sy,0,0,sx});
+				AspectType.ResolvePartition(apStream.InternalStream, new double[]{sy,0,0,sx});
 				AspectType.CloneServer(apStream.InternalStream, "0 0 cm\n");
 			}
 			double[] BBox = new double[]{0, 0, sWidth, sHeight};
@@ -398,7 +398,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 			}
 			if(lw > 0)
 			{
-				AspectType.ResolvePartition((Stream)apStream.InternalStream, new double[]{lw});
+				AspectType.ResolvePartition(apStream.InternalStream, new double[]{lw});
 				AspectType.CloneServer(apStream.InternalStream, "w\n");
 			}
 			PDFCosArray vertices = FindFunction[PDFNames.Vertices] as PDFCosArray;
@@ -411,14 +411,14 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 					// lower-left corner to land inside the form's bounding box.
 					double dx = buffer[0] - sr.LLX;
 					double dy = buffer[1] - sr.LLY;
-					AspectType.ResolvePartition((Stream)apStream.InternalStream, new double[]{dx, dy});
+					AspectType.ResolvePartition(apStream.InternalStream, new double[]{dx, dy});
 					AspectType.CloneServer(apStream.InternalStream, "m\n");
 				}
 				for(int i = 2; i < buffer.Length; i += 2)
 				{
 					double x = buffer[i] - sr.LLX;
 					double y = buffer[i + 1] - sr.LLY;
-					AspectType.ResolvePartition((Stream)apStream.InternalStream, new double[]{x, y});
+					AspectType.ResolvePartition(apStream.InternalStream, new double[]{x, y});
 					AspectType.CloneServer(apStream.InternalStream, "l\n");
 				}
 				// The paint operator is only written when there are at least two points; a single
