@@ -308,12 +308,12 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             }
             if (num3 > 0.0)
             {
-                AspectType.ResolvePartition((Stream)pDFCosStream.InternalStream, new double[] { num3 });
+                AspectType.ResolvePartition(pDFCosStream.InternalStream, new double[] { num3 });
                 AspectType.CloneServer(pDFCosStream.InternalStream, "w\n");
             }
             // The rectangle is inset by half the line width so the stroke fits inside the box.
             // Example: width 2 on a 100 by 50 box draws from 1,1 with size 98 by 48.
-            AspectType.ResolvePartition((Stream)pDFCosStream.InternalStream, new double[] { num3 / 2.0, num3 / 2.0, num - num3, num2 - num3 });
+            AspectType.ResolvePartition(pDFCosStream.InternalStream, new double[] { num3 / 2.0, num3 / 2.0, num - num3, num2 - num3 });
             AspectType.CloneServer(pDFCosStream.InternalStream, "re\n");
             AspectType.CloneServer(pDFCosStream.InternalStream, array[num4] + "\n");
             // Compression runs last, after every operator has been written in plain form.
