@@ -180,7 +180,7 @@ namespace GARSALIX.Components.PDF4NET.Content
 					PDFTextRun run = (objects[i] as PDFTextVisualObject).TextFragment;
                     for (int j = 0; j < run.Glyphs.Count; j++)
                     {
-                        PDFTextGlyph glyph = (PDFTextGlyph)run.Glyphs[j];
+                        PDFTextGlyph glyph = run.Glyphs[j];
                         for (int c = 0; c < glyph.GlyphCorners.Length; c++)
                             glyph.GlyphCorners[c] = NodeHelper.GenerateContext(glyph.GlyphCorners[c], _page);
                     }
@@ -189,10 +189,10 @@ namespace GARSALIX.Components.PDF4NET.Content
 					if (run.Glyphs.Count > 0)
 					{
 
-						run.Corners[0] = (run.Glyphs[0] as PDFTextGlyph).GlyphCorners[0];
-						run.Corners[1] = (run.Glyphs[run.Glyphs.Count - 1] as PDFTextGlyph).GlyphCorners[1];
-						run.Corners[2] = (run.Glyphs[run.Glyphs.Count - 1] as PDFTextGlyph).GlyphCorners[2];
-						run.Corners[3] = (run.Glyphs[0] as PDFTextGlyph).GlyphCorners[3];
+						run.Corners[0] = run.Glyphs[0].GlyphCorners[0];
+						run.Corners[1] = run.Glyphs[run.Glyphs.Count - 1].GlyphCorners[1];
+						run.Corners[2] = run.Glyphs[run.Glyphs.Count - 1].GlyphCorners[2];
+						run.Corners[3] = run.Glyphs[0].GlyphCorners[3];
 					}
 
 				}
@@ -375,10 +375,10 @@ namespace GARSALIX.Components.PDF4NET.Content
 				double cropBoxURY = cropBox.URY;
 				for (int i = 0; i < textRuns.Count; i++)
 				{
-					PDFTextRun run = textRuns[i] as PDFTextRun;
+					PDFTextRun run = textRuns[i];
 					for (int j = 0; j < run.Glyphs.Count; j++)
 					{
-						PDFTextGlyph glyph = run.Glyphs[j] as PDFTextGlyph;
+						PDFTextGlyph glyph = run.Glyphs[j];
 						for (int c = 0; c < glyph.GlyphCorners.Length; c++)
 						{
                             NodeHelper.GenerateContext(glyph.GlyphCorners[c], cropBoxLLX, cropBoxLLY, cropBoxURX, cropBoxURY, rotation);
@@ -651,7 +651,7 @@ namespace GARSALIX.Components.PDF4NET.Content
 			string searched = "";
 			for (int foundTextIndex = 0; foundTextIndex < foundEntries.Count; foundTextIndex++)
 			{
-				entryLoc = (int)locationEntries[foundTextIndex];
+				entryLoc = locationEntries[foundTextIndex];
 				text = foundEntries[foundTextIndex];
 				// A lower-cased copy is used for glyph matching, while the result keeps the
 				// matched text in its found case.
