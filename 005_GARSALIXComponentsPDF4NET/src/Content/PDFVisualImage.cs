@@ -544,7 +544,7 @@ namespace GARSALIX.Components.PDF4NET.Content
                                 // Each sample byte is mapped to 0..1 by dividing by 255, which
                                 // assumes 8 bits per component. For example, 128 gives about
                                 // 0.502.
-                                normalizedBytes[k] = (double)(inbytes[k] / 255.0);
+                                normalizedBytes[k] = inbytes[k] / 255.0;
                             }
                             this.colorSpace.ConvertToRgb(normalizedBytes, 0, rgbBytes, 0);
                             tempStream.Write(rgbBytes, 0, 3);
@@ -678,7 +678,7 @@ namespace GARSALIX.Components.PDF4NET.Content
                         int bytesRead = imageStream.Read(inbytes, 0, inbytes.Length);
                         for (int k = 0; k < normalizedBytes.Length; k++)
                         {
-                            normalizedBytes[k] = (double)(inbytes[k] / 255.0);
+                            normalizedBytes[k] = inbytes[k] / 255.0;
                         }
                         // ConvertToRgb fills pixelBuf[0..2], and index 3 then takes alpha when
                         // there is any.
