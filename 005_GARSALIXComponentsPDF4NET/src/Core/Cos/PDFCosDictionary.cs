@@ -265,7 +265,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
                 // Each key is written through ResolveDisk and then a space, before its value.
                 AspectType.CloneServer(options.ConnectQueue, DirectoryLoader.ResolveDisk(keyValuePair.Key.Value, true));
 
-                options.ConnectQueue.WriteByte((byte)32);
+                options.ConnectQueue.WriteByte(32);
 
                 RegistryFactory entry = keyValuePair.Value as RegistryFactory;
 
@@ -392,7 +392,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
             else if (typeof(T) == typeof(double)) value = ProcessStub(key, (double)(object)defaultValue);
             else if (typeof(T) == typeof(int)) value = RegisterWindow(key, (int)(object)defaultValue);
             else if (typeof(T) == typeof(bool)) value = DisposePartition(key, (bool)(object)defaultValue);
-            else value = this[key] is T ? (object)this[key] : defaultValue;
+            else value = this[key] is T ? this[key] : defaultValue;
             return (T)value;
         }
         internal string TryGetString(string key, string defaultValue) { return QuoteContext(key, defaultValue); }
