@@ -89,7 +89,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
 					return null;
 				// The clone lets decoding move its own position; only when copyOptions is set is
 				// the position copied back to the shared stream afterwards.
-				PDFStream tempStream = (PDFStream)this.categoryPosition.Clone();
+				PDFStream tempStream = this.categoryPosition.Clone();
 
 				// Without copyOptions decoding always starts from the first byte, whatever the
 				// stored stream's position is.
