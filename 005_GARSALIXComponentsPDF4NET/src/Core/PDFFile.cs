@@ -734,7 +734,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// <returns>The document outlines.</returns>
         public PDFOutlineItemCollection ExtractOutlines() {
             PDFFixedDocument fixeDoc = new PDFFixedDocument();
-            var rootDict = transBlock.CloseNode() as PDFCosDictionary;
+            var rootDict = transBlock.CloseNode();
             if (rootDict != null) {
                 // Items are read from /First along /Next links, recursing into each item's
                 // children.
@@ -1089,10 +1089,10 @@ namespace GARSALIX.Components.PDF4NET.Core
                         as PDFCosStream;
                     if (stream != null) {
                         nObjStmStm.Add(
-                            (RegistryFactory)
+
                             stream);
                     } else if (
-                        (object)window ==
+                        window ==
                         rootDictionary) {
                         nObjStmStm.Add(
                             window);
