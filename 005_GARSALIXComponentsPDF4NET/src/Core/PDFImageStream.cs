@@ -112,7 +112,7 @@ namespace GARSALIX.Components.PDF4NET.Core
             // Example: a strip size of 1000 and position 2500 point to strip 2, offset 500.
             int pos = (int)(position / stride);
             int over = (int)(position - pos * stride);
-            int l = (int)Math.Min(length - position, (long)count);
+            int l = (int)Math.Min(length - position, count);
             if (l <= stride - over)
             {
                 Array.Copy(strips[pos], over, buffer, offset, l);
@@ -285,7 +285,7 @@ namespace GARSALIX.Components.PDF4NET.Core
             long nLen = this.length;
             while (nLen > 0)
             {
-                int bufLen = (int)Math.Min(nLen, (long)stride);
+                int bufLen = (int)Math.Min(nLen, stride);
                 Array.Copy(strips[index2], 0, arr, index1, bufLen);
                 index1 += bufLen;
                 nLen -= bufLen;
@@ -303,13 +303,13 @@ namespace GARSALIX.Components.PDF4NET.Core
         {
             int a = 0;
             int b = 0;
-            long c = Math.Min(length, (long)activeManager.Length);
+            long c = Math.Min(length, activeManager.Length);
             while (c > 0L)
             {
-                int d = (int)Math.Min(c, (long)stride);
+                int d = (int)Math.Min(c, stride);
                 Array.Copy(strips[b], 0, activeManager, a, d);
                 a += d;
-                c -= (long)d;
+                c -= d;
                 b++;
             }
         }
