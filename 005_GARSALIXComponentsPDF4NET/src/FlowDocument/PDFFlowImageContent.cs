@@ -196,7 +196,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 			// On later passes it is placed anyway, which prevents endless page breaks.
 			this.layoutPassCount++;
 			// An image with zero height gives an infinite or NaN ratio here.
-			double aspectRatio = (double)this.image.Width * 1.0 / (double)this.image.Height;
+			double aspectRatio = image.Width * 1.0 / image.Height;
 			if (this.imageWidth == 0.0 && this.imageHeight == 0.0)
 			{
 				double availableWidth = width - this.InnerMargins.Left - this.InnerMargins.Right - this.OuterMargins.Left - this.OuterMargins.Right;
