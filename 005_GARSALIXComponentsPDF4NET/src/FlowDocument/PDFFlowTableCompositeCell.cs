@@ -106,7 +106,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
     /// </summary>
     internal override PDFFlowTableCell[] RemoveMenu (double nWidth, double targetHeight)
     {
-      PDFFlowTableCompositeCell firstCell = null, secondCell = this as PDFFlowTableCompositeCell;
+      PDFFlowTableCompositeCell firstCell = null, secondCell = this;
 
       PDFPen topPen = BuildEmulator ();
       double halfTopBorderWidth = (topPen == null) ? 0 : topPen.Width / 2;
@@ -139,7 +139,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
       if (contentHeight < 0) {
         firstCell = (PDFFlowTableCompositeCell) CleanConnection ();
         firstCell.InsertTreeNode = true;
-        secondCell = this as PDFFlowTableCompositeCell;
+        secondCell = this;
       } else if (i < m_contents.Count) {
         //draw partial
         PDFFlowContent[] splitResult = m_contents[i].DisconnectConfig (contentWidth,
@@ -150,7 +150,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
           //First object could not be drawn including splitting
           firstCell = (PDFFlowTableCompositeCell) CleanConnection ();
           firstCell.InsertTreeNode = true;
-          secondCell = this as PDFFlowTableCompositeCell;
+          secondCell = this;
         } else {
           // Cut edges have no inner margin: the first half loses its bottom margin and the second
           // half its top margin.
