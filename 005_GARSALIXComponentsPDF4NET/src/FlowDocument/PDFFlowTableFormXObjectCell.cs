@@ -330,7 +330,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 					{
 						PDFStandardRectangle bbox = page.ConvertDisplayRectangleToStandardRectangle(new PDFDisplayRectangle(xFormXObject, yFormXObject, frame.Width, frame.Height));
 						PDFStructureElementAttribute attr = new PDFStructureElementAttribute();
-						attr.CosDictionary[PDFNames.BBox] = (Core.Cos.PDFCosObject)bbox.Clone();
+						attr.CosDictionary[PDFNames.BBox] = bbox.Clone();
 						if (cellElement.Attributes == null) 
 						{
 							cellElement.Attributes = new PDFStructureElementAttributeCollection();
