@@ -134,7 +134,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 					{
 						// Both values are cast to double so the ratio is not cut down by integer
 						// division.
-						double ratio = (double) content.Width/ (double) content.Height;
+						double ratio = content.Width / (double) content.Height;
 						if (imageWidth > 0) 
 						{
 							frame = new PDFSize((imageWidth > availableWidth) ? availableWidth : imageWidth, 0);
@@ -314,7 +314,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 					{
 						PDFStandardRectangle bbox = page.ConvertDisplayRectangleToStandardRectangle(new PDFDisplayRectangle(xImage, yImage, frame.Width, frame.Height));
 						PDFStructureElementAttribute attr = new PDFStructureElementAttribute();
-						attr.CosDictionary[PDFNames.BBox] = (Core.Cos.PDFCosObject)bbox.Clone();
+						attr.CosDictionary[PDFNames.BBox] = bbox.Clone();
 						if (cellElement.Attributes == null) 
 						{
 							cellElement.Attributes = new PDFStructureElementAttributeCollection();
