@@ -36,7 +36,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			FindTreeNode = MethodSerializer.ClearEditor(CleanProject);
 			SplitSymbol();
 			Widgets[0].Font = new PDFStandardFont(PDFStandardFontFace.Helvetica, 10.0);
-			Widgets[0].TextColor = new PDFRgbColor((byte)0, (byte)0, (byte)0);
+			Widgets[0].TextColor = new PDFRgbColor(0, 0, 0);
 		}
 
         internal PDFDropDownListField(string fieldName, PDFCosDictionary fieldDictionary, bool initializeName)
