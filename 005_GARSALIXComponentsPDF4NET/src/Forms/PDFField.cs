@@ -78,7 +78,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
                     }
                     PDFCosDictionary parent = current[PDFNames.Parent] as PDFCosDictionary;
                     first = false;
-                    if (parent == null || (object)parent == current)
+                    if (parent == null || parent == current)
                     {
                         break;
                     }
@@ -186,7 +186,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
             }
             set
             {
-                cosDictionary[PDFNames.Ff] = new PDFCosNumber((double)value);
+                cosDictionary[PDFNames.Ff] = new PDFCosNumber(value);
             }
         }
 
