@@ -277,13 +277,13 @@ namespace GARSALIX.Components.PDF4NET.Forms
 							// Colour operands come before their operator, so they are read from
 							// the tokens just before it; a malformed string with too few tokens
 							// throws here.
-							textColor = new PDFGrayColor(Double.Parse((string)tokens[i-1], NumberStyles.Float, CultureInfo.InvariantCulture));
+							textColor = new PDFGrayColor(Double.Parse(tokens[i - 1], NumberStyles.Float, CultureInfo.InvariantCulture));
 						}
 						else if (token == "rg")
 						{
-							double b = Double.Parse((string)tokens[i-1], NumberStyles.Float, CultureInfo.InvariantCulture);
-							double g = Double.Parse((string)tokens[i-2], NumberStyles.Float, CultureInfo.InvariantCulture);
-							double r = Double.Parse((string)tokens[i-3], NumberStyles.Float, CultureInfo.InvariantCulture);
+							double b = Double.Parse(tokens[i - 1], NumberStyles.Float, CultureInfo.InvariantCulture);
+							double g = Double.Parse(tokens[i - 2], NumberStyles.Float, CultureInfo.InvariantCulture);
+							double r = Double.Parse(tokens[i - 3], NumberStyles.Float, CultureInfo.InvariantCulture);
 
 							// Components in 0..1 are scaled to bytes with rounding, for example
 							// 0.5 gives 128 and 1 gives 255.
@@ -292,10 +292,10 @@ namespace GARSALIX.Components.PDF4NET.Forms
 						}
 						else if (token == "k")
 						{
-							double k = Double.Parse((string)tokens[i-1], NumberStyles.Float, CultureInfo.InvariantCulture);
-							double y = Double.Parse((string)tokens[i-2], NumberStyles.Float, CultureInfo.InvariantCulture);
-							double m = Double.Parse((string)tokens[i-3], NumberStyles.Float, CultureInfo.InvariantCulture);
-							double c = Double.Parse((string)tokens[i-4], NumberStyles.Float, CultureInfo.InvariantCulture);
+							double k = Double.Parse(tokens[i - 1], NumberStyles.Float, CultureInfo.InvariantCulture);
+							double y = Double.Parse(tokens[i - 2], NumberStyles.Float, CultureInfo.InvariantCulture);
+							double m = Double.Parse(tokens[i - 3], NumberStyles.Float, CultureInfo.InvariantCulture);
+							double c = Double.Parse(tokens[i - 4], NumberStyles.Float, CultureInfo.InvariantCulture);
 
 							textColor = new PDFCmykColor(c, m, y, k);
 						}
