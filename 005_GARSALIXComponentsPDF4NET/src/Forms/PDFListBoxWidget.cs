@@ -151,7 +151,7 @@ public class PDFListBoxWidget : PDFFieldWidget
 		// line height, because Td offsets are relative.
 		for (i = firstIndex; i <= lastIndex; i++)
 		{
-			AspectType.ResolvePartition((Stream)appearance.Canvas.ClearEditor.InternalStream, new double[2] { x, y });
+			AspectType.ResolvePartition(appearance.Canvas.ClearEditor.InternalStream, new double[2] { x, y });
 			AspectType.CloneServer(appearance.Canvas.ClearEditor.InternalStream, "Td\n");
 			Font.RegisterGlyphs(AttachPane.Items[i].Name);
 			byte[] textBytes = Font.RegisterMethod(AttachPane.Items[i].Name, false);
