@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			CleanProject[PDFNames.FT] = PDFNames.Btn;
 			// Field flags bit 17 (value 65536) marks this button field as a push button rather
 			// than a check box or radio button.
-			CleanProject[PDFNames.Ff] = new PDFCosNumber((double)(1 << 16));
+			CleanProject[PDFNames.Ff] = new PDFCosNumber(1 << 16);
 			CleanProject[PDFNames.Type] = PDFNames.Annot;
 			CleanProject[PDFNames.Subtype] = PDFNames.Widget;
 			// Default highlight mode is Invert, matching the "/I" case that HighlightMode reads
@@ -31,7 +31,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			// assigned.
 			CleanProject[PDFNames.Rect] = new PDFCosArray(new double[]{0,0,1,1});
 			// Annotation flag bit 3 (value 4) makes the widget print along with the page.
-			CleanProject[PDFNames.F] = new PDFCosNumber((double)(1 << 2));
+			CleanProject[PDFNames.F] = new PDFCosNumber(1 << 2);
 			CleanProject[PDFNames.T] = new PDFCosString(name);
 			PDFCosDictionary dictionary = new PDFCosDictionary();
 			dictionary[PDFNames.S] = PDFNames.S;
