@@ -250,7 +250,7 @@ namespace GARSALIX.Components.PDF4NET.Forms {
             this.appearance.ContentStreamContainer[PDFNames.Matrix] = array;
 
             PDFStandardFont stdFont = new PDFStandardFont(PDFStandardFontFace.Helvetica, 10);
-            PDFBrush brush = new PDFBrush(this.TextColor == null ? (PDFColor)new PDFRgbColor(0x00, 0x00, 0x00) : this.TextColor);
+            PDFBrush brush = new PDFBrush(this.TextColor == null ? new PDFRgbColor(0x00, 0x00, 0x00) : this.TextColor);
 
             // Empty parts are skipped, so the lines close up without gaps.
             string name = string.IsNullOrEmpty(this.SignatureField.Signature.ContactInfo) ? "" : "Digitally signed by " + this.SignatureField.Signature.ContactInfo;
