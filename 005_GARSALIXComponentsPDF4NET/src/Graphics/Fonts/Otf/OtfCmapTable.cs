@@ -159,8 +159,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                                 for (ushort code = 0; code < 256; code++)
                                 {
                                     table.EncodingRecords[i].EncodingMap[code] =
-                                        (
-                                        int)
+
+
                                         DisableSymbol(stream,
                                             ref table.isValid);
                                 }
@@ -359,8 +359,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                                 {
                                     table.EncodingRecords[i].EncodingMap[
                                         (ushort) (j + firstCode)] =
-                                        (
-                                        int)
+
+
                                         QuoteComponent(stream,
                                             ref table.isValid);
                                 }
