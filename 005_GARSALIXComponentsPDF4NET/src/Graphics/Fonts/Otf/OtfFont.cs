@@ -1028,7 +1028,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 
             for (int i = 0; i < pieces.Count; i++)
             {
-                cg = (OtfCompositeGlyph)pieces[i];
+                cg = pieces[i];
 
                 // Arguments are used as offsets only when ArgsAreXyValues is set. Point-matching
                 // arguments are not applied, and E and F keep the previous component's values.
