@@ -186,7 +186,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 					{
 						otfStream.Position = position;
 						long available = Math.Max(0L, otfStream.Length - position);
-						var data = new byte[Math.Min((long)length, available)];
+						var data = new byte[Math.Min(length, available)];
 						int readBytes = otfStream.Read(data, 0, data.Length);
 						newTable.TableData = data;
 						otfFont.Tables[tableTags[i]] = newTable;
