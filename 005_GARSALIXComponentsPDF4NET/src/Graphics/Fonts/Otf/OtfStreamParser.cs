@@ -148,7 +148,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 			{
 				get
 				{
-					int value = (int)tag;
+					int value = tag;
 					return string.Format("{0}{1}{2}{3}", (char)((value >> 24) & 0xFF),
 						(char)((value >> 16) & 0xFF), (char)((value >> 8) & 0xFF), (char)(value & 0xFF));
 				}
