@@ -115,7 +115,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
 				// Reference comparison, not value equality: the swap back to the identifier
 				// happens only when the entry is still the very object recorded in
 				// OriginalColorSpace.
-				if ((object)m_imageDictionary[PDFNames.ColorSpace] == (object)m_originalColorSpace)
+				if (m_imageDictionary[PDFNames.ColorSpace] == m_originalColorSpace)
 				{
 					if (m_originalColorSpaceId != null)
 					{
