@@ -428,7 +428,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			// The indexer throws for a character that has no entry in the table.
 			OutlineTable barcodeSymbol = this.categoryCollection[symbol];
 			double startX = x;
-			x = (double)this.left + x;
+			x = left + x;
 			if (barcodeSymbol != null)
 			{
 				for (int i = 0; i < barcodeSymbol.Bars.Length; i++)
@@ -438,16 +438,16 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 					// is skipped, but the full width is still advanced.
 					if (i % 2 == 0)
 					{
-						if ((double)barcodeSymbol.Bars[i] * moduleWidth - this.barWidthReduction > 0)
+						if (barcodeSymbol.Bars[i] * moduleWidth - this.barWidthReduction > 0)
 						{
-							renderer.ResolvePartition(x + this.barWidthReduction / 2, y, (double)barcodeSymbol.Bars[i] * moduleWidth - this.barWidthReduction, barHeight, this.barColor);
+							renderer.ResolvePartition(x + this.barWidthReduction / 2, y, barcodeSymbol.Bars[i] * moduleWidth - this.barWidthReduction, barHeight, this.barColor);
 						}
 					}
-					x += (double)barcodeSymbol.Bars[i] * moduleWidth;
+					x += barcodeSymbol.Bars[i] * moduleWidth;
 				}
 			}
 			// The width is returned relative to the x that was passed in.
-			return x - (double)this.left - startX;
+			return x - left - startX;
 		}
 
 		/// <summary>
