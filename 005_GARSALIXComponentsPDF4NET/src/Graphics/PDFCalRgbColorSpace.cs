@@ -333,10 +333,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             {
                 // Standard sRGB transfer: linear segment 12.92 * v below 0.0031308, otherwise
                 // 1.055 * v^(1/2.4) - 0.055. For v = 0.5 this gives about 0.735.
-                tempColor[i] = tempColor[i] <= 0.0031308 ? 12.92 * tempColor[i] : (1 + 0.055) * Math.Pow(tempColor[i], (double)1 / 2.4) - 0.055;
+                tempColor[i] = tempColor[i] <= 0.0031308 ? 12.92 * tempColor[i] : (1 + 0.055) * Math.Pow(tempColor[i], 1 / 2.4) - 0.055;
 
                 // Clamp to 0..1 so the byte casts below cannot wrap around.
-                tempColor[i] = tempColor[i] > 1 ? (double)1 : (tempColor[i] < 0 ? (double)0 : tempColor[i]);
+                tempColor[i] = tempColor[i] > 1 ? 1 : (tempColor[i] < 0 ? 0 : tempColor[i]);
             }
 
             // convert it to 0...255 range
@@ -399,9 +399,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             // convert RGB to sRGB
             for (i = 0; i < 3; i++)
             {
-                rgb[rgbOffset + i] = rgb[rgbOffset + i] <= 0.0031308 ? 12.92 * rgb[rgbOffset + i] : (1 + 0.055) * Math.Pow(rgb[rgbOffset + i], (double)1 / 2.4) - 0.055;
+                rgb[rgbOffset + i] = rgb[rgbOffset + i] <= 0.0031308 ? 12.92 * rgb[rgbOffset + i] : (1 + 0.055) * Math.Pow(rgb[rgbOffset + i], 1 / 2.4) - 0.055;
                 // Clamp to 0..1 in place.
-                rgb[rgbOffset + i] = rgb[rgbOffset + i] > 1 ? (double)1 : (rgb[rgbOffset + i] < 0 ? (double)0 : rgb[rgbOffset + i]);
+                rgb[rgbOffset + i] = rgb[rgbOffset + i] > 1 ? 1 : (rgb[rgbOffset + i] < 0 ? 0 : rgb[rgbOffset + i]);
             }
         }
 
