@@ -3408,7 +3408,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
             // Content on the element's own page gets an MCID child; content drawn on another
             // container gets a reference that names the page.
-            if (structureElement.Page == null || (object)structureElement.Page == (object)this.graphicsContainer)
+            if (structureElement.Page == null || structureElement.Page == graphicsContainer)
             {
                 structureElement.Page = this.graphicsContainer as PDFPage;
                 structureElement.AppendChild(new PDFMarkedContentSequenceIdentifier(this.mcidCount));
