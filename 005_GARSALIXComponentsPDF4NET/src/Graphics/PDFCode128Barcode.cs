@@ -197,10 +197,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 sum = 104;
                 startSymbol = codeBTable.filterMap;
                 categoryCollection[codeBTable.filterMap] = codeBTable.AllocateSelection[codeBTable.filterMap];
-                char c = SortIcon((char)originalData[0]);
+                char c = SortIcon(originalData[0]);
                 categoryCollection[c] = codeBTable.AllocateSelection[originalData[0]];
                 sb.Append(c);
-                c = SortIcon((char)originalData[1]);
+                c = SortIcon(originalData[1]);
                 categoryCollection[c] = codeBTable.AllocateSelection[originalData[1]];
                 sb.Append(c);
                 encodedRegion += 2;
@@ -217,10 +217,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 sum = 103;
                 startSymbol = codeATable.filterMap;
                 categoryCollection[codeATable.filterMap] = codeATable.AllocateSelection[codeATable.filterMap];
-                char c = SortIcon((char)originalData[0]);
+                char c = SortIcon(originalData[0]);
                 categoryCollection[c] = codeATable.AllocateSelection[originalData[0]];
                 sb.Append(c);
-                c = SortIcon((char)originalData[1]);
+                c = SortIcon(originalData[1]);
                 categoryCollection[c] = codeATable.AllocateSelection[originalData[1]];
                 sb.Append(c);
                 encodedRegion += 2;
@@ -237,7 +237,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 sum = 104;
                 startSymbol = codeBTable.filterMap;
                 categoryCollection[codeBTable.filterMap] = codeBTable.AllocateSelection[codeBTable.filterMap];
-                char c = SortIcon((char)originalData[0]);
+                char c = SortIcon(originalData[0]);
                 categoryCollection[c] = codeBTable.AllocateSelection[originalData[0]];
                 sb.Append(c);
                 encodedRegion++;
@@ -251,7 +251,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 sum = 103;
                 startSymbol = codeATable.filterMap;
                 categoryCollection[codeATable.filterMap] = codeATable.AllocateSelection[codeATable.filterMap];
-                char c = SortIcon((char)originalData[0]);
+                char c = SortIcon(originalData[0]);
                 categoryCollection[c] = codeATable.AllocateSelection[originalData[0]];
                 sb.Append(c);
                 encodedRegion++;
@@ -291,7 +291,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     }
                     if (codeATable.CloneFile.IndexOf(originalData[encodedRegion]) != -1)
                     {
-                        char c = SortIcon((char)originalData[encodedRegion]);
+                        char c = SortIcon(originalData[encodedRegion]);
                         sb.Append(c);
                         categoryCollection[c] = codeATable.AllocateSelection[(originalData[encodedRegion])];
                         currentTable = codeATable.AllocateSelection[originalData[encodedRegion]];
@@ -320,7 +320,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                         // so sum gets two terms here.
                         sb.Append('ô');
                         categoryCollection['ô'] = codeATable.AllocateSelection['ô'];
-                        char c1 = SortIcon((char)originalData[encodedRegion]);
+                        char c1 = SortIcon(originalData[encodedRegion]);
                         sb.Append(c1);
                         categoryCollection[c1] = codeBTable.AllocateSelection[originalData[encodedRegion]];
                         currentTable = codeATable.AllocateSelection['ô'];
@@ -354,7 +354,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     }
                     if (codeBTable.CloneFile.IndexOf(originalData[encodedRegion]) != -1)
                     {
-                        char c = SortIcon((char)originalData[encodedRegion]);
+                        char c = SortIcon(originalData[encodedRegion]);
                         sb.Append(c);
                         categoryCollection[c] = codeBTable.AllocateSelection[(originalData[encodedRegion])];
                         currentTable = codeBTable.AllocateSelection[originalData[encodedRegion]];
@@ -380,7 +380,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                         }
                         sb.Append('ô');
                         categoryCollection['ô'] = codeBTable.AllocateSelection['ô'];
-                        char c1 = SortIcon((char)originalData[encodedRegion]);
+                        char c1 = SortIcon(originalData[encodedRegion]);
                         sb.Append(c1);
                         categoryCollection[c1] = codeATable.AllocateSelection[originalData[encodedRegion]];
                         currentTable = codeBTable.AllocateSelection['ô'];
@@ -404,7 +404,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                             if (char.IsDigit(originalData[encodedRegion + 1]))
                             {
                                 char group = (char)((originalData[encodedRegion] - 48) * 10 + (originalData[encodedRegion + 1] - 48));
-                                char c = SortIcon((char)group);
+                                char c = SortIcon(group);
                                 categoryCollection[c] = codeCTable.AllocateSelection[group];
                                 sb.Append(c);
                                 encodedRegion += 2;
