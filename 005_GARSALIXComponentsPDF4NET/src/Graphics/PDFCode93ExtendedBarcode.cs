@@ -203,7 +203,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             {
                 // The lookup is per character, and the output keeps the input order. The expanded
                 // length, not the input length, is what the base class encodes.
-                char[] c = (char[])fontAvailable[originalData[k]];
+                char[] c = fontAvailable[originalData[k]];
                 if (c != null)
                     for (int j = 0; j < c.Length; ++j)
                         buf.Append(c[j]);
