@@ -332,13 +332,13 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
         public void SetCmykFillColor(double c, double m, double y, double k)
         {
-            activeManager.CurrentContent.InternalStream.WriteDoubles(new double[] { (double)c, (double)m, (double)y, (double)k });
+            activeManager.CurrentContent.InternalStream.WriteDoubles(new double[] { c, m, y, k });
             activeManager.CurrentContent.InternalStream.WriteString("k ");
         }
 
         public void SetCmykStrokeColor(double c, double m, double y, double k)
         {
-            activeManager.CurrentContent.InternalStream.WriteDoubles(new double[]{ (double)c, (double)m, (double)y, (double)k});
+            activeManager.CurrentContent.InternalStream.WriteDoubles(new double[]{ c, m, y, k });
             activeManager.CurrentContent.InternalStream.WriteString("K ");
         }
 
