@@ -92,7 +92,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			MemorySet symbolSize = this.FindSymbolSize(codewords);
 			if (symbolSize != null)
 			{
-				result = (double)symbolSize.ConnectQueue * this.xDimension + (double)(this.RebuildMenuItem + this.JoinNetwork) * this.xDimension;
+				result = symbolSize.ConnectQueue * this.xDimension + (double)(this.RebuildMenuItem + this.JoinNetwork) * this.xDimension;
 			}
 			return result;
 		}
@@ -103,7 +103,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			MemorySet symbolSize = this.FindSymbolSize(codewords);
 			if (symbolSize != null)
 			{
-				result = (double)symbolSize.AddProcess * this.xDimension + (double)(this.ExitMethod + this.ProcessAction) * this.xDimension;
+				result = symbolSize.AddProcess * this.xDimension + (double)(this.ExitMethod + this.ProcessAction) * this.xDimension;
 			}
 			return result;
 		}
@@ -330,28 +330,28 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			x += (double)this.RebuildMenuItem * this.xDimension;
 			y += (double)this.ExitMethod * this.xDimension;
 			// Each region takes one extra module on each side for its border.
-			double regionWidth = (double)(symbolSize.ConnectResource + 2) * moduleWidth;
-			double regionHeight = (double)(symbolSize.BuildTextFile + 2) * moduleHeight;
+			double regionWidth = (symbolSize.ConnectResource + 2) * moduleWidth;
+			double regionHeight = (symbolSize.BuildTextFile + 2) * moduleHeight;
 			for (int regionRow = 0; regionRow < symbolSize.ResolveContext; regionRow++)
 			{
 				for (int regionColumn = 0; regionColumn < symbolSize.HideActivator; regionColumn++)
 				{
 					// Solid left column and bottom row of each region; the loops below add the
 					// alternating top row and right column.
-					this.syncObjectToken.ResolvePartition(x + (double)regionColumn * regionWidth, y + (double)regionRow * regionHeight, moduleWidth, regionHeight, this.barColor);
-					this.syncObjectToken.ResolvePartition(x + (double)regionColumn * regionWidth, y + (double)regionRow * regionHeight + regionHeight - moduleHeight, regionWidth, moduleHeight, this.barColor);
+					this.syncObjectToken.ResolvePartition(x + regionColumn * regionWidth, y + regionRow * regionHeight, moduleWidth, regionHeight, this.barColor);
+					this.syncObjectToken.ResolvePartition(x + regionColumn * regionWidth, y + regionRow * regionHeight + regionHeight - moduleHeight, regionWidth, moduleHeight, this.barColor);
 					for (int column = 0; column < symbolSize.ConnectResource; column++)
 					{
 						if (column % 2 == 1)
 						{
-							this.syncObjectToken.ResolvePartition(x + (double)regionColumn * regionWidth + moduleWidth + (double)column * moduleWidth, y + (double)regionRow * regionHeight, moduleWidth, moduleHeight, this.barColor);
+							this.syncObjectToken.ResolvePartition(x + regionColumn * regionWidth + moduleWidth + column * moduleWidth, y + regionRow * regionHeight, moduleWidth, moduleHeight, this.barColor);
 						}
 					}
 					for (int row = 0; row < symbolSize.BuildTextFile; row++)
 					{
 						if (row % 2 == 1)
 						{
-							this.syncObjectToken.ResolvePartition(x + (double)regionColumn * regionWidth + regionWidth - moduleWidth, y + (double)regionRow * regionHeight + (double)row * moduleHeight, moduleWidth, moduleHeight, this.barColor);
+							this.syncObjectToken.ResolvePartition(x + regionColumn * regionWidth + regionWidth - moduleWidth, y + regionRow * regionHeight + row * moduleHeight, moduleWidth, moduleHeight, this.barColor);
 						}
 					}
 				}
@@ -368,12 +368,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 					// plus a bit from 1 to 8.
 					if (module != 0)
 					{
-						double moduleX = x + (double)column * moduleWidth;
-						double moduleY = y + (double)row * moduleHeight;
+						double moduleX = x + column * moduleWidth;
+						double moduleY = y + row * moduleHeight;
 						// Skips the two border modules between regions: with ConnectResource 14,
 						// column 14 lands 2 modules further right.
-						moduleX += (double)(column / symbolSize.ConnectResource) * 2.0 * moduleWidth;
-						moduleY += (double)(row / symbolSize.BuildTextFile) * 2.0 * moduleHeight;
+						moduleX += column / symbolSize.ConnectResource * 2.0 * moduleWidth;
+						moduleY += row / symbolSize.BuildTextFile * 2.0 * moduleHeight;
 						if (module == 1)
 						{
 							this.syncObjectToken.ResolvePartition(moduleX, moduleY, moduleWidth, moduleHeight, this.barColor);
