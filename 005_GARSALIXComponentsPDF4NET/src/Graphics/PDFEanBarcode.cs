@@ -382,7 +382,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             //13 characters
             StringBuilder encodedData = new StringBuilder();
             int digit = originalData[0] - 48;
-            byte[] parity = (byte[])leftSymbolMatrix[digit];
+            byte[] parity = leftSymbolMatrix[digit];
 
             int rug = (originalData.Length - 1) / 2;
             for (int i = 1; i <= rug; i++)
@@ -607,7 +607,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             }
 
 
-            OutlineTable row = (OutlineTable)categoryCollection[symbol];
+            OutlineTable row = categoryCollection[symbol];
             //
             //Set the bar left position to start
             //
@@ -706,9 +706,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
             //Select the parity pattern
             int lastAccountInfo = this.GetSupplementParityIndex();
-            byte[] parity = this.supplement.Length == 2 ? 
-                (byte[])this.supplementSymbolMatrix[lastAccountInfo] : 
-                (byte[])this.mixedSymbolMatrix[lastAccountInfo];
+            byte[] parity = this.supplement.Length == 2 ?
+                this.supplementSymbolMatrix[lastAccountInfo] :
+                this.mixedSymbolMatrix[lastAccountInfo];
 
             for (int i = 0; i < this.supplement.Length; i++)
             {
@@ -738,7 +738,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     string barcodeSymbolsPart = GetSupplementeEncodedDots();
                     for (int i = 0; i < barcodeSymbolsPart.Length; i++)
                     {
-                        OutlineTable digit = (OutlineTable)categoryCollection[barcodeSymbolsPart[i]];
+                        OutlineTable digit = categoryCollection[barcodeSymbolsPart[i]];
 
                         actualWidth += digit.GetWidth(1) * xDimension;
                     }
