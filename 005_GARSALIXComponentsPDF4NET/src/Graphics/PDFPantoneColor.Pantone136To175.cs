@@ -26,7 +26,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 					// array must hold exactly four entries, each from 0 to 1. Each entry is a
 					// float literal widened to double, so 0.27F is stored as 0.27000001072883606,
 					// not 0.27. Compare these values with a tolerance rather than with ==.
-					pANTONE136Function.C1 = new double[] { (double)0.0F, (double)0.27000001072883606F, (double)0.7599999904632568F, (double)0.0F};
+					pANTONE136Function.C1 = new double[] { 0.0F, 0.27000001072883606F, 0.7599999904632568F, 0.0F };
 
 				// A new colour space per read, so setting its properties here cannot change a
 				// colour handed out by an earlier read.
@@ -56,7 +56,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				PDFExponentialFunction pANTONE137Function = new PDFExponentialFunction(true);
 
 				// Widening can round down as well as up: 0.9F is stored as 0.8999999761581421.
-				pANTONE137Function.C1 = new double[] { (double)0.0F, (double)0.3499999940395355F, (double)0.8999999761581421F, (double)0.0F};
+				pANTONE137Function.C1 = new double[] { 0.0F, 0.3499999940395355F, 0.8999999761581421F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE137ColorSpace = new PDFSeparationColorSpace();
 				pANTONE137ColorSpace.Colorant = "PANTONE 137 C";
@@ -74,7 +74,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 				// The last entry, 0.009999999776482582, is 0.01F widened; it gives a small share
 				// of the fourth process ink at full tint.
-				pANTONE138Function.C1 = new double[] { (double)0.0F, (double)0.41999998688697815F, (double)1.0F, (double)0.009999999776482582F};
+				pANTONE138Function.C1 = new double[] { 0.0F, 0.41999998688697815F, 1.0F, 0.009999999776482582F };
 
 				PDFSeparationColorSpace  pANTONE138ColorSpace = new PDFSeparationColorSpace();
 				pANTONE138ColorSpace.Colorant = "PANTONE 138 C";
@@ -92,7 +92,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 				// 1.0F widens to exactly 1.0 because 1 is representable in a float. It is the top
 				// of the 0 to 1 range, so no entry may go above it.
-				pANTONE139Function.C1 = new double[] { (double)0.0F, (double)0.3700000047683716F, (double)1.0F, (double)0.23000000417232513F};
+				pANTONE139Function.C1 = new double[] { 0.0F, 0.3700000047683716F, 1.0F, 0.23000000417232513F };
 
 				PDFSeparationColorSpace  pANTONE139ColorSpace = new PDFSeparationColorSpace();
 				pANTONE139ColorSpace.Colorant = "PANTONE 139 C";
@@ -112,7 +112,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				// those of 0.54F widened. It therefore equals (double)0.54F and is stored the same
 				// way as every other entry. Writing 0.54 here would store a number about 2.1e-8
 				// smaller.
-				pANTONE140Function.C1 = new double[] { (double)0.0F, (double)0.27000001072883606F, (double)1.0F, (double)0.5400000214576721};
+				pANTONE140Function.C1 = new double[] { 0.0F, 0.27000001072883606F, 1.0F, 0.5400000214576721 };
 
 				PDFSeparationColorSpace  pANTONE140ColorSpace = new PDFSeparationColorSpace();
 				pANTONE140ColorSpace.Colorant = "PANTONE 140 C";
@@ -134,7 +134,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 				// As with the other entries, 0.14F and 0.47F are stored as their widened float
 				// values, 0.14000000059604645 and 0.4699999988079071.
-				pANTONE1345Function.C1 = new double[] { (double)0.0F, (double)0.14000000059604645F, (double)0.4699999988079071F, (double)0.0F};
+				pANTONE1345Function.C1 = new double[] { 0.0F, 0.14000000059604645F, 0.4699999988079071F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1345ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1345ColorSpace.Colorant = "PANTONE 1345 C";
@@ -150,7 +150,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1355Function = new PDFExponentialFunction(true);
 
-				pANTONE1355Function.C1 = new double[] { (double)0.0F, (double)0.20000000298023224F, (double)0.5600000023841858F, (double)0.0F};
+				pANTONE1355Function.C1 = new double[] { 0.0F, 0.20000000298023224F, 0.5600000023841858F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1355ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1355ColorSpace.Colorant = "PANTONE 1355 C";
@@ -166,7 +166,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1365Function = new PDFExponentialFunction(true);
 
-				pANTONE1365Function.C1 = new double[] { (double)0.0F, (double)0.28999999165534973F, (double)0.7200000286102295F, (double)0.0F};
+				pANTONE1365Function.C1 = new double[] { 0.0F, 0.28999999165534973F, 0.7200000286102295F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1365ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1365ColorSpace.Colorant = "PANTONE 1365 C";
@@ -182,7 +182,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1375Function = new PDFExponentialFunction(true);
 
-				pANTONE1375Function.C1 = new double[] { (double)0.0F, (double)0.4000000059604645F, (double)0.8999999761581421F, (double)0.0F};
+				pANTONE1375Function.C1 = new double[] { 0.0F, 0.4000000059604645F, 0.8999999761581421F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1375ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1375ColorSpace.Colorant = "PANTONE 1375 C";
@@ -198,7 +198,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1385Function = new PDFExponentialFunction(true);
 
-				pANTONE1385Function.C1 = new double[] { (double)0.0F, (double)0.4399999976158142F, (double)1.0F, (double)0.07000000029802322F};
+				pANTONE1385Function.C1 = new double[] { 0.0F, 0.4399999976158142F, 1.0F, 0.07000000029802322F };
 
 				PDFSeparationColorSpace  pANTONE1385ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1385ColorSpace.Colorant = "PANTONE 1385 C";
@@ -214,7 +214,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1395Function = new PDFExponentialFunction(true);
 
-				pANTONE1395Function.C1 = new double[] { (double)0.0F, (double)0.4099999964237213F, (double)1.0F, (double)0.3700000047683716F};
+				pANTONE1395Function.C1 = new double[] { 0.0F, 0.4099999964237213F, 1.0F, 0.3700000047683716F };
 
 				PDFSeparationColorSpace  pANTONE1395ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1395ColorSpace.Colorant = "PANTONE 1395 C";
@@ -230,7 +230,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1405Function = new PDFExponentialFunction(true);
 
-				pANTONE1405Function.C1 = new double[] { (double)0.0F, (double)0.36000001430511475F, (double)1.0F, (double)0.6299999952316284F};
+				pANTONE1405Function.C1 = new double[] { 0.0F, 0.36000001430511475F, 1.0F, 0.6299999952316284F };
 
 				PDFSeparationColorSpace  pANTONE1405ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1405ColorSpace.Colorant = "PANTONE 1405 C";
@@ -252,7 +252,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 				// 0.19F widens to 0.1899999976158142, a value below 0.19. Code that rounds these
 				// values for display should round to nearest rather than truncate.
-				pANTONE141Function.C1 = new double[] { (double)0.0F, (double)0.1899999976158142F, (double)0.5099999904632568F, (double)0.0F};
+				pANTONE141Function.C1 = new double[] { 0.0F, 0.1899999976158142F, 0.5099999904632568F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE141ColorSpace = new PDFSeparationColorSpace();
 				pANTONE141ColorSpace.Colorant = "PANTONE 141 C";
@@ -268,7 +268,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE142Function = new PDFExponentialFunction(true);
 
-				pANTONE142Function.C1 = new double[] { (double)0.0F, (double)0.2800000011920929F, (double)0.7599999904632568F, (double)0.0F};
+				pANTONE142Function.C1 = new double[] { 0.0F, 0.2800000011920929F, 0.7599999904632568F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE142ColorSpace = new PDFSeparationColorSpace();
 				pANTONE142ColorSpace.Colorant = "PANTONE 142 C";
@@ -284,7 +284,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE143Function = new PDFExponentialFunction(true);
 
-				pANTONE143Function.C1 = new double[] { (double)0.0F, (double)0.3499999940395355F, (double)0.8500000238418579F, (double)0.0F};
+				pANTONE143Function.C1 = new double[] { 0.0F, 0.3499999940395355F, 0.8500000238418579F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE143ColorSpace = new PDFSeparationColorSpace();
 				pANTONE143ColorSpace.Colorant = "PANTONE 143 C";
@@ -300,7 +300,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE144Function = new PDFExponentialFunction(true);
 
-				pANTONE144Function.C1 = new double[] { (double)0.0F, (double)0.47999998927116394F, (double)1.0F, (double)0.0F};
+				pANTONE144Function.C1 = new double[] { 0.0F, 0.47999998927116394F, 1.0F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE144ColorSpace = new PDFSeparationColorSpace();
 				pANTONE144ColorSpace.Colorant = "PANTONE 144 C";
@@ -316,7 +316,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE145Function = new PDFExponentialFunction(true);
 
-				pANTONE145Function.C1 = new double[] { (double)0.0F, (double)0.4699999988079071F, (double)1.0F, (double)0.07999999821186066F};
+				pANTONE145Function.C1 = new double[] { 0.0F, 0.4699999988079071F, 1.0F, 0.07999999821186066F };
 
 				PDFSeparationColorSpace  pANTONE145ColorSpace = new PDFSeparationColorSpace();
 				pANTONE145ColorSpace.Colorant = "PANTONE 145 C";
@@ -332,7 +332,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE146Function = new PDFExponentialFunction(true);
 
-				pANTONE146Function.C1 = new double[] { (double)0.0F, (double)0.4300000071525574F, (double)1.0F, (double)0.33000001311302185F};
+				pANTONE146Function.C1 = new double[] { 0.0F, 0.4300000071525574F, 1.0F, 0.33000001311302185F };
 
 				PDFSeparationColorSpace  pANTONE146ColorSpace = new PDFSeparationColorSpace();
 				pANTONE146ColorSpace.Colorant = "PANTONE 146 C";
@@ -348,7 +348,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE147Function = new PDFExponentialFunction(true);
 
-				pANTONE147Function.C1 = new double[] { (double)0.0F, (double)0.2800000011920929F, (double)1.0F, (double)0.5600000023841858F};
+				pANTONE147Function.C1 = new double[] { 0.0F, 0.2800000011920929F, 1.0F, 0.5600000023841858F };
 
 				PDFSeparationColorSpace  pANTONE147ColorSpace = new PDFSeparationColorSpace();
 				pANTONE147ColorSpace.Colorant = "PANTONE 147 C";
@@ -366,7 +366,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 				// Small full-tint values such as 0.16F and 0.37F give a light process mix. They
 				// stay in 0 to 1 like every other entry.
-				pANTONE148Function.C1 = new double[] { (double)0.0F, (double)0.1599999964237213F, (double)0.3700000047683716F, (double)0.0F};
+				pANTONE148Function.C1 = new double[] { 0.0F, 0.1599999964237213F, 0.3700000047683716F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE148ColorSpace = new PDFSeparationColorSpace();
 				pANTONE148ColorSpace.Colorant = "PANTONE 148 C";
@@ -382,7 +382,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE149Function = new PDFExponentialFunction(true);
 
-				pANTONE149Function.C1 = new double[] { (double)0.0F, (double)0.23000000417232513F, (double)0.4699999988079071F, (double)0.0F};
+				pANTONE149Function.C1 = new double[] { 0.0F, 0.23000000417232513F, 0.4699999988079071F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE149ColorSpace = new PDFSeparationColorSpace();
 				pANTONE149ColorSpace.Colorant = "PANTONE 149 C";
@@ -398,7 +398,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE150Function = new PDFExponentialFunction(true);
 
-				pANTONE150Function.C1 = new double[] { (double)0.0F, (double)0.3499999940395355F, (double)0.699999988079071F, (double)0.0F};
+				pANTONE150Function.C1 = new double[] { 0.0F, 0.3499999940395355F, 0.699999988079071F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE150ColorSpace = new PDFSeparationColorSpace();
 				pANTONE150ColorSpace.Colorant = "PANTONE 150 C";
@@ -414,7 +414,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE151Function = new PDFExponentialFunction(true);
 
-				pANTONE151Function.C1 = new double[] { (double)0.0F, (double)0.47999998927116394F, (double)0.949999988079071F, (double)0.0F};
+				pANTONE151Function.C1 = new double[] { 0.0F, 0.47999998927116394F, 0.949999988079071F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE151ColorSpace = new PDFSeparationColorSpace();
 				pANTONE151ColorSpace.Colorant = "PANTONE 151 C";
@@ -432,7 +432,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 				// The fourth value is 0.01F widened, the same as in PANTONE138. Equal entries
 				// across inks are data and do not link the two properties.
-				pANTONE152Function.C1 = new double[] { (double)0.0F, (double)0.5099999904632568F, (double)1.0F, (double)0.009999999776482582F};
+				pANTONE152Function.C1 = new double[] { 0.0F, 0.5099999904632568F, 1.0F, 0.009999999776482582F };
 
 				PDFSeparationColorSpace  pANTONE152ColorSpace = new PDFSeparationColorSpace();
 				pANTONE152ColorSpace.Colorant = "PANTONE 152 C";
@@ -448,7 +448,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE153Function = new PDFExponentialFunction(true);
 
-				pANTONE153Function.C1 = new double[] { (double)0.0F, (double)0.46000000834465027F, (double)1.0F, (double)0.18000000715255737F};
+				pANTONE153Function.C1 = new double[] { 0.0F, 0.46000000834465027F, 1.0F, 0.18000000715255737F };
 
 				PDFSeparationColorSpace  pANTONE153ColorSpace = new PDFSeparationColorSpace();
 				pANTONE153ColorSpace.Colorant = "PANTONE 153 C";
@@ -464,7 +464,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE154Function = new PDFExponentialFunction(true);
 
-				pANTONE154Function.C1 = new double[] { (double)0.0F, (double)0.46000000834465027F, (double)1.0F, (double)0.3400000035762787F};
+				pANTONE154Function.C1 = new double[] { 0.0F, 0.46000000834465027F, 1.0F, 0.3400000035762787F };
 
 				PDFSeparationColorSpace  pANTONE154ColorSpace = new PDFSeparationColorSpace();
 				pANTONE154ColorSpace.Colorant = "PANTONE 154 C";
@@ -484,7 +484,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1485Function = new PDFExponentialFunction(true);
 
-				pANTONE1485Function.C1 = new double[] { (double)0.0F, (double)0.27000001072883606F, (double)0.5400000214576721F, (double)0.0F};
+				pANTONE1485Function.C1 = new double[] { 0.0F, 0.27000001072883606F, 0.5400000214576721F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1485ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1485ColorSpace.Colorant = "PANTONE 1485 C";
@@ -500,7 +500,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{
 				PDFExponentialFunction pANTONE1495Function = new PDFExponentialFunction(true);
 
-				pANTONE1495Function.C1 = new double[] { (double)0.0F, (double)0.33000001311302185F, (double)0.6700000166893005F, (double)0.0F};
+				pANTONE1495Function.C1 = new double[] { 0.0F, 0.33000001311302185F, 0.6700000166893005F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1495ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1495ColorSpace.Colorant = "PANTONE 1495 C";
@@ -516,7 +516,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1505Function = new PDFExponentialFunction(true);
 
-				pANTONE1505Function.C1 = new double[] { (double)0.0F, (double)0.41999998688697815F, (double)0.7699999809265137F, (double)0.0F};
+				pANTONE1505Function.C1 = new double[] { 0.0F, 0.41999998688697815F, 0.7699999809265137F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1505ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1505ColorSpace.Colorant = "PANTONE 1505 C";
@@ -534,7 +534,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 				// A 1.0 third entry with a non-zero fourth entry still stays inside the 0 to 1
 				// range for each component. The components are not required to sum to 1.
-				pANTONE1525Function.C1 = new double[] { (double)0.0F, (double)0.5799999833106995F, (double)1.0F, (double)0.10000000149011612F};
+				pANTONE1525Function.C1 = new double[] { 0.0F, 0.5799999833106995F, 1.0F, 0.10000000149011612F };
 
 				PDFSeparationColorSpace  pANTONE1525ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1525ColorSpace.Colorant = "PANTONE 1525 C";
@@ -550,7 +550,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1535Function = new PDFExponentialFunction(true);
 
-				pANTONE1535Function.C1 = new double[] { (double)0.0F, (double)0.5299999713897705F, (double)1.0F, (double)0.3799999952316284F};
+				pANTONE1535Function.C1 = new double[] { 0.0F, 0.5299999713897705F, 1.0F, 0.3799999952316284F };
 
 				PDFSeparationColorSpace  pANTONE1535ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1535ColorSpace.Colorant = "PANTONE 1535 C";
@@ -566,7 +566,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1545Function = new PDFExponentialFunction(true);
 
-				pANTONE1545Function.C1 = new double[] { (double)0.0F, (double)0.5299999713897705F, (double)1.0F, (double)0.7200000286102295F};
+				pANTONE1545Function.C1 = new double[] { 0.0F, 0.5299999713897705F, 1.0F, 0.7200000286102295F };
 
 				PDFSeparationColorSpace  pANTONE1545ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1545ColorSpace.Colorant = "PANTONE 1545 C";
@@ -582,7 +582,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE155Function = new PDFExponentialFunction(true);
 
-				pANTONE155Function.C1 = new double[] { (double)0.0F, (double)0.11999999731779099F, (double)0.2800000011920929F, (double)0.0F};
+				pANTONE155Function.C1 = new double[] { 0.0F, 0.11999999731779099F, 0.2800000011920929F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE155ColorSpace = new PDFSeparationColorSpace();
 				pANTONE155ColorSpace.Colorant = "PANTONE 155 C";
@@ -598,7 +598,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE156Function = new PDFExponentialFunction(true);
 
-				pANTONE156Function.C1 = new double[] { (double)0.0F, (double)0.2199999988079071F, (double)0.41999998688697815F, (double)0.0F};
+				pANTONE156Function.C1 = new double[] { 0.0F, 0.2199999988079071F, 0.41999998688697815F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE156ColorSpace = new PDFSeparationColorSpace();
 				pANTONE156ColorSpace.Colorant = "PANTONE 156 C";
@@ -618,7 +618,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE157Function = new PDFExponentialFunction(true);
 
-				pANTONE157Function.C1 = new double[] { (double)0.0F, (double)0.4300000071525574F, (double)0.699999988079071F, (double)0.0F};
+				pANTONE157Function.C1 = new double[] { 0.0F, 0.4300000071525574F, 0.699999988079071F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE157ColorSpace = new PDFSeparationColorSpace();
 				pANTONE157ColorSpace.Colorant = "PANTONE 157 C";
@@ -634,7 +634,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE158Function = new PDFExponentialFunction(true);
 
-				pANTONE158Function.C1 = new double[] { (double)0.0F, (double)0.6100000143051147F, (double)0.9700000286102295F, (double)0.0F};
+				pANTONE158Function.C1 = new double[] { 0.0F, 0.6100000143051147F, 0.9700000286102295F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE158ColorSpace = new PDFSeparationColorSpace();
 				pANTONE158ColorSpace.Colorant = "PANTONE 158 C";
@@ -650,7 +650,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE159Function = new PDFExponentialFunction(true);
 
-				pANTONE159Function.C1 = new double[] { (double)0.0F, (double)0.6600000262260437F, (double)1.0F, (double)0.07000000029802322F};
+				pANTONE159Function.C1 = new double[] { 0.0F, 0.6600000262260437F, 1.0F, 0.07000000029802322F };
 
 				PDFSeparationColorSpace  pANTONE159ColorSpace = new PDFSeparationColorSpace();
 				pANTONE159ColorSpace.Colorant = "PANTONE 159 C";
@@ -666,7 +666,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE160Function = new PDFExponentialFunction(true);
 
-				pANTONE160Function.C1 = new double[] { (double)0.0F, (double)0.6200000047683716F, (double)1.0F, (double)0.3199999928474426F};
+				pANTONE160Function.C1 = new double[] { 0.0F, 0.6200000047683716F, 1.0F, 0.3199999928474426F };
 
 				PDFSeparationColorSpace  pANTONE160ColorSpace = new PDFSeparationColorSpace();
 				pANTONE160ColorSpace.Colorant = "PANTONE 160 C";
@@ -682,7 +682,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE161Function = new PDFExponentialFunction(true);
 
-				pANTONE161Function.C1 = new double[] { (double)0.0F, (double)0.5199999809265137F, (double)1.0F, (double)0.6399999856948853F};
+				pANTONE161Function.C1 = new double[] { 0.0F, 0.5199999809265137F, 1.0F, 0.6399999856948853F };
 
 				PDFSeparationColorSpace  pANTONE161ColorSpace = new PDFSeparationColorSpace();
 				pANTONE161ColorSpace.Colorant = "PANTONE 161 C";
@@ -701,7 +701,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1555Function = new PDFExponentialFunction(true);
 
-				pANTONE1555Function.C1 = new double[] { (double)0.0F, (double)0.2199999988079071F, (double)0.3400000035762787F, (double)0.0F};
+				pANTONE1555Function.C1 = new double[] { 0.0F, 0.2199999988079071F, 0.3400000035762787F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1555ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1555ColorSpace.Colorant = "PANTONE 1555 C";
@@ -719,7 +719,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1565Function = new PDFExponentialFunction(true);
 
-				pANTONE1565Function.C1 = new double[] { (double)0.0F, (double)0.3400000035762787F, (double)0.49000000953674316F, (double)0.0F};
+				pANTONE1565Function.C1 = new double[] { 0.0F, 0.3400000035762787F, 0.49000000953674316F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1565ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1565ColorSpace.Colorant = "PANTONE 1565 C";
@@ -735,7 +735,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1575Function = new PDFExponentialFunction(true);
 
-				pANTONE1575Function.C1 = new double[] { (double)0.0F, (double)0.44999998807907104F, (double)0.7200000286102295F, (double)0.0F};
+				pANTONE1575Function.C1 = new double[] { 0.0F, 0.44999998807907104F, 0.7200000286102295F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1575ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1575ColorSpace.Colorant = "PANTONE 1575 C";
@@ -751,7 +751,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1585Function = new PDFExponentialFunction(true);
 
-				pANTONE1585Function.C1 = new double[] { (double)0.0F, (double)0.5600000023841858F, (double)0.8999999761581421F, (double)0.0F};
+				pANTONE1585Function.C1 = new double[] { 0.0F, 0.5600000023841858F, 0.8999999761581421F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1585ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1585ColorSpace.Colorant = "PANTONE 1585 C";
@@ -767,7 +767,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1595Function = new PDFExponentialFunction(true);
 
-				pANTONE1595Function.C1 = new double[] { (double)0.0F, (double)0.5899999737739563F, (double)1.0F, (double)0.05000000074505806F};
+				pANTONE1595Function.C1 = new double[] { 0.0F, 0.5899999737739563F, 1.0F, 0.05000000074505806F };
 
 				PDFSeparationColorSpace  pANTONE1595ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1595ColorSpace.Colorant = "PANTONE 1595 C";
@@ -783,7 +783,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1605Function = new PDFExponentialFunction(true);
 
-				pANTONE1605Function.C1 = new double[] { (double)0.0F, (double)0.5600000023841858F, (double)1.0F, (double)0.30000001192092896F};
+				pANTONE1605Function.C1 = new double[] { 0.0F, 0.5600000023841858F, 1.0F, 0.30000001192092896F };
 
 				PDFSeparationColorSpace  pANTONE1605ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1605ColorSpace.Colorant = "PANTONE 1605 C";
@@ -799,7 +799,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1615Function = new PDFExponentialFunction(true);
 
-				pANTONE1615Function.C1 = new double[] { (double)0.0F, (double)0.5600000023841858F, (double)1.0F, (double)0.4300000071525574F};
+				pANTONE1615Function.C1 = new double[] { 0.0F, 0.5600000023841858F, 1.0F, 0.4300000071525574F };
 
 				PDFSeparationColorSpace  pANTONE1615ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1615ColorSpace.Colorant = "PANTONE 1615 C";
@@ -819,7 +819,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE162Function = new PDFExponentialFunction(true);
 
-				pANTONE162Function.C1 = new double[] { (double)0.0F, (double)0.15000000596046448F, (double)0.2199999988079071F, (double)0.0F};
+				pANTONE162Function.C1 = new double[] { 0.0F, 0.15000000596046448F, 0.2199999988079071F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE162ColorSpace = new PDFSeparationColorSpace();
 				pANTONE162ColorSpace.Colorant = "PANTONE 162 C";
@@ -835,7 +835,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE163Function = new PDFExponentialFunction(true);
 
-				pANTONE163Function.C1 = new double[] { (double)0.0F, (double)0.3100000023841858F, (double)0.4399999976158142F, (double)0.0F};
+				pANTONE163Function.C1 = new double[] { 0.0F, 0.3100000023841858F, 0.4399999976158142F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE163ColorSpace = new PDFSeparationColorSpace();
 				pANTONE163ColorSpace.Colorant = "PANTONE 163 C";
@@ -851,7 +851,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE164Function = new PDFExponentialFunction(true);
 
-				pANTONE164Function.C1 = new double[] { (double)0.0F, (double)0.46000000834465027F, (double)0.7300000190734863F, (double)0.0F};
+				pANTONE164Function.C1 = new double[] { 0.0F, 0.46000000834465027F, 0.7300000190734863F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE164ColorSpace = new PDFSeparationColorSpace();
 				pANTONE164ColorSpace.Colorant = "PANTONE 164 C";
@@ -867,7 +867,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE165Function = new PDFExponentialFunction(true);
 
-				pANTONE165Function.C1 = new double[] { (double)0.0F, (double)0.5899999737739563F, (double)0.9599999785423279F, (double)0.0F};
+				pANTONE165Function.C1 = new double[] { 0.0F, 0.5899999737739563F, 0.9599999785423279F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE165ColorSpace = new PDFSeparationColorSpace();
 				pANTONE165ColorSpace.Colorant = "PANTONE 165 C";
@@ -883,7 +883,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE166Function = new PDFExponentialFunction(true);
 
-				pANTONE166Function.C1 = new double[] { (double)0.0F, (double)0.6399999856948853F, (double)1.0F, (double)0.0F};
+				pANTONE166Function.C1 = new double[] { 0.0F, 0.6399999856948853F, 1.0F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE166ColorSpace = new PDFSeparationColorSpace();
 				pANTONE166ColorSpace.Colorant = "PANTONE 166 C";
@@ -899,7 +899,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{
 				PDFExponentialFunction pANTONE167Function = new PDFExponentialFunction(true);
 
-				pANTONE167Function.C1 = new double[] { (double)0.0F, (double)0.6000000238418579F, (double)1.0F, (double)0.17000000178813934F};
+				pANTONE167Function.C1 = new double[] { 0.0F, 0.6000000238418579F, 1.0F, 0.17000000178813934F };
 
 				PDFSeparationColorSpace  pANTONE167ColorSpace = new PDFSeparationColorSpace();
 				pANTONE167ColorSpace.Colorant = "PANTONE 167 C";
@@ -915,7 +915,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE168Function = new PDFExponentialFunction(true);
 
-				pANTONE168Function.C1 = new double[] { (double)0.0F, (double)0.5699999928474426F, (double)1.0F, (double)0.5899999737739563F};
+				pANTONE168Function.C1 = new double[] { 0.0F, 0.5699999928474426F, 1.0F, 0.5899999737739563F };
 
 				PDFSeparationColorSpace  pANTONE168ColorSpace = new PDFSeparationColorSpace();
 				pANTONE168ColorSpace.Colorant = "PANTONE 168 C";
@@ -934,7 +934,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1625Function = new PDFExponentialFunction(true);
 
-				pANTONE1625Function.C1 = new double[] { (double)0.0F, (double)0.3100000023841858F, (double)0.3700000047683716F, (double)0.0F};
+				pANTONE1625Function.C1 = new double[] { 0.0F, 0.3100000023841858F, 0.3700000047683716F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1625ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1625ColorSpace.Colorant = "PANTONE 1625 C";
@@ -950,7 +950,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1635Function = new PDFExponentialFunction(true);
 
-				pANTONE1635Function.C1 = new double[] { (double)0.0F, (double)0.38999998569488525F, (double)0.47999998927116394F, (double)0.0F};
+				pANTONE1635Function.C1 = new double[] { 0.0F, 0.38999998569488525F, 0.47999998927116394F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1635ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1635ColorSpace.Colorant = "PANTONE 1635 C";
@@ -966,7 +966,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1645Function = new PDFExponentialFunction(true);
 
-				pANTONE1645Function.C1 = new double[] { (double)0.0F, (double)0.49000000953674316F, (double)0.6600000262260437F, (double)0.0F};
+				pANTONE1645Function.C1 = new double[] { 0.0F, 0.49000000953674316F, 0.6600000262260437F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1645ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1645ColorSpace.Colorant = "PANTONE 1645 C";
@@ -982,7 +982,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1655Function = new PDFExponentialFunction(true);
 
-				pANTONE1655Function.C1 = new double[] { (double)0.0F, (double)0.6299999952316284F, (double)0.9100000262260437F, (double)0.0F};
+				pANTONE1655Function.C1 = new double[] { 0.0F, 0.6299999952316284F, 0.9100000262260437F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1655ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1655ColorSpace.Colorant = "PANTONE 1655 C";
@@ -998,7 +998,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1665Function = new PDFExponentialFunction(true);
 
-				pANTONE1665Function.C1 = new double[] { (double)0.0F, (double)0.6800000071525574F, (double)1.0F, (double)0.0F};
+				pANTONE1665Function.C1 = new double[] { 0.0F, 0.6800000071525574F, 1.0F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE1665ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1665ColorSpace.Colorant = "PANTONE 1665 C";
@@ -1014,7 +1014,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1675Function = new PDFExponentialFunction(true);
 
-				pANTONE1675Function.C1 = new double[] { (double)0.0F, (double)0.6700000166893005F, (double)1.0F, (double)0.2800000011920929F};
+				pANTONE1675Function.C1 = new double[] { 0.0F, 0.6700000166893005F, 1.0F, 0.2800000011920929F };
 
 				PDFSeparationColorSpace  pANTONE1675ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1675ColorSpace.Colorant = "PANTONE 1675 C";
@@ -1030,7 +1030,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE1685Function = new PDFExponentialFunction(true);
 
-				pANTONE1685Function.C1 = new double[] { (double)0.0F, (double)0.6800000071525574F, (double)1.0F, (double)0.4399999976158142F};
+				pANTONE1685Function.C1 = new double[] { 0.0F, 0.6800000071525574F, 1.0F, 0.4399999976158142F };
 
 				PDFSeparationColorSpace  pANTONE1685ColorSpace = new PDFSeparationColorSpace();
 				pANTONE1685ColorSpace.Colorant = "PANTONE 1685 C";
@@ -1048,7 +1048,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 				// Both middle entries are 0.2F widened to 0.20000000298023224. Equal values are
 				// allowed and keep the mix in range.
-				pANTONE169Function.C1 = new double[] { (double)0.0F, (double)0.20000000298023224F, (double)0.20000000298023224F, (double)0.0F};
+				pANTONE169Function.C1 = new double[] { 0.0F, 0.20000000298023224F, 0.20000000298023224F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE169ColorSpace = new PDFSeparationColorSpace();
 				pANTONE169ColorSpace.Colorant = "PANTONE 169 C";
@@ -1064,7 +1064,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE170Function = new PDFExponentialFunction(true);
 
-				pANTONE170Function.C1 = new double[] { (double)0.0F, (double)0.4000000059604645F, (double)0.4399999976158142F, (double)0.0F};
+				pANTONE170Function.C1 = new double[] { 0.0F, 0.4000000059604645F, 0.4399999976158142F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE170ColorSpace = new PDFSeparationColorSpace();
 				pANTONE170ColorSpace.Colorant = "PANTONE 170 C";
@@ -1080,7 +1080,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE171Function = new PDFExponentialFunction(true);
 
-				pANTONE171Function.C1 = new double[] { (double)0.0F, (double)0.5299999713897705F, (double)0.6800000071525574F, (double)0.0F};
+				pANTONE171Function.C1 = new double[] { 0.0F, 0.5299999713897705F, 0.6800000071525574F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE171ColorSpace = new PDFSeparationColorSpace();
 				pANTONE171ColorSpace.Colorant = "PANTONE 171 C";
@@ -1096,7 +1096,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE172Function = new PDFExponentialFunction(true);
 
-				pANTONE172Function.C1 = new double[] { (double)0.0F, (double)0.6600000262260437F, (double)0.8799999952316284F, (double)0.0F};
+				pANTONE172Function.C1 = new double[] { 0.0F, 0.6600000262260437F, 0.8799999952316284F, 0.0F };
 
 				PDFSeparationColorSpace  pANTONE172ColorSpace = new PDFSeparationColorSpace();
 				pANTONE172ColorSpace.Colorant = "PANTONE 172 C";
@@ -1112,7 +1112,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE173Function = new PDFExponentialFunction(true);
 
-				pANTONE173Function.C1 = new double[] { (double)0.0F, (double)0.6899999976158142F, (double)1.0F, (double)0.03999999910593033F};
+				pANTONE173Function.C1 = new double[] { 0.0F, 0.6899999976158142F, 1.0F, 0.03999999910593033F };
 
 				PDFSeparationColorSpace  pANTONE173ColorSpace = new PDFSeparationColorSpace();
 				pANTONE173ColorSpace.Colorant = "PANTONE 173 C";
@@ -1130,7 +1130,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 				// 0.7F widens to 0.699999988079071, slightly below 0.7. A test expecting 0.7 with
 				// == would fail.
-				pANTONE174Function.C1 = new double[] { (double)0.0F, (double)0.699999988079071F, (double)1.0F, (double)0.36000001430511475F};
+				pANTONE174Function.C1 = new double[] { 0.0F, 0.699999988079071F, 1.0F, 0.36000001430511475F };
 
 				PDFSeparationColorSpace  pANTONE174ColorSpace = new PDFSeparationColorSpace();
 				pANTONE174ColorSpace.Colorant = "PANTONE 174 C";
@@ -1150,7 +1150,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{ 
 				PDFExponentialFunction pANTONE175Function = new PDFExponentialFunction(true);
 
-				pANTONE175Function.C1 = new double[] { (double)0.0F, (double)0.6499999761581421F, (double)1.0F, (double)0.6000000238418579F};
+				pANTONE175Function.C1 = new double[] { 0.0F, 0.6499999761581421F, 1.0F, 0.6000000238418579F };
 
 				PDFSeparationColorSpace  pANTONE175ColorSpace = new PDFSeparationColorSpace();
 				pANTONE175ColorSpace.Colorant = "PANTONE 175 C";
