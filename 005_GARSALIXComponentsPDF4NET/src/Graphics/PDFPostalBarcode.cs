@@ -144,7 +144,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             //
             //Store the left position
             //
-            OutlineTable row = (OutlineTable)categoryCollection[symbol];
+            OutlineTable row = categoryCollection[symbol];
             double xx = left;
             left = this.left + left;
             if (row != null)
