@@ -59,7 +59,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 			// The colour spaces are compared by reference. Two separation colours with the same
 			// tint in different but identical spaces are not equal.
-			if ((object)ColorSpace != (object)color.ColorSpace)
+			if (ColorSpace != color.ColorSpace)
 				return false;
 
 			return color.Tint == Tint;
