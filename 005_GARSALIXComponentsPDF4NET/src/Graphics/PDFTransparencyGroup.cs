@@ -57,7 +57,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		{
 			get
 			{
-				return (bool)cosGroup.GetKeyValueAsBool(PDFNames.I, false);
+				return cosGroup.GetKeyValueAsBool(PDFNames.I, false);
 			}
 			set
 			{
@@ -72,7 +72,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		{
 			get
 			{
-				return (bool)cosGroup.GetKeyValueAsBool(PDFNames.K, false);
+				return cosGroup.GetKeyValueAsBool(PDFNames.K, false);
 			}
 			set
 			{
