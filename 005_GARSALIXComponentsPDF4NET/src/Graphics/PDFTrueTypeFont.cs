@@ -42,7 +42,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFCosStream stream = referral as PDFCosStream;
                 if (stream != null  && embeded)
                 {
-                    OtfStreamParser parser = new OtfStreamParser(stream.DecodedStream, 0, (int[])null);
+                    OtfStreamParser parser = new OtfStreamParser(stream.DecodedStream, 0, null);
                     otfFont = parser.LoadFont();
                     fontName = otfFont.PostScriptName;
                 }
@@ -401,7 +401,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     PDFCosStream fontFile2 = fontDescriptor[PDFNames.FontFile2] as PDFCosStream;
                     if (fontFile2 != null)
                     {
-                        OtfStreamParser parser = new OtfStreamParser(fontFile2.DecodedStream, 0, (int[])null);
+                        OtfStreamParser parser = new OtfStreamParser(fontFile2.DecodedStream, 0, null);
                         otfFont = parser.LoadFont();
                     }
                     else
@@ -605,7 +605,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 string received = "";
                 if (count > 0)
                 {
-                    double adjustment = 1000 * (width - DisposeReference(text)) / (double)count / Size;
+                    double adjustment = 1000 * (width - DisposeReference(text)) / count / Size;
                     received = string.Format(CultureInfo.InvariantCulture,
                         ">-{0:0.######}<", adjustment);
                 }
@@ -713,7 +713,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                         {
                             double width = otfFont.SplitSymbol(index);
                             PDFCosArray elements = new PDFCosArray(new double[] { width });
-                            widths.Add(new PDFCosNumber((double)index));
+                            widths.Add(new PDFCosNumber(index));
                             widths.Add(elements);
                         }
                     }
