@@ -50,10 +50,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			if (cosWidthsArray != null)
 			{
 				double[] widthsArray = cosWidthsArray.AllocateBuilder();
-				int nFirstChar = (int) fontDictionary.RegisterWindow("/FirstChar", 0);
+				int nFirstChar = fontDictionary.RegisterWindow("/FirstChar", 0);
 				// Defaults 0 and 255 cover the full single-byte range when FirstChar or LastChar
 				// is missing.
-				int nLastChar = (int) fontDictionary.RegisterWindow("/LastChar", 255);
+				int nLastChar = fontDictionary.RegisterWindow("/LastChar", 255);
 				rootFilter = new double[256];
 				// Only codes 0..255 are kept; a negative FirstChar skips codes below 0.
 				for (int i = Math.Max(nFirstChar, 0); i <= nLastChar && i < rootFilter.Length; i++)
