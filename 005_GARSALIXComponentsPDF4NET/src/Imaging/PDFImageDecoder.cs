@@ -167,7 +167,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging
                                 {
                                     color[0] = index / 255.0;
                                     deviceN.ConvertToRgb(color, 0, rgb, 0);
-                                    rgbToGrayLUT[index] = (byte)((float)(rgb[0] + rgb[1] + rgb[2]) / (float)3 + 0.5);
+                                    rgbToGrayLUT[index] = (byte)((rgb[0] + rgb[1] + rgb[2]) / (float)3 + 0.5);
                                 }
 
                                 imageStream.Position = 0;
@@ -1750,8 +1750,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging
             int sourceHeight, int targetWidth, int targetHeight)
         {
             byte[] result = new byte[targetWidth * targetHeight * 4];
-            double xGain = (double)targetWidth / (double)sourceWidth;
-            double yGain = (double)targetHeight / (double)sourceHeight;
+            double xGain = targetWidth / (double)sourceWidth;
+            double yGain = targetHeight / (double)sourceHeight;
             for (int j = 0; j < targetHeight; j++)
             {
                 for (int i = 0; i < targetWidth; i++)
@@ -1774,8 +1774,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging
             int sourceHeight, int targetWidth, int targetHeight)
         {
             byte[] result = new byte[targetWidth * targetHeight * 4];
-            double xGain = (double)targetWidth / (double)sourceWidth;
-            double yGain = (double)targetHeight / (double)sourceHeight;
+            double xGain = targetWidth / (double)sourceWidth;
+            double yGain = targetHeight / (double)sourceHeight;
             for (int j = 0; j < targetHeight; j++)
             {
                 for (int i = 0; i < targetWidth; i++)
@@ -1829,8 +1829,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging
             int sourceHeight, int targetWidth, int targetHeight)
         {
             byte[] result = new byte[targetWidth * targetHeight];
-            double xGain = (double)targetWidth / (double)sourceWidth;
-            double yGain = (double)targetHeight / (double)sourceHeight;
+            double xGain = targetWidth / (double)sourceWidth;
+            double yGain = targetHeight / (double)sourceHeight;
             for (int j = 0; j < targetHeight; j++)
             {
                 for (int i = 0; i < targetWidth; i++)
@@ -1861,8 +1861,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging
             int sourceHeight, int targetWidth, int targetHeight)
         {
             byte[] result = new byte[targetWidth * targetHeight];
-            double xGain = (double)targetWidth / (double)sourceWidth;
-            double yGain = (double)targetHeight / (double)sourceHeight;
+            double xGain = targetWidth / (double)sourceWidth;
+            double yGain = targetHeight / (double)sourceHeight;
             int step = (sourceWidth + 7) / 8;
             for (int j = 0; j < targetHeight; j++)
             {
