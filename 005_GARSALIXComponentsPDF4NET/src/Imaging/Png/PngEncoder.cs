@@ -100,7 +100,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Png
                 crc.SlurpBlock(data, 0, data.Length);
             }
 
-            int crcValue = (int)crc.Crc32Result;
+            int crcValue = crc.Crc32Result;
 
             output.WriteByte((byte)((crcValue >> 24) & 0xff));
             output.WriteByte((byte)((crcValue >> 16) & 0xff));
@@ -152,7 +152,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Png
                 bytes = imageData.Read(buffer, 0, buffer.Length);
             }
 
-            int imageCrcValue = (int)imageCrc.Crc32Result;
+            int imageCrcValue = imageCrc.Crc32Result;
 
             output.WriteByte((byte)((imageCrcValue >> 24) & 0xff));
             output.WriteByte((byte)((imageCrcValue >> 16) & 0xff));
