@@ -90,29 +90,29 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Tiff
 			// Ceiling division, e.g. height 100 and 30 rows per strip gives 4 strips.
 			int stripCount = (height + rowsPerStrip - 1) / rowsPerStrip;
 			tw.Write(ifeCount);
-			WriteIFDEntry(tw, (short)0x100, (short)4, width);
-			WriteIFDEntry(tw, (short)0x101, (short)4, height);
-			WriteIFDEntry(tw, (short)0x102, (short)3, this.bitsPerComponent);
+			WriteIFDEntry(tw, 0x100, 4, width);
+			WriteIFDEntry(tw, 0x101, 4, height);
+			WriteIFDEntry(tw, 0x102, 3, this.bitsPerComponent);
 			if (photometricInterpretation != 0x00 && photometricInterpretation != 0x01)
 			{
-				WriteIFDEntry(tw, (short)0x103, (short)3, (int)cc);
+				WriteIFDEntry(tw, 0x103, 3, (int)cc);
 			}
 			else if (this.bitsPerComponent == 0x01)
 			{
-				WriteIFDEntry(tw, (short)0x103, (short)3, 4);
+				WriteIFDEntry(tw, 0x103, 3, 4);
 			}
 			else
 			{
-				WriteIFDEntry(tw, (short)0x103, (short)3, (int)cc);
+				WriteIFDEntry(tw, 0x103, 3, (int)cc);
 			}
-			WriteIFDEntry(tw, (short)0x106, (short)3, this.photometricInterpretation);
-			WriteIFDEntry(tw, (short)0x10A, (short)3, 0x01);
+			WriteIFDEntry(tw, 0x106, 3, this.photometricInterpretation);
+			WriteIFDEntry(tw, 0x10A, 3, 0x01);
 			int paletteLegth = (palette != null) ? palette.Length * 2 : 0;
 			// The IFD block is 2 count bytes, 12 bytes per entry, 4 next-IFD bytes, then two
 			// 8-byte rationals and the palette; strip data starts right after. Adding or removing
 			// an entry without updating ifeCount moves every offset written here.
-			long stripOffsetLoc = offset + (long)0x02 + ifeCount * 0x0C + 0x04 + 0x08 + 0x08 + paletteLegth;
-			WriteIFDEntry(tw, (short)0x111, (short)4, (int)stripOffsetLoc, stripCount);
+			long stripOffsetLoc = offset + 0x02 + ifeCount * 0x0C + 0x04 + 0x08 + 0x08 + paletteLegth;
+			WriteIFDEntry(tw, 0x111, 4, (int)stripOffsetLoc, stripCount);
 			int rowValue = 1;
 			if (photometricInterpretation == 0 || photometricInterpretation == 1
 				|| photometricInterpretation == 3)
@@ -131,37 +131,37 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Tiff
 			{
 				rowValue = 4;
 			}
-			WriteIFDEntry(tw, (short)0x115, (short)3, rowValue);
+			WriteIFDEntry(tw, 0x115, 3, rowValue);
 			if (includeAlphaChannel)
 			{
-				WriteIFDEntry(tw, (short)0x152, (short)3, 0x01);
+				WriteIFDEntry(tw, 0x152, 3, 0x01);
 			}
-			WriteIFDEntry(tw, (short)0x116, (short)4, rowsPerStrip);
+			WriteIFDEntry(tw, 0x116, 4, rowsPerStrip);
 			tw.Flush();
 			// Position of the StripByteCounts entry, kept so the real compressed length can be
 			// patched in after the data is written.
 			long offsetToStripByteCount = tw.BaseStream.Position;
 			if (stripCount == 1)
 			{
-				WriteIFDEntry(tw, (short)0x117, (short)4, GetStripByteCounts());
+				WriteIFDEntry(tw, 0x117, 4, GetStripByteCounts());
 			}
 			else
 			{
-				WriteIFDEntry(tw, (short)0x117, (short)4, (int)(stripOffsetLoc + (stripCount * 4)), stripCount);
+				WriteIFDEntry(tw, 0x117, 4, (int)(stripOffsetLoc + (stripCount * 4)), stripCount);
 			}
 			// Resolution rationals sit just before the palette: XResolution 16 bytes and
 			// YResolution 8 bytes before it, matching the four ints written after the next-IFD
 			// offset.
-			WriteIFDEntry(tw, (short)0x11A, (short)5, (int)(stripOffsetLoc - paletteLegth - 16));
-			WriteIFDEntry(tw, (short)0x11B, (short)5, (int)(stripOffsetLoc - paletteLegth - 8));
-			WriteIFDEntry(tw, (short)0x124, (short)4, 0x00);
-			WriteIFDEntry(tw, (short)0x125, (short)4, 0x00);
-			WriteIFDEntry(tw, (short)0x128, (short)3, 2);
+			WriteIFDEntry(tw, 0x11A, 5, (int)(stripOffsetLoc - paletteLegth - 16));
+			WriteIFDEntry(tw, 0x11B, 5, (int)(stripOffsetLoc - paletteLegth - 8));
+			WriteIFDEntry(tw, 0x124, 4, 0x00);
+			WriteIFDEntry(tw, 0x125, 4, 0x00);
+			WriteIFDEntry(tw, 0x128, 3, 2);
 			if (palette != null)
 			{
 				// Palette entries are 16-bit, so the count equals palette.Length and occupies
 				// twice as many bytes.
-				WriteIFDEntry(tw, (short)0x140, (short)3, (int)stripOffsetLoc - paletteLegth, palette.Length);
+				WriteIFDEntry(tw, 0x140, 3, (int)stripOffsetLoc - paletteLegth, palette.Length);
 			}
 			tw.Flush();
 			long offsetToNextIFD = 0x00;
@@ -257,7 +257,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Tiff
 				// positioned there after the patches below.
 				offsetStart = offsetStart + byteCounts;
 				long offs = tw.Seek(offsetToStripByteCount, SeekOrigin.Begin);
-				WriteIFDEntry(tw, (short)0x117, (short)4, (int)byteCounts);
+				WriteIFDEntry(tw, 0x117, 4, (int)byteCounts);
 				// Zero means this frame is last and its next-IFD field stays zero.
 				if (offsetToNextIFD > 0)
 				{
