@@ -88,7 +88,7 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
                 else
                 {
                     // Writing null clears the mapping for this structure type.
-                    activeManager[structureType] = (PDFCosName?)null;
+                    activeManager[structureType] = null;
                 }
             }
         }
