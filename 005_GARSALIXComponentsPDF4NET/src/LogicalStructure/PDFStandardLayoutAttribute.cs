@@ -820,7 +820,7 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 				}
 				else
 				{
-					this.CosDictionary[PDFNames.GlyphOrientationVertical] = new PDFCosNumber((double)value);
+					this.CosDictionary[PDFNames.GlyphOrientationVertical] = new PDFCosNumber(value);
 				}
 			}
 		}
@@ -847,7 +847,7 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 			{
 				// A count below 1 removes the entry, and the getter then falls back to 1, so 0 and
 				// negative counts read back as one column.
-				this.CosDictionary[PDFNames.ColumnCount] = value >= 1 ? new PDFCosNumber((double)value) : null;
+				this.CosDictionary[PDFNames.ColumnCount] = value >= 1 ? new PDFCosNumber(value) : null;
 			}
 		}
 
