@@ -93,7 +93,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             // For a digest value outside the four cases no hash algorithm is set
                             // on the formatter before CreateSignature is called.
                             AsymmetricSignatureFormatter signatureFormatter = privateKey is DSA
-                                ? (AsymmetricSignatureFormatter)new DSASignatureFormatter(privateKey)
+                                ? new DSASignatureFormatter(privateKey)
                                 : new RSAPKCS1SignatureFormatter(privateKey);
                             switch (variableInstance)
                             {
