@@ -71,7 +71,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionaryContainer descriptor = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionaryContainer();
             descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.Type] = GARSALIX.Components.PDF4NET.Core.PDFNames.FontDescriptor;
             descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.FontName] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosName(AsianFontMetrics.fontNames[num]);
-            descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.Flags] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber((double) AsianFontMetrics.flags[num2]);
+            descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.Flags] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber(AsianFontMetrics.flags[num2]);
             descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.FontBBox] = new MenuFactory(AsianFontMetrics.boundingBoxes[num2]);
             descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.ItalicAngle] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber(AsianFontMetrics.metrics[num2][0]);
             descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.Ascent] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber(AsianFontMetrics.metrics[num2][1]);
@@ -120,11 +120,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (menuFactory != null)
                 {
                     string[] strArrays = menuFactory.Value.Split(new char[] { ' ', '[', ']' }, StringSplitOptions.RemoveEmptyEntries);
-                    if (4 == ((int) strArrays.Length))
+                    if (4 == strArrays.Length)
                     {
                         pDFCosArray = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray();
                         double num10 = 0;
-                        for (int i = 0; i < ((int) strArrays.Length); i++)
+                        for (int i = 0; i < strArrays.Length; i++)
                         {
                             bool flag = double.TryParse(strArrays[i], NumberStyles.Float, CultureInfo.InvariantCulture, out num10);
                             pDFCosArray.Add(new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber(num10));
@@ -240,7 +240,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal override byte[] RegisterMethod(string text, bool flag)
         {
             StringBuilder stringBuilder = new StringBuilder("<");
-            for (int i = 0; i < ((int) text.Length); i++)
+            for (int i = 0; i < text.Length; i++)
             {
                 int item = text[i];
                 stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0:X02}{1:X02}", item >> 8 & 255, item & 255);
@@ -252,7 +252,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal override byte[] DisposeVector(string text, double width, bool flag)
         {
             int length = 0;
-            for (int i = 0; i < ((int) text.Length); i++)
+            for (int i = 0; i < text.Length; i++)
             {
                 if (text[i] == ' ')
                 {
@@ -266,7 +266,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 str = string.Format(CultureInfo.InvariantCulture, ">-{0:0.######}<", spacing);
             }
             StringBuilder hexBuilder = new StringBuilder("<");
-            for (int j = 0; j < ((int) text.Length); j++)
+            for (int j = 0; j < text.Length; j++)
             {
                 if (text[j] == ' ')
                 {
