@@ -188,14 +188,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case @"/PDFDocEncoding":
 					{
 						this._encoding = useBaseFont ?
-							(PDFEncoding)new PdfDocEncoding() :
+                            new PdfDocEncoding() :
 							PdfDocEncoding.Shared;
 						break;
 					}
 				case @"/MacRomanEncoding":
 					{
 						this._encoding = useBaseFont ?
-							(PDFEncoding)new MacRomanEncoding() :
+                            new MacRomanEncoding() :
 							MacRomanEncoding.Shared;
 						break;
 					}
