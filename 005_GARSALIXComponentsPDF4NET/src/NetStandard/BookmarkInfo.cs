@@ -339,11 +339,11 @@ internal class BookmarkInfo : PDFContentParser
                             {
                                 // Effective resolution is pixels per inch at 72 points per inch.
                                 // For example, 300 pixels drawn 72 points wide gives 300 DPI.
-                                pdfvisualImage.DpiX = (double)pdfvisualImage.Width * 72.0 / pdfvisualImage.DisplayWidth;
+                                pdfvisualImage.DpiX = pdfvisualImage.Width * 72.0 / pdfvisualImage.DisplayWidth;
                             }
                             if (pdfvisualImage.DisplayHeight != 0.0)
                             {
-                                pdfvisualImage.DpiY = (double)pdfvisualImage.Height * 72.0 / pdfvisualImage.DisplayHeight;
+                                pdfvisualImage.DpiY = pdfvisualImage.Height * 72.0 / pdfvisualImage.DisplayHeight;
                             }
                             pdfvisualImage.BitsPerComponent = pdfcosStream.RegisterWindow(PDFNames.BitsPerComponent, 0);
                             if (pdfcosStream[PDFNames.ColorSpace] != null)
@@ -499,11 +499,11 @@ internal class BookmarkInfo : PDFContentParser
                         }
                         if (pdfvisualImage2.DisplayWidth != 0.0)
                         {
-                            pdfvisualImage2.DpiX = (double)pdfvisualImage2.Width * 72.0 / pdfvisualImage2.DisplayWidth;
+                            pdfvisualImage2.DpiX = pdfvisualImage2.Width * 72.0 / pdfvisualImage2.DisplayWidth;
                         }
                         if (pdfvisualImage2.DisplayHeight != 0.0)
                         {
-                            pdfvisualImage2.DpiY = (double)pdfvisualImage2.Height * 72.0 / pdfvisualImage2.DisplayHeight;
+                            pdfvisualImage2.DpiY = pdfvisualImage2.Height * 72.0 / pdfvisualImage2.DisplayHeight;
                         }
                         // Resources come from the current container so named colour spaces in the
                         // inline dictionary can be resolved. A null result keeps only the
