@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 		internal int At(int index)
 		{
-			return (int)(this.bytes[index] & 255);
+			return this.bytes[index] & 255;
 		}
 		internal void Set(int index, int value)
 		{
