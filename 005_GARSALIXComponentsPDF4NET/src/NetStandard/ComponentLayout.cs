@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         )
         {
             return (uint) ((glyphIndex - firstGlyphIndex) *
-                           (long) imageSize);
+                            imageSize);
         }
     }
 }
