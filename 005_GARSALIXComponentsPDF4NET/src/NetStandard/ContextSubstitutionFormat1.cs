@@ -57,9 +57,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             for (int i = 0; i < activeManager.Length; i++)
             {
                 bool isChained = false;
-                int indexInput = (int)propStorePosition.SplitEmulator(activeManager[i]);
+                int indexInput = propStorePosition.SplitEmulator(activeManager[i]);
 
-                if (indexInput != -1 && indexInput < (int)rootVersion.Length && rootVersion[indexInput] != null)
+                if (indexInput != -1 && indexInput < rootVersion.Length && rootVersion[indexInput] != null)
                 {
                     foreach (PathTable chainSubRule in rootVersion[indexInput])
                     {
@@ -90,7 +90,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     continue;
                                 }
 
-                                System.Collections.IList lookups = RemoveStream.CheckConnection.CopyTextFile as System.Collections.IList;
+                                System.Collections.IList lookups = RemoveStream.CheckConnection.CopyTextFile;
                                 GsubLookupTable lookup = (lookups != null && cmdTemplateTableIndex < lookups.Count) ? lookups[cmdTemplateTableIndex] as GsubLookupTable : null;
                                 if (lookup == null)
                                 {
