@@ -66,13 +66,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             for (int i = 0; i < activeManager.Length; i++)
             {
                 bool isChained = false;
-                int indexInput = (int)propStorePosition.SplitEmulator(activeManager[i]);
+                int indexInput = propStorePosition.SplitEmulator(activeManager[i]);
 
                 if (indexInput != -1)
                 {
                     int indexHalfWord = valuesList.TestToolbox(activeManager[i]);
 
-                    if (indexHalfWord != -1 && indexHalfWord < (int)rootVersion.Length && rootVersion[indexHalfWord] != null)
+                    if (indexHalfWord != -1 && indexHalfWord < rootVersion.Length && rootVersion[indexHalfWord] != null)
                     {
                         foreach (PathTable chainSubRule in rootVersion[indexHalfWord])
                         {
@@ -106,7 +106,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                         continue;
                                     }
 
-                                    System.Collections.IList lookups = RemoveStream.CheckConnection.CopyTextFile as System.Collections.IList;
+                                    System.Collections.IList lookups = RemoveStream.CheckConnection.CopyTextFile;
                                     GsubLookupTable lookup = (lookups != null && cmdTemplateTableIndex < lookups.Count) ? lookups[cmdTemplateTableIndex] as GsubLookupTable : null;
                                     if (lookup == null)
                                     {
