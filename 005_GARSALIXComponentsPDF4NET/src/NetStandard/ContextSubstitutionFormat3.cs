@@ -71,7 +71,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             continue;
                         }
 
-                        System.Collections.IList lookups = RemoveStream.CheckConnection.CopyTextFile as System.Collections.IList;
+                        System.Collections.IList lookups = RemoveStream.CheckConnection.CopyTextFile;
                         GsubLookupTable lookup = (lookups != null && cmdTemplateTableIndex < lookups.Count) ? lookups[cmdTemplateTableIndex] as GsubLookupTable : null;
                         if (lookup == null)
                         {
