@@ -82,9 +82,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	                // The reflected flag uses a shift-left update with a bit-reversed table; the
 	                // default uses the shift-right update.
 	                if (reflectedAlgorithm)
-						crc = (crc << 8) ^ _table[(uint)(crc >> 24 ^ byteAt)];
+						crc = (crc << 8) ^ _table[crc >> 24 ^ byteAt];
 					else
-						crc = (crc >> 8) ^ _table[(uint)(crc & 0xff ^ byteAt)];
+						crc = (crc >> 8) ^ _table[crc & 0xff ^ byteAt];
 	            }
 			}
 
@@ -135,7 +135,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             uint mbitmask = 0x01044010;
             uint m1 = (uint)temp & mbitmask;
             uint m0 = (uint)(temp << 2) & mbitmask << 1;
-            return (byte)(((uint)0x01001001 * (m0 + m1)) >> 24);
+            return (byte)((0x01001001 * (m0 + m1)) >> 24);
         }
 
         private void ComputeLookupTable()
