@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         internal Sha384Or512Provider(int bits) { this.bits = bits; }
 
-        protected override HashAlgorithm Create() { return bits == 384 ? (HashAlgorithm)SHA384.Create() : SHA512.Create(); }
+        protected override HashAlgorithm Create() { return bits == 384 ? SHA384.Create() : SHA512.Create(); }
     }
 
     /// <summary>MD5 of the standard security handler.</summary>
