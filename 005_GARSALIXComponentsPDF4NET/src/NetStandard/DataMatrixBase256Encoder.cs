@@ -43,7 +43,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 w++;
 
             byte[] scanline = new byte[1 + w + image.Length];
-            scanline[0] = (byte)231;
+            scanline[0] = 231;
             
             if(image.Length <= 249)
                 scanline[1] = (byte)image.Length;
