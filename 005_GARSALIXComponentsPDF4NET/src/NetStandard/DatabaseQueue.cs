@@ -24,7 +24,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // written and its size known.
             TemplateToken lenObj = new GARSALIX.Components.PDF4NET.NetStandard.TemplateToken(new Core.Cos.PDFCosNumber());
 
-            this[PDFNames.Length] = ( PDFCosObject )lenObj;
+            this[PDFNames.Length] = lenObj;
         }
 
         internal bool CloneMethod
