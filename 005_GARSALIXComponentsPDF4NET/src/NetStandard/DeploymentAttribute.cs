@@ -79,7 +79,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
             set
             {
-                base.CosAction[PDFNames.OP] = new PDFCosNumber((double) value);
+                base.CosAction[PDFNames.OP] = new PDFCosNumber(value);
             }
         }
     }
