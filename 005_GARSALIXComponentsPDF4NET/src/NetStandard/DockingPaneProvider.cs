@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     // Represents single byte character codes
                     textGlyph = new GARSALIX.Components.PDF4NET.Content.PDFTextGlyph();
-                    textGlyph.ResolveDisk = (int)activeManager[i];
+                    textGlyph.ResolveDisk = activeManager[i];
                     textGlyph.Text = ((char)activeManager[i]).ToString();
                 }
                 else if ((activeManager[i] >= 0x81 && activeManager[i] <= 0x84)
@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     if (i + 1 < activeManager.Length)
                     {
                         // Example: bytes 0x82 0xA0 give code 0x82 * 256 + 0xA0 = 33440.
-                        int code = ((int)activeManager[i]) * 256 + (int)activeManager[i + 1];
+                        int code = activeManager[i] * 256 + activeManager[i + 1];
                         int unicode;
                         if (DockingPaneProvider.variableInstance != null
                             && DockingPaneProvider.variableInstance.TryGetValue(code, out unicode))
@@ -65,7 +65,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     // Single byte which are extended
                     textGlyph = new GARSALIX.Components.PDF4NET.Content.PDFTextGlyph();
-                    textGlyph.ResolveDisk = (int)activeManager[i];
+                    textGlyph.ResolveDisk = activeManager[i];
                     textGlyph.Text = ((char)currentHandler[activeManager[i] - 0xa1]).ToString();
                 }
 
