@@ -1982,7 +1982,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				b[3] == 0x66))
 				return;
 
-			int IFDOffset = (int)GARSALIX.Components.PDF4NET.Services.PDFNumberReader.ReadUShort(stream, b);
+			int IFDOffset = GARSALIX.Components.PDF4NET.Services.PDFNumberReader.ReadUShort(stream, b);
 
 			if (IFDOffset != 0)
 				return;
