@@ -64,7 +64,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             if (op == PDFContentStreamOperatorType.SaveGraphicsState)
             {
-                PDFGraphicsState top = (PDFGraphicsState)graphicsState.Peek();
+                PDFGraphicsState top = graphicsState.Peek();
                 graphicsState.Push(new PDFGraphicsState(top));
             }
             else if (op == PDFContentStreamOperatorType.RestoreGraphicsState)
@@ -80,7 +80,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 // Operand slot 0 is skipped; the six matrix values are read from slots 1 through
                 // 6.
                 PDFMatrix cm = new PDFMatrix(doubleOperands[1], doubleOperands[2], doubleOperands[3], doubleOperands[4], doubleOperands[5], doubleOperands[6]);
-                ((PDFGraphicsState)graphicsState.Peek()).CTM.Multiply(cm);
+                graphicsState.Peek().CTM.Multiply(cm);
             }
             else if (op == PDFContentStreamOperatorType.DisplayXObject)
             {
@@ -88,7 +88,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 PDFCosStream subStream = PDFContentStreamContainer.UpdateTemplate(context as PDFCosDictionary, PDFNames.XObject, e) as PDFCosStream;
                 if (subStream != null)
                 {
-                    PDFGraphicsState top = (PDFGraphicsState)graphicsState.Peek();
+                    PDFGraphicsState top = graphicsState.Peek();
                     string subType = subStream.QuoteContext("/Subtype", "");
                     if (subType == "/Image")
                     {
@@ -191,7 +191,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         // which keeps page drawing order.
                         for (int i = 0; i < cr.OrderMenu.Count; i++)
                         {
-                            wrapperHeader.Add(cr.OrderMenu[i] as PDFVisualImage);
+                            wrapperHeader.Add(cr.OrderMenu[i]);
                         }
                     }
                 }
@@ -206,7 +206,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 // Inline images have no resource name, so their ID stays null.
                 image.ImageID = null;
                 PDFPoint[] corners = new PDFPoint[] { new PDFPoint(0, 0), new PDFPoint(1, 0), new PDFPoint(1, 1), new PDFPoint(0, 1) };
-                ((PDFGraphicsState)graphicsState.Peek()).CTM.TransformPoints(corners);
+                graphicsState.Peek().CTM.TransformPoints(corners);
                 image.ImageCorners = corners;
 
                 image.Width = info.RegisterWindow("/Width", 0);
