@@ -1769,7 +1769,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
             // The sign picks which of the two candidate centres to use. When largeArc and sweep
             // are equal it takes the opposite side from when they differ.
-            double sign = (double)((largeArc == sweep) ? -1 : 1);
+            double sign = (largeArc == sweep) ? -1 : 1;
             // This quotient has a zero denominator when the start and end points coincide. Callers
             // then get NaN values in the result.
             double factor = (rx2 * ry2 - rx2 * y1p2 - ry2 * x1p2) / (rx2 * y1p2 + ry2 * x1p2);
