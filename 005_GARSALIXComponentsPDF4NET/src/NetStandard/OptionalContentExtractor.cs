@@ -356,7 +356,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					long remaining = imageDictionarySize;
 					while (remaining > 0)
 					{
-						int readSize = this.messageHandle.ResolvePartition.Read(imageData, 0, (int)Math.Min(remaining, (long)imageData.Length));
+						int readSize = this.messageHandle.ResolvePartition.Read(imageData, 0, (int)Math.Min(remaining, imageData.Length));
 						if (readSize <= 0)
 						{
 							break;
@@ -401,7 +401,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 									{
 										// Ends the copied image with a newline, since the
 										// delimiter after EI is only peeked and never copied.
-										this.contentStream.WriteByte((byte)0x0A);
+										this.contentStream.WriteByte(0x0A);
 									}
 									break;
 								}
@@ -536,14 +536,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 								{
 									opString = graphicsState.FontDictionaryID + " ";
 									AspectType.CloneServer(this.contentStream, opString);
-									AspectType.ResolvePartition((Stream)this.contentStream, new double[] { graphicsState.FontSize });
+									AspectType.ResolvePartition(contentStream, new double[] { graphicsState.FontSize });
 									opString = "Tf\n";
 									AspectType.CloneServer(this.contentStream, opString);
 								}
 								AspectType.OpenIcon(this.contentStream, new long[] { (int)graphicsState.TextRenderingMode });
 								opString = "Tr\n";
 								AspectType.CloneServer(this.contentStream, opString);
-								AspectType.ResolvePartition((Stream)this.contentStream,
+								AspectType.ResolvePartition(contentStream,
 									new double[] { 
 									graphicsState.Tm.M11,
 									graphicsState.Tm.M12,
@@ -619,12 +619,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				{
 					if (doubleOperands[0] > 0)
 					{
-						AspectType.ResolvePartition((Stream)this.contentStream, doubleOperands, 1, (int)doubleOperands[0]);
+						AspectType.ResolvePartition(contentStream, doubleOperands, 1, (int)doubleOperands[0]);
 					}
 					for (int p = 0; p < objectOperands.Count; p++)
 					{
 						objectOperands[p].InsertTreeNode(this.contentWriter, 0L);
-						this.contentStream.WriteByte((byte)0x20);
+						this.contentStream.WriteByte(0x20);
 					}
 				}
 				else
@@ -632,11 +632,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					for (int p = 0; p < objectOperands.Count; p++)
 					{
 						objectOperands[p].InsertTreeNode(this.contentWriter, 0L);
-						this.contentStream.WriteByte((byte)0x20);
+						this.contentStream.WriteByte(0x20);
 					}
 					if (doubleOperands[0] > 0)
 					{
-						AspectType.ResolvePartition((Stream)this.contentStream, doubleOperands, 1, (int)doubleOperands[0]);
+						AspectType.ResolvePartition(contentStream, doubleOperands, 1, (int)doubleOperands[0]);
 					}
 				}
 				string opP = PDFContentStreamOperator.GenerateXmlFile(op);
