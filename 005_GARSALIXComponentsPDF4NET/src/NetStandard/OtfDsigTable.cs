@@ -88,7 +88,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             table.version = SaveFunction(stream, ref table.isValid);
             table.numSignatures = QuoteComponent(stream, ref table.isValid);
             table.flags = QuoteComponent(stream, ref table.isValid);
-            table.signatureRecords = new DsigSignatureRecord[(int)table.numSignatures];
+            table.signatureRecords = new DsigSignatureRecord[table.numSignatures];
             for (int i = 0; i < table.numSignatures; i++)
             {
                 table.signatureRecords[i] = DsigSignatureRecord.Read(stream, 0, tableStart);
