@@ -129,7 +129,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 // Caps the pair count by what the subtable length can hold: 14 header bytes, then
                 // 6 bytes per pair. A length of 620 allows (620 - 14) / 6 = 101 pairs. A length
                 // under 14 gives a negative value that wraps to a large number when cast.
-                UInt16 pairsMax = (UInt16)((((int)table.childUrl - 6) - 8) / 6);
+                UInt16 pairsMax = (UInt16)(((table.childUrl - 6) - 8) / 6);
                 UInt16 pairs = OtfTable.QuoteComponent(activeManager, ref table.isValid);
                 if (pairs > pairsMax) pairs = pairsMax;
                 // Skips the three binary-search fields after the pair count.
@@ -144,7 +144,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     value = (short)((value * 1000.0 / currentHandler) + 0.5);
                     // Key packs the left glyph into the high 16 bits and the right into the low 16
                     // bits. A repeated pair keeps the last value read.
-                    table.DeleteCommand[((uint)left << 16) + (uint)right] = value;
+                    table.DeleteCommand[((uint)left << 16) + right] = value;
                 }
             }
             activeManager.Seek(currentContainer + table.childUrl, SeekOrigin.Begin);
