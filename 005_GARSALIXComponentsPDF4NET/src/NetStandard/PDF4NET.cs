@@ -50,18 +50,18 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 // A range that runs past the end of the array goes straight to the fallback
                 // decoder, before any byte order mark is checked.
-                if ((parentSyncObject + currentHandler) > (int)activeManager.Length)
+                if ((parentSyncObject + currentHandler) > activeManager.Length)
                 {
                     return GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.ResolveContext(activeManager, parentSyncObject, currentHandler);
                 }
                 // A UTF-8 mark (EF BB BF) is skipped, as the UTF-16 marks are below.
-                if (currentHandler > 2 && (parentSyncObject + 2) < (int)activeManager.Length && activeManager[parentSyncObject] == 239 && activeManager[parentSyncObject + 1] == 187 && activeManager[parentSyncObject + 2] == 191)
+                if (currentHandler > 2 && (parentSyncObject + 2) < activeManager.Length && activeManager[parentSyncObject] == 239 && activeManager[parentSyncObject + 1] == 187 && activeManager[parentSyncObject + 2] == 191)
                 {
                     return System.Text.Encoding.UTF8.GetString(activeManager, parentSyncObject + 3, currentHandler - 3);
                 }
                 // The UTF-16 marks need two bytes inside the array. The mark itself is skipped by
                 // starting two bytes later and reading count - 2 bytes.
-                if ((parentSyncObject + 1) < (int)activeManager.Length)
+                if ((parentSyncObject + 1) < activeManager.Length)
                 {
                     if (activeManager[parentSyncObject] == 254 && activeManager[parentSyncObject + 1] == 255)
                     {
@@ -87,7 +87,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             System.Text.StringBuilder b = a.Append("<");
             if (null != activeManager)
             {
-                for (int i = 0; i < (int)activeManager.Length; i++)
+                for (int i = 0; i < activeManager.Length; i++)
                 {
                     a.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "{0:X02}", activeManager[i]);
                 }
@@ -101,7 +101,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         internal static double ResolvePartition(byte[] activeManager)
         {
-            return DomainFactory.ResolvePartition(activeManager, 0, (int)activeManager.Length);
+            return DomainFactory.ResolvePartition(activeManager, 0, activeManager.Length);
         }
 
         /// <summary>
@@ -361,7 +361,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         {
             if (this.buffer.Length == 0 || this.position == this.buffer.Length * stride) return 0;
 
-            int l = (int)Math.Min(this.buffer.Length * stride - this.position, (long)count);
+            int l = (int)Math.Min(this.buffer.Length * stride - this.position, count);
 
             // BlockCopy counts the offset in bytes, so position is a byte index into the int
             // array.
@@ -542,7 +542,7 @@ namespace GARSALIX.Components.PDF4NET.Core
             // from block 2 and then 428 from block 3.
             int pos = (int)(position / stride);
             int over = (int)(position - pos * stride);
-            int l = (int)Math.Min(length - position, (long)count);
+            int l = (int)Math.Min(length - position, count);
             if (l <= stride - over)
             {
                 Array.Copy(this.buffer[pos], over, buffer, offset, l);
@@ -739,7 +739,7 @@ namespace GARSALIX.Components.PDF4NET.Core
             long nLen = length;
             while (nLen > 0)
             {
-                int bufLen = (int)Math.Min(nLen, (long)stride);
+                int bufLen = (int)Math.Min(nLen, stride);
                 stream.Write(this.buffer[index], 0, bufLen);
                 index++;
                 nLen -= bufLen;
@@ -783,7 +783,7 @@ namespace GARSALIX.Components.PDF4NET.Core
             long nLen = this.length;
             while (nLen > 0)
             {
-                int bufLen = (int)Math.Min(nLen, (long)stride);
+                int bufLen = (int)Math.Min(nLen, stride);
                 System.Array.Copy(this.buffer[index2], 0, arr, index1, bufLen);
                 index1 += bufLen;
                 nLen -= bufLen;
@@ -801,13 +801,13 @@ namespace GARSALIX.Components.PDF4NET.Core
         {
             int a = 0;
             int b = 0;
-            long c = Math.Min(this.length, (long)activeManager.Length);
+            long c = Math.Min(this.length, activeManager.Length);
             while (c > 0L)
             {
                 int d = (int)Math.Min(c, 1024L);
                 Array.Copy(this.buffer[b], 0, activeManager, a, d);
                 a += d;
-                c -= (long)d;
+                c -= d;
                 b++;
             }
         }
