@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (cosDescendantFont != null)
                 {
                     // DW defaults to 1000 when the descendant font does not give it.
-                    colorPosition = (int)cosDescendantFont.RegisterWindow(PDFNames.DW, 1000);
+                    colorPosition = cosDescendantFont.RegisterWindow(PDFNames.DW, 1000);
                     //parse widths array
                     PDFCosArray cosWidthsArray = cosDescendantFont[PDFNames.W] as PDFCosArray;
                     if (cosWidthsArray != null)
@@ -86,7 +86,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 // The range is clamped to 0..65535, so "0 70000 500" stores 65536
                                 // entries of 500; if start exceeds end nothing is stored.
                                 int nFrom = Math.Max(nStartChar, 0);
-                                int nTo = Math.Min(nEndChar, (int)char.MaxValue);
+                                int nTo = Math.Min(nEndChar, char.MaxValue);
                                 for (int j = nFrom; j <= nTo; j++)
                                 {
                                     //fill the dictionary
