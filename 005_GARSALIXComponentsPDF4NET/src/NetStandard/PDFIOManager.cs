@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             StringBuilder sb = new StringBuilder(addSlash ? "/" : "");
             foreach (char c in name)
             {
-                if (c < '!' || c > '~' || "()<>[]{}/%#".IndexOf(c) >= 0) sb.Append('#').Append(((int)c & 0xFF).ToString("X2", CultureInfo.InvariantCulture));
+                if (c < '!' || c > '~' || "()<>[]{}/%#".IndexOf(c) >= 0) sb.Append('#').Append((c & 0xFF).ToString("X2", CultureInfo.InvariantCulture));
                 else sb.Append(c);
             }
             return sb.ToString();
