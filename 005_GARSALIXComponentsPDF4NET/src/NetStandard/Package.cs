@@ -106,7 +106,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             string result = "";
             if (this.unicodeMap.ContainsKey(code))
             {
-                result = (this.unicodeMap[code] as string);
+                result = this.unicodeMap[code];
             }
             // Code 0 mapped to a single NUL character gives an empty array, so no NUL reaches the
             // text.
