@@ -62,12 +62,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 PDFTextGlyph item = new PDFTextGlyph();
                 if (data[i] < 128 || i + 1 >= data.Length)
                 {
-                    item.ResolveDisk = (int)data[i];
+                    item.ResolveDisk = data[i];
                     item.Text = new string(ConnectResource(data[i]));
                 }
                 else
                 {
-                    item.ResolveDisk = (int)data[i] * 256 + (int)data[i + 1];
+                    item.ResolveDisk = data[i] * 256 + data[i + 1];
                     item.ClearEditor = 2;
                     item.Text = new string(ConnectResource(item.ResolveDisk));
                     // Skips the second byte, already consumed by the two-byte code.
