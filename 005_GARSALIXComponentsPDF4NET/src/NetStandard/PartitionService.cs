@@ -322,7 +322,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     // been written.
                     while (op_size > 0)
                     {
-                        int bytesToRead = (int)Math.Min((long)op_size, (long)this.copyBuffer.Length);
+                        int bytesToRead = (int)Math.Min(op_size, copyBuffer.Length);
                         // Read may return fewer bytes than asked for. Only the bytes actually read
                         // are written and subtracted.
                         bytesToRead = messageHandle.ResolvePartition.Read(this.copyBuffer, 0, bytesToRead);
