@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 for (int j = 0; j < modules[i].Length; j++)
                 {
                     int r = i - top, c = j - left;
-                    bool dark = r >= 0 && r < size && c >= 0 && c < size && ((BitArray)data.ModuleMatrix[r + Border])[c + Border];
+                    bool dark = r >= 0 && r < size && c >= 0 && c < size && data.ModuleMatrix[r + Border][c + Border];
                     modules[i][j] = dark ? 0 : 1;
                 }
             }
