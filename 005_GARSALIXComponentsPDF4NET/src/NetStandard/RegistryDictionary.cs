@@ -356,19 +356,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     parentUri.BaseStream.Read(MenuServer, 0, MenuServer.Length);
                     int temp = 256 * MenuServer[0] + MenuServer[1];
-                    fontSet[3 * j] = (temp > 255 ? (byte)((255.0 * (double)(temp) / 65535.0) + 0.5) : (byte)temp);
+                    fontSet[3 * j] = (temp > 255 ? (byte)((255.0 * temp / 65535.0) + 0.5) : (byte)temp);
                 }
                 for (int j = 0; j < stairsHeights; j++)
                 {
                     int num = parentUri.BaseStream.Read(MenuServer, 0, MenuServer.Length);
                     int temp = 256 * MenuServer[0] + MenuServer[1];
-                    fontSet[(3 * j) + 1] = (temp > 255 ? (byte)((255.0 * (double)(temp) / 65535.0) + 0.5) : (byte)temp);
+                    fontSet[(3 * j) + 1] = (temp > 255 ? (byte)((255.0 * temp / 65535.0) + 0.5) : (byte)temp);
                 }
                 for (int j = 0; j < stairsHeights; j++)
                 {
                     int num = parentUri.BaseStream.Read(MenuServer, 0, MenuServer.Length);
                     int temp = 256 * MenuServer[0] + MenuServer[1];
-                    fontSet[(3 * j) + 2] = (temp > 255 ? (byte)((255.0 * (double)(temp) / 65535.0) + 0.5) : (byte)temp);
+                    fontSet[(3 * j) + 2] = (temp > 255 ? (byte)((255.0 * temp / 65535.0) + 0.5) : (byte)temp);
                 }
             }
         }
@@ -595,7 +595,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             iy[PDFNames.BitsPerComponent] = new PDFCosNumber(reason[0]);
                             iy[PDFNames.Columns] = resources[PDFNames.Width];
                             iy[PDFNames.Predictor] = new PDFCosNumber(2);
-                            var filter = new LzwFilter((PDFCosDictionary)null);
+                            var filter = new LzwFilter(null);
                             for (int k = 0; k < addressInitialized.Count; k++)
                             {
                                 filter.ConnectQueue(null, false);
@@ -952,7 +952,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     {
                         var bfg = new MemoryStream(Label1);
                         var buffer1 = new PDFMemoryStream(8388608);
-                        var bfi = new LzwFilter((PDFCosDictionary)null, true);
+                        var bfi = new LzwFilter(null, true);
                         int[] bfj = new int[4];
                         int bfk = 0;
                         int bfl = 0;
@@ -1213,7 +1213,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     {
                         var bgi = new MemoryStream(Label1);
                         var buffer1 = new PDFMemoryStream(8388608);
-                        var bgk = new LzwFilter((PDFCosDictionary)null, true);
+                        var bgk = new LzwFilter(null, true);
                         int[] bgl = new int[4];
                         int bgm = 0;
                         int bgn = 0;
