@@ -84,12 +84,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         // before that token is handled.
                         if (num > 0)
                         {
-                            pDFCosArray.Add(new PDFCosNumber((double)value1));
+                            pDFCosArray.Add(new PDFCosNumber(value1));
                         }
 
                         if (num > 1)
                         {
-                            pDFCosArray.Add(new PDFCosNumber((double)value2));
+                            pDFCosArray.Add(new PDFCosNumber(value2));
                         }
 
                         num = 0;
@@ -102,7 +102,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 // pending value.
                 if (eReadToken == ToolbarResolver.activeManager && num == 2)
                 {
-                    pDFCosArray.Add(new PDFCosNumber((double)value1));
+                    pDFCosArray.Add(new PDFCosNumber(value1));
                     value1 = value2;
                     num--;
                 }
@@ -344,7 +344,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 {
                                     PDFCosName key = PDFNames.GetMatchingName("/" + value);
 
-                                    dictionary[key] = new PDFCosNumber((double)value3);
+                                    dictionary[key] = new PDFCosNumber(value3);
 
                                     isRead = true;
                                     continue;
@@ -594,7 +594,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         // read below.
                         if (eReadToken == ToolbarResolver.generatorHeader || eReadToken == ToolbarResolver.lastCaption)
                         {
-                            pDFCosObject = new PDFCosNumber((double)value3);
+                            pDFCosObject = new PDFCosNumber(value3);
                             flag = true;
                             break;
                         }
