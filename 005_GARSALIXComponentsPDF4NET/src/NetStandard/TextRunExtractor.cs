@@ -383,7 +383,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (!vertical)
                 {
                     displacement = currentHandler.GetWidth(glyphs[k].ResolveDisk);
-                    if (glyphs[k].ResolveDisk == ((int)(' ')))
+                    if (glyphs[k].ResolveDisk == ' ')
                     {
                         if (glyphs[k].Text == " ")
                         {
