@@ -174,24 +174,24 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 switch (ch)
                 {
                     // A leading dot skips the integer loop and goes straight to the fraction loop.
-                    case (int)'.':
+                    case '.':
 
                         buffer[length++] = (byte)ch;
                         tokenType = ToolbarResolver.parentSyncObject;
                         stop = true;
                         break;
-                    case (int)'+':
-                    case (int)'-':
-                    case (int)'0':
-                    case (int)'1':
-                    case (int)'2':
-                    case (int)'3':
-                    case (int)'4':
-                    case (int)'5':
-                    case (int)'6':
-                    case (int)'7':
-                    case (int)'8':
-                    case (int)'9':
+                    case '+':
+                    case '-':
+                    case '0':
+                    case '1':
+                    case '2':
+                    case '3':
+                    case '4':
+                    case '5':
+                    case '6':
+                    case '7':
+                    case '8':
+                    case '9':
 
                         buffer[length++] = (byte)ch;
                         numeric = true;
@@ -219,28 +219,28 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         {
                             // Only one dot is taken. The fraction loop below then accepts digits
                             // only.
-                            case (int)'.':
+                            case '.':
 
                                 buffer[length++] = (byte)ch;
                                 tokenType = ToolbarResolver.parentSyncObject;
                                 stop = true;
                                 loop = true;
                                 break;
-                            case (int)'+':
-                            case (int)'-':
+                            case '+':
+                            case '-':
 
                                 buffer[length++] = (byte)ch;
                                 break;
-                            case (int)'0':
-                            case (int)'1':
-                            case (int)'2':
-                            case (int)'3':
-                            case (int)'4':
-                            case (int)'5':
-                            case (int)'6':
-                            case (int)'7':
-                            case (int)'8':
-                            case (int)'9':
+                            case '0':
+                            case '1':
+                            case '2':
+                            case '3':
+                            case '4':
+                            case '5':
+                            case '6':
+                            case '7':
+                            case '8':
+                            case '9':
                                 /* copy */
                                 buffer[length++] = (byte)ch;
                                 break;
@@ -273,7 +273,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     ch = this.stream.ReadByte();
                     if (ch != -1)
                     {
-                        if (ch >= (int)'0' && ch <= (int)'9')
+                        if (ch >= '0' && ch <= '9')
                         {
                             /* copy */
                             buffer[length++] = (byte)ch;
@@ -315,7 +315,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 int ch = this.stream.ReadByte();
                 switch(ch)
                 {
-                    case (int)'#':
+                    case '#':
                         {
                             bool ok = true;
 
@@ -324,36 +324,36 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             int ch2 = this.stream.ReadByte();
                             switch (ch2)
                             {
-                                case (int)'0':
-                                case (int)'1':
-                                case (int)'2':
-                                case (int)'3':
-                                case (int)'4':
-                                case (int)'5':
-                                case (int)'6':
-                                case (int)'7':
-                                case (int)'8':
-                                case (int)'9':
+                                case '0':
+                                case '1':
+                                case '2':
+                                case '3':
+                                case '4':
+                                case '5':
+                                case '6':
+                                case '7':
+                                case '8':
+                                case '9':
                                     // First hex digit of a #xx escape; ch1 holds its value 0..15.
-                                    ch1 = ch2 - (int)'0';
+                                    ch1 = ch2 - '0';
                                     break;
 
-                                case (int)'A':
-                                case (int)'B':
-                                case (int)'C':
-                                case (int)'D':
-                                case (int)'E':
-                                case (int)'F':
-                                    ch1 = ch2 - (int)'A' + 10;
+                                case 'A':
+                                case 'B':
+                                case 'C':
+                                case 'D':
+                                case 'E':
+                                case 'F':
+                                    ch1 = ch2 - 'A' + 10;
                                     break;
 
-                                case (int)'a':
-                                case (int)'b':
-                                case (int)'c':
-                                case (int)'d':
-                                case (int)'e':
-                                case (int)'f':
-                                    ch1 = ch2 - (int)'a' + 10;
+                                case 'a':
+                                case 'b':
+                                case 'c':
+                                case 'd':
+                                case 'e':
+                                case 'f':
+                                    ch1 = ch2 - 'a' + 10;
                                     break;
 
                                 case -1:
@@ -379,38 +379,38 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 int ch3 = this.stream.ReadByte();
                                 switch (ch3)
                                 {
-                                    case (int)'0':
-                                    case (int)'1':
-                                    case (int)'2':
-                                    case (int)'3':
-                                    case (int)'4':
-                                    case (int)'5':
-                                    case (int)'6':
-                                    case (int)'7':
-                                    case (int)'8':
-                                    case (int)'9':
+                                    case '0':
+                                    case '1':
+                                    case '2':
+                                    case '3':
+                                    case '4':
+                                    case '5':
+                                    case '6':
+                                    case '7':
+                                    case '8':
+                                    case '9':
 
-                                        ch = ch3 - (int)'0';
+                                        ch = ch3 - '0';
                                         break;
 
-                                    case (int)'A':
-                                    case (int)'B':
-                                    case (int)'C':
-                                    case (int)'D':
-                                    case (int)'E':
-                                    case (int)'F':
+                                    case 'A':
+                                    case 'B':
+                                    case 'C':
+                                    case 'D':
+                                    case 'E':
+                                    case 'F':
 
-                                        ch = ch3 - (int)'A' + 10;
+                                        ch = ch3 - 'A' + 10;
                                         break;
 
-                                    case (int)'a':
-                                    case (int)'b':
-                                    case (int)'c':
-                                    case (int)'d':
-                                    case (int)'e':
-                                    case (int)'f':
+                                    case 'a':
+                                    case 'b':
+                                    case 'c':
+                                    case 'd':
+                                    case 'e':
+                                    case 'f':
 
-                                        ch = ch3 - (int)'a' + 10;
+                                        ch = ch3 - 'a' + 10;
                                         break;
 
                                     case -1:
@@ -448,16 +448,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     case 0xC:
                     case 0xD:
                     case 0x20:
-                    case (int) '/':
-                    case (int) '%':
-                    case (int) '(':
-                    case (int) ')':
-                    case (int) '<':
-                    case (int) '>':
-                    case (int) '[':
-                    case (int) ']':
-                    case (int) '{':
-                    case (int) '}':
+                    case '/':
+                    case '%':
+                    case '(':
+                    case ')':
+                    case '<':
+                    case '>':
+                    case '[':
+                    case ']':
+                    case '{':
+                    case '}':
 
 						{
 							// The delimiter or whitespace is pushed back, because it starts the
@@ -509,12 +509,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         length = buffer.Length;
                         break;
 
-                    case (int)'(':
+                    case '(':
                         nesting++;
                         buffer[length++] = (byte)ch;
                         break;
 
-                    case (int)')':
+                    case ')':
                         nesting--;
                         if (nesting == 0)
                         {
@@ -525,7 +525,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         buffer[length++] = (byte)ch;
                         break;
 
-                    case (int)'\\':
+                    case '\\':
                         ch = this.stream.ReadByte();
                         switch (ch)
                         {
@@ -533,52 +533,52 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 end = length;
                                 length = buffer.Length;
                                 break;
-                            case (int)'n':
-                                buffer[length++] = (byte)10;
+                            case 'n':
+                                buffer[length++] = 10;
                                 break;
-                            case (int)'r':
+                            case 'r':
                                 buffer[length++] = 13;
                                 break;
-                            case (int)'t':
+                            case 't':
                                 buffer[length++] = 9;
                                 break;
-                            case (int)'b':
+                            case 'b':
                                 buffer[length++] = 8;
                                 break;
-                            case (int)'f':
+                            case 'f':
                                 buffer[length++] = 12;
                                 break;
                             // A backslash before CR, LF or CR LF continues the line and writes
                             // nothing. A byte after CR that is not LF is pushed back.
-                            case (int)'\r':
+                            case '\r':
                                 ch = this.stream.ReadByte();
                                 if (ch != '\n' && ch != -1)
                                 {
                                     this.stream.Seek(-1, SeekOrigin.Current);
                                 }
                                 break;
-                            case (int)'\n':
+                            case '\n':
                                 /* eats \n */
                                 break;
-                            case (int)'(':
+                            case '(':
                                 buffer[length++] = (byte) '(';
                                 break;
-                            case (int)')':
+                            case ')':
                                 buffer[length++] = (byte) ')';
                                 break;
-                            case (int)'\\':
+                            case '\\':
                                 buffer[length++] = (byte) '\\';
                                 break;
-                            case (int)'0':
-                            case (int)'1':
-                            case (int)'2':
-                            case (int)'3':
-                            case (int)'4':
-                            case (int)'5':
-                            case (int)'6':
-                            case (int)'7':
-                            case (int)'8':
-                            case (int)'9':
+                            case '0':
+                            case '1':
+                            case '2':
+                            case '3':
+                            case '4':
+                            case '5':
+                            case '6':
+                            case '7':
+                            case '8':
+                            case '9':
                                 // Octal escape of up to three digits, shifting by 3 per digit:
                                 // "\101" gives ((1 << 3) + 0 << 3) + 1 = 65. A non-digit that ends
                                 // it early is pushed back.
@@ -626,15 +626,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     break;
                 }
-                if (ch == (int)'\\')
+                if (ch == '\\')
                 {
                     this.stream.ReadByte();
                 }
-                else if (ch == (int)'(')
+                else if (ch == '(')
                 {
                     nesting++;
                 }
-                else if (ch == (int)')')
+                else if (ch == ')')
                 {
                     nesting--;
                 }
@@ -661,33 +661,33 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 switch (ch)
                 {
                     case -1:
-                    case (int) '>':
+                    case '>':
                         end = length;
                         length = buffer.Length;
                         break;
 
-                    case (int)'0':
-                    case (int)'1':
-                    case (int)'2':
-                    case (int)'3':
-                    case (int)'4':
-                    case (int)'5':
-                    case (int)'6':
-                    case (int)'7':
-                    case (int)'8':
-                    case (int)'9':
-                    case (int)'A':
-                    case (int)'B':
-                    case (int)'C':
-                    case (int)'D':
-                    case (int)'E':
-                    case (int)'F':
-                    case (int)'a':
-                    case (int)'b':
-                    case (int)'c':
-                    case (int)'d':
-                    case (int)'e':
-                    case (int)'f':
+                    case '0':
+                    case '1':
+                    case '2':
+                    case '3':
+                    case '4':
+                    case '5':
+                    case '6':
+                    case '7':
+                    case '8':
+                    case '9':
+                    case 'A':
+                    case 'B':
+                    case 'C':
+                    case 'D':
+                    case 'E':
+                    case 'F':
+                    case 'a':
+                    case 'b':
+                    case 'c':
+                    case 'd':
+                    case 'e':
+                    case 'f':
 
                         // shift is set when a high digit is waiting. A trailing unpaired digit is
                         // never written.
@@ -703,11 +703,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         shift = !shift;
                         break;
 
-                    case (int)' ':
-                    case (int)'\n':
-                    case (int)'\r':
-                    case (int)'\t':
-                    case (int) '\f':
+                    case ' ':
+                    case '\n':
+                    case '\r':
+                    case '\t':
+                    case '\f':
                         break;
 
                     default:
@@ -720,7 +720,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             while (end == buffer.Length)
             {
                 int ch = this.stream.ReadByte();
-                if (ch == -1 || ch == (int)'>')
+                if (ch == -1 || ch == '>')
                 {
                     break;
                 }
@@ -757,30 +757,30 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         OpenIcon();
                         break;
 
-                    case (int) '%':
+                    case '%':
                         ResolveDisk();
                         break;
 
-                    case (int) '/':
+                    case '/':
                         nextChar = UncheckForm(buffer);
                         tokenType = ToolbarResolver.lastSession;
                         return nextChar;
 
-                    case (int) '(':
+                    case '(':
                         nextChar = AddProcess(buffer);
                         tokenType = ToolbarResolver.namesLength;
                         return nextChar;
 
-                    case (int) ')':
+                    case ')':
                         tokenType = ToolbarResolver.keywordsAvailable;
                         loop = false;
                         break;
 
                     // "<<" is a dictionary start with no bytes. Otherwise the byte is pushed back
                     // and the hex string body is read.
-                    case (int) '<':
+                    case '<':
                         chKey = this.stream.ReadByte();
-                        if (chKey == (int) '<')
+                        if (chKey == '<')
                         {
                             tokenType = ToolbarResolver.colorPosition;
                         }
@@ -793,9 +793,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         return nextChar;
 
                     // ">>" is a dictionary end. A lone '>' falls through to the -1 result below.
-                    case (int) '>':
+                    case '>':
                         chKey = this.stream.ReadByte();
-                        if (chKey == (int) '>')
+                        if (chKey == '>')
                         {
                             tokenType = ToolbarResolver.rootFilter;
                             return nextChar;
@@ -804,34 +804,34 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         loop = false;
                         break;
 
-                    case (int) '[':
+                    case '[':
                         tokenType = ToolbarResolver.nameSet;
                         return nextChar;
 
-                    case (int) ']':
+                    case ']':
                         tokenType = ToolbarResolver.userDataDisposed;
                         return nextChar;
 
-                    case (int) '{':
+                    case '{':
                         tokenType = ToolbarResolver.versionToken;
                         return nextChar;
 
-                    case (int) '}':
+                    case '}':
                         tokenType = ToolbarResolver.firstUri;
                         return nextChar;
-                    case (int) '+':
-                    case (int) '-':
-                    case (int) '.':
-                    case (int) '0':
-                    case (int) '1':
-                    case (int) '2':
-                    case (int) '3':
-                    case (int) '4':
-                    case (int) '5':
-                    case (int) '6':
-                    case (int) '7':
-                    case (int) '8':
-                    case (int) '9':
+                    case '+':
+                    case '-':
+                    case '.':
+                    case '0':
+                    case '1':
+                    case '2':
+                    case '3':
+                    case '4':
+                    case '5':
+                    case '6':
+                    case '7':
+                    case '8':
+                    case '9':
 
 						{
 							// The first byte is pushed back so ClearEditor can read it itself,
