@@ -56,7 +56,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 for (int j = 0; j < input.Length; j++)
                 {
-                    int charCode = (int)input[j];
+                    int charCode = input[j];
                     // High byte first, so U+00E9 is written as 0x00 then 0xE9.
                     result[2 * j] = (byte)((charCode >> 8) & 0xff);
                     result[2 * j + 1] = (byte)(charCode & 0xff);
