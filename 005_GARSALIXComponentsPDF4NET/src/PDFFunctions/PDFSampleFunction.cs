@@ -385,7 +385,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
                         w = (int)Math.Min((long)w * s, int.MaxValue);
                     byte[] newSamples = null;
                     byte[] samples = this.Samples;
-                    if (this.BitsPerSample == 8 && w >= 0 && samples != null && (long)samples.Length >= 3L * w)
+                    if (this.BitsPerSample == 8 && w >= 0 && samples != null && samples.Length >= 3L * w)
                     {
                         newSamples = new byte[w];
                         for (int i = 0; i < w; i++)
