@@ -895,7 +895,7 @@ namespace GARSALIX.Components.PDF4NET
 				// its coordinate transform follows the new orientation.
 				if (this.Rotation != value)
 				{
-					base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Rotate] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber((double)value);
+					base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Rotate] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber(value);
 					if (this.backgroundCanvas != null)
 					{
 						this.backgroundCanvas.InsertQueue((this.cropBox != null) ? this.cropBox : this.mediaBox);
