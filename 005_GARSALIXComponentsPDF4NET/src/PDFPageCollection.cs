@@ -282,7 +282,7 @@ namespace GARSALIX.Components.PDF4NET
             int i = 0;
             while (i < Count)
             {
-                if ((object)this[i].ContentStreamContainer == (object)pageDictionary)
+                if (this[i].ContentStreamContainer == pageDictionary)
                 {
                     return i;
                 }
@@ -459,7 +459,7 @@ namespace GARSALIX.Components.PDF4NET
 
                 // The destination stays but loses its page, so the bookmark no longer points at a
                 // removed page.
-                if (destination != null && (object)destination.Page == (object)page)
+                if (destination != null && destination.Page == page)
                 {
                     destination.Page = null;
                 }
