@@ -331,7 +331,7 @@ namespace GARSALIX.Components.PDF4NET
                 // No XML declaration is written, because the xpacket processing instruction must
                 // come first in the packet.
                 xmlWriterSettings.OmitXmlDeclaration = true;
-                var xmlWriter = System.Xml.XmlWriter.Create((Stream)this.metadataStream.InternalStream, xmlWriterSettings);
+                var xmlWriter = System.Xml.XmlWriter.Create(metadataStream.InternalStream, xmlWriterSettings);
                 document.Root.Save(xmlWriter);
                 // Flush before appending the trailer. Otherwise buffered XML would be written
                 // after the closing xpacket instruction.
