@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.Services {
 			// The number of bytes read is not checked. A short read leaves stale bytes in the
 			// buffer, and they are combined as if they had been read.
 			int num1 = stream.Read(buffer, 0, 4);
-			return (((int) buffer[0]) << 24) + (((int) buffer[1]) << 16) + (((int) buffer[2]) << 8) + buffer[3];
+			return (buffer[0] << 24) + (buffer[1] << 16) + (buffer[2] << 8) + buffer[3];
 		}
 		
 		/// <summary>
@@ -61,7 +61,7 @@ namespace GARSALIX.Components.PDF4NET.Services {
 		/// <returns>A 24-bit unsigned integer from the stream.</returns>
 		public static uint ReadUInt24(Stream stream, byte[] buffer){
 			int num1 = stream.Read(buffer, 0, 3);
-			return (((uint)buffer[0]) << 16) + (((uint)buffer[1]) << 8) + (uint) buffer[2];
+			return (((uint)buffer[0]) << 16) + (((uint)buffer[1]) << 8) + buffer[2];
 		}
 
 		///<summary>
@@ -73,7 +73,7 @@ namespace GARSALIX.Components.PDF4NET.Services {
 		public static double ReadFixed(Stream stream, byte[] buffer){
 			// The value is read signed, so negative Fixed values keep their sign.
 			// Passing through float also limits precision to about 24 bits.
-			return (float)ReadInt(stream, buffer) / 65536.0f;
+			return ReadInt(stream, buffer) / 65536.0f;
 		}
 		
 		/// <summary>
@@ -85,7 +85,7 @@ namespace GARSALIX.Components.PDF4NET.Services {
 		public static ushort ReadUShort(Stream stream, byte[] buffer) {
 			int num1 = stream.Read(buffer, 0, 2);
 			// Big-endian: 0x12 followed by 0x34 gives 0x1234.
-			return (ushort) ((((ushort) buffer[0]) << 8) + buffer[1]);
+			return (ushort) ((buffer[0] << 8) + buffer[1]);
 		}
 
 		///<summary>
