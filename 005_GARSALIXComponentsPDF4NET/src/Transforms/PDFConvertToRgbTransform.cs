@@ -161,7 +161,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 					double[] operands = new double[3];
 					for (int i = 0; i < 3; i++)
 					{
-						operands[i] = ((double)workBuffer[i]) / 255.0;
+						operands[i] = workBuffer[i] / 255.0;
 					}
 					input = new PDFSetStrokeColorOperator(operands);
 				}
@@ -175,7 +175,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 					double[] operands = new double[3];
 					for (int i = 0; i < 3; i++)
 					{
-						operands[i] = ((double)workBuffer[i]) / 255.0;
+						operands[i] = workBuffer[i] / 255.0;
 					}
 					input = new PDFSetFillColorOperator(operands);
 				}
@@ -189,7 +189,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 					double[] operands = new double[3];
 					for (int i = 0; i < 3; i++)
 					{
-						operands[i] = ((double)workBuffer[i]) / 255.0;
+						operands[i] = workBuffer[i] / 255.0;
 					}
 					// A color N operator is rewritten as a plain color operator, since after
 					// conversion only three RGB components remain.
@@ -205,7 +205,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 					double[] operands = new double[3];
 					for (int i = 0; i < 3; i++)
 					{
-						operands[i] = ((double)workBuffer[i]) / 255.0;
+						operands[i] = workBuffer[i] / 255.0;
 					}
 					input = new PDFSetFillColorOperator(operands);
 				}
@@ -233,7 +233,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 				double[] operands = new double[3];
 				for (int i = 0; i < 3; i++)
 				{
-					operands[i] = ((double)workBuffer[i]) / 255.0;
+					operands[i] = workBuffer[i] / 255.0;
 				}
 				input = new PDFSetRgbStrokeOperator(operands[0], operands[1], operands[2]);
 			}
@@ -246,7 +246,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 				double[] operands = new double[3];
 				for (int i = 0; i < 3; i++)
 				{
-					operands[i] = ((double)workBuffer[i]) / 255.0;
+					operands[i] = workBuffer[i] / 255.0;
 				}
 				input = new PDFSetRgbFillOperator(operands[0], operands[1], operands[2]);
 			}
@@ -385,7 +385,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 				{
 					for (i = 0; i < colorComponentCount; i++)
 					{
-						inComponents[i] = ((double)workBuffer[i]) / 255.0;
+						inComponents[i] = workBuffer[i] / 255.0;
 					}
 					visualImage.ColorSpace.ConvertToRgb(inComponents, 0, workBuffer, 0);
 					rgbImageStream.Write(workBuffer, 0, 3);
