@@ -100,7 +100,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                         contentStream.RemoveCondition(stream.DecodedStream);
                         // A space separates each stream so the last token of one cannot run into
                         // the first token of the next.
-                        contentStream.WriteByte((byte)32);
+                        contentStream.WriteByte(32);
                     }
                 }
                 
@@ -153,7 +153,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
             for (int i = 0; i < outputOperators.Count; i++)
             {
                 outputOperators[i].OpenBookmark(outputStream);
-                outputStream.WriteByte((byte)(10));
+                outputStream.WriteByte(10);
             }
 
             PDFDisplayFormXObjectOperator formOperator = contentOperator as PDFDisplayFormXObjectOperator;
