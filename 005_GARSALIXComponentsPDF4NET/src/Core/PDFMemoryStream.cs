@@ -149,8 +149,7 @@ namespace GARSALIX.Components.PDF4NET.Core {
 		/// both; only the position is independent.
 		/// </summary>
 		public override GARSALIX.Components.PDF4NET.Core.PDFStream Clone() {
-			var stream = new PDFMemoryStream(data) {position = 0};
-			return stream;
+			return new PDFMemoryStream(data) {position = 0};
 		}
 
 		/// <summary>
