@@ -34,8 +34,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 // The space keeps this function as its fallback, so a device without the ink
                 // renders the CMYK values it computes.
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE5777 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE5777;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -51,8 +50,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 5787 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE5787 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE5787;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -68,8 +66,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 5797 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE5797 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE5797;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -85,8 +82,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 5807 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE5807 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE5807;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -102,8 +98,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 581 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE581 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE581;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -119,8 +114,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 582 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE582 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE582;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -136,8 +130,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 583 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE583 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE583;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -153,8 +146,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 584 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE584 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE584;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -170,8 +162,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 585 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE585 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE585;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -187,8 +178,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 586 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE586 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE586;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -204,8 +194,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 587 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE587 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE587;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -221,8 +210,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 5815 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE5815 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE5815;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -238,8 +226,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 5825 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE5825 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE5825;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -255,8 +242,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 5835 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE5835 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE5835;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -272,8 +258,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 5845 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE5845 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE5845;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -289,8 +274,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 5855 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE5855 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE5855;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -306,8 +290,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 5865 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE5865 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE5865;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -323,8 +306,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 5875 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE5875 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE5875;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -340,8 +322,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 600 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE600 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE600;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -357,8 +338,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 601 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE601 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE601;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -374,8 +354,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 602 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE602 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE602;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -391,8 +370,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 603 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE603 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE603;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -408,8 +386,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 604 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE604 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE604;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -425,8 +402,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 605 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE605 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE605;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -442,8 +418,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 606 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE606 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE606;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -459,8 +434,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 607 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE607 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE607;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -476,8 +450,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 608 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE608 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE608;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -493,8 +466,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 609 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE609 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE609;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -510,8 +482,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 610 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE610 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE610;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -527,8 +498,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 611 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE611 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE611;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -544,8 +514,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 612 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE612 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE612;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -561,8 +530,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 613 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE613 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE613;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -578,8 +546,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 614 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE614 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE614;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -595,8 +562,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 615 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE615 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE615;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -612,8 +578,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 616 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE616 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE616;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -629,8 +594,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 617 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE617 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE617;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -646,8 +610,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 618 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE618 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE618;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -663,8 +626,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 619 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE619 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE619;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -680,8 +642,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 620 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE620 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE620;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -697,8 +658,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 621 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE621 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE621;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -714,8 +674,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 622 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE622 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE622;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -731,8 +690,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 623 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE623 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE623;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -748,8 +706,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 624 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE624 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE624;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -765,8 +722,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 625 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE625 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE625;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -782,8 +738,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 626 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE626 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE626;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -799,8 +754,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 627 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE627 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE627;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -816,8 +770,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 628 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE628 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE628;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -833,8 +786,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 629 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE629 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE629;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -850,8 +802,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 630 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE630 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE630;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -867,8 +818,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 631 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE631 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE631;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -884,8 +834,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 632 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE632 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE632;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -901,8 +850,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 633 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE633 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE633;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -918,8 +866,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 634 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE634 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE634;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -935,8 +882,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 635 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE635 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE635;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -952,8 +898,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 636 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE636 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE636;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -969,8 +914,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 637 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE637 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE637;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -986,8 +930,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 638 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE638 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE638;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -1003,8 +946,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 639 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE639 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE639;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -1020,8 +962,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 640 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE640 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE640;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -1037,8 +978,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 641 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE641 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE641;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -1054,8 +994,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 642 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE642 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE642;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -1071,8 +1010,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 643 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE643 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE643;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -1088,8 +1026,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 644 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE644 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE644;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -1105,8 +1042,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 645 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE645 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE645;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -1122,8 +1058,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 646 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE646 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE646;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
 
@@ -1139,8 +1074,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFSeparationColorSpace seperationColorSpace = new PDFSeparationColorSpace();
                 seperationColorSpace.Colorant = "PANTONE 647 C";
                 seperationColorSpace.TintTransform = pdfFunction;
-                PDFPantoneColor PANTONE647 = new PDFPantoneColor(seperationColorSpace);
-                return PANTONE647;
+                return new PDFPantoneColor(seperationColorSpace);
             }
         }
     }
