@@ -538,8 +538,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             timestampRequest.ConnectResource.Add(new Asn1Integer(BitConverter.ToInt32(nonceBytes, 0) & int.MaxValue));
             timestampRequest.ConnectResource.Add(new ActivatorResolver(true)); //True
 
-            PDFTimeStampEventData eventData = new PDFTimeStampEventData(timestampDigest, timestampRequest.BuildTextFile());
-            return eventData;
+            return new PDFTimeStampEventData(timestampDigest, timestampRequest.BuildTextFile());
         }
 
         /// <summary>
