@@ -514,14 +514,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					firstUri = 0;
 					namesLength = 0;
 				}
-				int result = nameSet[versionToken][namesLength][firstUri];
-
-				return result;
+				return nameSet[versionToken][namesLength][firstUri];
 			}
 			else
 			{
-				int result = userDataDisposed[versionToken][lastSession * parentUri + firstUri];
-				return result;
+				return userDataDisposed[versionToken][lastSession * parentUri + firstUri];
 			}
 		}
 
