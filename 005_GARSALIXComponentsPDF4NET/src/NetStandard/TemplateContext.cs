@@ -1997,8 +1997,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             var variableInstance = this.addressInitialized[PDFNames.Pages] as PDFCosDictionary;
             var parentUri = 0;
-            var filterMap = this.ShowPath(variableInstance, activeManager, ref parentUri);
-            return filterMap;
+            return this.ShowPath(variableInstance, activeManager, ref parentUri);
         }
 
         private PDFCosDictionary ShowPath(PDFCosDictionary activeManager, int parentSyncObject, ref int currentHandler)
