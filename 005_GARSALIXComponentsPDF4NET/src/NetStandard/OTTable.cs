@@ -175,7 +175,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             switch (currentHandler)
             {
-                case GposLookupType.activeManager:
+                case GposLookupType.Single:
                     return SingleAdjustmentSubtable.Read(activeManager);
 
                 case GposLookupType.parentSyncObject:
@@ -260,7 +260,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 ushort type = lookupTable.filterToken;
                 switch (type)
                 {
-                    case GposLookupType.activeManager:                        
+                    case GposLookupType.Single:                        
                         lookupTable.sessionHandle[i] = SingleAdjustmentSubtable.Read(activeManager);
                         break;
 
@@ -318,7 +318,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// </summary>
     internal class GposLookupType
     {
-        internal const ushort activeManager = 1;
+        internal const ushort Single = 1;
         internal const ushort parentSyncObject = 2;
         internal const ushort currentHandler = 3;
         internal const ushort variableInstance = 4;
