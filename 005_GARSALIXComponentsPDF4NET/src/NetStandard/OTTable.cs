@@ -178,7 +178,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 case GposLookupType.Single:
                     return SingleAdjustmentSubtable.Read(activeManager);
 
-                case GposLookupType.parentSyncObject:
+                case GposLookupType.Pair:
                     return PairAdjustmentSubtable.Read(activeManager);
 
                 case GposLookupType.currentHandler:
@@ -264,7 +264,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         lookupTable.sessionHandle[i] = SingleAdjustmentSubtable.Read(activeManager);
                         break;
 
-                    case GposLookupType.parentSyncObject:                        
+                    case GposLookupType.Pair:                        
                         lookupTable.sessionHandle[i] = PairAdjustmentSubtable.Read(activeManager);
                         break;
 
@@ -319,7 +319,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     internal class GposLookupType
     {
         internal const ushort Single = 1;
-        internal const ushort parentSyncObject = 2;
+        internal const ushort Pair = 2;
         internal const ushort currentHandler = 3;
         internal const ushort variableInstance = 4;
         internal const ushort parentUri = 5;
