@@ -181,7 +181,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 case GposLookupType.Pair:
                     return PairAdjustmentSubtable.Read(activeManager);
 
-                case GposLookupType.currentHandler:
+                case GposLookupType.Cursive:
                     return CursiveAttachmentSubtable.Read(activeManager);
 
                 case GposLookupType.variableInstance:
@@ -268,7 +268,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         lookupTable.sessionHandle[i] = PairAdjustmentSubtable.Read(activeManager);
                         break;
 
-                    case GposLookupType.currentHandler:
+                    case GposLookupType.Cursive:
                         lookupTable.sessionHandle[i] = CursiveAttachmentSubtable.Read(activeManager);
                         break;
 
@@ -320,7 +320,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     {
         internal const ushort Single = 1;
         internal const ushort Pair = 2;
-        internal const ushort currentHandler = 3;
+        internal const ushort Cursive = 3;
         internal const ushort variableInstance = 4;
         internal const ushort parentUri = 5;
         internal const ushort filterMap = 6;
