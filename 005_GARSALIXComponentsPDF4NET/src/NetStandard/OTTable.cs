@@ -184,7 +184,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 case GposLookupType.Cursive:
                     return CursiveAttachmentSubtable.Read(activeManager);
 
-                case GposLookupType.variableInstance:
+                case GposLookupType.MarkToBase:
                     return MarkToBaseAttachmentSubtable.Read(activeManager);
 
                 case GposLookupType.parentUri:
@@ -272,7 +272,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         lookupTable.sessionHandle[i] = CursiveAttachmentSubtable.Read(activeManager);
                         break;
 
-                    case GposLookupType.variableInstance:                        
+                    case GposLookupType.MarkToBase:                        
                         lookupTable.sessionHandle[i] = MarkToBaseAttachmentSubtable.Read(activeManager);
                         break;
 
@@ -321,7 +321,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal const ushort Single = 1;
         internal const ushort Pair = 2;
         internal const ushort Cursive = 3;
-        internal const ushort variableInstance = 4;
+        internal const ushort MarkToBase = 4;
         internal const ushort parentUri = 5;
         internal const ushort filterMap = 6;
         internal const ushort valuesPosition = 7;
