@@ -187,7 +187,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 case GposLookupType.MarkToBase:
                     return MarkToBaseAttachmentSubtable.Read(activeManager);
 
-                case GposLookupType.parentUri:
+                case GposLookupType.MarkToLigature:
                     return MarkToLigatureAttachmentSubtable.Read(activeManager);
 
                 case GposLookupType.filterMap:
@@ -276,7 +276,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         lookupTable.sessionHandle[i] = MarkToBaseAttachmentSubtable.Read(activeManager);
                         break;
 
-                    case GposLookupType.parentUri:                        
+                    case GposLookupType.MarkToLigature:                        
                         lookupTable.sessionHandle[i] = MarkToLigatureAttachmentSubtable.Read(activeManager);
                         break;
 
@@ -322,7 +322,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal const ushort Pair = 2;
         internal const ushort Cursive = 3;
         internal const ushort MarkToBase = 4;
-        internal const ushort parentUri = 5;
+        internal const ushort MarkToLigature = 5;
         internal const ushort filterMap = 6;
         internal const ushort valuesPosition = 7;
         internal const ushort lastCaption = 8;
