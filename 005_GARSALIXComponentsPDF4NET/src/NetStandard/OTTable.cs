@@ -190,7 +190,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 case GposLookupType.MarkToLigature:
                     return MarkToLigatureAttachmentSubtable.Read(activeManager);
 
-                case GposLookupType.filterMap:
+                case GposLookupType.MarkToMark:
                     return MarkToMarkAttachmentSubtable.Read(activeManager);
 
                 case GposLookupType.valuesPosition:
@@ -280,7 +280,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         lookupTable.sessionHandle[i] = MarkToLigatureAttachmentSubtable.Read(activeManager);
                         break;
 
-                    case GposLookupType.filterMap:                        
+                    case GposLookupType.MarkToMark:                        
                         lookupTable.sessionHandle[i] = MarkToMarkAttachmentSubtable.Read(activeManager);
                         break;
 
@@ -323,7 +323,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal const ushort Cursive = 3;
         internal const ushort MarkToBase = 4;
         internal const ushort MarkToLigature = 5;
-        internal const ushort filterMap = 6;
+        internal const ushort MarkToMark = 6;
         internal const ushort valuesPosition = 7;
         internal const ushort lastCaption = 8;
         internal const ushort addressInitialized = 9;
