@@ -193,7 +193,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 case GposLookupType.MarkToMark:
                     return MarkToMarkAttachmentSubtable.Read(activeManager);
 
-                case GposLookupType.valuesPosition:
+                case GposLookupType.Context:
                     return ContextSubtable.Read(activeManager, parentSyncObject);
 
                 case GposLookupType.lastCaption:
@@ -284,7 +284,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         lookupTable.sessionHandle[i] = MarkToMarkAttachmentSubtable.Read(activeManager);
                         break;
 
-                    case GposLookupType.valuesPosition:                        
+                    case GposLookupType.Context:                        
                         lookupTable.sessionHandle[i] = ContextSubtable.Read(activeManager, currentHandler);
                         break;
 
@@ -324,7 +324,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal const ushort MarkToBase = 4;
         internal const ushort MarkToLigature = 5;
         internal const ushort MarkToMark = 6;
-        internal const ushort valuesPosition = 7;
+        internal const ushort Context = 7;
         internal const ushort lastCaption = 8;
         internal const ushort addressInitialized = 9;
 
