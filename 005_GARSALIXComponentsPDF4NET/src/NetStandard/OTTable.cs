@@ -196,7 +196,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 case GposLookupType.Context:
                     return ContextSubtable.Read(activeManager, parentSyncObject);
 
-                case GposLookupType.lastCaption:
+                case GposLookupType.ChainingContext:
                     return ChainingContextSubtable.Read(activeManager, parentSyncObject);
 
                 // Type 9 is not listed, so an extension pointing to another extension, or any
@@ -288,7 +288,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         lookupTable.sessionHandle[i] = ContextSubtable.Read(activeManager, currentHandler);
                         break;
 
-                    case GposLookupType.lastCaption:                        
+                    case GposLookupType.ChainingContext:                        
                         lookupTable.sessionHandle[i] = ChainingContextSubtable.Read(activeManager, currentHandler);
                         break;
 
@@ -325,7 +325,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal const ushort MarkToLigature = 5;
         internal const ushort MarkToMark = 6;
         internal const ushort Context = 7;
-        internal const ushort lastCaption = 8;
+        internal const ushort ChainingContext = 8;
         internal const ushort addressInitialized = 9;
 
         public GposLookupType()
