@@ -292,7 +292,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         lookupTable.sessionHandle[i] = ChainingContextSubtable.Read(activeManager, currentHandler);
                         break;
 
-                    case GposLookupType.addressInitialized:
+                    case GposLookupType.Extension:
                         {
                             ushort temp;
                             // The real type returned by the extension subtable is not kept here;
@@ -326,7 +326,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal const ushort MarkToMark = 6;
         internal const ushort Context = 7;
         internal const ushort ChainingContext = 8;
-        internal const ushort addressInitialized = 9;
+        internal const ushort Extension = 9;
 
         public GposLookupType()
         {
