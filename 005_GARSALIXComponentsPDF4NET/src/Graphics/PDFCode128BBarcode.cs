@@ -11,7 +11,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// These three constants name table keys set up in Initialize: 'ô' (value 98), 'ü' (value
 		/// 99) and 'ú' (value 101). Only 'ô' is also in allowedSymbols.
 		/// </summary>
-		internal const char keywordsAvailable='ô';
+		internal const char ShiftSymbol='ô';
 		internal const char colorPosition='ü';
 		internal const char  nameSet='ú';
 
