@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// 99) and 'ú' (value 101). Only 'ô' is also in allowedSymbols.
 		/// </summary>
 		internal const char ShiftSymbol='ô';
-		internal const char colorPosition='ü';
+		internal const char CodeCSymbol='ü';
 		internal const char  nameSet='ú';
 
 		/// <summary>
