@@ -13,7 +13,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// </summary>
 		internal const char ShiftSymbol='ô';
 		internal const char CodeCSymbol='ü';
-		internal const char  nameSet='ú';
+		internal const char  CodeASymbol='ú';
 
 		/// <summary>
 		/// c tor
