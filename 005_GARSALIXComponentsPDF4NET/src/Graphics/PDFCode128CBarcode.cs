@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// Marker characters whose table entries are registered near the end of Initialize with
 		/// values 101 and 100.
 		/// </summary>
-		internal const char nameSet = 'ú';
+		internal const char CodeASymbol = 'ú';
 		internal const char rootFilter = 'û';
 		
 		public PDFCode128CBarcode():base()
