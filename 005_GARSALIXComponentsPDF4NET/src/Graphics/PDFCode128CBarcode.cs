@@ -13,7 +13,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// values 101 and 100.
 		/// </summary>
 		internal const char CodeASymbol = 'ú';
-		internal const char rootFilter = 'û';
+		internal const char CodeBSymbol = 'û';
 		
 		public PDFCode128CBarcode():base()
 		{
