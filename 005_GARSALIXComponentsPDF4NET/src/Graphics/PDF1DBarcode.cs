@@ -73,7 +73,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// <summary>
 		/// The encoding table of the symbols.
 		/// </summary>
-		internal Dictionary<char, OutlineTable> categoryCollection;
+		internal Dictionary<char, BarcodeSymbol> categoryCollection;
 
 		/// <summary>
 		/// Initializes a new instance of the PDF1DBarcode class.
@@ -93,7 +93,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			this.startSymbol = '\0';
 			this.stopSymbol = '\0';
 			this.allowedSymbols = "";
-			this.categoryCollection = new Dictionary<char, OutlineTable>();
+			this.categoryCollection = new Dictionary<char, BarcodeSymbol>();
 			this.barWidthReduction = 0;
 			// This virtual call runs the subclass override before the subclass constructor body.
 			// Overrides must only fill the tables and symbols.
@@ -280,7 +280,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// Gets or sets the encoding table of the symbols.
 		/// </summary>
 		/// <value>The symbol table.</value>
-		internal Dictionary<char, OutlineTable> AllocateSelection
+		internal Dictionary<char, BarcodeSymbol> AllocateSelection
 		{
 			get
 			{
@@ -426,7 +426,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		internal override double DrawSymbol(char symbol, double x, double y, double barHeight, double moduleWidth)
 		{
 			// The indexer throws for a character that has no entry in the table.
-			OutlineTable barcodeSymbol = this.categoryCollection[symbol];
+			BarcodeSymbol barcodeSymbol = this.categoryCollection[symbol];
 			double startX = x;
 			x = left + x;
 			if (barcodeSymbol != null)
@@ -495,7 +495,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		protected char GetSymbolByValue(int checkValue)
 		{
 			// Returns the first table entry whose value matches, or '\0' when none does.
-			foreach (KeyValuePair<char, OutlineTable> kvp in this.categoryCollection)
+			foreach (KeyValuePair<char, BarcodeSymbol> kvp in this.categoryCollection)
 			{
 				if (kvp.Value.Value == checkValue)
 				{

@@ -42,24 +42,24 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			this.allowedSymbols = "0123456789-$:/.+";
 			// Each symbol has seven elements, starting with a bar, where 2 marks a wide element.
 			// All values are 0 because Codabar computes no check sum here.
-			this.categoryCollection['0'] = new OutlineTable('0', 0, new byte[] {1, 1, 1, 1, 1, 2, 2});
-			this.categoryCollection['1'] = new OutlineTable('1', 0, new byte[] {1, 1, 1, 1, 2, 2, 1});
-			this.categoryCollection['2'] = new OutlineTable('2', 0, new byte[] {1, 1, 1, 2, 1, 1, 2});
-			this.categoryCollection['3'] = new OutlineTable('3', 0, new byte[] {2, 2, 1, 1, 1, 1, 1});
-			this.categoryCollection['4'] = new OutlineTable('4', 0, new byte[] {1, 1, 2, 1, 1, 2, 1});
-			this.categoryCollection['5'] = new OutlineTable('5', 0, new byte[] {2, 1, 1, 1, 1, 2, 1});
-			this.categoryCollection['6'] = new OutlineTable('6', 0, new byte[] {1, 2, 1, 1, 1, 1, 2});
-			this.categoryCollection['7'] = new OutlineTable('7', 0, new byte[] {1, 2, 1, 1, 2, 1, 1});
-			this.categoryCollection['8'] = new OutlineTable('8', 0, new byte[] {1, 2, 2, 1, 1, 1, 1});
-			this.categoryCollection['9'] = new OutlineTable('9', 0, new byte[] {2, 1, 1, 2, 1, 1, 1});
-			this.categoryCollection['-'] = new OutlineTable('-', 0, new byte[] {1, 1, 1, 2, 2, 1, 1});
-			this.categoryCollection['$'] = new OutlineTable('$', 0, new byte[] {1, 1, 2, 2, 1, 1, 1});
-			this.categoryCollection[':'] = new OutlineTable(':', 0, new byte[] {2, 1, 1, 1, 2, 1, 2});
-			this.categoryCollection['/'] = new OutlineTable('/', 0, new byte[] {2, 1, 2, 1, 1, 1, 2});
-			this.categoryCollection['.'] = new OutlineTable('.', 0, new byte[] {2, 1, 2, 1, 2, 1, 1});
-			this.categoryCollection['+'] = new OutlineTable('+', 0, new byte[] {1, 1, 2, 1, 2, 1, 2});
-			this.categoryCollection['A'] = new OutlineTable('A', 0, new byte[] {1, 1, 2, 2, 1, 2, 1});
-			this.categoryCollection['B'] = new OutlineTable('B', 0, new byte[] {1, 1, 1, 2, 1, 2, 2});
+			this.categoryCollection['0'] = new BarcodeSymbol('0', 0, new byte[] {1, 1, 1, 1, 1, 2, 2});
+			this.categoryCollection['1'] = new BarcodeSymbol('1', 0, new byte[] {1, 1, 1, 1, 2, 2, 1});
+			this.categoryCollection['2'] = new BarcodeSymbol('2', 0, new byte[] {1, 1, 1, 2, 1, 1, 2});
+			this.categoryCollection['3'] = new BarcodeSymbol('3', 0, new byte[] {2, 2, 1, 1, 1, 1, 1});
+			this.categoryCollection['4'] = new BarcodeSymbol('4', 0, new byte[] {1, 1, 2, 1, 1, 2, 1});
+			this.categoryCollection['5'] = new BarcodeSymbol('5', 0, new byte[] {2, 1, 1, 1, 1, 2, 1});
+			this.categoryCollection['6'] = new BarcodeSymbol('6', 0, new byte[] {1, 2, 1, 1, 1, 1, 2});
+			this.categoryCollection['7'] = new BarcodeSymbol('7', 0, new byte[] {1, 2, 1, 1, 2, 1, 1});
+			this.categoryCollection['8'] = new BarcodeSymbol('8', 0, new byte[] {1, 2, 2, 1, 1, 1, 1});
+			this.categoryCollection['9'] = new BarcodeSymbol('9', 0, new byte[] {2, 1, 1, 2, 1, 1, 1});
+			this.categoryCollection['-'] = new BarcodeSymbol('-', 0, new byte[] {1, 1, 1, 2, 2, 1, 1});
+			this.categoryCollection['$'] = new BarcodeSymbol('$', 0, new byte[] {1, 1, 2, 2, 1, 1, 1});
+			this.categoryCollection[':'] = new BarcodeSymbol(':', 0, new byte[] {2, 1, 1, 1, 2, 1, 2});
+			this.categoryCollection['/'] = new BarcodeSymbol('/', 0, new byte[] {2, 1, 2, 1, 1, 1, 2});
+			this.categoryCollection['.'] = new BarcodeSymbol('.', 0, new byte[] {2, 1, 2, 1, 2, 1, 1});
+			this.categoryCollection['+'] = new BarcodeSymbol('+', 0, new byte[] {1, 1, 2, 1, 2, 1, 2});
+			this.categoryCollection['A'] = new BarcodeSymbol('A', 0, new byte[] {1, 1, 2, 2, 1, 2, 1});
+			this.categoryCollection['B'] = new BarcodeSymbol('B', 0, new byte[] {1, 1, 1, 2, 1, 2, 2});
 		}
 	}
 }

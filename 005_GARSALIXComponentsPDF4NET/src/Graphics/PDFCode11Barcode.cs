@@ -41,18 +41,18 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			this.enableCheckSum = true;
 
 			// Values 0 to 10 are the weights used in the check sums. '-' stands for 10.
-			categoryCollection['0'] = new OutlineTable('0', 0, new byte[] { 1, 1, 1, 1, 2 });
-			categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 2, 1, 1, 1, 2 });
-			categoryCollection['2'] = new OutlineTable('2', 2, new byte[] { 1, 2, 1, 1, 2 });
-			categoryCollection['3'] = new OutlineTable('3', 3, new byte[] { 2, 2, 1, 1, 1 });
-			categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 1, 1, 2, 1, 2 });
-			categoryCollection['5'] = new OutlineTable('5', 5, new byte[] { 2, 1, 2, 1, 1 });
-			categoryCollection['6'] = new OutlineTable('6', 6, new byte[] { 1, 2, 2, 1, 1 });
-			categoryCollection['7'] = new OutlineTable('7', 7, new byte[] { 1, 1, 1, 2, 2 });
-			categoryCollection['8'] = new OutlineTable('8', 8, new byte[] { 2, 1, 1, 2, 1 });
-			categoryCollection['9'] = new OutlineTable('9', 9, new byte[] { 2, 1, 1, 1, 1 });
-			categoryCollection['-'] = new OutlineTable('-', 10, new byte[] { 1, 1, 2, 1, 1 });
-			categoryCollection['*'] = new OutlineTable('*', 0, new byte[] { 1, 1, 2, 2, 1 });
+			categoryCollection['0'] = new BarcodeSymbol('0', 0, new byte[] { 1, 1, 1, 1, 2 });
+			categoryCollection['1'] = new BarcodeSymbol('1', 1, new byte[] { 2, 1, 1, 1, 2 });
+			categoryCollection['2'] = new BarcodeSymbol('2', 2, new byte[] { 1, 2, 1, 1, 2 });
+			categoryCollection['3'] = new BarcodeSymbol('3', 3, new byte[] { 2, 2, 1, 1, 1 });
+			categoryCollection['4'] = new BarcodeSymbol('4', 4, new byte[] { 1, 1, 2, 1, 2 });
+			categoryCollection['5'] = new BarcodeSymbol('5', 5, new byte[] { 2, 1, 2, 1, 1 });
+			categoryCollection['6'] = new BarcodeSymbol('6', 6, new byte[] { 1, 2, 2, 1, 1 });
+			categoryCollection['7'] = new BarcodeSymbol('7', 7, new byte[] { 1, 1, 1, 2, 2 });
+			categoryCollection['8'] = new BarcodeSymbol('8', 8, new byte[] { 2, 1, 1, 2, 1 });
+			categoryCollection['9'] = new BarcodeSymbol('9', 9, new byte[] { 2, 1, 1, 1, 1 });
+			categoryCollection['-'] = new BarcodeSymbol('-', 10, new byte[] { 1, 1, 2, 1, 1 });
+			categoryCollection['*'] = new BarcodeSymbol('*', 0, new byte[] { 1, 1, 2, 2, 1 });
 		}
 
 		/// <summary>
@@ -75,7 +75,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 					// example, "123" gives 1*3 + 2*2 + 3*1 = 10, which maps to '-'.
 					int weight = (length - i) % 10;
 					if (weight == 0) weight = 10;
-					OutlineTable item = this.categoryCollection[text[i]];
+					BarcodeSymbol item = this.categoryCollection[text[i]];
 					if (item != null)
 					{
 						sum += item.Value * weight;
@@ -97,7 +97,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 					{
 						int weight = (length - i) % 9;
 						if (weight == 0) weight = 9;
-						OutlineTable item = this.categoryCollection[text[i]];
+						BarcodeSymbol item = this.categoryCollection[text[i]];
 						if (item != null)
 						{
 							sum += item.Value * weight;

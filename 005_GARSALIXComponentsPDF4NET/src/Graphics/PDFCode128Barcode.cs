@@ -105,7 +105,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         {
             
             int sum = 0;
-            OutlineTable currentTable = null;
+            BarcodeSymbol currentTable = null;
             PDFCode128ABarcode codeATable = new PDFCode128ABarcode();
             PDFCode128BBarcode codeBTable = new PDFCode128BBarcode();
             PDFCode128CBarcode codeCTable = new PDFCode128CBarcode();

@@ -38,145 +38,145 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			// Keys 0 to 99 are the numeric value of each digit pair, as produced by
 			// GetDataToEncode, which is why most keys are control or punctuation characters rather
 			// than printable digits.
-			this.categoryCollection['\x0000'] = new OutlineTable('\x0000', 0, new byte[]{ 2, 1, 2, 2, 2, 2 });
-			this.categoryCollection['\x0001'] = new OutlineTable('\x0001', 1, new byte[]{ 2, 2, 2, 1, 2, 2 });
-			this.categoryCollection['\x0002'] = new OutlineTable('\x0002', 2, new byte[]{ 2, 2, 2, 2, 2, 1 });
-			this.categoryCollection['\x0003'] = new OutlineTable('\x0003', 3, new byte[]{ 1, 2, 1, 2, 2, 3 });
-			this.categoryCollection['\x0004'] = new OutlineTable('\x0004', 4, new byte[]{ 1, 2, 1, 3, 2, 2 });
-			this.categoryCollection['\x0005'] = new OutlineTable('\x0005', 5, new byte[]{ 1, 3, 1, 2, 2, 2 });
-			this.categoryCollection['\x0006'] = new OutlineTable('\x0006', 6, new byte[]{ 1, 2, 2, 2, 1, 3 });
-			this.categoryCollection['\x0007'] = new OutlineTable('\x0007', 7, new byte[]{ 1, 2, 2, 3, 1, 2 });
-			this.categoryCollection['\x0008'] = new OutlineTable('\x0008', 8, new byte[]{ 1, 3, 2, 2, 1, 2 });
+			this.categoryCollection['\x0000'] = new BarcodeSymbol('\x0000', 0, new byte[]{ 2, 1, 2, 2, 2, 2 });
+			this.categoryCollection['\x0001'] = new BarcodeSymbol('\x0001', 1, new byte[]{ 2, 2, 2, 1, 2, 2 });
+			this.categoryCollection['\x0002'] = new BarcodeSymbol('\x0002', 2, new byte[]{ 2, 2, 2, 2, 2, 1 });
+			this.categoryCollection['\x0003'] = new BarcodeSymbol('\x0003', 3, new byte[]{ 1, 2, 1, 2, 2, 3 });
+			this.categoryCollection['\x0004'] = new BarcodeSymbol('\x0004', 4, new byte[]{ 1, 2, 1, 3, 2, 2 });
+			this.categoryCollection['\x0005'] = new BarcodeSymbol('\x0005', 5, new byte[]{ 1, 3, 1, 2, 2, 2 });
+			this.categoryCollection['\x0006'] = new BarcodeSymbol('\x0006', 6, new byte[]{ 1, 2, 2, 2, 1, 3 });
+			this.categoryCollection['\x0007'] = new BarcodeSymbol('\x0007', 7, new byte[]{ 1, 2, 2, 3, 1, 2 });
+			this.categoryCollection['\x0008'] = new BarcodeSymbol('\x0008', 8, new byte[]{ 1, 3, 2, 2, 1, 2 });
 			// Entries are keyed by the character and also carry a value used in the checksum; here
 			// key and value match, so the lookup in GetCheckSumSymbols finds the pair's own
 			// weight.
-			this.categoryCollection['\t'] = new OutlineTable('\t', 9, new byte[]{ 2, 2, 1, 2, 1, 3 });
-			this.categoryCollection['\n'] = new OutlineTable('\n', 10, new byte[]{ 2, 2, 1, 3, 1, 2 });
-			this.categoryCollection['\x000B'] = new OutlineTable('\x000B', 11, new byte[]{ 2, 3, 1, 2, 1, 2 });
-			this.categoryCollection['\x000C'] = new OutlineTable('\x000C', 12, new byte[]{ 1, 1, 2, 2, 3, 2 });
-			this.categoryCollection['\r'] = new OutlineTable('\r', 13, new byte[]{ 1, 2, 2, 1, 3, 2 });
-			this.categoryCollection['\x000E'] = new OutlineTable('\x000E', 14, new byte[]{ 1, 2, 2, 2, 3, 1 });
-			this.categoryCollection['\x000F'] = new OutlineTable('\x000F', 15, new byte[]{ 1, 1, 3, 2, 2, 2 });
-			this.categoryCollection['\x0010'] = new OutlineTable('\x0010', 16, new byte[]{ 1, 2, 3, 1, 2, 2 });
-			this.categoryCollection['\x0011'] = new OutlineTable('\x0011', 17, new byte[]{ 1, 2, 3, 2, 2, 1 });
-			this.categoryCollection['\x0012'] = new OutlineTable('\x0012', 18, new byte[]{ 2, 2, 3, 2, 1, 1 });
-			this.categoryCollection['\x0013'] = new OutlineTable('\x0013', 19, new byte[]{ 2, 2, 1, 1, 3, 2 });
-			this.categoryCollection['\x0014'] = new OutlineTable('\x0014', 20, new byte[]{ 2, 2, 1, 2, 3, 1 });
-			this.categoryCollection['\x0015'] = new OutlineTable('\x0015', 21, new byte[]{ 2, 1, 3, 2, 1, 2 });
-			this.categoryCollection['\x0016'] = new OutlineTable('\x0016', 22, new byte[]{ 2, 2, 3, 1, 1, 2 });
-			this.categoryCollection['\x0017'] = new OutlineTable('\x0017', 23, new byte[]{ 3, 1, 2, 1, 3, 1 });
-			this.categoryCollection['\x0018'] = new OutlineTable('\x0018', 24, new byte[]{ 3, 1, 1, 2, 2, 2 });
-			this.categoryCollection['\x0019'] = new OutlineTable('\x0019', 25, new byte[]{ 3, 2, 1, 1, 2, 2 });
-			this.categoryCollection['\x001A'] = new OutlineTable('\x001A', 26, new byte[]{ 3, 2, 1, 2, 2, 1 });
-			this.categoryCollection['\x001B'] = new OutlineTable('\x001B', 27, new byte[]{ 3, 1, 2, 2, 1, 2 });
-			this.categoryCollection['\x001C'] = new OutlineTable('\x001C', 28, new byte[]{ 3, 2, 2, 1, 1, 2 });
-			this.categoryCollection['\x001D'] = new OutlineTable('\x001D', 29, new byte[]{ 3, 2, 2, 2, 1, 1 });
-			this.categoryCollection['\x001E'] = new OutlineTable('\x001E', 30, new byte[]{ 2, 1, 2, 1, 2, 3 });
-			this.categoryCollection['\x001F'] = new OutlineTable('\x001F', 31, new byte[]{ 2, 1, 2, 3, 2, 1 });
-			this.categoryCollection[' '] = new OutlineTable(' ', 32, new byte[]{ 2, 3, 2, 1, 2, 1 });
-			this.categoryCollection['!'] = new OutlineTable('!', 33, new byte[]{ 1, 1, 1, 3, 2, 3 });
-			this.categoryCollection['"'] = new OutlineTable('"', 34, new byte[]{ 1, 3, 1, 1, 2, 3 });
-			this.categoryCollection['#'] = new OutlineTable('#', 35, new byte[]{ 1, 3, 1, 3, 2, 1 });
+			this.categoryCollection['\t'] = new BarcodeSymbol('\t', 9, new byte[]{ 2, 2, 1, 2, 1, 3 });
+			this.categoryCollection['\n'] = new BarcodeSymbol('\n', 10, new byte[]{ 2, 2, 1, 3, 1, 2 });
+			this.categoryCollection['\x000B'] = new BarcodeSymbol('\x000B', 11, new byte[]{ 2, 3, 1, 2, 1, 2 });
+			this.categoryCollection['\x000C'] = new BarcodeSymbol('\x000C', 12, new byte[]{ 1, 1, 2, 2, 3, 2 });
+			this.categoryCollection['\r'] = new BarcodeSymbol('\r', 13, new byte[]{ 1, 2, 2, 1, 3, 2 });
+			this.categoryCollection['\x000E'] = new BarcodeSymbol('\x000E', 14, new byte[]{ 1, 2, 2, 2, 3, 1 });
+			this.categoryCollection['\x000F'] = new BarcodeSymbol('\x000F', 15, new byte[]{ 1, 1, 3, 2, 2, 2 });
+			this.categoryCollection['\x0010'] = new BarcodeSymbol('\x0010', 16, new byte[]{ 1, 2, 3, 1, 2, 2 });
+			this.categoryCollection['\x0011'] = new BarcodeSymbol('\x0011', 17, new byte[]{ 1, 2, 3, 2, 2, 1 });
+			this.categoryCollection['\x0012'] = new BarcodeSymbol('\x0012', 18, new byte[]{ 2, 2, 3, 2, 1, 1 });
+			this.categoryCollection['\x0013'] = new BarcodeSymbol('\x0013', 19, new byte[]{ 2, 2, 1, 1, 3, 2 });
+			this.categoryCollection['\x0014'] = new BarcodeSymbol('\x0014', 20, new byte[]{ 2, 2, 1, 2, 3, 1 });
+			this.categoryCollection['\x0015'] = new BarcodeSymbol('\x0015', 21, new byte[]{ 2, 1, 3, 2, 1, 2 });
+			this.categoryCollection['\x0016'] = new BarcodeSymbol('\x0016', 22, new byte[]{ 2, 2, 3, 1, 1, 2 });
+			this.categoryCollection['\x0017'] = new BarcodeSymbol('\x0017', 23, new byte[]{ 3, 1, 2, 1, 3, 1 });
+			this.categoryCollection['\x0018'] = new BarcodeSymbol('\x0018', 24, new byte[]{ 3, 1, 1, 2, 2, 2 });
+			this.categoryCollection['\x0019'] = new BarcodeSymbol('\x0019', 25, new byte[]{ 3, 2, 1, 1, 2, 2 });
+			this.categoryCollection['\x001A'] = new BarcodeSymbol('\x001A', 26, new byte[]{ 3, 2, 1, 2, 2, 1 });
+			this.categoryCollection['\x001B'] = new BarcodeSymbol('\x001B', 27, new byte[]{ 3, 1, 2, 2, 1, 2 });
+			this.categoryCollection['\x001C'] = new BarcodeSymbol('\x001C', 28, new byte[]{ 3, 2, 2, 1, 1, 2 });
+			this.categoryCollection['\x001D'] = new BarcodeSymbol('\x001D', 29, new byte[]{ 3, 2, 2, 2, 1, 1 });
+			this.categoryCollection['\x001E'] = new BarcodeSymbol('\x001E', 30, new byte[]{ 2, 1, 2, 1, 2, 3 });
+			this.categoryCollection['\x001F'] = new BarcodeSymbol('\x001F', 31, new byte[]{ 2, 1, 2, 3, 2, 1 });
+			this.categoryCollection[' '] = new BarcodeSymbol(' ', 32, new byte[]{ 2, 3, 2, 1, 2, 1 });
+			this.categoryCollection['!'] = new BarcodeSymbol('!', 33, new byte[]{ 1, 1, 1, 3, 2, 3 });
+			this.categoryCollection['"'] = new BarcodeSymbol('"', 34, new byte[]{ 1, 3, 1, 1, 2, 3 });
+			this.categoryCollection['#'] = new BarcodeSymbol('#', 35, new byte[]{ 1, 3, 1, 3, 2, 1 });
 
-			this.categoryCollection['$'] = new OutlineTable('$', 36, new byte[]{ 1, 1, 2, 3, 1, 3 });
+			this.categoryCollection['$'] = new BarcodeSymbol('$', 36, new byte[]{ 1, 1, 2, 3, 1, 3 });
 
-			this.categoryCollection['%'] = new OutlineTable('%', 37, new byte[]{ 1, 3, 2, 1, 1, 3 });
+			this.categoryCollection['%'] = new BarcodeSymbol('%', 37, new byte[]{ 1, 3, 2, 1, 1, 3 });
 
-			this.categoryCollection['&'] = new OutlineTable('&', 38, new byte[]{ 1, 3, 2, 3, 1, 1 });
+			this.categoryCollection['&'] = new BarcodeSymbol('&', 38, new byte[]{ 1, 3, 2, 3, 1, 1 });
 
-			this.categoryCollection['\''] = new OutlineTable('\'', 39, new byte[]{ 2, 1, 1, 3, 1, 3 });
+			this.categoryCollection['\''] = new BarcodeSymbol('\'', 39, new byte[]{ 2, 1, 1, 3, 1, 3 });
 
-			this.categoryCollection['('] = new OutlineTable('(', 40, new byte[]{ 2, 3, 1, 1, 1, 3 });
+			this.categoryCollection['('] = new BarcodeSymbol('(', 40, new byte[]{ 2, 3, 1, 1, 1, 3 });
 
-			this.categoryCollection[')'] = new OutlineTable(')', 41, new byte[]{ 2, 3, 1, 3, 1, 1 });
+			this.categoryCollection[')'] = new BarcodeSymbol(')', 41, new byte[]{ 2, 3, 1, 3, 1, 1 });
 
-			this.categoryCollection['*'] = new OutlineTable('*', 42, new byte[]{ 1, 1, 2, 1, 3, 3 });
+			this.categoryCollection['*'] = new BarcodeSymbol('*', 42, new byte[]{ 1, 1, 2, 1, 3, 3 });
 
-			this.categoryCollection['+'] = new OutlineTable('+', 43, new byte[]{ 1, 1, 2, 3, 3, 1 });
+			this.categoryCollection['+'] = new BarcodeSymbol('+', 43, new byte[]{ 1, 1, 2, 3, 3, 1 });
 
-			this.categoryCollection[','] = new OutlineTable(',', 44, new byte[]{ 1, 3, 2, 1, 3, 1 });
+			this.categoryCollection[','] = new BarcodeSymbol(',', 44, new byte[]{ 1, 3, 2, 1, 3, 1 });
 
-			this.categoryCollection['-'] = new OutlineTable('-', 45, new byte[]{ 1, 1, 3, 1, 2, 3 });
+			this.categoryCollection['-'] = new BarcodeSymbol('-', 45, new byte[]{ 1, 1, 3, 1, 2, 3 });
 
-			this.categoryCollection['.'] = new OutlineTable('.', 46, new byte[]{ 1, 1, 3, 3, 2, 1 });
-			this.categoryCollection['/'] = new OutlineTable('/', 47, new byte[]{ 1, 3, 3, 1, 2, 1 });
+			this.categoryCollection['.'] = new BarcodeSymbol('.', 46, new byte[]{ 1, 1, 3, 3, 2, 1 });
+			this.categoryCollection['/'] = new BarcodeSymbol('/', 47, new byte[]{ 1, 3, 3, 1, 2, 1 });
 			// The key '0' is the pair "48", not the digit zero; each key here is the character
 			// whose code equals the pair value.
-			this.categoryCollection['0'] = new OutlineTable('0', 48, new byte[]{ 3, 1, 3, 1, 2, 1 });
-			this.categoryCollection['1'] = new OutlineTable('1', 49, new byte[]{ 2, 1, 1, 3, 3, 1 });
-			this.categoryCollection['2'] = new OutlineTable('2', 50, new byte[]{ 2, 3, 1, 1, 3, 1 });
+			this.categoryCollection['0'] = new BarcodeSymbol('0', 48, new byte[]{ 3, 1, 3, 1, 2, 1 });
+			this.categoryCollection['1'] = new BarcodeSymbol('1', 49, new byte[]{ 2, 1, 1, 3, 3, 1 });
+			this.categoryCollection['2'] = new BarcodeSymbol('2', 50, new byte[]{ 2, 3, 1, 1, 3, 1 });
 
-			this.categoryCollection['3'] = new OutlineTable('3', 51, new byte[]{ 2, 1, 3, 1, 1, 3 });
+			this.categoryCollection['3'] = new BarcodeSymbol('3', 51, new byte[]{ 2, 1, 3, 1, 1, 3 });
 
-			this.categoryCollection['4'] = new OutlineTable('4', 52, new byte[]{ 2, 1, 3, 3, 1, 1 });
+			this.categoryCollection['4'] = new BarcodeSymbol('4', 52, new byte[]{ 2, 1, 3, 3, 1, 1 });
 
-			this.categoryCollection['5'] = new OutlineTable('5', 53, new byte[]{ 2, 1, 3, 1, 3, 1 });
-			this.categoryCollection['6'] = new OutlineTable('6', 54, new byte[]{ 3, 1, 1, 1, 2, 3 });
-			this.categoryCollection['7'] = new OutlineTable('7', 55, new byte[]{ 3, 1, 1, 3, 2, 1 });
-			this.categoryCollection['8'] = new OutlineTable('8', 56, new byte[]{ 3, 3, 1, 1, 2, 1 });
-			this.categoryCollection['9'] = new OutlineTable('9', 57, new byte[]{ 3, 1, 2, 1, 1, 3 });
-			this.categoryCollection[':'] = new OutlineTable(':', 58, new byte[]{ 3, 1, 2, 3, 1, 1 });
-			this.categoryCollection[';'] = new OutlineTable(';', 59, new byte[]{ 3, 3, 2, 1, 1, 1 });
-			this.categoryCollection['<'] = new OutlineTable('<', 60, new byte[]{ 3, 1, 4, 1, 1, 1 });
-			this.categoryCollection['='] = new OutlineTable('=', 61, new byte[]{ 2, 2, 1, 4, 1, 1 });
-			this.categoryCollection['>'] = new OutlineTable('>', 62, new byte[]{ 4, 3, 1, 1, 1, 1 });
-			this.categoryCollection['?'] = new OutlineTable('?', 63, new byte[]{ 1, 1, 1, 2, 2, 4 });
-			this.categoryCollection['@'] = new OutlineTable('@', 64, new byte[]{ 1, 1, 1, 4, 2, 2 });
-			this.categoryCollection['A'] = new OutlineTable('A', 65, new byte[]{ 1, 2, 1, 1, 2, 4 });
-			this.categoryCollection['B'] = new OutlineTable('B', 66, new byte[]{ 1, 2, 1, 4, 2, 1 });
-			this.categoryCollection['C'] = new OutlineTable('C', 67, new byte[]{ 1, 4, 1, 1, 2, 2 });
-			this.categoryCollection['D'] = new OutlineTable('D', 68, new byte[]{ 1, 4, 1, 2, 2, 1 });
-			this.categoryCollection['E'] = new OutlineTable('E', 69, new byte[]{ 1, 1, 2, 2, 1, 4 });
-			this.categoryCollection['F'] = new OutlineTable('F', 70, new byte[]{ 1, 1, 2, 4, 1, 2 });
+			this.categoryCollection['5'] = new BarcodeSymbol('5', 53, new byte[]{ 2, 1, 3, 1, 3, 1 });
+			this.categoryCollection['6'] = new BarcodeSymbol('6', 54, new byte[]{ 3, 1, 1, 1, 2, 3 });
+			this.categoryCollection['7'] = new BarcodeSymbol('7', 55, new byte[]{ 3, 1, 1, 3, 2, 1 });
+			this.categoryCollection['8'] = new BarcodeSymbol('8', 56, new byte[]{ 3, 3, 1, 1, 2, 1 });
+			this.categoryCollection['9'] = new BarcodeSymbol('9', 57, new byte[]{ 3, 1, 2, 1, 1, 3 });
+			this.categoryCollection[':'] = new BarcodeSymbol(':', 58, new byte[]{ 3, 1, 2, 3, 1, 1 });
+			this.categoryCollection[';'] = new BarcodeSymbol(';', 59, new byte[]{ 3, 3, 2, 1, 1, 1 });
+			this.categoryCollection['<'] = new BarcodeSymbol('<', 60, new byte[]{ 3, 1, 4, 1, 1, 1 });
+			this.categoryCollection['='] = new BarcodeSymbol('=', 61, new byte[]{ 2, 2, 1, 4, 1, 1 });
+			this.categoryCollection['>'] = new BarcodeSymbol('>', 62, new byte[]{ 4, 3, 1, 1, 1, 1 });
+			this.categoryCollection['?'] = new BarcodeSymbol('?', 63, new byte[]{ 1, 1, 1, 2, 2, 4 });
+			this.categoryCollection['@'] = new BarcodeSymbol('@', 64, new byte[]{ 1, 1, 1, 4, 2, 2 });
+			this.categoryCollection['A'] = new BarcodeSymbol('A', 65, new byte[]{ 1, 2, 1, 1, 2, 4 });
+			this.categoryCollection['B'] = new BarcodeSymbol('B', 66, new byte[]{ 1, 2, 1, 4, 2, 1 });
+			this.categoryCollection['C'] = new BarcodeSymbol('C', 67, new byte[]{ 1, 4, 1, 1, 2, 2 });
+			this.categoryCollection['D'] = new BarcodeSymbol('D', 68, new byte[]{ 1, 4, 1, 2, 2, 1 });
+			this.categoryCollection['E'] = new BarcodeSymbol('E', 69, new byte[]{ 1, 1, 2, 2, 1, 4 });
+			this.categoryCollection['F'] = new BarcodeSymbol('F', 70, new byte[]{ 1, 1, 2, 4, 1, 2 });
 
-			this.categoryCollection['G'] = new OutlineTable('G', 71, new byte[]{ 1, 2, 2, 1, 1, 4 });
-			this.categoryCollection['H'] = new OutlineTable('H', 72, new byte[]{ 1, 2, 2, 4, 1, 1 });
-			this.categoryCollection['I'] = new OutlineTable('I', 73, new byte[]{ 1, 4, 2, 1, 1, 2 });
-			this.categoryCollection['J'] = new OutlineTable('J', 74, new byte[]{ 1, 4, 2, 2, 1, 1 });
+			this.categoryCollection['G'] = new BarcodeSymbol('G', 71, new byte[]{ 1, 2, 2, 1, 1, 4 });
+			this.categoryCollection['H'] = new BarcodeSymbol('H', 72, new byte[]{ 1, 2, 2, 4, 1, 1 });
+			this.categoryCollection['I'] = new BarcodeSymbol('I', 73, new byte[]{ 1, 4, 2, 1, 1, 2 });
+			this.categoryCollection['J'] = new BarcodeSymbol('J', 74, new byte[]{ 1, 4, 2, 2, 1, 1 });
 
-			this.categoryCollection['K'] = new OutlineTable('K', 75, new byte[]{ 2, 4, 1, 2, 1, 1 });
+			this.categoryCollection['K'] = new BarcodeSymbol('K', 75, new byte[]{ 2, 4, 1, 2, 1, 1 });
 
-			this.categoryCollection['L'] = new OutlineTable('L', 76, new byte[]{ 2, 2, 1, 1, 1, 4 });
+			this.categoryCollection['L'] = new BarcodeSymbol('L', 76, new byte[]{ 2, 2, 1, 1, 1, 4 });
 
-			this.categoryCollection['M'] = new OutlineTable('M', 77, new byte[]{ 4, 1, 3, 1, 1, 1 });
+			this.categoryCollection['M'] = new BarcodeSymbol('M', 77, new byte[]{ 4, 1, 3, 1, 1, 1 });
 
-			this.categoryCollection['N'] = new OutlineTable('N', 78, new byte[]{ 2, 4, 1, 1, 1, 2 });
+			this.categoryCollection['N'] = new BarcodeSymbol('N', 78, new byte[]{ 2, 4, 1, 1, 1, 2 });
 
-			this.categoryCollection['O'] = new OutlineTable('O', 79, new byte[]{ 1, 3, 4, 1, 1, 1 });
+			this.categoryCollection['O'] = new BarcodeSymbol('O', 79, new byte[]{ 1, 3, 4, 1, 1, 1 });
 
-			this.categoryCollection['P'] = new OutlineTable('P', 80, new byte[]{ 1, 1, 1, 2, 4, 2 });
-			this.categoryCollection['Q'] = new OutlineTable('Q', 81, new byte[]{ 1, 2, 1, 1, 4, 2 });
-			this.categoryCollection['R'] = new OutlineTable('R', 82, new byte[]{ 1, 2, 1, 2, 4, 1 });
-			this.categoryCollection['S'] = new OutlineTable('S', 83, new byte[]{ 1, 1, 4, 2, 1, 2 });
-			this.categoryCollection['T'] = new OutlineTable('T', 84, new byte[]{ 1, 2, 4, 1, 1, 2 });
-			this.categoryCollection['U'] = new OutlineTable('U', 85, new byte[]{ 1, 2, 4, 2, 1, 1 });
-			this.categoryCollection['V'] = new OutlineTable('V', 86, new byte[]{ 4, 1, 1, 2, 1, 2 });
-			this.categoryCollection['W'] = new OutlineTable('W', 87, new byte[]{ 4, 2, 1, 1, 1, 2 });
-			this.categoryCollection['X'] = new OutlineTable('X', 88, new byte[]{ 4, 2, 1, 2, 1, 1 });
-			this.categoryCollection['Y'] = new OutlineTable('Y', 89, new byte[]{ 2, 1, 2, 1, 4, 1 });
-			this.categoryCollection['Z'] = new OutlineTable('Z', 90, new byte[]{ 2, 1, 4, 1, 2, 1 });
-			this.categoryCollection['['] = new OutlineTable('[', 91, new byte[]{ 4, 1, 2, 1, 2, 1 });
-			this.categoryCollection['\\'] = new OutlineTable('\\', 92, new byte[]{ 1, 1, 1, 1, 4, 3 });
-			this.categoryCollection[']'] = new OutlineTable(']', 93, new byte[]{ 1, 1, 1, 3, 4, 1 });
-			this.categoryCollection['^'] = new OutlineTable('^', 94, new byte[]{ 1, 3, 1, 1, 4, 1 });
-			this.categoryCollection['_'] = new OutlineTable('_', 95, new byte[]{ 1, 1, 4, 1, 1, 3 });
-			this.categoryCollection['`'] = new OutlineTable('`', 96, new byte[]{ 1, 1, 4, 3, 1, 1 });
-			this.categoryCollection['a'] = new OutlineTable('a', 97, new byte[]{ 4, 1, 1, 1, 1, 3 });
+			this.categoryCollection['P'] = new BarcodeSymbol('P', 80, new byte[]{ 1, 1, 1, 2, 4, 2 });
+			this.categoryCollection['Q'] = new BarcodeSymbol('Q', 81, new byte[]{ 1, 2, 1, 1, 4, 2 });
+			this.categoryCollection['R'] = new BarcodeSymbol('R', 82, new byte[]{ 1, 2, 1, 2, 4, 1 });
+			this.categoryCollection['S'] = new BarcodeSymbol('S', 83, new byte[]{ 1, 1, 4, 2, 1, 2 });
+			this.categoryCollection['T'] = new BarcodeSymbol('T', 84, new byte[]{ 1, 2, 4, 1, 1, 2 });
+			this.categoryCollection['U'] = new BarcodeSymbol('U', 85, new byte[]{ 1, 2, 4, 2, 1, 1 });
+			this.categoryCollection['V'] = new BarcodeSymbol('V', 86, new byte[]{ 4, 1, 1, 2, 1, 2 });
+			this.categoryCollection['W'] = new BarcodeSymbol('W', 87, new byte[]{ 4, 2, 1, 1, 1, 2 });
+			this.categoryCollection['X'] = new BarcodeSymbol('X', 88, new byte[]{ 4, 2, 1, 2, 1, 1 });
+			this.categoryCollection['Y'] = new BarcodeSymbol('Y', 89, new byte[]{ 2, 1, 2, 1, 4, 1 });
+			this.categoryCollection['Z'] = new BarcodeSymbol('Z', 90, new byte[]{ 2, 1, 4, 1, 2, 1 });
+			this.categoryCollection['['] = new BarcodeSymbol('[', 91, new byte[]{ 4, 1, 2, 1, 2, 1 });
+			this.categoryCollection['\\'] = new BarcodeSymbol('\\', 92, new byte[]{ 1, 1, 1, 1, 4, 3 });
+			this.categoryCollection[']'] = new BarcodeSymbol(']', 93, new byte[]{ 1, 1, 1, 3, 4, 1 });
+			this.categoryCollection['^'] = new BarcodeSymbol('^', 94, new byte[]{ 1, 3, 1, 1, 4, 1 });
+			this.categoryCollection['_'] = new BarcodeSymbol('_', 95, new byte[]{ 1, 1, 4, 1, 1, 3 });
+			this.categoryCollection['`'] = new BarcodeSymbol('`', 96, new byte[]{ 1, 1, 4, 3, 1, 1 });
+			this.categoryCollection['a'] = new BarcodeSymbol('a', 97, new byte[]{ 4, 1, 1, 1, 1, 3 });
 			// The non-pair entries sit above 99 and are keyed by marker characters so they can
 			// never collide with a digit pair key.
-			this.categoryCollection['ð'] = new OutlineTable('ð', 102, new byte[]{ 4, 1, 1, 1, 3, 1 });
-			this.categoryCollection['ú'] = new OutlineTable('ú', 101, new byte[]{ 3, 1, 1, 1, 4, 1 });
+			this.categoryCollection['ð'] = new BarcodeSymbol('ð', 102, new byte[]{ 4, 1, 1, 1, 3, 1 });
+			this.categoryCollection['ú'] = new BarcodeSymbol('ú', 101, new byte[]{ 3, 1, 1, 1, 4, 1 });
 
-			this.categoryCollection['û'] = new OutlineTable('û', 100, new byte[]{ 1, 1, 4, 1, 3, 1 });
+			this.categoryCollection['û'] = new BarcodeSymbol('û', 100, new byte[]{ 1, 1, 4, 1, 3, 1 });
 
-			this.categoryCollection['b'] = new OutlineTable('b', 98, new byte[]{ 4, 1, 1, 3, 1, 1 });
-			this.categoryCollection['c'] = new OutlineTable('c', 99, new byte[]{ 1, 1, 3, 1, 4, 1 });
+			this.categoryCollection['b'] = new BarcodeSymbol('b', 98, new byte[]{ 4, 1, 1, 3, 1, 1 });
+			this.categoryCollection['c'] = new BarcodeSymbol('c', 99, new byte[]{ 1, 1, 3, 1, 4, 1 });
 			// Start entry; its value 105 seeds the checksum in GetCheckSumSymbols.
-			this.categoryCollection['þ'] = new OutlineTable('þ', 105, new byte[]{ 2, 1, 1, 2, 3, 2 });
+			this.categoryCollection['þ'] = new BarcodeSymbol('þ', 105, new byte[]{ 2, 1, 1, 2, 3, 2 });
 
 			// Stop entry with seven elements instead of six and value -1, so it takes no part in
 			// the checksum.
-			this.categoryCollection['ÿ'] = new OutlineTable('ÿ', - 1, new byte[]{ 2, 3, 3, 1, 1, 1, 2 });
+			this.categoryCollection['ÿ'] = new BarcodeSymbol('ÿ', - 1, new byte[]{ 2, 3, 3, 1, 1, 1, 2 });
 		}
 		
 		/// <summary>
@@ -189,7 +189,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			// When disabled, null is returned rather than an empty array.
 			if (enableCheckSum)
 			{
-				OutlineTable item = this.categoryCollection[this.startSymbol];
+				BarcodeSymbol item = this.categoryCollection[this.startSymbol];
 				int checkSum = item.ResolveDisk;
 				// Read through a virtual hook so derived classes can checksum different text from
 				// what is drawn.

@@ -50,20 +50,20 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 			// The nine elements alternate bar and space, starting with a bar, as UncheckAddin
 			// reads them; any value above 1 counts as wide.
-			this.categoryCollection['0'] = new OutlineTable('0', 0, new byte[]{ 1, 1, 1, 1, 3, 1, 3, 1, 1 });
-			this.categoryCollection['1'] = new OutlineTable('1', 1, new byte[]{ 3, 1, 1, 1, 1, 1, 1, 1, 3 });
-			this.categoryCollection['2'] = new OutlineTable('2', 2, new byte[]{ 1, 1, 3, 1, 1, 1, 1, 1, 3 });
-			this.categoryCollection['3'] = new OutlineTable('3', 3, new byte[]{ 3, 1, 3, 1, 1, 1, 1, 1, 1 });
-			this.categoryCollection['4'] = new OutlineTable('4', 4, new byte[]{ 1, 1, 1, 1, 3, 1, 1, 1, 3 });
-			this.categoryCollection['5'] = new OutlineTable('5', 5, new byte[]{ 3, 1, 1, 1, 3, 1, 1, 1, 1 });
-			this.categoryCollection['6'] = new OutlineTable('6', 6, new byte[]{ 1, 1, 3, 1, 3, 1, 1, 1, 1 });
-			this.categoryCollection['7'] = new OutlineTable('7', 7, new byte[]{ 1, 1, 1, 1, 1, 1, 3, 1, 3 });
-			this.categoryCollection['8'] = new OutlineTable('8', 8, new byte[]{ 3, 1, 1, 1, 1, 1, 3, 1, 1 });
-			this.categoryCollection['9'] = new OutlineTable('9', 9, new byte[]{ 1, 1, 3, 1, 1, 1, 3, 1, 1 });
+			this.categoryCollection['0'] = new BarcodeSymbol('0', 0, new byte[]{ 1, 1, 1, 1, 3, 1, 3, 1, 1 });
+			this.categoryCollection['1'] = new BarcodeSymbol('1', 1, new byte[]{ 3, 1, 1, 1, 1, 1, 1, 1, 3 });
+			this.categoryCollection['2'] = new BarcodeSymbol('2', 2, new byte[]{ 1, 1, 3, 1, 1, 1, 1, 1, 3 });
+			this.categoryCollection['3'] = new BarcodeSymbol('3', 3, new byte[]{ 3, 1, 3, 1, 1, 1, 1, 1, 1 });
+			this.categoryCollection['4'] = new BarcodeSymbol('4', 4, new byte[]{ 1, 1, 1, 1, 3, 1, 1, 1, 3 });
+			this.categoryCollection['5'] = new BarcodeSymbol('5', 5, new byte[]{ 3, 1, 1, 1, 3, 1, 1, 1, 1 });
+			this.categoryCollection['6'] = new BarcodeSymbol('6', 6, new byte[]{ 1, 1, 3, 1, 3, 1, 1, 1, 1 });
+			this.categoryCollection['7'] = new BarcodeSymbol('7', 7, new byte[]{ 1, 1, 1, 1, 1, 1, 3, 1, 3 });
+			this.categoryCollection['8'] = new BarcodeSymbol('8', 8, new byte[]{ 3, 1, 1, 1, 1, 1, 3, 1, 1 });
+			this.categoryCollection['9'] = new BarcodeSymbol('9', 9, new byte[]{ 1, 1, 3, 1, 1, 1, 3, 1, 1 });
 			// Start and stop patterns have five elements and value 0, and the checksum ignores
 			// them.
-			this.categoryCollection['þ'] = new OutlineTable('þ', 0, new byte[]{ 3, 1, 3, 1, 1 });
-			this.categoryCollection['ÿ'] = new OutlineTable('ÿ', 0, new byte[]{ 3, 1, 1, 1, 3 });
+			this.categoryCollection['þ'] = new BarcodeSymbol('þ', 0, new byte[]{ 3, 1, 3, 1, 1 });
+			this.categoryCollection['ÿ'] = new BarcodeSymbol('ÿ', 0, new byte[]{ 3, 1, 1, 1, 3 });
 		}
 		
 		/// <summary>
@@ -111,7 +111,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// </summary>
 		internal override double GetSymbolWidth(char activeManager)
 		{
-			OutlineTable item = this.categoryCollection[activeManager];
+			BarcodeSymbol item = this.categoryCollection[activeManager];
 			if (item == null)
 			{
 				return 0;
@@ -125,7 +125,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// </summary>
 		internal override double DrawSymbol(char activeManager, double parentSyncObject, double currentHandler, double variableInstance, double parentUri)
 		{
-			OutlineTable item = this.categoryCollection[activeManager];
+			BarcodeSymbol item = this.categoryCollection[activeManager];
 			// The starting offset is kept so the returned width does not include it.
 			double initialX = parentSyncObject;
 			parentSyncObject = left + parentSyncObject;

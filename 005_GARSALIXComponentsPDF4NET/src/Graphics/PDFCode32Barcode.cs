@@ -54,42 +54,42 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			requiredLength = new int[]{8};
 			showCheckSum = true;
 							
-			categoryCollection['0'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('0',0,new byte[]{1,1,1,3,3,1,3,1,1});
-			categoryCollection['1'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('1',1,new byte[]{3,1,1,3,1,1,1,1,3});
-			categoryCollection['2'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('2',2,new byte[]{1,1,3,3,1,1,1,1,3});
-			categoryCollection['3'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('3',3,new byte[]{3,1,3,3,1,1,1,1,1});
-			categoryCollection['4'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('4',4,new byte[]{1,1,1,3,3,1,1,1,3});
-			categoryCollection['5'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('5',5,new byte[]{3,1,1,3,3,1,1,1,1});
-			categoryCollection['6'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('6',6,new byte[]{1,1,3,3,3,1,1,1,1});
-			categoryCollection['7'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('7',7,new byte[]{1,1,1,3,1,1,3,1,3});
-			categoryCollection['8'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('8',8,new byte[]{3,1,1,3,1,1,3,1,1});
-			categoryCollection['9'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('9',9,new byte[]{1,1,3,3,1,1,3,1,1});
+			categoryCollection['0'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('0',0,new byte[]{1,1,1,3,3,1,3,1,1});
+			categoryCollection['1'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('1',1,new byte[]{3,1,1,3,1,1,1,1,3});
+			categoryCollection['2'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('2',2,new byte[]{1,1,3,3,1,1,1,1,3});
+			categoryCollection['3'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('3',3,new byte[]{3,1,3,3,1,1,1,1,1});
+			categoryCollection['4'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('4',4,new byte[]{1,1,1,3,3,1,1,1,3});
+			categoryCollection['5'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('5',5,new byte[]{3,1,1,3,3,1,1,1,1});
+			categoryCollection['6'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('6',6,new byte[]{1,1,3,3,3,1,1,1,1});
+			categoryCollection['7'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('7',7,new byte[]{1,1,1,3,1,1,3,1,3});
+			categoryCollection['8'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('8',8,new byte[]{3,1,1,3,1,1,3,1,1});
+			categoryCollection['9'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('9',9,new byte[]{1,1,3,3,1,1,3,1,1});
 			// The second argument is the char's position in sessionCount (B is 10 ... Z is 31), so
 			// the table matches the base-32 alphabet entry for entry.
-			categoryCollection['B'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('B',10,new byte[]{1,1,3,1,1,3,1,1,3});
-			categoryCollection['C'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('C',11,new byte[]{3,1,3,1,1,3,1,1,1});
-			categoryCollection['D'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('D',12,new byte[]{1,1,1,1,3,3,1,1,3});
-			categoryCollection['F'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('F',13,new byte[]{1,1,3,1,3,3,1,1,1});
-			categoryCollection['G'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('G',14,new byte[]{1,1,1,1,1,3,3,1,3});
-			categoryCollection['H'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('H',15,new byte[]{3,1,1,1,1,3,3,1,1});
-			categoryCollection['J'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('J',16,new byte[]{1,1,1,1,3,3,3,1,1});
-			categoryCollection['K'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('K',17,new byte[]{3,1,1,1,1,1,1,3,3});
-			categoryCollection['L'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('L',18,new byte[]{1,1,3,1,1,1,1,3,3});
-			categoryCollection['M'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('M',19,new byte[]{3,1,3,1,1,1,1,3,1});
-			categoryCollection['N'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('N',20,new byte[]{1,1,1,1,3,1,1,3,3});
-			categoryCollection['P'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('P',21,new byte[]{1,1,3,1,3,1,1,3,1});
-			categoryCollection['Q'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('Q',22,new byte[]{1,1,1,1,1,1,3,3,3});
-			categoryCollection['R'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('R',23,new byte[]{3,1,1,1,1,1,3,3,1});
-			categoryCollection['S'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('S',24,new byte[]{1,1,3,1,1,1,3,3,1});
-			categoryCollection['T'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('T',25,new byte[]{1,1,1,1,3,1,3,3,1});
-			categoryCollection['U'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('U',26,new byte[]{3,3,1,1,1,1,1,1,3});
-			categoryCollection['V'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('V',27,new byte[]{1,3,3,1,1,1,1,1,3});
-			categoryCollection['W'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('W',28,new byte[]{3,3,3,1,1,1,1,1,1});
-			categoryCollection['X'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('X',29,new byte[]{1,3,1,1,3,1,1,1,3});
-			categoryCollection['Y'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('Y',30,new byte[]{3,3,1,1,3,1,1,1,1});
-			categoryCollection['Z'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('Z',31,new byte[]{1,3,3,1,3,1,1,1,1});
+			categoryCollection['B'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('B',10,new byte[]{1,1,3,1,1,3,1,1,3});
+			categoryCollection['C'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('C',11,new byte[]{3,1,3,1,1,3,1,1,1});
+			categoryCollection['D'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('D',12,new byte[]{1,1,1,1,3,3,1,1,3});
+			categoryCollection['F'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('F',13,new byte[]{1,1,3,1,3,3,1,1,1});
+			categoryCollection['G'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('G',14,new byte[]{1,1,1,1,1,3,3,1,3});
+			categoryCollection['H'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('H',15,new byte[]{3,1,1,1,1,3,3,1,1});
+			categoryCollection['J'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('J',16,new byte[]{1,1,1,1,3,3,3,1,1});
+			categoryCollection['K'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('K',17,new byte[]{3,1,1,1,1,1,1,3,3});
+			categoryCollection['L'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('L',18,new byte[]{1,1,3,1,1,1,1,3,3});
+			categoryCollection['M'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('M',19,new byte[]{3,1,3,1,1,1,1,3,1});
+			categoryCollection['N'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('N',20,new byte[]{1,1,1,1,3,1,1,3,3});
+			categoryCollection['P'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('P',21,new byte[]{1,1,3,1,3,1,1,3,1});
+			categoryCollection['Q'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('Q',22,new byte[]{1,1,1,1,1,1,3,3,3});
+			categoryCollection['R'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('R',23,new byte[]{3,1,1,1,1,1,3,3,1});
+			categoryCollection['S'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('S',24,new byte[]{1,1,3,1,1,1,3,3,1});
+			categoryCollection['T'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('T',25,new byte[]{1,1,1,1,3,1,3,3,1});
+			categoryCollection['U'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('U',26,new byte[]{3,3,1,1,1,1,1,1,3});
+			categoryCollection['V'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('V',27,new byte[]{1,3,3,1,1,1,1,1,3});
+			categoryCollection['W'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('W',28,new byte[]{3,3,3,1,1,1,1,1,1});
+			categoryCollection['X'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('X',29,new byte[]{1,3,1,1,3,1,1,1,3});
+			categoryCollection['Y'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('Y',30,new byte[]{3,3,1,1,3,1,1,1,1});
+			categoryCollection['Z'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('Z',31,new byte[]{1,3,3,1,3,1,1,1,1});
 			// '*' serves as both start and stop guard, matching startSymbol and stopSymbol.
-			categoryCollection['*'] = new GARSALIX.Components.PDF4NET.NetStandard.OutlineTable('*',0,new byte[]{1,3,1,1,3,1,3,1,1});
+			categoryCollection['*'] = new GARSALIX.Components.PDF4NET.NetStandard.BarcodeSymbol('*',0,new byte[]{1,3,1,1,3,1,3,1,1});
 		}
 		
 		/// <summary>

@@ -46,7 +46,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{
 				byte[] bars = new byte[9];
 				for (int j = 0; j < 9; j++) bars[j] = (byte)(Patterns[i][j] == '1' ? 3 : 1);
-				this.categoryCollection[Characters[i]] = new OutlineTable(Characters[i], i, bars);
+				this.categoryCollection[Characters[i]] = new BarcodeSymbol(Characters[i], i, bars);
 			}
 		}
 
@@ -57,7 +57,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			int sum = 0;
 			foreach (char c in data)
 			{
-				OutlineTable symbol;
+				BarcodeSymbol symbol;
 				if (this.categoryCollection.TryGetValue(c, out symbol)) sum += symbol.ResolveDisk;
 			}
 			return new char[] { Characters[sum % 43] };
@@ -65,13 +65,13 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 		internal override double GetSymbolWidth(char symbol)
 		{
-			OutlineTable item;
+			BarcodeSymbol item;
 			return this.categoryCollection.TryGetValue(symbol, out item) ? item.ResolvePartition(this.wideToNarrowRatio) : 0;
 		}
 
 		internal override double DrawSymbol(char symbol, double x, double y, double barHeight, double moduleWidth)
 		{
-			OutlineTable item;
+			BarcodeSymbol item;
 			if (!this.categoryCollection.TryGetValue(symbol, out item)) return 0;
 			double start = x;
 			x = left + x;

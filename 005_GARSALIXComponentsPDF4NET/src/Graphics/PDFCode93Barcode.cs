@@ -43,57 +43,57 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 			// The second argument is the value used in the checksum, 0 to 46. The byte arrays hold
 			// alternating bar and space widths, and each adds up to 9 modules.
-			this.categoryCollection['0'] = new OutlineTable('0', 0, new byte[] { 1, 3, 1, 1, 1, 2 });
-			this.categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 1, 1, 1, 2, 1, 3 });
-			this.categoryCollection['2'] = new OutlineTable('2', 2, new byte[] { 1, 1, 1, 3, 1, 2 });
-			this.categoryCollection['3'] = new OutlineTable('3', 3, new byte[] { 1, 1, 1, 4, 1, 1 });
-			this.categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 1, 2, 1, 1, 1, 3 });
-			this.categoryCollection['5'] = new OutlineTable('5', 5, new byte[] { 1, 2, 1, 2, 1, 2 });
-			this.categoryCollection['6'] = new OutlineTable('6', 6, new byte[] { 1, 2, 1, 3, 1, 1 });
-			this.categoryCollection['7'] = new OutlineTable('7', 7, new byte[] { 1, 1, 1, 1, 1, 4 });
-			this.categoryCollection['8'] = new OutlineTable('8', 8, new byte[] { 1, 3, 1, 2, 1, 1 });
-			this.categoryCollection['9'] = new OutlineTable('9', 9, new byte[] { 1, 4, 1, 1, 1, 1 });
-			this.categoryCollection['A'] = new OutlineTable('A', 10, new byte[] { 2, 1, 1, 1, 1, 3 });
-			this.categoryCollection['B'] = new OutlineTable('B', 11, new byte[] { 2, 1, 1, 2, 1, 2 });
-			this.categoryCollection['C'] = new OutlineTable('C', 12, new byte[] { 2, 1, 1, 3, 1, 1 });
-			this.categoryCollection['D'] = new OutlineTable('D', 13, new byte[] { 2, 2, 1, 1, 1, 2 });
-			this.categoryCollection['E'] = new OutlineTable('E', 14, new byte[] { 2, 2, 1, 2, 1, 1 });
-			this.categoryCollection['F'] = new OutlineTable('F', 15, new byte[] { 2, 3, 1, 1, 1, 1 });
-			this.categoryCollection['G'] = new OutlineTable('G', 16, new byte[] { 1, 1, 2, 1, 1, 3 });
-			this.categoryCollection['H'] = new OutlineTable('H', 17, new byte[] { 1, 1, 2, 2, 1, 2 });
-			this.categoryCollection['I'] = new OutlineTable('I', 18, new byte[] { 1, 1, 2, 3, 1, 1 });
-			this.categoryCollection['J'] = new OutlineTable('J', 19, new byte[] { 1, 2, 2, 1, 1, 2 });
-			this.categoryCollection['K'] = new OutlineTable('K', 20, new byte[] { 1, 3, 2, 1, 1, 1 });
-			this.categoryCollection['L'] = new OutlineTable('L', 21, new byte[] { 1, 1, 1, 1, 2, 3 });
-			this.categoryCollection['M'] = new OutlineTable('M', 22, new byte[] { 1, 1, 1, 2, 2, 2 });
-			this.categoryCollection['N'] = new OutlineTable('N', 23, new byte[] { 1, 1, 1, 3, 2, 1 });
-			this.categoryCollection['O'] = new OutlineTable('O', 24, new byte[] { 1, 2, 1, 1, 2, 2 });
-			this.categoryCollection['P'] = new OutlineTable('P', 25, new byte[] { 1, 3, 1, 1, 2, 1 });
-			this.categoryCollection['Q'] = new OutlineTable('Q', 26, new byte[] { 2, 1, 2, 1, 1, 2 });
-			this.categoryCollection['R'] = new OutlineTable('R', 27, new byte[] { 2, 1, 2, 2, 1, 1 });
-			this.categoryCollection['S'] = new OutlineTable('S', 28, new byte[] { 2, 1, 1, 1, 2, 2 });
-			this.categoryCollection['T'] = new OutlineTable('T', 29, new byte[] { 2, 1, 1, 2, 2, 1 });
-			this.categoryCollection['U'] = new OutlineTable('U', 30, new byte[] { 2, 2, 1, 1, 2, 1 });
-			this.categoryCollection['V'] = new OutlineTable('V', 31, new byte[] { 2, 2, 2, 1, 1, 1 });
-			this.categoryCollection['W'] = new OutlineTable('W', 32, new byte[] { 1, 1, 2, 1, 2, 2 });
-			this.categoryCollection['X'] = new OutlineTable('X', 33, new byte[] { 1, 1, 2, 2, 2, 1 });
-			this.categoryCollection['Y'] = new OutlineTable('Y', 34, new byte[] { 1, 2, 2, 1, 2, 1 });
-			this.categoryCollection['Z'] = new OutlineTable('Z', 35, new byte[] { 1, 2, 3, 1, 1, 1 });
-			this.categoryCollection['-'] = new OutlineTable('-', 36, new byte[] { 1, 2, 1, 1, 3, 1 });
-			this.categoryCollection['.'] = new OutlineTable('.', 37, new byte[] { 3, 1, 1, 1, 1, 2 });
-			this.categoryCollection[' '] = new OutlineTable(' ', 38, new byte[] { 3, 1, 1, 2, 1, 1 });
-			this.categoryCollection['$'] = new OutlineTable('$', 39, new byte[] { 3, 2, 1, 1, 1, 1 });
-			this.categoryCollection['/'] = new OutlineTable('/', 40, new byte[] { 1, 1, 2, 1, 3, 1 });
-			this.categoryCollection['+'] = new OutlineTable('+', 41, new byte[] { 1, 1, 3, 1, 2, 1 });
-			this.categoryCollection['%'] = new OutlineTable('%', 42, new byte[] { 2, 1, 1, 1, 3, 1 });
+			this.categoryCollection['0'] = new BarcodeSymbol('0', 0, new byte[] { 1, 3, 1, 1, 1, 2 });
+			this.categoryCollection['1'] = new BarcodeSymbol('1', 1, new byte[] { 1, 1, 1, 2, 1, 3 });
+			this.categoryCollection['2'] = new BarcodeSymbol('2', 2, new byte[] { 1, 1, 1, 3, 1, 2 });
+			this.categoryCollection['3'] = new BarcodeSymbol('3', 3, new byte[] { 1, 1, 1, 4, 1, 1 });
+			this.categoryCollection['4'] = new BarcodeSymbol('4', 4, new byte[] { 1, 2, 1, 1, 1, 3 });
+			this.categoryCollection['5'] = new BarcodeSymbol('5', 5, new byte[] { 1, 2, 1, 2, 1, 2 });
+			this.categoryCollection['6'] = new BarcodeSymbol('6', 6, new byte[] { 1, 2, 1, 3, 1, 1 });
+			this.categoryCollection['7'] = new BarcodeSymbol('7', 7, new byte[] { 1, 1, 1, 1, 1, 4 });
+			this.categoryCollection['8'] = new BarcodeSymbol('8', 8, new byte[] { 1, 3, 1, 2, 1, 1 });
+			this.categoryCollection['9'] = new BarcodeSymbol('9', 9, new byte[] { 1, 4, 1, 1, 1, 1 });
+			this.categoryCollection['A'] = new BarcodeSymbol('A', 10, new byte[] { 2, 1, 1, 1, 1, 3 });
+			this.categoryCollection['B'] = new BarcodeSymbol('B', 11, new byte[] { 2, 1, 1, 2, 1, 2 });
+			this.categoryCollection['C'] = new BarcodeSymbol('C', 12, new byte[] { 2, 1, 1, 3, 1, 1 });
+			this.categoryCollection['D'] = new BarcodeSymbol('D', 13, new byte[] { 2, 2, 1, 1, 1, 2 });
+			this.categoryCollection['E'] = new BarcodeSymbol('E', 14, new byte[] { 2, 2, 1, 2, 1, 1 });
+			this.categoryCollection['F'] = new BarcodeSymbol('F', 15, new byte[] { 2, 3, 1, 1, 1, 1 });
+			this.categoryCollection['G'] = new BarcodeSymbol('G', 16, new byte[] { 1, 1, 2, 1, 1, 3 });
+			this.categoryCollection['H'] = new BarcodeSymbol('H', 17, new byte[] { 1, 1, 2, 2, 1, 2 });
+			this.categoryCollection['I'] = new BarcodeSymbol('I', 18, new byte[] { 1, 1, 2, 3, 1, 1 });
+			this.categoryCollection['J'] = new BarcodeSymbol('J', 19, new byte[] { 1, 2, 2, 1, 1, 2 });
+			this.categoryCollection['K'] = new BarcodeSymbol('K', 20, new byte[] { 1, 3, 2, 1, 1, 1 });
+			this.categoryCollection['L'] = new BarcodeSymbol('L', 21, new byte[] { 1, 1, 1, 1, 2, 3 });
+			this.categoryCollection['M'] = new BarcodeSymbol('M', 22, new byte[] { 1, 1, 1, 2, 2, 2 });
+			this.categoryCollection['N'] = new BarcodeSymbol('N', 23, new byte[] { 1, 1, 1, 3, 2, 1 });
+			this.categoryCollection['O'] = new BarcodeSymbol('O', 24, new byte[] { 1, 2, 1, 1, 2, 2 });
+			this.categoryCollection['P'] = new BarcodeSymbol('P', 25, new byte[] { 1, 3, 1, 1, 2, 1 });
+			this.categoryCollection['Q'] = new BarcodeSymbol('Q', 26, new byte[] { 2, 1, 2, 1, 1, 2 });
+			this.categoryCollection['R'] = new BarcodeSymbol('R', 27, new byte[] { 2, 1, 2, 2, 1, 1 });
+			this.categoryCollection['S'] = new BarcodeSymbol('S', 28, new byte[] { 2, 1, 1, 1, 2, 2 });
+			this.categoryCollection['T'] = new BarcodeSymbol('T', 29, new byte[] { 2, 1, 1, 2, 2, 1 });
+			this.categoryCollection['U'] = new BarcodeSymbol('U', 30, new byte[] { 2, 2, 1, 1, 2, 1 });
+			this.categoryCollection['V'] = new BarcodeSymbol('V', 31, new byte[] { 2, 2, 2, 1, 1, 1 });
+			this.categoryCollection['W'] = new BarcodeSymbol('W', 32, new byte[] { 1, 1, 2, 1, 2, 2 });
+			this.categoryCollection['X'] = new BarcodeSymbol('X', 33, new byte[] { 1, 1, 2, 2, 2, 1 });
+			this.categoryCollection['Y'] = new BarcodeSymbol('Y', 34, new byte[] { 1, 2, 2, 1, 2, 1 });
+			this.categoryCollection['Z'] = new BarcodeSymbol('Z', 35, new byte[] { 1, 2, 3, 1, 1, 1 });
+			this.categoryCollection['-'] = new BarcodeSymbol('-', 36, new byte[] { 1, 2, 1, 1, 3, 1 });
+			this.categoryCollection['.'] = new BarcodeSymbol('.', 37, new byte[] { 3, 1, 1, 1, 1, 2 });
+			this.categoryCollection[' '] = new BarcodeSymbol(' ', 38, new byte[] { 3, 1, 1, 2, 1, 1 });
+			this.categoryCollection['$'] = new BarcodeSymbol('$', 39, new byte[] { 3, 2, 1, 1, 1, 1 });
+			this.categoryCollection['/'] = new BarcodeSymbol('/', 40, new byte[] { 1, 1, 2, 1, 3, 1 });
+			this.categoryCollection['+'] = new BarcodeSymbol('+', 41, new byte[] { 1, 1, 3, 1, 2, 1 });
+			this.categoryCollection['%'] = new BarcodeSymbol('%', 42, new byte[] { 2, 1, 1, 1, 3, 1 });
 			// Start and stop use value 0 and never appear in the data, so they do not affect the
 			// checksum.
-			this.categoryCollection['*'] = new OutlineTable('*', 0, new byte[] { 1, 1, 1, 1, 4, 1 });
-			this.categoryCollection['\u00FF'] = new OutlineTable('\u00FF', 0, new byte[] { 1, 1, 1, 1, 4, 1, 1 });
-			this.categoryCollection['\u00FB'] = new OutlineTable('\u00FB', 43, new byte[] { 1, 2, 1, 2, 2, 1 });
-			this.categoryCollection['\u00FC'] = new OutlineTable('\u00FC', 44, new byte[] { 3, 1, 2, 1, 1, 1 });
-			this.categoryCollection['\u00FD'] = new OutlineTable('\u00FD', 45, new byte[] { 3, 1, 1, 1, 2, 1 });
-			this.categoryCollection['\u00FE'] = new OutlineTable('\u00FE', 46, new byte[] { 1, 2, 2, 2, 1, 1 });
+			this.categoryCollection['*'] = new BarcodeSymbol('*', 0, new byte[] { 1, 1, 1, 1, 4, 1 });
+			this.categoryCollection['\u00FF'] = new BarcodeSymbol('\u00FF', 0, new byte[] { 1, 1, 1, 1, 4, 1, 1 });
+			this.categoryCollection['\u00FB'] = new BarcodeSymbol('\u00FB', 43, new byte[] { 1, 2, 1, 2, 2, 1 });
+			this.categoryCollection['\u00FC'] = new BarcodeSymbol('\u00FC', 44, new byte[] { 3, 1, 2, 1, 1, 1 });
+			this.categoryCollection['\u00FD'] = new BarcodeSymbol('\u00FD', 45, new byte[] { 3, 1, 1, 1, 2, 1 });
+			this.categoryCollection['\u00FE'] = new BarcodeSymbol('\u00FE', 46, new byte[] { 1, 2, 2, 2, 1, 1 });
 		}
 
 		/// <summary>
@@ -122,7 +122,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 					int weight = (k - i) % 20;
 					if (weight == 0)
 						weight = 20;
-					OutlineTable outline = this.categoryCollection[data[i]];
+					BarcodeSymbol outline = this.categoryCollection[data[i]];
 					if (outline != null)
 						weightedSum += outline.ResolveDisk * weight;
 				}
@@ -146,7 +146,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 					int weight = (k - i) % 15;
 					if (weight == 0)
 						weight = 15;
-					OutlineTable outline = this.categoryCollection[data[i]];
+					BarcodeSymbol outline = this.categoryCollection[data[i]];
 					if (outline != null)
 						weightedSum += outline.ResolveDisk * weight;
 				}

@@ -164,51 +164,51 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             mixedSymbolMatrix[8] = new byte[] { 0, 16, 0, 0, 16 };
             mixedSymbolMatrix[9] = new byte[] { 0, 0, 16, 0, 16 };
             //Fill Digit 
-            categoryCollection['\x0000'] = new OutlineTable('\x0000', 0, new byte[] { 0, 3, 2, 1, 1 });
-            categoryCollection['\x0001'] = new OutlineTable('\x0001', 1, new byte[] { 0, 2, 2, 2, 1 });
-            categoryCollection['\x0002'] = new OutlineTable('\x0002', 2, new byte[] { 0, 2, 1, 2, 2 });
-            categoryCollection['\x0003'] = new OutlineTable('\x0003', 3, new byte[] { 0, 1, 4, 1, 1 });
-            categoryCollection['\x0004'] = new OutlineTable('\x0004', 4, new byte[] { 0, 1, 1, 3, 2 });
-            categoryCollection['\x0005'] = new OutlineTable('\x0005', 5, new byte[] { 0, 1, 2, 3, 1 });
-            categoryCollection['\x0006'] = new OutlineTable('\x0006', 6, new byte[] { 0, 1, 1, 1, 4 });
-            categoryCollection['\x0007'] = new OutlineTable('\x0007', 7, new byte[] { 0, 1, 3, 1, 2 });
-            categoryCollection['\x0008'] = new OutlineTable('\x0008', 8, new byte[] { 0, 1, 2, 1, 3 });
-            categoryCollection['\x0009'] = new OutlineTable('\x0009', 9, new byte[] { 0, 3, 1, 1, 2 });
+            categoryCollection['\x0000'] = new BarcodeSymbol('\x0000', 0, new byte[] { 0, 3, 2, 1, 1 });
+            categoryCollection['\x0001'] = new BarcodeSymbol('\x0001', 1, new byte[] { 0, 2, 2, 2, 1 });
+            categoryCollection['\x0002'] = new BarcodeSymbol('\x0002', 2, new byte[] { 0, 2, 1, 2, 2 });
+            categoryCollection['\x0003'] = new BarcodeSymbol('\x0003', 3, new byte[] { 0, 1, 4, 1, 1 });
+            categoryCollection['\x0004'] = new BarcodeSymbol('\x0004', 4, new byte[] { 0, 1, 1, 3, 2 });
+            categoryCollection['\x0005'] = new BarcodeSymbol('\x0005', 5, new byte[] { 0, 1, 2, 3, 1 });
+            categoryCollection['\x0006'] = new BarcodeSymbol('\x0006', 6, new byte[] { 0, 1, 1, 1, 4 });
+            categoryCollection['\x0007'] = new BarcodeSymbol('\x0007', 7, new byte[] { 0, 1, 3, 1, 2 });
+            categoryCollection['\x0008'] = new BarcodeSymbol('\x0008', 8, new byte[] { 0, 1, 2, 1, 3 });
+            categoryCollection['\x0009'] = new BarcodeSymbol('\x0009', 9, new byte[] { 0, 3, 1, 1, 2 });
 
 
 
-            categoryCollection['\x0010'] = new OutlineTable('\x0010', 0, new byte[] { 0, 1, 1, 2, 3 });
-            categoryCollection['\x0011'] = new OutlineTable('\x0011', 1, new byte[] { 0, 1, 2, 2, 2 });
-            categoryCollection['\x0012'] = new OutlineTable('\x0012', 2, new byte[] { 0, 2, 2, 1, 2 });
-            categoryCollection['\x0013'] = new OutlineTable('\x0013', 3, new byte[] { 0, 1, 1, 4, 1 });
-            categoryCollection['\x0014'] = new OutlineTable('\x0014', 4, new byte[] { 0, 2, 3, 1, 1 });
-            categoryCollection['\x0015'] = new OutlineTable('\x0015', 5, new byte[] { 0, 1, 3, 2, 1 });
-            categoryCollection['\x0016'] = new OutlineTable('\x0016', 6, new byte[] { 0, 4, 1, 1, 1 });
-            categoryCollection['\x0017'] = new OutlineTable('\x0017', 7, new byte[] { 0, 2, 1, 3, 1 });
-            categoryCollection['\x0018'] = new OutlineTable('\x0018', 8, new byte[] { 0, 3, 1, 2, 1 });
-            categoryCollection['\x0019'] = new OutlineTable('\x0019', 9, new byte[] { 0, 2, 1, 1, 3 });
+            categoryCollection['\x0010'] = new BarcodeSymbol('\x0010', 0, new byte[] { 0, 1, 1, 2, 3 });
+            categoryCollection['\x0011'] = new BarcodeSymbol('\x0011', 1, new byte[] { 0, 1, 2, 2, 2 });
+            categoryCollection['\x0012'] = new BarcodeSymbol('\x0012', 2, new byte[] { 0, 2, 2, 1, 2 });
+            categoryCollection['\x0013'] = new BarcodeSymbol('\x0013', 3, new byte[] { 0, 1, 1, 4, 1 });
+            categoryCollection['\x0014'] = new BarcodeSymbol('\x0014', 4, new byte[] { 0, 2, 3, 1, 1 });
+            categoryCollection['\x0015'] = new BarcodeSymbol('\x0015', 5, new byte[] { 0, 1, 3, 2, 1 });
+            categoryCollection['\x0016'] = new BarcodeSymbol('\x0016', 6, new byte[] { 0, 4, 1, 1, 1 });
+            categoryCollection['\x0017'] = new BarcodeSymbol('\x0017', 7, new byte[] { 0, 2, 1, 3, 1 });
+            categoryCollection['\x0018'] = new BarcodeSymbol('\x0018', 8, new byte[] { 0, 3, 1, 2, 1 });
+            categoryCollection['\x0019'] = new BarcodeSymbol('\x0019', 9, new byte[] { 0, 2, 1, 1, 3 });
 
-            categoryCollection['0'] = new OutlineTable('0', 0, new byte[] { 3, 2, 1, 1 });
-            categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 2, 2, 2, 1 });
-            categoryCollection['2'] = new OutlineTable('2', 2, new byte[] { 2, 1, 2, 2 });
-            categoryCollection['3'] = new OutlineTable('3', 3, new byte[] { 1, 4, 1, 1 });
-            categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 1, 1, 3, 2 });
-            categoryCollection['5'] = new OutlineTable('5', 5, new byte[] { 1, 2, 3, 1 });
-            categoryCollection['6'] = new OutlineTable('6', 6, new byte[] { 1, 1, 1, 4 });
-            categoryCollection['7'] = new OutlineTable('7', 7, new byte[] { 1, 3, 1, 2 });
-            categoryCollection['8'] = new OutlineTable('8', 8, new byte[] { 1, 2, 1, 3 });
-            categoryCollection['9'] = new OutlineTable('9', 9, new byte[] { 3, 1, 1, 2 });
+            categoryCollection['0'] = new BarcodeSymbol('0', 0, new byte[] { 3, 2, 1, 1 });
+            categoryCollection['1'] = new BarcodeSymbol('1', 1, new byte[] { 2, 2, 2, 1 });
+            categoryCollection['2'] = new BarcodeSymbol('2', 2, new byte[] { 2, 1, 2, 2 });
+            categoryCollection['3'] = new BarcodeSymbol('3', 3, new byte[] { 1, 4, 1, 1 });
+            categoryCollection['4'] = new BarcodeSymbol('4', 4, new byte[] { 1, 1, 3, 2 });
+            categoryCollection['5'] = new BarcodeSymbol('5', 5, new byte[] { 1, 2, 3, 1 });
+            categoryCollection['6'] = new BarcodeSymbol('6', 6, new byte[] { 1, 1, 1, 4 });
+            categoryCollection['7'] = new BarcodeSymbol('7', 7, new byte[] { 1, 3, 1, 2 });
+            categoryCollection['8'] = new BarcodeSymbol('8', 8, new byte[] { 1, 2, 1, 3 });
+            categoryCollection['9'] = new BarcodeSymbol('9', 9, new byte[] { 3, 1, 1, 2 });
 
 
             //Fill special symbols
-            categoryCollection['\u00f0'] = new OutlineTable('\u00f0', 0, new byte[] { 1, 1, 2 });
-            categoryCollection['\u00f1'] = new OutlineTable('\u00f1', 1, new byte[] { 0, 1, 1 });
+            categoryCollection['\u00f0'] = new BarcodeSymbol('\u00f0', 0, new byte[] { 1, 1, 2 });
+            categoryCollection['\u00f1'] = new BarcodeSymbol('\u00f1', 1, new byte[] { 0, 1, 1 });
 
 
 
-            categoryCollection['\u00fd'] = new OutlineTable('\u00fd', 0, new byte[] { 1, 1, 1 });
-            categoryCollection['\u00fe'] = new OutlineTable('\u00fe', 0, new byte[] { 0, 1, 1, 1, 1, 1 });
-            categoryCollection['\u00ff'] = new OutlineTable('\u00ff', 0, new byte[] { 1, 1, 1 });
+            categoryCollection['\u00fd'] = new BarcodeSymbol('\u00fd', 0, new byte[] { 1, 1, 1 });
+            categoryCollection['\u00fe'] = new BarcodeSymbol('\u00fe', 0, new byte[] { 0, 1, 1, 1, 1, 1 });
+            categoryCollection['\u00ff'] = new BarcodeSymbol('\u00ff', 0, new byte[] { 1, 1, 1 });
         }
 
 
@@ -607,7 +607,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             }
 
 
-            OutlineTable row = categoryCollection[symbol];
+            BarcodeSymbol row = categoryCollection[symbol];
             //
             //Set the bar left position to start
             //
@@ -738,7 +738,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     string barcodeSymbolsPart = GetSupplementeEncodedDots();
                     for (int i = 0; i < barcodeSymbolsPart.Length; i++)
                     {
-                        OutlineTable digit = categoryCollection[barcodeSymbolsPart[i]];
+                        BarcodeSymbol digit = categoryCollection[barcodeSymbolsPart[i]];
 
                         actualWidth += digit.GetWidth(1) * xDimension;
                     }

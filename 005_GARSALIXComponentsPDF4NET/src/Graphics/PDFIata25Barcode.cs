@@ -35,18 +35,18 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             allowedSymbols = "0123456789";
             this.wideToNarrowRatio = 2.0;
 
-            categoryCollection['0'] = new OutlineTable('0', 0, new byte[] { 1, 1, 1, 1, 2, 1, 2, 1, 1 });
-            categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 2, 1, 1, 1, 1, 1, 1, 1, 2 });
-            categoryCollection['2'] = new OutlineTable('2', 2, new byte[] { 1, 1, 2, 1, 1, 1, 1, 1, 2 });
-            categoryCollection['3'] = new OutlineTable('3', 3, new byte[] { 2, 1, 2, 1, 1, 1, 1, 1, 1 });
-            categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 1, 1, 1, 1, 2, 1, 1, 1, 2 });
-            categoryCollection['5'] = new OutlineTable('5', 5, new byte[] { 2, 1, 1, 1, 2, 1, 1, 1, 1 });
-            categoryCollection['6'] = new OutlineTable('6', 6, new byte[] { 1, 1, 2, 1, 2, 1, 1, 1, 1 });
-            categoryCollection['7'] = new OutlineTable('7', 7, new byte[] { 1, 1, 1, 1, 1, 1, 2, 1, 2 });
-            categoryCollection['8'] = new OutlineTable('8', 8, new byte[] { 2, 1, 1, 1, 1, 1, 2, 1, 1 });
-            categoryCollection['9'] = new OutlineTable('9', 9, new byte[] { 1, 1, 2, 1, 1, 1, 2, 1, 1 });
-            categoryCollection['\u00fe'] = new OutlineTable('\u00fe', 0, new byte[] { 1, 1, 1 });
-            categoryCollection['\u00ff'] = new OutlineTable('\u00ff', 0, new byte[] { 2, 1, 1 });
+            categoryCollection['0'] = new BarcodeSymbol('0', 0, new byte[] { 1, 1, 1, 1, 2, 1, 2, 1, 1 });
+            categoryCollection['1'] = new BarcodeSymbol('1', 1, new byte[] { 2, 1, 1, 1, 1, 1, 1, 1, 2 });
+            categoryCollection['2'] = new BarcodeSymbol('2', 2, new byte[] { 1, 1, 2, 1, 1, 1, 1, 1, 2 });
+            categoryCollection['3'] = new BarcodeSymbol('3', 3, new byte[] { 2, 1, 2, 1, 1, 1, 1, 1, 1 });
+            categoryCollection['4'] = new BarcodeSymbol('4', 4, new byte[] { 1, 1, 1, 1, 2, 1, 1, 1, 2 });
+            categoryCollection['5'] = new BarcodeSymbol('5', 5, new byte[] { 2, 1, 1, 1, 2, 1, 1, 1, 1 });
+            categoryCollection['6'] = new BarcodeSymbol('6', 6, new byte[] { 1, 1, 2, 1, 2, 1, 1, 1, 1 });
+            categoryCollection['7'] = new BarcodeSymbol('7', 7, new byte[] { 1, 1, 1, 1, 1, 1, 2, 1, 2 });
+            categoryCollection['8'] = new BarcodeSymbol('8', 8, new byte[] { 2, 1, 1, 1, 1, 1, 2, 1, 1 });
+            categoryCollection['9'] = new BarcodeSymbol('9', 9, new byte[] { 1, 1, 2, 1, 1, 1, 2, 1, 1 });
+            categoryCollection['\u00fe'] = new BarcodeSymbol('\u00fe', 0, new byte[] { 1, 1, 1 });
+            categoryCollection['\u00ff'] = new BarcodeSymbol('\u00ff', 0, new byte[] { 2, 1, 1 });
         }
 
 	}

@@ -144,7 +144,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             //
             //Store the left position
             //
-            OutlineTable row = categoryCollection[symbol];
+            BarcodeSymbol row = categoryCollection[symbol];
             double xx = left;
             left = this.left + left;
             if (row != null)

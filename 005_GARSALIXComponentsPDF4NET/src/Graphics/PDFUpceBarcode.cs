@@ -69,7 +69,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             variableEnabled[19] = new byte[] { 0x00, 0x10, 0x10, 0x00, 0x10, 0x00 };
 
             // Register an outline-table 
-            categoryCollection['\u00FF'] = new OutlineTable('\u00FF', 0, new byte[] { 0x00, 0x01, 0x01, 0x01, 0x01, 0x01, 0x01 });
+            categoryCollection['\u00FF'] = new BarcodeSymbol('\u00FF', 0, new byte[] { 0x00, 0x01, 0x01, 0x01, 0x01, 0x01, 0x01 });
         }
 
         /// <summary>

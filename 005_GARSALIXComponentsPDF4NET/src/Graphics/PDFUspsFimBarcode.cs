@@ -48,24 +48,24 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             barcodeTextPosition = PDFBarcodeTextPosition.None;
 
             // Register outline-tables 
-            categoryCollection['A'] = new OutlineTable('A', 0, new byte[] 
+            categoryCollection['A'] = new BarcodeSymbol('A', 0, new byte[] 
                   { 
                       0x01, 0x01, 0x01, 0x05, 0x01, 0x05, 0x01, 0x01, 0x01 
                   });
 
             // The second constructor argument of each table differs by letter; the widths are 1
             // for a narrow element and 3 or 5 for wider spaces.
-            categoryCollection['B'] = new OutlineTable('B', 1, new byte[] 
+            categoryCollection['B'] = new BarcodeSymbol('B', 1, new byte[] 
                   { 
                       0x01, 0x03, 0x01, 0x01, 0x01, 0x03, 0x01, 0x01, 0x01, 0x03, 0x01
                   });
 
-            categoryCollection['C'] = new OutlineTable('C', 2, new byte[] 
+            categoryCollection['C'] = new BarcodeSymbol('C', 2, new byte[] 
                   { 
                       0x01, 0x01, 0x01, 0x03, 0x01, 0x03, 0x01, 0x03, 0x01, 0x01, 0x01
                   });
 
-            categoryCollection['D'] = new OutlineTable('D', 3, new byte[] 
+            categoryCollection['D'] = new BarcodeSymbol('D', 3, new byte[] 
                   { 
                       0x01, 0x01, 0x01, 0x01, 0x01, 0x03, 0x01, 0x03, 0x01, 0x01, 0x01, 0x01, 0x01
                   });

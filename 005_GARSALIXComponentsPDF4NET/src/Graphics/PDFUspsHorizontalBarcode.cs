@@ -46,9 +46,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             intercharacterGapSize = 0;
 
             // Register outline-tables 
-            categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 0x1, 0x1 });
+            categoryCollection['1'] = new BarcodeSymbol('1', 1, new byte[] { 0x1, 0x1 });
             // The stop pattern 'E' is a single bar, closing the run after the last '1'.
-            categoryCollection['E'] = new OutlineTable('E', 1, new byte[] { 0x01 });
+            categoryCollection['E'] = new BarcodeSymbol('E', 1, new byte[] { 0x01 });
         }
 
         protected override double GetActualWidth()

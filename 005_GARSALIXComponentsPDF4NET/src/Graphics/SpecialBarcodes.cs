@@ -257,19 +257,19 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             // The patterns are narrow (1) and wide (2) elements, and a wide element is drawn at
             // twice the narrow width.
             wideToNarrowRatio = 2;
-            categoryCollection['0'] = new OutlineTable('0', 0, new byte[] { 1, 1, 2, 2, 1 });
-            categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 2, 1, 1, 1, 2 });
-            categoryCollection['2'] = new OutlineTable('2', 2, new byte[] { 1, 2, 1, 1, 2 });
-            categoryCollection['3'] = new OutlineTable('3', 3, new byte[] { 2, 2, 1, 1, 1 });
-            categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 1, 1, 2, 1, 2 });
-            categoryCollection['5'] = new OutlineTable('5', 5, new byte[] { 2, 1, 2, 1, 1 });
-            categoryCollection['6'] = new OutlineTable('6', 6, new byte[] { 1, 2, 2, 1, 1 });
-            categoryCollection['7'] = new OutlineTable('7', 7, new byte[] { 1, 1, 1, 2, 2 });
-            categoryCollection['8'] = new OutlineTable('8', 8, new byte[] { 2, 1, 1, 2, 1 });
-            categoryCollection['9'] = new OutlineTable('9', 9, new byte[] { 1, 2, 1, 2, 1 });
+            categoryCollection['0'] = new BarcodeSymbol('0', 0, new byte[] { 1, 1, 2, 2, 1 });
+            categoryCollection['1'] = new BarcodeSymbol('1', 1, new byte[] { 2, 1, 1, 1, 2 });
+            categoryCollection['2'] = new BarcodeSymbol('2', 2, new byte[] { 1, 2, 1, 1, 2 });
+            categoryCollection['3'] = new BarcodeSymbol('3', 3, new byte[] { 2, 2, 1, 1, 1 });
+            categoryCollection['4'] = new BarcodeSymbol('4', 4, new byte[] { 1, 1, 2, 1, 2 });
+            categoryCollection['5'] = new BarcodeSymbol('5', 5, new byte[] { 2, 1, 2, 1, 1 });
+            categoryCollection['6'] = new BarcodeSymbol('6', 6, new byte[] { 1, 2, 2, 1, 1 });
+            categoryCollection['7'] = new BarcodeSymbol('7', 7, new byte[] { 1, 1, 1, 2, 2 });
+            categoryCollection['8'] = new BarcodeSymbol('8', 8, new byte[] { 2, 1, 1, 2, 1 });
+            categoryCollection['9'] = new BarcodeSymbol('9', 9, new byte[] { 1, 2, 1, 2, 1 });
 
             // stop symbol
-            categoryCollection['\u00ff'] = new OutlineTable('\u00ff', 0, new byte[] { 2, 1, 1, 1, 1 });
+            categoryCollection['\u00ff'] = new BarcodeSymbol('\u00ff', 0, new byte[] { 2, 1, 1, 1, 1 });
         }
     }
 
@@ -291,22 +291,22 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             allowedSymbols = "0123456789";
             // A gap of 0 makes the symbol patterns join with no space between them.
             intercharacterGapSize = 0;
-            categoryCollection['0'] = new OutlineTable('0', 0, new byte[] { 1, 2, 1, 2, 1, 2, 1, 2 });
-            categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 1, 2, 1, 2, 1, 2, 2, 1 });
-            categoryCollection['2'] = new OutlineTable('2', 2, new byte[] { 1, 2, 1, 2, 2, 1, 1, 2 });
-            categoryCollection['3'] = new OutlineTable('3', 3, new byte[] { 1, 2, 1, 2, 2, 1, 2, 1 });
-            categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 1, 2, 2, 1, 1, 2, 1, 2 });
-            categoryCollection['5'] = new OutlineTable('5', 5, new byte[] { 1, 2, 2, 1, 1, 2, 2, 1 });
-            categoryCollection['6'] = new OutlineTable('6', 6, new byte[] { 1, 2, 2, 1, 2, 1, 1, 2 });
-            categoryCollection['7'] = new OutlineTable('7', 7, new byte[] { 1, 2, 2, 1, 2, 1, 2, 1 });
-            categoryCollection['8'] = new OutlineTable('8', 8, new byte[] { 2, 1, 1, 2, 1, 2, 1, 2 });
-            categoryCollection['9'] = new OutlineTable('9', 9, new byte[] { 2, 1, 1, 2, 1, 2, 2, 1 });
+            categoryCollection['0'] = new BarcodeSymbol('0', 0, new byte[] { 1, 2, 1, 2, 1, 2, 1, 2 });
+            categoryCollection['1'] = new BarcodeSymbol('1', 1, new byte[] { 1, 2, 1, 2, 1, 2, 2, 1 });
+            categoryCollection['2'] = new BarcodeSymbol('2', 2, new byte[] { 1, 2, 1, 2, 2, 1, 1, 2 });
+            categoryCollection['3'] = new BarcodeSymbol('3', 3, new byte[] { 1, 2, 1, 2, 2, 1, 2, 1 });
+            categoryCollection['4'] = new BarcodeSymbol('4', 4, new byte[] { 1, 2, 2, 1, 1, 2, 1, 2 });
+            categoryCollection['5'] = new BarcodeSymbol('5', 5, new byte[] { 1, 2, 2, 1, 1, 2, 2, 1 });
+            categoryCollection['6'] = new BarcodeSymbol('6', 6, new byte[] { 1, 2, 2, 1, 2, 1, 1, 2 });
+            categoryCollection['7'] = new BarcodeSymbol('7', 7, new byte[] { 1, 2, 2, 1, 2, 1, 2, 1 });
+            categoryCollection['8'] = new BarcodeSymbol('8', 8, new byte[] { 2, 1, 1, 2, 1, 2, 1, 2 });
+            categoryCollection['9'] = new BarcodeSymbol('9', 9, new byte[] { 2, 1, 1, 2, 1, 2, 2, 1 });
 
             // start symbol
-            categoryCollection['\u00fe'] = new OutlineTable('\u00fe', 0, new byte[] { 2, 1 });
+            categoryCollection['\u00fe'] = new BarcodeSymbol('\u00fe', 0, new byte[] { 2, 1 });
 
             // stop symbol
-            categoryCollection['\u00ff'] = new OutlineTable('\u00ff', 0, new byte[] { 1, 2, 1 });
+            categoryCollection['\u00ff'] = new BarcodeSymbol('\u00ff', 0, new byte[] { 1, 2, 1 });
         }
 
         protected internal override char[] GetCheckSumSymbols()
@@ -386,13 +386,13 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
             // '0' is the wide bar and '1' is the narrow one. The drawing code only checks whether
             // the pattern width is greater than 1.
-            categoryCollection['0'] = new OutlineTable('0', 0, new byte[] { 3 });
-            categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 1 });
+            categoryCollection['0'] = new BarcodeSymbol('0', 0, new byte[] { 3 });
+            categoryCollection['1'] = new BarcodeSymbol('1', 1, new byte[] { 1 });
         }
 
         internal override double DrawSymbol(char data, double x, double y, double h, double w)
         {
-            OutlineTable c = categoryCollection[data];
+            BarcodeSymbol c = categoryCollection[data];
             double initX = x;
             x += left;
 
@@ -481,19 +481,19 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             // PLANET data must be 12 or 14 digits long.
             requiredLength = new int[] { 12, 14 };
 
-            categoryCollection['0'] = new OutlineTable('0', 0, new byte[] { 1, 1, 2, 2, 2 });
-            categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 2, 2, 2, 1, 1 });
-            categoryCollection['2'] = new OutlineTable('2', 2, new byte[] { 2, 2, 1, 2, 1 });
-            categoryCollection['3'] = new OutlineTable('3', 3, new byte[] { 2, 2, 1, 1, 2 });
-            categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 2, 1, 2, 2, 1 });
-            categoryCollection['5'] = new OutlineTable('5', 5, new byte[] { 2, 1, 2, 1, 2 });
-            categoryCollection['6'] = new OutlineTable('6', 6, new byte[] { 2, 1, 1, 2, 2 });
-            categoryCollection['7'] = new OutlineTable('7', 7, new byte[] { 1, 2, 2, 2, 1 });
-            categoryCollection['8'] = new OutlineTable('8', 8, new byte[] { 1, 2, 2, 1, 2 });
-            categoryCollection['9'] = new OutlineTable('9', 9, new byte[] { 1, 2, 1, 2, 2 });
+            categoryCollection['0'] = new BarcodeSymbol('0', 0, new byte[] { 1, 1, 2, 2, 2 });
+            categoryCollection['1'] = new BarcodeSymbol('1', 1, new byte[] { 2, 2, 2, 1, 1 });
+            categoryCollection['2'] = new BarcodeSymbol('2', 2, new byte[] { 2, 2, 1, 2, 1 });
+            categoryCollection['3'] = new BarcodeSymbol('3', 3, new byte[] { 2, 2, 1, 1, 2 });
+            categoryCollection['4'] = new BarcodeSymbol('4', 4, new byte[] { 2, 1, 2, 2, 1 });
+            categoryCollection['5'] = new BarcodeSymbol('5', 5, new byte[] { 2, 1, 2, 1, 2 });
+            categoryCollection['6'] = new BarcodeSymbol('6', 6, new byte[] { 2, 1, 1, 2, 2 });
+            categoryCollection['7'] = new BarcodeSymbol('7', 7, new byte[] { 1, 2, 2, 2, 1 });
+            categoryCollection['8'] = new BarcodeSymbol('8', 8, new byte[] { 1, 2, 2, 1, 2 });
+            categoryCollection['9'] = new BarcodeSymbol('9', 9, new byte[] { 1, 2, 1, 2, 2 });
 
             // The frame symbol '*' is a single full bar placed at both ends.
-            categoryCollection['*'] = new OutlineTable('*', 0, new byte[] { 2 });
+            categoryCollection['*'] = new BarcodeSymbol('*', 0, new byte[] { 2 });
         }
 
         protected internal override char[] GetCheckSumSymbols()
@@ -544,18 +544,18 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             // POSTNET data must be 5, 9 or 11 digits long.
             requiredLength = new int[] { 5, 9, 11 };
 
-            categoryCollection['0'] = new OutlineTable('0', 0, new byte[] { 2, 2, 1, 1, 1 });
-            categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 1, 1, 1, 2, 2 });
-            categoryCollection['2'] = new OutlineTable('2', 2, new byte[] { 1, 1, 2, 1, 2 });
-            categoryCollection['3'] = new OutlineTable('3', 3, new byte[] { 1, 1, 2, 2, 1 });
-            categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 1, 2, 1, 1, 2 });
-            categoryCollection['5'] = new OutlineTable('5', 5, new byte[] { 1, 2, 1, 2, 1 });
-            categoryCollection['6'] = new OutlineTable('6', 6, new byte[] { 1, 2, 2, 1, 1 });
-            categoryCollection['7'] = new OutlineTable('7', 7, new byte[] { 2, 1, 1, 1, 2 });
-            categoryCollection['8'] = new OutlineTable('8', 8, new byte[] { 2, 1, 1, 2, 1 });
-            categoryCollection['9'] = new OutlineTable('9', 9, new byte[] { 2, 1, 2, 1, 1 });
+            categoryCollection['0'] = new BarcodeSymbol('0', 0, new byte[] { 2, 2, 1, 1, 1 });
+            categoryCollection['1'] = new BarcodeSymbol('1', 1, new byte[] { 1, 1, 1, 2, 2 });
+            categoryCollection['2'] = new BarcodeSymbol('2', 2, new byte[] { 1, 1, 2, 1, 2 });
+            categoryCollection['3'] = new BarcodeSymbol('3', 3, new byte[] { 1, 1, 2, 2, 1 });
+            categoryCollection['4'] = new BarcodeSymbol('4', 4, new byte[] { 1, 2, 1, 1, 2 });
+            categoryCollection['5'] = new BarcodeSymbol('5', 5, new byte[] { 1, 2, 1, 2, 1 });
+            categoryCollection['6'] = new BarcodeSymbol('6', 6, new byte[] { 1, 2, 2, 1, 1 });
+            categoryCollection['7'] = new BarcodeSymbol('7', 7, new byte[] { 2, 1, 1, 1, 2 });
+            categoryCollection['8'] = new BarcodeSymbol('8', 8, new byte[] { 2, 1, 1, 2, 1 });
+            categoryCollection['9'] = new BarcodeSymbol('9', 9, new byte[] { 2, 1, 2, 1, 1 });
 
-            categoryCollection['*'] = new OutlineTable('*', 0, new byte[] { 2 });
+            categoryCollection['*'] = new BarcodeSymbol('*', 0, new byte[] { 2 });
         }
 
         protected internal override char[] GetCheckSumSymbols()
@@ -619,7 +619,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             string expandedData = GetDataToEncode(data);
             for (int i = 0; i < expandedData.Length; i++)
             {
-                OutlineTable c = categoryCollection[expandedData[i]];
+                BarcodeSymbol c = categoryCollection[expandedData[i]];
                 sum += c.ResolveDisk * multIndex;
                 multIndex++;
             }
@@ -694,46 +694,46 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
             // The second argument is the packed row and column value that the checksum uses. The
             // four bytes are the bar shapes drawn for the character.
-            categoryCollection['0'] = new OutlineTable('0', 0x101, new byte[] { 0, 0, 2, 2 });
-            categoryCollection['1'] = new OutlineTable('1', 0x102, new byte[] { 0, 6, 3, 2 });
-            categoryCollection['2'] = new OutlineTable('2', 0x103, new byte[] { 0, 6, 2, 3 });
-            categoryCollection['3'] = new OutlineTable('3', 0x104, new byte[] { 6, 0, 3, 2 });
-            categoryCollection['4'] = new OutlineTable('4', 0x105, new byte[] { 6, 0, 2, 3 });
-            categoryCollection['5'] = new OutlineTable('5', 0x100, new byte[] { 6, 6, 3, 3 });
-            categoryCollection['6'] = new OutlineTable('6', 0x201, new byte[] { 0, 3, 6, 2 });
-            categoryCollection['7'] = new OutlineTable('7', 0x202, new byte[] { 0, 2, 0, 2 });
-            categoryCollection['8'] = new OutlineTable('8', 0x203, new byte[] { 0, 2, 6, 3 });
-            categoryCollection['9'] = new OutlineTable('9', 0x204, new byte[] { 6, 3, 0, 2 });
-            categoryCollection['A'] = new OutlineTable('A', 0x205, new byte[] { 6, 3, 6, 3 });
-            categoryCollection['B'] = new OutlineTable('B', 0x200, new byte[] { 6, 2, 0, 3 });
-            categoryCollection['C'] = new OutlineTable('C', 0x301, new byte[] { 0, 3, 2, 6 });
-            categoryCollection['D'] = new OutlineTable('D', 0x302, new byte[] { 0, 2, 3, 6 });
-            categoryCollection['E'] = new OutlineTable('E', 0x303, new byte[] { 0, 2, 2, 0 });
-            categoryCollection['F'] = new OutlineTable('F', 0x304, new byte[] { 6, 3, 3, 6 });
-            categoryCollection['G'] = new OutlineTable('G', 0x305, new byte[] { 6, 3, 2, 0 });
-            categoryCollection['H'] = new OutlineTable('H', 0x300, new byte[] { 6, 2, 3, 0 });
-            categoryCollection['I'] = new OutlineTable('I', 0x401, new byte[] { 3, 0, 6, 2 });
-            categoryCollection['J'] = new OutlineTable('J', 0x402, new byte[] { 3, 6, 0, 2 });
-            categoryCollection['K'] = new OutlineTable('K', 0x403, new byte[] { 3, 6, 6, 3 });
-            categoryCollection['L'] = new OutlineTable('L', 0x404, new byte[] { 2, 0, 0, 2 });
-            categoryCollection['M'] = new OutlineTable('M', 0x405, new byte[] { 2, 0, 6, 3 });
-            categoryCollection['N'] = new OutlineTable('N', 0x400, new byte[] { 2, 6, 0, 3 });
-            categoryCollection['O'] = new OutlineTable('O', 0x501, new byte[] { 3, 0, 2, 6 });
-            categoryCollection['P'] = new OutlineTable('P', 0x502, new byte[] { 3, 6, 3, 6 });
-            categoryCollection['Q'] = new OutlineTable('Q', 0x503, new byte[] { 3, 6, 2, 0 });
-            categoryCollection['R'] = new OutlineTable('R', 0x504, new byte[] { 2, 0, 3, 6 });
-            categoryCollection['S'] = new OutlineTable('S', 0x505, new byte[] { 2, 0, 2, 0 });
-            categoryCollection['T'] = new OutlineTable('T', 0x500, new byte[] { 2, 6, 3, 0 });
-            categoryCollection['U'] = new OutlineTable('U', 0x001, new byte[] { 3, 3, 6, 6 });
-            categoryCollection['V'] = new OutlineTable('V', 0x002, new byte[] { 3, 2, 0, 6 });
-            categoryCollection['W'] = new OutlineTable('W', 0x003, new byte[] { 3, 2, 6, 0 });
-            categoryCollection['X'] = new OutlineTable('X', 0x004, new byte[] { 2, 3, 0, 6 });
-            categoryCollection['Y'] = new OutlineTable('Y', 0x005, new byte[] { 2, 3, 6, 0 });
-            categoryCollection['Z'] = new OutlineTable('Z', 0x000, new byte[] { 2, 2, 0, 0 });            
+            categoryCollection['0'] = new BarcodeSymbol('0', 0x101, new byte[] { 0, 0, 2, 2 });
+            categoryCollection['1'] = new BarcodeSymbol('1', 0x102, new byte[] { 0, 6, 3, 2 });
+            categoryCollection['2'] = new BarcodeSymbol('2', 0x103, new byte[] { 0, 6, 2, 3 });
+            categoryCollection['3'] = new BarcodeSymbol('3', 0x104, new byte[] { 6, 0, 3, 2 });
+            categoryCollection['4'] = new BarcodeSymbol('4', 0x105, new byte[] { 6, 0, 2, 3 });
+            categoryCollection['5'] = new BarcodeSymbol('5', 0x100, new byte[] { 6, 6, 3, 3 });
+            categoryCollection['6'] = new BarcodeSymbol('6', 0x201, new byte[] { 0, 3, 6, 2 });
+            categoryCollection['7'] = new BarcodeSymbol('7', 0x202, new byte[] { 0, 2, 0, 2 });
+            categoryCollection['8'] = new BarcodeSymbol('8', 0x203, new byte[] { 0, 2, 6, 3 });
+            categoryCollection['9'] = new BarcodeSymbol('9', 0x204, new byte[] { 6, 3, 0, 2 });
+            categoryCollection['A'] = new BarcodeSymbol('A', 0x205, new byte[] { 6, 3, 6, 3 });
+            categoryCollection['B'] = new BarcodeSymbol('B', 0x200, new byte[] { 6, 2, 0, 3 });
+            categoryCollection['C'] = new BarcodeSymbol('C', 0x301, new byte[] { 0, 3, 2, 6 });
+            categoryCollection['D'] = new BarcodeSymbol('D', 0x302, new byte[] { 0, 2, 3, 6 });
+            categoryCollection['E'] = new BarcodeSymbol('E', 0x303, new byte[] { 0, 2, 2, 0 });
+            categoryCollection['F'] = new BarcodeSymbol('F', 0x304, new byte[] { 6, 3, 3, 6 });
+            categoryCollection['G'] = new BarcodeSymbol('G', 0x305, new byte[] { 6, 3, 2, 0 });
+            categoryCollection['H'] = new BarcodeSymbol('H', 0x300, new byte[] { 6, 2, 3, 0 });
+            categoryCollection['I'] = new BarcodeSymbol('I', 0x401, new byte[] { 3, 0, 6, 2 });
+            categoryCollection['J'] = new BarcodeSymbol('J', 0x402, new byte[] { 3, 6, 0, 2 });
+            categoryCollection['K'] = new BarcodeSymbol('K', 0x403, new byte[] { 3, 6, 6, 3 });
+            categoryCollection['L'] = new BarcodeSymbol('L', 0x404, new byte[] { 2, 0, 0, 2 });
+            categoryCollection['M'] = new BarcodeSymbol('M', 0x405, new byte[] { 2, 0, 6, 3 });
+            categoryCollection['N'] = new BarcodeSymbol('N', 0x400, new byte[] { 2, 6, 0, 3 });
+            categoryCollection['O'] = new BarcodeSymbol('O', 0x501, new byte[] { 3, 0, 2, 6 });
+            categoryCollection['P'] = new BarcodeSymbol('P', 0x502, new byte[] { 3, 6, 3, 6 });
+            categoryCollection['Q'] = new BarcodeSymbol('Q', 0x503, new byte[] { 3, 6, 2, 0 });
+            categoryCollection['R'] = new BarcodeSymbol('R', 0x504, new byte[] { 2, 0, 3, 6 });
+            categoryCollection['S'] = new BarcodeSymbol('S', 0x505, new byte[] { 2, 0, 2, 0 });
+            categoryCollection['T'] = new BarcodeSymbol('T', 0x500, new byte[] { 2, 6, 3, 0 });
+            categoryCollection['U'] = new BarcodeSymbol('U', 0x001, new byte[] { 3, 3, 6, 6 });
+            categoryCollection['V'] = new BarcodeSymbol('V', 0x002, new byte[] { 3, 2, 0, 6 });
+            categoryCollection['W'] = new BarcodeSymbol('W', 0x003, new byte[] { 3, 2, 6, 0 });
+            categoryCollection['X'] = new BarcodeSymbol('X', 0x004, new byte[] { 2, 3, 0, 6 });
+            categoryCollection['Y'] = new BarcodeSymbol('Y', 0x005, new byte[] { 2, 3, 6, 0 });
+            categoryCollection['Z'] = new BarcodeSymbol('Z', 0x000, new byte[] { 2, 2, 0, 0 });            
             // The start and stop symbols use single-bar patterns. Their packed value is never
             // summed, because the checksum only reads characters in data.
-            categoryCollection['('] = new OutlineTable('(', 0x000, new byte[] { 3 });
-            categoryCollection[')'] = new OutlineTable(')', 0x000, new byte[] { 2 });
+            categoryCollection['('] = new BarcodeSymbol('(', 0x000, new byte[] { 3 });
+            categoryCollection[')'] = new BarcodeSymbol(')', 0x000, new byte[] { 2 });
         }
 
         protected internal override char[] GetCheckSumSymbols()
@@ -747,7 +747,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 {
                     // ResolveDisk packs the row index in the high byte and the column index in the
                     // low byte. For example, '0' is 0x101, which is row 1 and column 1.
-                    OutlineTable c = categoryCollection[data[i]];
+                    BarcodeSymbol c = categoryCollection[data[i]];
                     sum1 += c.ResolveDisk >> 8;
                     sum2 += c.ResolveDisk & 0xff;
                 }

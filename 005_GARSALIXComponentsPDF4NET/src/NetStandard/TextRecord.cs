@@ -6,7 +6,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// A barcode symbol: its character, its value and the widths of its bars and spaces.
 	/// </summary>
-	internal class OutlineTable
+	internal class BarcodeSymbol
 	{
 		// The same members under the names the barcode classes use.
 		internal int ResolveDisk { get { return this.value; } }
@@ -31,11 +31,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <summary>
 		/// Creates a new barcode symbol.
 		/// </summary>
-		internal OutlineTable()
+		internal BarcodeSymbol()
 		{
 		}
 
-		internal OutlineTable(char symbol, int value, byte[] bars)
+		internal BarcodeSymbol(char symbol, int value, byte[] bars)
 		{
 			this.symbol = symbol;
 			this.value = value;
@@ -131,7 +131,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// A barcode symbol whose width is twice its bar count less one.
 	/// </summary>
-	internal class ModuleBarcodeSymbol : OutlineTable
+	internal class ModuleBarcodeSymbol : BarcodeSymbol
 	{
 		internal ModuleBarcodeSymbol()
 		{
