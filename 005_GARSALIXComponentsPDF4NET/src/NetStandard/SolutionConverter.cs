@@ -11,7 +11,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Encapsulates an internal GIF image decoder.
 	/// </summary>
-	internal class SolutionConverter
+	internal class GifFrame
 	{
 		private int left;
 		private int top;
@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <param name="reserved">Value kept by the decoder.</param>
 		/// <param name="transparentIndex">Index of the transparent color, or -1 if there is none.</param>
 		/// <param name="palette">The color table.</param>
-		internal SolutionConverter (int reserved, int transparentIndex, byte[] palette)
+		internal GifFrame (int reserved, int transparentIndex, byte[] palette)
 		{
 			this.reserved = reserved;
 			this.transparentIndex = transparentIndex;

@@ -19,20 +19,20 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 
 		private byte colorResolution;
 
-		private List<SolutionConverter> children;
+		private List<GifFrame> children;
 		#endregion
 
 		#region Constructor
 		public GifDecoder()
 		{
 			this.temp = new byte[1024];
-			this.children = new List<SolutionConverter>();
+			this.children = new List<GifFrame>();
 		}
 		#endregion
 
 		#region Public methods
 		#region Properties
-		internal List<SolutionConverter> UncheckForm
+		internal List<GifFrame> UncheckForm
 		{
 			get
 			{
@@ -70,7 +70,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 				switch (n)
 				{
 					case 44: // ','
-						SolutionConverter block = new SolutionConverter(colorResolution, transparencyFlag, globalColorTable);
+						GifFrame block = new GifFrame(colorResolution, transparencyFlag, globalColorTable);
 						if (block.ResolveContext(input))
 						{
 							children.Add(block);
