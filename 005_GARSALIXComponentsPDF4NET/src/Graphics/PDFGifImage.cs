@@ -42,7 +42,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         {
             gifDecoder = new Imaging.Gif.GifDecoder();
             gifDecoder.Decode(stream);
-            frameCount = gifDecoder.UncheckForm.Count;
+            frameCount = gifDecoder.Frames.Count;
             // Set to -1 so the ActiveFrame setter below always runs, even when frameIndex is 0.
             activeFrame = -1;
             ActiveFrame = frameIndex;
@@ -69,9 +69,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 if (value != this.activeFrame)
                 {
                     this.activeFrame = value;
-                    if (this.activeFrame > (gifDecoder.UncheckForm.Count - 1))
+                    if (this.activeFrame > (gifDecoder.Frames.Count - 1))
                     {
-                        this.activeFrame = gifDecoder.UncheckForm.Count - 1;
+                        this.activeFrame = gifDecoder.Frames.Count - 1;
                     }
                     if (this.activeFrame < 0)
                     {
@@ -79,7 +79,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     }
                     // With zero frames the clamps leave -1 after the first clamp then 0, and the
                     // indexer is reached with an empty list.
-                    GifFrame frame = gifDecoder.UncheckForm[activeFrame];
+                    GifFrame frame = gifDecoder.Frames[activeFrame];
                     int width = frame.ConnectResource;
                     int height = frame.HideActivator;
                     // A product of zero catches either dimension being zero before the frame

@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 
 		#region Public methods
 		#region Properties
-		internal List<GifFrame> UncheckForm
+		internal List<GifFrame> Frames
 		{
 			get
 			{
