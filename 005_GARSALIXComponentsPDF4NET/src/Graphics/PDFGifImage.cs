@@ -134,7 +134,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         internal static bool IsGifImage(Stream stream)
         {
             long position = stream.Position;
-            bool isGif = Imaging.Gif.GifDecoder.AddProcess(stream);
+            bool isGif = Imaging.Gif.GifDecoder.IsGifSignature(stream);
             stream.Position = position;
             return isGif;
         }

@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 		public void Decode(Stream input)
 		{
 			this.reader = new LittleEndianReader(input);
-			if (!AddProcess(input))
+			if (!IsGifSignature(input))
 			{
 				throw new GifDecodeException("Invalif GIF signature");
 			}
@@ -143,7 +143,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 		/// </summary>
 		/// <param name="input"></param>
 		/// <returns></returns>
-		internal static bool AddProcess(Stream input)
+		internal static bool IsGifSignature(Stream input)
 		{
 			byte[] info = new byte[6];
 			int n = input.Read(info,0, 6);
