@@ -80,7 +80,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     // With zero frames the clamps leave -1 after the first clamp then 0, and the
                     // indexer is reached with an empty list.
                     GifFrame frame = gifDecoder.Frames[activeFrame];
-                    int width = frame.ConnectResource;
+                    int width = frame.Width;
                     int height = frame.HideActivator;
                     // A product of zero catches either dimension being zero before the frame
                     // stream is built.

@@ -41,7 +41,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <summary>
 		/// Gets width of the image.
 		/// </summary>
-		internal int ConnectResource
+		internal int Width
 		{
 			get 
 			{
