@@ -81,7 +81,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     // indexer is reached with an empty list.
                     GifFrame frame = gifDecoder.Frames[activeFrame];
                     int width = frame.Width;
-                    int height = frame.HideActivator;
+                    int height = frame.Height;
                     // A product of zero catches either dimension being zero before the frame
                     // stream is built.
                     if (width * height == 0)

@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <summary>
 		/// Gets height of the image.
 		/// </summary>
-		internal int HideActivator
+		internal int Height
 		{
 			get 
 			{
