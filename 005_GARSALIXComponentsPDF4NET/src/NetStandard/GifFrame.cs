@@ -65,7 +65,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// </summary>
 		/// <param name="srcStm">The source stream.</param>
 		/// <returns><b>true</b> if succeeded, otherwise - <b>false</b>.</returns>
-		internal bool ResolveContext(System.IO.Stream srcStm)
+		internal bool Read(System.IO.Stream srcStm)
 		{
 			LittleEndianReader reader = new LittleEndianReader(srcStm);
 			this.left   = reader.ReadUInt16();

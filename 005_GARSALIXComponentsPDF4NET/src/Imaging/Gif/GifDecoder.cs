@@ -71,7 +71,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 				{
 					case 44: // ','
 						GifFrame block = new GifFrame(colorResolution, transparencyFlag, globalColorTable);
-						if (block.ResolveContext(input))
+						if (block.Read(input))
 						{
 							children.Add(block);
 						}
