@@ -88,7 +88,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     {
                         throw new Imaging.Gif.GifDecodeException("Invalid GIF image, width or height is zero.");
                     }
-                    ImageStream = frame.ChangeMemory(false);
+                    ImageStream = frame.CreateImageStream(false);
                     colorSpace = PDFColorSpace.CreateFromCosColorSpace(ImageStream[Core.PDFNames.ColorSpace]);
                 }
             }

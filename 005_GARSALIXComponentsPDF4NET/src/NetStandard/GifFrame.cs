@@ -130,7 +130,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// </summary>
 		/// <param name="ptr_2d">Not used.</param>
 		/// <returns>A instance of <see cref="PDFCosStream"/>.</returns>
-		internal PDFCosStream ChangeMemory(bool ptr_2d)
+		internal PDFCosStream CreateImageStream(bool ptr_2d)
 		{
 			//create stream
 			PDFCosStream stream = new PDFCosStream();
