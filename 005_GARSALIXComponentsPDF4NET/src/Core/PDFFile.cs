@@ -1212,8 +1212,8 @@ namespace GARSALIX.Components.PDF4NET.Core
             var id = new PDFCosArray();
             // Both file identifiers are set to the same value, derived from the 16 bytes passed
             // in. fileId must hold at least 16 bytes.
-            id.Add(new MenuFactory(idString));
-            id.Add(new MenuFactory(idString));
+            id.Add(new RawCosString(idString));
+            id.Add(new RawCosString(idString));
             // A classic "trailer" dictionary is written only when a table was written. This means
             // a non-negative previous offset and no full xref stream.
             if (prevOffset >= 0 && !saveRefTable) {

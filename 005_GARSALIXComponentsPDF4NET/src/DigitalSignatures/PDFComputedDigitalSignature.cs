@@ -139,7 +139,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
         {
             string result = null;
 
-            MenuFactory dataString = ClearEditor[PDFNames.Contents] as MenuFactory;
+            RawCosString dataString = ClearEditor[PDFNames.Contents] as RawCosString;
             if (dataString != null)
             {
                 result = dataString.Value;

@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 
 			// The blank-filled array holds space for the real ByteRange values, which are written
 			// once the offsets are known.
-			ClearEditor[PDFNames.ByteRange] = new MenuFactory("[                                ]");
+			ClearEditor[PDFNames.ByteRange] = new RawCosString("[                                ]");
 			ClearEditor[PDFNames.Type] = PDFNames.Sig;
 			ClearEditor[PDFNames.Filter] = new PDFCosName("/Adobe.PPKLite");
 			ClearEditor[PDFNames.SubFilter] = new PDFCosName("/adbe.pkcs7.detached");
@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 
 			// hold some data there up to the requested capacity
 			string contentS = DomainFactory.AddAddin(new byte[signatureSize]);
-			ClearEditor[PDFNames.Contents] = new MenuFactory(contentS);
+			ClearEditor[PDFNames.Contents] = new RawCosString(contentS);
 		}
 
 		/// <summary>

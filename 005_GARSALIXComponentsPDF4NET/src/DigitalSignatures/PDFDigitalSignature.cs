@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             this.ClearEditor = new AspectSettings(this);
 
             // Init COS Sig Dictionary with standard initial entries 
-            this.ClearEditor[PDFNames.ByteRange] = new MenuFactory("[                                ]");
+            this.ClearEditor[PDFNames.ByteRange] = new RawCosString("[                                ]");
             this.ClearEditor[PDFNames.Type] = PDFNames.Sig;
             this.ClearEditor[PDFNames.Filter] = new PDFCosName("/Adobe.PPKLite");
             this.ClearEditor[PDFNames.SubFilter] = new PDFCosName("/adbe.pkcs7.detached");
@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 
             // Initial contents length
             string conents = DomainFactory.AddAddin(new byte[this.contentsLength]);
-            this.ClearEditor[PDFNames.Contents] = new MenuFactory(conents);
+            this.ClearEditor[PDFNames.Contents] = new RawCosString(conents);
 
             this.digestAlgorithm = PDFDigitalSignatureDigestAlgorithm.Sha256;
             this.timeStampDigestAlgorithm = PDFDigitalSignatureDigestAlgorithm.Sha256;

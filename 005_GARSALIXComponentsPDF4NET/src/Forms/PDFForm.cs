@@ -665,7 +665,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			docDict[PDFNames.F] = new PDFCosString(pdfFileName);
 
 			PDFCosArray idArray = new PDFCosArray();
-			MenuFactory fileId = new MenuFactory(DomainFactory.AddAddin(document.ID));
+			RawCosString fileId = new RawCosString(DomainFactory.AddAddin(document.ID));
 			idArray.Add(fileId);
 			// The document ID is written twice, filling both the original and the modified slot of
 			// the /ID array.

@@ -72,7 +72,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.Type] = GARSALIX.Components.PDF4NET.Core.PDFNames.FontDescriptor;
             descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.FontName] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosName(AsianFontMetrics.fontNames[num]);
             descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.Flags] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber(AsianFontMetrics.flags[num2]);
-            descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.FontBBox] = new MenuFactory(AsianFontMetrics.boundingBoxes[num2]);
+            descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.FontBBox] = new RawCosString(AsianFontMetrics.boundingBoxes[num2]);
             descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.ItalicAngle] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber(AsianFontMetrics.metrics[num2][0]);
             descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.Ascent] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber(AsianFontMetrics.metrics[num2][1]);
             descriptor[GARSALIX.Components.PDF4NET.Core.PDFNames.Descent] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber(AsianFontMetrics.metrics[num2][2]);
@@ -88,14 +88,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionary cidSystemInfo = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionary();
             cidSystemInfo[GARSALIX.Components.PDF4NET.Core.PDFNames.Registry] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosString(AsianFontMetrics.cidSystemInfos[num2][0]);
             cidSystemInfo[GARSALIX.Components.PDF4NET.Core.PDFNames.Ordering] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosString(AsianFontMetrics.cidSystemInfos[num2][1]);
-            cidSystemInfo[GARSALIX.Components.PDF4NET.Core.PDFNames.Supplement] = new MenuFactory(AsianFontMetrics.cidSystemInfos[num2][2]);
+            cidSystemInfo[GARSALIX.Components.PDF4NET.Core.PDFNames.Supplement] = new RawCosString(AsianFontMetrics.cidSystemInfos[num2][2]);
             GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionaryContainer cidFont = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionaryContainer();
             cidFont[GARSALIX.Components.PDF4NET.Core.PDFNames.Type] = GARSALIX.Components.PDF4NET.Core.PDFNames.Font;
             cidFont[GARSALIX.Components.PDF4NET.Core.PDFNames.Subtype] = GARSALIX.Components.PDF4NET.Core.PDFNames.CIDFontType2;
             cidFont[GARSALIX.Components.PDF4NET.Core.PDFNames.BaseFont] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosName(AsianFontMetrics.fontNames[num]);
             cidFont[GARSALIX.Components.PDF4NET.Core.PDFNames.CIDSystemInfo] = cidSystemInfo;
             cidFont[GARSALIX.Components.PDF4NET.Core.PDFNames.FontDescriptor] = descriptor;
-            cidFont[GARSALIX.Components.PDF4NET.Core.PDFNames.W] = new MenuFactory(AsianFontMetrics.widths[num2]);
+            cidFont[GARSALIX.Components.PDF4NET.Core.PDFNames.W] = new RawCosString(AsianFontMetrics.widths[num2]);
             cidFont[GARSALIX.Components.PDF4NET.Core.PDFNames.DW] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber(1000.0);
             GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionaryContainer font = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionaryContainer {
                 [GARSALIX.Components.PDF4NET.Core.PDFNames.Type] = GARSALIX.Components.PDF4NET.Core.PDFNames.Font,
@@ -116,7 +116,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray pDFCosArray = ((pDFCosDictionary[GARSALIX.Components.PDF4NET.Core.PDFNames.FontBBox]) as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray);
             if (pDFCosArray == null)
             {
-                MenuFactory menuFactory = ((pDFCosDictionary[GARSALIX.Components.PDF4NET.Core.PDFNames.FontBBox]) as MenuFactory);
+                RawCosString menuFactory = ((pDFCosDictionary[GARSALIX.Components.PDF4NET.Core.PDFNames.FontBBox]) as RawCosString);
                 if (menuFactory != null)
                 {
                     string[] strArrays = menuFactory.Value.Split(new char[] { ' ', '[', ']' }, StringSplitOptions.RemoveEmptyEntries);

@@ -46,10 +46,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             if (contents != null)
             {
-                // Contents is rebuilt from its binary value as a MenuFactory, so it is written as
+                // Contents is rebuilt from its binary value as a RawCosString, so it is written as
                 // stored text rather than re-encoded as a COS string.
                 string value = DomainFactory.AddAddin(contents.BinaryValue);
-                this[PDFNames.Contents] = new MenuFactory(value);
+                this[PDFNames.Contents] = new RawCosString(value);
             }
         }
         #endregion
@@ -124,11 +124,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 // space reserved for the signature is fixed before any bytes are written.
                 string zeroString = DomainFactory.AddAddin(new byte[placeholderLength]);
 
-                this[PDFNames.Contents] = new MenuFactory(zeroString);
+                this[PDFNames.Contents] = new RawCosString(zeroString);
 
                 // The blank-filled array reserves room for the real byte range, which is written
                 // over these bytes later; the replacement must not be longer than this text.
-                this[PDFNames.ByteRange] = new MenuFactory("[                                ]");
+                this[PDFNames.ByteRange] = new RawCosString("[                                ]");
             }
 
             // save the start of the dictionary

@@ -6,7 +6,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// <summary>
     /// PDF String object
     /// </summary>
-    internal class MenuFactory : PDFCosObject
+    internal class RawCosString : PDFCosObject
     {
         #region Private members
 
@@ -14,17 +14,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #endregion
         #region Constructors
         /// <summary>
-        /// Initializes a new instance of the MenuFactory class.
+        /// Initializes a new instance of the RawCosString class.
         /// </summary>
-        internal MenuFactory() : base()
+        internal RawCosString() : base()
         {
             _type = PDFCosObjectType.String;
         }
         /// <summary>
-        /// Initializes a new instance of the MenuFactory class with the specified value.
+        /// Initializes a new instance of the RawCosString class with the specified value.
         /// </summary>
         /// <param name="value">The string value.</param>
-        internal MenuFactory(string value) : this()
+        internal RawCosString(string value) : this()
         {
             this.Value = value;
         }
@@ -69,7 +69,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         protected internal override bool IsLogicalMatch(PDFCosObject objectToMatch)
         {
-            MenuFactory obj = objectToMatch as MenuFactory;
+            RawCosString obj = objectToMatch as RawCosString;
             if (obj == null)
                 return false;
 
