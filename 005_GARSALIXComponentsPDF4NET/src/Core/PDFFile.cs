@@ -1681,7 +1681,7 @@ namespace GARSALIX.Components.PDF4NET.Core
                         .HideActivator(objStmHeader.ToString()));
                     var pObjStmWriter = new PDFBlockStream();
                     var pObjStmDataWriter
-                        = new DeploymentCollection(pObjStmWriter);
+                        = new ZlibCompressor(pObjStmWriter);
                     pObjStmDataWriter.ResolvePartition(
                         new MemoryStream(data));
                     pObjStmData.Position = 0;

@@ -5,13 +5,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Pushes raw input through ZlibCodec in 16 KB chunks into outputStream.
 	/// </summary>
-	internal class DeploymentCollection
+	internal class ZlibCompressor
 	{
 		/// <summary>
 		/// Constructor
 		/// </summary>
 		/// <param name="outputStream">Output stream</param>
-		internal DeploymentCollection(Stream outputStream)
+		internal ZlibCompressor(Stream outputStream)
 		{
 			this.outputStream = outputStream;
 			this.encoder = new ZlibCodec(outputStream, ZlibDirection.Compress, ZlibLevel.Default);
