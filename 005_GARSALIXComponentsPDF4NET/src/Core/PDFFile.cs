@@ -1682,10 +1682,10 @@ namespace GARSALIX.Components.PDF4NET.Core
                     var pObjStmWriter = new PDFBlockStream();
                     var pObjStmDataWriter
                         = new ZlibCompressor(pObjStmWriter);
-                    pObjStmDataWriter.ResolvePartition(
+                    pObjStmDataWriter.Compress(
                         new MemoryStream(data));
                     pObjStmData.Position = 0;
-                    pObjStmDataWriter.ResolvePartition(pObjStmData);
+                    pObjStmDataWriter.Compress(pObjStmData);
                     pObjStmDataWriter.OpenIcon();
                     pObjStm.InternalStream = pObjStmWriter;
                     pObjStm[PDFNames.Filter] = PDFNames.FlateDecode;

@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			this.encoder = new ZlibCodec(outputStream, ZlibDirection.Compress, ZlibLevel.Default);
 		}
 
-		internal void ResolvePartition(System.IO.Stream inputStream)
+		internal void Compress(System.IO.Stream inputStream)
 		{
 			//Read the encoded data
 			int readCount = inputStream.Read(this.buffer, 0, this.buffer.Length) ;
