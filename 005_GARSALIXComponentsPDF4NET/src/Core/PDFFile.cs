@@ -1686,7 +1686,7 @@ namespace GARSALIX.Components.PDF4NET.Core
                         new MemoryStream(data));
                     pObjStmData.Position = 0;
                     pObjStmDataWriter.Compress(pObjStmData);
-                    pObjStmDataWriter.OpenIcon();
+                    pObjStmDataWriter.Finish();
                     pObjStm.InternalStream = pObjStmWriter;
                     pObjStm[PDFNames.Filter] = PDFNames.FlateDecode;
                     pObjStm[PDFNames.Type] = PDFNames.ObjStm;

@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Call once after all input has been passed. Rewinding afterwards requires a seekable
 		/// output stream.
 		/// </summary>
-		internal void OpenIcon()
+		internal void Finish()
 		{
 			encoder.Finish();
 			encoder.End();
