@@ -1755,7 +1755,7 @@ namespace GARSALIX.Components.PDF4NET
                         }
 
                         stream.Seek(byteRangeStart, SeekOrigin.Begin);
-                        byte[] byteRangeempBytes = CodePageEncoding.Shared.HideActivator(byteRangeValue);
+                        byte[] byteRangeempBytes = CodePageEncoding.Shared.Encode(byteRangeValue);
                         stream.Write(byteRangeempBytes, 0, byteRangeempBytes.Length);
                     }
                     
@@ -1786,7 +1786,7 @@ namespace GARSALIX.Components.PDF4NET
                             // This must happen after the whole file has been written, because the
                             // signed ranges cover the rest of the file.
                             stream.Seek(valueStart, SeekOrigin.Begin);
-                            byte[] tempBytes = CodePageEncoding.Shared.HideActivator(valueString);
+                            byte[] tempBytes = CodePageEncoding.Shared.Encode(valueString);
                             stream.Write(tempBytes, 0, tempBytes.Length);
                         }
                     }                    

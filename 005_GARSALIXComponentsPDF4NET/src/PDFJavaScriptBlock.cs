@@ -120,7 +120,7 @@ namespace GARSALIX.Components.PDF4NET
 				}
 				else
 				{
-					byte[] scriptBytes = CodePageEncoding.Shared.HideActivator(value);
+					byte[] scriptBytes = CodePageEncoding.Shared.Encode(value);
 					PDFBlockStream scriptStream = new PDFBlockStream();
 					scriptStream.Write(scriptBytes, 0, scriptBytes.Length);
 					scriptBytes = null;

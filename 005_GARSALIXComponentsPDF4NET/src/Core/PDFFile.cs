@@ -1678,7 +1678,7 @@ namespace GARSALIX.Components.PDF4NET.Core
                 if (count > 255 || i == objStreams.Count - 1) {
                     var pObjStm = new PDFCosStream();
                     byte[] data = (CodePageEncoding.Shared
-                        .HideActivator(objStmHeader.ToString()));
+                        .Encode(objStmHeader.ToString()));
                     var pObjStmWriter = new PDFBlockStream();
                     var pObjStmDataWriter
                         = new ZlibCompressor(pObjStmWriter);

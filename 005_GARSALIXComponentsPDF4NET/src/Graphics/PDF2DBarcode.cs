@@ -42,7 +42,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				return binaryData;
 			// The text is only converted to bytes when no binary data is set.
 			if (data != null)
-				return GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.HideActivator(data);
+				return GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.Encode(data);
 			return null;
 		}
 

@@ -235,7 +235,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			}
 
 			text = "(" + text + ")";
-			return CodePageEncoding.Shared.HideActivator(text);
+			return CodePageEncoding.Shared.Encode(text);
 		}
 
 		/// <summary>

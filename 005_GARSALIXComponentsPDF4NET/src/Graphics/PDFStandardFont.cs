@@ -315,7 +315,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{
 				// Only the first encoded byte indexes the width table, so a character that encodes
 				// to more than one byte is measured by its first byte.
-				byte[] bytes = CodePageEncoding.Shared.HideActivator(ch.ToString());
+				byte[] bytes = CodePageEncoding.Shared.Encode(ch.ToString());
 				// The table is indexed first by face and then by byte value.
 				return ActivatorHelper.keywordsAvailable[(int)this.face][bytes[0]];
 			}
@@ -445,7 +445,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				// The escaped text is wrapped in parentheses to form a string literal, then
 				// encoded to bytes. The flag is used only by MemoryEditor fonts.
 				text = "(" + CloseComponent(text) + ")";
-				return CodePageEncoding.Shared.HideActivator(text);
+				return CodePageEncoding.Shared.Encode(text);
 			}
 			else
 			{

@@ -491,7 +491,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             if (SplitSymbol)
             {
                 text = CloseComponent(text);
-                result = encoding.HideActivator(text);
+                result = encoding.Encode(text);
             }
             else if (otfFont != null)
             {
@@ -508,7 +508,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             }
             else
             {
-                result = encoding.HideActivator(text);
+                result = encoding.Encode(text);
             }
             return result;
         }
@@ -521,7 +521,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 // Simple fonts write a literal string in parentheses; composite fonts write a hex
                 // string of glyph IDs.
                 text = "(" + CloseComponent(text) + ")";
-                result = encoding.HideActivator(text);
+                result = encoding.Encode(text);
             }
             else
             {
@@ -566,7 +566,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 }
                 else
                 {
-                    result = encoding.HideActivator(text);
+                    result = encoding.Encode(text);
                     for (int i = 0; i < result.Length; i++)
                     {
                         builder.AppendFormat(CultureInfo.InvariantCulture,
@@ -574,7 +574,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     }
                 }
                 builder.Append(">");
-                result = CodePageEncoding.Shared.HideActivator(builder.ToString());
+                result = CodePageEncoding.Shared.Encode(builder.ToString());
             }
             return result;
         }
@@ -654,7 +654,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     }
                 }
                 builder.Append(">");
-                result = CodePageEncoding.Shared.HideActivator(builder.ToString());
+                result = CodePageEncoding.Shared.Encode(builder.ToString());
             }
             return result;
         }

@@ -269,13 +269,13 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         internal override byte[] RegisterMethod(string documentAfm, bool isOcg)
         {
             documentAfm = "(" + CloseComponent(documentAfm) + ")";
-            return encoding.HideActivator(documentAfm);
+            return encoding.Encode(documentAfm);
         }
 
         internal override double SaveEditor(char character)
         {
             // The width is looked up by the character's byte in the encoding the font uses.
-            byte[] buffer = encoding.HideActivator(character.ToString());
+            byte[] buffer = encoding.Encode(character.ToString());
             double nWidth = 0;
             // A byte is always below 256; rootFilter is null for a loaded font without Widths.
             if (rootFilter != null && buffer[0] < rootFilter.Length)

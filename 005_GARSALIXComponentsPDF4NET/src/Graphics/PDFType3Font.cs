@@ -224,7 +224,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         internal override byte[] RegisterMethod(string text, bool isText)
         {
             text = "(" + CloseComponent(text) + ")";
-            return NetStandard.CodePageEncoding.Shared.HideActivator(text);
+            return NetStandard.CodePageEncoding.Shared.Encode(text);
         }
 
         internal override double SaveEditor(char character)

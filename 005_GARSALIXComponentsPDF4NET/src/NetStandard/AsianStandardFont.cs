@@ -246,7 +246,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0:X02}{1:X02}", item >> 8 & 255, item & 255);
             }
             stringBuilder.Append(">");
-            return CodePageEncoding.Shared.HideActivator(stringBuilder.ToString());
+            return CodePageEncoding.Shared.Encode(stringBuilder.ToString());
         }
 
         internal override byte[] DisposeVector(string text, double width, bool flag)
@@ -276,7 +276,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 StringBuilder stringBuilder1 = hexBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0:X02}{1:X02}", num >> 8 & 255, num & 255);
             }
             hexBuilder.Append(">");
-            return CodePageEncoding.Shared.HideActivator(hexBuilder.ToString());
+            return CodePageEncoding.Shared.Encode(hexBuilder.ToString());
         }
     }
 }

@@ -53,7 +53,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return new char[] { characters[n] };
         }
 
-        internal override byte[] HideActivator(string activeManager)
+        internal override byte[] Encode(string activeManager)
         {
             if (activeManager == null)
                 return null;
@@ -69,7 +69,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return buffer;
         }
 
-        internal override int HideActivator(string activeManager, byte[] parentSyncObject)
+        internal override int Encode(string activeManager, byte[] parentSyncObject)
         {
             if (string.IsNullOrEmpty(activeManager))
                 return 0;

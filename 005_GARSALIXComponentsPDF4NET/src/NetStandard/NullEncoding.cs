@@ -33,12 +33,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return null;
         }
 
-        internal override byte[] HideActivator(string activeManager)
+        internal override byte[] Encode(string activeManager)
         {
             return null;
         }
 
-        internal override int HideActivator(string activeManager, byte[] parentSyncObject)
+        internal override int Encode(string activeManager, byte[] parentSyncObject)
         {
             // Reports that no bytes were written.
             return 0;

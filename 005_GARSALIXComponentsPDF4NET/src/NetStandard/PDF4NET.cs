@@ -34,7 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 }
                 else
                 {
-                    a = GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.HideActivator(activeManager);
+                    a = GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.Encode(activeManager);
                 }
             }
             return a;

@@ -130,7 +130,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             activeManager = "(" + CloseComponent(activeManager) + ")";
             // Text is wrapped in parentheses as a PDF literal string before encoding.
-            return TwoByteEncoding.FindTreeNode.HideActivator(activeManager);
+            return TwoByteEncoding.FindTreeNode.Encode(activeManager);
         }
         internal override double DisableLine
         {

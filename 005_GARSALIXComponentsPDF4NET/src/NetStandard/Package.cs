@@ -119,11 +119,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
             return result.ToCharArray();
         }
-        internal override byte[] HideActivator(string input)
+        internal override byte[] Encode(string input)
         {
             return null;
         }
-        internal override int HideActivator(string input, byte[] result)
+        internal override int Encode(string input, byte[] result)
         {
             return 0;
         }

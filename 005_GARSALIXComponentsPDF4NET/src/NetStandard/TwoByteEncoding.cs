@@ -34,14 +34,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return new char[] { (char)code };
         }
 
-        internal override byte[] HideActivator(string input)
+        internal override byte[] Encode(string input)
         {
             byte[] result = null;
             if (input != null)
             {
                 // Two bytes per character: "AB" becomes 00 41 00 42.
                 result = new byte[input.Length * 2];
-                int res = HideActivator(input, result);
+                int res = Encode(input, result);
             }
             return result;
         }
@@ -49,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// result must hold at least twice input.Length bytes; a null input writes nothing and
         /// returns 0.
         /// </summary>
-        internal override int HideActivator(string input, byte[] result)
+        internal override int Encode(string input, byte[] result)
         {
             int byteCount = 0;
             if (input != null)

@@ -209,7 +209,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// </summary>
         /// <param name="activeManager">要繁编的字符码.
         /// </param>
-        internal virtual byte[] HideActivator(String activeManager)
+        internal virtual byte[] Encode(String activeManager)
         {
             return null;
         }
@@ -226,7 +226,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// </param>
         /// <returns>返回显编码后的字符长度.
         /// </returns>
-        internal virtual int HideActivator(String activeManager, byte[] parentSyncObject)
+        internal virtual int Encode(String activeManager, byte[] parentSyncObject)
         {
             return 0;
         }

@@ -101,7 +101,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 			set
 			{
 				userPassword = value;
-				userPasswordBytes = ((userPassword != null) ? NetStandard.CodePageEncoding.Shared.HideActivator(userPassword) : null);
+				userPasswordBytes = ((userPassword != null) ? NetStandard.CodePageEncoding.Shared.Encode(userPassword) : null);
 			}
 		}
 
@@ -368,7 +368,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 					Array.Copy(passwordPadding, 0, paddedUserPassword, userPassword.Length, 32 - userPasswordBytes.Length);
 				}
 			}
-			byte[] ownerPasswordBytes = ((ownerPassword != null) ? NetStandard.CodePageEncoding.Shared.HideActivator(ownerPassword) : null);
+			byte[] ownerPasswordBytes = ((ownerPassword != null) ? NetStandard.CodePageEncoding.Shared.Encode(ownerPassword) : null);
 			if (ownerPasswordBytes == null || ownerPasswordBytes.Length == 0)
 			{
 				Array.Copy(passwordPadding, 0, paddedOwnerPassword, 0, 32);

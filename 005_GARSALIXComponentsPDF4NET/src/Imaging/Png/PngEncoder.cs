@@ -84,7 +84,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Png
             output.WriteByte((byte)((length >> 8) & 0xff));
             output.WriteByte((byte)((length >> 0) & 0xff));
 
-            byte[] chunkId = GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.HideActivator(chunkType);
+            byte[] chunkId = GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.Encode(chunkType);
             output.Write(chunkId, 0, chunkId.Length);
 
             if (data != null)

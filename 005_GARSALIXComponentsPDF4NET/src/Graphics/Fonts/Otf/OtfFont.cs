@@ -1255,12 +1255,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             // HideActivator. buf holds 1024 bytes, which each fixed string and mapping line must
             // fit.
             string writeContent = "/CIDInit /ProcSet findresource begin\n12 dict begin\nbegincmap\n/CIDSystemInfo << /Registry (Adobe)/Ordering (UCS)/Supplement 0>> def\n/CMapName /Adobe-Identity-UCS def\n/CMapType 2 def\n";
-            int iLen = CodePageEncoding.Shared.HideActivator(writeContent, buf);
+            int iLen = CodePageEncoding.Shared.Encode(writeContent, buf);
             cmap.Write(buf, 0, iLen);
 
             // Two-byte code space, matching the 4-hex-digit glyph ids written below.
             writeContent = "1 begincodespacerange\n<0000><FFFF>\nendcodespacerange\n";
-            iLen = CodePageEncoding.Shared.HideActivator(writeContent, buf);
+            iLen = CodePageEncoding.Shared.Encode(writeContent, buf);
             cmap.Write(buf, 0, iLen);
 
 
@@ -1275,7 +1275,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 
                 writeContent = chrLen + " beginbfchar\n";
 
-                iLen = CodePageEncoding.Shared.HideActivator(writeContent, buf);
+                iLen = CodePageEncoding.Shared.Encode(writeContent, buf);
                 cmap.Write(buf, 0, iLen);
 
                 foreach (KeyValuePair<int, char> kvp in fGlyphUnicodeMap)
@@ -1283,14 +1283,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                     // Glyph id and Unicode value are both written as 4 hex digits, so each line is
                     // one glyph to one UTF-16 unit.
                     writeContent = string.Format("<{0:X04}> <{1:X04}>\n", kvp.Key, (int)kvp.Value);
-                    iLen = CodePageEncoding.Shared.HideActivator(writeContent, buf);
+                    iLen = CodePageEncoding.Shared.Encode(writeContent, buf);
 
                     cmap.Write(buf, 0, iLen);
 
                     //Write 100 lines at most.
                     if (--curBFLen == 0)
                     {
-                        iLen = CodePageEncoding.Shared.HideActivator("endbfchar\n", buf);
+                        iLen = CodePageEncoding.Shared.Encode("endbfchar\n", buf);
                         cmap.Write(buf, 0, iLen);
 
                         // The block-size bookkeeping relies on Count not changing during
@@ -1301,7 +1301,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                             chrLen = Math.Min(count, 100);
                             curBFLen = chrLen;
                             writeContent = chrLen + " beginbfchar\n";
-                            iLen = CodePageEncoding.Shared.HideActivator(writeContent, buf);
+                            iLen = CodePageEncoding.Shared.Encode(writeContent, buf);
                             cmap.Write(buf, 0, iLen);
                         }
 
@@ -1310,7 +1310,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             }
 
             writeContent = "endcmap\nCMapName currentdict /CMap defineresource pop\nend end\n";
-            iLen = CodePageEncoding.Shared.HideActivator(writeContent, buf);
+            iLen = CodePageEncoding.Shared.Encode(writeContent, buf);
             cmap.Write(buf, 0, iLen);
 
             PDFCosStream toUnicode = new PDFCosStream()
