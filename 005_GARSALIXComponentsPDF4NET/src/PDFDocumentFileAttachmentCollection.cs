@@ -171,7 +171,7 @@ namespace GARSALIX.Components.PDF4NET
             {
                 // Every name is rewritten through the filter before sorting, so the names are
                 // changed permanently.
-                this[i].NameCosString.Value = filter.ResolveContext(filter.Encode(this[i].NameCosString.Value));
+                this[i].NameCosString.Value = filter.Decode(filter.Encode(this[i].NameCosString.Value));
             }
 
             // This is a bubble sort by ordinal string order. It stops after a pass with no swap,

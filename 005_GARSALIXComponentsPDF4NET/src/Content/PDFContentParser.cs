@@ -105,7 +105,7 @@ namespace GARSALIX.Components.PDF4NET.Content {
 						objectOperandList.Add(cosObject);
 						break;
 					case ToolbarResolver.lastSession:
-						cosObject = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.ResolveContext(workBuffer, 0, token));
+						cosObject = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.Decode(workBuffer, 0, token));
 						objectOperandList.Add(cosObject);
 						break;
 					case ToolbarResolver.activeManager:

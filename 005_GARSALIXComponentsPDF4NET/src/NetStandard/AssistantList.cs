@@ -495,7 +495,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						}
 					case ToolbarResolver.firstColor:
 						{
-							string token = CodePageEncoding.Shared.ResolveContext(buffer, 0, len);
+							string token = CodePageEncoding.Shared.Decode(buffer, 0, len);
 							if (token == "beginbfchar")
 							{
 								isBFChar = true;

@@ -85,7 +85,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return length;
         }
 
-        internal override string ResolveContext(byte[] activeManager, int parentSyncObject, int currentHandler)
+        internal override string Decode(byte[] activeManager, int parentSyncObject, int currentHandler)
         {
             if (activeManager == null)
                 return null;

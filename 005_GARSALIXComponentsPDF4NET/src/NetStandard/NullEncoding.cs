@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return 0;
         }
 
-        internal override string ResolveContext(byte[] activeManager, int parentSyncObject, int currentHandler)
+        internal override string Decode(byte[] activeManager, int parentSyncObject, int currentHandler)
         {
             return null;
         }

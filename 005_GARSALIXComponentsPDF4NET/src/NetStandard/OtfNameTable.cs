@@ -115,10 +115,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					if (length % 2 == 0)
 						value = Encoding.BigEndianUnicode.GetString(raw, 0, raw.Length);
 					else
-						value = CodePageEncoding.Shared.ResolveContext(raw, 0, raw.Length);
+						value = CodePageEncoding.Shared.Decode(raw, 0, raw.Length);
 				}
 				else
-					value = CodePageEncoding.Shared.ResolveContext(raw, 0, raw.Length);
+					value = CodePageEncoding.Shared.Decode(raw, 0, raw.Length);
 				// Only the first match is kept for each ID. The check uses the value read into the
 				// language slot, compared with name IDs 1 and 6.
 				if (language == 1 && table.parentWrapper == "Unknown")

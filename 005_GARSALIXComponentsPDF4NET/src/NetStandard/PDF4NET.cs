@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 // decoder, before any byte order mark is checked.
                 if ((parentSyncObject + currentHandler) > activeManager.Length)
                 {
-                    return GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.ResolveContext(activeManager, parentSyncObject, currentHandler);
+                    return GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.Decode(activeManager, parentSyncObject, currentHandler);
                 }
                 // A UTF-8 mark (EF BB BF) is skipped, as the UTF-16 marks are below.
                 if (currentHandler > 2 && (parentSyncObject + 2) < activeManager.Length && activeManager[parentSyncObject] == 239 && activeManager[parentSyncObject + 1] == 187 && activeManager[parentSyncObject + 2] == 191)
@@ -72,7 +72,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         return System.Text.Encoding.Unicode.GetString(activeManager, parentSyncObject + 2, currentHandler - 2);
                     }
                 }
-                return GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.ResolveContext(activeManager, parentSyncObject, currentHandler);
+                return GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.Decode(activeManager, parentSyncObject, currentHandler);
             }
             return "";
         }

@@ -127,7 +127,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             return 0;
         }
-        internal override string ResolveContext(byte[] data, int offset, int length)
+        internal override string Decode(byte[] data, int offset, int length)
         {
             return null;
         }

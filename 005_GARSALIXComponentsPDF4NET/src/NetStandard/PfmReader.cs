@@ -146,7 +146,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     break;
                 }
             }
-            return CodePageEncoding.Shared.ResolveContext(buffer, 0, length);
+            return CodePageEncoding.Shared.Decode(buffer, 0, length);
         }
 
         private int[] ReadWidths(EndianReader reader, long offset, byte startIndex, byte endIndex)

@@ -162,7 +162,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             continue;
                         }
                     case ToolbarResolver.lastSession:
-                        pDFCosArray.Add(PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.ResolveContext(activeManager, 0, readCount)));
+                        pDFCosArray.Add(PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.Decode(activeManager, 0, readCount)));
                         continue;
                     case ToolbarResolver.parentSyncObject:
                         pDFCosArray.Add(new PDFCosNumber(DomainFactory.ResolvePartition(activeManager, 0, readCount)));
@@ -266,7 +266,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         return null;
                     }
 
-                    value = CodePageEncoding.Shared.ResolveContext(activeManager, 0, readCount);
+                    value = CodePageEncoding.Shared.Decode(activeManager, 0, readCount);
                     readCount = this.parentSyncObject.BuildTextFile(activeManager, out eReadToken);
                     if (readCount < 0)
                     {
@@ -292,7 +292,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                             break;
                         case ToolbarResolver.lastSession:
-                            value2 = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.ResolveContext(activeManager, 0, readCount));
+                            value2 = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.Decode(activeManager, 0, readCount));
                             break;
                         case ToolbarResolver.parentSyncObject:
                             value2 = new PDFCosNumber(DomainFactory.ResolvePartition(activeManager, 0, readCount));
@@ -442,7 +442,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     break;
                 case ToolbarResolver.lastSession:
-                    pDFCosObject = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.ResolveContext(activeManager, 0, readCount));
+                    pDFCosObject = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.Decode(activeManager, 0, readCount));
                     break;
                 default:
                     return null;
@@ -547,7 +547,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
                     }
                 case ToolbarResolver.lastSession:
-                    pDFCosObject = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.ResolveContext(activeManager, 0, readCount));
+                    pDFCosObject = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.Decode(activeManager, 0, readCount));
                     break;
                 case ToolbarResolver.parentSyncObject:
                     pDFCosObject = new PDFCosNumber(DomainFactory.ResolvePartition(activeManager, 0, readCount));

@@ -1449,7 +1449,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             var filterMap = DirectoryLoader.CloneServer(this.colorPosition, 0, parentUri);
             if (filterMap >= 0)
             {
-                this.variableInstance = CodePageEncoding.Shared.ResolveContext(this.colorPosition, filterMap + 5, 3);
+                this.variableInstance = CodePageEncoding.Shared.Decode(this.colorPosition, filterMap + 5, 3);
             }
 
             return filterMap;

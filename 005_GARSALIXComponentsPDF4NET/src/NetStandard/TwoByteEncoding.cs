@@ -65,7 +65,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
             return byteCount;
         }
-        internal override string ResolveContext(byte[] data, int offset, int length)
+        internal override string Decode(byte[] data, int offset, int length)
         {
             return null;
         }

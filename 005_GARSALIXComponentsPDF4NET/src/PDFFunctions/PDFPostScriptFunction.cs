@@ -391,7 +391,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
                         operations.Add(lastOperator);
                         return true;
                     case ToolbarResolver.firstColor:
-                        string lastOperatorName = CodePageEncoding.Shared.ResolveContext(tokenBuffer, 0, nextTokenStart);
+                        string lastOperatorName = CodePageEncoding.Shared.Decode(tokenBuffer, 0, nextTokenStart);
                         int operatorIndex = Array.IndexOf<string>(operatorNames, lastOperatorName);
                         if (operatorIndex < 0)
                         {
@@ -473,7 +473,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
                             }
                             if (lastTokenType == ToolbarResolver.firstColor)
                             {
-                                string lastOperand1 = CodePageEncoding.Shared.ResolveContext(tokenBuffer, 0, nextTokenStart);
+                                string lastOperand1 = CodePageEncoding.Shared.Decode(tokenBuffer, 0, nextTokenStart);
                                 if (lastOperand1 == "if")
                                 {
                                     if (block2Start >= 0)
@@ -522,7 +522,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
                         this.operations.Add(lastOperator);
                         return true;
                     case ToolbarResolver.firstColor:
-                        string lastOperatorName = CodePageEncoding.Shared.ResolveContext(tokenBuffer, 0, nextTokenStart);
+                        string lastOperatorName = CodePageEncoding.Shared.Decode(tokenBuffer, 0, nextTokenStart);
                         int operatorIndex = Array.IndexOf<string>(operatorNames, lastOperatorName);
                         if (operatorIndex < 0)
                         {

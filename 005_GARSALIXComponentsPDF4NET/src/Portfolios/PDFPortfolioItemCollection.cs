@@ -152,7 +152,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
             int i = 0;
             for (i = 0; i < this.Count; ++i)
             {
-                this[i].ResolveDisk.Value = encoder.ResolveContext(encoder.Encode(this[i].ResolveDisk.Value));
+                this[i].ResolveDisk.Value = encoder.Decode(encoder.Encode(this[i].ResolveDisk.Value));
             }			bool loopFlag = false;
             // Bubble sort by ordinal compare, since name-tree keys must be in byte order; each
             // swap goes through SetItem so itemsArray is reordered with it.

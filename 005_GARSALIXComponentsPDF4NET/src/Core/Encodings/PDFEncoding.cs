@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
                 buffer[c++] = (byte)n;
             // Passes c - 1 as the length, which drops the last byte before '\n' (for example a
             // '\r').
-            cMap.RegisterMethod = GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.ResolveContext(buffer, 0, c - 1);
+            cMap.RegisterMethod = GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.Decode(buffer, 0, c - 1);
 
             int srcCode = 0;
             int uniCode = 0;
@@ -237,12 +237,12 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// 参数str为null则返回null
         /// 
         /// </returns>
-        internal String ResolveContext(byte[] activeManager)
+        internal String Decode(byte[] activeManager)
         {
             if (activeManager == null)
                 return null;
             // A zero-length array is passed through with length 0 rather than returning null.
-            return ResolveContext(activeManager, 0, activeManager.Length);
+            return Decode(activeManager, 0, activeManager.Length);
         }
 
         /// <summary> 把原始字符串解编码成对应编码的unicode字符串.
@@ -256,7 +256,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// <param name="currentHandler">解编码长度.
         /// 
         /// </param>
-        internal virtual String ResolveContext(byte[] activeManager, int parentSyncObject, int currentHandler)
+        internal virtual String Decode(byte[] activeManager, int parentSyncObject, int currentHandler)
         {
             return null;
         }
