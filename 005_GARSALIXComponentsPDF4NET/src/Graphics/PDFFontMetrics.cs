@@ -282,7 +282,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 								System.Collections.Generic.Dictionary<char, int> diff = ActivatorHelper.CopyCondition(type);
 								for (int i = 0; i < 256; i++)
 								{
-									char[] ch = encoding.ConnectResource(i);
+									char[] ch = encoding.GetUnicode(i);
 									if (ch != null)
 									{
 										if (ch.Length != 0)

@@ -33,7 +33,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				{
 					PDFTextGlyph glyph = new PDFTextGlyph();
 					glyph.ResolveDisk = activeManager[i];
-					glyph.Text = new string(this._encoding.ConnectResource(activeManager[i]));
+					glyph.Text = new string(this._encoding.GetUnicode(activeManager[i]));
 					tokens.Add(glyph);
 				}
 			}
@@ -62,7 +62,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 							glyph.ClearEditor = 2;
 						}
 					}
-					char[] c = this._encoding.ConnectResource(glyph.ResolveDisk);
+					char[] c = this._encoding.GetUnicode(glyph.ResolveDisk);
 					if (c != null)
 					{
 						glyph.Text = new string(c);
@@ -78,7 +78,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					PDFTextGlyph glyph = new PDFTextGlyph();
 					glyph.ClearEditor = 2;
 					glyph.ResolveDisk = activeManager[2 * i] * 256 + activeManager[2 * i + 1];
-					glyph.Text = new string(this._encoding.ConnectResource(glyph.ResolveDisk));
+					glyph.Text = new string(this._encoding.GetUnicode(glyph.ResolveDisk));
 					tokens.Add(glyph);
 				}
 			}

@@ -46,7 +46,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return (index < 0) ? -1 : reverseMap[index];
         }
 
-        internal override char[] ConnectResource(int activeManager)
+        internal override char[] GetUnicode(int activeManager)
         {
             int n = System.Array.IndexOf(reverseMap, (byte)activeManager);
             // A code absent from reverseMap gives n = -1 and the indexer throws.

@@ -29,7 +29,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             addressInitialized[activeManager] = parentSyncObject.ToCharArray();
         }
 
-        internal override char[] ConnectResource(int activeManager)
+        internal override char[] GetUnicode(int activeManager)
         {
             // Multi-character entries are checked first, so they win over any base mapping for the
             // same code.
@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 return addressInitialized[activeManager];
             }
-            return base.ConnectResource(activeManager);
+            return base.GetUnicode(activeManager);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return -1;
         }
 
-        internal override char[] ConnectResource(int activeManager)
+        internal override char[] GetUnicode(int activeManager)
         {
             return null;
         }

@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 char[] temp = null;
                 for (int j = 0; j < 256; j++)
                 {
-                    temp = builder.ConnectResource(j);
+                    temp = builder.GetUnicode(j);
                     this.unicodeMap[j] = new string(temp);
                     codeLengths[j] = 1;
                 }
@@ -100,7 +100,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             return -1;
         }
-        internal override char[] ConnectResource(int code)
+        internal override char[] GetUnicode(int code)
         {
             // Unmapped codes give an empty array.
             string result = "";

@@ -27,7 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             return -1;
         }
-        internal override char[] ConnectResource(int code)
+        internal override char[] GetUnicode(int code)
         {
             string result = "";
             // Unmapped codes give an empty array rather than throwing.
@@ -63,13 +63,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (data[i] < 128 || i + 1 >= data.Length)
                 {
                     item.ResolveDisk = data[i];
-                    item.Text = new string(ConnectResource(data[i]));
+                    item.Text = new string(GetUnicode(data[i]));
                 }
                 else
                 {
                     item.ResolveDisk = data[i] * 256 + data[i + 1];
                     item.ClearEditor = 2;
-                    item.Text = new string(ConnectResource(item.ResolveDisk));
+                    item.Text = new string(GetUnicode(item.ResolveDisk));
                     // Skips the second byte, already consumed by the two-byte code.
                     i++;
                 }

@@ -29,7 +29,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // There is no reverse lookup here; every character gives -1.
             return -1;
         }
-        internal override char[] ConnectResource(int code)
+        internal override char[] GetUnicode(int code)
         {
             return new char[] { (char)code };
         }

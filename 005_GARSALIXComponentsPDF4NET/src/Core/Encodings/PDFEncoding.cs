@@ -199,7 +199,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// </summary>
         /// <param name="activeManager">字符码.
         /// </param>
-        internal virtual char[] ConnectResource(int activeManager)
+        internal virtual char[] GetUnicode(int activeManager)
         {
             return null;
         }

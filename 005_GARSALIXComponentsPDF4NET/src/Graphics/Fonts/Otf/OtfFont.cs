@@ -480,7 +480,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                 }
                 else if (c < 256)
                 {
-                    char[] mapped = CodePageEncoding.Shared.ConnectResource(c);
+                    char[] mapped = CodePageEncoding.Shared.GetUnicode(c);
                     if (v.EncodingMap.ContainsKey(mapped[0]))
                     {
                         glyphIndex = v.EncodingMap[mapped[0]];
@@ -688,7 +688,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                         // This replaces the one-element buffer with whatever array ConnectResource
                         // returns. Later iterations write only index 0, so the array needs at
                         // least one element.
-                        chars = CodePageEncoding.Shared.ConnectResource(chars[0]);
+                        chars = CodePageEncoding.Shared.GetUnicode(chars[0]);
                     }
                     fGlyphUnicodeMap[n] = chars[0];
                 }
