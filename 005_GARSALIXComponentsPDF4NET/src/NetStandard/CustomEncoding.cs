@@ -39,7 +39,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal override int BuildTextFile(char activeManager)
+        internal override int GetCode(char activeManager)
         {
             // The character's position is mapped through reverseMap to its byte code.
             int index = characters.IndexOf(activeManager);

@@ -22,7 +22,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal override int BuildTextFile(char activeManager)
+        internal override int GetCode(char activeManager)
         {
             // Returning -1 makes every character count as unencodable.
             return -1;

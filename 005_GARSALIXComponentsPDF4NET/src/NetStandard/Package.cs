@@ -96,7 +96,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             this.unicodeMap[cid] = unicode;
         }
-        internal override int BuildTextFile(char code)
+        internal override int GetCode(char code)
         {
             return -1;
         }

@@ -23,7 +23,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
            
         #region Methods
-        internal override int BuildTextFile(char code)
+        internal override int GetCode(char code)
         {
             return -1;
         }

@@ -24,7 +24,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal static TwoByteEncoding FindTreeNode { get { return instance; } }
         #endregion
         #region Methods
-        internal override int BuildTextFile(char code)
+        internal override int GetCode(char code)
         {
             // There is no reverse lookup here; every character gives -1.
             return -1;

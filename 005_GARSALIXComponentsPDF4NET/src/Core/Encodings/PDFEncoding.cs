@@ -189,7 +189,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// </summary>
         /// <param name="activeManager">unicode.
         /// </param>
-        internal virtual int BuildTextFile(char activeManager)
+        internal virtual int GetCode(char activeManager)
         {
             return -1;
         }
@@ -284,7 +284,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
             for (int i = 0; i < activeManager.Length; ++i)
             {
                 // -1 from BuildTextFile means the default encoding has no code for the character.
-                if (encoding.BuildTextFile(activeManager[i]) == - 1)
+                if (encoding.GetCode(activeManager[i]) == - 1)
                 {
                     return true;
                 }
