@@ -341,7 +341,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						char c;
 						if (PDFAdobeGlyphList.CloneServer.TryGetValue(st, out c))
 						{
-							this._encoding.ChangeMemory(code, c.ToString());
+							this._encoding.AddMapping(code, c.ToString());
 						}
 						else if (st.StartsWith("uni"))
 						{
@@ -351,7 +351,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 								int unicode = 0;
 								if (int.TryParse(st, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out unicode))
 								{
-									this._encoding.ChangeMemory(code, ((char)unicode).ToString());
+									this._encoding.AddMapping(code, ((char)unicode).ToString());
 								}
 							}
 						}
@@ -367,12 +367,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 									{
 										if (unicode <= 0xd7ff || unicode >= 0xe000)
 										{
-											this._encoding.ChangeMemory(code, ((char)unicode).ToString());
+											this._encoding.AddMapping(code, ((char)unicode).ToString());
 										}
 									}
 									else if (unicode <= 0x10ffff)
 									{
-										this._encoding.ChangeMemory(code, char.ConvertFromUtf32(unicode));
+										this._encoding.AddMapping(code, char.ConvertFromUtf32(unicode));
 									}
 								}
 							}
@@ -644,7 +644,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					{
 						int i = (int)code;
 						string st = new string(chars.ToArray());
-						this._encoding.ChangeMemory(i, st);
+						this._encoding.AddMapping(i, st);
 						(this._encoding as Package).DisableLine(i, end[0]);
 						lastChar++;
 						chars[chars.Count - 1] = (char)lastChar;
@@ -657,7 +657,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				{
 					int i = (int)code;
 					string st = new string(characters[i - first].ToArray());
-					this._encoding.ChangeMemory(i, st);
+					this._encoding.AddMapping(i, st);
 					(this._encoding as Package).DisableLine(i, end[0]);
 				}
 			}
@@ -716,7 +716,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if (characters.Count == 1)
 			{
 				string st = new string(characters[0].ToArray());
-				this._encoding.ChangeMemory(begin[0], st);
+				this._encoding.AddMapping(begin[0], st);
 				(this._encoding as Package).DisableLine(begin[0], end[0]);
 			}
 		}

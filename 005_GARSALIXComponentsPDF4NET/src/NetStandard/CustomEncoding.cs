@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             reverseMap = new byte[256];
         }
 
-        internal override void ChangeMemory(int activeManager, string parentSyncObject)
+        internal override void AddMapping(int activeManager, string parentSyncObject)
         {
             // Only codes already present in the table can be remapped; an unknown code is ignored.
             int index = System.Array.IndexOf(reverseMap, (byte)activeManager);

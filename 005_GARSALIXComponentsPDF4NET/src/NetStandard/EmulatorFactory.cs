@@ -18,12 +18,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             addressInitialized = new System.Collections.Generic.Dictionary<int, char[]>();
         }
 
-        internal override void ChangeMemory(int activeManager, string parentSyncObject)
+        internal override void AddMapping(int activeManager, string parentSyncObject)
         {
             // One-character values take the base path so ordinary lookups keep working.
             if (parentSyncObject.Length == 1)
             {
-                base.ChangeMemory(activeManager, parentSyncObject);
+                base.AddMapping(activeManager, parentSyncObject);
                 return;
             }
             addressInitialized[activeManager] = parentSyncObject.ToCharArray();

@@ -18,7 +18,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Overrides keep every operation inert: mappings are ignored and every lookup reports
         /// nothing.
         /// </summary>
-        internal override void ChangeMemory(int activeManager, string parentSyncObject)
+        internal override void AddMapping(int activeManager, string parentSyncObject)
         {
         }
 

@@ -92,7 +92,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// A later call for the same key replaces the earlier text.
         /// </summary>
-        internal override void ChangeMemory(int cid, string unicode)
+        internal override void AddMapping(int cid, string unicode)
         {
             this.unicodeMap[cid] = unicode;
         }

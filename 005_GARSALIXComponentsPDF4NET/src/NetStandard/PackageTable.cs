@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             this.unicodeMap = new Dictionary<int, string>();
         }
-        internal override void ChangeMemory(int cid, string unicode)
+        internal override void AddMapping(int cid, string unicode)
         {
             this.unicodeMap[cid] = unicode;
         }

@@ -60,7 +60,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
                 srcCode = buffer[0] * 256 + buffer[1];
                 // Example: record 00 41 00 61 maps code 65 to 'a'.
                 uniCode = buffer[2] * 256 + buffer[3];
-                cMap.ChangeMemory(srcCode, ((char)uniCode).ToString());
+                cMap.AddMapping(srcCode, ((char)uniCode).ToString());
             }
             return cMap;
         }
@@ -147,7 +147,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
                                 if (name.Value.Length > 1)
                                 {
                                     char ch = (char)PDFAdobeGlyphList.LookupGlyphCode(name.Value.Substring(1));
-                                    encoding.ChangeMemory(code, ch.ToString());
+                                    encoding.AddMapping(code, ch.ToString());
                                 }
                                 code++;
                             }
@@ -180,7 +180,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// </param>
         /// <param name="parentSyncObject">映射到的unicode.
         /// </param>
-        internal virtual void ChangeMemory(int activeManager, String parentSyncObject)
+        internal virtual void AddMapping(int activeManager, String parentSyncObject)
         {
         }
 
