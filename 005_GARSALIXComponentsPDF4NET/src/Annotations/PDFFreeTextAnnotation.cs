@@ -760,7 +760,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                             }
                         }
 
-                        if ((containsHi == true) || (!trueTypeFont.BuildEmulator.CleanProject(text)))
+                        if ((containsHi == true) || (!trueTypeFont.BuildEmulator.CanEncode(text)))
                         {
                             contentFont = trueTypeFont.EnableOutline();
                         }

@@ -93,7 +93,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
                             break;
                         }
                     }
-                    if (hasUnicode || !trueTypeFont.BuildEmulator.CleanProject(selectedText))
+                    if (hasUnicode || !trueTypeFont.BuildEmulator.CanEncode(selectedText))
                     {
                         font = trueTypeFont.EnableOutline();
                         font.BuildWindow(selectedText);

@@ -209,7 +209,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
             }
           }
 
-          if (needsSubsetting || !tt.BuildEmulator.CleanProject(text))
+          if (needsSubsetting || !tt.BuildEmulator.CanEncode(text))
           {
             af = tt.EnableOutline();
             af.RegisterGlyphs(text);

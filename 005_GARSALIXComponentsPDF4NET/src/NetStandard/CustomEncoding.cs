@@ -99,7 +99,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return new string(ptr);
         }
 
-        internal override bool CleanProject(string activeManager)
+        internal override bool CanEncode(string activeManager)
         {
             if (activeManager != null)
             {

@@ -265,7 +265,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// </summary>
         /// <param name="activeManager">字符串.
         /// </param>
-        internal virtual bool CleanProject(String activeManager)
+        internal virtual bool CanEncode(String activeManager)
         {
             return true;
         }
