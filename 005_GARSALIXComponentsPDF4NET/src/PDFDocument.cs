@@ -29,7 +29,7 @@ namespace GARSALIX.Components.PDF4NET
 
         public PDFCosDictionary CosDictionary
         {
-            get{ return this.pdfFile.UnregisterDisk; }
+            get{ return this.pdfFile.RootDictionary; }
         }
 
         public byte[] ID
@@ -52,19 +52,19 @@ namespace GARSALIX.Components.PDF4NET
                 // Assigning null removes the /DSS entry from the catalog, so the stored object and
                 // the catalog stay in step.
                 if (this.documentSecurityStore == null)
-                    this.pdfFile.UnregisterDisk[PDF4NET.Core.PDFNames.DSS] = null;
+                    this.pdfFile.RootDictionary[PDF4NET.Core.PDFNames.DSS] = null;
                 else
-                    this.pdfFile.UnregisterDisk[PDF4NET.Core.PDFNames.DSS] = this.documentSecurityStore.PDFCovers;
+                    this.pdfFile.RootDictionary[PDF4NET.Core.PDFNames.DSS] = this.documentSecurityStore.PDFCovers;
 
             }
         }
 
         public virtual string Language
         {
-            get{ return this.pdfFile.UnregisterDisk.GetKeyValueAsString(PDF4NET.Core.PDFNames.Lang, null); }
+            get{ return this.pdfFile.RootDictionary.GetKeyValueAsString(PDF4NET.Core.PDFNames.Lang, null); }
             
             // Assigning null removes /Lang, and any other value is written as a PDF string.
-            set{ this.pdfFile.UnregisterDisk[PDF4NET.Core.PDFNames.Lang] = (value == null) ? null : new PDFCosString(value); }
+            set{ this.pdfFile.RootDictionary[PDF4NET.Core.PDFNames.Lang] = (value == null) ? null : new PDFCosString(value); }
         }
 
         protected virtual void InitDocument(PDFFile file)
@@ -143,7 +143,7 @@ namespace GARSALIX.Components.PDF4NET
 
             // A catalog with a /Collection entry is loaded as a portfolio, and any other catalog
             // loads as a fixed document.
-            if (file.UnregisterDisk[PDF4NET.Core.PDFNames.Collection] == null)
+            if (file.RootDictionary[PDF4NET.Core.PDFNames.Collection] == null)
                 document = new PDFFixedDocument(file);
             else
                 document = new PDFPortfolio(file);

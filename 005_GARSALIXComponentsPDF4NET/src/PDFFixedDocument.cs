@@ -628,7 +628,7 @@ namespace GARSALIX.Components.PDF4NET
 
                 // The catalog Version entry has priority. When it is absent, the version from the
                 // file header is used, prefixed with "/" so both compare alike.
-                string versionString = BuildEmulator.UnregisterDisk.GetKeyValueAsString(PDFNames.Version, "");
+                string versionString = BuildEmulator.RootDictionary.GetKeyValueAsString(PDFNames.Version, "");
                 if (versionString == "")
                 {
                     versionString = "/" + this.pdfFile.IncreaseDirectory.PublishDatabase;
@@ -709,7 +709,7 @@ namespace GARSALIX.Components.PDF4NET
                         break;
                 }
                 
-                BuildEmulator.UnregisterDisk[PDFNames.Version] = new PDFCosName(versionString);
+                BuildEmulator.RootDictionary[PDFNames.Version] = new PDFCosName(versionString);
             }
         }
 
@@ -733,12 +733,12 @@ namespace GARSALIX.Components.PDF4NET
                     if (this.versionExtension != null)
                     {
                         //Retrieve the extension dictionary from the root PDF dictionary.
-                        PDFCosDictionary extensionDictionary = BuildEmulator.UnregisterDisk[PDFNames.Extensions] as PDFCosDictionary;
+                        PDFCosDictionary extensionDictionary = BuildEmulator.RootDictionary[PDFNames.Extensions] as PDFCosDictionary;
                         //If the extension dictionary does not exist, create a new one and add it to the root PDF dictionary.
                         if (extensionDictionary == null)
                         {
                             extensionDictionary = new PDFCosDictionary();
-                            BuildEmulator.UnregisterDisk[PDFNames.Extensions] = extensionDictionary;
+                            BuildEmulator.RootDictionary[PDFNames.Extensions] = extensionDictionary;
                         }
 
                         //If the required developer dictionary does not exist, create it and add it to the extension dictionary.
@@ -756,7 +756,7 @@ namespace GARSALIX.Components.PDF4NET
                     else
                     {
                         //Remove the extension level entries from the ADBE developer dictionary if the value of the VersionExtension property is set to null.
-                        PDFCosDictionary extensionDictionary = BuildEmulator.UnregisterDisk[PDFNames.Extensions] as PDFCosDictionary;
+                        PDFCosDictionary extensionDictionary = BuildEmulator.RootDictionary[PDFNames.Extensions] as PDFCosDictionary;
                         if (extensionDictionary != null)
                         {
                             PDFCosDictionary adobe = extensionDictionary[PDFNames.ADBE] as PDFCosDictionary;
@@ -832,11 +832,11 @@ namespace GARSALIX.Components.PDF4NET
                 {
                     // The catalog entry follows the property. Null removes OutputIntents from the
                     // catalog.
-                    this.pdfFile.UnregisterDisk[PDFNames.OutputIntents] = this.outputIntents.CloneServer;
+                    this.pdfFile.RootDictionary[PDFNames.OutputIntents] = this.outputIntents.CloneServer;
                 }
                 else
                 {
-                    this.pdfFile.UnregisterDisk[PDFNames.OutputIntents] = null;
+                    this.pdfFile.RootDictionary[PDFNames.OutputIntents] = null;
                 }
             }
         }
@@ -860,11 +860,11 @@ namespace GARSALIX.Components.PDF4NET
                 this.optionalContentProperties = value;
                 if (this.optionalContentProperties != null)
                 {
-                    this.pdfFile.UnregisterDisk[PDFNames.OCProperties] = this.optionalContentProperties.ClearEditor;
+                    this.pdfFile.RootDictionary[PDFNames.OCProperties] = this.optionalContentProperties.ClearEditor;
                 }
                 else
                 {
-                    this.pdfFile.UnregisterDisk[PDFNames.OCProperties] = null;
+                    this.pdfFile.RootDictionary[PDFNames.OCProperties] = null;
                 }
             }
         }
@@ -880,11 +880,11 @@ namespace GARSALIX.Components.PDF4NET
                 this.xmpMetadata = value;
                 if (this.xmpMetadata != null)
                 {
-                    this.pdfFile.UnregisterDisk[PDFNames.Metadata] = this.xmpMetadata.ConnectResource;
+                    this.pdfFile.RootDictionary[PDFNames.Metadata] = this.xmpMetadata.ConnectResource;
                 }
                 else
                 {
-                    this.pdfFile.UnregisterDisk[PDFNames.Metadata] = null;
+                    this.pdfFile.RootDictionary[PDFNames.Metadata] = null;
                 }
             }
         }
@@ -900,11 +900,11 @@ namespace GARSALIX.Components.PDF4NET
                 this.openAction = value;
                 if (this.openAction != null)
                 {
-                    BuildEmulator.UnregisterDisk[PDFNames.OpenAction] = this.openAction.CosAction;
+                    BuildEmulator.RootDictionary[PDFNames.OpenAction] = this.openAction.CosAction;
                 }
                 else
                 {
-                    BuildEmulator.UnregisterDisk[PDFNames.OpenAction] = null;
+                    BuildEmulator.RootDictionary[PDFNames.OpenAction] = null;
                 }
             }
         }
@@ -994,7 +994,7 @@ namespace GARSALIX.Components.PDF4NET
                     else
                     {
                         BuildEmulator.CleanProject = null;
-                        BuildEmulator.UnregisterDisk[PDFNames.Metadata] = null;
+                        BuildEmulator.RootDictionary[PDFNames.Metadata] = null;
                     }
                 }
             }
@@ -1013,11 +1013,11 @@ namespace GARSALIX.Components.PDF4NET
                     this.viewerPreferences = value;
                     if (this.viewerPreferences != null)
                     {
-                        BuildEmulator.UnregisterDisk[PDFNames.ViewerPreferences] = this.viewerPreferences.CosDictionary;
+                        BuildEmulator.RootDictionary[PDFNames.ViewerPreferences] = this.viewerPreferences.CosDictionary;
                     }
                     else
                     {
-                        BuildEmulator.UnregisterDisk[PDFNames.ViewerPreferences] = null;
+                        BuildEmulator.RootDictionary[PDFNames.ViewerPreferences] = null;
                     }
                 }
             }
@@ -1035,7 +1035,7 @@ namespace GARSALIX.Components.PDF4NET
 
                 // A missing PageMode entry reads as UseNone. Unrecognized names also fall back to
                 // UseNone.
-                string displayModeString = BuildEmulator.UnregisterDisk.GetKeyValueAsString(PDFNames.PageMode, "/UseNone");
+                string displayModeString = BuildEmulator.RootDictionary.GetKeyValueAsString(PDFNames.PageMode, "/UseNone");
                 if (displayModeString == "/UseNone")
                 {
                     displayMode = PDFDisplayMode.UseNone;
@@ -1069,7 +1069,7 @@ namespace GARSALIX.Components.PDF4NET
                 // enum member name, for example "/UseOutlines".
                 if (this.DisplayMode != value)
                 {
-                    BuildEmulator.UnregisterDisk[PDFNames.PageMode] = new PDFCosName("/" + value.ToString());
+                    BuildEmulator.RootDictionary[PDFNames.PageMode] = new PDFCosName("/" + value.ToString());
                 }
             }
         }
@@ -1085,7 +1085,7 @@ namespace GARSALIX.Components.PDF4NET
                 PDFPageLayout pageLayout = PDFPageLayout.SinglePage;
 
                 // A missing or unrecognized PageLayout reads as SinglePage.
-                string pageLayoutString = BuildEmulator.UnregisterDisk.QuoteContext("/PageLayout", "/SinglePage");
+                string pageLayoutString = BuildEmulator.RootDictionary.QuoteContext("/PageLayout", "/SinglePage");
                 if (pageLayoutString == "/SinglePage")
                 {
                     pageLayout = PDFPageLayout.SinglePage;
@@ -1117,7 +1117,7 @@ namespace GARSALIX.Components.PDF4NET
             {
                 if (this.PageLayout != value)
                 {
-                    BuildEmulator.UnregisterDisk[PDFNames.PageLayout] = new PDFCosName("/" + value.ToString());
+                    BuildEmulator.RootDictionary[PDFNames.PageLayout] = new PDFCosName("/" + value.ToString());
                 }
             }
         }
@@ -1133,14 +1133,14 @@ namespace GARSALIX.Components.PDF4NET
                 this.structureTree = value;
                 if (this.structureTree != null)
                 {
-                    BuildEmulator.UnregisterDisk[PDFNames.StructTreeRoot] = this.structureTree.AddProcess;
+                    BuildEmulator.RootDictionary[PDFNames.StructTreeRoot] = this.structureTree.AddProcess;
                     // The tree receives a back reference to this document, which the tree needs
                     // before the save prepares it.
                     this.structureTree.ConnectQueue = this;
                 }
                 else
                 {
-                    BuildEmulator.UnregisterDisk[PDFNames.StructTreeRoot] = null;
+                    BuildEmulator.RootDictionary[PDFNames.StructTreeRoot] = null;
                 }
             }
         }
@@ -1156,11 +1156,11 @@ namespace GARSALIX.Components.PDF4NET
                 this.markInformation = value;
                 if (this.markInformation != null)
                 {
-                    BuildEmulator.UnregisterDisk[PDFNames.MarkInfo] = this.markInformation.CloneServer;
+                    BuildEmulator.RootDictionary[PDFNames.MarkInfo] = this.markInformation.CloneServer;
                 }
                 else
                 {
-                    BuildEmulator.UnregisterDisk[PDFNames.MarkInfo] = null;
+                    BuildEmulator.RootDictionary[PDFNames.MarkInfo] = null;
                 }
             }
         }
@@ -1173,17 +1173,17 @@ namespace GARSALIX.Components.PDF4NET
             // dictionary is created on first use.
             if (action != null)
             {
-                PDFCosDictionary cdAAC = BuildEmulator.UnregisterDisk[PDFNames.AA] as PDFCosDictionary;
+                PDFCosDictionary cdAAC = BuildEmulator.RootDictionary[PDFNames.AA] as PDFCosDictionary;
                 if (cdAAC == null)
                 {
                     cdAAC = new PDFCosDictionary();
-                    BuildEmulator.UnregisterDisk[PDFNames.AA] = cdAAC;
+                    BuildEmulator.RootDictionary[PDFNames.AA] = cdAAC;
                 }
                 cdAAC[actionKey] = action.CosAction;
             }
             else
             {
-                PDFCosDictionary cdAAC = BuildEmulator.UnregisterDisk[PDFNames.AA] as PDFCosDictionary;
+                PDFCosDictionary cdAAC = BuildEmulator.RootDictionary[PDFNames.AA] as PDFCosDictionary;
                 if (cdAAC != null)
                 {
                     cdAAC[actionKey] = null;
@@ -1191,7 +1191,7 @@ namespace GARSALIX.Components.PDF4NET
                     // catalog.
                     if (cdAAC.Count == 0)
                     {
-                        BuildEmulator.UnregisterDisk[PDFNames.AA] = null;
+                        BuildEmulator.RootDictionary[PDFNames.AA] = null;
                     }
                 }
             }
@@ -1256,12 +1256,12 @@ namespace GARSALIX.Components.PDF4NET
                 if (this.javaScriptBlocks.Count > 0)
                 {
                     //Retrieve the catalog's name dictionary entry.
-                    PDFCosDictionary namesContainer = this.pdfFile.UnregisterDisk[PDFNames.Names] as PDFCosDictionary;
+                    PDFCosDictionary namesContainer = this.pdfFile.RootDictionary[PDFNames.Names] as PDFCosDictionary;
                     //If the name dictionary does not exist, add a new container to the catalog.
                     if (namesContainer == null)
                     {
                         namesContainer = new PDFCosDictionary();
-                        this.pdfFile.UnregisterDisk[PDFNames.Names] = namesContainer;
+                        this.pdfFile.RootDictionary[PDFNames.Names] = namesContainer;
                     }
 
                     //Retrieve the JavaScript container or create one if it does not exist and add it to the name dictionary.
@@ -1286,12 +1286,12 @@ namespace GARSALIX.Components.PDF4NET
                 if (this.namedDestinations.Count > 0)
                 {
                     //Retrieve the catalog's name dictionary entry.
-                    PDFCosDictionary namesContainer = this.pdfFile.UnregisterDisk[PDFNames.Names] as PDFCosDictionary;
+                    PDFCosDictionary namesContainer = this.pdfFile.RootDictionary[PDFNames.Names] as PDFCosDictionary;
                     //If the name dictionary does not exist, add a new container to the catalog.
                     if (namesContainer == null)
                     {
                         namesContainer = new PDFCosDictionary();
-                        this.pdfFile.UnregisterDisk[PDFNames.Names] = namesContainer;
+                        this.pdfFile.RootDictionary[PDFNames.Names] = namesContainer;
                     }
 
                     //Retrieve the Destinations container or create one if it does not exist and add it to the name dictionary.
@@ -1321,12 +1321,12 @@ namespace GARSALIX.Components.PDF4NET
                 if (this.fileAttachments.Count > 0)
                 {
                     //Retrieve the catalog's name dictionary entry.
-                    PDFCosDictionary namesContainer = BuildEmulator.UnregisterDisk[PDFNames.Names] as PDFCosDictionary;
+                    PDFCosDictionary namesContainer = BuildEmulator.RootDictionary[PDFNames.Names] as PDFCosDictionary;
                     //If the name dictionary does not exist, add a new container to the catalog.
                     if (namesContainer == null)
                     {
                         namesContainer = new PDFCosDictionary();
-                        BuildEmulator.UnregisterDisk[PDFNames.Names] = namesContainer;
+                        BuildEmulator.RootDictionary[PDFNames.Names] = namesContainer;
                     }
 
                     //Retrieve the embedded files container or create one if it does not exist and add it to the name dictionary.
@@ -1347,7 +1347,7 @@ namespace GARSALIX.Components.PDF4NET
         private void UpdateOutline()
         {
             //Remove the outline dictionary if there are no outline items.
-            PDFCosDictionary cdOutlines = this.pdfFile.UnregisterDisk[PDFNames.Outlines] as PDFCosDictionary;
+            PDFCosDictionary cdOutlines = this.pdfFile.RootDictionary[PDFNames.Outlines] as PDFCosDictionary;
             if (cdOutlines != null)
             {
                 // The marker key is present only on the outline dictionary that LoadOutline
@@ -1355,15 +1355,15 @@ namespace GARSALIX.Components.PDF4NET
                 // empty. The marker itself is never written out.
                 if (cdOutlines["/Source:PDF4NET"] != null)
                 {
-                    bool oldState = this.pdfFile.UnregisterDisk.UpdateTemplate;
+                    bool oldState = this.pdfFile.RootDictionary.UpdateTemplate;
                     if (this.Outline.Count == 0)
                     {
-                        this.pdfFile.UnregisterDisk[PDFNames.Outlines] = null;
+                        this.pdfFile.RootDictionary[PDFNames.Outlines] = null;
                     }
                     cdOutlines["/Source:PDF4NET"] = null;
                     // The catalog flag is restored after these edits, so removing the empty
                     // outline keeps the catalog state it had.
-                    this.pdfFile.UnregisterDisk.UpdateTemplate = oldState;
+                    this.pdfFile.RootDictionary.UpdateTemplate = oldState;
                 }
             }
         }
@@ -1373,9 +1373,9 @@ namespace GARSALIX.Components.PDF4NET
             //Remove the page labels if there are no page labeling ranges.
             if (this.pageLabelingRanges.Count == 0)
             {
-                bool oldState = this.pdfFile.UnregisterDisk.UpdateTemplate;
-                BuildEmulator.UnregisterDisk[PDFNames.PageLabels] = null;
-                this.pdfFile.UnregisterDisk.UpdateTemplate = oldState;
+                bool oldState = this.pdfFile.RootDictionary.UpdateTemplate;
+                BuildEmulator.RootDictionary[PDFNames.PageLabels] = null;
+                this.pdfFile.RootDictionary.UpdateTemplate = oldState;
             }
         }
 
@@ -1396,7 +1396,7 @@ namespace GARSALIX.Components.PDF4NET
         private void UpdateOptionalContent()
         {
             //Set references to Optional Content Group dictionaries in the appropriate PDF document sections.
-            bool oldState = this.pdfFile.UnregisterDisk.UpdateTemplate;
+            bool oldState = this.pdfFile.RootDictionary.UpdateTemplate;
             // Without any layer groups, the OCProperties entry is removed from the catalog.
             if (this.optionalContentProperties != null && this.optionalContentProperties.UncheckForm.Count > 0)
             {
@@ -1491,8 +1491,8 @@ namespace GARSALIX.Components.PDF4NET
             }
             else
             {
-                this.pdfFile.UnregisterDisk[PDFNames.OCProperties] = null;
-                this.pdfFile.UnregisterDisk.UpdateTemplate = oldState;
+                this.pdfFile.RootDictionary[PDFNames.OCProperties] = null;
+                this.pdfFile.RootDictionary.UpdateTemplate = oldState;
             }
         }
 
@@ -1813,11 +1813,11 @@ namespace GARSALIX.Components.PDF4NET
             
             // The permissions dictionary was removed during loading, so certification recreates
             // it. DocMDP then points at this signature's dictionary.
-            PDFCosDictionary permissionDict = this.pdfFile.UnregisterDisk[PDFNames.Perms] as PDFCosDictionary;
+            PDFCosDictionary permissionDict = this.pdfFile.RootDictionary[PDFNames.Perms] as PDFCosDictionary;
             if (permissionDict == null)
             {
                 permissionDict = new PDFCosDictionary();
-                this.pdfFile.UnregisterDisk[PDFNames.Perms] = permissionDict;
+                this.pdfFile.RootDictionary[PDFNames.Perms] = permissionDict;
             }
 
             permissionDict[PDFNames.DocMDP] = signatureField.Signature.ClearEditor;
@@ -1849,7 +1849,7 @@ namespace GARSALIX.Components.PDF4NET
             }
 
             // Perms is always removed from a loaded catalog. Only CertifyDocument puts it back.
-            file.UnregisterDisk[PDFNames.Perms] = null;
+            file.RootDictionary[PDFNames.Perms] = null;
 
             //Init page features.
             if (documentFeatures.EnablePages)
@@ -1875,7 +1875,7 @@ namespace GARSALIX.Components.PDF4NET
                 {
                     // Forms are loaded before page annotations, so widget annotations can later be
                     // added to the form's field list.
-                    this.LoadForm(file.UnregisterDisk);
+                    this.LoadForm(file.RootDictionary);
                 }
             }
 
@@ -1924,20 +1924,20 @@ namespace GARSALIX.Components.PDF4NET
             this.LoadDocumentInformation();
 
             //Init logical structure (tagging) and mark information
-            PDFCosDictionary cdStructTreeRoot = BuildEmulator.UnregisterDisk[PDFNames.StructTreeRoot] as PDFCosDictionary;
+            PDFCosDictionary cdStructTreeRoot = BuildEmulator.RootDictionary[PDFNames.StructTreeRoot] as PDFCosDictionary;
             if (cdStructTreeRoot != null) this.StructureTree = new PDFStructureTree(cdStructTreeRoot, this);
-            PDFCosDictionary cdMarkInfo = BuildEmulator.UnregisterDisk[PDFNames.MarkInfo] as PDFCosDictionary;
+            PDFCosDictionary cdMarkInfo = BuildEmulator.RootDictionary[PDFNames.MarkInfo] as PDFCosDictionary;
             this.markInformation = (cdMarkInfo != null) ? new PDFMarkInformation(cdMarkInfo) : null;
             
             //Retrieve the document security store.
-            PDFCosDictionary cdso = this.pdfFile.UnregisterDisk[PDFNames.DSS] as PDFCosDictionary;
+            PDFCosDictionary cdso = this.pdfFile.RootDictionary[PDFNames.DSS] as PDFCosDictionary;
             if (cdso != null)
             {
                 this.documentSecurityStore = new PDFDocumentSecurityStore(cdso);
             }
 
             //Mark the root PDF document entity at the lowest level.
-            this.pdfFile.UnregisterDisk.UpdateTemplate = false;
+            this.pdfFile.RootDictionary.UpdateTemplate = false;
             // A new document starts at generation 1. A loaded one takes the value from the file
             // directory, and incremental saves use it.
             this.documentGeneration = 1;
@@ -1966,7 +1966,7 @@ namespace GARSALIX.Components.PDF4NET
         //Load document extensions.
         private void LoadVersionExtension()
         {
-            PDFCosDictionary cdExtensions = BuildEmulator.UnregisterDisk[PDFNames.Extensions] as PDFCosDictionary;
+            PDFCosDictionary cdExtensions = BuildEmulator.RootDictionary[PDFNames.Extensions] as PDFCosDictionary;
             if (cdExtensions != null)
             {
                 PDFCosDictionary cdADBE = cdExtensions[PDFNames.ADBE] as PDFCosDictionary;
@@ -2037,7 +2037,7 @@ namespace GARSALIX.Components.PDF4NET
             this.outlineEntries = new PDFOutlineItemCollection(null);
             this.outlineEntries.OpenIcon = this;
 
-            PDFCosDictionary cdOutlines = BuildEmulator.UnregisterDisk[PDFNames.Outlines] as PDFCosDictionary;
+            PDFCosDictionary cdOutlines = BuildEmulator.RootDictionary[PDFNames.Outlines] as PDFCosDictionary;
             if (cdOutlines != null)
             {
                 PDFCosDictionary cdFirst = cdOutlines[PDFNames.First] as PDFCosDictionary;
@@ -2058,7 +2058,7 @@ namespace GARSALIX.Components.PDF4NET
                 cdOutlines["/Source:PDF4NET"] = new PDFCosBoolean(true);
                 cdOutlines.UpdateTemplate = false;
 
-                BuildEmulator.UnregisterDisk[PDFNames.Outlines] = cdOutlines;
+                BuildEmulator.RootDictionary[PDFNames.Outlines] = cdOutlines;
             }
         }
 
@@ -2171,14 +2171,14 @@ namespace GARSALIX.Components.PDF4NET
         private void LoadActions()
         {
             //Get OpenAction from the catalog dictionary.
-            PDFCosDictionary cdOpenAction = BuildEmulator.UnregisterDisk[PDFNames.OpenAction] as PDFCosDictionary;
+            PDFCosDictionary cdOpenAction = BuildEmulator.RootDictionary[PDFNames.OpenAction] as PDFCosDictionary;
             if (cdOpenAction != null)
             {
                 this.openAction = PDFAction.CreateAction(cdOpenAction);
             }
 
             //Init default document additional actions.
-            PDFCosDictionary cdAAC = BuildEmulator.UnregisterDisk[PDFNames.AA] as PDFCosDictionary;
+            PDFCosDictionary cdAAC = BuildEmulator.RootDictionary[PDFNames.AA] as PDFCosDictionary;
             if (cdAAC != null)
             {
                 PDFCosDictionary cdAA = cdAAC[PDFNames.WC] as PDFCosDictionary;
@@ -2219,14 +2219,14 @@ namespace GARSALIX.Components.PDF4NET
             }
 
             //Get ViewerPreference
-            PDFCosDictionary cdViewerPreferences = BuildEmulator.UnregisterDisk[PDFNames.ViewerPreferences] as PDFCosDictionary;
+            PDFCosDictionary cdViewerPreferences = BuildEmulator.RootDictionary[PDFNames.ViewerPreferences] as PDFCosDictionary;
             if (cdViewerPreferences != null)
             {
                 this.viewerPreferences = new PDFViewerPreferences(cdViewerPreferences);
             }
 
             //Get Metadata
-            PDFCosStream xmpMetadataContainer = BuildEmulator.UnregisterDisk[PDFNames.Metadata] as PDFCosStream;
+            PDFCosStream xmpMetadataContainer = BuildEmulator.RootDictionary[PDFNames.Metadata] as PDFCosStream;
             if (xmpMetadataContainer != null)
             {
                 this.xmpMetadata = new PDFXmpMetadata(xmpMetadataContainer);
@@ -2238,14 +2238,14 @@ namespace GARSALIX.Components.PDF4NET
         private void LoadJavaScriptBlocks()
         {
             //Get the collection of JavaScript blocks.
-            this.javaScriptBlocks = new PDFJavaScriptBlockCollection(this.pdfFile.UnregisterDisk);
+            this.javaScriptBlocks = new PDFJavaScriptBlockCollection(this.pdfFile.RootDictionary);
         }
 
         //Load document named destinations.
         private void LoadNamedDestinations()
         {
             //Get the collection of named destinations.
-            this.namedDestinations = new PDFNamedDestinationCollection(this.pdfFile.UnregisterDisk, false);
+            this.namedDestinations = new PDFNamedDestinationCollection(this.pdfFile.RootDictionary, false);
 
             //Wire the named destination references to the page dictionaries.
             for (int i = 0; i < this.namedDestinations.Count; i++)
@@ -2273,15 +2273,15 @@ namespace GARSALIX.Components.PDF4NET
         {
             // The catalog AF entry is reset to an empty array before the attachment collection is
             // built.
-            this.pdfFile.UnregisterDisk["/AF"] = new PDFCosArray();
+            this.pdfFile.RootDictionary["/AF"] = new PDFCosArray();
 
-            this.fileAttachments = new PDFDocumentFileAttachmentCollection(this.pdfFile.UnregisterDisk);
+            this.fileAttachments = new PDFDocumentFileAttachmentCollection(this.pdfFile.RootDictionary);
         }
 
         //Load document output intents.
         private void LoadOutputIntents()
         {
-            PDFCosArray outputIntentsArray = BuildEmulator.UnregisterDisk[PDFNames.OutputIntents] as PDFCosArray;
+            PDFCosArray outputIntentsArray = BuildEmulator.RootDictionary[PDFNames.OutputIntents] as PDFCosArray;
             if (outputIntentsArray != null)
             {
                 this.outputIntents = new PDFOutputIntentCollection(outputIntentsArray);
@@ -2291,7 +2291,7 @@ namespace GARSALIX.Components.PDF4NET
         //Load document optional content groups (layers).
         private void LoadOptionalContentProperties()
         {
-            PDFCosDictionary cdOptionalContentProperties = this.pdfFile.UnregisterDisk[PDFNames.OCProperties] as PDFCosDictionary;
+            PDFCosDictionary cdOptionalContentProperties = this.pdfFile.RootDictionary[PDFNames.OCProperties] as PDFCosDictionary;
             if (cdOptionalContentProperties != null)
             {
                 this.optionalContentProperties = new PDFOptionalContentProperties(cdOptionalContentProperties);
@@ -2345,7 +2345,7 @@ namespace GARSALIX.Components.PDF4NET
         //Load document page labeling ranges.
         private void LoadPageLabelingRanges()
         {
-            this.pageLabelingRanges = new PDFPageLabelingRangeCollection(this.pdfFile.UnregisterDisk);
+            this.pageLabelingRanges = new PDFPageLabelingRangeCollection(this.pdfFile.RootDictionary);
         }
 
     }

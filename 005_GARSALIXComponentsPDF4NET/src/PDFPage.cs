@@ -1033,7 +1033,7 @@ namespace GARSALIX.Components.PDF4NET
 			// from the page, and the writer is told the highest number used (num - 1). Then each
 			// object is written. Objects whose dictionary carries the currentHandler marker get a
 			// number but are not written here.
-			System.Collections.Generic.Dictionary<GARSALIX.Components.PDF4NET.NetStandard.RegistryFactory, bool> dictionary = this.document.BuildEmulator.UnregisterDisk.GetDependentObjectsExcludingPages(this.contentStreamContainer);
+			System.Collections.Generic.Dictionary<GARSALIX.Components.PDF4NET.NetStandard.RegistryFactory, bool> dictionary = this.document.BuildEmulator.RootDictionary.GetDependentObjectsExcludingPages(this.contentStreamContainer);
 			long num = this.document.CloneMethod.HideActivator;
 			foreach (System.Collections.Generic.KeyValuePair<GARSALIX.Components.PDF4NET.NetStandard.RegistryFactory, bool> current in dictionary)
 			{
@@ -1094,7 +1094,7 @@ namespace GARSALIX.Components.PDF4NET
 						GARSALIX.Components.PDF4NET.Core.Cos.PDFCosStream pdfCosStream = pdfCosDictionary2[text] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosStream;
 						if (pdfCosStream != null)
 						{
-							foreach (System.Collections.Generic.KeyValuePair<GARSALIX.Components.PDF4NET.NetStandard.RegistryFactory, bool> current in this.document.BuildEmulator.UnregisterDisk.GetDependentObjectsExcludingPages(pdfCosStream))
+							foreach (System.Collections.Generic.KeyValuePair<GARSALIX.Components.PDF4NET.NetStandard.RegistryFactory, bool> current in this.document.BuildEmulator.RootDictionary.GetDependentObjectsExcludingPages(pdfCosStream))
 							{
 								list.Add(current.Key);
 							}

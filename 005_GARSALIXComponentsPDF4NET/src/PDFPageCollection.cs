@@ -33,7 +33,7 @@ namespace GARSALIX.Components.PDF4NET
             // check and page-tree edits are skipped. The pages are already in the tree, and each
             // one gets Document set before it is added.
             this.document = document;
-            this.pagesDictionary = (document.BuildEmulator.UnregisterDisk[PDFNames.Pages] as PDFCosDictionaryContainer);
+            this.pagesDictionary = (document.BuildEmulator.RootDictionary[PDFNames.Pages] as PDFCosDictionaryContainer);
 
             // Get the count of pages
             

@@ -804,12 +804,12 @@ namespace GARSALIX.Components.PDF4NET.Core
             }
         }
 
-        internal AssemblyInfo Dictionary { get { return UnregisterDisk; } }
+        internal AssemblyInfo Dictionary { get { return RootDictionary; } }
         /// <summary>
         /// Gets the root dictionary.
         /// </summary>
         /// <value>The root dictionary.</value>
-        internal AssemblyInfo UnregisterDisk {
+        internal AssemblyInfo RootDictionary {
             get { return rootDictionary; }
         }
 

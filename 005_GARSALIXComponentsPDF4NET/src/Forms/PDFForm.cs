@@ -398,7 +398,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			formFields.Clear();
 			cosDictionary = new PDFCosDictionaryContainer();
 			cosDictionary[PDFNames.Fields] = new PDFCosArray();
-			document.BuildEmulator.UnregisterDisk[PDFNames.AcroForm] = cosDictionary;
+			document.BuildEmulator.RootDictionary[PDFNames.AcroForm] = cosDictionary;
 		}
 
         /// <summary>

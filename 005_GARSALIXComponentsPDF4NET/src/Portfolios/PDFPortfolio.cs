@@ -114,8 +114,8 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
             versionExtension.PDFVersion = PDFVersion.Version17;
             VersionExtension = versionExtension;
             // set the page mode...
-            file.UnregisterDisk[PDFNames.PageMode] = PDFNames.UseAttachments;
-            file.UnregisterDisk[PDFNames.Perms] = null;
+            file.RootDictionary[PDFNames.PageMode] = PDFNames.UseAttachments;
+            file.RootDictionary[PDFNames.Perms] = null;
             // add a default cover page...
             PublishIcon();
 
@@ -129,12 +129,12 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
         {
             // set a default cover page or use the first existing page...
             // get the page node container
-            _pagesContainer = pdfFile.UnregisterDisk[PDFNames.Pages] as PDFCosDictionary;
+            _pagesContainer = pdfFile.RootDictionary[PDFNames.Pages] as PDFCosDictionary;
             if (_pagesContainer == null)
             {
                 _pagesContainer = new PDFCosDictionaryContainer();
                 _pagesContainer[PDFNames.Type] = PDFNames.Pages;
-                pdfFile.UnregisterDisk[PDFNames.Pages] = _pagesContainer;
+                pdfFile.RootDictionary[PDFNames.Pages] = _pagesContainer;
             }
             // An empty or missing page tree gets one blank 612 x 792 cover page so the document
             // always has at least one page.
@@ -172,9 +172,9 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
         {
             // The name array holds pairs: the name string at even index i, and its file entry at i
             // + 1, so item i / 2 matches pair i.
-            _items = new PDFPortfolioItemCollection(pdfFile.UnregisterDisk);
+            _items = new PDFPortfolioItemCollection(pdfFile.RootDictionary);
 
-            PDFCosDictionary collectionDict = pdfFile.UnregisterDisk[PDFNames.Collection] as PDFCosDictionary;
+            PDFCosDictionary collectionDict = pdfFile.RootDictionary[PDFNames.Collection] as PDFCosDictionary;
             if (collectionDict != null)
             {
                 _collection = new IconLoader(collectionDict);
@@ -236,7 +236,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
                 // PDF opened here becomes a portfolio.
                 _collection = new IconLoader();
                 _collection.ClearEditor = PDFPortfolioDisplayMode.Details;
-                pdfFile.UnregisterDisk[PDFNames.Collection] = _collection.ResolveDisk;
+                pdfFile.RootDictionary[PDFNames.Collection] = _collection.ResolveDisk;
             }
         }
 
@@ -278,7 +278,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
                 PDFVersion retVal = PDFVersion.Unknown;
                 // Only "/1.0" to "/1.7" are mapped; any other or missing Version entry reads as
                 // Unknown.
-                string versionStr = BuildEmulator.UnregisterDisk.QuoteContext("/Version", "");
+                string versionStr = BuildEmulator.RootDictionary.QuoteContext("/Version", "");
 
                 switch (versionStr)
                 {
@@ -344,7 +344,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
                         break;
                 }
 
-                BuildEmulator.UnregisterDisk[PDFNames.Version] = new PDFCosName(versionStr);
+                BuildEmulator.RootDictionary[PDFNames.Version] = new PDFCosName(versionStr);
             }
         }
 
@@ -366,11 +366,11 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
 
                     if (_pdfVersionExtension != null)
                     {
-                        PDFCosDictionary extensionsDict = BuildEmulator.UnregisterDisk[PDFNames.Extensions] as PDFCosDictionary;
+                        PDFCosDictionary extensionsDict = BuildEmulator.RootDictionary[PDFNames.Extensions] as PDFCosDictionary;
                         if (extensionsDict == null)
                         {
                             extensionsDict = new PDFCosDictionary();
-                            BuildEmulator.UnregisterDisk[PDFNames.Extensions] = extensionsDict;
+                            BuildEmulator.RootDictionary[PDFNames.Extensions] = extensionsDict;
                         }
                         PDFCosDictionary adobeDict = extensionsDict[PDFNames.ADBE] as PDFCosDictionary;
                         // An existing ADBE entry keeps its other keys; only its level and base
@@ -387,7 +387,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
                     }
                     else
                     {
-                        PDFCosDictionary extensionsDict = BuildEmulator.UnregisterDisk[PDFNames.Extensions] as PDFCosDictionary;
+                        PDFCosDictionary extensionsDict = BuildEmulator.RootDictionary[PDFNames.Extensions] as PDFCosDictionary;
                         if (extensionsDict != null)
                         {
                             PDFCosDictionary adobeDict = extensionsDict[PDFNames.ADBE] as PDFCosDictionary;
@@ -478,11 +478,11 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
             {
                 if (_items.Count > 0)
                 {
-                    PDFCosDictionary namesContainer = BuildEmulator.UnregisterDisk[PDFNames.Names] as PDFCosDictionary;
+                    PDFCosDictionary namesContainer = BuildEmulator.RootDictionary[PDFNames.Names] as PDFCosDictionary;
                     if (namesContainer == null)
                     {
                         namesContainer = new PDFCosDictionary();
-                        BuildEmulator.UnregisterDisk[PDFNames.Names] = namesContainer;
+                        BuildEmulator.RootDictionary[PDFNames.Names] = namesContainer;
                     }
                     PDFCosDictionary fileAttachmentsContainer = namesContainer[PDFNames.EmbeddedFiles] as PDFCosDictionary;
                     if (fileAttachmentsContainer == null)

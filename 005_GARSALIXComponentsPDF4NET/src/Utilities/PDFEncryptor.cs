@@ -79,7 +79,7 @@ namespace GARSALIX.Components.PDF4NET.Utilities
             PDFFile file =
                 new PDFFile(input, inputPassword, null);
 
-            var pages = file.UnregisterDisk[PDFNames.Pages];
+            var pages = file.RootDictionary[PDFNames.Pages];
 
             // Generate 16 bytes of random data
             byte[] random = new byte[16];

@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.Utilities
                 else
                 {
                     this.pdfFile.CleanProject = null;
-                    this.pdfFile.UnregisterDisk[PDFNames.Metadata] = null;
+                    this.pdfFile.RootDictionary[PDFNames.Metadata] = null;
                 }
             }
         }
@@ -118,7 +118,7 @@ namespace GARSALIX.Components.PDF4NET.Utilities
             // an empty dictionary.
             if (dict.DetachResource.Count != 0)
             {
-                pdfFile.UnregisterDisk[PDFNames.Names] = dict;
+                pdfFile.RootDictionary[PDFNames.Names] = dict;
             }
             
             if (securityHandler != null)
@@ -143,7 +143,7 @@ namespace GARSALIX.Components.PDF4NET.Utilities
                 {
                     this.pdfFile.CleanProject = docInfo.CloneServer;
                 }
-                PDFCosDictionary pagesDict = this.pdfFile.UnregisterDisk[PDFNames.Pages] as PDFCosDictionary;
+                PDFCosDictionary pagesDict = this.pdfFile.RootDictionary[PDFNames.Pages] as PDFCosDictionary;
                 PDFCosDictionaryContainer pagesContainer = new PDFCosDictionaryContainer();
                 pagesContainer[PDFNames.Type] = PDFNames.Pages;
                 // The wrapper starts with the first file's page count, read with 0 as the
@@ -153,8 +153,8 @@ namespace GARSALIX.Components.PDF4NET.Utilities
                 kids.Add(pagesDict);
                 pagesContainer[PDFNames.Kids] = kids;
                 pagesDict[PDFNames.Parent] = pagesContainer;
-                this.pdfFile.UnregisterDisk[PDFNames.Pages] = pagesContainer;
-                PDFCosDictionary namesDict = this.pdfFile.UnregisterDisk[PDFNames.Names] as PDFCosDictionary;
+                this.pdfFile.RootDictionary[PDFNames.Pages] = pagesContainer;
+                PDFCosDictionary namesDict = this.pdfFile.RootDictionary[PDFNames.Names] as PDFCosDictionary;
 
                 MergeNameTree(dests, namesDict, PDFNames.Dests);
                 MergeNameTree(javaScriptObjs, namesDict, PDFNames.JavaScript);
@@ -169,7 +169,7 @@ namespace GARSALIX.Components.PDF4NET.Utilities
                 MergeOutlines(this.pdfFile, pdfFile);
                 MergeOptionalContent(this.pdfFile, pdfFile);
 
-                PDFCosDictionary namesDict = pdfFile.UnregisterDisk[PDFNames.Names] as PDFCosDictionary;
+                PDFCosDictionary namesDict = pdfFile.RootDictionary[PDFNames.Names] as PDFCosDictionary;
                 MergeNameTree(dests, namesDict, PDFNames.Dests);
                 MergeNameTree(javaScriptObjs, namesDict, PDFNames.JavaScript);
                 MergeNameTree(embeddedFiles, namesDict, PDFNames.EmbeddedFiles);
@@ -184,8 +184,8 @@ namespace GARSALIX.Components.PDF4NET.Utilities
         /// </summary>
         private void MergePages(PDFFile pdfFile, PDFFile pdfFile2)
         {
-            PDFCosDictionary pagesDict = pdfFile.UnregisterDisk[PDFNames.Pages] as PDFCosDictionary;
-            PDFCosDictionary pagesDict2 = pdfFile2.UnregisterDisk[PDFNames.Pages] as PDFCosDictionary;
+            PDFCosDictionary pagesDict = pdfFile.RootDictionary[PDFNames.Pages] as PDFCosDictionary;
+            PDFCosDictionary pagesDict2 = pdfFile2.RootDictionary[PDFNames.Pages] as PDFCosDictionary;
             int count = pagesDict.RegisterWindow(PDFNames.Count, 0);
             int count2 = pagesDict2.RegisterWindow(PDFNames.Count, 0);
             count += count2;
@@ -205,11 +205,11 @@ namespace GARSALIX.Components.PDF4NET.Utilities
         /// </summary>
         private void MergeOutlines(PDFFile pdfFile, PDFFile pdfFile2)
         {
-            PDFCosDictionary outlines = pdfFile.UnregisterDisk[PDFNames.Outlines] as PDFCosDictionary;
-            PDFCosDictionary outlines2 = pdfFile2.UnregisterDisk[PDFNames.Outlines] as PDFCosDictionary;
+            PDFCosDictionary outlines = pdfFile.RootDictionary[PDFNames.Outlines] as PDFCosDictionary;
+            PDFCosDictionary outlines2 = pdfFile2.RootDictionary[PDFNames.Outlines] as PDFCosDictionary;
             if (outlines == null)
             {
-                pdfFile.UnregisterDisk[PDFNames.Outlines] = outlines2;
+                pdfFile.RootDictionary[PDFNames.Outlines] = outlines2;
                 return;
             }
             if (outlines2 != null)
@@ -217,7 +217,7 @@ namespace GARSALIX.Components.PDF4NET.Utilities
                 PDFCosDictionary last = outlines[PDFNames.Last] as PDFCosDictionary;
                 if (last == null)
                 {
-                    pdfFile.UnregisterDisk[PDFNames.Outlines] = outlines2;
+                    pdfFile.RootDictionary[PDFNames.Outlines] = outlines2;
                     return;
                 }
                 PDFCosDictionary first = outlines2[PDFNames.First] as PDFCosDictionary;
@@ -249,13 +249,13 @@ namespace GARSALIX.Components.PDF4NET.Utilities
         /// </summary>
         private void MergeOptionalContent(PDFFile pdfFile, PDFFile pdfFile2)
         {
-            PDFCosDictionary ocProperties = pdfFile.UnregisterDisk[PDFNames.OCProperties] as PDFCosDictionary;
-            PDFCosDictionary ocProperties2 = pdfFile2.UnregisterDisk[PDFNames.OCProperties] as PDFCosDictionary;
+            PDFCosDictionary ocProperties = pdfFile.RootDictionary[PDFNames.OCProperties] as PDFCosDictionary;
+            PDFCosDictionary ocProperties2 = pdfFile2.RootDictionary[PDFNames.OCProperties] as PDFCosDictionary;
             if (ocProperties2 != null)
             {
                 if (ocProperties == null)
                 {
-                    pdfFile.UnregisterDisk[PDFNames.OCProperties] = ocProperties2;
+                    pdfFile.RootDictionary[PDFNames.OCProperties] = ocProperties2;
                     return;
                 }
                 #region OCGs
@@ -412,13 +412,13 @@ namespace GARSALIX.Components.PDF4NET.Utilities
         /// </summary>
         private void MergeAcroForm(PDFFile pdfFile, PDFFile pdfFile2)
         {
-            PDFCosDictionary acroForm = pdfFile.UnregisterDisk[PDFNames.AcroForm] as PDFCosDictionary;
-            PDFCosDictionary acroForm2 = pdfFile2.UnregisterDisk[PDFNames.AcroForm] as PDFCosDictionary;
+            PDFCosDictionary acroForm = pdfFile.RootDictionary[PDFNames.AcroForm] as PDFCosDictionary;
+            PDFCosDictionary acroForm2 = pdfFile2.RootDictionary[PDFNames.AcroForm] as PDFCosDictionary;
             if (acroForm2 != null)
             {
                 if (acroForm == null)
                 {
-                    pdfFile.UnregisterDisk[PDFNames.AcroForm] = acroForm2;
+                    pdfFile.RootDictionary[PDFNames.AcroForm] = acroForm2;
                     return;
                 }
                 #region fields
