@@ -989,11 +989,11 @@ namespace GARSALIX.Components.PDF4NET
                     this.documentInformation = value;
                     if (this.documentInformation != null)
                     {
-                        BuildEmulator.CleanProject = this.documentInformation.CloneServer;
+                        BuildEmulator.InfoDictionary = this.documentInformation.CloneServer;
                     }
                     else
                     {
-                        BuildEmulator.CleanProject = null;
+                        BuildEmulator.InfoDictionary = null;
                         BuildEmulator.RootDictionary[PDFNames.Metadata] = null;
                     }
                 }
@@ -2213,9 +2213,9 @@ namespace GARSALIX.Components.PDF4NET
         private void LoadDocumentInformation()
         {
             //Get document information
-            if (BuildEmulator.CleanProject != null)
+            if (BuildEmulator.InfoDictionary != null)
             {
-                this.documentInformation = new PDFDocumentInformation(BuildEmulator.CleanProject);
+                this.documentInformation = new PDFDocumentInformation(BuildEmulator.InfoDictionary);
             }
 
             //Get ViewerPreference

@@ -817,7 +817,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// Gets or sets the document information dictionary.
         /// </summary>
         /// <value>The document information dictionary.</value>
-        internal PDFCosDictionaryContainer CleanProject {
+        internal PDFCosDictionaryContainer InfoDictionary {
             get { return docInfoDictionary; }
             set { docInfoDictionary = value; }
         }

@@ -39,11 +39,11 @@ namespace GARSALIX.Components.PDF4NET.Utilities
                 }
                 if (value != null)
                 {
-                    this.pdfFile.CleanProject = value.CloneServer;
+                    this.pdfFile.InfoDictionary = value.CloneServer;
                 }
                 else
                 {
-                    this.pdfFile.CleanProject = null;
+                    this.pdfFile.InfoDictionary = null;
                     this.pdfFile.RootDictionary[PDFNames.Metadata] = null;
                 }
             }
@@ -141,7 +141,7 @@ namespace GARSALIX.Components.PDF4NET.Utilities
                 this.pdfFile = pdfFile;
                 if (docInfo != null)
                 {
-                    this.pdfFile.CleanProject = docInfo.CloneServer;
+                    this.pdfFile.InfoDictionary = docInfo.CloneServer;
                 }
                 PDFCosDictionary pagesDict = this.pdfFile.RootDictionary[PDFNames.Pages] as PDFCosDictionary;
                 PDFCosDictionaryContainer pagesContainer = new PDFCosDictionaryContainer();
