@@ -826,7 +826,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// Gets or sets the encryption dictionary.
         /// </summary>
         /// <value>The encryption dictionary.</value>
-        internal PDFCosDictionaryContainer FindTreeNode {
+        internal PDFCosDictionaryContainer EncryptionDictionary {
             get { return encryptDictionary; }
             set { encryptDictionary = value; }
         }
