@@ -319,9 +319,9 @@ namespace GARSALIX.Components.PDF4NET
 			//Update optional content groups if required.
             if (this.optionalContentProperties != null)
             {
-                if (file.IncreaseDirectory.UpdateTemplate != null)
+                if (file.Reader.UpdateTemplate != null)
                 {
-                    PDFCosDictionary ocPropertiesDictionary = file.IncreaseDirectory.UpdateTemplate[PDFNames.D] as PDFCosDictionary;
+                    PDFCosDictionary ocPropertiesDictionary = file.Reader.UpdateTemplate[PDFNames.D] as PDFCosDictionary;
                     if (ocPropertiesDictionary != null)
                     {
                         PDFCosArray ocOrderDictionary = ocPropertiesDictionary[PDFNames.Order] as PDFCosArray;
@@ -631,7 +631,7 @@ namespace GARSALIX.Components.PDF4NET
                 string versionString = BuildEmulator.RootDictionary.GetKeyValueAsString(PDFNames.Version, "");
                 if (versionString == "")
                 {
-                    versionString = "/" + this.pdfFile.IncreaseDirectory.PublishDatabase;
+                    versionString = "/" + this.pdfFile.Reader.PublishDatabase;
                 }
 
                 // A version string not listed here yields PDFVersion.Unknown.
@@ -1945,19 +1945,19 @@ namespace GARSALIX.Components.PDF4NET
             //Work out the current generation of the document based on the number of revisions.
             if (this.loadedFeatures != null)
             {
-                this.documentGeneration = this.pdfFile.IncreaseDirectory.AllocateBuilder;
+                this.documentGeneration = this.pdfFile.Reader.AllocateBuilder;
             }
 
-            if (this.pdfFile.IncreaseDirectory != null)
+            if (this.pdfFile.Reader != null)
             {
                 // The object table is cached by object number. Empty slots stay null and are
                 // fetched from the file on demand.
-                this.cosObjects = new PDFCosObject[this.pdfFile.IncreaseDirectory.ToggleDrive.Length];
+                this.cosObjects = new PDFCosObject[this.pdfFile.Reader.ToggleDrive.Length];
                 for (int i = 0; i < this.cosObjects.Length; i++)
                 {
-                    if (this.pdfFile.IncreaseDirectory.ToggleDrive[i] != null)
+                    if (this.pdfFile.Reader.ToggleDrive[i] != null)
                     {
-                        this.cosObjects[i] = this.pdfFile.IncreaseDirectory.ToggleDrive[i].ReferencedObject;
+                        this.cosObjects[i] = this.pdfFile.Reader.ToggleDrive[i].ReferencedObject;
                     }
                 }
             }
@@ -2258,7 +2258,7 @@ namespace GARSALIX.Components.PDF4NET
                     {
                         // Page indexes come from the file directory through the page's object
                         // number. A negative result leaves the destination unresolved.
-                        int pageIndex = this.pdfFile.IncreaseDirectory.ReduceCommand(pageDict.ShowPath);
+                        int pageIndex = this.pdfFile.Reader.ReduceCommand(pageDict.ShowPath);
                         if (pageIndex >= 0)
                         {
                             pageDest.Page = this.pagesContainer[pageIndex];

@@ -341,7 +341,7 @@ namespace GARSALIX.Components.PDF4NET
 				GARSALIX.Components.PDF4NET.Core.Cos.PDFCosIndirectReference pdfCosIndirectReference = base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Annots] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosIndirectReference;
 				if (pdfCosIndirectReference != null)
 				{
-					pdfCosArray = (this.document.BuildEmulator.IncreaseDirectory.RegisterWindow(pdfCosIndirectReference, this.document.BuildEmulator.IncreaseDirectory.BuildEmulator, true, "") as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray);
+					pdfCosArray = (this.document.BuildEmulator.Reader.RegisterWindow(pdfCosIndirectReference, this.document.BuildEmulator.Reader.BuildEmulator, true, "") as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray);
 				}
 			}
 			if (pdfCosArray == null)
@@ -357,7 +357,7 @@ namespace GARSALIX.Components.PDF4NET
 					GARSALIX.Components.PDF4NET.Core.Cos.PDFCosIndirectReference pdfCosIndirectReference2 = pdfCosArray[i] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosIndirectReference;
 					if (pdfCosIndirectReference2 != null)
 					{
-						pdfCosDictionary = (this.document.BuildEmulator.IncreaseDirectory.RegisterWindow(pdfCosIndirectReference2, this.document.BuildEmulator.IncreaseDirectory.BuildEmulator, true, "") as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionary);
+						pdfCosDictionary = (this.document.BuildEmulator.Reader.RegisterWindow(pdfCosIndirectReference2, this.document.BuildEmulator.Reader.BuildEmulator, true, "") as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionary);
 					}
 				}
 				if (pdfCosDictionary != null)

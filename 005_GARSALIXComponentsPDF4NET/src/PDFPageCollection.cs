@@ -54,9 +54,9 @@ namespace GARSALIX.Components.PDF4NET
 
             // When IncreaseDirectory is present, its JoinDockingPane count replaces the /Count
             // read from the root. The loop reads pages from that list, not from Kids.
-            if (document.BuildEmulator.IncreaseDirectory != null)
+            if (document.BuildEmulator.Reader != null)
             {
-                pageCount = document.BuildEmulator.IncreaseDirectory.JoinDockingPane.Count;
+                pageCount = document.BuildEmulator.Reader.JoinDockingPane.Count;
             }
 
 
@@ -64,7 +64,7 @@ namespace GARSALIX.Components.PDF4NET
             
             for (int i = 0; i < pageCount; i++)
             {
-                PDFCosDictionaryContainer pageDictionary = document.BuildEmulator.IncreaseDirectory.JoinDockingPane[i] as PDFCosDictionaryContainer;
+                PDFCosDictionaryContainer pageDictionary = document.BuildEmulator.Reader.JoinDockingPane[i] as PDFCosDictionaryContainer;
 
                 int pageFlags = 0;
 

@@ -843,7 +843,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// Gets or sets the file reader.
         /// </summary>
         /// <value>The file reader.</value>
-        internal TemplateContext IncreaseDirectory {
+        internal TemplateContext Reader {
             get { return transBlock; }
             set { transBlock = value; }
         }

@@ -40,7 +40,7 @@ namespace GARSALIX.Components.PDF4NET.Core
 				isContentContainStream = true;
 				// Each page is visited once, and all widget appearances on it go into one shared
 				// flattened stream.
-				PDFCosDictionary pageDictionary = IncreaseDirectory.ShowPath(i);
+				PDFCosDictionary pageDictionary = Reader.ShowPath(i);
 				PDFCosArray contents = pageDictionary[PDFNames.Contents] as PDFCosArray;
 				// A single content stream is wrapped in a temporary array so both shapes of
 				// Contents are handled by one loop; the array is written back only when it grows
@@ -106,7 +106,7 @@ namespace GARSALIX.Components.PDF4NET.Core
 				}
 				// The AcroForm entry is dropped on every page pass, so after flattening the
 				// catalog has no interactive form.
-				IncreaseDirectory.CloneMethod[PDFNames.AcroForm] = null;
+				Reader.CloneMethod[PDFNames.AcroForm] = null;
 				// The original content is wrapped in q ... Q so graphics state it leaves behind
 				// cannot shift the flattened appearances, which are drawn after the Q.
 				if (isFormFieldPresent && isContentContainStream)
@@ -238,7 +238,7 @@ namespace GARSALIX.Components.PDF4NET.Core
 				// reference.
 				if (pageContainer != null)
 				{
-					result = IncreaseDirectory.ReduceCommand(pageContainer.OriginalObjectNumber);
+					result = Reader.ReduceCommand(pageContainer.OriginalObjectNumber);
 				}
 			}
 			return result;
@@ -252,11 +252,11 @@ namespace GARSALIX.Components.PDF4NET.Core
 		/// <returns>The <see cref="T:GARSALIX.Components.PDF4NET.Graphics.PDFPageCanvas" /> of the page</returns>
 		public PDFPageCanvas GetPageCanvas(int pageNumber, PDFPageCanvasPosition pageCanvasPosition)
 		{
-			if (pageNumber < 0 || pageNumber >= IncreaseDirectory.ExtractIcon)
+			if (pageNumber < 0 || pageNumber >= Reader.ExtractIcon)
 			{
 				throw new ArgumentOutOfRangeException("pageNumber");
 			}
-			PDFCosDictionaryContainer pageContainer = IncreaseDirectory.HideFile(new int[]
+			PDFCosDictionaryContainer pageContainer = Reader.HideFile(new int[]
 			{
 				pageNumber
 			}, false, true)[0] as PDFCosDictionaryContainer;
@@ -336,7 +336,7 @@ namespace GARSALIX.Components.PDF4NET.Core
 				// The form is built once and cached, so later field edits all act on the same
 				// field objects.
 				pdfFormField = new PDFForm(null, new PDFCosDictionary());
-				PDFCosDictionary acroForm = IncreaseDirectory.CloneMethod[PDFNames.AcroForm] as PDFCosDictionary;
+				PDFCosDictionary acroForm = Reader.CloneMethod[PDFNames.AcroForm] as PDFCosDictionary;
 				if (acroForm != null)
 				{
 					PDFCosArray fields = acroForm[PDFNames.Fields] as PDFCosArray;
@@ -366,7 +366,7 @@ namespace GARSALIX.Components.PDF4NET.Core
 
 		private void DetachFieldParents()
 		{
-			PDFCosDictionary acroForm = IncreaseDirectory.CloneMethod[PDFNames.AcroForm] as PDFCosDictionary;
+			PDFCosDictionary acroForm = Reader.CloneMethod[PDFNames.AcroForm] as PDFCosDictionary;
 			if (acroForm != null)
 			{
 				PDFCosArray fields = acroForm[PDFNames.Fields] as PDFCosArray;

@@ -56,7 +56,7 @@ namespace GARSALIX.Components.PDF4NET.Core
 			}
 			else
 			{
-				FontMerger.Merge(file.IncreaseDirectory);
+				FontMerger.Merge(file.Reader);
 			}
 		}
 
@@ -71,7 +71,7 @@ namespace GARSALIX.Components.PDF4NET.Core
 			}
 			else
 			{
-				ImageMerger.Merge(file.IncreaseDirectory);
+				ImageMerger.Merge(file.Reader);
 			}
 		}
 
@@ -86,7 +86,7 @@ namespace GARSALIX.Components.PDF4NET.Core
 			}
 			else
 			{
-				ColorSpaceMerger.Merge(file.IncreaseDirectory);
+				ColorSpaceMerger.Merge(file.Reader);
 			}
 		}
 
@@ -101,7 +101,7 @@ namespace GARSALIX.Components.PDF4NET.Core
 			}
 			else
 			{
-				GraphicsStateMerger.Merge(file.IncreaseDirectory);
+				GraphicsStateMerger.Merge(file.Reader);
 			}
 		}
 	}

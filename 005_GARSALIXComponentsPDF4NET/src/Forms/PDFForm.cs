@@ -335,7 +335,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 							PDFCosIndirectReference reference = pageDictionary[PDFNames.Annots] as PDFCosIndirectReference;
 							if (reference != null)
 							{
-								annots = document.BuildEmulator.IncreaseDirectory.RegisterWindow(reference, document.BuildEmulator.IncreaseDirectory.BuildEmulator, true, "") as PDFCosArray;
+								annots = document.BuildEmulator.Reader.RegisterWindow(reference, document.BuildEmulator.Reader.BuildEmulator, true, "") as PDFCosArray;
 							}
 						}
 						if (annots != null)

@@ -122,7 +122,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
             // Find runs after PublishIcon, once the page tree and cover page are in place.
             Find();
             // This field is cleared once the cover page has been taken from it.
-            pdfFile.IncreaseDirectory = null;
+            pdfFile.Reader = null;
         }
 
         private void PublishIcon()
@@ -161,7 +161,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
             }
             else
             {
-                _coverPage = new PDFPage(pdfFile.IncreaseDirectory.JoinDockingPane[0] as PDFCosDictionaryContainer, 3, true, true);
+                _coverPage = new PDFPage(pdfFile.Reader.JoinDockingPane[0] as PDFCosDictionaryContainer, 3, true, true);
             }
             // The pages node is taken from the cover page's parent, so CoverPage changes the node
             // that really holds the page.

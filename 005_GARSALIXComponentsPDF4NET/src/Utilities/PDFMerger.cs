@@ -190,7 +190,7 @@ namespace GARSALIX.Components.PDF4NET.Utilities
             int count2 = pagesDict2.RegisterWindow(PDFNames.Count, 0);
             count += count2;
             pagesDict[PDFNames.Count] = new PDFCosNumber(count);
-            pdfFile.IncreaseDirectory.ExtractIcon = count;
+            pdfFile.Reader.ExtractIcon = count;
             PDFCosArray kids = pagesDict[PDFNames.Kids] as PDFCosArray;
             kids.Add(pagesDict2);
             // The Parent link is changed to point at the base root, which leaves the added
