@@ -852,7 +852,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// Gets or sets the bytes written after the file header.
         /// </summary>
         /// <value>The bytes written after the file header.</value>
-        internal byte[] InsertQueue {
+        internal byte[] AfterHeaderBytes {
             get { return _msg_secondPart; }
             set { _msg_secondPart = value; }
         }
