@@ -861,7 +861,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// Gets or sets the bytes written before the startxref keyword.
         /// </summary>
         /// <value>The bytes written before the startxref keyword.</value>
-        internal byte[] SaveEditor {
+        internal byte[] BeforeStartXrefBytes {
             get { return _msg_fourthPart; }
             set { _msg_fourthPart = value; }
         }
