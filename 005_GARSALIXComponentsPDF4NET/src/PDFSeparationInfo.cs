@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET
 		/// </summary>
 		/// <param name="separationInfoDictionary">The separation info dictionary.</param>
 		/// <param name="context">The map from page object numbers to page indexes.</param>
-		internal PDFSeparationInfo(PDFCosDictionary separationInfoDictionary, TemplateContext context)
+		internal PDFSeparationInfo(PDFCosDictionary separationInfoDictionary, PDFFileReader context)
 		{
 			this.separationInfoDictionary = separationInfoDictionary;
 

@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /**
          * Reader of the parsed PDF file.
          */
-        private TemplateContext transBlock = null;
+        private PDFFileReader transBlock = null;
 
         private byte[] _msg_secondPart;
         private byte[] _msg_fourthPart;
@@ -108,7 +108,7 @@ namespace GARSALIX.Components.PDF4NET.Core
             // The stream position is restored afterwards so the caller can still read from where
             // it was.
             long currentPos = stream.Position;
-            TemplateContext docReader = new TemplateContext(stream);
+            PDFFileReader docReader = new PDFFileReader(stream);
             bool success = docReader.UncheckAddin();
             if (!success) {
                 // If the first lookup fails, the reader searches again from the saved position.
@@ -159,7 +159,7 @@ namespace GARSALIX.Components.PDF4NET.Core
             String password, int kind) {
             bool result = false;
             long currentPos = stream.Position;
-            TemplateContext docReader = new TemplateContext(stream);
+            PDFFileReader docReader = new PDFFileReader(stream);
             bool success = docReader.UncheckAddin();
             if (!success) {
                 success = docReader.PublishIcon(currentPos);
@@ -843,7 +843,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// Gets or sets the file reader.
         /// </summary>
         /// <value>The file reader.</value>
-        internal TemplateContext Reader {
+        internal PDFFileReader Reader {
             get { return transBlock; }
             set { transBlock = value; }
         }
@@ -905,7 +905,7 @@ namespace GARSALIX.Components.PDF4NET.Core
 
         private void ParseHandling(Stream pdfFile, String password) {
             long pos = pdfFile.Position;
-            transBlock = new TemplateContext(pdfFile);
+            transBlock = new PDFFileReader(pdfFile);
             bool found = transBlock.UncheckAddin();
             if (!found) {
                 found = transBlock.PublishIcon(pos);
@@ -924,7 +924,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         private long LoadPartially(Stream pdfFile, String password,
             PDFDocumentFeatures features) {
             long pos = pdfFile.Position;
-            transBlock = new TemplateContext(pdfFile);
+            transBlock = new PDFFileReader(pdfFile);
             long nextByteOffset = 0;
             bool found = transBlock.UncheckAddin();
             if (!found) {

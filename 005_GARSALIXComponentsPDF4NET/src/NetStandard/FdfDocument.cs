@@ -93,7 +93,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private void ParseStream(Stream inputStream)
         {
             long position = inputStream.Position;
-            TemplateContext erhandler = new TemplateContext(inputStream);
+            PDFFileReader erhandler = new PDFFileReader(inputStream);
             bool res = erhandler.PublishIcon(position);
             erhandler.CloseComponent();
             erhandler.DisposePartition();

@@ -18,7 +18,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static void Merge(TemplateContext context)
+        internal static void Merge(PDFFileReader context)
         {
             Dictionary<string, PDFCosDictionary> fonts = new Dictionary<string, PDFCosDictionary>();
 

@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static void Merge(TemplateContext context)
+        internal static void Merge(PDFFileReader context)
         {
             Dictionary<string, PDFCosObject> graphicStates = new Dictionary<string, PDFCosObject>();
 

@@ -16,7 +16,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
         }
 
-        internal static void Merge(TemplateContext context)
+        internal static void Merge(PDFFileReader context)
         {
             Dictionary<string, PDFCosStream> images = new Dictionary<string,PDFCosStream>();
 

@@ -8,7 +8,7 @@ using GARSALIX.Components.PDF4NET.Core.Security;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class TemplateContext
+    internal class PDFFileReader
     {
         private ServerAttribute activeManager;
         private readonly byte[] colorPosition = new byte[1024 * 1024 * 5];
@@ -29,7 +29,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private int keywordsAvailable;
         private readonly HashSet<long> sectionChain = new HashSet<long>();
 
-        internal TemplateContext(Stream activeManager)
+        internal PDFFileReader(Stream activeManager)
         {
             this.activeManager = new ServerAttribute(activeManager);
             this.parentSyncObject = new StubToken(this.activeManager);
