@@ -856,7 +856,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// filled, generatorHeader is the index into it, and addressInitialized is the number of valid
     /// bytes.
     /// </summary>
-    internal class ServerAttribute : GARSALIX.Components.PDF4NET.Core.PDFStream
+    internal class BufferedReadStream : GARSALIX.Components.PDF4NET.Core.PDFStream
     {
         private System.IO.Stream valuesPosition = null;
 
@@ -866,7 +866,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         private long fontSet = 0;
 
-        internal ServerAttribute(System.IO.Stream activeManager)
+        internal BufferedReadStream(System.IO.Stream activeManager)
         {
             this.valuesPosition = activeManager;
 
@@ -1113,6 +1113,6 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return a;
         }
 
-    } // end of ServerAttribute
+    } // end of BufferedReadStream
 
 } // end of GARSALIX.Components.PDF4NET.NetStandard

@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     internal class PDFFileReader
     {
-        private ServerAttribute activeManager;
+        private BufferedReadStream activeManager;
         private readonly byte[] colorPosition = new byte[1024 * 1024 * 5];
         private StubToken parentSyncObject;
         private PDFSecurityHandler currentHandler;
@@ -31,7 +31,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         internal PDFFileReader(Stream activeManager)
         {
-            this.activeManager = new ServerAttribute(activeManager);
+            this.activeManager = new BufferedReadStream(activeManager);
             this.parentSyncObject = new StubToken(this.activeManager);
             this.lastCaption = new List<PDFCosStream>();
             this.firstColor = new List<PDFCosObject>();
