@@ -341,7 +341,7 @@ namespace GARSALIX.Components.PDF4NET
 				GARSALIX.Components.PDF4NET.Core.Cos.PDFCosIndirectReference pdfCosIndirectReference = base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Annots] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosIndirectReference;
 				if (pdfCosIndirectReference != null)
 				{
-					pdfCosArray = (this.document.BuildEmulator.IncreaseDirectory.RegisterWindow(pdfCosIndirectReference, this.document.BuildEmulator.IncreaseDirectory.BuildEmulator, true, "") as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray);
+					pdfCosArray = (this.document.BuildEmulator.Reader.RegisterWindow(pdfCosIndirectReference, this.document.BuildEmulator.Reader.BuildEmulator, true, "") as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray);
 				}
 			}
 			if (pdfCosArray == null)
@@ -357,7 +357,7 @@ namespace GARSALIX.Components.PDF4NET
 					GARSALIX.Components.PDF4NET.Core.Cos.PDFCosIndirectReference pdfCosIndirectReference2 = pdfCosArray[i] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosIndirectReference;
 					if (pdfCosIndirectReference2 != null)
 					{
-						pdfCosDictionary = (this.document.BuildEmulator.IncreaseDirectory.RegisterWindow(pdfCosIndirectReference2, this.document.BuildEmulator.IncreaseDirectory.BuildEmulator, true, "") as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionary);
+						pdfCosDictionary = (this.document.BuildEmulator.Reader.RegisterWindow(pdfCosIndirectReference2, this.document.BuildEmulator.Reader.BuildEmulator, true, "") as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionary);
 					}
 				}
 				if (pdfCosDictionary != null)
@@ -895,7 +895,7 @@ namespace GARSALIX.Components.PDF4NET
 				// its coordinate transform follows the new orientation.
 				if (this.Rotation != value)
 				{
-					base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Rotate] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber((double)value);
+					base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Rotate] = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosNumber(value);
 					if (this.backgroundCanvas != null)
 					{
 						this.backgroundCanvas.InsertQueue((this.cropBox != null) ? this.cropBox : this.mediaBox);
@@ -1033,7 +1033,7 @@ namespace GARSALIX.Components.PDF4NET
 			// from the page, and the writer is told the highest number used (num - 1). Then each
 			// object is written. Objects whose dictionary carries the currentHandler marker get a
 			// number but are not written here.
-			System.Collections.Generic.Dictionary<GARSALIX.Components.PDF4NET.NetStandard.RegistryFactory, bool> dictionary = this.document.BuildEmulator.UnregisterDisk.GetDependentObjectsExcludingPages(this.contentStreamContainer);
+			System.Collections.Generic.Dictionary<GARSALIX.Components.PDF4NET.NetStandard.RegistryFactory, bool> dictionary = this.document.BuildEmulator.RootDictionary.GetDependentObjectsExcludingPages(this.contentStreamContainer);
 			long num = this.document.CloneMethod.HideActivator;
 			foreach (System.Collections.Generic.KeyValuePair<GARSALIX.Components.PDF4NET.NetStandard.RegistryFactory, bool> current in dictionary)
 			{
@@ -1094,7 +1094,7 @@ namespace GARSALIX.Components.PDF4NET
 						GARSALIX.Components.PDF4NET.Core.Cos.PDFCosStream pdfCosStream = pdfCosDictionary2[text] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosStream;
 						if (pdfCosStream != null)
 						{
-							foreach (System.Collections.Generic.KeyValuePair<GARSALIX.Components.PDF4NET.NetStandard.RegistryFactory, bool> current in this.document.BuildEmulator.UnregisterDisk.GetDependentObjectsExcludingPages(pdfCosStream))
+							foreach (System.Collections.Generic.KeyValuePair<GARSALIX.Components.PDF4NET.NetStandard.RegistryFactory, bool> current in this.document.BuildEmulator.RootDictionary.GetDependentObjectsExcludingPages(pdfCosStream))
 							{
 								list.Add(current.Key);
 							}

@@ -33,7 +33,7 @@ namespace GARSALIX.Components.PDF4NET
             // check and page-tree edits are skipped. The pages are already in the tree, and each
             // one gets Document set before it is added.
             this.document = document;
-            this.pagesDictionary = (document.BuildEmulator.UnregisterDisk[PDFNames.Pages] as PDFCosDictionaryContainer);
+            this.pagesDictionary = (document.BuildEmulator.RootDictionary[PDFNames.Pages] as PDFCosDictionaryContainer);
 
             // Get the count of pages
             
@@ -54,9 +54,9 @@ namespace GARSALIX.Components.PDF4NET
 
             // When IncreaseDirectory is present, its JoinDockingPane count replaces the /Count
             // read from the root. The loop reads pages from that list, not from Kids.
-            if (document.BuildEmulator.IncreaseDirectory != null)
+            if (document.BuildEmulator.Reader != null)
             {
-                pageCount = document.BuildEmulator.IncreaseDirectory.JoinDockingPane.Count;
+                pageCount = document.BuildEmulator.Reader.JoinDockingPane.Count;
             }
 
 
@@ -64,7 +64,7 @@ namespace GARSALIX.Components.PDF4NET
             
             for (int i = 0; i < pageCount; i++)
             {
-                PDFCosDictionaryContainer pageDictionary = document.BuildEmulator.IncreaseDirectory.JoinDockingPane[i] as PDFCosDictionaryContainer;
+                PDFCosDictionaryContainer pageDictionary = document.BuildEmulator.Reader.JoinDockingPane[i] as PDFCosDictionaryContainer;
 
                 int pageFlags = 0;
 
@@ -282,7 +282,7 @@ namespace GARSALIX.Components.PDF4NET
             int i = 0;
             while (i < Count)
             {
-                if ((object)this[i].ContentStreamContainer == (object)pageDictionary)
+                if (this[i].ContentStreamContainer == pageDictionary)
                 {
                     return i;
                 }
@@ -459,7 +459,7 @@ namespace GARSALIX.Components.PDF4NET
 
                 // The destination stays but loses its page, so the bookmark no longer points at a
                 // removed page.
-                if (destination != null && (object)destination.Page == (object)page)
+                if (destination != null && destination.Page == page)
                 {
                     destination.Page = null;
                 }

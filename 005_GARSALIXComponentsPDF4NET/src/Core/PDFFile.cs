@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /**
          * Reader of the parsed PDF file.
          */
-        private TemplateContext transBlock = null;
+        private PDFFileReader transBlock = null;
 
         private byte[] _msg_secondPart;
         private byte[] _msg_fourthPart;
@@ -108,7 +108,7 @@ namespace GARSALIX.Components.PDF4NET.Core
             // The stream position is restored afterwards so the caller can still read from where
             // it was.
             long currentPos = stream.Position;
-            TemplateContext docReader = new TemplateContext(stream);
+            PDFFileReader docReader = new PDFFileReader(stream);
             bool success = docReader.UncheckAddin();
             if (!success) {
                 // If the first lookup fails, the reader searches again from the saved position.
@@ -159,7 +159,7 @@ namespace GARSALIX.Components.PDF4NET.Core
             String password, int kind) {
             bool result = false;
             long currentPos = stream.Position;
-            TemplateContext docReader = new TemplateContext(stream);
+            PDFFileReader docReader = new PDFFileReader(stream);
             bool success = docReader.UncheckAddin();
             if (!success) {
                 success = docReader.PublishIcon(currentPos);
@@ -734,7 +734,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// <returns>The document outlines.</returns>
         public PDFOutlineItemCollection ExtractOutlines() {
             PDFFixedDocument fixeDoc = new PDFFixedDocument();
-            var rootDict = transBlock.CloseNode() as PDFCosDictionary;
+            var rootDict = transBlock.CloseNode();
             if (rootDict != null) {
                 // Items are read from /First along /Next links, recursing into each item's
                 // children.
@@ -804,12 +804,12 @@ namespace GARSALIX.Components.PDF4NET.Core
             }
         }
 
-        internal AssemblyInfo Dictionary { get { return UnregisterDisk; } }
+        internal AssemblyInfo Dictionary { get { return RootDictionary; } }
         /// <summary>
         /// Gets the root dictionary.
         /// </summary>
         /// <value>The root dictionary.</value>
-        internal AssemblyInfo UnregisterDisk {
+        internal AssemblyInfo RootDictionary {
             get { return rootDictionary; }
         }
 
@@ -817,7 +817,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// Gets or sets the document information dictionary.
         /// </summary>
         /// <value>The document information dictionary.</value>
-        internal PDFCosDictionaryContainer CleanProject {
+        internal PDFCosDictionaryContainer InfoDictionary {
             get { return docInfoDictionary; }
             set { docInfoDictionary = value; }
         }
@@ -826,7 +826,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// Gets or sets the encryption dictionary.
         /// </summary>
         /// <value>The encryption dictionary.</value>
-        internal PDFCosDictionaryContainer FindTreeNode {
+        internal PDFCosDictionaryContainer EncryptionDictionary {
             get { return encryptDictionary; }
             set { encryptDictionary = value; }
         }
@@ -843,7 +843,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// Gets or sets the file reader.
         /// </summary>
         /// <value>The file reader.</value>
-        internal TemplateContext IncreaseDirectory {
+        internal PDFFileReader Reader {
             get { return transBlock; }
             set { transBlock = value; }
         }
@@ -852,7 +852,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// Gets or sets the bytes written after the file header.
         /// </summary>
         /// <value>The bytes written after the file header.</value>
-        internal byte[] InsertQueue {
+        internal byte[] AfterHeaderBytes {
             get { return _msg_secondPart; }
             set { _msg_secondPart = value; }
         }
@@ -861,7 +861,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// Gets or sets the bytes written before the startxref keyword.
         /// </summary>
         /// <value>The bytes written before the startxref keyword.</value>
-        internal byte[] SaveEditor {
+        internal byte[] BeforeStartXrefBytes {
             get { return _msg_fourthPart; }
             set { _msg_fourthPart = value; }
         }
@@ -905,7 +905,7 @@ namespace GARSALIX.Components.PDF4NET.Core
 
         private void ParseHandling(Stream pdfFile, String password) {
             long pos = pdfFile.Position;
-            transBlock = new TemplateContext(pdfFile);
+            transBlock = new PDFFileReader(pdfFile);
             bool found = transBlock.UncheckAddin();
             if (!found) {
                 found = transBlock.PublishIcon(pos);
@@ -924,7 +924,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         private long LoadPartially(Stream pdfFile, String password,
             PDFDocumentFeatures features) {
             long pos = pdfFile.Position;
-            transBlock = new TemplateContext(pdfFile);
+            transBlock = new PDFFileReader(pdfFile);
             long nextByteOffset = 0;
             bool found = transBlock.UncheckAddin();
             if (!found) {
@@ -1089,10 +1089,10 @@ namespace GARSALIX.Components.PDF4NET.Core
                         as PDFCosStream;
                     if (stream != null) {
                         nObjStmStm.Add(
-                            (RegistryFactory)
+
                             stream);
                     } else if (
-                        (object)window ==
+                        window ==
                         rootDictionary) {
                         nObjStmStm.Add(
                             window);
@@ -1212,8 +1212,8 @@ namespace GARSALIX.Components.PDF4NET.Core
             var id = new PDFCosArray();
             // Both file identifiers are set to the same value, derived from the 16 bytes passed
             // in. fileId must hold at least 16 bytes.
-            id.Add(new MenuFactory(idString));
-            id.Add(new MenuFactory(idString));
+            id.Add(new RawCosString(idString));
+            id.Add(new RawCosString(idString));
             // A classic "trailer" dictionary is written only when a table was written. This means
             // a non-negative previous offset and no full xref stream.
             if (prevOffset >= 0 && !saveRefTable) {
@@ -1678,15 +1678,15 @@ namespace GARSALIX.Components.PDF4NET.Core
                 if (count > 255 || i == objStreams.Count - 1) {
                     var pObjStm = new PDFCosStream();
                     byte[] data = (CodePageEncoding.Shared
-                        .HideActivator(objStmHeader.ToString()));
+                        .Encode(objStmHeader.ToString()));
                     var pObjStmWriter = new PDFBlockStream();
                     var pObjStmDataWriter
-                        = new DeploymentCollection(pObjStmWriter);
-                    pObjStmDataWriter.ResolvePartition(
+                        = new ZlibCompressor(pObjStmWriter);
+                    pObjStmDataWriter.Compress(
                         new MemoryStream(data));
                     pObjStmData.Position = 0;
-                    pObjStmDataWriter.ResolvePartition(pObjStmData);
-                    pObjStmDataWriter.OpenIcon();
+                    pObjStmDataWriter.Compress(pObjStmData);
+                    pObjStmDataWriter.Finish();
                     pObjStm.InternalStream = pObjStmWriter;
                     pObjStm[PDFNames.Filter] = PDFNames.FlateDecode;
                     pObjStm[PDFNames.Type] = PDFNames.ObjStm;

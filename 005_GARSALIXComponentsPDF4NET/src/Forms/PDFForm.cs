@@ -335,7 +335,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 							PDFCosIndirectReference reference = pageDictionary[PDFNames.Annots] as PDFCosIndirectReference;
 							if (reference != null)
 							{
-								annots = document.BuildEmulator.IncreaseDirectory.RegisterWindow(reference, document.BuildEmulator.IncreaseDirectory.BuildEmulator, true, "") as PDFCosArray;
+								annots = document.BuildEmulator.Reader.RegisterWindow(reference, document.BuildEmulator.Reader.BuildEmulator, true, "") as PDFCosArray;
 							}
 						}
 						if (annots != null)
@@ -398,7 +398,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			formFields.Clear();
 			cosDictionary = new PDFCosDictionaryContainer();
 			cosDictionary[PDFNames.Fields] = new PDFCosArray();
-			document.BuildEmulator.UnregisterDisk[PDFNames.AcroForm] = cosDictionary;
+			document.BuildEmulator.RootDictionary[PDFNames.AcroForm] = cosDictionary;
 		}
 
         /// <summary>
@@ -665,7 +665,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			docDict[PDFNames.F] = new PDFCosString(pdfFileName);
 
 			PDFCosArray idArray = new PDFCosArray();
-			MenuFactory fileId = new MenuFactory(DomainFactory.AddAddin(document.ID));
+			RawCosString fileId = new RawCosString(DomainFactory.AddAddin(document.ID));
 			idArray.Add(fileId);
 			// The document ID is written twice, filling both the original and the modified slot of
 			// the /ID array.

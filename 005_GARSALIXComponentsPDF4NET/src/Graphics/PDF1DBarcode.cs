@@ -73,7 +73,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// <summary>
 		/// The encoding table of the symbols.
 		/// </summary>
-		internal Dictionary<char, OutlineTable> categoryCollection;
+		internal Dictionary<char, BarcodeSymbol> categoryCollection;
 
 		/// <summary>
 		/// Initializes a new instance of the PDF1DBarcode class.
@@ -93,7 +93,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			this.startSymbol = '\0';
 			this.stopSymbol = '\0';
 			this.allowedSymbols = "";
-			this.categoryCollection = new Dictionary<char, OutlineTable>();
+			this.categoryCollection = new Dictionary<char, BarcodeSymbol>();
 			this.barWidthReduction = 0;
 			// This virtual call runs the subclass override before the subclass constructor body.
 			// Overrides must only fill the tables and symbols.
@@ -280,7 +280,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// Gets or sets the encoding table of the symbols.
 		/// </summary>
 		/// <value>The symbol table.</value>
-		internal Dictionary<char, OutlineTable> AllocateSelection
+		internal Dictionary<char, BarcodeSymbol> AllocateSelection
 		{
 			get
 			{
@@ -426,9 +426,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		internal override double DrawSymbol(char symbol, double x, double y, double barHeight, double moduleWidth)
 		{
 			// The indexer throws for a character that has no entry in the table.
-			OutlineTable barcodeSymbol = this.categoryCollection[symbol];
+			BarcodeSymbol barcodeSymbol = this.categoryCollection[symbol];
 			double startX = x;
-			x = (double)this.left + x;
+			x = left + x;
 			if (barcodeSymbol != null)
 			{
 				for (int i = 0; i < barcodeSymbol.Bars.Length; i++)
@@ -438,16 +438,16 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 					// is skipped, but the full width is still advanced.
 					if (i % 2 == 0)
 					{
-						if ((double)barcodeSymbol.Bars[i] * moduleWidth - this.barWidthReduction > 0)
+						if (barcodeSymbol.Bars[i] * moduleWidth - this.barWidthReduction > 0)
 						{
-							renderer.ResolvePartition(x + this.barWidthReduction / 2, y, (double)barcodeSymbol.Bars[i] * moduleWidth - this.barWidthReduction, barHeight, this.barColor);
+							renderer.ResolvePartition(x + this.barWidthReduction / 2, y, barcodeSymbol.Bars[i] * moduleWidth - this.barWidthReduction, barHeight, this.barColor);
 						}
 					}
-					x += (double)barcodeSymbol.Bars[i] * moduleWidth;
+					x += barcodeSymbol.Bars[i] * moduleWidth;
 				}
 			}
 			// The width is returned relative to the x that was passed in.
-			return x - (double)this.left - startX;
+			return x - left - startX;
 		}
 
 		/// <summary>
@@ -495,7 +495,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		protected char GetSymbolByValue(int checkValue)
 		{
 			// Returns the first table entry whose value matches, or '\0' when none does.
-			foreach (KeyValuePair<char, OutlineTable> kvp in this.categoryCollection)
+			foreach (KeyValuePair<char, BarcodeSymbol> kvp in this.categoryCollection)
 			{
 				if (kvp.Value.Value == checkValue)
 				{

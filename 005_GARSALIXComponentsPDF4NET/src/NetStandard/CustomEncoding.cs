@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             reverseMap = new byte[256];
         }
 
-        internal override void ChangeMemory(int activeManager, string parentSyncObject)
+        internal override void AddMapping(int activeManager, string parentSyncObject)
         {
             // Only codes already present in the table can be remapped; an unknown code is ignored.
             int index = System.Array.IndexOf(reverseMap, (byte)activeManager);
@@ -39,21 +39,21 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
-        internal override int BuildTextFile(char activeManager)
+        internal override int GetCode(char activeManager)
         {
             // The character's position is mapped through reverseMap to its byte code.
             int index = characters.IndexOf(activeManager);
             return (index < 0) ? -1 : reverseMap[index];
         }
 
-        internal override char[] ConnectResource(int activeManager)
+        internal override char[] GetUnicode(int activeManager)
         {
             int n = System.Array.IndexOf(reverseMap, (byte)activeManager);
             // A code absent from reverseMap gives n = -1 and the indexer throws.
             return new char[] { characters[n] };
         }
 
-        internal override byte[] HideActivator(string activeManager)
+        internal override byte[] Encode(string activeManager)
         {
             if (activeManager == null)
                 return null;
@@ -69,7 +69,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return buffer;
         }
 
-        internal override int HideActivator(string activeManager, byte[] parentSyncObject)
+        internal override int Encode(string activeManager, byte[] parentSyncObject)
         {
             if (string.IsNullOrEmpty(activeManager))
                 return 0;
@@ -85,7 +85,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return length;
         }
 
-        internal override string ResolveContext(byte[] activeManager, int parentSyncObject, int currentHandler)
+        internal override string Decode(byte[] activeManager, int parentSyncObject, int currentHandler)
         {
             if (activeManager == null)
                 return null;
@@ -99,7 +99,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             return new string(ptr);
         }
 
-        internal override bool CleanProject(string activeManager)
+        internal override bool CanEncode(string activeManager)
         {
             if (activeManager != null)
             {

@@ -18,18 +18,18 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             addressInitialized = new System.Collections.Generic.Dictionary<int, char[]>();
         }
 
-        internal override void ChangeMemory(int activeManager, string parentSyncObject)
+        internal override void AddMapping(int activeManager, string parentSyncObject)
         {
             // One-character values take the base path so ordinary lookups keep working.
             if (parentSyncObject.Length == 1)
             {
-                base.ChangeMemory(activeManager, parentSyncObject);
+                base.AddMapping(activeManager, parentSyncObject);
                 return;
             }
             addressInitialized[activeManager] = parentSyncObject.ToCharArray();
         }
 
-        internal override char[] ConnectResource(int activeManager)
+        internal override char[] GetUnicode(int activeManager)
         {
             // Multi-character entries are checked first, so they win over any base mapping for the
             // same code.
@@ -37,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 return addressInitialized[activeManager];
             }
-            return base.ConnectResource(activeManager);
+            return base.GetUnicode(activeManager);
         }
     }
 }

@@ -514,14 +514,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 					firstUri = 0;
 					namesLength = 0;
 				}
-				int result = nameSet[versionToken][namesLength][firstUri];
-
-				return result;
+				return nameSet[versionToken][namesLength][firstUri];
 			}
 			else
 			{
-				int result = userDataDisposed[versionToken][lastSession * parentUri + firstUri];
-				return result;
+				return userDataDisposed[versionToken][lastSession * parentUri + firstUri];
 			}
 		}
 
@@ -1982,7 +1979,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				b[3] == 0x66))
 				return;
 
-			int IFDOffset = (int)GARSALIX.Components.PDF4NET.Services.PDFNumberReader.ReadUShort(stream, b);
+			int IFDOffset = GARSALIX.Components.PDF4NET.Services.PDFNumberReader.ReadUShort(stream, b);
 
 			if (IFDOffset != 0)
 				return;

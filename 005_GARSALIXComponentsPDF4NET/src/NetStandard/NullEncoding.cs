@@ -18,33 +18,33 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Overrides keep every operation inert: mappings are ignored and every lookup reports
         /// nothing.
         /// </summary>
-        internal override void ChangeMemory(int activeManager, string parentSyncObject)
+        internal override void AddMapping(int activeManager, string parentSyncObject)
         {
         }
 
-        internal override int BuildTextFile(char activeManager)
+        internal override int GetCode(char activeManager)
         {
             // Returning -1 makes every character count as unencodable.
             return -1;
         }
 
-        internal override char[] ConnectResource(int activeManager)
+        internal override char[] GetUnicode(int activeManager)
         {
             return null;
         }
 
-        internal override byte[] HideActivator(string activeManager)
+        internal override byte[] Encode(string activeManager)
         {
             return null;
         }
 
-        internal override int HideActivator(string activeManager, byte[] parentSyncObject)
+        internal override int Encode(string activeManager, byte[] parentSyncObject)
         {
             // Reports that no bytes were written.
             return 0;
         }
 
-        internal override string ResolveContext(byte[] activeManager, int parentSyncObject, int currentHandler)
+        internal override string Decode(byte[] activeManager, int parentSyncObject, int currentHandler)
         {
             return null;
         }

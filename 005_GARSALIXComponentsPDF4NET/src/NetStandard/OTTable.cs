@@ -175,28 +175,28 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             switch (currentHandler)
             {
-                case GposLookupType.activeManager:
+                case GposLookupType.Single:
                     return SingleAdjustmentSubtable.Read(activeManager);
 
-                case GposLookupType.parentSyncObject:
+                case GposLookupType.Pair:
                     return PairAdjustmentSubtable.Read(activeManager);
 
-                case GposLookupType.currentHandler:
+                case GposLookupType.Cursive:
                     return CursiveAttachmentSubtable.Read(activeManager);
 
-                case GposLookupType.variableInstance:
+                case GposLookupType.MarkToBase:
                     return MarkToBaseAttachmentSubtable.Read(activeManager);
 
-                case GposLookupType.parentUri:
+                case GposLookupType.MarkToLigature:
                     return MarkToLigatureAttachmentSubtable.Read(activeManager);
 
-                case GposLookupType.filterMap:
+                case GposLookupType.MarkToMark:
                     return MarkToMarkAttachmentSubtable.Read(activeManager);
 
-                case GposLookupType.valuesPosition:
+                case GposLookupType.Context:
                     return ContextSubtable.Read(activeManager, parentSyncObject);
 
-                case GposLookupType.lastCaption:
+                case GposLookupType.ChainingContext:
                     return ChainingContextSubtable.Read(activeManager, parentSyncObject);
 
                 // Type 9 is not listed, so an extension pointing to another extension, or any
@@ -260,39 +260,39 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 ushort type = lookupTable.filterToken;
                 switch (type)
                 {
-                    case GposLookupType.activeManager:                        
+                    case GposLookupType.Single:                        
                         lookupTable.sessionHandle[i] = SingleAdjustmentSubtable.Read(activeManager);
                         break;
 
-                    case GposLookupType.parentSyncObject:                        
+                    case GposLookupType.Pair:                        
                         lookupTable.sessionHandle[i] = PairAdjustmentSubtable.Read(activeManager);
                         break;
 
-                    case GposLookupType.currentHandler:
+                    case GposLookupType.Cursive:
                         lookupTable.sessionHandle[i] = CursiveAttachmentSubtable.Read(activeManager);
                         break;
 
-                    case GposLookupType.variableInstance:                        
+                    case GposLookupType.MarkToBase:                        
                         lookupTable.sessionHandle[i] = MarkToBaseAttachmentSubtable.Read(activeManager);
                         break;
 
-                    case GposLookupType.parentUri:                        
+                    case GposLookupType.MarkToLigature:                        
                         lookupTable.sessionHandle[i] = MarkToLigatureAttachmentSubtable.Read(activeManager);
                         break;
 
-                    case GposLookupType.filterMap:                        
+                    case GposLookupType.MarkToMark:                        
                         lookupTable.sessionHandle[i] = MarkToMarkAttachmentSubtable.Read(activeManager);
                         break;
 
-                    case GposLookupType.valuesPosition:                        
+                    case GposLookupType.Context:                        
                         lookupTable.sessionHandle[i] = ContextSubtable.Read(activeManager, currentHandler);
                         break;
 
-                    case GposLookupType.lastCaption:                        
+                    case GposLookupType.ChainingContext:                        
                         lookupTable.sessionHandle[i] = ChainingContextSubtable.Read(activeManager, currentHandler);
                         break;
 
-                    case GposLookupType.addressInitialized:
+                    case GposLookupType.Extension:
                         {
                             ushort temp;
                             // The real type returned by the extension subtable is not kept here;
@@ -318,15 +318,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
     /// </summary>
     internal class GposLookupType
     {
-        internal const ushort activeManager = 1;
-        internal const ushort parentSyncObject = 2;
-        internal const ushort currentHandler = 3;
-        internal const ushort variableInstance = 4;
-        internal const ushort parentUri = 5;
-        internal const ushort filterMap = 6;
-        internal const ushort valuesPosition = 7;
-        internal const ushort lastCaption = 8;
-        internal const ushort addressInitialized = 9;
+        internal const ushort Single = 1;
+        internal const ushort Pair = 2;
+        internal const ushort Cursive = 3;
+        internal const ushort MarkToBase = 4;
+        internal const ushort MarkToLigature = 5;
+        internal const ushort MarkToMark = 6;
+        internal const ushort Context = 7;
+        internal const ushort ChainingContext = 8;
+        internal const ushort Extension = 9;
 
         public GposLookupType()
         {

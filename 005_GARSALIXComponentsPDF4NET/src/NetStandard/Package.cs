@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 char[] temp = null;
                 for (int j = 0; j < 256; j++)
                 {
-                    temp = builder.ConnectResource(j);
+                    temp = builder.GetUnicode(j);
                     this.unicodeMap[j] = new string(temp);
                     codeLengths[j] = 1;
                 }
@@ -92,21 +92,21 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <summary>
         /// A later call for the same key replaces the earlier text.
         /// </summary>
-        internal override void ChangeMemory(int cid, string unicode)
+        internal override void AddMapping(int cid, string unicode)
         {
             this.unicodeMap[cid] = unicode;
         }
-        internal override int BuildTextFile(char code)
+        internal override int GetCode(char code)
         {
             return -1;
         }
-        internal override char[] ConnectResource(int code)
+        internal override char[] GetUnicode(int code)
         {
             // Unmapped codes give an empty array.
             string result = "";
             if (this.unicodeMap.ContainsKey(code))
             {
-                result = (this.unicodeMap[code] as string);
+                result = this.unicodeMap[code];
             }
             // Code 0 mapped to a single NUL character gives an empty array, so no NUL reaches the
             // text.
@@ -119,15 +119,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
             return result.ToCharArray();
         }
-        internal override byte[] HideActivator(string input)
+        internal override byte[] Encode(string input)
         {
             return null;
         }
-        internal override int HideActivator(string input, byte[] result)
+        internal override int Encode(string input, byte[] result)
         {
             return 0;
         }
-        internal override string ResolveContext(byte[] data, int offset, int length)
+        internal override string Decode(byte[] data, int offset, int length)
         {
             return null;
         }

@@ -17,17 +17,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             this.unicodeMap = new Dictionary<int, string>();
         }
-        internal override void ChangeMemory(int cid, string unicode)
+        internal override void AddMapping(int cid, string unicode)
         {
             this.unicodeMap[cid] = unicode;
         }
            
         #region Methods
-        internal override int BuildTextFile(char code)
+        internal override int GetCode(char code)
         {
             return -1;
         }
-        internal override char[] ConnectResource(int code)
+        internal override char[] GetUnicode(int code)
         {
             string result = "";
             // Unmapped codes give an empty array rather than throwing.
@@ -37,15 +37,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
             return result.ToCharArray();
         }
-        internal override byte[] HideActivator(string input)
+        internal override byte[] Encode(string input)
         {
             return null;
         }
-        internal override int HideActivator(string input, byte[] result)
+        internal override int Encode(string input, byte[] result)
         {
             return 0;
         }
-        internal override string ResolveContext(byte[] data, int offset, int length)
+        internal override string Decode(byte[] data, int offset, int length)
         {
             return null;
         }
@@ -62,14 +62,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 PDFTextGlyph item = new PDFTextGlyph();
                 if (data[i] < 128 || i + 1 >= data.Length)
                 {
-                    item.ResolveDisk = (int)data[i];
-                    item.Text = new string(ConnectResource(data[i]));
+                    item.ResolveDisk = data[i];
+                    item.Text = new string(GetUnicode(data[i]));
                 }
                 else
                 {
-                    item.ResolveDisk = (int)data[i] * 256 + (int)data[i + 1];
+                    item.ResolveDisk = data[i] * 256 + data[i + 1];
                     item.ClearEditor = 2;
-                    item.Text = new string(ConnectResource(item.ResolveDisk));
+                    item.Text = new string(GetUnicode(item.ResolveDisk));
                     // Skips the second byte, already consumed by the two-byte code.
                     i++;
                 }

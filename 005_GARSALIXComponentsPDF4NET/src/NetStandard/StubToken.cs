@@ -84,12 +84,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         // before that token is handled.
                         if (num > 0)
                         {
-                            pDFCosArray.Add(new PDFCosNumber((double)value1));
+                            pDFCosArray.Add(new PDFCosNumber(value1));
                         }
 
                         if (num > 1)
                         {
-                            pDFCosArray.Add(new PDFCosNumber((double)value2));
+                            pDFCosArray.Add(new PDFCosNumber(value2));
                         }
 
                         num = 0;
@@ -102,7 +102,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 // pending value.
                 if (eReadToken == ToolbarResolver.activeManager && num == 2)
                 {
-                    pDFCosArray.Add(new PDFCosNumber((double)value1));
+                    pDFCosArray.Add(new PDFCosNumber(value1));
                     value1 = value2;
                     num--;
                 }
@@ -162,7 +162,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             continue;
                         }
                     case ToolbarResolver.lastSession:
-                        pDFCosArray.Add(PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.ResolveContext(activeManager, 0, readCount)));
+                        pDFCosArray.Add(PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.Decode(activeManager, 0, readCount)));
                         continue;
                     case ToolbarResolver.parentSyncObject:
                         pDFCosArray.Add(new PDFCosNumber(DomainFactory.ResolvePartition(activeManager, 0, readCount)));
@@ -266,7 +266,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         return null;
                     }
 
-                    value = CodePageEncoding.Shared.ResolveContext(activeManager, 0, readCount);
+                    value = CodePageEncoding.Shared.Decode(activeManager, 0, readCount);
                     readCount = this.parentSyncObject.BuildTextFile(activeManager, out eReadToken);
                     if (readCount < 0)
                     {
@@ -292,7 +292,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                             break;
                         case ToolbarResolver.lastSession:
-                            value2 = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.ResolveContext(activeManager, 0, readCount));
+                            value2 = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.Decode(activeManager, 0, readCount));
                             break;
                         case ToolbarResolver.parentSyncObject:
                             value2 = new PDFCosNumber(DomainFactory.ResolvePartition(activeManager, 0, readCount));
@@ -344,7 +344,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 {
                                     PDFCosName key = PDFNames.GetMatchingName("/" + value);
 
-                                    dictionary[key] = new PDFCosNumber((double)value3);
+                                    dictionary[key] = new PDFCosNumber(value3);
 
                                     isRead = true;
                                     continue;
@@ -442,7 +442,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     break;
                 case ToolbarResolver.lastSession:
-                    pDFCosObject = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.ResolveContext(activeManager, 0, readCount));
+                    pDFCosObject = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.Decode(activeManager, 0, readCount));
                     break;
                 default:
                     return null;
@@ -547,7 +547,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         break;
                     }
                 case ToolbarResolver.lastSession:
-                    pDFCosObject = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.ResolveContext(activeManager, 0, readCount));
+                    pDFCosObject = PDFNames.GetMatchingName("/" + CodePageEncoding.Shared.Decode(activeManager, 0, readCount));
                     break;
                 case ToolbarResolver.parentSyncObject:
                     pDFCosObject = new PDFCosNumber(DomainFactory.ResolvePartition(activeManager, 0, readCount));
@@ -594,7 +594,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         // read below.
                         if (eReadToken == ToolbarResolver.generatorHeader || eReadToken == ToolbarResolver.lastCaption)
                         {
-                            pDFCosObject = new PDFCosNumber((double)value3);
+                            pDFCosObject = new PDFCosNumber(value3);
                             flag = true;
                             break;
                         }

@@ -24,24 +24,24 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal static TwoByteEncoding FindTreeNode { get { return instance; } }
         #endregion
         #region Methods
-        internal override int BuildTextFile(char code)
+        internal override int GetCode(char code)
         {
             // There is no reverse lookup here; every character gives -1.
             return -1;
         }
-        internal override char[] ConnectResource(int code)
+        internal override char[] GetUnicode(int code)
         {
             return new char[] { (char)code };
         }
 
-        internal override byte[] HideActivator(string input)
+        internal override byte[] Encode(string input)
         {
             byte[] result = null;
             if (input != null)
             {
                 // Two bytes per character: "AB" becomes 00 41 00 42.
                 result = new byte[input.Length * 2];
-                int res = HideActivator(input, result);
+                int res = Encode(input, result);
             }
             return result;
         }
@@ -49,14 +49,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// result must hold at least twice input.Length bytes; a null input writes nothing and
         /// returns 0.
         /// </summary>
-        internal override int HideActivator(string input, byte[] result)
+        internal override int Encode(string input, byte[] result)
         {
             int byteCount = 0;
             if (input != null)
             {
                 for (int j = 0; j < input.Length; j++)
                 {
-                    int charCode = (int)input[j];
+                    int charCode = input[j];
                     // High byte first, so U+00E9 is written as 0x00 then 0xE9.
                     result[2 * j] = (byte)((charCode >> 8) & 0xff);
                     result[2 * j + 1] = (byte)(charCode & 0xff);
@@ -65,7 +65,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
             return byteCount;
         }
-        internal override string ResolveContext(byte[] data, int offset, int length)
+        internal override string Decode(byte[] data, int offset, int length)
         {
             return null;
         }

@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
                 buffer[c++] = (byte)n;
             // Passes c - 1 as the length, which drops the last byte before '\n' (for example a
             // '\r').
-            cMap.RegisterMethod = GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.ResolveContext(buffer, 0, c - 1);
+            cMap.RegisterMethod = GARSALIX.Components.PDF4NET.NetStandard.CodePageEncoding.Shared.Decode(buffer, 0, c - 1);
 
             int srcCode = 0;
             int uniCode = 0;
@@ -60,7 +60,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
                 srcCode = buffer[0] * 256 + buffer[1];
                 // Example: record 00 41 00 61 maps code 65 to 'a'.
                 uniCode = buffer[2] * 256 + buffer[3];
-                cMap.ChangeMemory(srcCode, ((char)uniCode).ToString());
+                cMap.AddMapping(srcCode, ((char)uniCode).ToString());
             }
             return cMap;
         }
@@ -147,7 +147,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
                                 if (name.Value.Length > 1)
                                 {
                                     char ch = (char)PDFAdobeGlyphList.LookupGlyphCode(name.Value.Substring(1));
-                                    encoding.ChangeMemory(code, ch.ToString());
+                                    encoding.AddMapping(code, ch.ToString());
                                 }
                                 code++;
                             }
@@ -180,7 +180,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// </param>
         /// <param name="parentSyncObject">映射到的unicode.
         /// </param>
-        internal virtual void ChangeMemory(int activeManager, String parentSyncObject)
+        internal virtual void AddMapping(int activeManager, String parentSyncObject)
         {
         }
 
@@ -189,7 +189,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// </summary>
         /// <param name="activeManager">unicode.
         /// </param>
-        internal virtual int BuildTextFile(char activeManager)
+        internal virtual int GetCode(char activeManager)
         {
             return -1;
         }
@@ -199,7 +199,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// </summary>
         /// <param name="activeManager">字符码.
         /// </param>
-        internal virtual char[] ConnectResource(int activeManager)
+        internal virtual char[] GetUnicode(int activeManager)
         {
             return null;
         }
@@ -209,7 +209,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// </summary>
         /// <param name="activeManager">要繁编的字符码.
         /// </param>
-        internal virtual byte[] HideActivator(String activeManager)
+        internal virtual byte[] Encode(String activeManager)
         {
             return null;
         }
@@ -226,7 +226,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// </param>
         /// <returns>返回显编码后的字符长度.
         /// </returns>
-        internal virtual int HideActivator(String activeManager, byte[] parentSyncObject)
+        internal virtual int Encode(String activeManager, byte[] parentSyncObject)
         {
             return 0;
         }
@@ -237,12 +237,12 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// 参数str为null则返回null
         /// 
         /// </returns>
-        internal String ResolveContext(byte[] activeManager)
+        internal String Decode(byte[] activeManager)
         {
             if (activeManager == null)
                 return null;
             // A zero-length array is passed through with length 0 rather than returning null.
-            return ResolveContext(activeManager, 0, activeManager.Length);
+            return Decode(activeManager, 0, activeManager.Length);
         }
 
         /// <summary> 把原始字符串解编码成对应编码的unicode字符串.
@@ -256,7 +256,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// <param name="currentHandler">解编码长度.
         /// 
         /// </param>
-        internal virtual String ResolveContext(byte[] activeManager, int parentSyncObject, int currentHandler)
+        internal virtual String Decode(byte[] activeManager, int parentSyncObject, int currentHandler)
         {
             return null;
         }
@@ -265,7 +265,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
         /// </summary>
         /// <param name="activeManager">字符串.
         /// </param>
-        internal virtual bool CleanProject(String activeManager)
+        internal virtual bool CanEncode(String activeManager)
         {
             return true;
         }
@@ -284,7 +284,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
             for (int i = 0; i < activeManager.Length; ++i)
             {
                 // -1 from BuildTextFile means the default encoding has no code for the character.
-                if (encoding.BuildTextFile(activeManager[i]) == - 1)
+                if (encoding.GetCode(activeManager[i]) == - 1)
                 {
                     return true;
                 }

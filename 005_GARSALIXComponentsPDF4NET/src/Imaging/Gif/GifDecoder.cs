@@ -19,20 +19,20 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 
 		private byte colorResolution;
 
-		private List<SolutionConverter> children;
+		private List<GifFrame> children;
 		#endregion
 
 		#region Constructor
 		public GifDecoder()
 		{
 			this.temp = new byte[1024];
-			this.children = new List<SolutionConverter>();
+			this.children = new List<GifFrame>();
 		}
 		#endregion
 
 		#region Public methods
 		#region Properties
-		internal List<SolutionConverter> UncheckForm
+		internal List<GifFrame> Frames
 		{
 			get
 			{
@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 		public void Decode(Stream input)
 		{
 			this.reader = new LittleEndianReader(input);
-			if (!AddProcess(input))
+			if (!IsGifSignature(input))
 			{
 				throw new GifDecodeException("Invalif GIF signature");
 			}
@@ -70,8 +70,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 				switch (n)
 				{
 					case 44: // ','
-						SolutionConverter block = new SolutionConverter(colorResolution, transparencyFlag, globalColorTable);
-						if (block.ResolveContext(input))
+						GifFrame block = new GifFrame(colorResolution, transparencyFlag, globalColorTable);
+						if (block.Read(input))
 						{
 							children.Add(block);
 						}
@@ -143,7 +143,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 		/// </summary>
 		/// <param name="input"></param>
 		/// <returns></returns>
-		internal static bool AddProcess(Stream input)
+		internal static bool IsGifSignature(Stream input)
 		{
 			byte[] info = new byte[6];
 			int n = input.Read(info,0, 6);

@@ -8,9 +8,9 @@ using GARSALIX.Components.PDF4NET.Core.Security;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class TemplateContext
+    internal class PDFFileReader
     {
-        private ServerAttribute activeManager;
+        private BufferedReadStream activeManager;
         private readonly byte[] colorPosition = new byte[1024 * 1024 * 5];
         private StubToken parentSyncObject;
         private PDFSecurityHandler currentHandler;
@@ -29,9 +29,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private int keywordsAvailable;
         private readonly HashSet<long> sectionChain = new HashSet<long>();
 
-        internal TemplateContext(Stream activeManager)
+        internal PDFFileReader(Stream activeManager)
         {
-            this.activeManager = new ServerAttribute(activeManager);
+            this.activeManager = new BufferedReadStream(activeManager);
             this.parentSyncObject = new StubToken(this.activeManager);
             this.lastCaption = new List<PDFCosStream>();
             this.firstColor = new List<PDFCosObject>();
@@ -1449,7 +1449,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             var filterMap = DirectoryLoader.CloneServer(this.colorPosition, 0, parentUri);
             if (filterMap >= 0)
             {
-                this.variableInstance = CodePageEncoding.Shared.ResolveContext(this.colorPosition, filterMap + 5, 3);
+                this.variableInstance = CodePageEncoding.Shared.Decode(this.colorPosition, filterMap + 5, 3);
             }
 
             return filterMap;
@@ -1997,8 +1997,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             var variableInstance = this.addressInitialized[PDFNames.Pages] as PDFCosDictionary;
             var parentUri = 0;
-            var filterMap = this.ShowPath(variableInstance, activeManager, ref parentUri);
-            return filterMap;
+            return this.ShowPath(variableInstance, activeManager, ref parentUri);
         }
 
         private PDFCosDictionary ShowPath(PDFCosDictionary activeManager, int parentSyncObject, ref int currentHandler)

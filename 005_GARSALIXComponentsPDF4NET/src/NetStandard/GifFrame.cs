@@ -11,7 +11,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Encapsulates an internal GIF image decoder.
 	/// </summary>
-	internal class SolutionConverter
+	internal class GifFrame
 	{
 		private int left;
 		private int top;
@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <param name="reserved">Value kept by the decoder.</param>
 		/// <param name="transparentIndex">Index of the transparent color, or -1 if there is none.</param>
 		/// <param name="palette">The color table.</param>
-		internal SolutionConverter (int reserved, int transparentIndex, byte[] palette)
+		internal GifFrame (int reserved, int transparentIndex, byte[] palette)
 		{
 			this.reserved = reserved;
 			this.transparentIndex = transparentIndex;
@@ -41,7 +41,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <summary>
 		/// Gets width of the image.
 		/// </summary>
-		internal int ConnectResource
+		internal int Width
 		{
 			get 
 			{
@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <summary>
 		/// Gets height of the image.
 		/// </summary>
-		internal int HideActivator
+		internal int Height
 		{
 			get 
 			{
@@ -65,7 +65,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// </summary>
 		/// <param name="srcStm">The source stream.</param>
 		/// <returns><b>true</b> if succeeded, otherwise - <b>false</b>.</returns>
-		internal bool ResolveContext(System.IO.Stream srcStm)
+		internal bool Read(System.IO.Stream srcStm)
 		{
 			LittleEndianReader reader = new LittleEndianReader(srcStm);
 			this.left   = reader.ReadUInt16();
@@ -130,7 +130,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// </summary>
 		/// <param name="ptr_2d">Not used.</param>
 		/// <returns>A instance of <see cref="PDFCosStream"/>.</returns>
-		internal PDFCosStream ChangeMemory(bool ptr_2d)
+		internal PDFCosStream CreateImageStream(bool ptr_2d)
 		{
 			//create stream
 			PDFCosStream stream = new PDFCosStream();

@@ -5,19 +5,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// Pushes raw input through ZlibCodec in 16 KB chunks into outputStream.
 	/// </summary>
-	internal class DeploymentCollection
+	internal class ZlibCompressor
 	{
 		/// <summary>
 		/// Constructor
 		/// </summary>
 		/// <param name="outputStream">Output stream</param>
-		internal DeploymentCollection(Stream outputStream)
+		internal ZlibCompressor(Stream outputStream)
 		{
 			this.outputStream = outputStream;
 			this.encoder = new ZlibCodec(outputStream, ZlibDirection.Compress, ZlibLevel.Default);
 		}
 
-		internal void ResolvePartition(System.IO.Stream inputStream)
+		internal void Compress(System.IO.Stream inputStream)
 		{
 			//Read the encoded data
 			int readCount = inputStream.Read(this.buffer, 0, this.buffer.Length) ;
@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// Call once after all input has been passed. Rewinding afterwards requires a seekable
 		/// output stream.
 		/// </summary>
-		internal void OpenIcon()
+		internal void Finish()
 		{
 			encoder.Finish();
 			encoder.End();
