@@ -176,7 +176,7 @@ namespace PdfRendering
 			}
 			if (this.appendEndToken)
 			{
-				OperatorToken endToken = new OperatorToken(GraphicOperator.const_0);
+				OperatorToken endToken = new OperatorToken(GraphicOperator.EndOfContent);
 				this.renderObjects.Add(endToken);
 			}
 			this.isRunning = false;
