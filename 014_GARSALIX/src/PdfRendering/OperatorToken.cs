@@ -40,7 +40,7 @@ namespace PdfRendering
 
         /// <summary>
         /// Looks at length first and then the exact bytes, so a byte match is only tried for tokens
-        /// of the same length. Null or empty input gives const_1. An unmatched token of length 1 to
+        /// of the same length. Null or empty input gives EmptyToken. An unmatched token of length 1 to
         /// 3 gives const_3, and any token longer than 3 bytes gives const_2 whatever it contains.
         /// </summary>
         internal static GraphicOperator ClassifyOperator(byte[] token)
@@ -328,7 +328,7 @@ namespace PdfRendering
                 }
                 return GraphicOperator.const_3;
             }
-            return GraphicOperator.const_1;
+            return GraphicOperator.EmptyToken;
         }
 
         /// <summary>
