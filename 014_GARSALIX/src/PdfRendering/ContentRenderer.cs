@@ -149,7 +149,7 @@ namespace PdfRendering
 					if (tokenKind == App.Rendering.PdfObjectKind.Operator)
 					{
 						GraphicOperator graphicOperator = OperatorToken.ClassifyOperator(token);
-						if (graphicOperator != GraphicOperator.const_2)
+						if (graphicOperator != GraphicOperator.Operand)
 						{
 							this.ProcessOperator(graphicOperator);
 							if (graphicOperator == GraphicOperator.const_35)

@@ -41,7 +41,7 @@ namespace PdfRendering
         /// <summary>
         /// Looks at length first and then the exact bytes, so a byte match is only tried for tokens
         /// of the same length. Null or empty input gives EmptyToken. An unmatched token of length 1 to
-        /// 3 gives const_3, and any token longer than 3 bytes gives const_2 whatever it contains.
+        /// 3 gives const_3, and any token longer than 3 bytes gives Operand whatever it contains.
         /// </summary>
         internal static GraphicOperator ClassifyOperator(byte[] token)
         {
@@ -300,11 +300,11 @@ namespace PdfRendering
                     {
                         return GraphicOperator.const_61;
                     }
-                    // This pair returns const_2, the same kind that is returned for every token
+                    // This pair returns Operand, the same kind that is returned for every token
                     // longer than three bytes.
                     if ((token[0] == 0x62) && (token[1] == 0x79))
                     {
-                        return GraphicOperator.const_2;
+                        return GraphicOperator.Operand;
                     }
                 }
                 // Only two three-byte keywords are recognised. Every other three-byte token falls
@@ -321,10 +321,10 @@ namespace PdfRendering
                     }
                 }
                 // Tokens longer than three bytes are not compared at all and are always given
-                // const_2.
+                // Operand.
                 if (token.Length > 3)
                 {
-                    return GraphicOperator.const_2;
+                    return GraphicOperator.Operand;
                 }
                 return GraphicOperator.const_3;
             }
