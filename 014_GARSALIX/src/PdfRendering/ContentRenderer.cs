@@ -194,7 +194,7 @@ namespace PdfRendering
 		{
 			switch (graphicOperator)
 			{
-				case GraphicOperator.const_3:
+				case GraphicOperator.ResetPath:
 					this.ResetPath();
 					break;
 				case GraphicOperator.const_4:

@@ -41,7 +41,7 @@ namespace PdfRendering
         /// <summary>
         /// Looks at length first and then the exact bytes, so a byte match is only tried for tokens
         /// of the same length. Null or empty input gives EmptyToken. An unmatched token of length 1 to
-        /// 3 gives const_3, and any token longer than 3 bytes gives Operand whatever it contains.
+        /// 3 gives ResetPath, and any token longer than 3 bytes gives Operand whatever it contains.
         /// </summary>
         internal static GraphicOperator ClassifyOperator(byte[] token)
         {
@@ -124,11 +124,11 @@ namespace PdfRendering
                     {
                         return GraphicOperator.const_45;
                     }
-                    // This byte maps to const_3, the same kind that is returned for an unmatched
+                    // This byte maps to ResetPath, the same kind that is returned for an unmatched
                     // short token.
                     if (token[0] == 110)
                     {
-                        return GraphicOperator.const_3;
+                        return GraphicOperator.ResetPath;
                     }
                     if (token[0] == 0x6d)
                     {
@@ -308,7 +308,7 @@ namespace PdfRendering
                     }
                 }
                 // Only two three-byte keywords are recognised. Every other three-byte token falls
-                // through to const_3.
+                // through to ResetPath.
                 if (token.Length == 3)
                 {
                     if (((token[0] == 0x73) && (token[1] == 0x63)) && (token[2] == 0x6e))
@@ -326,7 +326,7 @@ namespace PdfRendering
                 {
                     return GraphicOperator.Operand;
                 }
-                return GraphicOperator.const_3;
+                return GraphicOperator.ResetPath;
             }
             return GraphicOperator.EmptyToken;
         }
