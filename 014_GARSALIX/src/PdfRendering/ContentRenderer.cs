@@ -197,7 +197,7 @@ namespace PdfRendering
 				case GraphicOperator.ResetPath:
 					this.ResetPath();
 					break;
-				case GraphicOperator.const_4:
+				case GraphicOperator.SaveState:
 					this.SaveState();
 					break;
 				case GraphicOperator.const_5:
@@ -400,7 +400,7 @@ namespace PdfRendering
 		{
 			PdfGraphicsState state = new PdfGraphicsState(this.CurrentState);
 			this.stateStack.Push(state);
-			StateChangeObject saveObject = new StateChangeObject(GraphicOperator.const_4);
+			StateChangeObject saveObject = new StateChangeObject(GraphicOperator.SaveState);
 			this.renderObjects.Add((OperatorToken)saveObject);
 		}
 

@@ -53,7 +53,7 @@ namespace PdfRendering
                 {
                     if (token[0] == 0x71)
                     {
-                        return GraphicOperator.const_4;
+                        return GraphicOperator.SaveState;
                     }
                     if (token[0] == 0x51)
                     {
