@@ -200,7 +200,7 @@ namespace PdfRendering
 				case GraphicOperator.SaveState:
 					this.SaveState();
 					break;
-				case GraphicOperator.const_5:
+				case GraphicOperator.RestoreState:
 					this.RestoreState();
 					break;
 				case GraphicOperator.const_6:
@@ -413,7 +413,7 @@ namespace PdfRendering
 			PdfGraphicsState state = this.stateStack.Pop();
 			state.Dispose();
 			this.CurrentState.SetDirty(true);
-			StateChangeObject restoreObject = new StateChangeObject(GraphicOperator.const_5);
+			StateChangeObject restoreObject = new StateChangeObject(GraphicOperator.RestoreState);
 			this.renderObjects.Add(restoreObject);
 		}
 

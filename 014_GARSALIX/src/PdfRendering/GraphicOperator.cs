@@ -6,14 +6,14 @@ namespace PdfRendering
 	/// </summary>
 	internal enum GraphicOperator
 	{
-		EndOfContent, EmptyToken, Operand, ResetPath, SaveState, const_5, const_6, const_7, const_8, const_9,
+		EndOfContent, EmptyToken, Operand, ResetPath, SaveState, RestoreState, const_6, const_7, const_8, const_9,
 		const_10, const_11, const_12, const_13, const_14, const_15, const_16, const_17, const_18, const_19,
 		const_20, const_21, const_22, const_23, const_24, const_25, const_26, const_27, const_28, const_29,
 		const_30, const_31, const_32, const_33, const_34, const_35, const_36, const_37, const_38, const_39,
 		const_40, const_41, const_42, const_43, const_44, const_45, const_46, const_47, const_48, const_49,
 		const_50, const_51, const_52, const_53, const_54, const_55, const_56, const_57, const_58, const_59,
 		const_60, const_61, const_62, const_63,
-		RestoreState = const_5, Image = const_33, DrawImage = const_33,
+		Image = const_33, DrawImage = const_33,
 		Stroke = const_37, CloseAndStroke = const_38, Fill = const_39, FillEvenOdd = const_40, FillAndStroke = const_41,
 		CloseFillAndStroke = const_42, FillAndStrokeEvenOdd = const_43, CloseFillAndStrokeEvenOdd = const_44,
 		Clip = const_45, ClipEvenOdd = const_46, TextPath = const_60

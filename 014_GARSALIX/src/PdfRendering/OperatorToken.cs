@@ -57,7 +57,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x51)
                     {
-                        return GraphicOperator.const_5;
+                        return GraphicOperator.RestoreState;
                     }
                     if (token[0] == 0x77)
                     {
