@@ -203,7 +203,7 @@ namespace PdfRendering
 				case GraphicOperator.RestoreState:
 					this.RestoreState();
 					break;
-				case GraphicOperator.const_6:
+				case GraphicOperator.ConcatMatrix:
 					this.ConcatMatrix();
 					break;
 				case GraphicOperator.const_7:

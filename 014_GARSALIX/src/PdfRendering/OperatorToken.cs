@@ -190,7 +190,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x63) && (token[1] == 0x6d))
                     {
-                        return GraphicOperator.const_6;
+                        return GraphicOperator.ConcatMatrix;
                     }
                     if ((token[0] == 0x53) && (token[1] == 0x43))
                     {
