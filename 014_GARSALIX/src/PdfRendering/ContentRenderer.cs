@@ -206,7 +206,7 @@ namespace PdfRendering
 				case GraphicOperator.ConcatMatrix:
 					this.ConcatMatrix();
 					break;
-				case GraphicOperator.const_7:
+				case GraphicOperator.SetExtGState:
 					this.ApplyExtGState();
 					break;
 				case GraphicOperator.const_8:

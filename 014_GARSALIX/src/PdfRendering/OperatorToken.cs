@@ -170,7 +170,7 @@ namespace PdfRendering
                 {
                     if ((token[0] == 0x67) && (token[1] == 0x73))
                     {
-                        return GraphicOperator.const_7;
+                        return GraphicOperator.SetExtGState;
                     }
                     if ((token[0] == 0x66) && (token[1] == 0x2a))
                     {
