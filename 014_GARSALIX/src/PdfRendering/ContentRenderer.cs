@@ -209,7 +209,7 @@ namespace PdfRendering
 				case GraphicOperator.SetExtGState:
 					this.ApplyExtGState();
 					break;
-				case GraphicOperator.const_8:
+				case GraphicOperator.SetLineWidth:
 					this.ApplyLineWidth();
 					break;
 				case GraphicOperator.const_9:

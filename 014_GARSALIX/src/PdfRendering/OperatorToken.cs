@@ -61,7 +61,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x77)
                     {
-                        return GraphicOperator.const_8;
+                        return GraphicOperator.SetLineWidth;
                     }
                     if (token[0] == 0x4d)
                     {
