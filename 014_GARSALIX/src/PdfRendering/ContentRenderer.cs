@@ -212,7 +212,7 @@ namespace PdfRendering
 				case GraphicOperator.SetLineWidth:
 					this.ApplyLineWidth();
 					break;
-				case GraphicOperator.const_9:
+				case GraphicOperator.SetMiterLimit:
 					this.ApplyMiterLimit();
 					break;
 				case GraphicOperator.const_10:

@@ -65,7 +65,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x4d)
                     {
-                        return GraphicOperator.const_9;
+                        return GraphicOperator.SetMiterLimit;
                     }
                     if (token[0] == 0x4a)
                     {
