@@ -215,7 +215,7 @@ namespace PdfRendering
 				case GraphicOperator.SetMiterLimit:
 					this.ApplyMiterLimit();
 					break;
-				case GraphicOperator.const_10:
+				case GraphicOperator.SetLineCap:
 					this.ApplyLineCap();
 					break;
 				case GraphicOperator.const_11:

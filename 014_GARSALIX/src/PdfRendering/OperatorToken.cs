@@ -69,7 +69,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x4a)
                     {
-                        return GraphicOperator.const_10;
+                        return GraphicOperator.SetLineCap;
                     }
                     if (token[0] == 0x6a)
                     {
