@@ -218,7 +218,7 @@ namespace PdfRendering
 				case GraphicOperator.SetLineCap:
 					this.ApplyLineCap();
 					break;
-				case GraphicOperator.const_11:
+				case GraphicOperator.SetLineJoin:
 					this.ApplyLineJoin();
 					break;
 				case GraphicOperator.const_12:

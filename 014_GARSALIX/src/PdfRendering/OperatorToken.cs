@@ -73,7 +73,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x6a)
                     {
-                        return GraphicOperator.const_11;
+                        return GraphicOperator.SetLineJoin;
                     }
                     if (token[0] == 100)
                     {
