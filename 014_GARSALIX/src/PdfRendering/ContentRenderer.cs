@@ -221,7 +221,7 @@ namespace PdfRendering
 				case GraphicOperator.SetLineJoin:
 					this.ApplyLineJoin();
 					break;
-				case GraphicOperator.const_12:
+				case GraphicOperator.SetDash:
 					this.ApplyDash();
 					break;
 				case GraphicOperator.const_13:

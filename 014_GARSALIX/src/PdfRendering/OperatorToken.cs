@@ -77,7 +77,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 100)
                     {
-                        return GraphicOperator.const_12;
+                        return GraphicOperator.SetDash;
                     }
                     if (token[0] == 0x4b)
                     {
