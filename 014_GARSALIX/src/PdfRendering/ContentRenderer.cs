@@ -224,7 +224,7 @@ namespace PdfRendering
 				case GraphicOperator.SetDash:
 					this.ApplyDash();
 					break;
-				case GraphicOperator.const_13:
+				case GraphicOperator.SetStrokeColorSpace:
 					this.SelectStrokeColorSpace();
 					break;
 				case GraphicOperator.const_14:

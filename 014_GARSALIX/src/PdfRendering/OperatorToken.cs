@@ -206,7 +206,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x43) && (token[1] == 0x53))
                     {
-                        return GraphicOperator.const_13;
+                        return GraphicOperator.SetStrokeColorSpace;
                     }
                     if ((token[0] == 0x63) && (token[1] == 0x73))
                     {
