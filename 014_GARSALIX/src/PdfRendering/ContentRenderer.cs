@@ -227,7 +227,7 @@ namespace PdfRendering
 				case GraphicOperator.SetStrokeColorSpace:
 					this.SelectStrokeColorSpace();
 					break;
-				case GraphicOperator.const_14:
+				case GraphicOperator.SetFillColorSpace:
 					this.SelectFillColorSpace();
 					break;
 				case GraphicOperator.const_15:

@@ -210,7 +210,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x63) && (token[1] == 0x73))
                     {
-                        return GraphicOperator.const_14;
+                        return GraphicOperator.SetFillColorSpace;
                     }
                     if ((token[0] == 0x52) && (token[1] == 0x47))
                     {
