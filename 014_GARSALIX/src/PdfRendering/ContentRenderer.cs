@@ -230,7 +230,7 @@ namespace PdfRendering
 				case GraphicOperator.SetFillColorSpace:
 					this.SelectFillColorSpace();
 					break;
-				case GraphicOperator.const_15:
+				case GraphicOperator.SetStrokeRgb:
 					this.operands.Push(Encoding.ASCII.GetBytes("/DeviceRGB"));
 					this.SelectStrokeColorSpace();
 					this.ApplyStrokeColor();

@@ -214,7 +214,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x52) && (token[1] == 0x47))
                     {
-                        return GraphicOperator.const_15;
+                        return GraphicOperator.SetStrokeRgb;
                     }
                     if ((token[0] == 0x72) && (token[1] == 0x67))
                     {
