@@ -235,7 +235,7 @@ namespace PdfRendering
 					this.SelectStrokeColorSpace();
 					this.ApplyStrokeColor();
 					break;
-				case GraphicOperator.const_16:
+				case GraphicOperator.SetFillRgb:
 					this.operands.Push(Encoding.ASCII.GetBytes("/DeviceRGB"));
 					this.SelectFillColorSpace();
 					this.ApplyFillColor();

@@ -218,7 +218,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x72) && (token[1] == 0x67))
                     {
-                        return GraphicOperator.const_16;
+                        return GraphicOperator.SetFillRgb;
                     }
                     if ((token[0] == 0x72) && (token[1] == 0x65))
                     {
