@@ -240,7 +240,7 @@ namespace PdfRendering
 					this.SelectFillColorSpace();
 					this.ApplyFillColor();
 					break;
-				case GraphicOperator.const_17:
+				case GraphicOperator.SetStrokeCmyk:
 					this.operands.Push(Encoding.ASCII.GetBytes("/DeviceCMYK"));
 					this.SelectStrokeColorSpace();
 					this.ApplyStrokeColor();

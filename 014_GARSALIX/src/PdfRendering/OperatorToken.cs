@@ -81,7 +81,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x4b)
                     {
-                        return GraphicOperator.const_17;
+                        return GraphicOperator.SetStrokeCmyk;
                     }
                     if (token[0] == 0x6b)
                     {
