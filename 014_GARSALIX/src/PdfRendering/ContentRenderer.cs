@@ -245,7 +245,7 @@ namespace PdfRendering
 					this.SelectStrokeColorSpace();
 					this.ApplyStrokeColor();
 					break;
-				case GraphicOperator.const_18:
+				case GraphicOperator.SetFillCmyk:
 					this.operands.Push(Encoding.ASCII.GetBytes("/DeviceCMYK"));
 					this.SelectFillColorSpace();
 					this.ApplyFillColor();

@@ -85,7 +85,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x6b)
                     {
-                        return GraphicOperator.const_18;
+                        return GraphicOperator.SetFillCmyk;
                     }
                     if (token[0] == 0x47)
                     {
