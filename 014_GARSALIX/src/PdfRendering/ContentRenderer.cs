@@ -250,7 +250,7 @@ namespace PdfRendering
 					this.SelectFillColorSpace();
 					this.ApplyFillColor();
 					break;
-				case GraphicOperator.const_19:
+				case GraphicOperator.SetStrokeGray:
 					this.operands.Push(Encoding.ASCII.GetBytes("/DeviceGray"));
 					this.SelectStrokeColorSpace();
 					this.ApplyStrokeColor();

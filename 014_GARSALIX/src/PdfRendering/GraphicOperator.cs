@@ -7,7 +7,7 @@ namespace PdfRendering
 	internal enum GraphicOperator
 	{
 		EndOfContent, EmptyToken, Operand, ResetPath, SaveState, RestoreState, ConcatMatrix, SetExtGState, SetLineWidth, SetMiterLimit,
-		SetLineCap, SetLineJoin, SetDash, SetStrokeColorSpace, SetFillColorSpace, SetStrokeRgb, SetFillRgb, SetStrokeCmyk, SetFillCmyk, const_19,
+		SetLineCap, SetLineJoin, SetDash, SetStrokeColorSpace, SetFillColorSpace, SetStrokeRgb, SetFillRgb, SetStrokeCmyk, SetFillCmyk, SetStrokeGray,
 		const_20, const_21, const_22, const_23, const_24, const_25, const_26, const_27, const_28, const_29,
 		const_30, const_31, const_32, const_33, const_34, const_35, const_36, const_37, const_38, const_39,
 		const_40, const_41, const_42, const_43, const_44, const_45, const_46, const_47, const_48, const_49,

@@ -89,7 +89,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x47)
                     {
-                        return GraphicOperator.const_19;
+                        return GraphicOperator.SetStrokeGray;
                     }
                     if (token[0] == 0x67)
                     {
