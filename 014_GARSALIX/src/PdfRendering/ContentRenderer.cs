@@ -255,7 +255,7 @@ namespace PdfRendering
 					this.SelectStrokeColorSpace();
 					this.ApplyStrokeColor();
 					break;
-				case GraphicOperator.const_20:
+				case GraphicOperator.SetFillGray:
 					this.operands.Push(Encoding.ASCII.GetBytes("/DeviceGray"));
 					this.SelectFillColorSpace();
 					this.ApplyFillColor();

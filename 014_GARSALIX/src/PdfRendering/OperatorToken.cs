@@ -93,7 +93,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x67)
                     {
-                        return GraphicOperator.const_20;
+                        return GraphicOperator.SetFillGray;
                     }
                     if (token[0] == 0x53)
                     {
