@@ -260,7 +260,7 @@ namespace PdfRendering
 					this.SelectFillColorSpace();
 					this.ApplyFillColor();
 					break;
-				case GraphicOperator.const_21:
+				case GraphicOperator.SetStrokeColor:
 					this.ApplyStrokeColor();
 					break;
 				case GraphicOperator.const_22:

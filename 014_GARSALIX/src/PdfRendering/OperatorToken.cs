@@ -194,7 +194,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x53) && (token[1] == 0x43))
                     {
-                        return GraphicOperator.const_21;
+                        return GraphicOperator.SetStrokeColor;
                     }
                     if ((token[0] == 0x73) && (token[1] == 0x63))
                     {
