@@ -263,7 +263,7 @@ namespace PdfRendering
 				case GraphicOperator.SetStrokeColor:
 					this.ApplyStrokeColor();
 					break;
-				case GraphicOperator.const_22:
+				case GraphicOperator.SetStrokeColorN:
 					this.ApplyStrokeColorN();
 					break;
 				case GraphicOperator.const_23:

@@ -317,7 +317,7 @@ namespace PdfRendering
                     }
                     if (((token[0] == 0x53) && (token[1] == 0x43)) && (token[2] == 0x4e))
                     {
-                        return GraphicOperator.const_22;
+                        return GraphicOperator.SetStrokeColorN;
                     }
                 }
                 // Tokens longer than three bytes are not compared at all and are always given
