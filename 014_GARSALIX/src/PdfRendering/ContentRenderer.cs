@@ -266,7 +266,7 @@ namespace PdfRendering
 				case GraphicOperator.SetStrokeColorN:
 					this.ApplyStrokeColorN();
 					break;
-				case GraphicOperator.const_23:
+				case GraphicOperator.SetFillColor:
 					this.ApplyFillColor();
 					break;
 				case GraphicOperator.const_24:

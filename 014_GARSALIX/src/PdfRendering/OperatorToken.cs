@@ -198,7 +198,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x73) && (token[1] == 0x63))
                     {
-                        return GraphicOperator.const_23;
+                        return GraphicOperator.SetFillColor;
                     }
                     if ((token[0] == 0x73) && (token[1] == 0x68))
                     {
