@@ -269,7 +269,7 @@ namespace PdfRendering
 				case GraphicOperator.SetFillColor:
 					this.ApplyFillColor();
 					break;
-				case GraphicOperator.const_24:
+				case GraphicOperator.SetFillColorN:
 					this.ApplyFillColorN();
 					break;
 				case GraphicOperator.const_25:

@@ -313,7 +313,7 @@ namespace PdfRendering
                 {
                     if (((token[0] == 0x73) && (token[1] == 0x63)) && (token[2] == 0x6e))
                     {
-                        return GraphicOperator.const_24;
+                        return GraphicOperator.SetFillColorN;
                     }
                     if (((token[0] == 0x53) && (token[1] == 0x43)) && (token[2] == 0x4e))
                     {
