@@ -272,7 +272,7 @@ namespace PdfRendering
 				case GraphicOperator.SetFillColorN:
 					this.ApplyFillColorN();
 					break;
-				case GraphicOperator.const_25:
+				case GraphicOperator.PaintShading:
 					this.PaintShading();
 					break;
 				case GraphicOperator.const_26:

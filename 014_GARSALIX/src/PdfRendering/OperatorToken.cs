@@ -202,7 +202,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x73) && (token[1] == 0x68))
                     {
-                        return GraphicOperator.const_25;
+                        return GraphicOperator.PaintShading;
                     }
                     if ((token[0] == 0x43) && (token[1] == 0x53))
                     {
