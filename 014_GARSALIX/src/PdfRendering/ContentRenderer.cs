@@ -275,7 +275,7 @@ namespace PdfRendering
 				case GraphicOperator.PaintShading:
 					this.PaintShading();
 					break;
-				case GraphicOperator.const_26:
+				case GraphicOperator.MoveTo:
 					this.MoveTo();
 					break;
 				case GraphicOperator.const_27:

@@ -132,7 +132,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x6d)
                     {
-                        return GraphicOperator.const_26;
+                        return GraphicOperator.MoveTo;
                     }
                     if (token[0] == 0x6c)
                     {
