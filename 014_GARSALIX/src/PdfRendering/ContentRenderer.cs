@@ -278,7 +278,7 @@ namespace PdfRendering
 				case GraphicOperator.MoveTo:
 					this.MoveTo();
 					break;
-				case GraphicOperator.const_27:
+				case GraphicOperator.LineTo:
 					this.LineTo();
 					break;
 				case GraphicOperator.const_28:

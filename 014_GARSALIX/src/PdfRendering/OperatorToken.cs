@@ -136,7 +136,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x6c)
                     {
-                        return GraphicOperator.const_27;
+                        return GraphicOperator.LineTo;
                     }
                     if (token[0] == 0x63)
                     {
