@@ -281,7 +281,7 @@ namespace PdfRendering
 				case GraphicOperator.LineTo:
 					this.LineTo();
 					break;
-				case GraphicOperator.const_28:
+				case GraphicOperator.CurveTo:
 					this.CurveTo();
 					break;
 				case GraphicOperator.const_29:

@@ -140,7 +140,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x63)
                     {
-                        return GraphicOperator.const_28;
+                        return GraphicOperator.CurveTo;
                     }
                     if (token[0] == 0x76)
                     {
