@@ -284,7 +284,7 @@ namespace PdfRendering
 				case GraphicOperator.CurveTo:
 					this.CurveTo();
 					break;
-				case GraphicOperator.const_29:
+				case GraphicOperator.CurveToV:
 					this.CurveToV();
 					break;
 				case GraphicOperator.const_30:

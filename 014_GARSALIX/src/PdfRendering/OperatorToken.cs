@@ -144,7 +144,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x76)
                     {
-                        return GraphicOperator.const_29;
+                        return GraphicOperator.CurveToV;
                     }
                     if (token[0] == 0x79)
                     {
