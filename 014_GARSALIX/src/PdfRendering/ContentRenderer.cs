@@ -287,7 +287,7 @@ namespace PdfRendering
 				case GraphicOperator.CurveToV:
 					this.CurveToV();
 					break;
-				case GraphicOperator.const_30:
+				case GraphicOperator.CurveToY:
 					this.CurveToY();
 					break;
 				case GraphicOperator.const_31:

@@ -148,7 +148,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x79)
                     {
-                        return GraphicOperator.const_30;
+                        return GraphicOperator.CurveToY;
                     }
                     if (token[0] == 0x68)
                     {
