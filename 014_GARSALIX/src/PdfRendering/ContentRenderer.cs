@@ -290,7 +290,7 @@ namespace PdfRendering
 				case GraphicOperator.CurveToY:
 					this.CurveToY();
 					break;
-				case GraphicOperator.const_31:
+				case GraphicOperator.ClosePath:
 					this.ClosePath();
 					break;
 				case GraphicOperator.const_32:

@@ -152,7 +152,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x68)
                     {
-                        return GraphicOperator.const_31;
+                        return GraphicOperator.ClosePath;
                     }
                     if (token[0] == 0x27)
                     {
