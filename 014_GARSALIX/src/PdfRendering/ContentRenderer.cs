@@ -293,7 +293,7 @@ namespace PdfRendering
 				case GraphicOperator.ClosePath:
 					this.ClosePath();
 					break;
-				case GraphicOperator.const_32:
+				case GraphicOperator.AppendRectangle:
 					this.AppendRectangle();
 					break;
 				case GraphicOperator.const_33:

@@ -222,7 +222,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x72) && (token[1] == 0x65))
                     {
-                        return GraphicOperator.const_32;
+                        return GraphicOperator.AppendRectangle;
                     }
                     if ((token[0] == 0x44) && (token[1] == 0x6f))
                     {
