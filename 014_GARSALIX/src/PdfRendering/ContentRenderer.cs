@@ -296,7 +296,7 @@ namespace PdfRendering
 				case GraphicOperator.AppendRectangle:
 					this.AppendRectangle();
 					break;
-				case GraphicOperator.const_33:
+				case GraphicOperator.Image:
 					this.PaintXObject();
 					break;
 				case GraphicOperator.const_34:

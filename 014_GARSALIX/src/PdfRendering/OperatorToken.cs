@@ -226,7 +226,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x44) && (token[1] == 0x6f))
                     {
-                        return GraphicOperator.const_33;
+                        return GraphicOperator.Image;
                     }
                     if ((token[0] == 0x42) && (token[1] == 0x49))
                     {
