@@ -299,7 +299,7 @@ namespace PdfRendering
 				case GraphicOperator.Image:
 					this.PaintXObject();
 					break;
-				case GraphicOperator.const_34:
+				case GraphicOperator.BeginInlineImage:
 					this.IgnoreOperator();
 					break;
 				case GraphicOperator.const_35:

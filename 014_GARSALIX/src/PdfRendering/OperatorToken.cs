@@ -230,7 +230,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x42) && (token[1] == 0x49))
                     {
-                        return GraphicOperator.const_34;
+                        return GraphicOperator.BeginInlineImage;
                     }
                     if ((token[0] == 0x49) && (token[1] == 0x44))
                     {
