@@ -152,7 +152,7 @@ namespace PdfRendering
 						if (graphicOperator != GraphicOperator.Operand)
 						{
 							this.ProcessOperator(graphicOperator);
-							if (graphicOperator == GraphicOperator.const_35)
+							if (graphicOperator == GraphicOperator.InlineImageData)
 							{
 								PDFDictionary imageDictionary = (PDFDictionary)this.operands.Peek();
 								this.ReadInlineImageData(imageDictionary, this.content, ref position);
@@ -302,7 +302,7 @@ namespace PdfRendering
 				case GraphicOperator.BeginInlineImage:
 					this.IgnoreOperator();
 					break;
-				case GraphicOperator.const_35:
+				case GraphicOperator.InlineImageData:
 					this.BeginInlineImage();
 					break;
 				case GraphicOperator.const_36:
@@ -390,7 +390,7 @@ namespace PdfRendering
 					this.NextLineShowTextWithSpacing();
 					break;
 			}
-			if (graphicOperator != GraphicOperator.const_35)
+			if (graphicOperator != GraphicOperator.InlineImageData)
 			{
 				this.operands.Clear();
 			}

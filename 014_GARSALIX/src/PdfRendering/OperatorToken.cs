@@ -234,7 +234,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x49) && (token[1] == 0x44))
                     {
-                        return GraphicOperator.const_35;
+                        return GraphicOperator.InlineImageData;
                     }
                     if ((token[0] == 0x45) && (token[1] == 0x49))
                     {
