@@ -305,7 +305,7 @@ namespace PdfRendering
 				case GraphicOperator.InlineImageData:
 					this.BeginInlineImage();
 					break;
-				case GraphicOperator.const_36:
+				case GraphicOperator.EndInlineImage:
 					this.EndInlineImage();
 					break;
 				case GraphicOperator.const_37:

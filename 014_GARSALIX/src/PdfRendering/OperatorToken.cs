@@ -238,7 +238,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x45) && (token[1] == 0x49))
                     {
-                        return GraphicOperator.const_36;
+                        return GraphicOperator.EndInlineImage;
                     }
                     if ((token[0] == 0x42) && (token[1] == 0x54))
                     {
