@@ -308,7 +308,7 @@ namespace PdfRendering
 				case GraphicOperator.EndInlineImage:
 					this.EndInlineImage();
 					break;
-				case GraphicOperator.const_37:
+				case GraphicOperator.Stroke:
 					this.StrokePath();
 					break;
 				case GraphicOperator.const_38:
@@ -798,7 +798,7 @@ namespace PdfRendering
 
 		private void StrokePath()
 		{
-			this.AddPathObject(GraphicOperator.const_37, this.currentPath);
+			this.AddPathObject(GraphicOperator.Stroke, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 

@@ -97,7 +97,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x53)
                     {
-                        return GraphicOperator.const_37;
+                        return GraphicOperator.Stroke;
                     }
                     if (token[0] == 0x73)
                     {
