@@ -311,7 +311,7 @@ namespace PdfRendering
 				case GraphicOperator.Stroke:
 					this.StrokePath();
 					break;
-				case GraphicOperator.const_38:
+				case GraphicOperator.CloseAndStroke:
 					this.CloseAndStrokePath();
 					break;
 				case GraphicOperator.const_39:
@@ -805,7 +805,7 @@ namespace PdfRendering
 		private void CloseAndStrokePath()
 		{
 			this.currentPath.CloseFigure();
-			this.AddPathObject(GraphicOperator.const_38, this.currentPath);
+			this.AddPathObject(GraphicOperator.CloseAndStroke, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 

@@ -101,7 +101,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x73)
                     {
-                        return GraphicOperator.const_38;
+                        return GraphicOperator.CloseAndStroke;
                     }
                     // Two different single bytes both map to const_39.
                     if (token[0] == 0x66)
