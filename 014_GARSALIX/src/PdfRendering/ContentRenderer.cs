@@ -314,7 +314,7 @@ namespace PdfRendering
 				case GraphicOperator.CloseAndStroke:
 					this.CloseAndStrokePath();
 					break;
-				case GraphicOperator.const_39:
+				case GraphicOperator.Fill:
 					this.FillPathNonZero();
 					break;
 				case GraphicOperator.const_40:
@@ -812,7 +812,7 @@ namespace PdfRendering
 		private void FillPathNonZero()
 		{
 			this.currentPath.FillMode = FillMode.Winding;
-			this.AddPathObject(GraphicOperator.const_39, this.currentPath);
+			this.AddPathObject(GraphicOperator.Fill, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 

@@ -103,14 +103,14 @@ namespace PdfRendering
                     {
                         return GraphicOperator.CloseAndStroke;
                     }
-                    // Two different single bytes both map to const_39.
+                    // Two different single bytes both map to Fill.
                     if (token[0] == 0x66)
                     {
-                        return GraphicOperator.const_39;
+                        return GraphicOperator.Fill;
                     }
                     if (token[0] == 0x46)
                     {
-                        return GraphicOperator.const_39;
+                        return GraphicOperator.Fill;
                     }
                     if (token[0] == 0x42)
                     {
