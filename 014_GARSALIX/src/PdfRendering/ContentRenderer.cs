@@ -317,7 +317,7 @@ namespace PdfRendering
 				case GraphicOperator.Fill:
 					this.FillPathNonZero();
 					break;
-				case GraphicOperator.const_40:
+				case GraphicOperator.FillEvenOdd:
 					this.FillPathEvenOdd();
 					break;
 				case GraphicOperator.const_41:
@@ -819,7 +819,7 @@ namespace PdfRendering
 		private void FillPathEvenOdd()
 		{
 			this.currentPath.FillMode = FillMode.Alternate;
-			this.AddPathObject(GraphicOperator.const_40, this.currentPath);
+			this.AddPathObject(GraphicOperator.FillEvenOdd, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 

@@ -174,7 +174,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x66) && (token[1] == 0x2a))
                     {
-                        return GraphicOperator.const_40;
+                        return GraphicOperator.FillEvenOdd;
                     }
                     if ((token[0] == 0x42) && (token[1] == 0x2a))
                     {
