@@ -320,7 +320,7 @@ namespace PdfRendering
 				case GraphicOperator.FillEvenOdd:
 					this.FillPathEvenOdd();
 					break;
-				case GraphicOperator.const_41:
+				case GraphicOperator.FillAndStroke:
 					this.FillStrokeNonZero();
 					break;
 				case GraphicOperator.const_42:
@@ -826,7 +826,7 @@ namespace PdfRendering
 		private void FillStrokeNonZero()
 		{
 			this.currentPath.FillMode = FillMode.Winding;
-			this.AddPathObject(GraphicOperator.const_41, this.currentPath);
+			this.AddPathObject(GraphicOperator.FillAndStroke, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 

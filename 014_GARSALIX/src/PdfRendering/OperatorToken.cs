@@ -114,7 +114,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x42)
                     {
-                        return GraphicOperator.const_41;
+                        return GraphicOperator.FillAndStroke;
                     }
                     if (token[0] == 0x62)
                     {
