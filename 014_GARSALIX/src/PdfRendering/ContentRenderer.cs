@@ -323,7 +323,7 @@ namespace PdfRendering
 				case GraphicOperator.FillAndStroke:
 					this.FillStrokeNonZero();
 					break;
-				case GraphicOperator.const_42:
+				case GraphicOperator.CloseFillAndStroke:
 					this.CloseFillStrokeNonZero();
 					break;
 				case GraphicOperator.const_43:
@@ -841,7 +841,7 @@ namespace PdfRendering
 		{
 			this.currentPath.CloseFigure();
 			this.currentPath.FillMode = FillMode.Winding;
-			this.AddPathObject(GraphicOperator.const_42, this.currentPath);
+			this.AddPathObject(GraphicOperator.CloseFillAndStroke, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 

@@ -118,7 +118,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x62)
                     {
-                        return GraphicOperator.const_42;
+                        return GraphicOperator.CloseFillAndStroke;
                     }
                     if (token[0] == 0x57)
                     {
