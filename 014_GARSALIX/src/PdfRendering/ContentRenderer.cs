@@ -326,7 +326,7 @@ namespace PdfRendering
 				case GraphicOperator.CloseFillAndStroke:
 					this.CloseFillStrokeNonZero();
 					break;
-				case GraphicOperator.const_43:
+				case GraphicOperator.FillAndStrokeEvenOdd:
 					this.FillStrokeEvenOdd();
 					break;
 				case GraphicOperator.const_44:
@@ -833,7 +833,7 @@ namespace PdfRendering
 		private void FillStrokeEvenOdd()
 		{
 			this.currentPath.FillMode = FillMode.Alternate;
-			this.AddPathObject(GraphicOperator.const_43, this.currentPath);
+			this.AddPathObject(GraphicOperator.FillAndStrokeEvenOdd, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 

@@ -178,7 +178,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x42) && (token[1] == 0x2a))
                     {
-                        return GraphicOperator.const_43;
+                        return GraphicOperator.FillAndStrokeEvenOdd;
                     }
                     if ((token[0] == 0x62) && (token[1] == 0x2a))
                     {
