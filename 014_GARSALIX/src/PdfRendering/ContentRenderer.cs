@@ -329,7 +329,7 @@ namespace PdfRendering
 				case GraphicOperator.FillAndStrokeEvenOdd:
 					this.FillStrokeEvenOdd();
 					break;
-				case GraphicOperator.const_44:
+				case GraphicOperator.CloseFillAndStrokeEvenOdd:
 					this.CloseFillStrokeEvenOdd();
 					break;
 				case GraphicOperator.const_45:
@@ -849,7 +849,7 @@ namespace PdfRendering
 		{
 			this.currentPath.CloseFigure();
 			this.currentPath.FillMode = FillMode.Alternate;
-			this.AddPathObject(GraphicOperator.const_44, this.currentPath);
+			this.AddPathObject(GraphicOperator.CloseFillAndStrokeEvenOdd, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 

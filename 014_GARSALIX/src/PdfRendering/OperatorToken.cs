@@ -182,7 +182,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x62) && (token[1] == 0x2a))
                     {
-                        return GraphicOperator.const_44;
+                        return GraphicOperator.CloseFillAndStrokeEvenOdd;
                     }
                     if ((token[0] == 0x57) && (token[1] == 0x2a))
                     {
