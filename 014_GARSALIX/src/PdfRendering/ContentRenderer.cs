@@ -332,7 +332,7 @@ namespace PdfRendering
 				case GraphicOperator.CloseFillAndStrokeEvenOdd:
 					this.CloseFillStrokeEvenOdd();
 					break;
-				case GraphicOperator.const_45:
+				case GraphicOperator.Clip:
 					this.ClipPath();
 					break;
 				case GraphicOperator.const_46:
@@ -863,7 +863,7 @@ namespace PdfRendering
 				this.currentPath.AddLine(x + 0.1f, y, x + 0.1f, y + 0.1f);
 				this.currentPath.CloseFigure();
 			}
-			this.AddPathObject(GraphicOperator.const_45, this.currentPath);
+			this.AddPathObject(GraphicOperator.Clip, this.currentPath);
 		}
 
 		private void ClipPathEvenOdd()
@@ -1032,7 +1032,7 @@ namespace PdfRendering
 				clipPath.AddLine((float)bbox[2], (float)bbox[1], (float)bbox[2], (float)bbox[3]);
 				clipPath.AddLine((float)bbox[2], (float)bbox[3], (float)bbox[0], (float)bbox[3]);
 				clipPath.AddLine((float)bbox[0], (float)bbox[3], (float)bbox[0], (float)bbox[1]);
-				this.AddPathObject(GraphicOperator.const_45, clipPath);
+				this.AddPathObject(GraphicOperator.Clip, clipPath);
 			}
 			PdfGraphicsState formState = new PdfGraphicsState(this.CurrentState);
 			ContentRenderer formRenderer = new ContentRenderer(formContent, false, formResources, this.sharedCache, this.localCache, formState, this.renderObjects);

@@ -122,7 +122,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x57)
                     {
-                        return GraphicOperator.const_45;
+                        return GraphicOperator.Clip;
                     }
                     // This byte maps to ResetPath, the same kind that is returned for an unmatched
                     // short token.
