@@ -335,7 +335,7 @@ namespace PdfRendering
 				case GraphicOperator.Clip:
 					this.ClipPath();
 					break;
-				case GraphicOperator.const_46:
+				case GraphicOperator.ClipEvenOdd:
 					this.ClipPathEvenOdd();
 					break;
 				case GraphicOperator.const_47:
@@ -869,7 +869,7 @@ namespace PdfRendering
 		private void ClipPathEvenOdd()
 		{
 			this.currentPath.FillMode = FillMode.Alternate;
-			this.AddPathObject(GraphicOperator.const_46, this.currentPath);
+			this.AddPathObject(GraphicOperator.ClipEvenOdd, this.currentPath);
 		}
 
 		private void AddPathObject(GraphicOperator graphicOperator, GraphicsPath path)

@@ -186,7 +186,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x57) && (token[1] == 0x2a))
                     {
-                        return GraphicOperator.const_46;
+                        return GraphicOperator.ClipEvenOdd;
                     }
                     if ((token[0] == 0x63) && (token[1] == 0x6d))
                     {
