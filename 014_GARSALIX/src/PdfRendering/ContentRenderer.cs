@@ -338,7 +338,7 @@ namespace PdfRendering
 				case GraphicOperator.ClipEvenOdd:
 					this.ClipPathEvenOdd();
 					break;
-				case GraphicOperator.const_47:
+				case GraphicOperator.BeginText:
 					this.BeginText();
 					break;
 				case GraphicOperator.const_48:
@@ -1379,7 +1379,7 @@ namespace PdfRendering
 
 		private void BeginText()
 		{
-			OperatorToken beginToken = new OperatorToken(GraphicOperator.const_47);
+			OperatorToken beginToken = new OperatorToken(GraphicOperator.BeginText);
 			this.CurrentState.SetTextMatrix(new PDFMatrix(this.CurrentState.GetLineMatrix()));
 		}
 

@@ -242,7 +242,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x42) && (token[1] == 0x54))
                     {
-                        return GraphicOperator.const_47;
+                        return GraphicOperator.BeginText;
                     }
                     if ((token[0] == 0x45) && (token[1] == 0x54))
                     {
