@@ -341,7 +341,7 @@ namespace PdfRendering
 				case GraphicOperator.BeginText:
 					this.BeginText();
 					break;
-				case GraphicOperator.const_48:
+				case GraphicOperator.EndText:
 					this.EndText();
 					break;
 				case GraphicOperator.const_49:
@@ -1385,7 +1385,7 @@ namespace PdfRendering
 
 		private void EndText()
 		{
-			OperatorToken endToken = new OperatorToken(GraphicOperator.const_48);
+			OperatorToken endToken = new OperatorToken(GraphicOperator.EndText);
 		}
 
 		private void ApplyTextMatrix()

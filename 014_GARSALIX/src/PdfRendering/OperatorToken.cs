@@ -246,7 +246,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x45) && (token[1] == 0x54))
                     {
-                        return GraphicOperator.const_48;
+                        return GraphicOperator.EndText;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x6d))
                     {
