@@ -344,7 +344,7 @@ namespace PdfRendering
 				case GraphicOperator.EndText:
 					this.EndText();
 					break;
-				case GraphicOperator.const_49:
+				case GraphicOperator.SetTextMatrix:
 					this.ApplyTextMatrix();
 					break;
 				case GraphicOperator.const_50:

@@ -250,7 +250,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x6d))
                     {
-                        return GraphicOperator.const_49;
+                        return GraphicOperator.SetTextMatrix;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x63))
                     {
