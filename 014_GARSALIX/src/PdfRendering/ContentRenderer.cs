@@ -347,7 +347,7 @@ namespace PdfRendering
 				case GraphicOperator.SetTextMatrix:
 					this.ApplyTextMatrix();
 					break;
-				case GraphicOperator.const_50:
+				case GraphicOperator.SetCharacterSpacing:
 					this.ApplyCharacterSpacing();
 					break;
 				case GraphicOperator.const_51:

@@ -254,7 +254,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x63))
                     {
-                        return GraphicOperator.const_50;
+                        return GraphicOperator.SetCharacterSpacing;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x77))
                     {
