@@ -350,7 +350,7 @@ namespace PdfRendering
 				case GraphicOperator.SetCharacterSpacing:
 					this.ApplyCharacterSpacing();
 					break;
-				case GraphicOperator.const_51:
+				case GraphicOperator.SetWordSpacing:
 					this.ApplyWordSpacing();
 					break;
 				case GraphicOperator.const_52:

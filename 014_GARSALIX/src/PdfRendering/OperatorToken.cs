@@ -258,7 +258,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x77))
                     {
-                        return GraphicOperator.const_51;
+                        return GraphicOperator.SetWordSpacing;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x7a))
                     {
