@@ -353,7 +353,7 @@ namespace PdfRendering
 				case GraphicOperator.SetWordSpacing:
 					this.ApplyWordSpacing();
 					break;
-				case GraphicOperator.const_52:
+				case GraphicOperator.SetHorizontalScaling:
 					this.ApplyHorizontalScaling();
 					break;
 				case GraphicOperator.const_53:

@@ -262,7 +262,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x7a))
                     {
-                        return GraphicOperator.const_52;
+                        return GraphicOperator.SetHorizontalScaling;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x4c))
                     {
