@@ -356,7 +356,7 @@ namespace PdfRendering
 				case GraphicOperator.SetHorizontalScaling:
 					this.ApplyHorizontalScaling();
 					break;
-				case GraphicOperator.const_53:
+				case GraphicOperator.SetTextLeading:
 					this.ApplyTextLeading();
 					break;
 				case GraphicOperator.const_54:

@@ -266,7 +266,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x4c))
                     {
-                        return GraphicOperator.const_53;
+                        return GraphicOperator.SetTextLeading;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x72))
                     {
