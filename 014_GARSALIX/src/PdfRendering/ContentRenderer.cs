@@ -359,7 +359,7 @@ namespace PdfRendering
 				case GraphicOperator.SetTextLeading:
 					this.ApplyTextLeading();
 					break;
-				case GraphicOperator.const_54:
+				case GraphicOperator.SetTextRenderingMode:
 					this.ApplyRenderMode();
 					break;
 				case GraphicOperator.const_55:

@@ -270,7 +270,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x72))
                     {
-                        return GraphicOperator.const_54;
+                        return GraphicOperator.SetTextRenderingMode;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x73))
                     {
