@@ -362,7 +362,7 @@ namespace PdfRendering
 				case GraphicOperator.SetTextRenderingMode:
 					this.ApplyRenderMode();
 					break;
-				case GraphicOperator.const_55:
+				case GraphicOperator.SetTextRise:
 					this.ApplyTextRise();
 					break;
 				case GraphicOperator.const_56:

@@ -274,7 +274,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x73))
                     {
-                        return GraphicOperator.const_55;
+                        return GraphicOperator.SetTextRise;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x66))
                     {
