@@ -365,7 +365,7 @@ namespace PdfRendering
 				case GraphicOperator.SetTextRise:
 					this.ApplyTextRise();
 					break;
-				case GraphicOperator.const_56:
+				case GraphicOperator.SetFont:
 					this.ApplyFont();
 					break;
 				case GraphicOperator.const_57:

@@ -278,7 +278,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x66))
                     {
-                        return GraphicOperator.const_56;
+                        return GraphicOperator.SetFont;
                     }
                     if ((token[0] == 0x54) && (token[1] == 100))
                     {
