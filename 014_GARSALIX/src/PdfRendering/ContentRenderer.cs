@@ -368,7 +368,7 @@ namespace PdfRendering
 				case GraphicOperator.SetFont:
 					this.ApplyFont();
 					break;
-				case GraphicOperator.const_57:
+				case GraphicOperator.MoveTextPosition:
 					this.MoveTextPosition();
 					break;
 				case GraphicOperator.const_58:

@@ -282,7 +282,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x54) && (token[1] == 100))
                     {
-                        return GraphicOperator.const_57;
+                        return GraphicOperator.MoveTextPosition;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x44))
                     {
