@@ -371,7 +371,7 @@ namespace PdfRendering
 				case GraphicOperator.MoveTextPosition:
 					this.MoveTextPosition();
 					break;
-				case GraphicOperator.const_58:
+				case GraphicOperator.MoveTextPositionSetLeading:
 					this.MoveTextPositionSetLeading();
 					break;
 				case GraphicOperator.const_59:

@@ -286,7 +286,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x44))
                     {
-                        return GraphicOperator.const_58;
+                        return GraphicOperator.MoveTextPositionSetLeading;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x2a))
                     {
