@@ -374,7 +374,7 @@ namespace PdfRendering
 				case GraphicOperator.MoveTextPositionSetLeading:
 					this.MoveTextPositionSetLeading();
 					break;
-				case GraphicOperator.const_59:
+				case GraphicOperator.NextLine:
 					this.NextLine();
 					break;
 				case GraphicOperator.const_60:

@@ -11,7 +11,7 @@ namespace PdfRendering
 		SetFillGray, SetStrokeColor, SetStrokeColorN, SetFillColor, SetFillColorN, PaintShading, MoveTo, LineTo, CurveTo, CurveToV,
 		CurveToY, ClosePath, AppendRectangle, Image, BeginInlineImage, InlineImageData, EndInlineImage, Stroke, CloseAndStroke, Fill,
 		FillEvenOdd, FillAndStroke, CloseFillAndStroke, FillAndStrokeEvenOdd, CloseFillAndStrokeEvenOdd, Clip, ClipEvenOdd, BeginText, EndText, SetTextMatrix,
-		SetCharacterSpacing, SetWordSpacing, SetHorizontalScaling, SetTextLeading, SetTextRenderingMode, SetTextRise, SetFont, MoveTextPosition, MoveTextPositionSetLeading, const_59,
+		SetCharacterSpacing, SetWordSpacing, SetHorizontalScaling, SetTextLeading, SetTextRenderingMode, SetTextRise, SetFont, MoveTextPosition, MoveTextPositionSetLeading, NextLine,
 		const_60, const_61, const_62, const_63,
 		DrawImage = Image,
 		TextPath = const_60

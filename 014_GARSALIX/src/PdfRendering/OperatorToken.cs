@@ -290,7 +290,7 @@ namespace PdfRendering
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x2a))
                     {
-                        return GraphicOperator.const_59;
+                        return GraphicOperator.NextLine;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x6a))
                     {
