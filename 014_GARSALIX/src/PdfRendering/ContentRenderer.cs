@@ -383,7 +383,7 @@ namespace PdfRendering
 				case GraphicOperator.const_61:
 					this.ShowText();
 					break;
-				case GraphicOperator.const_62:
+				case GraphicOperator.NextLineShowText:
 					this.NextLineShowText();
 					break;
 				case GraphicOperator.const_63:

@@ -156,7 +156,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x27)
                     {
-                        return GraphicOperator.const_62;
+                        return GraphicOperator.NextLineShowText;
                     }
                     if (token[0] == 0x22)
                     {
