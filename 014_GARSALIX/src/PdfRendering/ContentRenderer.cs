@@ -386,7 +386,7 @@ namespace PdfRendering
 				case GraphicOperator.NextLineShowText:
 					this.NextLineShowText();
 					break;
-				case GraphicOperator.const_63:
+				case GraphicOperator.NextLineShowTextWithSpacing:
 					this.NextLineShowTextWithSpacing();
 					break;
 			}

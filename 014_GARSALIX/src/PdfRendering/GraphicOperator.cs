@@ -12,7 +12,7 @@ namespace PdfRendering
 		CurveToY, ClosePath, AppendRectangle, Image, BeginInlineImage, InlineImageData, EndInlineImage, Stroke, CloseAndStroke, Fill,
 		FillEvenOdd, FillAndStroke, CloseFillAndStroke, FillAndStrokeEvenOdd, CloseFillAndStrokeEvenOdd, Clip, ClipEvenOdd, BeginText, EndText, SetTextMatrix,
 		SetCharacterSpacing, SetWordSpacing, SetHorizontalScaling, SetTextLeading, SetTextRenderingMode, SetTextRise, SetFont, MoveTextPosition, MoveTextPositionSetLeading, NextLine,
-		const_60, const_61, NextLineShowText, const_63,
+		const_60, const_61, NextLineShowText, NextLineShowTextWithSpacing,
 		DrawImage = Image,
 		TextPath = const_60
 	}

@@ -160,7 +160,7 @@ namespace PdfRendering
                     }
                     if (token[0] == 0x22)
                     {
-                        return GraphicOperator.const_63;
+                        return GraphicOperator.NextLineShowTextWithSpacing;
                     }
                 }
                 // Two-byte keywords are checked by both bytes. A two-byte token that shares a
