@@ -1,8 +1,8 @@
 namespace PdfRendering
 {
 	/// <summary>
-	/// Kind of a content-stream token (const_N, as OperatorToken.ClassifyOperator gives them) and of the
-	/// drawing items built from them; the named members are the drawing kinds PdfPageRenderer paints.
+	/// Kind of a content-stream token (as OperatorToken.ClassifyOperator gives them) and of the
+	/// drawing items built from them, which PdfPageRenderer paints.
 	/// </summary>
 	internal enum GraphicOperator
 	{
