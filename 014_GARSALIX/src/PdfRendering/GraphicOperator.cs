@@ -13,7 +13,6 @@ namespace PdfRendering
 		FillEvenOdd, FillAndStroke, CloseFillAndStroke, FillAndStrokeEvenOdd, CloseFillAndStrokeEvenOdd, Clip, ClipEvenOdd, BeginText, EndText, SetTextMatrix,
 		SetCharacterSpacing, SetWordSpacing, SetHorizontalScaling, SetTextLeading, SetTextRenderingMode, SetTextRise, SetFont, MoveTextPosition, MoveTextPositionSetLeading, NextLine,
 		const_60, const_61, NextLineShowText, NextLineShowTextWithSpacing,
-		DrawImage = Image,
 		TextPath = const_60
 	}
 }

@@ -20,7 +20,7 @@ namespace PdfRendering
 
 		internal ImageObject()
 		{
-			this.Kind = GraphicOperator.DrawImage;
+			this.Kind = GraphicOperator.Image;
 		}
 		/// <summary>
 		/// Chains to the parameterless constructor so the kind is always DrawImage.
