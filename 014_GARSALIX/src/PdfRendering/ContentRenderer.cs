@@ -765,7 +765,7 @@ namespace PdfRendering
 		private void ApplyLineCap()
 		{
 			int value = (int)PdfUtilities.PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-			this.CurrentState.SetLineCapStyle((Mode)value);
+			this.CurrentState.SetLineCapStyle((PdfLineCap)value);
 		}
 
 		private void ApplyLineJoin()

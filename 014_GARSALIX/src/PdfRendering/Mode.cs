@@ -3,7 +3,7 @@ namespace PdfRendering
     /// <summary>
     /// Default is 0.
     /// </summary>
-    internal enum Mode
+    internal enum PdfLineCap
     {
         Default,
         Alternate,

@@ -42,7 +42,7 @@ namespace PdfRendering
 		private double miterLimit;
 		private double lineWidth;
 
-		private Mode lineCapStyle;
+		private PdfLineCap lineCapStyle;
 		private Choice lineJoinStyle;
 		double[] dashPattern;
 		double dashPhase;
@@ -78,7 +78,7 @@ namespace PdfRendering
 			this.fillAlpha = 1;
 			this.brushAlphaChanged = true;
 			this.lineWidth = 1;
-			this.lineCapStyle = Mode.Default;
+			this.lineCapStyle = PdfLineCap.Default;
 			this.lineJoinStyle = Choice.Primary;
 			this.dashPhase = 0;
 			this.dashPattern = null;
@@ -375,12 +375,12 @@ namespace PdfRendering
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		internal Mode GetLineCapStyle()
+		internal PdfLineCap GetLineCapStyle()
 		{
 			return this.lineCapStyle;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal void SetLineCapStyle(Mode value)
+		internal void SetLineCapStyle(PdfLineCap value)
 		{
 			if(this.lineCapStyle != value)
 			{
@@ -661,13 +661,13 @@ namespace PdfRendering
 			LineCap	lineCap = LineCap.Flat;
 			switch(this.lineCapStyle)
 			{
-				case Mode.Default:
+				case PdfLineCap.Default:
 					lineCap = LineCap.Flat;
 					break;
-				case Mode.Alternate:
+				case PdfLineCap.Alternate:
 					lineCap = LineCap.Round;
 					break;
-				case Mode.Extended:
+				case PdfLineCap.Extended:
 					lineCap = LineCap.Square;
 					break;
 			}
