@@ -78,7 +78,7 @@ namespace PdfRendering
 			this.fillAlpha = 1;
 			this.brushAlphaChanged = true;
 			this.lineWidth = 1;
-			this.lineCapStyle = PdfLineCap.Default;
+			this.lineCapStyle = PdfLineCap.Butt;
 			this.lineJoinStyle = Choice.Primary;
 			this.dashPhase = 0;
 			this.dashPattern = null;
@@ -661,7 +661,7 @@ namespace PdfRendering
 			LineCap	lineCap = LineCap.Flat;
 			switch(this.lineCapStyle)
 			{
-				case PdfLineCap.Default:
+				case PdfLineCap.Butt:
 					lineCap = LineCap.Flat;
 					break;
 				case PdfLineCap.Alternate:

@@ -5,7 +5,7 @@ namespace PdfRendering
     /// </summary>
     internal enum PdfLineCap
     {
-        Default,
+        Butt,
         Alternate,
         Extended
     }
