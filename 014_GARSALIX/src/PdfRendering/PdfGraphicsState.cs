@@ -664,7 +664,7 @@ namespace PdfRendering
 				case PdfLineCap.Butt:
 					lineCap = LineCap.Flat;
 					break;
-				case PdfLineCap.Alternate:
+				case PdfLineCap.Round:
 					lineCap = LineCap.Round;
 					break;
 				case PdfLineCap.Extended:

@@ -6,7 +6,7 @@ namespace PdfRendering
     internal enum PdfLineCap
     {
         Butt,
-        Alternate,
+        Round,
         Extended
     }
 }
