@@ -667,7 +667,7 @@ namespace PdfRendering
 				case PdfLineCap.Round:
 					lineCap = LineCap.Round;
 					break;
-				case PdfLineCap.Extended:
+				case PdfLineCap.ProjectingSquare:
 					lineCap = LineCap.Square;
 					break;
 			}

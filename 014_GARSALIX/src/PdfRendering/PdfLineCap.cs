@@ -7,6 +7,6 @@ namespace PdfRendering
     {
         Butt,
         Round,
-        Extended
+        ProjectingSquare
     }
 }
