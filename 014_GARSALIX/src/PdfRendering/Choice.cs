@@ -3,7 +3,7 @@ namespace PdfRendering
     /// <summary>
     /// Primary is 0.
     /// </summary>
-    internal enum Choice
+    internal enum PdfLineJoin
     {
         Primary,
         Secondary,

@@ -771,7 +771,7 @@ namespace PdfRendering
 		private void ApplyLineJoin()
 		{
 			int value = (int)PdfUtilities.PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-			this.CurrentState.SetLineJoinStyle((Choice)value);
+			this.CurrentState.SetLineJoinStyle((PdfLineJoin)value);
 		}
 
 		private void ApplyDash()

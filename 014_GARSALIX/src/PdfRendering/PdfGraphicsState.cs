@@ -43,7 +43,7 @@ namespace PdfRendering
 		private double lineWidth;
 
 		private PdfLineCap lineCapStyle;
-		private Choice lineJoinStyle;
+		private PdfLineJoin lineJoinStyle;
 		double[] dashPattern;
 		double dashPhase;
 		private TextRenderingMode blendMode;
@@ -79,7 +79,7 @@ namespace PdfRendering
 			this.brushAlphaChanged = true;
 			this.lineWidth = 1;
 			this.lineCapStyle = PdfLineCap.Butt;
-			this.lineJoinStyle = Choice.Primary;
+			this.lineJoinStyle = PdfLineJoin.Primary;
 			this.dashPhase = 0;
 			this.dashPattern = null;
 			this.graphicsState = null;
@@ -389,12 +389,12 @@ namespace PdfRendering
 			}
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal Choice GetLineJoinStyle()
+		internal PdfLineJoin GetLineJoinStyle()
 		{
 			return this.lineJoinStyle;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal void SetLineJoinStyle(Choice value)
+		internal void SetLineJoinStyle(PdfLineJoin value)
 		{
 			if(this.lineJoinStyle != value)
 			{
@@ -640,13 +640,13 @@ namespace PdfRendering
 			LineJoin lineJoint = LineJoin.Miter;
 			switch(this.lineJoinStyle)
 			{
-				case Choice.Primary:
+				case PdfLineJoin.Primary:
 					lineJoint = LineJoin.Miter;
 					break;
-				case Choice.Secondary:
+				case PdfLineJoin.Secondary:
 					lineJoint = LineJoin.Round;
 					break;
-				case Choice.Tertiary:
+				case PdfLineJoin.Tertiary:
 					lineJoint = LineJoin.Bevel;
 					break;
 			}
