@@ -1,7 +1,7 @@
 namespace PdfRendering
 {
     /// <summary>
-    /// Default is 0.
+    /// Butt is 0.
     /// </summary>
     internal enum PdfLineCap
     {
