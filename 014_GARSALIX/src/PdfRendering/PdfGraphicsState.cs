@@ -79,7 +79,7 @@ namespace PdfRendering
 			this.brushAlphaChanged = true;
 			this.lineWidth = 1;
 			this.lineCapStyle = PdfLineCap.Butt;
-			this.lineJoinStyle = PdfLineJoin.Primary;
+			this.lineJoinStyle = PdfLineJoin.Miter;
 			this.dashPhase = 0;
 			this.dashPattern = null;
 			this.graphicsState = null;
@@ -640,7 +640,7 @@ namespace PdfRendering
 			LineJoin lineJoint = LineJoin.Miter;
 			switch(this.lineJoinStyle)
 			{
-				case PdfLineJoin.Primary:
+				case PdfLineJoin.Miter:
 					lineJoint = LineJoin.Miter;
 					break;
 				case PdfLineJoin.Secondary:

@@ -1,11 +1,11 @@
 namespace PdfRendering
 {
     /// <summary>
-    /// Primary is 0.
+    /// Miter is 0.
     /// </summary>
     internal enum PdfLineJoin
     {
-        Primary,
+        Miter,
         Secondary,
         Tertiary
     }
