@@ -643,7 +643,7 @@ namespace PdfRendering
 				case PdfLineJoin.Miter:
 					lineJoint = LineJoin.Miter;
 					break;
-				case PdfLineJoin.Secondary:
+				case PdfLineJoin.Round:
 					lineJoint = LineJoin.Round;
 					break;
 				case PdfLineJoin.Tertiary:

@@ -6,7 +6,7 @@ namespace PdfRendering
     internal enum PdfLineJoin
     {
         Miter,
-        Secondary,
+        Round,
         Tertiary
     }
 }
