@@ -646,7 +646,7 @@ namespace PdfRendering
 				case PdfLineJoin.Round:
 					lineJoint = LineJoin.Round;
 					break;
-				case PdfLineJoin.Tertiary:
+				case PdfLineJoin.Bevel:
 					lineJoint = LineJoin.Bevel;
 					break;
 			}

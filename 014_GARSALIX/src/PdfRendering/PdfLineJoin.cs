@@ -7,6 +7,6 @@ namespace PdfRendering
     {
         Miter,
         Round,
-        Tertiary
+        Bevel
     }
 }
