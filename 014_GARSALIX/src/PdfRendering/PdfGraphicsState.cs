@@ -46,7 +46,7 @@ namespace PdfRendering
 		private PdfLineJoin lineJoinStyle;
 		double[] dashPattern;
 		double dashPhase;
-		private TextRenderingMode blendMode;
+		private TextRenderingMode textRenderingMode;
 		private double characterSpacing;
 		private double wordSpacing;
 		private double textRise;
@@ -83,7 +83,7 @@ namespace PdfRendering
 			this.dashPhase = 0;
 			this.dashPattern = null;
 			this.graphicsState = null;
-			this.blendMode = TextRenderingMode.Fill;
+			this.textRenderingMode = TextRenderingMode.Fill;
 			this.font = null;
 			this.fontSize = 0;
 			this.fontName = "";
@@ -146,7 +146,7 @@ namespace PdfRendering
 			}
 			this.strokeColorSpace = source.GetStrokeColorSpace();
 			this.fillColorSpace = source.GetFillColorSpace();
-			this.blendMode = source.GetBlendMode();
+			this.textRenderingMode = source.GetBlendMode();
 			this.font = source.GetFont();
 
 			//character state
@@ -437,14 +437,14 @@ namespace PdfRendering
 		[System.Runtime.CompilerServices.SpecialName]
 		internal TextRenderingMode GetBlendMode()
 		{
-			return this.blendMode;
+			return this.textRenderingMode;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
 		internal void SetBlendMode(TextRenderingMode value)
 		{
-			if(this.blendMode != value)
+			if(this.textRenderingMode != value)
 			{
-				this.blendMode = value;
+				this.textRenderingMode = value;
 				this.dirty = true;
 			}
 		}
