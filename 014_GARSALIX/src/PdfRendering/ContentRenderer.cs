@@ -1438,7 +1438,7 @@ namespace PdfRendering
 		private void ApplyRenderMode()
 		{
 			double value = PdfUtilities.PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-			this.CurrentState.SetBlendMode((TextRenderingMode)((int)value));
+			this.CurrentState.SetTextRenderingMode((TextRenderingMode)((int)value));
 		}
 
 		private void ApplyTextRise()
@@ -1616,7 +1616,7 @@ namespace PdfRendering
 			PdfFonts.PdfFont font = fontState.GetFont();
 			if (font != null && fontState.FontSize != 0.0)
 			{
-				if (fontState.GetBlendMode() != TextRenderingMode.Invisible)
+				if (fontState.GetTextRenderingMode() != TextRenderingMode.Invisible)
 				{
 					if (font.FontProgram is PdfFonts.Type3Font)
 					{

@@ -146,7 +146,7 @@ namespace PdfRendering
 			}
 			this.strokeColorSpace = source.GetStrokeColorSpace();
 			this.fillColorSpace = source.GetFillColorSpace();
-			this.textRenderingMode = source.GetBlendMode();
+			this.textRenderingMode = source.GetTextRenderingMode();
 			this.font = source.GetFont();
 
 			//character state
@@ -435,12 +435,12 @@ namespace PdfRendering
 			}
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal TextRenderingMode GetBlendMode()
+		internal TextRenderingMode GetTextRenderingMode()
 		{
 			return this.textRenderingMode;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal void SetBlendMode(TextRenderingMode value)
+		internal void SetTextRenderingMode(TextRenderingMode value)
 		{
 			if(this.textRenderingMode != value)
 			{

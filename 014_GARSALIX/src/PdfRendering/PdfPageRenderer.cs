@@ -514,15 +514,15 @@ internal class PdfPageRenderer : IDisposable
 	{
 		// Each pair of modes selects stroke, fill, or fill then stroke. The clip variants draw the
 		// same way here.
-		if (pathObject.GetGraphicsState().GetBlendMode() == TextRenderingMode.Stroke || pathObject.GetGraphicsState().GetBlendMode() == TextRenderingMode.StrokeClip)
+		if (pathObject.GetGraphicsState().GetTextRenderingMode() == TextRenderingMode.Stroke || pathObject.GetGraphicsState().GetTextRenderingMode() == TextRenderingMode.StrokeClip)
 		{
 			StrokePath(pathObject.GetGraphicsState(), graphics, pathObject.GetPath(), useTextMatrix: true);
 		}
-		if (pathObject.GetGraphicsState().GetBlendMode() == TextRenderingMode.Fill || pathObject.GetGraphicsState().GetBlendMode() == TextRenderingMode.FillClip)
+		if (pathObject.GetGraphicsState().GetTextRenderingMode() == TextRenderingMode.Fill || pathObject.GetGraphicsState().GetTextRenderingMode() == TextRenderingMode.FillClip)
 		{
 			FillPath(pathObject.GetGraphicsState(), graphics, pathObject.GetPath(), useTextMatrix: true);
 		}
-		if (pathObject.GetGraphicsState().GetBlendMode() == TextRenderingMode.FillStroke || pathObject.GetGraphicsState().GetBlendMode() == TextRenderingMode.FillStrokeClip)
+		if (pathObject.GetGraphicsState().GetTextRenderingMode() == TextRenderingMode.FillStroke || pathObject.GetGraphicsState().GetTextRenderingMode() == TextRenderingMode.FillStrokeClip)
 		{
 			FillPath(pathObject.GetGraphicsState(), graphics, pathObject.GetPath(), useTextMatrix: true);
 			StrokePath(pathObject.GetGraphicsState(), graphics, pathObject.GetPath(), useTextMatrix: true);
