@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace Caching
+namespace App.Rendering
 {
 	internal class InlineImageParameters
 	{

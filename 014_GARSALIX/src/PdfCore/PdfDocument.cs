@@ -832,7 +832,7 @@ namespace PdfCore
 						dictionaryObject.SourceSeqNo = referenceGeneration;
 						this.CacheObject(data, dictionaryObject, table);
 					}
-					Caching.InlineImageParameters parser = PdfLexer.ParseInlineImageParameters(objectData, null);
+					InlineImageParameters parser = PdfLexer.ParseInlineImageParameters(objectData, null);
 					bool resolveEntries = resolve;
 					foreach (DictionaryEntry dictionaryEntry in parser.Keys)
 					{

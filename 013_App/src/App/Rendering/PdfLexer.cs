@@ -1,5 +1,4 @@
 using System;
-using Caching;
 using System.Collections.Generic;
 using System.Collections;
 using System.Globalization;
