@@ -6,7 +6,7 @@ namespace App.Resources
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
     internal enum SignatureTag : int
     {
-        Tag0 = 1953784678,
+        Ttcf = 1953784678,
         Tag1 = 1330926671,
         Tag2 = 1953658213,
         Tag3 = 1954115633,
