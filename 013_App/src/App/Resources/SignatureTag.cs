@@ -7,7 +7,7 @@ namespace App.Resources
     internal enum SignatureTag : int
     {
         Ttcf = 1953784678,
-        Tag1 = 1330926671,
+        Otto = 1330926671,
         Tag2 = 1953658213,
         Tag3 = 1954115633,
         Tag4 = 1751474532,
