@@ -258,10 +258,10 @@ namespace PdfAppearance
 		private Dictionary<SignatureTag, byte[]> ReadTables(Stream stream)
 		{
 			Dictionary<SignatureTag, byte[]> tables = new Dictionary<SignatureTag, byte[]>();
-			byte[] tableData = ReadTable(stream, SignatureTag.Tag4);
+			byte[] tableData = ReadTable(stream, SignatureTag.Head);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag4] = tableData;
+				tables[SignatureTag.Head] = tableData;
 			}
 			tableData = ReadTable(stream, SignatureTag.Tag5);
 			if (tableData != null)
@@ -326,9 +326,9 @@ namespace PdfAppearance
 
 		private void ParseTables(Dictionary<SignatureTag, byte[]> tables)
 		{
-			if (tables.ContainsKey(SignatureTag.Tag4))
+			if (tables.ContainsKey(SignatureTag.Head))
 			{
-				ParseHead(new MemoryStream(tables[SignatureTag.Tag4]));
+				ParseHead(new MemoryStream(tables[SignatureTag.Head]));
 				if (tables.ContainsKey(SignatureTag.Tag5))
 				{
 					ParseMaxp(new MemoryStream(tables[SignatureTag.Tag5]));
@@ -1044,7 +1044,7 @@ namespace PdfAppearance
 			byte[] tableData = GetFontTable(deviceContext, 1684104552u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag4] = tableData;
+				tables[SignatureTag.Head] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1886937453u);
 			if (tableData != null)
