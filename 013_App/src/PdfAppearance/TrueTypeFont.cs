@@ -263,10 +263,10 @@ namespace PdfAppearance
 			{
 				tables[SignatureTag.Head] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag5);
+			tableData = ReadTable(stream, SignatureTag.Maxp);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag5] = tableData;
+				tables[SignatureTag.Maxp] = tableData;
 			}
 			tableData = ReadTable(stream, SignatureTag.Tag6);
 			if (tableData != null)
@@ -329,9 +329,9 @@ namespace PdfAppearance
 			if (tables.ContainsKey(SignatureTag.Head))
 			{
 				ParseHead(new MemoryStream(tables[SignatureTag.Head]));
-				if (tables.ContainsKey(SignatureTag.Tag5))
+				if (tables.ContainsKey(SignatureTag.Maxp))
 				{
-					ParseMaxp(new MemoryStream(tables[SignatureTag.Tag5]));
+					ParseMaxp(new MemoryStream(tables[SignatureTag.Maxp]));
 				}
 				if (tables.ContainsKey(SignatureTag.Tag6))
 				{
@@ -1049,7 +1049,7 @@ namespace PdfAppearance
 			tableData = GetFontTable(deviceContext, 1886937453u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag5] = tableData;
+				tables[SignatureTag.Maxp] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1885433187u);
 			if (tableData != null)
