@@ -268,10 +268,10 @@ namespace PdfAppearance
 			{
 				tables[SignatureTag.Maxp] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag6);
+			tableData = ReadTable(stream, SignatureTag.Cmap);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag6] = tableData;
+				tables[SignatureTag.Cmap] = tableData;
 			}
 			tableData = ReadTable(stream, SignatureTag.Tag8);
 			if (tableData != null)
@@ -333,9 +333,9 @@ namespace PdfAppearance
 				{
 					ParseMaxp(new MemoryStream(tables[SignatureTag.Maxp]));
 				}
-				if (tables.ContainsKey(SignatureTag.Tag6))
+				if (tables.ContainsKey(SignatureTag.Cmap))
 				{
-					ParseCmap(new MemoryStream(tables[SignatureTag.Tag6]));
+					ParseCmap(new MemoryStream(tables[SignatureTag.Cmap]));
 				}
 				if (tables.ContainsKey(SignatureTag.Tag8))
 				{
@@ -1054,7 +1054,7 @@ namespace PdfAppearance
 			tableData = GetFontTable(deviceContext, 1885433187u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag6] = tableData;
+				tables[SignatureTag.Cmap] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1953722224u);
 			if (tableData != null)
