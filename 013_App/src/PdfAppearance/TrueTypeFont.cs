@@ -273,10 +273,10 @@ namespace PdfAppearance
 			{
 				tables[SignatureTag.Cmap] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag8);
+			tableData = ReadTable(stream, SignatureTag.Post);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag8] = tableData;
+				tables[SignatureTag.Post] = tableData;
 			}
 			tableData = ReadTable(stream, SignatureTag.Tag9);
 			if (tableData != null)
@@ -337,9 +337,9 @@ namespace PdfAppearance
 				{
 					ParseCmap(new MemoryStream(tables[SignatureTag.Cmap]));
 				}
-				if (tables.ContainsKey(SignatureTag.Tag8))
+				if (tables.ContainsKey(SignatureTag.Post))
 				{
-					ParsePost(new MemoryStream(tables[SignatureTag.Tag8]));
+					ParsePost(new MemoryStream(tables[SignatureTag.Post]));
 				}
 				if (tables.ContainsKey(SignatureTag.Tag9))
 				{
@@ -1059,7 +1059,7 @@ namespace PdfAppearance
 			tableData = GetFontTable(deviceContext, 1953722224u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag8] = tableData;
+				tables[SignatureTag.Post] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1634035816u);
 			if (tableData != null)
