@@ -278,10 +278,10 @@ namespace PdfAppearance
 			{
 				tables[SignatureTag.Post] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag9);
+			tableData = ReadTable(stream, SignatureTag.Hhea);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag9] = tableData;
+				tables[SignatureTag.Hhea] = tableData;
 			}
 			tableData = ReadTable(stream, SignatureTag.Tag10);
 			if (tableData != null)
@@ -341,9 +341,9 @@ namespace PdfAppearance
 				{
 					ParsePost(new MemoryStream(tables[SignatureTag.Post]));
 				}
-				if (tables.ContainsKey(SignatureTag.Tag9))
+				if (tables.ContainsKey(SignatureTag.Hhea))
 				{
-					ParseHhea(new MemoryStream(tables[SignatureTag.Tag9]));
+					ParseHhea(new MemoryStream(tables[SignatureTag.Hhea]));
 					if (tables.ContainsKey(SignatureTag.Tag10))
 					{
 						ParseHmtx(new MemoryStream(tables[SignatureTag.Tag10]));
@@ -1064,7 +1064,7 @@ namespace PdfAppearance
 			tableData = GetFontTable(deviceContext, 1634035816u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag9] = tableData;
+				tables[SignatureTag.Hhea] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 2020896104u);
 			if (tableData != null)
