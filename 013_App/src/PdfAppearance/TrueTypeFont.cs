@@ -283,10 +283,10 @@ namespace PdfAppearance
 			{
 				tables[SignatureTag.Hhea] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag10);
+			tableData = ReadTable(stream, SignatureTag.Hmtx);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag10] = tableData;
+				tables[SignatureTag.Hmtx] = tableData;
 			}
 			tableData = ReadTable(stream, SignatureTag.Tag11);
 			if (tableData != null)
@@ -344,9 +344,9 @@ namespace PdfAppearance
 				if (tables.ContainsKey(SignatureTag.Hhea))
 				{
 					ParseHhea(new MemoryStream(tables[SignatureTag.Hhea]));
-					if (tables.ContainsKey(SignatureTag.Tag10))
+					if (tables.ContainsKey(SignatureTag.Hmtx))
 					{
-						ParseHmtx(new MemoryStream(tables[SignatureTag.Tag10]));
+						ParseHmtx(new MemoryStream(tables[SignatureTag.Hmtx]));
 					}
 					if (tables.ContainsKey(SignatureTag.Tag11))
 					{
@@ -1069,7 +1069,7 @@ namespace PdfAppearance
 			tableData = GetFontTable(deviceContext, 2020896104u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag10] = tableData;
+				tables[SignatureTag.Hmtx] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 540177263u);
 			if (tableData != null)
