@@ -288,10 +288,10 @@ namespace PdfAppearance
 			{
 				tables[SignatureTag.Hmtx] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag11);
+			tableData = ReadTable(stream, SignatureTag.Os2);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag11] = tableData;
+				tables[SignatureTag.Os2] = tableData;
 			}
 			tableData = ReadTable(stream, SignatureTag.Tag12);
 			if (tableData != null)
@@ -348,9 +348,9 @@ namespace PdfAppearance
 					{
 						ParseHmtx(new MemoryStream(tables[SignatureTag.Hmtx]));
 					}
-					if (tables.ContainsKey(SignatureTag.Tag11))
+					if (tables.ContainsKey(SignatureTag.Os2))
 					{
-						ParseOs2(new MemoryStream(tables[SignatureTag.Tag11]));
+						ParseOs2(new MemoryStream(tables[SignatureTag.Os2]));
 					}
 					if (tables.ContainsKey(SignatureTag.Tag12))
 					{
@@ -1074,7 +1074,7 @@ namespace PdfAppearance
 			tableData = GetFontTable(deviceContext, 540177263u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag11] = tableData;
+				tables[SignatureTag.Os2] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1633906540u);
 			if (tableData != null)
