@@ -293,10 +293,10 @@ namespace PdfAppearance
 			{
 				tables[SignatureTag.Os2] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag12);
+			tableData = ReadTable(stream, SignatureTag.Loca);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag12] = tableData;
+				tables[SignatureTag.Loca] = tableData;
 			}
 			tableData = ReadTable(stream, SignatureTag.Tag13);
 			if (tableData != null)
@@ -352,9 +352,9 @@ namespace PdfAppearance
 					{
 						ParseOs2(new MemoryStream(tables[SignatureTag.Os2]));
 					}
-					if (tables.ContainsKey(SignatureTag.Tag12))
+					if (tables.ContainsKey(SignatureTag.Loca))
 					{
-						ParseLoca(new MemoryStream(tables[SignatureTag.Tag12]));
+						ParseLoca(new MemoryStream(tables[SignatureTag.Loca]));
 					}
 					if (tables.ContainsKey(SignatureTag.Tag13))
 					{
@@ -1079,7 +1079,7 @@ namespace PdfAppearance
 			tableData = GetFontTable(deviceContext, 1633906540u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag12] = tableData;
+				tables[SignatureTag.Loca] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1719233639u);
 			if (tableData != null)
