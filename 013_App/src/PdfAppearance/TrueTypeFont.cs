@@ -298,10 +298,10 @@ namespace PdfAppearance
 			{
 				tables[SignatureTag.Loca] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag13);
+			tableData = ReadTable(stream, SignatureTag.Glyf);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag13] = tableData;
+				tables[SignatureTag.Glyf] = tableData;
 			}
 			tableData = ReadTable(stream, SignatureTag.Tag14);
 			if (tableData != null)
@@ -356,9 +356,9 @@ namespace PdfAppearance
 					{
 						ParseLoca(new MemoryStream(tables[SignatureTag.Loca]));
 					}
-					if (tables.ContainsKey(SignatureTag.Tag13))
+					if (tables.ContainsKey(SignatureTag.Glyf))
 					{
-						SetGlyphData(new MemoryStream(tables[SignatureTag.Tag13]));
+						SetGlyphData(new MemoryStream(tables[SignatureTag.Glyf]));
 					}
 				}
 				else
@@ -1084,7 +1084,7 @@ namespace PdfAppearance
 			tableData = GetFontTable(deviceContext, 1719233639u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag13] = tableData;
+				tables[SignatureTag.Glyf] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 543581795u);
 			if (tableData != null)
