@@ -149,20 +149,20 @@ namespace PdfAppearance
 			NumberOfFaces = tableDirectory.Offsets.Length;
 			FaceIndex = faceIndex;
 			Dictionary<SignatureTag, byte[]> tables = ReadTables(stream);
-			if (tables.ContainsKey(SignatureTag.Tag14) && !readCffFaceTables)
+			if (tables.ContainsKey(SignatureTag.Cff) && !readCffFaceTables)
 			{
-				return tables[SignatureTag.Tag14];
+				return tables[SignatureTag.Cff];
 			}
 			ParseTables(tables);
 			InitializeMetrics();
-			return tables.ContainsKey(SignatureTag.Tag14) ? tables[SignatureTag.Tag14] : null;
+			return tables.ContainsKey(SignatureTag.Cff) ? tables[SignatureTag.Cff] : null;
 		}
 
 		internal byte[] LoadFromTables(Dictionary<SignatureTag, byte[]> tables)
 		{
-			if (tables.ContainsKey(SignatureTag.Tag14))
+			if (tables.ContainsKey(SignatureTag.Cff))
 			{
-				return tables[SignatureTag.Tag14];
+				return tables[SignatureTag.Cff];
 			}
 			ParseTables(tables);
 			InitializeMetrics();
@@ -303,10 +303,10 @@ namespace PdfAppearance
 			{
 				tables[SignatureTag.Glyf] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag14);
+			tableData = ReadTable(stream, SignatureTag.Cff);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag14] = tableData;
+				tables[SignatureTag.Cff] = tableData;
 			}
 			return tables;
 		}
@@ -838,9 +838,9 @@ namespace PdfAppearance
 		private byte[] ReadCffTable(Stream stream)
 		{
 			byte[] tableData = null;
-			if (tableRecords.ContainsKey(SignatureTag.Tag14))
+			if (tableRecords.ContainsKey(SignatureTag.Cff))
 			{
-				TableRecord record = tableRecords[SignatureTag.Tag14];
+				TableRecord record = tableRecords[SignatureTag.Cff];
 				tableData = new byte[record.length];
 				stream.Seek(record.offset, SeekOrigin.Begin);
 				stream.Read(tableData, 0, tableData.Length);
@@ -1089,7 +1089,7 @@ namespace PdfAppearance
 			tableData = GetFontTable(deviceContext, 543581795u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag14] = tableData;
+				tables[SignatureTag.Cff] = tableData;
 			}
 			SelectObject(deviceContext, previousFont);
 			DeleteObject(fontHandle);
