@@ -22,7 +22,7 @@ namespace App.Resources
         Glyf = 1735162214,
         Cff = 1128678944,
         Kern = 1801810542,
-        Tag16 = 1196643650,
+        Gsub = 1196643650,
         Tag17 = 1196445523
     }
 }
