@@ -23,6 +23,6 @@ namespace App.Resources
         Cff = 1128678944,
         Kern = 1801810542,
         Gsub = 1196643650,
-        Tag17 = 1196445523
+        Gpos = 1196445523
     }
 }
