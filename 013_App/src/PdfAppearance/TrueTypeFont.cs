@@ -43,7 +43,7 @@ namespace PdfAppearance
 
 		private Os2Table os2Table;
 
-		private Dictionary<SignatureTag, TableRecord> tableRecords;
+		private Dictionary<FontTableTag, TableRecord> tableRecords;
 
 		private int[] glyphOffsets;
 
@@ -148,21 +148,21 @@ namespace PdfAppearance
 			ReadTableRecords(stream);
 			NumberOfFaces = tableDirectory.Offsets.Length;
 			FaceIndex = faceIndex;
-			Dictionary<SignatureTag, byte[]> tables = ReadTables(stream);
-			if (tables.ContainsKey(SignatureTag.Cff) && !readCffFaceTables)
+			Dictionary<FontTableTag, byte[]> tables = ReadTables(stream);
+			if (tables.ContainsKey(FontTableTag.Cff) && !readCffFaceTables)
 			{
-				return tables[SignatureTag.Cff];
+				return tables[FontTableTag.Cff];
 			}
 			ParseTables(tables);
 			InitializeMetrics();
-			return tables.ContainsKey(SignatureTag.Cff) ? tables[SignatureTag.Cff] : null;
+			return tables.ContainsKey(FontTableTag.Cff) ? tables[FontTableTag.Cff] : null;
 		}
 
-		internal byte[] LoadFromTables(Dictionary<SignatureTag, byte[]> tables)
+		internal byte[] LoadFromTables(Dictionary<FontTableTag, byte[]> tables)
 		{
-			if (tables.ContainsKey(SignatureTag.Cff))
+			if (tables.ContainsKey(FontTableTag.Cff))
 			{
-				return tables[SignatureTag.Cff];
+				return tables[FontTableTag.Cff];
 			}
 			ParseTables(tables);
 			InitializeMetrics();
@@ -240,7 +240,7 @@ namespace PdfAppearance
 
 		private void ReadTableRecords(Stream stream)
 		{
-			tableRecords = new Dictionary<SignatureTag, TableRecord>();
+			tableRecords = new Dictionary<FontTableTag, TableRecord>();
 			for (int i = 0; i < tableHeader.tableCount; i++)
 			{
 				TableRecord record = new TableRecord();
@@ -250,68 +250,68 @@ namespace PdfAppearance
 				record.length = CidGidReader.ReadUInt32(stream, readBuffer);
 				if ((long)record.offset + (long)record.length <= stream.Length)
 				{
-					tableRecords[(SignatureTag)record.tag] = record;
+					tableRecords[(FontTableTag)record.tag] = record;
 				}
 			}
 		}
 
-		private Dictionary<SignatureTag, byte[]> ReadTables(Stream stream)
+		private Dictionary<FontTableTag, byte[]> ReadTables(Stream stream)
 		{
-			Dictionary<SignatureTag, byte[]> tables = new Dictionary<SignatureTag, byte[]>();
-			byte[] tableData = ReadTable(stream, SignatureTag.Head);
+			Dictionary<FontTableTag, byte[]> tables = new Dictionary<FontTableTag, byte[]>();
+			byte[] tableData = ReadTable(stream, FontTableTag.Head);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Head] = tableData;
+				tables[FontTableTag.Head] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Maxp);
+			tableData = ReadTable(stream, FontTableTag.Maxp);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Maxp] = tableData;
+				tables[FontTableTag.Maxp] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Cmap);
+			tableData = ReadTable(stream, FontTableTag.Cmap);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Cmap] = tableData;
+				tables[FontTableTag.Cmap] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Post);
+			tableData = ReadTable(stream, FontTableTag.Post);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Post] = tableData;
+				tables[FontTableTag.Post] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Hhea);
+			tableData = ReadTable(stream, FontTableTag.Hhea);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Hhea] = tableData;
+				tables[FontTableTag.Hhea] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Hmtx);
+			tableData = ReadTable(stream, FontTableTag.Hmtx);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Hmtx] = tableData;
+				tables[FontTableTag.Hmtx] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Os2);
+			tableData = ReadTable(stream, FontTableTag.Os2);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Os2] = tableData;
+				tables[FontTableTag.Os2] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Loca);
+			tableData = ReadTable(stream, FontTableTag.Loca);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Loca] = tableData;
+				tables[FontTableTag.Loca] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Glyf);
+			tableData = ReadTable(stream, FontTableTag.Glyf);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Glyf] = tableData;
+				tables[FontTableTag.Glyf] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Cff);
+			tableData = ReadTable(stream, FontTableTag.Cff);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Cff] = tableData;
+				tables[FontTableTag.Cff] = tableData;
 			}
 			return tables;
 		}
 
-		private byte[] ReadTable(Stream stream, SignatureTag tag)
+		private byte[] ReadTable(Stream stream, FontTableTag tag)
 		{
 			if (tableRecords.ContainsKey(tag))
 			{
@@ -324,41 +324,41 @@ namespace PdfAppearance
 			return null;
 		}
 
-		private void ParseTables(Dictionary<SignatureTag, byte[]> tables)
+		private void ParseTables(Dictionary<FontTableTag, byte[]> tables)
 		{
-			if (tables.ContainsKey(SignatureTag.Head))
+			if (tables.ContainsKey(FontTableTag.Head))
 			{
-				ParseHead(new MemoryStream(tables[SignatureTag.Head]));
-				if (tables.ContainsKey(SignatureTag.Maxp))
+				ParseHead(new MemoryStream(tables[FontTableTag.Head]));
+				if (tables.ContainsKey(FontTableTag.Maxp))
 				{
-					ParseMaxp(new MemoryStream(tables[SignatureTag.Maxp]));
+					ParseMaxp(new MemoryStream(tables[FontTableTag.Maxp]));
 				}
-				if (tables.ContainsKey(SignatureTag.Cmap))
+				if (tables.ContainsKey(FontTableTag.Cmap))
 				{
-					ParseCmap(new MemoryStream(tables[SignatureTag.Cmap]));
+					ParseCmap(new MemoryStream(tables[FontTableTag.Cmap]));
 				}
-				if (tables.ContainsKey(SignatureTag.Post))
+				if (tables.ContainsKey(FontTableTag.Post))
 				{
-					ParsePost(new MemoryStream(tables[SignatureTag.Post]));
+					ParsePost(new MemoryStream(tables[FontTableTag.Post]));
 				}
-				if (tables.ContainsKey(SignatureTag.Hhea))
+				if (tables.ContainsKey(FontTableTag.Hhea))
 				{
-					ParseHhea(new MemoryStream(tables[SignatureTag.Hhea]));
-					if (tables.ContainsKey(SignatureTag.Hmtx))
+					ParseHhea(new MemoryStream(tables[FontTableTag.Hhea]));
+					if (tables.ContainsKey(FontTableTag.Hmtx))
 					{
-						ParseHmtx(new MemoryStream(tables[SignatureTag.Hmtx]));
+						ParseHmtx(new MemoryStream(tables[FontTableTag.Hmtx]));
 					}
-					if (tables.ContainsKey(SignatureTag.Os2))
+					if (tables.ContainsKey(FontTableTag.Os2))
 					{
-						ParseOs2(new MemoryStream(tables[SignatureTag.Os2]));
+						ParseOs2(new MemoryStream(tables[FontTableTag.Os2]));
 					}
-					if (tables.ContainsKey(SignatureTag.Loca))
+					if (tables.ContainsKey(FontTableTag.Loca))
 					{
-						ParseLoca(new MemoryStream(tables[SignatureTag.Loca]));
+						ParseLoca(new MemoryStream(tables[FontTableTag.Loca]));
 					}
-					if (tables.ContainsKey(SignatureTag.Glyf))
+					if (tables.ContainsKey(FontTableTag.Glyf))
 					{
-						SetGlyphData(new MemoryStream(tables[SignatureTag.Glyf]));
+						SetGlyphData(new MemoryStream(tables[FontTableTag.Glyf]));
 					}
 				}
 				else
@@ -838,9 +838,9 @@ namespace PdfAppearance
 		private byte[] ReadCffTable(Stream stream)
 		{
 			byte[] tableData = null;
-			if (tableRecords.ContainsKey(SignatureTag.Cff))
+			if (tableRecords.ContainsKey(FontTableTag.Cff))
 			{
-				TableRecord record = tableRecords[SignatureTag.Cff];
+				TableRecord record = tableRecords[FontTableTag.Cff];
 				tableData = new byte[record.length];
 				stream.Seek(record.offset, SeekOrigin.Begin);
 				stream.Read(tableData, 0, tableData.Length);
@@ -1040,56 +1040,56 @@ namespace PdfAppearance
 			IntPtr deviceContext = CreateDC("DISPLAY", null, null, IntPtr.Zero);
 			IntPtr fontHandle = font.ToHfont();
 			IntPtr previousFont = SelectObject(deviceContext, fontHandle);
-			Dictionary<SignatureTag, byte[]> tables = new Dictionary<SignatureTag, byte[]>();
+			Dictionary<FontTableTag, byte[]> tables = new Dictionary<FontTableTag, byte[]>();
 			byte[] tableData = GetFontTable(deviceContext, 1684104552u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Head] = tableData;
+				tables[FontTableTag.Head] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1886937453u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Maxp] = tableData;
+				tables[FontTableTag.Maxp] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1885433187u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Cmap] = tableData;
+				tables[FontTableTag.Cmap] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1953722224u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Post] = tableData;
+				tables[FontTableTag.Post] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1634035816u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Hhea] = tableData;
+				tables[FontTableTag.Hhea] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 2020896104u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Hmtx] = tableData;
+				tables[FontTableTag.Hmtx] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 540177263u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Os2] = tableData;
+				tables[FontTableTag.Os2] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1633906540u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Loca] = tableData;
+				tables[FontTableTag.Loca] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1719233639u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Glyf] = tableData;
+				tables[FontTableTag.Glyf] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 543581795u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Cff] = tableData;
+				tables[FontTableTag.Cff] = tableData;
 			}
 			SelectObject(deviceContext, previousFont);
 			DeleteObject(fontHandle);

@@ -133,10 +133,10 @@ namespace FontParsing
 					this.tables[tag] = table.Data == null ? data : data.Length > table.Length ? Truncate(data, (int)table.Length) : data;
 				}
 			}
-			Dictionary<App.Resources.SignatureTag, byte[]> sfntTables = new Dictionary<App.Resources.SignatureTag, byte[]>();
+			Dictionary<App.Resources.FontTableTag, byte[]> sfntTables = new Dictionary<App.Resources.FontTableTag, byte[]>();
 			foreach (KeyValuePair<string, byte[]> table in this.tables)
 			{
-				sfntTables[(App.Resources.SignatureTag)this.GetTagValue(table.Key)] = table.Value;
+				sfntTables[(App.Resources.FontTableTag)this.GetTagValue(table.Key)] = table.Value;
 			}
 			this.font = new PdfAppearance.TrueTypeFont();
 			this.font.LoadFromTables(sfntTables);

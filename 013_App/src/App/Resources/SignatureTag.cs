@@ -4,7 +4,7 @@ namespace App.Resources
     /// Hidden from editor IntelliSense; the values are fixed tags and must not be renumbered.
     /// </summary>
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-    internal enum SignatureTag : int
+    internal enum FontTableTag : int
     {
         Ttcf = 1953784678,
         Otto = 1330926671,
