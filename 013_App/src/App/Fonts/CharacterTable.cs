@@ -34,7 +34,7 @@ namespace App.Fonts
 			char c;
 			if (CharacterTable.glyphTable.TryGetValue(glyphName, out c))
 			{
-				return (int)c;
+				return c;
 			}
 			int result = -1;
 			// "uni" must be tested before "u", since every "uni" name also starts with "u".
