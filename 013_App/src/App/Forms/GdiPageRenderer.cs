@@ -789,8 +789,8 @@ namespace App.Forms
                     int deviceHeight = (int)(Math.Sqrt((corner.X - rightEdge.X) * (corner.X - rightEdge.X) + (corner.Y - rightEdge.Y) * (corner.Y - rightEdge.Y)) + 0.5);
                     if (printMode)
                     {
-                        deviceWidth = (int)((float)deviceWidth * canvas.DpiX / 96f);
-                        deviceHeight = (int)((float)deviceHeight * canvas.DpiX / 96f);
+                        deviceWidth = (int)(deviceWidth * canvas.DpiX / 96f);
+                        deviceHeight = (int)(deviceHeight * canvas.DpiX / 96f);
                     }
                     matrix.Multiply(baseTransform, MatrixOrder.Append);
                     canvas.Transform = matrix;
@@ -1095,17 +1095,17 @@ namespace App.Forms
                             lastRow--;
                         }
                     }
-                    int startX = (int)(patternMatrix.TX + (double)firstColumn * tileStepX + 0.5);
+                    int startX = (int)(patternMatrix.TX + firstColumn * tileStepX + 0.5);
                     if (startX > clipArea.Left)
                     {
                         firstColumn--;
-                        startX = (int)(patternMatrix.TX + (double)firstColumn * tileStepX + 0.5);
+                        startX = (int)(patternMatrix.TX + firstColumn * tileStepX + 0.5);
                     }
-                    int startY = (int)(patternMatrix.TY + (double)firstRow * tileStepY + 0.5);
+                    int startY = (int)(patternMatrix.TY + firstRow * tileStepY + 0.5);
                     if (startY > clipArea.Top)
                     {
                         firstRow--;
-                        startY = (int)(patternMatrix.TY + (double)firstRow * tileStepY + 0.5);
+                        startY = (int)(patternMatrix.TY + firstRow * tileStepY + 0.5);
                     }
                     Rectangle rectangle = new Rectangle(startX, startY, (lastColumn - firstColumn + 1) * tileWidth, (lastRow - firstRow + 1) * tileHeight);
                     if (rectangle.Width > 0 && rectangle.Height > 0)
