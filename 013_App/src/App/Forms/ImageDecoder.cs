@@ -301,7 +301,7 @@ namespace App.Forms
 			}
 			else
 			{
-				double maxValue = (colorSpace != null && colorSpace.Type == "/Indexed") ? ((double)((1 << bitsPerComponent) - 1)) : 1.0;
+				double maxValue = (colorSpace != null && colorSpace.Type == "/Indexed") ? ((1 << bitsPerComponent) - 1) : 1.0;
 				for (int j = 0; j < componentCount * 2; j++)
 				{
 					decode[j] = (((j & 1) == 1) ? maxValue : 0.0);
@@ -350,7 +350,7 @@ namespace App.Forms
 				{
 					for (int l = 0; l < stream.Strips[k].Length; l++)
 					{
-						stream.Strips[k][l] = (byte)(start + (((int)stream.Strips[k][l] << 8) * step >> 8) >> 8);
+						stream.Strips[k][l] = (byte)(start + ((stream.Strips[k][l] << 8) * step >> 8) >> 8);
 					}
 				}
 			}
@@ -377,7 +377,7 @@ namespace App.Forms
 				{
 					for (int j = 0; j < componentCount; j++)
 					{
-						value = (int)stream.Peek();
+						value = stream.Peek();
 						int scaled = value * ranges[j] + 128;
 						scaled += scaled >> 8;
 						scaled >>= 8;
@@ -532,7 +532,7 @@ namespace App.Forms
 					{
 						for (int level = 0; level < 256; level++)
 						{
-							components[0] = (double)level / 255.0;
+							components[0] = level / 255.0;
 							deviceN.GetColorFromComponents(components).WriteBytes(palette, level * 4);
 							palette[level * 4 + 3] = byte.MaxValue;
 						}
@@ -566,7 +566,7 @@ namespace App.Forms
 							int sourceOffset = (y * width + x) * inkCount;
 							for (int k = 0; k < inkCount; k++)
 							{
-								components[k] = (double)source[sourceOffset + k] / 255.0;
+								components[k] = source[sourceOffset + k] / 255.0;
 							}
 							target[y * stride + x * pixelSize + pixelSize - 1] = byte.MaxValue;
 							deviceN.GetColorFromComponents(components).WriteBytes(target, y * stride + x * pixelSize);
@@ -586,7 +586,7 @@ namespace App.Forms
 						}
 					}
 					(image.ImageStream as DecodedStreamResult).Strips[0] = target;
-					image.ImageStream.SetLength((long)target.Length);
+					image.ImageStream.SetLength(target.Length);
 					break;
 				}
 			case "/Separation":
@@ -599,7 +599,7 @@ namespace App.Forms
 						palette = new byte[1024];
 						for (int level = 0; level < 256; level++)
 						{
-							tint[0] = (double)level / 255.0;
+							tint[0] = level / 255.0;
 							separation.GetColorFromComponents(tint).WriteBytes(palette, level * 4);
 							palette[level * 4 + 3] = byte.MaxValue;
 						}
@@ -911,7 +911,7 @@ namespace App.Forms
 				}
 			}
 			stream.Strips[0] = target;
-			image.ImageStream.SetLength((long)target.Length);
+			image.ImageStream.SetLength(target.Length);
 			if (toBgra)
 			{
 				for (int j = 0; j < target.Length; j += 4)
@@ -947,7 +947,7 @@ namespace App.Forms
 				}
 			}
 			stream.Strips[0] = target;
-			image.ImageStream.SetLength((long)target.Length);
+			image.ImageStream.SetLength(target.Length);
 			image.BitsPerComponent = 8;
 			if (toBgra)
 			{
@@ -1007,7 +1007,7 @@ namespace App.Forms
 				}
 			}
 			stream.Strips[0] = target;
-			image.ImageStream.SetLength((long)target.Length);
+			image.ImageStream.SetLength(target.Length);
 			if (toBgra)
 			{
 				for (int y = 0; y < image.Height; y++)
@@ -1039,7 +1039,7 @@ namespace App.Forms
 					target[y * alignedStride + stride] = byte.MaxValue;
 				}
 				stream.Strips[0] = target;
-				image.ImageStream.SetLength((long)target.Length);
+				image.ImageStream.SetLength(target.Length);
 			}
 			if (toBgra)
 			{
@@ -1098,7 +1098,7 @@ namespace App.Forms
 				}
 			}
 			stream.Strips[0] = target;
-			image.ImageStream.SetLength((long)target.Length);
+			image.ImageStream.SetLength(target.Length);
 			image.BitsPerComponent = 8;
 			return image;
 		}
@@ -1114,12 +1114,12 @@ namespace App.Forms
 			{
 				for (int x = 0; x < image.Width; x++)
 				{
-					index = (int)((source[y * stride + x / 8] >> 7 - x % 8) & 1);
+					index = (source[y * stride + x / 8] >> 7 - x % 8) & 1;
 					Buffer.BlockCopy(palette, 4 * index, target, 4 * (y * image.Width + x), 4);
 				}
 			}
 			stream.Strips[0] = target;
-			image.ImageStream.SetLength((long)target.Length);
+			image.ImageStream.SetLength(target.Length);
 			return image;
 		}
 
@@ -1134,12 +1134,12 @@ namespace App.Forms
 			{
 				for (int x = 0; x < image.Width; x++)
 				{
-					index = (int)((source[y * stride + x / 4] >> 6 - 2 * (x % 4)) & 3);
+					index = (source[y * stride + x / 4] >> 6 - 2 * (x % 4)) & 3;
 					Buffer.BlockCopy(palette, 4 * index, target, 4 * (y * image.Width + x), 4);
 				}
 			}
 			stream.Strips[0] = target;
-			image.ImageStream.SetLength((long)target.Length);
+			image.ImageStream.SetLength(target.Length);
 			return image;
 		}
 
@@ -1154,12 +1154,12 @@ namespace App.Forms
 			{
 				for (int x = 0; x < image.Width; x++)
 				{
-					index = (int)((source[y * stride + x / 2] >> 4 - 4 * (x % 2)) & 15);
+					index = (source[y * stride + x / 2] >> 4 - 4 * (x % 2)) & 15;
 					Buffer.BlockCopy(palette, 4 * index, target, 4 * (y * image.Width + x), 4);
 				}
 			}
 			stream.Strips[0] = target;
-			image.ImageStream.SetLength((long)target.Length);
+			image.ImageStream.SetLength(target.Length);
 			return image;
 		}
 
@@ -1182,7 +1182,7 @@ namespace App.Forms
 				target[offset + 2] = swap;
 			}
 			stream.Strips[0] = target;
-			image.ImageStream.SetLength((long)target.Length);
+			image.ImageStream.SetLength(target.Length);
 			return image;
 		}
 
@@ -1229,7 +1229,7 @@ namespace App.Forms
 					Buffer.BlockCopy(source, y * stride, target, y * alignedStride, stride);
 				}
 				stream.Strips[0] = target;
-				image.ImageStream.SetLength((long)target.Length);
+				image.ImageStream.SetLength(target.Length);
 			}
 			return image;
 		}
@@ -1251,7 +1251,7 @@ namespace App.Forms
 				targetStride = (width * 3 + 3) / 4 * 4;
 			}
 			byte[] target = new byte[targetStride * height];
-			stream.SetLength((long)target.Length);
+			stream.SetLength(target.Length);
 			int sourceStride = width * 4;
 			byte[] source = stream.Strips[0];
 			double[] cmyk = new double[4];
@@ -1266,10 +1266,10 @@ namespace App.Forms
 				int targetOffset = 0;
 				while (sourceOffset < sourceStride)
 				{
-					cmyk[0] = (double)source[sourceRow + sourceOffset] / 255.0;
-					cmyk[1] = (double)source[sourceRow + sourceOffset + 1] / 255.0;
-					cmyk[2] = (double)source[sourceRow + sourceOffset + 2] / 255.0;
-					cmyk[3] = (double)source[sourceRow + sourceOffset + 3] / 255.0;
+					cmyk[0] = source[sourceRow + sourceOffset] / 255.0;
+					cmyk[1] = source[sourceRow + sourceOffset + 1] / 255.0;
+					cmyk[2] = source[sourceRow + sourceOffset + 2] / 255.0;
+					cmyk[3] = source[sourceRow + sourceOffset + 3] / 255.0;
 					CmykColor.ToRgbComponents(cmyk[0], cmyk[1], cmyk[2], cmyk[3], out red, out green, out blue);
 					pixel[0] = (byte)(red * 255.0 + 0.5);
 					pixel[1] = (byte)(green * 255.0 + 0.5);
@@ -1297,7 +1297,7 @@ namespace App.Forms
 				}
 			}
 			stream.Strips[0] = target;
-			image.ImageStream.SetLength((long)target.Length);
+			image.ImageStream.SetLength(target.Length);
 			return image;
 		}
 
@@ -1306,7 +1306,7 @@ namespace App.Forms
 			byte[] data = (image.ImageStream as DecodedStreamResult).Strips[0];
 			for (int i = 0; i < data.Length; i += 4)
 			{
-				if ((int)data[i] >= chromaKey[0] && (int)data[i] <= chromaKey[1] && (int)data[i + 1] >= chromaKey[2] && (int)data[i + 1] <= chromaKey[3] && (int)data[i + 2] >= chromaKey[4] && (int)data[i + 2] <= chromaKey[5])
+				if (data[i] >= chromaKey[0] && data[i] <= chromaKey[1] && data[i + 1] >= chromaKey[2] && data[i + 1] <= chromaKey[3] && data[i + 2] >= chromaKey[4] && data[i + 2] <= chromaKey[5])
 				{
 					data[i + 3] = 0;
 				}
@@ -1344,7 +1344,7 @@ namespace App.Forms
 								pixels = ImageDecoder.ResizeRgbaBilinear(pixels, width, height, image.Mask.Width, image.Mask.Height);
 							}
 							stream.Strips[0] = pixels;
-							image.ImageStream.SetLength((long)pixels.Length);
+							image.ImageStream.SetLength(pixels.Length);
 							width = (image.Width = image.Mask.Width);
 							height = (image.Height = image.Mask.Height);
 						}
@@ -1375,7 +1375,7 @@ namespace App.Forms
 						int maskRow = y * maskStride;
 						for (int x = 0; x < width; x++)
 						{
-							int bits = (int)maskData[maskRow + x / 8];
+							int bits = maskData[maskRow + x / 8];
 							pixels[4 * (rowStart + x) + 3] = (byte)(255 * (bits >> 7 - x % 8 & 1));
 						}
 					}
@@ -1390,7 +1390,7 @@ namespace App.Forms
 					int maskRow = y * maskStride;
 					for (int x = 0; x < width; x++)
 					{
-						int bits = (int)maskData[maskRow + x / 8];
+						int bits = maskData[maskRow + x / 8];
 						pixels[4 * (rowStart + x) + 3] = (byte)(255 * (bits >> 7 - x % 8 & 1));
 					}
 				}
@@ -1422,7 +1422,7 @@ namespace App.Forms
 					{
 						pixels = ImageDecoder.ResizeRgbaBilinear(pixels, width, height, image.Mask.Width, image.Mask.Height);
 						stream.Strips[0] = pixels;
-						image.ImageStream.SetLength((long)pixels.Length);
+						image.ImageStream.SetLength(pixels.Length);
 						width = (image.Width = image.Mask.Width);
 						height = (image.Height = image.Mask.Height);
 					}
@@ -1454,7 +1454,7 @@ namespace App.Forms
 				target[i] = source[2 * i];
 			}
 			stream.Strips[0] = target;
-			stream.SetLength((long)target.Length);
+			stream.SetLength(target.Length);
 			return ImageDecoder.ApplySoftMask(image);
 		}
 
