@@ -91,7 +91,7 @@ namespace App.Graphics
             }
             double[] range = base.Range;
             double[] domain = base.Domain;
-            double power = (double)this.exponent;
+            double power = this.exponent;
             double factor = Math.Pow((input[0] > domain[1]) ? domain[1] : ((input[0] < domain[0]) ? domain[0] : input[0]), power);
             double[] output = new double[outputValueCount];
             for (int i = 0; i < outputValueCount; i++)
