@@ -952,7 +952,7 @@ namespace App.Graphics
 							// becomes 0.5.
 							if (pen.Width / array[i] > 100f)
 							{
-								array[i] = (float)((double)array[i] * 100.0);
+								array[i] = (float)(array[i] * 100.0);
 							}
 						}
 					}
