@@ -83,11 +83,11 @@ namespace App.Parsing
 				{
 					if (pending > 0)
 					{
-						result.Add(new PDFNumber((double)first));
+						result.Add(new PDFNumber(first));
 					}
 					if (pending > 1)
 					{
-						result.Add(new PDFNumber((double)second));
+						result.Add(new PDFNumber(second));
 					}
 					pending = 0;
 				}
@@ -96,7 +96,7 @@ namespace App.Parsing
 				// 1, then a reference with values 2 and 3.
 				if (tokenType == PdfTokenType.Integer && pending == 2)
 				{
-					result.Add(new PDFNumber((double)first));
+					result.Add(new PDFNumber(first));
 					first = second;
 					pending--;
 				}
@@ -267,7 +267,7 @@ namespace App.Parsing
 						{
 							return dictionary;
 						}
-						dictionary["/" + text] = new PDFNumber((double)number);
+						dictionary["/" + text] = new PDFNumber(number);
 						reprocess = true;
 						continue;
 					}
@@ -400,7 +400,7 @@ namespace App.Parsing
 				return null;
 			}
 			// The value is truncated to int before widening, so ids outside int range wrap.
-			objectId = (long)((int)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
+			objectId = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 			length = this.lexer.ReadToken(buffer, out tokenType);
 			if (length < 0)
 			{
@@ -444,7 +444,7 @@ namespace App.Parsing
 				// tokenPending keeps the token already read so it is not read twice.
 				if (tokenType == PdfTokenType.Stream || tokenType == PdfTokenType.EndObj)
 				{
-					pDFObject = new PDFNumber((double)number);
+					pDFObject = new PDFNumber(number);
 					tokenPending = true;
 					break;
 				}
