@@ -94,7 +94,7 @@ namespace App.Parsing
                 for (int i = 0; i < inputCount; i++)
                 {
                     this.encode[2 * i] = 0.0;
-                    this.encode[2 * i + 1] = (double)(this.sizes[i] - 1);
+                    this.encode[2 * i + 1] = this.sizes[i] - 1;
                 }
             }
             if (this.decode == null)
@@ -111,7 +111,7 @@ namespace App.Parsing
             {
                 double position = (input[index] > domain[2 * index + 1]) ? domain[2 * index + 1] : ((input[index] < domain[2 * index]) ? domain[2 * index] : input[index]);
                 position = this.MapRange(position, domain[2 * index], domain[2 * index + 1], this.encode[2 * index], this.encode[2 * index + 1]);
-                position = ((position > (double)(this.sizes[index] - 1)) ? ((double)(this.sizes[index] - 1)) : ((position < 0.0) ? 0.0 : position));
+                position = ((position > (this.sizes[index] - 1)) ? (this.sizes[index] - 1) : ((position < 0.0) ? 0.0 : position));
                 lower[index] = (int)Math.Floor(position);
                 upper[index] = (int)Math.Ceiling(position);
                 fractions[index] = position - lower[index];
@@ -184,7 +184,7 @@ namespace App.Parsing
             {
                 throw new InvalidDataException("Sampled function /Size does not match its /Domain.");
             }
-            long available = (this.data == null ? 0L : (long)this.data.Length) * 8L / Math.Max(this.bitsPerSample, 1);
+            long available = (this.data == null ? 0L : this.data.Length) * 8L / Math.Max(this.bitsPerSample, 1);
             for (index = 0; index < inputCount; index++)
             {
                 if (this.sizes[index] < 1 || total > available / this.sizes[index])
@@ -211,22 +211,22 @@ namespace App.Parsing
                 {
                     case 1:
                         BitReader.ReadBitsFromReader(1, reader, ref currentByte, ref bitsLeft, out bits);
-                        value = (double)bits;
+                        value = bits;
                         break;
                     case 2:
                         BitReader.ReadBitsFromReader(2, reader, ref currentByte, ref bitsLeft, out bits);
-                        value = (double)bits / 3.0;
+                        value = bits / 3.0;
                         break;
                     case 4:
                         BitReader.ReadBitsFromReader(4, reader, ref currentByte, ref bitsLeft, out bits);
-                        value = (double)bits / 15.0;
+                        value = bits / 15.0;
                         break;
                     case 8:
                         value = stream.ReadByte() / 255.0;
                         break;
                     case 12:
                         BitReader.ReadBitsFromReader(12, reader, ref currentByte, ref bitsLeft, out bits);
-                        value = (double)bits / 4095.0;
+                        value = bits / 4095.0;
                         break;
                     case 16:
                         value = (uint)(stream.ReadByte() << 8 | stream.ReadByte()) / 65535.0;
