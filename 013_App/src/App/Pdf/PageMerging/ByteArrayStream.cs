@@ -59,7 +59,7 @@ namespace App.Pdf.PageMerging
 		{
 			get
 			{
-				return (long)this.data.Length;
+				return this.data.Length;
 			}
 		}
 
@@ -71,7 +71,7 @@ namespace App.Pdf.PageMerging
 			}
 			set
 			{
-				this.position = ((value > (long)this.data.Length) ? ((long)this.data.Length) : value);
+				this.position = ((value > this.data.Length) ? (this.data.Length) : value);
 			}
 		}
 
@@ -79,13 +79,13 @@ namespace App.Pdf.PageMerging
 		{
 			if (this.data.Length != 0)
 			{
-				if (this.position == (long)this.data.Length)
+				if (this.position == this.data.Length)
 				{
 					return 0;
 				}
-				int toRead = (int)Math.Min((long)this.data.Length - this.position, (long)count);
+				int toRead = (int)Math.Min(this.data.Length - this.position, count);
 				System.Buffer.BlockCopy(this.data, (int)this.position, buffer, offset, toRead);
-				this.position += (long)toRead;
+				this.position += toRead;
 				return toRead;
 			}
 			return 0;
@@ -93,27 +93,27 @@ namespace App.Pdf.PageMerging
 
 		public override int ReadByte()
 		{
-			if (this.position == (long)this.data.Length)
+			if (this.position == this.data.Length)
 			{
 				return -1;
 			}
-			return (int)this.data[(int)this.position++];
+			return this.data[(int)this.position++];
 		}
 
 		public override void Write(byte[] buffer, int offset, int count)
 		{
-			int toWrite = (int)Math.Min((long)this.data.Length - this.position, (long)count);
+			int toWrite = (int)Math.Min(this.data.Length - this.position, count);
 			if (toWrite <= 0)
 			{
 				return;
 			}
 			System.Buffer.BlockCopy(buffer, offset, this.data, (int)this.position, toWrite);
-			this.position += (long)toWrite;
+			this.position += toWrite;
 		}
 
 		public override void WriteByte(byte value)
 		{
-			if (this.position < (long)this.data.Length)
+			if (this.position < this.data.Length)
 			{
 				this.data[(int)this.position++] = value;
 			}
@@ -121,7 +121,7 @@ namespace App.Pdf.PageMerging
 
 		public override void SetLength(long value)
 		{
-			if (value != (long)this.data.Length)
+			if (value != this.data.Length)
 			{
 				byte[] resized = new byte[value];
 				int toCopy = Math.Min(this.data.Length, resized.Length);
@@ -145,27 +145,27 @@ namespace App.Pdf.PageMerging
 				this.position += offset;
 				break;
 			case SeekOrigin.End:
-				this.position = (long)this.data.Length + offset;
+				this.position = this.data.Length + offset;
 				break;
 			}
 			if (this.position < 0L)
 			{
 				this.position = 0L;
 			}
-			if (this.position > (long)this.data.Length)
+			if (this.position > this.data.Length)
 			{
-				this.position = (long)this.data.Length;
+				this.position = this.data.Length;
 			}
 			return this.position;
 		}
 
 		public override int Peek()
 		{
-			if (this.position == (long)this.data.Length)
+			if (this.position == this.data.Length)
 			{
 				return -1;
 			}
-			return (int)this.data[(int)this.position];
+			return this.data[(int)this.position];
 		}
 
 		public override void WriteTo(Stream stream)
