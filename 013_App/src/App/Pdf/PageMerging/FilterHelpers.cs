@@ -200,7 +200,7 @@ namespace App.Pdf.PageMerging
 			long multiplier = 1L;
 			for (int i = length - 1; i >= 0; i--)
 			{
-				value += (long)data[offset + i] * multiplier;
+				value += data[offset + i] * multiplier;
 				multiplier *= 256L;
 			}
 			return value;
@@ -276,7 +276,7 @@ namespace App.Pdf.PageMerging
 				bool finished = false;
 				for (int i = 0; i < data.Length && !finished; i++)
 				{
-					int code = (int)data[i];
+					int code = data[i];
 					if (code == 0 || (code >= 8 && code <= 10) || code == 12 || code == 13 || code == 32 || code == 177)
 					{
 						continue;
@@ -308,7 +308,7 @@ namespace App.Pdf.PageMerging
 					{
 						throw new FilterException(string.Format("Bad character in ASCII85 stream: {0:c}", code));
 					}
-					value += (long)(code - 33) * powers[count++];
+					value += (code - 33) * powers[count++];
 					if (count == 5)
 					{
 						FilterHelpers.WriteBigEndianBytes(memoryStream, value, 4);
@@ -338,7 +338,7 @@ namespace App.Pdf.PageMerging
 				MemoryStream memoryStream = new MemoryStream();
 				for (int i = 0; i < data.Length; i++)
 				{
-					int length = (int)data[i];
+					int length = data[i];
 					if (length < 128)
 					{
 						// A literal run that would reach the last byte or beyond is skipped rather
@@ -415,15 +415,15 @@ namespace App.Pdf.PageMerging
 			int result;
 			if (digit >= 48 && digit <= 57)
 			{
-				result = (int)(digit - 48);
+				result = digit - 48;
 			}
 			else if (digit >= 65 && digit <= 70)
 			{
-				result = (int)(digit - 65 + 10);
+				result = digit - 65 + 10;
 			}
 			else if (digit >= 97 && digit <= 102)
 			{
-				result = (int)(digit - 97 + 10);
+				result = digit - 97 + 10;
 			}
 			else
 			{
@@ -632,16 +632,16 @@ namespace App.Pdf.PageMerging
 					{
 						if (colors >= 1)
 						{
-							output[row * columns * colors + colors * column] = (byte)((int)data[row * columns * colors + colors * column] + (int)output[row * columns * colors + colors * (column - 1)] & 255);
+							output[row * columns * colors + colors * column] = (byte)(data[row * columns * colors + colors * column] + output[row * columns * colors + colors * (column - 1)] & 255);
 						}
 						if (colors >= 3)
 						{
-							output[row * columns * colors + colors * column + 1] = (byte)((int)data[row * columns * colors + colors * column + 1] + (int)output[row * columns * colors + colors * (column - 1) + 1] & 255);
-							output[row * columns * colors + colors * column + 2] = (byte)((int)data[row * columns * colors + colors * column + 2] + (int)output[row * columns * colors + colors * (column - 1) + 2] & 255);
+							output[row * columns * colors + colors * column + 1] = (byte)(data[row * columns * colors + colors * column + 1] + output[row * columns * colors + colors * (column - 1) + 1] & 255);
+							output[row * columns * colors + colors * column + 2] = (byte)(data[row * columns * colors + colors * column + 2] + output[row * columns * colors + colors * (column - 1) + 2] & 255);
 						}
 						if (colors >= 4)
 						{
-							output[row * columns * colors + colors * column + 3] = (byte)((int)data[row * columns * colors + colors * column + 3] + (int)output[row * columns * colors + colors * (column - 1) + 3] & 255);
+							output[row * columns * colors + colors * column + 3] = (byte)(data[row * columns * colors + colors * column + 3] + output[row * columns * colors + colors * (column - 1) + 3] & 255);
 						}
 					}
 				}
@@ -701,7 +701,7 @@ namespace App.Pdf.PageMerging
 						}
 						for (int i = bytesPerPixel; i < rowLength; i++)
 						{
-							row[i] = (byte)((int)rawRow[i] + (int)row[i - bytesPerPixel]);
+							row[i] = (byte)(rawRow[i] + row[i - bytesPerPixel]);
 						}
 						Array.Copy(row, previousRow, rowLength);
 						break;
@@ -710,7 +710,7 @@ namespace App.Pdf.PageMerging
 					{
 						for (int i = 0; i < rowLength; i++)
 						{
-							row[i] = (byte)((int)rawRow[i] + (int)previousRow[i]);
+							row[i] = (byte)(rawRow[i] + previousRow[i]);
 						}
 						Array.Copy(row, previousRow, rowLength);
 						break;
@@ -719,11 +719,11 @@ namespace App.Pdf.PageMerging
 					{
 						for (int i = 0; i < bytesPerPixel; i++)
 						{
-							row[i] = (byte)((int)rawRow[i] + (int)previousRow[i] / 2);
+							row[i] = (byte)(rawRow[i] + previousRow[i] / 2);
 						}
 						for (int i = bytesPerPixel; i < rowLength; i++)
 						{
-							row[i] = (byte)((int)rawRow[i] + ((int)row[i - bytesPerPixel] + (int)previousRow[i]) / 2);
+							row[i] = (byte)(rawRow[i] + (row[i - bytesPerPixel] + previousRow[i]) / 2);
 						}
 						Array.Copy(row, previousRow, rowLength);
 						break;
@@ -732,11 +732,11 @@ namespace App.Pdf.PageMerging
 					{
 						for (int i = 0; i < bytesPerPixel; i++)
 						{
-							row[i] = (byte)((int)rawRow[i] + FilterHelpers.PaethPredictor(0, (int)previousRow[i], 0));
+							row[i] = (byte)(rawRow[i] + FilterHelpers.PaethPredictor(0, previousRow[i], 0));
 						}
 						for (int i = bytesPerPixel; i < rowLength; i++)
 						{
-							row[i] = (byte)((int)rawRow[i] + FilterHelpers.PaethPredictor((int)row[i - bytesPerPixel], (int)previousRow[i], (int)previousRow[i - bytesPerPixel]));
+							row[i] = (byte)(rawRow[i] + FilterHelpers.PaethPredictor(row[i - bytesPerPixel], previousRow[i], previousRow[i - bytesPerPixel]));
 						}
 						Array.Copy(row, previousRow, rowLength);
 						break;
@@ -793,7 +793,7 @@ namespace App.Pdf.PageMerging
 				output[0] = data[0];
 				for (int i = 1; i < output.Length; i++)
 				{
-					output[i] = (byte)((int)(data[i] + output[i - 1]) & 255);
+					output[i] = (byte)((data[i] + output[i - 1]) & 255);
 				}
 			}
 			// Predictor 12 here assumes one byte per column and skips each row's leading tag byte,
@@ -926,7 +926,7 @@ namespace App.Pdf.PageMerging
 			byte[] shifts = new byte[256];
 			for (position = 0; position < pattern.Length; position++)
 			{
-				shifts[(int)pattern[position]] = (byte)(pattern.Length - position - 1);
+				shifts[pattern[position]] = (byte)(pattern.Length - position - 1);
 			}
 			position = start;
 			while (position <= data.Length - pattern.Length)
@@ -942,7 +942,7 @@ namespace App.Pdf.PageMerging
 				}
 				// The shift always advances by at least one, so the loop terminates even when the
 				// table would suggest moving back.
-				position += Math.Max((int)shifts[(int)data[position + i]] - pattern.Length + 1 + i, 1);
+				position += Math.Max(shifts[data[position + i]] - pattern.Length + 1 + i, 1);
 			}
 			return -1;
 		}
