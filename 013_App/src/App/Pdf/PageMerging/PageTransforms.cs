@@ -27,18 +27,18 @@ namespace App.Pdf.PageMerging
 			int height = PageTransforms.ToPixels(box.Height, resolution, zoom);
 			// At rotation 0 the lower-left corner lands at the bottom of the device rectangle, so
 			// the top edge is the origin minus the height.
-			LayoutRect result = new LayoutRect(origin.X, origin.Y - (double)height, (double)width, (double)height);
+			LayoutRect result = new LayoutRect(origin.X, origin.Y - height, width, height);
 			if (rotation == 90 || rotation == -270)
 			{
-				result = new LayoutRect(origin.X, origin.Y, (double)height, (double)width);
+				result = new LayoutRect(origin.X, origin.Y, height, width);
 			}
 			if (rotation == 180 || rotation == -180)
 			{
-				result = new LayoutRect(origin.X - (double)width, origin.Y, (double)width, (double)height);
+				result = new LayoutRect(origin.X - width, origin.Y, width, height);
 			}
 			if (rotation == -90 || rotation == 270)
 			{
-				result = new LayoutRect(origin.X - (double)height, origin.Y - (double)width, (double)height, (double)width);
+				result = new LayoutRect(origin.X - height, origin.Y - width, height, width);
 			}
 			return result;
 		}
@@ -598,8 +598,8 @@ namespace App.Pdf.PageMerging
 		{
 			graphics.PageUnit = GraphicsUnit.Point;
 			graphics.SmoothingMode = SmoothingMode.AntiAlias;
-			double offsetX = (double)offset.X;
-			double offsetY = (double)offset.Y;
+			double offsetX = offset.X;
+			double offsetY = offset.Y;
 			if (offsetX != 0.0 || offsetY != 0.0)
 			{
 				offsetX = offsetX * 72.0 / (double)graphics.DpiX;
