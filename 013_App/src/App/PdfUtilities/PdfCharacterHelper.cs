@@ -39,7 +39,7 @@ namespace App.PdfUtilities
 		{
 			if (length > 0)
 			{
-				int first = (int)token[0];
+				int first = token[0];
 				switch (first)
 				{
 				case 82:
