@@ -186,12 +186,12 @@ namespace App.PdfUtilities
 			{
 				// Type 1 charstring byte ranges: 0-31 are operators, 32-246 one-byte numbers,
 				// 247-254 two-byte numbers, and 255 a 32-bit number.
-				value = (int)charString[i];
+				value = charString[i];
 				if (value >= 32 && value <= 246)
 				{
 					// One-byte operand: byte 139 encodes 0, so the range 32..246 maps to
 					// -107..107.
-					operand = (double)(value - 139);
+					operand = value - 139;
 					operandStack.Push(operand);
 				}
 				else if (value >= 247 && value <= 250)
@@ -203,10 +203,10 @@ namespace App.PdfUtilities
 						operandStack.Clear();
 						return;
 					}
-					int next = (int)charString[i + 1];
+					int next = charString[i + 1];
 					// Positive two-byte form, covering 108..1131. For example, bytes 247, 0 give
 					// 108 and bytes 250, 255 give 1131.
-					operand = (double)((value - 247) * 256 + next + 108);
+					operand = (value - 247) * 256 + next + 108;
 					operandStack.Push(operand);
 					i++;
 				}
@@ -217,7 +217,7 @@ namespace App.PdfUtilities
 						operandStack.Clear();
 						return;
 					}
-					int next = (int)charString[i + 1];
+					int next = charString[i + 1];
 					// Negative two-byte form, mirroring the positive one. For example, bytes 251,
 					// 0 give -108.
 					operand = (double)(-(double)(value - 251) * 256 - next - 108);
@@ -329,7 +329,7 @@ namespace App.PdfUtilities
 						{
 							// Byte 28 reads a signed 16-bit big-endian value. The short cast makes
 							// bytes 0xFF, 0xFE give -2.
-							operand = (double)((short)(((int)charString[i + 1] << 8) + (int)charString[i + 2]));
+							operand = (short)((charString[i + 1] << 8) + charString[i + 2]);
 							operandStack.Push(operand);
 							i += 2;
 						}
@@ -351,7 +351,7 @@ namespace App.PdfUtilities
 						{
 							// Byte 255 reads a signed 32-bit big-endian integer. The shift of the
 							// high byte into bit 31 yields negative values.
-							operand = (double)(((int)charString[i + 1] << 24) + ((int)charString[i + 2] << 16) + ((int)charString[i + 3] << 8) + (int)charString[i + 4]);
+							operand = (charString[i + 1] << 24) + (charString[i + 2] << 16) + (charString[i + 3] << 8) + charString[i + 4];
 							operandStack.Push(operand);
 							i += 4;
 						}
@@ -890,8 +890,8 @@ namespace App.PdfUtilities
 				this.flexActive = false;
 				this.flexPointIndex = 0;
 				// Pushes x before y, so the first pop returns y and the second returns x.
-				otherSubrStack.Push((double)endX);
-				otherSubrStack.Push((double)endY);
+				otherSubrStack.Push(endX);
+				otherSubrStack.Push(endY);
 				break;
 			}
 			case 1:
