@@ -134,8 +134,8 @@ namespace App.Rendering
 					// Each component is rounded to a 0-255 step before gamma and again after it.
 					// The caller's array is overwritten. With gamma 2.2, 0.5 becomes 128, then 56,
 					// then about 0.2196.
-					components[i] = (double)((int)(255.0 * components[i] + 0.5));
-					components[i] = (double)((int)(255.0 * Math.Pow(components[i] / 255.0, this.gamma[i]) + 0.5));
+					components[i] = (int)(255.0 * components[i] + 0.5);
+					components[i] = (int)(255.0 * Math.Pow(components[i] / 255.0, this.gamma[i]) + 0.5);
 					components[i] /= 255.0;
 				}
 				// The matrix is read by columns, so entries 0-2 are the X, Y and Z contributions
