@@ -12,7 +12,7 @@ namespace App.Streams
 		{
 		}
 
-		internal ContentStreamContainer(PDFCosObject cosObject) : base((PDFDictionary)cosObject)
+		internal ContentStreamContainer(PDFCosObject cosObject) : base(cosObject)
 		{
 			this.streamData = cosObject.InternalStream;
 		}
