@@ -53,7 +53,7 @@ namespace CMapCodespace
 					}
 					// Gamma is read as an integer, so a fractional value loses its fraction; it is
 					// 1 when absent.
-					this.gamma = (double)dictionary.GetInt("/Gamma", 1);
+					this.gamma = dictionary.GetInt("/Gamma", 1);
 				}
 			}
 			if (this.whitePoint == null)
