@@ -32,13 +32,13 @@ namespace CMapMapping
 					}
 					else
 					{
-						if (patternLength - patternIndex + 1 > shifts[(int)data[dataIndex - 1]])
+						if (patternLength - patternIndex + 1 > shifts[data[dataIndex - 1]])
 						{
 							dataIndex += patternLength - patternIndex + 1;
 						}
 						else
 						{
-							dataIndex += shifts[(int)data[dataIndex - 1]];
+							dataIndex += shifts[data[dataIndex - 1]];
 						}
 						patternIndex = patternLength;
 					}
@@ -72,7 +72,7 @@ namespace CMapMapping
 			}
 			for (int j = 1; j <= pattern.Length; j++)
 			{
-				array[(int)pattern[j - 1]] = pattern.Length - j;
+				array[pattern[j - 1]] = pattern.Length - j;
 			}
 			return array;
 		}
