@@ -17,7 +17,7 @@ namespace ColorCore
         /// </summary>
         public virtual Color ToColor(double alpha)
         {
-            return Color.FromArgb((int)((byte)(255d * alpha + 0.5)), 0, 0, 0);
+            return Color.FromArgb((byte)(255d * alpha + 0.5), 0, 0, 0);
         }
 
         /// <summary>
