@@ -108,7 +108,7 @@ namespace ColorModels
             byte red = (byte)(255d * rgb.R + 0.5);
             byte green = (byte)(255d * rgb.G + 0.5);
             byte blue = (byte)(255d * rgb.B + 0.5);
-            return Color.FromArgb((int)((byte)(255d * alpha + 0.5)), (int)red, (int)green, (int)blue);
+            return Color.FromArgb((byte)(255d * alpha + 0.5), red, green, blue);
         }
 
         /// <summary>
