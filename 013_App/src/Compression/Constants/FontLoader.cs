@@ -741,9 +741,9 @@ namespace Compression.Constants
                     {
                         lastCid = (ushort)arr.GetDouble(i + 1);
                         cidWidth = (ushort)arr.GetDouble(i + 2);
-                        widths.Insert(index++, (int)cid);
-                        widths.Insert(index++, (int)lastCid);
-                        widths.Insert(index++, (int)cidWidth);
+                        widths.Insert(index++, cid);
+                        widths.Insert(index++, lastCid);
+                        widths.Insert(index++, cidWidth);
                         i += 2;
                     }
                 }
@@ -790,8 +790,8 @@ namespace Compression.Constants
                             verticalWidth = (int)metricsRange.GetDouble(3 * k);
                             positionX = (int)metricsRange.GetDouble(3 * k + 1);
                             positionY = (int)metricsRange.GetDouble(3 * k + 2);
-                            verticalMetrics.Insert(index2++, (int)(ushort)(cid + k));
-                            verticalMetrics.Insert(index2++, (int)(ushort)(cid + k));
+                            verticalMetrics.Insert(index2++, (ushort)(cid + k));
+                            verticalMetrics.Insert(index2++, (ushort)(cid + k));
                             verticalMetrics.Insert(index2++, verticalWidth);
                             verticalMetrics.Insert(index2++, positionX);
                             verticalMetrics.Insert(index2++, positionY);
