@@ -26,7 +26,7 @@ namespace Compression.Filters
 				this.strips[i] = new byte[this.stripSize];
 			}
 			this.position = 0L;
-			this.length = (long)this.stripSize;
+			this.length = this.stripSize;
 		}
 
 		internal DecodedStreamResult(int rowCount, int stride, byte[] data)
@@ -36,12 +36,12 @@ namespace Compression.Filters
 			this.strips = new byte[1][];
 			this.strips[0] = data;
 			this.position = 0L;
-			this.length = (long)this.stripSize;
+			this.length = this.stripSize;
 			if (data == null || data.Length == 0)
 			{
 				this.length = 0L;
 			}
-			else if ((long)data.Length < this.length)
+			else if (data.Length < this.length)
 			{
 				this.strips[0] = new byte[this.length];
 				Buffer.BlockCopy(data, 0, this.strips[0], 0, data.Length);
@@ -108,7 +108,7 @@ namespace Compression.Filters
 			this.length = 0L;
 			foreach (byte[] strip in strips)
 			{
-				this.length += (long)strip.Length;
+				this.length += strip.Length;
 			}
 		}
 
@@ -135,9 +135,9 @@ namespace Compression.Filters
 				{
 					return 0;
 				}
-				int stripIndex = (int)(this.position / (long)this.stripSize);
-				int stripOffset = (int)(this.position - (long)(stripIndex * this.stripSize));
-				int toRead = (int)Math.Min(this.length - this.position, (long)count);
+				int stripIndex = (int)(this.position / this.stripSize);
+				int stripOffset = (int)(this.position - (stripIndex * this.stripSize));
+				int toRead = (int)Math.Min(this.length - this.position, count);
 				if (toRead <= this.stripSize - stripOffset)
 				{
 					Array.Copy(this.strips[stripIndex], stripOffset, buffer, offset, toRead);
@@ -157,7 +157,7 @@ namespace Compression.Filters
 						remaining -= chunk;
 					}
 				}
-				this.position += (long)toRead;
+				this.position += toRead;
 				return toRead;
 			}
 			return 0;
@@ -169,24 +169,24 @@ namespace Compression.Filters
 			{
 				return -1;
 			}
-			int stripIndex = (int)(this.position / (long)this.stripSize);
-			int stripOffset = (int)(this.position - (long)(stripIndex * this.stripSize));
+			int stripIndex = (int)(this.position / this.stripSize);
+			int stripOffset = (int)(this.position - (stripIndex * this.stripSize));
 			this.position += 1L;
-			return (int)this.strips[stripIndex][stripOffset];
+			return this.strips[stripIndex][stripOffset];
 		}
 
 		public override void Write(byte[] buffer, int offset, int count)
 		{
-			if (this.position + (long)count > (long)(this.strips.Length * this.stripSize))
+			if (this.position + count > (this.strips.Length * this.stripSize))
 			{
-				count = (int)((long)(this.strips.Length * this.stripSize) - this.position);
+				count = (int)((this.strips.Length * this.stripSize) - this.position);
 			}
 			if (count <= 0)
 			{
 				return;
 			}
-			int stripIndex = (int)(this.position / (long)this.stripSize);
-			int stripOffset = (int)(this.position - (long)(stripIndex * this.stripSize));
+			int stripIndex = (int)(this.position / this.stripSize);
+			int stripOffset = (int)(this.position - (stripIndex * this.stripSize));
 			if (count <= this.stripSize - stripOffset)
 			{
 				Array.Copy(buffer, offset, this.strips[stripIndex], stripOffset, count);
@@ -206,15 +206,15 @@ namespace Compression.Filters
 					remaining -= chunk;
 				}
 			}
-			this.position += (long)count;
+			this.position += count;
 		}
 
 		public override void WriteByte(byte value)
 		{
-			if (this.position < (long)(this.strips.Length * this.stripSize))
+			if (this.position < (this.strips.Length * this.stripSize))
 			{
-				int stripIndex = (int)(this.position / (long)this.stripSize);
-				int stripOffset = (int)(this.position - (long)(stripIndex * this.stripSize));
+				int stripIndex = (int)(this.position / this.stripSize);
+				int stripOffset = (int)(this.position - (stripIndex * this.stripSize));
 				this.strips[stripIndex][stripOffset] = value;
 			}
 			this.position += 1L;
@@ -260,9 +260,9 @@ namespace Compression.Filters
 			{
 				return -1;
 			}
-			int stripIndex = (int)(this.position / (long)this.stripSize);
-			int stripOffset = (int)(this.position - (long)(stripIndex * this.stripSize));
-			return (int)this.strips[stripIndex][stripOffset];
+			int stripIndex = (int)(this.position / this.stripSize);
+			int stripOffset = (int)(this.position - (stripIndex * this.stripSize));
+			return this.strips[stripIndex][stripOffset];
 		}
 
 		public override void WriteTo(Stream stream)
@@ -297,10 +297,10 @@ namespace Compression.Filters
 			long remaining = this.length;
 			while (remaining > 0L)
 			{
-				int chunk = (int)Math.Min(remaining, (long)this.stripSize);
+				int chunk = (int)Math.Min(remaining, this.stripSize);
 				Array.Copy(this.strips[stripIndex], 0, result, targetOffset, chunk);
 				targetOffset += chunk;
-				remaining -= (long)chunk;
+				remaining -= chunk;
 				stripIndex++;
 			}
 			return result;
@@ -310,13 +310,13 @@ namespace Compression.Filters
 		{
 			int targetOffset = 0;
 			int stripIndex = 0;
-			long remaining = Math.Min(this.length, (long)target.Length);
+			long remaining = Math.Min(this.length, target.Length);
 			while (remaining > 0L)
 			{
-				int chunk = (int)Math.Min(remaining, (long)this.stripSize);
+				int chunk = (int)Math.Min(remaining, this.stripSize);
 				Array.Copy(this.strips[stripIndex], 0, target, targetOffset, chunk);
 				targetOffset += chunk;
-				remaining -= (long)chunk;
+				remaining -= chunk;
 				stripIndex++;
 			}
 		}
