@@ -77,12 +77,12 @@ namespace Compression.Options
             double value = 0.0;
             for (int i = 0; i < charString.Length; i++)
             {
-                code = (int)charString[i];
+                code = charString[i];
                 // A single byte from 32 to 246 encodes an integer from -107 to 107; byte 139 gives
                 // 0 and 246 gives 107.
                 if (code >= 32 && code <= 246)
                 {
-                    value = (double)(code - 139);
+                    value = code - 139;
                     stack.Push(value);
                 }
                 else if (code >= 247 && code <= 250)
@@ -92,10 +92,10 @@ namespace Compression.Options
                         stack.Clear();
                         break;
                     }
-                    int next = (int)charString[i + 1];
+                    int next = charString[i + 1];
                     // A two-byte positive integer from 108 to 1131. For example, 247 followed by 0
                     // gives 108, and 250 followed by 255 gives 3*256+255+108 = 1131.
-                    value = (double)((code - 247) * 256 + next + 108);
+                    value = (code - 247) * 256 + next + 108;
                     stack.Push(value);
                     i++;
                 }
@@ -106,7 +106,7 @@ namespace Compression.Options
                         stack.Clear();
                         break;
                     }
-                    int next = (int)charString[i + 1];
+                    int next = charString[i + 1];
                     // The two-byte negative form mirrors the positive one, giving -108 to -1131.
                     value = (double)(-(double)(code - 251) * 256.0 - next - 108);
                     stack.Push(value);
@@ -207,7 +207,7 @@ namespace Compression.Options
                             {
                                 // Sign-extends a big-endian 16-bit value through short, so bytes
                                 // FF FF give -1 rather than 65535.
-                                value = (double)(short)(((int)charString[i + 1] << 8) + (int)charString[i + 2]);
+                                value = (short)((charString[i + 1] << 8) + charString[i + 2]);
                                 stack.Push(value);
                                 i += 2;
                             }
@@ -228,9 +228,9 @@ namespace Compression.Options
                                 // A big-endian 32-bit signed integer. The shift into the top byte
                                 // wraps in int arithmetic, so a high bit set gives a negative
                                 // value.
-                                value = (double)(((int)charString[i + 1] << 24) +
-                                    ((int)charString[i + 2] << 16) + ((int)charString[i + 3] << 8) +
-                                    (int)charString[i + 4]);
+                                value = ((charString[i + 1] << 24) +
+                                    (charString[i + 2] << 16) + (charString[i + 3] << 8) +
+                                    charString[i + 4]);
                                 stack.Push(value);
                                 i += 4;
                             }
@@ -553,8 +553,8 @@ namespace Compression.Options
                 this.flexIndex = 0;
                 // The end point is queued for the following pop operators to read back, as the
                 // flex protocol expects.
-                psStack.Push((double)endX);
-                psStack.Push((double)endY);
+                psStack.Push(endX);
+                psStack.Push(endY);
             }
             else if (otherSubr == 1)
             {
