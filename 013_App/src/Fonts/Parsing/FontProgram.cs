@@ -428,9 +428,9 @@ namespace Fonts.Parsing
 			int result;
 			// The code is truncated to 16 bits before lookup, so 65601 (0x10041) finds the same
 			// entry as 65 (0x41).
-			if (this.defaultCharMap != null && this.defaultCharMap.glyphMap.ContainsKey((int)((ushort)charCode)))
+			if (this.defaultCharMap != null && this.defaultCharMap.glyphMap.ContainsKey((ushort)charCode))
 			{
-				result = this.defaultCharMap.glyphMap[(int)((ushort)charCode)];
+				result = this.defaultCharMap.glyphMap[((ushort)charCode)];
 			}
 			else
 			{
