@@ -161,7 +161,7 @@ namespace Fonts.Parsing
 		{
 			get
 			{
-				return (long)this.xrefEntries.Length;
+				return this.xrefEntries.Length;
 			}
 		}
 
@@ -375,7 +375,7 @@ namespace Fonts.Parsing
 							if (count != 0)
 							{
 								count--;
-								ancestor["/Count"] = new PDFNumber((double)count);
+								ancestor["/Count"] = new PDFNumber(count);
 							}
 							parent = ancestor["/Parent"] as PDFDictionary;
 							if (parent == null)
@@ -873,9 +873,9 @@ namespace Fonts.Parsing
 						109
 					};
 					byte[] window = new byte[endStream.Length];
-					if (streamObject.InternalStream.Length > (long)endStream.Length)
+					if (streamObject.InternalStream.Length > endStream.Length)
 					{
-						long position = streamObject.InternalStream.Length - (long)endStream.Length;
+						long position = streamObject.InternalStream.Length - endStream.Length;
 						for (; position > 0L; position--)
 						{
 							streamObject.InternalStream.Position = position;
@@ -966,7 +966,7 @@ namespace Fonts.Parsing
 				this.xrefEntries = new XrefEntry[size];
 				return;
 			}
-			if (size > (long)this.xrefEntries.Length)
+			if (size > this.xrefEntries.Length)
 			{
 				XrefEntry[] array = new XrefEntry[size];
 				Array.Copy(this.xrefEntries, 0, array, 0, this.xrefEntries.Length);
@@ -997,7 +997,7 @@ namespace Fonts.Parsing
 		{
 			byte[] tail = new byte[4096];
 			long offset = -1L;
-			long tailStart = (this.stream.Length < (long)tail.Length) ? 0L : (this.stream.Length - (long)tail.Length);
+			long tailStart = (this.stream.Length < tail.Length) ? 0L : (this.stream.Length - tail.Length);
 			this.stream.Seek(tailStart, SeekOrigin.Begin);
 			int bytesRead = this.stream.Read(tail, 0, tail.Length);
 			if (bytesRead > 0)
@@ -1111,7 +1111,7 @@ namespace Fonts.Parsing
 				{
 					break;
 				}
-				offset += (long)headerOffset;
+				offset += headerOffset;
 				shift = headerOffset;
 			}
 			return result;
@@ -1209,8 +1209,8 @@ namespace Fonts.Parsing
 				{
 					return false;
 				}
-				this.EnsureXrefCapacity((long)size);
-				if (xrefStream.SourceObjectId >= (long)this.xrefEntries.Length)
+				this.EnsureXrefCapacity(size);
+				if (xrefStream.SourceObjectId >= this.xrefEntries.Length)
 				{
 					this.EnsureXrefCapacity(xrefStream.SourceObjectId + 1L);
 				}
@@ -1315,7 +1315,7 @@ namespace Fonts.Parsing
 		{
 			PDFObject resolved = null;
 			long objectNumber = reference.RefObjectId;
-			if (objectNumber > 0L && objectNumber < (long)this.xrefEntries.Length)
+			if (objectNumber > 0L && objectNumber < this.xrefEntries.Length)
 			{
 				XrefEntry entry = this.xrefEntries[(int)objectNumber];
 				if (entry != null)
@@ -1393,7 +1393,7 @@ namespace Fonts.Parsing
 				{
 					throw new FilterException(string.Format("Object {0} is out of range (1..{1})", objectNumbers[j], this.xrefEntries.Length - 1));
 				}
-				data.Seek((long)(first + objectOffsets[j]), SeekOrigin.Begin);
+				data.Seek(first + objectOffsets[j], SeekOrigin.Begin);
 				PDFObject pdfobject = streamReader.ParseObject(this.buffer, objectNumbers[j]);
 				if (this.xrefEntries[objectNumbers[j]].Type == 'o' && this.xrefEntries[objectNumbers[j]].Offset == objectStream.SourceObjectId)
 				{
@@ -1403,7 +1403,7 @@ namespace Fonts.Parsing
 					{
 						PDFCosObject referencedObject = new PDFCosObject(dictionary)
 						{
-							SourceObjectId = (long)objectNumbers[j]
+							SourceObjectId = objectNumbers[j]
 						};
 						this.xrefEntries[objectNumbers[j]].ReferencedObject = referencedObject;
 					}
@@ -1687,7 +1687,7 @@ namespace Fonts.Parsing
 			int startIndex = FilterHelpers.FindPattern(this.buffer, 0, pattern);
 			if (startIndex >= 0)
 			{
-				this.stream.Position = position + (long)startIndex + 8L;
+				this.stream.Position = position + startIndex + 8L;
 			}
 			PDFObject encrypt = null;
 			PDFObject id = null;
@@ -1711,7 +1711,7 @@ namespace Fonts.Parsing
 					previousNumberStart = lastNumberStart;
 					previousNumber = lastNumber;
 					lastNumberStart = tokenStart;
-					lastNumber = (long)(int)global::PdfUtilities.PdfStringUtilities.ParseNumber(this.buffer, 0, length);
+					lastNumber = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(this.buffer, 0, length);
 				}
 				if (tokenType == PdfTokenType.Obj)
 				{
@@ -1749,7 +1749,7 @@ namespace Fonts.Parsing
 							prev = pdfdictionary["/Prev"];
 						}
 						PDFDictionary trailer = new PDFDictionary();
-						trailer["/Size"] = new PDFNumber((double)(maxObjectNumber + 1L));
+						trailer["/Size"] = new PDFNumber(maxObjectNumber + 1L);
 						trailer["/Root"] = root;
 						trailer["/Encrypt"] = encrypt;
 						trailer["/Info"] = info;
@@ -1782,7 +1782,7 @@ namespace Fonts.Parsing
 						prev = pdfdictionary2["/Prev"];
 					}
 					PDFDictionary trailer2 = new PDFDictionary();
-					trailer2["/Size"] = new PDFNumber((double)(maxObjectNumber + 1L));
+					trailer2["/Size"] = new PDFNumber(maxObjectNumber + 1L);
 					trailer2["/Root"] = root;
 					trailer2["/Encrypt"] = encrypt;
 					trailer2["/Info"] = info;
@@ -1929,7 +1929,7 @@ namespace Fonts.Parsing
 			PDFIndirectReference rootReference = this.trailers[0]["/Root"] as PDFIndirectReference;
 			if (rootReference != null)
 			{
-				XrefEntry entry = this.xrefEntries[(int)rootReference.RefObjectId];
+				XrefEntry entry = this.xrefEntries[rootReference.RefObjectId];
 				this.catalog = new PDFCosObject(entry.ReferencedObject as PDFDictionary);
 			}
 		}
