@@ -324,7 +324,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       this.generationNumber = sessionId;
 
       // Update x-ref section
-      WriteAscii(outputStream, string.Format("{0:0000000000} 00000 n \n", (object)writeOffset));
+      WriteAscii(outputStream, string.Format("{0:0000000000} 00000 n \n", writeOffset));
     }
 
     public override void Clear()
@@ -621,7 +621,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
 
       foreach (System.Collections.Generic.KeyValuePair<string, PDFObject> de in entries)
       {
-        PDFObject pdfObj = (PDFObject)de.Value;
+        PDFObject pdfObj = de.Value;
         output[de.Key] = pdfObj.Clone(exportedObjects);
       }
 
@@ -634,7 +634,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
 
       foreach (System.Collections.Generic.KeyValuePair<string, PDFObject> de in entries)
       {
-        PDFObject pdfObj = (PDFObject)de.Value;
+        PDFObject pdfObj = de.Value;
         output[de.Key] = pdfObj.CloneWithOptions(pushCosObjects);
       }
 
@@ -646,7 +646,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       xmlWriter.WriteStartElement("dictionary");
       foreach (System.Collections.Generic.KeyValuePair<string, PDFObject> de in entries)
       {
-        PDFObject pdfObj = (PDFObject)de.Value;
+        PDFObject pdfObj = de.Value;
 
         xmlWriter.WriteStartElement("key");
         xmlWriter.WriteAttributeString("name", de.Key);
@@ -664,7 +664,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
         string key = de.Key;
         if(Array.IndexOf<string>(ignoreKeys, key) == -1)
         {
-          PDFObject pdfObj = (PDFObject)de.Value;
+          PDFObject pdfObj = de.Value;
 
           xmlWriter.WriteStartElement("key");
           xmlWriter.WriteAttributeString("name", key);
@@ -774,7 +774,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       {
         PDFNumber _number = entries[key] as PDFNumber;
         if (_number != null)
-          output = ((PDFNumber)_number).Value;
+          output = (_number).Value;
       }
       return output;
     }
@@ -787,7 +787,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
     public int GetInt(string key, int defaultValue)
     {
       // The value is truncated toward zero. Example: 3.9 becomes 3.
-      return (int)GetNumber(key, (double)defaultValue);
+      return (int)GetNumber(key, defaultValue);
     }
 
     public long GetLong(string key, long defaultValue)
@@ -819,7 +819,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       {
         PDFString _string = entries[key] as PDFString;
         if (_string != null)
-          output = ((PDFString)_string).BinaryValue;
+          output = (_string).BinaryValue;
       }
       return output;
     }
@@ -832,7 +832,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       {
         PDFBoolean _boolean = entries[key] as PDFBoolean;
         if (_boolean != null)
-          output = ((PDFBoolean)_boolean).Value;
+          output = (_boolean).Value;
       }
       return output;
     }
@@ -1147,7 +1147,7 @@ namespace Signing {
         return;
       this.objectNumber = sessionId;
       this.writeOffset = outputStream.Position;
-      WriteAscii(outputStream, string.Format(CultureInfo.InvariantCulture, "{0} 0 obj\n", (object)objectId));
+      WriteAscii(outputStream, string.Format(CultureInfo.InvariantCulture, "{0} 0 obj\n", objectId));
 
       string[] keys = Keys;
       // Initialize result
@@ -1167,7 +1167,7 @@ namespace Signing {
         }
 
         // Is a PDFObject
-        WriteAscii(outputStream, string.Format(CultureInfo.InvariantCulture, "{0} ", (object)key));
+        WriteAscii(outputStream, string.Format(CultureInfo.InvariantCulture, "{0} ", key));
         // The /ByteRange and /Contents offsets are taken after the key and its space are written,
         // so they mark where the value starts. Code that later patches the value uses these
         // offsets.
