@@ -533,7 +533,7 @@ namespace GARSALIX.Components.PDFRender4NET
 		internal PDFSize GetScaledPageSize(int pageIndex, double resolution)
 		{
 			PDFSize pageSize = GetPageSize(pageIndex);
-			return new PDFSize((double)((int)(pageSize.Width * resolution / 72.0 + 0.5)), (double)((int)(pageSize.Height * resolution / 72.0 + 0.5)));
+			return new PDFSize((int)(pageSize.Width * resolution / 72.0 + 0.5), (int)(pageSize.Height * resolution / 72.0 + 0.5));
 		}
 
         /// <summary>
@@ -906,7 +906,7 @@ namespace GARSALIX.Components.PDFRender4NET
 			// Graphics, not the requested resolution. The metafile is later stretched to the
 			// bitmap, which fixes the scale.
 			PDFSize pageSize2 = this.GetScaledPageSize(pageIndex, (double)graphics.DpiX);
-			RectangleF frameRect = new RectangleF(0f, 0f, (float)((int)(pageSize2.Width + 0.5)), (float)((int)(pageSize2.Height + 0.5)));
+			RectangleF frameRect = new RectangleF(0f, 0f, (int)(pageSize2.Width + 0.5), (int)(pageSize2.Height + 0.5));
 			Metafile metafile = new Metafile(graphics.GetHdc(), frameRect, MetafileFrameUnit.Pixel, EmfType.EmfPlusDual);
 			Graphics graphics2 = Graphics.FromImage(metafile);
 			graphics2.SmoothingMode = SmoothingMode.AntiAlias;
@@ -930,7 +930,7 @@ namespace GARSALIX.Components.PDFRender4NET
 				// 90 degrees: after translating to the bottom-left and turning 270 degrees, the
 				// metafile is drawn with the swapped size (height x width) so that it fills the
 				// rotated bitmap.
-				graphics3.TranslateTransform(0f, (float)result.Height, MatrixOrder.Prepend);
+				graphics3.TranslateTransform(0f, result.Height, MatrixOrder.Prepend);
 				graphics3.RotateTransform(270f, MatrixOrder.Prepend);
 				graphics3.DrawImage(metafile, 0, 0, result.Height, result.Width);
 				break;
@@ -938,7 +938,7 @@ namespace GARSALIX.Components.PDFRender4NET
 			case -90:
 				// 270 degrees: after translating to the top-right and turning 90 degrees, the
 				// metafile is likewise drawn with the swapped size.
-				graphics3.TranslateTransform((float)result.Width, 0f, MatrixOrder.Prepend);
+				graphics3.TranslateTransform(result.Width, 0f, MatrixOrder.Prepend);
 				graphics3.RotateTransform(90f, MatrixOrder.Prepend);
 				graphics3.DrawImage(metafile, 0, 0, result.Height, result.Width);
 				break;
@@ -1066,9 +1066,9 @@ namespace GARSALIX.Components.PDFRender4NET
 			}
 			// When more copies are asked for than the driver supports, copies are made by
 			// repeating the page list and the driver copy count is set to 1.
-			if ((int)this.printSettings.PrinterSettings.Copies > this.printSettings.PrinterSettings.MaximumCopies)
+			if (this.printSettings.PrinterSettings.Copies > this.printSettings.PrinterSettings.MaximumCopies)
 			{
-				int copies = (int)this.printSettings.PrinterSettings.Copies;
+				int copies = this.printSettings.PrinterSettings.Copies;
 				int[] pagesWithCopies = null;
 				// In duplex mode, an odd page count gets a -1 placeholder after each copy. This
 				// makes every copy start on a new sheet. Example: pages {0,1,2}, 2 copies gives
@@ -1186,8 +1186,8 @@ namespace GARSALIX.Components.PDFRender4NET
 				{
 					rows = this.printSettings.Rows;
 					columns = this.printSettings.Columns;
-					cellHeight = (double)(gdiPlusRectanglePrintArea.Height / (float)this.printSettings.Rows);
-					cellWidth = (double)(gdiPlusRectanglePrintArea.Width / (float)this.printSettings.Columns);
+					cellHeight = (double)(gdiPlusRectanglePrintArea.Height / this.printSettings.Rows);
+					cellWidth = (double)(gdiPlusRectanglePrintArea.Width / this.printSettings.Columns);
 					gdiPlusRectanglePrintArea.Width = (float)cellWidth;
 					gdiPlusRectanglePrintArea.Height = (float)cellHeight;
 					gdiPlusRectanglePrintArea.X = 0f;
@@ -1215,7 +1215,7 @@ namespace GARSALIX.Components.PDFRender4NET
 							// Each cell saves and restores the Graphics state, so the translation
 							// and rotation of one cell do not carry over to the next.
 							GraphicsState gstate = e.Graphics.Save();
-							e.Graphics.TranslateTransform((float)((double)i * cellWidth), (float)((double)row * cellHeight), MatrixOrder.Prepend);
+							e.Graphics.TranslateTransform((float)(i * cellWidth), (float)(row * cellHeight), MatrixOrder.Prepend);
 							if (this.printPages[this.printIndex] != -1)
 							{
 								pageSize = this.GetPageSize(this.printPages[this.printIndex]);
@@ -1243,7 +1243,7 @@ namespace GARSALIX.Components.PDFRender4NET
 						for (int k = 0; k < columns; k++)
 						{
 							GraphicsState gstate2 = e.Graphics.Save();
-							e.Graphics.TranslateTransform((float)((double)k * cellWidth), (float)((double)j * cellHeight), MatrixOrder.Prepend);
+							e.Graphics.TranslateTransform((float)(k * cellWidth), (float)(j * cellHeight), MatrixOrder.Prepend);
 							if (this.printPages[this.printIndex] != -1)
 							{
 								pageSize = this.GetPageSize(this.printPages[this.printIndex]);
