@@ -1117,9 +1117,9 @@ namespace Imaging.Tiff
 					// delimiter byte.
 					for (int j = 1; j < token.Length; j++)
 					{
-						if ((int)token[j] < this.encoding.Length)
+						if (token[j] < this.encoding.Length)
 						{
-							string glyphName = this.encoding[(int)token[j]];
+							string glyphName = this.encoding[token[j]];
 							if (glyphName != null)
 							{
 								int glyphIndex = Array.IndexOf<string>(GlyphListTable.GlyphNames, glyphName);
@@ -1146,7 +1146,7 @@ namespace Imaging.Tiff
 					// U+4E2D. A trailing odd byte is dropped.
 					for (int k = 1; k + 1 < token.Length; k += 2)
 					{
-						int code = (int)(token[k] * 256 + token[k + 1]);
+						int code = token[k] * 256 + token[k + 1];
 						text.Append((char)code);
 					}
 				}
@@ -1294,7 +1294,7 @@ namespace Imaging.Tiff
 			double width = 0.0;
 			for (int i = 0; i < text.Length; i++)
 			{
-				width += this.MeasureCharWidth((int)text[i], fontSize);
+				width += this.MeasureCharWidth(text[i], fontSize);
 			}
 			return width;
 		}
@@ -1322,11 +1322,11 @@ namespace Imaging.Tiff
 				// Only the low byte of the code is used, so a character above 255 is measured by
 				// the width of the code that shares its low byte; for example 'Ā' (0x100) gets the
 				// width of code 0.
-				width = (int)this.Widths[(int)((byte)charCode)];
+				width = (int)this.Widths[((byte)charCode)];
 			}
 			// Widths are in thousandths of the font size; for example a width of 500 at 12 points
 			// gives 12 * 500 / 1000 = 6.
-			return fontSize * (double)width / 1000.0;
+			return fontSize * width / 1000.0;
 		}
 	}
 }
