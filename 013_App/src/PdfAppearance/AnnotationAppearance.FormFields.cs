@@ -397,7 +397,7 @@ namespace PdfAppearance
                 double cellWidth = 0.0;
                 if (comb)
                 {
-                    cellWidth = width / ((double)maxLen);
+                    cellWidth = width / (maxLen);
                 }
                 // Keep the baseline inside the box when the font is taller than the field.
                 if (baseline < 0.0)
@@ -565,7 +565,7 @@ namespace PdfAppearance
                 Color highlight = SystemColors.Highlight;
                 // The q ... Q pair isolates the fill color so it does not affect the text. There
                 // is no newline after Q, but the next token starts with "/", which delimits it.
-                builder.AppendFormat(CultureInfo.InvariantCulture, "q {0:0.#####} {1:0.#####} {2:0.#####} rg 2 {3:0.#####} {4:0.#####} {5:0.#####} re f Q", new object[] { ((float)highlight.R) / 255f, ((float)highlight.G) / 255f, ((float)highlight.B) / 255f, highlightY, width, font.FontSize * 1.100000023841858 });
+                builder.AppendFormat(CultureInfo.InvariantCulture, "q {0:0.#####} {1:0.#####} {2:0.#####} rg 2 {3:0.#####} {4:0.#####} {5:0.#####} re f Q", new object[] { (highlight.R) / 255f, (highlight.G) / 255f, (highlight.B) / 255f, highlightY, width, font.FontSize * 1.100000023841858 });
             }
             builder.Append("/Tx BMC\nBT\n");
             builder.Append(font.DefaultAppearance + "\n");
