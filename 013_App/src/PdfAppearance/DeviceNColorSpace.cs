@@ -89,7 +89,7 @@ namespace PdfAppearance
 			for (int i = 0; i < array.Length; i++)
 			{
 				// Scales bytes into 0..1; for example, 128 becomes about 0.502.
-				array[i] = (double)((float)data[i] / 255f);
+				array[i] = data[i] / 255f;
 			}
 			return this.GetColorFromComponents(array);
 		}
