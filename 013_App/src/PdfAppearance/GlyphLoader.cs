@@ -60,7 +60,7 @@ namespace PdfAppearance
                     // outline.
                     if (((uint)(font.GlyphOffsets[glyphIndex + 1] - offset)) > 10)
                     {
-                        font.GlyphStream.Seek((long)font.GlyphOffsets[glyphIndex], SeekOrigin.Begin);
+                        font.GlyphStream.Seek(font.GlyphOffsets[glyphIndex], SeekOrigin.Begin);
                         short contourCount = CidGidReader.ReadInt16(font.GlyphStream, buffer);
                         // Maps font units to a unit em box; with UnitsPerEm 2048, a point at x
                         // 1024 becomes 0.5.
@@ -149,7 +149,7 @@ namespace PdfAppearance
                 uint offset = (uint)font.GlyphOffsets[glyphIndex];
                 if (((uint)(font.GlyphOffsets[glyphIndex + 1] - offset)) > 10)
                 {
-                    font.GlyphStream.Seek((long)font.GlyphOffsets[glyphIndex], SeekOrigin.Begin);
+                    font.GlyphStream.Seek(font.GlyphOffsets[glyphIndex], SeekOrigin.Begin);
                     short contourCount = CidGidReader.ReadInt16(font.GlyphStream, buffer);
                     // Only glyphs with 1 to 128 contours are read; anything else adds no contour.
                     if ((contourCount > 0) && (contourCount <= 0x80))
