@@ -171,11 +171,11 @@ namespace PdfAppearance
 
 		private void InitializeMetrics()
 		{
-			NumberOfGlyphs = (int)maxpTable.glyphCount;
+			NumberOfGlyphs = maxpTable.glyphCount;
 			boundingBox = new BoundingBox(headTable.fontBox[0], headTable.fontBox[1], headTable.fontBox[2], headTable.fontBox[3]);
 			emUnits = headTable.unitsPerEm;
-			fontAscender = (short)hheaTable.ascender;
-			fontDescender = (short)hheaTable.descender;
+			fontAscender = hheaTable.ascender;
+			fontDescender = hheaTable.descender;
 			Height = (short)(fontAscender - fontDescender + hheaTable.lineGap);
 			if (fontAscender == 0 && fontDescender == 0 && os2Table != null)
 			{
@@ -197,7 +197,7 @@ namespace PdfAppearance
 			if (postTable != null)
 			{
 				fontUnderlinePosition = (short)(postTable.underlinePosition - postTable.underlineThickness / 2);
-				fontUnderlineThickness = (short)postTable.underlineThickness;
+				fontUnderlineThickness = postTable.underlineThickness;
 			}
 			transformMatrix = new App.Primitives.AffineMatrix();
 			SelectBestCharMap();
@@ -213,7 +213,7 @@ namespace PdfAppearance
 			{
 				CidGidReader.ReadUInt32(stream, readBuffer);
 				uint faceCount = CidGidReader.ReadUInt32(stream, readBuffer);
-				if ((long)faceCount * 4L > stream.Length - stream.Position)
+				if (faceCount * 4L > stream.Length - stream.Position)
 				{
 					throw new InvalidOperationException("Invalid TrueType collection. Face count exceeds font data.");
 				}
@@ -476,7 +476,7 @@ namespace PdfAppearance
 							{
 								int charCode = (highByte << 8) + (firstCode + entry);
 								int glyphId = CidGidReader.ReadUInt16(stream, readBuffer);
-								glyphId += (int)((long)idDeltas[subHeader] % 65536L);
+								glyphId += (int)(idDeltas[subHeader] % 65536L);
 								cmapTable.charMaps[j].glyphMap[(ushort)charCode] = glyphId;
 							}
 						}
@@ -585,7 +585,7 @@ namespace PdfAppearance
 						CidGidReader.ReadUInt32(stream, readBuffer);
 						uint groupCount = CidGidReader.ReadUInt32(stream, readBuffer);
 						long availableGroups = (stream.Length - stream.Position) / 12L;
-						if ((long)groupCount > availableGroups)
+						if (groupCount > availableGroups)
 						{
 							groupCount = (uint)Math.Max(0L, availableGroups);
 						}
@@ -754,7 +754,7 @@ namespace PdfAppearance
 			for (int i = 0; i < hmtxTable.scaledAdvanceWidths.Length; i++)
 			{
 				ushort advanceWidth = CidGidReader.ReadUInt16(stream, readBuffer);
-				hmtxTable.scaledAdvanceWidths[i] = (ushort)((double)(int)advanceWidth * 1000.0 / (double)(int)headTable.unitsPerEm + 0.5);
+				hmtxTable.scaledAdvanceWidths[i] = (ushort)((int)advanceWidth * 1000.0 / (int)headTable.unitsPerEm + 0.5);
 				hmtxTable.advanceWidths[i] = advanceWidth;
 				hmtxTable.leftSideBearings[i] = CidGidReader.ReadInt16(stream, readBuffer);
 			}
@@ -807,13 +807,13 @@ namespace PdfAppearance
 			}
 			else
 			{
-				os2Table.capHeight = (int)(0.7 * (double)(int)headTable.unitsPerEm);
+				os2Table.capHeight = (int)(0.7 * (int)headTable.unitsPerEm);
 			}
 		}
 
 		private void ParseLoca(Stream stream)
 		{
-			glyphOffsets = new int[(int)maxpTable.glyphCount + 1];
+			glyphOffsets = new int[maxpTable.glyphCount + 1];
 			if (headTable.indexToLocFormat == 0)
 			{
 				for (int i = 0; i < glyphOffsets.Length; i++)
