@@ -203,7 +203,7 @@ namespace PdfCMaps
 				code = ((code << 8) | data[i + start]);
 				for (int j = 0; j < codespaceList.Count; j++)
 				{
-					if (codespaceList[j].Length == i + 1 && code >= (int)codespaceList[j].Low && code <= (int)codespaceList[j].High)
+					if (codespaceList[j].Length == i + 1 && code >= codespaceList[j].Low && code <= codespaceList[j].High)
 					{
 						length = i + 1;
 						return code;
@@ -222,22 +222,22 @@ namespace PdfCMaps
 			while (low <= high)
 			{
 				middle = low + high >> 1;
-				if (code < (int)rangeList[middle].Low)
+				if (code < rangeList[middle].Low)
 				{
 					high = middle - 1;
 				}
 				else
 				{
-					if (code <= (int)rangeList[middle].High)
+					if (code <= rangeList[middle].High)
 					{
-						int cid = code - (int)rangeList[middle].Low + (int)rangeList[middle].Offset;
+						int cid = code - rangeList[middle].Low + rangeList[middle].Offset;
 						if (rangeList[middle].Type == CodeKind.Two)
 						{
 							if (cid < 0 || cid >= tableList.Count)
 							{
 								return -1;
 							}
-							return (int)tableList[cid];
+							return tableList[cid];
 						}
 						if (rangeList[middle].Type == CodeKind.Three)
 						{
@@ -263,22 +263,22 @@ namespace PdfCMaps
 			while (low <= high)
 			{
 				middle = low + high >> 1;
-				if (code < (int)rangeList[middle].Low)
+				if (code < rangeList[middle].Low)
 				{
 					high = middle - 1;
 				}
 				else
 				{
-					if (code <= (int)rangeList[middle].High)
+					if (code <= rangeList[middle].High)
 					{
-						int cid = code - (int)rangeList[middle].Low + (int)rangeList[middle].Offset;
+						int cid = code - rangeList[middle].Low + rangeList[middle].Offset;
 						if (rangeList[middle].Type == CodeKind.Two)
 						{
 							if (cid < 0 || cid >= tableList.Count || result.Length < 1)
 							{
 								return 0;
 							}
-							result[0] = (int)tableList[cid];
+							result[0] = tableList[cid];
 							return 1;
 						}
 						if (rangeList[middle].Type != CodeKind.Three)
@@ -290,15 +290,15 @@ namespace PdfCMaps
 							result[0] = cid;
 							return 1;
 						}
-						int tableOffset = (int)rangeList[middle].Offset;
+						int tableOffset = rangeList[middle].Offset;
 						if (tableOffset >= tableList.Count)
 						{
 							return 0;
 						}
-						int entryCount = Math.Min(Math.Min((int)tableList[tableOffset], result.Length), tableList.Count - tableOffset - 1);
+						int entryCount = Math.Min(Math.Min(tableList[tableOffset], result.Length), tableList.Count - tableOffset - 1);
 						for (int j = 0; j < entryCount; j++)
 						{
-							result[j] = (int)tableList[tableOffset + j + 1];
+							result[j] = tableList[tableOffset + j + 1];
 						}
 						return entryCount;
 					}
@@ -386,7 +386,7 @@ namespace PdfCMaps
 				}
 				else if (inCodespace)
 				{
-					values[count++] = (ushort)BytesToUShort(tokenBuffer, length);
+					values[count++] = BytesToUShort(tokenBuffer, length);
 					values[count++] = (ushort)length;
 					if (count == 4)
 					{
@@ -398,7 +398,7 @@ namespace PdfCMaps
 				{
 					if (tokenType == PdfTokenType.String)
 					{
-						values[count++] = (ushort)BytesToUShort(tokenBuffer, length);
+						values[count++] = BytesToUShort(tokenBuffer, length);
 					}
 					else
 					{
@@ -461,7 +461,7 @@ namespace PdfCMaps
 			ushort result = 0;
 			if (length == 1)
 			{
-				result = (ushort)data[0];
+				result = data[0];
 			}
 			else if (length == 2)
 			{
@@ -476,7 +476,7 @@ namespace PdfCMaps
 			int factor = 1;
 			for (int i = length - 1; i >= 0; i--)
 			{
-				result += (int)(data[i] - 48) * factor;
+				result += (data[i] - 48) * factor;
 				factor *= 10;
 			}
 			return result;
