@@ -42,11 +42,11 @@ namespace PdfEncryption
 				{
 					// Reading past the end of input throws. The catch turns that into 257, so
 					// decoding stops cleanly at the end of data.
-					this.bitBuffer = (this.bitBuffer << 8 | (int)(this.input[this.inputPosition++] & byte.MaxValue));
+					this.bitBuffer = (this.bitBuffer << 8 | (this.input[this.inputPosition++] & byte.MaxValue));
 					this.bitCount += 8;
 					if (this.bitCount < this.codeLength)
 					{
-						this.bitBuffer = (this.bitBuffer << 8 | (int)(this.input[this.inputPosition++] & byte.MaxValue));
+						this.bitBuffer = (this.bitBuffer << 8 | (this.input[this.inputPosition++] & byte.MaxValue));
 						this.bitCount += 8;
 					}
 					// The mask keeps the low codeLength bits; for example, 9-bit codes are masked
