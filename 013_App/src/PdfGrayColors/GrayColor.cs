@@ -60,7 +60,7 @@ namespace PdfGrayColors
 			byte red = (byte)Math.Round(255.0 * gray);
 			byte green = (byte)Math.Round(255.0 * gray);
 			byte blue = (byte)Math.Round(255.0 * gray);
-			return Color.FromArgb((int)(byte)Math.Round(255.0 * alpha), (int)red, (int)green, (int)blue);
+			return Color.FromArgb((byte)Math.Round(255.0 * alpha), red, green, blue);
 		}
 
 		/// <summary>
