@@ -94,10 +94,10 @@ namespace Pens
 				if (this.position != this.length)
 				{
 					int num = (int)(this.position / 1024L);
-					int num2 = (int)(this.position - (long)num * 1024L);
+					int num2 = (int)(this.position - num * 1024L);
 					// Reads never go past Length. At position 1000 with count 100, 24 bytes come
 					// from the current block and 76 from the next.
-					int num3 = (int)Math.Min(this.length - this.position, (long)count);
+					int num3 = (int)Math.Min(this.length - this.position, count);
 					if (num3 <= 1024 - num2)
 					{
 						Array.Copy(this.blocks[num], num2, buffer, offset, num3);
@@ -117,7 +117,7 @@ namespace Pens
 							num4 -= num5;
 						}
 					}
-					this.position += (long)num3;
+					this.position += num3;
 					return num3;
 				}
 			}
@@ -131,9 +131,9 @@ namespace Pens
 				return -1;
 			}
 			int num = (int)(this.position / 1024L);
-			int num2 = (int)(this.position - (long)num * 1024L);
+			int num2 = (int)(this.position - num * 1024L);
 			this.position += 1L;
-			return (int)this.blocks[num][num2];
+			return this.blocks[num][num2];
 		}
 
 		public override void Write(byte[] buffer, int offset, int count)
@@ -144,12 +144,12 @@ namespace Pens
 			}
 			// Adds blocks only for the bytes beyond current capacity. Writing 100 bytes at 1000
 			// into one block overflows by 76, so one block is added.
-			if (this.position + (long)count > (long)this.blocks.Count * 1024L)
+			if (this.position + count > this.blocks.Count * 1024L)
 			{
-				long val = this.position + (long)count - (long)this.blocks.Count * 1024L;
-				if (val > (long)count)
+				long val = this.position + count - this.blocks.Count * 1024L;
+				if (val > count)
 				{
-					val = (long)count;
+					val = count;
 				}
 				long num = (val + 1024L - 1L) / 1024L;
 				for (int i = 0; i < (int)num; i++)
@@ -158,7 +158,7 @@ namespace Pens
 				}
 			}
 			int num2 = (int)(this.position / 1024L);
-			int num3 = (int)(this.position - (long)num2 * 1024L);
+			int num3 = (int)(this.position - num2 * 1024L);
 			if (count <= 1024 - num3)
 			{
 				Array.Copy(buffer, offset, this.blocks[num2], num3, count);
@@ -178,7 +178,7 @@ namespace Pens
 					num4 -= num5;
 				}
 			}
-			this.position += (long)count;
+			this.position += count;
 			if (this.position > this.length)
 			{
 				this.length = this.position;
@@ -189,7 +189,7 @@ namespace Pens
 		{
 			// At a block boundary past the last block, a new block is appended with the byte in
 			// slot 0. On a fresh stream this happens at position 1024.
-			if (this.position == (long)this.blocks.Count * 1024L)
+			if (this.position == this.blocks.Count * 1024L)
 			{
 				byte[] array = new byte[1024];
 				array[0] = value;
@@ -198,7 +198,7 @@ namespace Pens
 			else
 			{
 				int num = (int)(this.position / 1024L);
-				int num2 = (int)(this.position - (long)num * 1024L);
+				int num2 = (int)(this.position - num * 1024L);
 				this.blocks[num][num2] = value;
 			}
 			this.position += 1L;
@@ -213,9 +213,9 @@ namespace Pens
 			// Rounds up to whole blocks, so 1025 bytes needs 2. A value of 0 removes every block,
 			// and the write methods re-add blocks as needed.
 			long num = (value + 1024L - 1L) / 1024L;
-			if (num >= (long)this.blocks.Count)
+			if (num >= this.blocks.Count)
 			{
-				num -= (long)this.blocks.Count;
+				num -= this.blocks.Count;
 				for (int i = 0; i < (int)num; i++)
 				{
 					this.blocks.Add(new byte[1024]);
@@ -291,8 +291,8 @@ namespace Pens
 				return -1;
 			}
 			int num = (int)(this.position / 1024L);
-			int num2 = (int)(this.position - (long)num * 1024L);
-			return (int)this.blocks[num][num2];
+			int num2 = (int)(this.position - num * 1024L);
+			return this.blocks[num][num2];
 		}
 
 		public override void WriteTo(Stream stream)
@@ -300,7 +300,7 @@ namespace Pens
 			int num = 0;
 			// Full blocks are written except the last, which is trimmed to Length. For example,
 			// 2500 bytes go out as 1024, 1024 and 452.
-			for (long num2 = this.length; num2 > 0L; num2 -= (long)Math.Min(num2, 1024L))
+			for (long num2 = this.length; num2 > 0L; num2 -= Math.Min(num2, 1024L))
 			{
 				int count = (int)Math.Min(num2, 1024L);
 				stream.Write(this.blocks[num], 0, count);
@@ -336,7 +336,7 @@ namespace Pens
 			byte[] array = new byte[this.length];
 			int num = 0;
 			int num2 = 0;
-			for (long num3 = this.length; num3 > 0L; num3 -= (long)Math.Min(num3, 1024L))
+			for (long num3 = this.length; num3 > 0L; num3 -= Math.Min(num3, 1024L))
 			{
 				int num4 = (int)Math.Min(num3, 1024L);
 				Array.Copy(this.blocks[num2], 0, array, num, num4);
@@ -352,7 +352,7 @@ namespace Pens
 			int num2 = 0;
 			// Copies at most destination.Length bytes, starting from the beginning of the stream,
 			// whatever the current position.
-			for (long num3 = Math.Min(this.length, (long)destination.Length); num3 > 0L; num3 -= (long)Math.Min(num3, 1024L))
+			for (long num3 = Math.Min(this.length, destination.Length); num3 > 0L; num3 -= Math.Min(num3, 1024L))
 			{
 				int num4 = (int)Math.Min(num3, 1024L);
 				Array.Copy(this.blocks[num2], 0, destination, num, num4);
