@@ -71,8 +71,8 @@ namespace AnnotationAppearance
 			}
 			x += (double)displayRect.Left;
 			y += (double)displayRect.Top;
-			result.X = (double)((int)(x + 0.5));
-			result.Y = (double)((int)(y + 0.5));
+			result.X = (int)(x + 0.5);
+			result.Y = (int)(y + 0.5);
 			return result;
 		}
 
@@ -354,8 +354,8 @@ namespace AnnotationAppearance
 		{
 			graphics.PageUnit = GraphicsUnit.Point;
 			graphics.SmoothingMode = SmoothingMode.AntiAlias;
-			double offsetX = (double)offset.X;
-			double offsetY = (double)offset.Y;
+			double offsetX = offset.X;
+			double offsetY = offset.Y;
 			if (offsetX != 0.0 || offsetY != 0.0)
 			{
 				offsetX = offsetX * 72.0 / graphics.DpiX;
