@@ -2012,12 +2012,12 @@ namespace AnnotationAppearance
 					for (int j = 1; j < end; j += 2)
 					{
 						advance = 0.0;
-						int code = (int)text[j] * 256 + (int)text[j + 1];
+						int code = text[j] * 256 + text[j + 1];
 						if (font.CidToGidMap != null && font.CidToGidMap.Length != 0)
 						{
 							if (code * 2 < font.CidToGidMap.Length)
 							{
-								int glyphId = (int)font.CidToGidMap[code * 2] * 256 + (int)font.CidToGidMap[code * 2 + 1];
+								int glyphId = font.CidToGidMap[code * 2] * 256 + font.CidToGidMap[code * 2 + 1];
 								glyphName = "CID2GID:" + glyphId.ToString(CultureInfo.InvariantCulture);
 							}
 						}
@@ -2113,13 +2113,13 @@ namespace AnnotationAppearance
 					{
 						for (int j = 1; j < text.Length; j++)
 						{
-							advance = font.Widths[(int)text[j]] / font.FontProgram.GetFontUnitsPerThousand();
+							advance = font.Widths[text[j]] / font.FontProgram.GetFontUnitsPerThousand();
 							advance += state.GetCharSpacing() * textSpaceUnits / state.FontSize;
 							if (text[j] == 32)
 							{
 								advance += state.GetWordSpacing() * textSpaceUnits / state.FontSize;
 							}
-							GraphicsPath glyphPath = font.FontProgram.GetOutlineByName(font.Encoding[(int)text[j]]);
+							GraphicsPath glyphPath = font.FontProgram.GetOutlineByName(font.Encoding[text[j]]);
 							if (glyphPath != null)
 							{
 								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.GetTextRise() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
