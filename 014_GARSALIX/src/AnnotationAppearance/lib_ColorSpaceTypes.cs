@@ -311,7 +311,7 @@ namespace AnnotationAppearance
 						double[] array = new double[deviceNColorSpace.ComponentCount];
 						for (int i = 0; i < array.Length; i++)
 						{
-							array[i] = (double)LookupByte(offset + i) / 255.0;
+							array[i] = LookupByte(offset + i) / 255.0;
 						}
 						result = baseColorSpace.ConvertComponents(array);
 					}
@@ -321,7 +321,7 @@ namespace AnnotationAppearance
 						byte red = LookupByte(offset);
 						byte green = LookupByte(offset + 1);
 						byte blue = LookupByte(offset + 2);
-						result = new RgbColor((float)red / 255f, (float)green / 255f, (float)blue / 255f);
+						result = new RgbColor(red / 255f, green / 255f, blue / 255f);
 					}
 					if (text == "/DeviceCMYK")
 					{
@@ -330,19 +330,19 @@ namespace AnnotationAppearance
 						byte magenta = LookupByte(offset + 1);
 						byte yellow = LookupByte(offset + 2);
 						byte black = LookupByte(offset + 3);
-						result = new CmykColor((float)cyan / 255f, (float)magenta / 255f, (float)yellow / 255f, (float)black / 255f);
+						result = new CmykColor(cyan / 255f, magenta / 255f, yellow / 255f, black / 255f);
 					}
 					if (text == "/DeviceGray")
 					{
 						byte gray = LookupByte(index);
-						result = new GrayColor((float)gray / 255f);
+						result = new GrayColor(gray / 255f);
 					}
 					if (text == "/Separation")
 					{
 						byte tint = LookupByte(index);
 						double[] tintComponents = new double[1]
 						{
-							(double)tint / 255.0
+							tint / 255.0
 						};
 						result = baseColorSpace.ConvertComponents(tintComponents);
 					}
