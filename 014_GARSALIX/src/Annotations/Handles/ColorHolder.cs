@@ -10,7 +10,7 @@ namespace Annotations.Handles
         /// The default fill is white, RGB 255,255,255.
         /// </summary>
         public ColorHolder()
-            : this((PDFColor)new PDFRgbColor((byte)byte.MaxValue, (byte)byte.MaxValue, (byte)byte.MaxValue))
+            : this(new PDFRgbColor(byte.MaxValue, byte.MaxValue, byte.MaxValue))
         {
         }
 
