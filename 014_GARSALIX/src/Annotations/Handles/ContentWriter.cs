@@ -432,7 +432,7 @@ namespace Annotations.Handles
             xObjects.SetCosObject(formXObject.Name, formXObject.GetCosObject());
             int num = ((options & Options.Primary) == Options.Primary) ? -1 : 1;
             int num2 = ((options & Options.Secondary) == Options.Secondary) ? -1 : 1;
-            ContentOperators.WriteXObject(this.contentObject.InternalStream, formXObject.Name, x, y, width, height, angle, width / formXObject.Width, height / formXObject.Height, (double)num, (double)num2);
+            ContentOperators.WriteXObject(this.contentObject.InternalStream, formXObject.Name, x, y, width, height, angle, width / formXObject.Width, height / formXObject.Height, num, num2);
         }
 
         internal void DrawBarcode(PDFBarcode barcode, double left, double top)
