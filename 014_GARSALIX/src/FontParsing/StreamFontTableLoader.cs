@@ -33,7 +33,7 @@ namespace FontParsing
 				{
 					this.ReadUInt32(this.reader);
 					uint fontCount = this.ReadUInt32(this.reader);
-					bool indexInRange = this.fontIndex >= 0 && (long)this.fontIndex < (long)((ulong)fontCount);
+					bool indexInRange = this.fontIndex >= 0 && this.fontIndex < (long)((ulong)fontCount);
 					if (indexInRange)
 					{
 						uint[] offsets = new uint[fontCount];
@@ -50,7 +50,7 @@ namespace FontParsing
 					}
 				}
 				this.header = new FontFileHeader();
-				this.header.Version = (float)version / 65536f;
+				this.header.Version = version / 65536f;
 				bool unknownVersion = this.header.Version != 1.0 && version != trueTag;
 				if (unknownVersion)
 				{
@@ -67,7 +67,7 @@ namespace FontParsing
 					this.header.EntrySelector = this.ReadUInt16(this.reader);
 					this.header.RangeShift = this.ReadUInt16(this.reader);
 					this.tableDirectory = new Dictionary<string, FontTable>();
-					for (int j = 0; j < (int)this.header.NumTables; j++)
+					for (int j = 0; j < this.header.NumTables; j++)
 					{
 						FontTable table = new FontTable();
 						table.Tag = this.ReadUInt32(this.reader);
