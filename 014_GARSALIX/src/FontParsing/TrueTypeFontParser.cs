@@ -46,28 +46,28 @@ namespace FontParsing
 			Type1FontMetrics metrics = new Type1FontMetrics();
 			metrics.SetFontName(faceName);
 			metrics.SetIsFixedPitch((header.PitchFlags & 1) == 0 || header.MinWidth == header.MaxWidth);
-			metrics.SetAscender((double)header.Ascender);
-			metrics.SetCapHeight((double)extMetrics.Width);
-			metrics.SetDescender((double)extMetrics.Flags);
+			metrics.SetAscender(header.Ascender);
+			metrics.SetCapHeight(extMetrics.Width);
+			metrics.SetDescender(extMetrics.Flags);
 			metrics.SetFontBBox(new double[]
 			{
-				(double)(metrics.GetIsFixedPitch() ? -20 : -100),
-				(double)(-(extMetrics.Flags + 5)),
-				(double)(header.MaxWidth + 10),
-				(double)(header.Ascender + 5)
+				(metrics.GetIsFixedPitch() ? -20 : -100),
+				(-(extMetrics.Flags + 5)),
+				(header.MaxWidth + 10),
+				(header.Ascender + 5)
 			});
 			metrics.SetItalicAngle(extMetrics.Left / 10f);
 			metrics.SetStdVW(80.0);
-			metrics.SetXHeight((double)extMetrics.Height);
-			metrics.SetFirstChar((int)header.FirstChar);
-			metrics.SetLastChar((int)header.LastChar);
+			metrics.SetXHeight(extMetrics.Height);
+			metrics.SetFirstChar(header.FirstChar);
+			metrics.SetLastChar(header.LastChar);
 			double spaceWidth = 0.0;
-			for (int i = (int)header.FirstChar; i <= (int)header.LastChar; i++)
+			for (int i = header.FirstChar; i <= header.LastChar; i++)
 			{
-				metrics.GetCharWidths()[i] = (double)widths[i - (int)header.FirstChar];
+				metrics.GetCharWidths()[i] = widths[i - header.FirstChar];
 				if (i == 32)
 				{
-					spaceWidth = (double)widths[i - (int)header.FirstChar];
+					spaceWidth = widths[i - header.FirstChar];
 				}
 			}
 			metrics.SetSpaceWidth(spaceWidth);
@@ -156,11 +156,11 @@ namespace FontParsing
 			{
 				throw new Exception("The '" + this.fontPath + "' file has an invalid character range.");
 			}
-			int[] widths = new int[(int)(lastChar - firstChar + 1)];
+			int[] widths = new int[(lastChar - firstChar + 1)];
 			reader.BaseStream.Seek(offset, SeekOrigin.Begin);
 			for (int i = 0; i < widths.Length; i++)
 			{
-				widths[i] = (int)reader.ReadUInt16();
+				widths[i] = reader.ReadUInt16();
 			}
 			return widths;
 		}
