@@ -14,7 +14,7 @@ namespace FormFieldBindings
         /// </summary>
         internal static PDFCosObject CreateWidget(PDFCosObject field)
         {
-            PDFCosObject widget = (PDFCosObject)null;
+            PDFCosObject widget = null;
             PDFArray kids = field.Dictionary.GetArray("/Kids", null);
             if (kids == null)
             {
@@ -71,7 +71,7 @@ namespace FormFieldBindings
 
         internal static PDFCosObject FindDefaultFont(PDFCosObject field, string fontName)
         {
-            PDFCosObject font = (PDFCosObject)null;
+            PDFCosObject font = null;
             // The requested name is tried first, then the fallbacks in order. Each candidate is
             // searched up the whole /Parent chain before the next name is tried.
             string[] strArray = new string[5]
@@ -184,30 +184,30 @@ namespace FormFieldBindings
             string name = fieldObject.Dictionary.GetText("/T", "");
             // Unnamed fields are rejected before any type-specific object is built.
             if (name == "")
-                return (PDFField)null;
-            PDFField pdfField = (PDFField)null;
+                return null;
+            PDFField pdfField = null;
             switch (pdfFieldType)
             {
                 case PDFFieldType.TextBox:
-                    pdfField = (PDFField)new PDFTextBoxField(name, fieldObject, isNew);
+                    pdfField = new PDFTextBoxField(name, fieldObject, isNew);
                     break;
                 case PDFFieldType.PushButton:
-                    pdfField = (PDFField)new PDFPushButtonField(name, fieldObject, isNew);
+                    pdfField = new PDFPushButtonField(name, fieldObject, isNew);
                     break;
                 case PDFFieldType.CheckBox:
-                    pdfField = (PDFField)new PDFCheckBoxField(name, fieldObject, isNew);
+                    pdfField = new PDFCheckBoxField(name, fieldObject, isNew);
                     break;
                 case PDFFieldType.RadioButton:
-                    pdfField = (PDFField)new PDFRadioButtonListField(name, fieldObject, isNew);
+                    pdfField = new PDFRadioButtonListField(name, fieldObject, isNew);
                     break;
                 case PDFFieldType.DropDownList:
-                    pdfField = (PDFField)new PDFDropDownListField(name, fieldObject, isNew);
+                    pdfField = new PDFDropDownListField(name, fieldObject, isNew);
                     break;
                 case PDFFieldType.ListBox:
-                    pdfField = (PDFField)new PDFListBoxField(name, fieldObject, isNew);
+                    pdfField = new PDFListBoxField(name, fieldObject, isNew);
                     break;
                 case PDFFieldType.Signature:
-                    pdfField = (PDFField)new PDFSignatureField(name, fieldObject, isNew);
+                    pdfField = new PDFSignatureField(name, fieldObject, isNew);
                     break;
                 case PDFFieldType.Unknown:
                     pdfField = new PDFField(name);
