@@ -57,7 +57,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 			get { return this.destination; }
 			set
 			{
-				if ((object)this.destination == (object)value)
+				if (this.destination == value)
 				{
 					return;
 				}
