@@ -71,7 +71,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     newItem.Widgets[i].Rotation = (PDFRotationMode)this.page.Rotation;
                 }
 
-                this.page.Annotations.Add((PDFAnnotation)newItem.Widgets[i]); 
+                this.page.Annotations.Add(newItem.Widgets[i]); 
             }
 
             // Merge fields
@@ -154,7 +154,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 for (int i = field.Widgets.Count - 1; i >= 0; i--)
                 {
                     field.Widgets[i].Page.Fields.RemoveField(field);
-                    field.Widgets[i].Page.Annotations.Remove((PDFAnnotation)field.Widgets[i]);
+                    field.Widgets[i].Page.Annotations.Remove(field.Widgets[i]);
                 }
 
                 base.parent.RemoveFieldObject(field);
