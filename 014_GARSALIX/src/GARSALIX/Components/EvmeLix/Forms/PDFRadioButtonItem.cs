@@ -58,7 +58,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
         {
             PDFDeviceColor backColor = BackColor;
             if (backColor != null) {
-                ColorHolder brush = new ColorHolder((PDFColor)backColor);
+                ColorHolder brush = new ColorHolder(backColor);
                 // Circle-style items fill an ellipse, and all other styles fill a rectangle over
                 // the whole appearance.
                 if (CheckSymbolStyle == PDFCheckSymbolStyle.Circle)
@@ -85,7 +85,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             double squareTopRightPointY = 0.0;
             if (pdfDeviceColor != null)
             {
-                StrokePen pdfPen = new StrokePen((PDFColor)pdfDeviceColor, borderWidth);
+                StrokePen pdfPen = new StrokePen(pdfDeviceColor, borderWidth);
                 if (borderStyle == PDFBorderStyle.Underline)
                 {
                     // The line is offset by half the pen width so the whole stroke falls inside
@@ -146,8 +146,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
                 if (CheckSymbolStyle == PDFCheckSymbolStyle.Circle)
                 {
-                    StrokePen lightPen = new StrokePen((PDFColor)pdfGrayColor1, borderWidth);
-                    StrokePen darkPen = new StrokePen((PDFColor)pdfGrayColor2, borderWidth);
+                    StrokePen lightPen = new StrokePen(pdfGrayColor1, borderWidth);
+                    StrokePen darkPen = new StrokePen(pdfGrayColor2, borderWidth);
                     // Each arc covers half the circle, starting at 45 and at 225 degrees, and they
                     // are drawn inside the outer border.
                     annotationAppearance.GetContentWriter().DrawArc(lightPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomLeftPointX - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopLeftPointY - squareTopRightPointY, 45.0, 180.0);
@@ -155,8 +155,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 }
                 else
                 {
-                    var light_Brush = new ColorHolder((PDFColor)pdfGrayColor1);
-                    var dark_Brush = new ColorHolder((PDFColor)pdfGrayColor2);
+                    var light_Brush = new ColorHolder(pdfGrayColor1);
+                    var dark_Brush = new ColorHolder(pdfGrayColor2);
                     // This is the left and top L-shaped band, one border width thick, just inside
                     // the outer border.
                     var points = new[]{
