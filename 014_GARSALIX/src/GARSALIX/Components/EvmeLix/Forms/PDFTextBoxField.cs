@@ -35,10 +35,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
       // Widgets must exist before the default font, colours and border are set on Widgets[0].
       this.CreateWidgets();
       this.Widgets[0].Font = new PDFFont(PDFFontFace.Helvetica, 10.0);
-      this.Widgets[0].TextColor = new PDFRgbColor((byte)0, (byte)0, (byte)0);
+      this.Widgets[0].TextColor = new PDFRgbColor(0, 0, 0);
       this.Widgets[0].BorderWidth = 1.0;
       this.Widgets[0].BorderStyle = PDFBorderStyle.Solid;
-      this.Widgets[0].BorderColor = new PDFRgbColor((byte)0, (byte)0, (byte)0);
+      this.Widgets[0].BorderColor = new PDFRgbColor(0, 0, 0);
     }
 
     internal PDFTextBoxField(string fieldName, PDFCosObject cosObject, bool buildHierarchy)
