@@ -60,18 +60,18 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
             
 			// Patterns alternate bar and space starting with a bar; 1 is narrow and 3 is wide, and
 			// any element above 1 is drawn at the full ratio.
-			barcodeSymbols[(object)'0'] = new BarcodeSymbol('0', 0, new Byte[]{(byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 3, (byte) 1, (byte) 3, (byte) 1, (byte) 1});
-			barcodeSymbols[(object)'1'] = new BarcodeSymbol('1', 1, new Byte[]{(byte) 3, (byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 3});
-			barcodeSymbols[(object)'2'] = new BarcodeSymbol('2', 2, new Byte[]{(byte) 1, (byte) 1, (byte) 3, (byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 3});
-			barcodeSymbols[(object)'3'] = new BarcodeSymbol('3', 3, new Byte[]{(byte) 3, (byte) 1, (byte) 3, (byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 1});
-			barcodeSymbols[(object)'4'] = new BarcodeSymbol('4', 4, new Byte[]{(byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 3, (byte) 1, (byte) 1, (byte) 1, (byte) 3});
-			barcodeSymbols[(object)'5'] = new BarcodeSymbol('5', 5, new Byte[]{(byte) 3, (byte) 1, (byte) 1, (byte) 1, (byte) 3, (byte) 1, (byte) 1, (byte) 1, (byte) 1});
-			barcodeSymbols[(object)'6'] = new BarcodeSymbol('6', 6, new Byte[]{(byte) 1, (byte) 1, (byte) 3, (byte) 1, (byte) 3, (byte) 1, (byte) 1, (byte) 1, (byte) 1});
-			barcodeSymbols[(object)'7'] = new BarcodeSymbol('7', 7, new Byte[]{(byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 3, (byte) 1, (byte) 3});
-			barcodeSymbols[(object)'8'] = new BarcodeSymbol('8', 8, new Byte[]{(byte) 3, (byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 1, (byte) 3, (byte) 1, (byte) 1});
-			barcodeSymbols[(object)'9'] = new BarcodeSymbol('9', 9, new Byte[]{(byte) 1, (byte) 1, (byte) 3, (byte) 1, (byte) 1, (byte) 1, (byte) 3, (byte) 1, (byte) 1});
-			barcodeSymbols[(object)'\u00FE'] = new BarcodeSymbol('\u00FE', 0, new Byte[]{(byte) 3, (byte) 1, (byte) 3, (byte) 1, (byte) 1});
-			barcodeSymbols[(object)'\u00FF'] = new BarcodeSymbol('\u00FF', 0, new Byte[]{(byte) 3, (byte) 1, (byte) 1, (byte) 1, (byte) 3});
+			barcodeSymbols['0'] = new BarcodeSymbol('0', 0, new Byte[]{ 1,  1,  1,  1,  3,  1,  3,  1,  1});
+			barcodeSymbols['1'] = new BarcodeSymbol('1', 1, new Byte[]{ 3,  1,  1,  1,  1,  1,  1,  1,  3});
+			barcodeSymbols['2'] = new BarcodeSymbol('2', 2, new Byte[]{ 1,  1,  3,  1,  1,  1,  1,  1,  3});
+			barcodeSymbols['3'] = new BarcodeSymbol('3', 3, new Byte[]{ 3,  1,  3,  1,  1,  1,  1,  1,  1});
+			barcodeSymbols['4'] = new BarcodeSymbol('4', 4, new Byte[]{ 1,  1,  1,  1,  3,  1,  1,  1,  3});
+			barcodeSymbols['5'] = new BarcodeSymbol('5', 5, new Byte[]{ 3,  1,  1,  1,  3,  1,  1,  1,  1});
+			barcodeSymbols['6'] = new BarcodeSymbol('6', 6, new Byte[]{ 1,  1,  3,  1,  3,  1,  1,  1,  1});
+			barcodeSymbols['7'] = new BarcodeSymbol('7', 7, new Byte[]{ 1,  1,  1,  1,  1,  1,  3,  1,  3});
+			barcodeSymbols['8'] = new BarcodeSymbol('8', 8, new Byte[]{ 3,  1,  1,  1,  1,  1,  3,  1,  1});
+			barcodeSymbols['9'] = new BarcodeSymbol('9', 9, new Byte[]{ 1,  1,  3,  1,  1,  1,  3,  1,  1});
+			barcodeSymbols['\u00FE'] = new BarcodeSymbol('\u00FE', 0, new Byte[]{ 3,  1,  3,  1,  1});
+			barcodeSymbols['\u00FF'] = new BarcodeSymbol('\u00FF', 0, new Byte[]{ 3,  1,  1,  1,  3});
 
 		}
 
@@ -92,7 +92,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 					int mult=mult3?3:1;
 					// Assumes every char is a digit; other characters give values outside 0 to 9
 					// and skew the sum.
-					int value=((char)data[t])-'0';
+					int value=(data[t])-'0';
 					count+=value*mult;
 					mult3=!mult3;
 				}
@@ -116,7 +116,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 
 		internal override double GetCharacterWidth(char charac)
 		{
-            BarcodeSymbol symbol = (BarcodeSymbol)barcodeSymbols[(object)charac];
+            BarcodeSymbol symbol = (BarcodeSymbol)barcodeSymbols[charac];
 			// An unknown character takes no width, which matches DrawSymbol drawing nothing for
 			// it.
 			if(symbol==null)
@@ -133,7 +133,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		{
             // graphX arrives relative to left and is turned absolute here; the return value gives
             // only the advance.
-            BarcodeSymbol symbol = (BarcodeSymbol)barcodeSymbols[(object)charac];
+            BarcodeSymbol symbol = (BarcodeSymbol)barcodeSymbols[charac];
             double origGraphX = graphX;
             graphX = left + graphX;
             if (symbol != null)
