@@ -94,7 +94,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			// Pair values 32 to 99 are keyed by the character with that code. Each character must
 			// match its numeric value, because GetDataToEncode casts the pair value straight to
 			// char.
-			barcodeSymbols[(char)' '] = new BarcodeSymbol(' ', 32, new byte[] { 2, 1, 2, 2, 1, 1, 1, 1, 1, 2 });
+			barcodeSymbols[' '] = new BarcodeSymbol(' ', 32, new byte[] { 2, 1, 2, 2, 1, 1, 1, 1, 1, 2 });
 			barcodeSymbols['!'] = new BarcodeSymbol('!', 33, new byte[] { 2, 2, 2, 2, 1, 1, 1, 1, 1, 1 });
 			barcodeSymbols['"'] = new BarcodeSymbol('"', 34, new byte[] { 2, 1, 2, 1, 1, 2, 1, 1, 1, 2 });
 			barcodeSymbols['#'] = new BarcodeSymbol('#', 35, new byte[] { 2, 2, 2, 1, 1, 2, 1, 1, 1, 1 });
