@@ -135,7 +135,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			SymbolInfo symbol = FindSuitableSymbol(data);
 			if (symbol != null)
 			{
-				result = (((double)symbol.GetColumns()) *
+				result = ((symbol.GetColumns()) *
 					this.xDimension) + ((this.leftQuietZone +
 					this.rightQuietZone) * this.xDimension);
 			}
@@ -152,7 +152,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			SymbolInfo symbol = FindSuitableSymbol(data);
 			if (symbol != null)
 			{
-				result = (((double)symbol.GetRows()) *
+				result = ((symbol.GetRows()) *
 					this.xDimension) + ((this.topQuietZone
 					+ this.bottomQuietZone) * this.xDimension);
 			}
