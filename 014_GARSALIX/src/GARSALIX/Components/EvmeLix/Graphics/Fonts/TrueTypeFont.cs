@@ -566,7 +566,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 						{
 							double gw = font.GetGlyphWidth(gid);
 							PDFArray tw = new PDFArray(new double[] { gw });
-							widths.Add(new PDFNumber((double)gid));
+							widths.Add(new PDFNumber(gid));
 							widths.Add(tw);
 						}
 					}
@@ -595,7 +595,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                     // Without a font program, widths come from /Widths, indexed by character code
                     // minus /FirstChar. With FirstChar 32, 'A' (65) reads index 33, and codes
                     // outside the array give 0.
-                    int offset = ((int)charCode) - first;
+                    int offset = (charCode) - first;
                     if(offset >= 0 && offset < widths.Length)
                     {
                         width = widths.GetDouble(offset);
