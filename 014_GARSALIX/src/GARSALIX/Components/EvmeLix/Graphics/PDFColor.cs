@@ -42,7 +42,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics
             // Alpha 0..1 maps to 0..255, e.g. 0.5 gives 128; values outside that range overflow
             // the byte cast. The base class always yields black, with only the alpha varying.
             byte num1 = (byte)Math.Round((double)(255.0 * alpha));
-            return Color.FromArgb((int)num1, 0, 0, 0);
+            return Color.FromArgb(num1, 0, 0, 0);
         }
 
         /// <summary>
