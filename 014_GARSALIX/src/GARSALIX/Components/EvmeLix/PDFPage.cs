@@ -75,7 +75,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			{
 				// The delta is taken before /Rotate is written, because Rotation reads the
 				// dictionary and would match the new value afterwards.
-				int delta = (int)(value - Rotation);
+				int delta = value - Rotation;
 				GetPageDictionary().SetInt("/Rotate", (int)value);
 				if (rotationChanged != null)
 				{
