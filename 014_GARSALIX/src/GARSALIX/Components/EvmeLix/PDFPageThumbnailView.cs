@@ -101,7 +101,7 @@ namespace GARSALIX.Components.EvmeLix
                 this.Refresh();
             }
         }
-        [Description("The document displayed in the control"), Category("PDF"), DefaultValue((string)null)]
+        [Description("The document displayed in the control"), Category("PDF"), DefaultValue(null)]
         public PDFDocument Document
         {
             get
@@ -130,7 +130,7 @@ namespace GARSALIX.Components.EvmeLix
                 }
             }
         }
-        [DefaultValue((string)null), Category("PDF"), Description("The viewer control where the full sized pages are displayed")]
+        [DefaultValue(null), Category("PDF"), Description("The viewer control where the full sized pages are displayed")]
         public PDFPageView PageView
         {
             get
@@ -381,7 +381,7 @@ namespace GARSALIX.Components.EvmeLix
                     for(int i=0; i<document.PageCount; i++)
                     {
                         double ratio = document.Pages[i].VisibleWidth / document.Pages[i].VisibleHeight;
-                        int width = (int)(((float) 80) * ratio + 0.5f);
+                        int width = (int)(( 80) * ratio + 0.5f);
                         int x = (this.ClientSize.Width - width) / 2;
                         if (x < 0)
                         {
@@ -697,7 +697,7 @@ namespace GARSALIX.Components.EvmeLix
                 }
 
                 double ratio = document.Pages[i].VisibleWidth / document.Pages[i].VisibleHeight;
-                width = (int)(((float) 80) * ratio + 0.5f);
+                width = (int)(( 80) * ratio + 0.5f);
                 x = (this.ClientSize.Width - width) / 2;
                 if (x < 0)
                 {
@@ -827,7 +827,7 @@ namespace GARSALIX.Components.EvmeLix
                         // Width follows the visible aspect ratio at a fixed height of 80; a page
                         // 612 by 792 gives 80 * 0.773 + 0.5, so 62 pixels.
                         double ratio = document.Pages[pageIndex].VisibleWidth / document.Pages[pageIndex].VisibleHeight;
-                        int width = (int)(((float) 80) * ratio + 0.5f);
+                        int width = (int)(( 80) * ratio + 0.5f);
                         // Thumbnails are centered; the left edge is clamped to 0 when the control
                         // is narrower than the thumbnail.
                         int left = (this.ClientSize.Width - width) / 2;
