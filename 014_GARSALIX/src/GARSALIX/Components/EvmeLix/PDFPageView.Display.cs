@@ -302,7 +302,7 @@ namespace GARSALIX.Components.EvmeLix
             pdfinkAnnotation.Color = new GARSALIX.Components.EvmeLix.Graphics.PDFRgbColor(this.rectangleBorderColor.R, this.rectangleBorderColor.G, this.rectangleBorderColor.B);
             // The alpha value from 0 to 255 is scaled to an opacity from 0 to 100. For example, A
             // = 128 gives about 50.2, and a fully opaque colour gives 100.
-            pdfinkAnnotation.Opacity = (double)this.rectangleBorderColor.A / 255.0 * 100.0;
+            pdfinkAnnotation.Opacity = this.rectangleBorderColor.A / 255.0 * 100.0;
             pdfinkAnnotation.InkWidth = this.rectangleBorderWidth;
             pdfinkAnnotation.AttachToPage(this.Page);
             double[] array = new double[points.Count * 2];
