@@ -711,7 +711,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			// The same annotation's tooltip is not shown again while it is already visible, which
 			// keeps it from flickering as the mouse moves.
-			if (isPopupToolTipShown && popupToolTip.Tag == (object)annotation)
+			if (isPopupToolTipShown && popupToolTip.Tag == annotation)
 			{
 				return;
 			}
