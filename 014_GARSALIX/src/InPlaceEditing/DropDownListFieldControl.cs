@@ -330,7 +330,7 @@ namespace InPlaceEditing
             {
                 advance = this.GetFontResource().FontProgram.GetCharacterAdvance(text[index])
                     / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
-                Int32 code = (Int32)text[index];
+                Int32 code = text[index];
                 // When the font program gives a zero advance, the Widths entry is used, if the
                 // code is inside the array.
                 if ((advance == 0) && (code < this.GetFontResource().Widths.Length))
