@@ -290,7 +290,7 @@ namespace InPlaceEditing
 			for (int i = 0; i < text.Length; i++)
 			{
 				advance = this.GetFontResource().FontProgram.GetCharacterAdvance(text[i]) / this.GetFontResource().FontProgram.GetFontUnitsPerThousand();
-				int code = (int)text[i];
+				int code = text[i];
 				// A zero width from the font program falls back to the width table, and only for
 				// codes inside that table.
 				if (advance == 0.0 && code < this.GetFontResource().Widths.Length)
