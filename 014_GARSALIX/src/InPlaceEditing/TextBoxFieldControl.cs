@@ -673,7 +673,7 @@ namespace InPlaceEditing
                             }
                             else
                             {
-                                charIndex += (int)point.X;
+                                charIndex += point.X;
                             }
 
                             caretIndex = charIndex;
@@ -776,7 +776,7 @@ namespace InPlaceEditing
                             }
                             else
                             {
-                                charIndex += (int)point.X;
+                                charIndex += point.X;
                             }
 
                             caretIndex = charIndex;
@@ -1452,7 +1452,7 @@ namespace InPlaceEditing
             // the amount by which it overshoots the last counted line.
             int getj = caretIndex - charCountDone;
 
-            return new Point((int)getj, (int)geti);
+            return new Point(getj, geti);
         }
 
         private Point GetCaretPoint()
@@ -1473,7 +1473,7 @@ namespace InPlaceEditing
             // that.
             int canvasY = Height - (int)(posY * GetScaleFactor() * GetPageZoom() / 72 + 0.5);
                                
-            canvasY = canvasY - (int)GetLineHeightPixels();
+            canvasY = canvasY - GetLineHeightPixels();
 
             // charPositions only holds entries for visible lines, so the caret's line must lie
             // within [firstVisibleLine, firstVisibleLine + visible count); otherwise this index is
@@ -1500,7 +1500,7 @@ namespace InPlaceEditing
             {
                 int changeTemp = canvasX;
 
-                canvasX = Width - canvasY - (int)GetLineHeightPixels();
+                canvasX = Width - canvasY - GetLineHeightPixels();
 
                 canvasY = changeTemp;
             }
@@ -1509,7 +1509,7 @@ namespace InPlaceEditing
             {
                 canvasX = Width - canvasX;
 
-                canvasY = Height - canvasY - (int)GetLineHeightPixels();
+                canvasY = Height - canvasY - GetLineHeightPixels();
             }
 
             if (pageRotation == 270)
