@@ -797,7 +797,7 @@ namespace PdfCore
 							PdfLexer.ReadObjectId(itemData, out itemNumber, out itemGeneration);
 							if (resolve)
 							{
-								PDFObject item = this.ParseObject(itemData, (long)itemNumber, (long)itemGeneration, resolve, table);
+								PDFObject item = this.ParseObject(itemData, itemNumber, itemGeneration, resolve, table);
 								if (item != null)
 								{
 									items.Add(item);
@@ -854,7 +854,7 @@ namespace PdfCore
 							PdfLexer.ReadObjectId(valueData, out itemNumber, out itemGeneration);
 							if (resolve)
 							{
-								item = this.ParseObject(valueData, (long)itemNumber, (long)itemGeneration, resolve, table);
+								item = this.ParseObject(valueData, itemNumber, itemGeneration, resolve, table);
 							}
 							else
 							{
@@ -1150,7 +1150,7 @@ namespace PdfCore
 			if (streams[streamNumber.ToString(CultureInfo.InvariantCulture)] == null)
 			{
 				string reference = streamNumber + " 0 R";
-				PDFCosObject streamObject = this.ParseObject(Encoding.ASCII.GetBytes(reference), (long)streamNumber, 0L, true, this.objectTable) as PDFCosObject;
+				PDFCosObject streamObject = this.ParseObject(Encoding.ASCII.GetBytes(reference), streamNumber, 0L, true, this.objectTable) as PDFCosObject;
 				byte[] objectBytes = this.GetObjectBytes(Encoding.ASCII.GetBytes(reference));
 				byte[] body = PdfLexer.ParseOperandBytes(objectBytes);
 				PdfLexer.ParseInlineImageParameters(body, null);
@@ -1218,11 +1218,11 @@ namespace PdfCore
 						end = offsets[index];
 						index++;
 					}
-					this.reader.BaseStream.Seek((long)offset, SeekOrigin.Begin);
+					this.reader.BaseStream.Seek(offset, SeekOrigin.Begin);
 					return this.reader.ReadBytes(end - offset);
 				}
 			}
-			this.reader.BaseStream.Seek((long)offset, SeekOrigin.Begin);
+			this.reader.BaseStream.Seek(offset, SeekOrigin.Begin);
 			byte value = 255;
 			byte[] tail = new byte[7];
 			int count = 0;
@@ -1298,7 +1298,7 @@ namespace PdfCore
 			{
 				if (value > 32 && value != 60)
 				{
-					value = (int)source.ReadByte();
+					value = source.ReadByte();
 					buffer[count] = (byte)value;
 					count++;
 				}
@@ -1476,7 +1476,7 @@ namespace PdfCore
 				};
 			}
 			this.objectTable["fileOffsets"] = offsets;
-			this.reader.BaseStream.Seek((long)this.xrefOffset, SeekOrigin.Begin);
+			this.reader.BaseStream.Seek(this.xrefOffset, SeekOrigin.Begin);
 			string text = this.ReadToken(this.reader).Trim();
 			while (text == "")
 			{
@@ -1562,7 +1562,7 @@ namespace PdfCore
 						{
 							cursor++;
 						}
-						if (data[cursor] == 110 && offset != 0.0 && offset < (double)this.reader.BaseStream.Length)
+						if (data[cursor] == 110 && offset != 0.0 && offset < this.reader.BaseStream.Length)
 						{
 							entry = new object[4];
 							this.objectTable[objectNumber.ToString(CultureInfo.InvariantCulture)] = entry;
