@@ -128,7 +128,7 @@ namespace PdfFonts
 			{
 				// Subtype is read only to pick the built-in table when the font has no descriptor.
 				string str = ((PDFDictionary ) this.cosObject.Dictionary).GetText("/Subtype", "");
-				PDFDictionary dictionary1 = (PDFDictionary)((PDFDictionary)this.cosObject.Dictionary).GetDictionary("/FontDescriptor", null);
+				PDFDictionary dictionary1 = (this.cosObject.Dictionary).GetDictionary("/FontDescriptor", null);
 				if(dictionary1 != null)
 				{
 					num2 = dictionary1.GetReal("/CapHeight", 0d);
