@@ -54,7 +54,7 @@ namespace PdfFunctions
 			double[] range = new double[c0.Length * 2];
 			for (int i = 0; i < range.Length; i++)
 			{
-				range[i] = (double)(i % 2);
+				range[i] = i % 2;
 			}
 			ExponentialFunction function = new ExponentialFunction(c0, c1, exponent);
 			function.Range = range;
@@ -67,7 +67,7 @@ namespace PdfFunctions
 			double[] result = new double[outputCount];
 			for (int i = 0; i < outputCount; i++)
 			{
-				result[i] = this.c0[i] + (double)((float)Math.Pow(input[0], (double)this.exponent)) * (this.c1[i] - this.c0[i]);
+				result[i] = this.c0[i] + (double)((float)Math.Pow(input[0], this.exponent)) * (this.c1[i] - this.c0[i]);
 			}
 			return result;
 		}
