@@ -65,7 +65,7 @@ namespace PdfFunctions
 				encode = new double[sizes.Length * 2];
 				for (int i = 0; i < sizes.Length; i++)
 				{
-					encode[2 * i + 1] = (double)(sizes[i] - 1);
+					encode[2 * i + 1] = sizes[i] - 1;
 				}
 			}
 			double[] decode = null;
@@ -129,7 +129,7 @@ namespace PdfFunctions
 			{
 				input[i] = Math.Min(Math.Max(input[i], base.Domain[2 * i]), base.Domain[2 * i + 1]);
 				encoded[i] = this.Interpolate(input[i], base.Domain[2 * i], base.Domain[2 * i + 1], this.encode[2 * i], this.encode[2 * i + 1]);
-				encoded[i] = Math.Min(Math.Max(encoded[i], 0.0), (double)(this.sizes[i] - 1));
+				encoded[i] = Math.Min(Math.Max(encoded[i], 0.0), this.sizes[i] - 1);
 			}
 			int bitOffset = 0;
 			int stride = outputCount;
@@ -159,8 +159,8 @@ namespace PdfFunctions
 					scale = 1.0;
 					size = this.sizes[k];
 				}
-				decoded[k] = (double)this.ReadSample(ref bitOffset, scale, size);
-				decoded[k] = this.Interpolate(decoded[k], 0.0, (double)((1 << this.bitsPerSample) - 1), this.decode[2 * k], this.decode[2 * k + 1]);
+				decoded[k] = this.ReadSample(ref bitOffset, scale, size);
+				decoded[k] = this.Interpolate(decoded[k], 0.0, (1 << this.bitsPerSample) - 1, this.decode[2 * k], this.decode[2 * k + 1]);
 				result[k] = Math.Min(Math.Max(decoded[k], base.Range[2 * k]), base.Range[2 * k + 1]);
 			}
 			return result;
