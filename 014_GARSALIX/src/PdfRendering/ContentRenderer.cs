@@ -401,7 +401,7 @@ namespace PdfRendering
 			PdfGraphicsState state = new PdfGraphicsState(this.CurrentState);
 			this.stateStack.Push(state);
 			StateChangeObject saveObject = new StateChangeObject(GraphicOperator.SaveState);
-			this.renderObjects.Add((OperatorToken)saveObject);
+			this.renderObjects.Add(saveObject);
 		}
 
 		private void RestoreState()
@@ -888,7 +888,7 @@ namespace PdfRendering
 					state = this.lastSnapshotState;
 				}
 				PathObject pathObject = new PathObject(graphicOperator, path, state);
-				this.renderObjects.Add((OperatorToken)pathObject);
+				this.renderObjects.Add(pathObject);
 			}
 		}
 
@@ -1085,7 +1085,7 @@ namespace PdfRendering
 					state = this.lastSnapshotState;
 				}
 				ImageObject image = new ImageObject(imageObject.Dictionary, bitmap, isMask, state);
-				this.renderObjects.Add((OperatorToken)image);
+				this.renderObjects.Add(image);
 			}
 			else
 			{
@@ -1708,17 +1708,17 @@ namespace PdfRendering
 					{
 						if (font.IsOneByteIdentity)
 						{
-							code = (int)text[j];
+							code = text[j];
 						}
 						else
 						{
-							code = (int)(text[j] * 256 + text[j + 1]);
+							code = text[j] * 256 + text[j + 1];
 						}
 						if (font.CidToGidMap != null && font.CidToGidMap.Length != 0)
 						{
 							if (code * 2 < font.CidToGidMap.Length)
 							{
-								int glyphId = (int)(font.CidToGidMap[code * 2] * 256 + font.CidToGidMap[code * 2 + 1]);
+								int glyphId = font.CidToGidMap[code * 2] * 256 + font.CidToGidMap[code * 2 + 1];
 								glyphKey = "CID2GID:" + glyphId.ToString(CultureInfo.InvariantCulture);
 							}
 						}
@@ -1783,7 +1783,7 @@ namespace PdfRendering
 				{
 					for (int k = 1; k < text.Length; k++)
 					{
-						advance = font.Widths[(int)text[k]] / font.FontProgram.GetFontUnitsPerThousand();
+						advance = font.Widths[text[k]] / font.FontProgram.GetFontUnitsPerThousand();
 						if (advance == -1.0)
 						{
 							advance = font.MissingWidth;
@@ -1795,14 +1795,14 @@ namespace PdfRendering
 						}
 						if (font.FontEncoding == Compression.Levels.EncodingKind.Standard && !font.HasDifferences)
 						{
-							AnnotationAppearance.FontGlyph glyph = font.FontProgram.GetGlyphByKey(font.Encoding[(int)text[k]]);
+							AnnotationAppearance.FontGlyph glyph = font.FontProgram.GetGlyphByKey(font.Encoding[text[k]]);
 							this.AppendGlyph(textPath, glyph, x / font.FontProgram.GetGlyphSpaceScale(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.GetGlyphSpaceScale() + y / font.FontProgram.GetGlyphSpaceScale());
 						}
 						else
 						{
-							if (font.Encoding[(int)text[k]] != "space")
+							if (font.Encoding[text[k]] != "space")
 							{
-								AnnotationAppearance.FontGlyph glyph = font.FontProgram.GetGlyphByKey(font.Encoding[(int)text[k]]);
+								AnnotationAppearance.FontGlyph glyph = font.FontProgram.GetGlyphByKey(font.Encoding[text[k]]);
 								this.AppendGlyph(textPath, glyph, x / font.FontProgram.GetGlyphSpaceScale(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.GetGlyphSpaceScale() + y / font.FontProgram.GetGlyphSpaceScale());
 							}
 						}
@@ -1891,13 +1891,13 @@ namespace PdfRendering
 				}
 				for (int j = 1; j < text.Length; j++)
 				{
-					advance = font.Widths[(int)text[j]] / font.FontProgram.GetFontUnitsPerThousand();
+					advance = font.Widths[text[j]] / font.FontProgram.GetFontUnitsPerThousand();
 					advance += state.GetCharacterSpacing() * scale / state.FontSize;
 					if (text[j] == 32)
 					{
 						advance += state.GetWordSpacing() * scale / state.FontSize;
 					}
-					PDFCosObject glyphProcedure = type3Font.GetCharProc(font.Encoding[(int)text[j]]);
+					PDFCosObject glyphProcedure = type3Font.GetCharProc(font.Encoding[text[j]]);
 					if (glyphProcedure != null)
 					{
 						this.RenderForm(glyphProcedure);
