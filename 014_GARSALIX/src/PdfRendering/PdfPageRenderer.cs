@@ -655,7 +655,7 @@ internal class PdfPageRenderer : IDisposable
 		// downscaling is enabled. The ratio is source width over device width.
 		if (imageObject.GetIsUnmasked() && image.PixelFormat == PixelFormat.Format1bppIndexed && (width > 3600 || height > 3600) && downscaleLargeImages)
 		{
-			drawnImage = GARSALIX.Components.PDFRender4NET.BitmapImageFactory.Downscale(image, (double)width * 1.0 / (double)targetWidth);
+			drawnImage = GARSALIX.Components.PDFRender4NET.BitmapImageFactory.Downscale(image, width * 1.0 / targetWidth);
 		}
 		RectangleF srcRect = new RectangleF(0f, 0f, drawnImage.Width, drawnImage.Height);
 		PointF pointF = new PointF(0f, 1f);
