@@ -103,8 +103,8 @@ namespace PdfRendering
                 center.X = center.X + points[i].X;
                 center.Y = center.Y + points[i].Y;
             }
-            center.X = center.X / ((double) points.Length);
-            center.Y = center.Y / ((double) points.Length);
+            center.X = center.X / ( points.Length);
+            center.Y = center.Y / ( points.Length);
             return center;
         }
 
