@@ -224,7 +224,7 @@ namespace PdfUtilities
                 System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
                 for (int i = 0; i < data.Length; i++)
                 {
-                    stringBuilder.Append(charMap[(int)data[i]]);
+                    stringBuilder.Append(charMap[data[i]]);
                 }
                 return stringBuilder.ToString();
             }
@@ -335,7 +335,7 @@ namespace PdfUtilities
                                 {
                                     // The sum is kept in a byte, so an escape above \377 wraps
                                     // modulo 256.
-                                    value += (byte)((data[pos + l] - 48) * (byte)System.Math.Pow(8.0, (double)(digits - l)));
+                                    value += (byte)((data[pos + l] - 48) * (byte)System.Math.Pow(8.0, digits - l));
                                 }
                                 pos += digits;
                                 buffer[count] = value;
@@ -462,7 +462,7 @@ namespace PdfUtilities
                             invalid = true;
                             break;
                         }
-                        number += (double)(data[i] - 48) * scale;
+                        number += (data[i] - 48) * scale;
                         scale *= 10.0;
                         break;
                 }
