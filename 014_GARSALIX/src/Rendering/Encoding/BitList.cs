@@ -33,7 +33,7 @@ namespace Rendering.Encoding
 			}
 			// Bits are stored most significant first. Example: index 10 reads byte 1, shifted
 			// right by 5.
-			int num = (int)bytes[index >> 3] & 255;
+			int num = bytes[index >> 3] & 255;
 			return num >> 7 - (index & 7) & 1;
 		}
 
@@ -133,7 +133,7 @@ namespace Rendering.Encoding
 			int num = size + 7 >> 3;
 			for (int i = 0; i < num; i++)
 			{
-				bytes[i] = (byte)((int)bytes[i] ^ (int)other.bytes[i]);
+				bytes[i] = (byte)(bytes[i] ^ other.bytes[i]);
 			}
 		}
 
