@@ -24,7 +24,7 @@ namespace Rendering.Encoding
 		internal int GetByte(int index)
 		{
 			// Always yields 0..255.
-			return (int)bytes[index] & 255;
+			return bytes[index] & 255;
 		}
 
 		internal void SetByte(int index, int value)
