@@ -7,7 +7,7 @@ namespace AnnotationAppearance
 {
 	/// <summary>
 	/// The device colour spaces /DeviceGray (also "/G"), /DeviceRGB and /DeviceCMYK; the other
-	/// members of the ColorSpace family (lib_ColorSpaceTypes.cs) fall back to them.
+	/// members of the ColorSpace family (ColorSpaceTypes.cs) fall back to them.
 	/// </summary>
 	internal class DeviceColorSpace : ColorSpace
 	{
