@@ -93,32 +93,32 @@ namespace Pens
 			{
 				if (this.position != this.length)
 				{
-					int num = (int)(this.position / 1024L);
-					int num2 = (int)(this.position - num * 1024L);
+					int blockIndex = (int)(this.position / 1024L);
+					int blockOffset = (int)(this.position - blockIndex * 1024L);
 					// Reads never go past Length. At position 1000 with count 100, 24 bytes come
 					// from the current block and 76 from the next.
-					int num3 = (int)Math.Min(this.length - this.position, count);
-					if (num3 <= 1024 - num2)
+					int bytesToRead = (int)Math.Min(this.length - this.position, count);
+					if (bytesToRead <= 1024 - blockOffset)
 					{
-						Array.Copy(this.blocks[num], num2, buffer, offset, num3);
+						Array.Copy(this.blocks[blockIndex], blockOffset, buffer, offset, bytesToRead);
 					}
 					else
 					{
-						Array.Copy(this.blocks[num], num2, buffer, offset, 1024 - num2);
-						offset += 1024 - num2;
-						num++;
-						int num4 = num3 - (1024 - num2);
-						while (num4 > 0)
+						Array.Copy(this.blocks[blockIndex], blockOffset, buffer, offset, 1024 - blockOffset);
+						offset += 1024 - blockOffset;
+						blockIndex++;
+						int remaining = bytesToRead - (1024 - blockOffset);
+						while (remaining > 0)
 						{
-							int num5 = Math.Min(num4, 1024);
-							Array.Copy(this.blocks[num], 0, buffer, offset, num5);
-							offset += num5;
-							num++;
-							num4 -= num5;
+							int chunk = Math.Min(remaining, 1024);
+							Array.Copy(this.blocks[blockIndex], 0, buffer, offset, chunk);
+							offset += chunk;
+							blockIndex++;
+							remaining -= chunk;
 						}
 					}
-					this.position += num3;
-					return num3;
+					this.position += bytesToRead;
+					return bytesToRead;
 				}
 			}
 			return 0;
