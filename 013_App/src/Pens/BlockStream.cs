@@ -130,10 +130,10 @@ namespace Pens
 			{
 				return -1;
 			}
-			int num = (int)(this.position / 1024L);
-			int num2 = (int)(this.position - num * 1024L);
+			int blockIndex = (int)(this.position / 1024L);
+			int blockOffset = (int)(this.position - blockIndex * 1024L);
 			this.position += 1L;
-			return this.blocks[num][num2];
+			return this.blocks[blockIndex][blockOffset];
 		}
 
 		public override void Write(byte[] buffer, int offset, int count)
