@@ -151,31 +151,31 @@ namespace Pens
 				{
 					val = count;
 				}
-				long num = (val + 1024L - 1L) / 1024L;
-				for (int i = 0; i < (int)num; i++)
+				long blocksToAdd = (val + 1024L - 1L) / 1024L;
+				for (int i = 0; i < (int)blocksToAdd; i++)
 				{
 					this.blocks.Add(new byte[1024]);
 				}
 			}
-			int num2 = (int)(this.position / 1024L);
-			int num3 = (int)(this.position - num2 * 1024L);
-			if (count <= 1024 - num3)
+			int blockIndex = (int)(this.position / 1024L);
+			int blockOffset = (int)(this.position - blockIndex * 1024L);
+			if (count <= 1024 - blockOffset)
 			{
-				Array.Copy(buffer, offset, this.blocks[num2], num3, count);
+				Array.Copy(buffer, offset, this.blocks[blockIndex], blockOffset, count);
 			}
 			else
 			{
-				Array.Copy(buffer, offset, this.blocks[num2], num3, 1024 - num3);
-				offset += 1024 - num3;
-				num2++;
-				int num4 = count - (1024 - num3);
-				while (num4 > 0)
+				Array.Copy(buffer, offset, this.blocks[blockIndex], blockOffset, 1024 - blockOffset);
+				offset += 1024 - blockOffset;
+				blockIndex++;
+				int remaining = count - (1024 - blockOffset);
+				while (remaining > 0)
 				{
-					int num5 = Math.Min(num4, 1024);
-					Array.Copy(buffer, offset, this.blocks[num2], 0, num5);
-					offset += num5;
-					num2++;
-					num4 -= num5;
+					int chunk = Math.Min(remaining, 1024);
+					Array.Copy(buffer, offset, this.blocks[blockIndex], 0, chunk);
+					offset += chunk;
+					blockIndex++;
+					remaining -= chunk;
 				}
 			}
 			this.position += count;
