@@ -191,15 +191,15 @@ namespace Pens
 			// slot 0. On a fresh stream this happens at position 1024.
 			if (this.position == this.blocks.Count * 1024L)
 			{
-				byte[] array = new byte[1024];
-				array[0] = value;
-				this.blocks.Add(array);
+				byte[] block = new byte[1024];
+				block[0] = value;
+				this.blocks.Add(block);
 			}
 			else
 			{
-				int num = (int)(this.position / 1024L);
-				int num2 = (int)(this.position - num * 1024L);
-				this.blocks[num][num2] = value;
+				int blockIndex = (int)(this.position / 1024L);
+				int blockOffset = (int)(this.position - blockIndex * 1024L);
+				this.blocks[blockIndex][blockOffset] = value;
 			}
 			this.position += 1L;
 			if (this.position > this.length)
