@@ -212,18 +212,18 @@ namespace Pens
 		{
 			// Rounds up to whole blocks, so 1025 bytes needs 2. A value of 0 removes every block,
 			// and the write methods re-add blocks as needed.
-			long num = (value + 1024L - 1L) / 1024L;
-			if (num >= this.blocks.Count)
+			long blockCount = (value + 1024L - 1L) / 1024L;
+			if (blockCount >= this.blocks.Count)
 			{
-				num -= this.blocks.Count;
-				for (int i = 0; i < (int)num; i++)
+				blockCount -= this.blocks.Count;
+				for (int i = 0; i < (int)blockCount; i++)
 				{
 					this.blocks.Add(new byte[1024]);
 				}
 			}
 			else
 			{
-				for (int j = this.blocks.Count - 1; j >= (int)num; j--)
+				for (int j = this.blocks.Count - 1; j >= (int)blockCount; j--)
 				{
 					this.blocks.RemoveAt(j);
 				}
