@@ -290,9 +290,9 @@ namespace Pens
 			{
 				return -1;
 			}
-			int num = (int)(this.position / 1024L);
-			int num2 = (int)(this.position - num * 1024L);
-			return this.blocks[num][num2];
+			int blockIndex = (int)(this.position / 1024L);
+			int blockOffset = (int)(this.position - blockIndex * 1024L);
+			return this.blocks[blockIndex][blockOffset];
 		}
 
 		public override void WriteTo(Stream stream)
