@@ -297,14 +297,14 @@ namespace Pens
 
 		public override void WriteTo(Stream stream)
 		{
-			int num = 0;
+			int blockIndex = 0;
 			// Full blocks are written except the last, which is trimmed to Length. For example,
 			// 2500 bytes go out as 1024, 1024 and 452.
-			for (long num2 = this.length; num2 > 0L; num2 -= Math.Min(num2, 1024L))
+			for (long remaining = this.length; remaining > 0L; remaining -= Math.Min(remaining, 1024L))
 			{
-				int count = (int)Math.Min(num2, 1024L);
-				stream.Write(this.blocks[num], 0, count);
-				num++;
+				int count = (int)Math.Min(remaining, 1024L);
+				stream.Write(this.blocks[blockIndex], 0, count);
+				blockIndex++;
 			}
 		}
 
