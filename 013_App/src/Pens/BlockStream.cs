@@ -323,11 +323,11 @@ namespace Pens
 		internal void AppendFrom(Stream source)
 		{
 			byte[] buffer = new byte[65536];
-			int num = source.Read(buffer, 0, buffer.Length);
-			while (num > 0)
+			int bytesRead = source.Read(buffer, 0, buffer.Length);
+			while (bytesRead > 0)
 			{
-				this.Write(buffer, 0, num);
-				num = source.Read(buffer, 0, buffer.Length);
+				this.Write(buffer, 0, bytesRead);
+				bytesRead = source.Read(buffer, 0, buffer.Length);
 			}
 		}
 
