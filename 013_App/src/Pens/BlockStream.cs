@@ -333,17 +333,17 @@ namespace Pens
 
 		public override byte[] ToArray()
 		{
-			byte[] array = new byte[this.length];
-			int num = 0;
-			int num2 = 0;
-			for (long num3 = this.length; num3 > 0L; num3 -= Math.Min(num3, 1024L))
+			byte[] result = new byte[this.length];
+			int offset = 0;
+			int blockIndex = 0;
+			for (long remaining = this.length; remaining > 0L; remaining -= Math.Min(remaining, 1024L))
 			{
-				int num4 = (int)Math.Min(num3, 1024L);
-				Array.Copy(this.blocks[num2], 0, array, num, num4);
-				num += num4;
-				num2++;
+				int chunk = (int)Math.Min(remaining, 1024L);
+				Array.Copy(this.blocks[blockIndex], 0, result, offset, chunk);
+				offset += chunk;
+				blockIndex++;
 			}
-			return array;
+			return result;
 		}
 
 		internal void CopyContentsTo(byte[] destination)
