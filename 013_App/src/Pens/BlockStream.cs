@@ -348,16 +348,16 @@ namespace Pens
 
 		internal void CopyContentsTo(byte[] destination)
 		{
-			int num = 0;
-			int num2 = 0;
+			int offset = 0;
+			int blockIndex = 0;
 			// Copies at most destination.Length bytes, starting from the beginning of the stream,
 			// whatever the current position.
-			for (long num3 = Math.Min(this.length, destination.Length); num3 > 0L; num3 -= Math.Min(num3, 1024L))
+			for (long remaining = Math.Min(this.length, destination.Length); remaining > 0L; remaining -= Math.Min(remaining, 1024L))
 			{
-				int num4 = (int)Math.Min(num3, 1024L);
-				Array.Copy(this.blocks[num2], 0, destination, num, num4);
-				num += num4;
-				num2++;
+				int chunk = (int)Math.Min(remaining, 1024L);
+				Array.Copy(this.blocks[blockIndex], 0, destination, offset, chunk);
+				offset += chunk;
+				blockIndex++;
 			}
 		}
 
