@@ -368,27 +368,27 @@ namespace Pens
 		/// </summary>
 		internal int ReadLine(byte[] lineBuffer)
 		{
-			int num = 0;
-			for (int num2 = this.ReadByte(); num2 != -1; num2 = this.ReadByte())
+			int count = 0;
+			for (int value = this.ReadByte(); value != -1; value = this.ReadByte())
 			{
-				lineBuffer[num++] = (byte)num2;
-				if (num2 == 13)
+				lineBuffer[count++] = (byte)value;
+				if (value == 13)
 				{
-					num2 = this.Peek();
-					if (num2 == 10)
+					value = this.Peek();
+					if (value == 10)
 					{
-						num2 = this.ReadByte();
-						lineBuffer[num++] = (byte)num2;
+						value = this.ReadByte();
+						lineBuffer[count++] = (byte)value;
 					}
 					// Setting 10 here makes a lone CR end the line as well.
-					num2 = 10;
+					value = 10;
 				}
-				if (num2 == 10)
+				if (value == 10)
 				{
 					break;
 				}
 			}
-			return num;
+			return count;
 		}
 
 		internal const int BlockSize = 1024;
