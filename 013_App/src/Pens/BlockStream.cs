@@ -14,7 +14,7 @@ namespace Pens
 		internal BlockStream()
 		{
 			this.blocks = new List<byte[]>();
-			this.blocks.Add(new byte[1024]);
+			this.blocks.Add(new byte[BlockSize]);
 			this.position = 0L;
 			this.length = 0L;
 		}
@@ -93,24 +93,24 @@ namespace Pens
 			{
 				if (this.position != this.length)
 				{
-					int blockIndex = (int)(this.position / 1024L);
+					int blockIndex = (int)(this.position / BlockSize);
 					int blockOffset = (int)(this.position - blockIndex * 1024L);
 					// Reads never go past Length. At position 1000 with count 100, 24 bytes come
 					// from the current block and 76 from the next.
 					int bytesToRead = (int)Math.Min(this.length - this.position, count);
-					if (bytesToRead <= 1024 - blockOffset)
+					if (bytesToRead <= BlockSize - blockOffset)
 					{
 						Array.Copy(this.blocks[blockIndex], blockOffset, buffer, offset, bytesToRead);
 					}
 					else
 					{
-						Array.Copy(this.blocks[blockIndex], blockOffset, buffer, offset, 1024 - blockOffset);
-						offset += 1024 - blockOffset;
+						Array.Copy(this.blocks[blockIndex], blockOffset, buffer, offset, BlockSize - blockOffset);
+						offset += BlockSize - blockOffset;
 						blockIndex++;
-						int remaining = bytesToRead - (1024 - blockOffset);
+						int remaining = bytesToRead - (BlockSize - blockOffset);
 						while (remaining > 0)
 						{
-							int chunk = Math.Min(remaining, 1024);
+							int chunk = Math.Min(remaining, BlockSize);
 							Array.Copy(this.blocks[blockIndex], 0, buffer, offset, chunk);
 							offset += chunk;
 							blockIndex++;
@@ -130,7 +130,7 @@ namespace Pens
 			{
 				return -1;
 			}
-			int blockIndex = (int)(this.position / 1024L);
+			int blockIndex = (int)(this.position / BlockSize);
 			int blockOffset = (int)(this.position - blockIndex * 1024L);
 			this.position += 1L;
 			return this.blocks[blockIndex][blockOffset];
@@ -151,27 +151,27 @@ namespace Pens
 				{
 					val = count;
 				}
-				long blocksToAdd = (val + 1024L - 1L) / 1024L;
+				long blocksToAdd = (val + BlockSize - 1L) / BlockSize;
 				for (int i = 0; i < (int)blocksToAdd; i++)
 				{
-					this.blocks.Add(new byte[1024]);
+					this.blocks.Add(new byte[BlockSize]);
 				}
 			}
-			int blockIndex = (int)(this.position / 1024L);
+			int blockIndex = (int)(this.position / BlockSize);
 			int blockOffset = (int)(this.position - blockIndex * 1024L);
-			if (count <= 1024 - blockOffset)
+			if (count <= BlockSize - blockOffset)
 			{
 				Array.Copy(buffer, offset, this.blocks[blockIndex], blockOffset, count);
 			}
 			else
 			{
-				Array.Copy(buffer, offset, this.blocks[blockIndex], blockOffset, 1024 - blockOffset);
-				offset += 1024 - blockOffset;
+				Array.Copy(buffer, offset, this.blocks[blockIndex], blockOffset, BlockSize - blockOffset);
+				offset += BlockSize - blockOffset;
 				blockIndex++;
-				int remaining = count - (1024 - blockOffset);
+				int remaining = count - (BlockSize - blockOffset);
 				while (remaining > 0)
 				{
-					int chunk = Math.Min(remaining, 1024);
+					int chunk = Math.Min(remaining, BlockSize);
 					Array.Copy(buffer, offset, this.blocks[blockIndex], 0, chunk);
 					offset += chunk;
 					blockIndex++;
@@ -191,13 +191,13 @@ namespace Pens
 			// slot 0. On a fresh stream this happens at position 1024.
 			if (this.position == this.blocks.Count * 1024L)
 			{
-				byte[] block = new byte[1024];
+				byte[] block = new byte[BlockSize];
 				block[0] = value;
 				this.blocks.Add(block);
 			}
 			else
 			{
-				int blockIndex = (int)(this.position / 1024L);
+				int blockIndex = (int)(this.position / BlockSize);
 				int blockOffset = (int)(this.position - blockIndex * 1024L);
 				this.blocks[blockIndex][blockOffset] = value;
 			}
@@ -212,13 +212,13 @@ namespace Pens
 		{
 			// Rounds up to whole blocks, so 1025 bytes needs 2. A value of 0 removes every block,
 			// and the write methods re-add blocks as needed.
-			long blockCount = (value + 1024L - 1L) / 1024L;
+			long blockCount = (value + BlockSize - 1L) / BlockSize;
 			if (blockCount >= this.blocks.Count)
 			{
 				blockCount -= this.blocks.Count;
 				for (int i = 0; i < (int)blockCount; i++)
 				{
-					this.blocks.Add(new byte[1024]);
+					this.blocks.Add(new byte[BlockSize]);
 				}
 			}
 			else
@@ -290,7 +290,7 @@ namespace Pens
 			{
 				return -1;
 			}
-			int blockIndex = (int)(this.position / 1024L);
+			int blockIndex = (int)(this.position / BlockSize);
 			int blockOffset = (int)(this.position - blockIndex * 1024L);
 			return this.blocks[blockIndex][blockOffset];
 		}
@@ -300,9 +300,9 @@ namespace Pens
 			int blockIndex = 0;
 			// Full blocks are written except the last, which is trimmed to Length. For example,
 			// 2500 bytes go out as 1024, 1024 and 452.
-			for (long remaining = this.length; remaining > 0L; remaining -= Math.Min(remaining, 1024L))
+			for (long remaining = this.length; remaining > 0L; remaining -= Math.Min(remaining, BlockSize))
 			{
-				int count = (int)Math.Min(remaining, 1024L);
+				int count = (int)Math.Min(remaining, BlockSize);
 				stream.Write(this.blocks[blockIndex], 0, count);
 				blockIndex++;
 			}
@@ -336,9 +336,9 @@ namespace Pens
 			byte[] result = new byte[this.length];
 			int offset = 0;
 			int blockIndex = 0;
-			for (long remaining = this.length; remaining > 0L; remaining -= Math.Min(remaining, 1024L))
+			for (long remaining = this.length; remaining > 0L; remaining -= Math.Min(remaining, BlockSize))
 			{
-				int chunk = (int)Math.Min(remaining, 1024L);
+				int chunk = (int)Math.Min(remaining, BlockSize);
 				Array.Copy(this.blocks[blockIndex], 0, result, offset, chunk);
 				offset += chunk;
 				blockIndex++;
@@ -352,9 +352,9 @@ namespace Pens
 			int blockIndex = 0;
 			// Copies at most destination.Length bytes, starting from the beginning of the stream,
 			// whatever the current position.
-			for (long remaining = Math.Min(this.length, destination.Length); remaining > 0L; remaining -= Math.Min(remaining, 1024L))
+			for (long remaining = Math.Min(this.length, destination.Length); remaining > 0L; remaining -= Math.Min(remaining, BlockSize))
 			{
-				int chunk = (int)Math.Min(remaining, 1024L);
+				int chunk = (int)Math.Min(remaining, BlockSize);
 				Array.Copy(this.blocks[blockIndex], 0, destination, offset, chunk);
 				offset += chunk;
 				blockIndex++;
