@@ -81,19 +81,19 @@ namespace App.Primitives
 
         public void Invert()
         {
-            double num = 1.0 / ((this.m11 * this.m22) - (this.m12 * this.m21));
-            double num2 = this.m22 * num;
-            double num3 = -this.m12 * num;
-            double num4 = -this.m21 * num;
-            double num5 = this.m11 * num;
-            double num6 = (-this.tx * num2) - (this.ty * num4);
-            double num7 = (-this.tx * num3) - (this.ty * num5);
-            this.m11 = num2;
-            this.m12 = num3;
-            this.m21 = num4;
-            this.m22 = num5;
-            this.tx = num6;
-            this.ty = num7;
+            double inverseDeterminant = 1.0 / ((this.m11 * this.m22) - (this.m12 * this.m21));
+            double newM11 = this.m22 * inverseDeterminant;
+            double newM12 = -this.m12 * inverseDeterminant;
+            double newM21 = -this.m21 * inverseDeterminant;
+            double newM22 = this.m11 * inverseDeterminant;
+            double newTx = (-this.tx * newM11) - (this.ty * newM21);
+            double newTy = (-this.tx * newM12) - (this.ty * newM22);
+            this.m11 = newM11;
+            this.m12 = newM12;
+            this.m21 = newM21;
+            this.m22 = newM22;
+            this.tx = newTx;
+            this.ty = newTy;
         }
 
         public void Multiply(AffineMatrix matrix)
