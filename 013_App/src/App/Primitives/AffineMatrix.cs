@@ -116,10 +116,10 @@ namespace App.Primitives
 
         public void TransformPoint(ref double x, ref double y)
         {
-            double num = (this.m11 * x) + (this.m21 * y) + this.tx;
-            double num2 = (this.m12 * x) + (this.m22 * y) + this.ty;
-            x = num;
-            y = num2;
+            double newX = (this.m11 * x) + (this.m21 * y) + this.tx;
+            double newY = (this.m12 * x) + (this.m22 * y) + this.ty;
+            x = newX;
+            y = newY;
         }
 
         public PdfPoint TransformVector(double x, double y)
