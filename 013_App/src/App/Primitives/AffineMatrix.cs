@@ -142,20 +142,20 @@ namespace App.Primitives
 
         internal double[] GetBoundingBox(double x1, double y1, double x2, double y2)
         {
-            double[] numArray = new double[] { x1, y1, x2, y2 };
+            double[] bounds = new double[] { x1, y1, x2, y2 };
             if (x1 > x2)
             {
-                return numArray;
+                return bounds;
             }
             PdfPoint p1 = this.TransformPoint(x1, y1);
             PdfPoint p2 = this.TransformPoint(x1, y2);
             PdfPoint p3 = this.TransformPoint(x2, y2);
             PdfPoint p4 = this.TransformPoint(x2, y1);
-            numArray[0] = Math.Min(Math.Min(p1.X, p2.X), Math.Min(p3.X, p4.X));
-            numArray[1] = Math.Min(Math.Min(p1.Y, p2.Y), Math.Min(p3.Y, p4.Y));
-            numArray[2] = Math.Max(Math.Max(p1.X, p2.X), Math.Max(p3.X, p4.X));
-            numArray[3] = Math.Max(Math.Max(p1.Y, p2.Y), Math.Max(p3.Y, p4.Y));
-            return numArray;
+            bounds[0] = Math.Min(Math.Min(p1.X, p2.X), Math.Min(p3.X, p4.X));
+            bounds[1] = Math.Min(Math.Min(p1.Y, p2.Y), Math.Min(p3.Y, p4.Y));
+            bounds[2] = Math.Max(Math.Max(p1.X, p2.X), Math.Max(p3.X, p4.X));
+            bounds[3] = Math.Max(Math.Max(p1.Y, p2.Y), Math.Max(p3.Y, p4.Y));
+            return bounds;
         }
 
         internal double GetRotationAngle()
