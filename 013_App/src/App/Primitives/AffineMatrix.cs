@@ -160,32 +160,32 @@ namespace App.Primitives
 
         internal double GetRotationAngle()
         {
-            double num = 0.0;
+            double angle = 0.0;
             PdfPoint point = this.TransformPoint(10.0, 0.0);
             if ((point.X >= this.tx) && (point.Y > this.ty))
             {
-                num = Math.Atan((point.Y - this.ty) / (point.X - this.tx));
+                angle = Math.Atan((point.Y - this.ty) / (point.X - this.tx));
             }
             if ((point.X < this.tx) && (point.Y >= this.ty))
             {
                 if (point.Y > this.ty)
                 {
-                    num = 1.5707963267948966 + Math.Atan((this.tx - point.X) / (point.Y - this.ty));
+                    angle = 1.5707963267948966 + Math.Atan((this.tx - point.X) / (point.Y - this.ty));
                 }
                 else
                 {
-                    num = 3.1415926535897931;
+                    angle = 3.1415926535897931;
                 }
             }
             if ((point.X < this.tx) && (point.Y < this.ty))
             {
-                num = 3.1415926535897931 + Math.Atan((this.ty - point.Y) / (this.tx - point.X));
+                angle = 3.1415926535897931 + Math.Atan((this.ty - point.Y) / (this.tx - point.X));
             }
             if ((point.X >= this.tx) && (point.Y < this.ty))
             {
-                num = 4.7123889803846897 + Math.Atan((point.X - this.tx) / (this.ty - point.Y));
+                angle = 4.7123889803846897 + Math.Atan((point.X - this.tx) / (this.ty - point.Y));
             }
-            return num;
+            return angle;
         }
 
         internal PdfPoint GetScaleFactors()
