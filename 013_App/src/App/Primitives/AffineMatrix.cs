@@ -190,16 +190,16 @@ namespace App.Primitives
 
         internal PdfPoint GetScaleFactors()
         {
-            PdfPoint[] class2 = new PdfPoint[] { new PdfPoint(1.0, 0.0) };
-            this.TransformVectors(class2);
-            double x = Math.Sqrt(class2[0].X * class2[0].X + class2[0].Y * class2[0].Y);
+            PdfPoint[] unitX = new PdfPoint[] { new PdfPoint(1.0, 0.0) };
+            this.TransformVectors(unitX);
+            double x = Math.Sqrt(unitX[0].X * unitX[0].X + unitX[0].Y * unitX[0].Y);
             if (Math.Abs(1 - x) < 1E-07)
             {
                 x = 1.0;
             }
-            PdfPoint[] class3 = new PdfPoint[] { new PdfPoint(0.0, 1.0) };
-            this.TransformVectors(class3);
-            double y = Math.Sqrt(class3[0].X * class3[0].X + class3[0].Y * class3[0].Y);
+            PdfPoint[] unitY = new PdfPoint[] { new PdfPoint(0.0, 1.0) };
+            this.TransformVectors(unitY);
+            double y = Math.Sqrt(unitY[0].X * unitY[0].X + unitY[0].Y * unitY[0].Y);
             if (Math.Abs(1 - y) < 1E-07)
             {
                 y = 1.0;
