@@ -214,36 +214,36 @@ namespace App.Primitives
 
         public void Multiply(AffineMatrix matrix, bool prepend)
         {
-            double num;
-            double num2;
-            double num3;
-            double num4;
-            double num5;
-            double num6;
+            double newM11;
+            double newM12;
+            double newM21;
+            double newM22;
+            double newTx;
+            double newTy;
             if (!prepend)
             {
-                num = (this.m11 * matrix.m11) + (this.m21 * matrix.m12);
-                num2 = (this.m12 * matrix.m11) + (this.m22 * matrix.m12);
-                num5 = ((this.m11 * matrix.tx) + (this.m21 * matrix.ty)) + this.tx;
-                num3 = (this.m11 * matrix.m21) + (this.m21 * matrix.m22);
-                num4 = (this.m12 * matrix.m21) + (this.m22 * matrix.m22);
-                num6 = ((this.m12 * matrix.tx) + (this.m22 * matrix.ty)) + this.ty;
+                newM11 = (this.m11 * matrix.m11) + (this.m21 * matrix.m12);
+                newM12 = (this.m12 * matrix.m11) + (this.m22 * matrix.m12);
+                newTx = ((this.m11 * matrix.tx) + (this.m21 * matrix.ty)) + this.tx;
+                newM21 = (this.m11 * matrix.m21) + (this.m21 * matrix.m22);
+                newM22 = (this.m12 * matrix.m21) + (this.m22 * matrix.m22);
+                newTy = ((this.m12 * matrix.tx) + (this.m22 * matrix.ty)) + this.ty;
             }
             else
             {
-                num = (this.m11 * matrix.m11) + (this.m12 * matrix.m21);
-                num2 = (this.m11 * matrix.m12) + (this.m12 * matrix.m22);
-                num3 = (this.m21 * matrix.m11) + (this.m22 * matrix.m21);
-                num4 = (this.m21 * matrix.m12) + (this.m22 * matrix.m22);
-                num5 = ((this.tx * matrix.m11) + (this.ty * matrix.m21)) + matrix.tx;
-                num6 = ((this.tx * matrix.m12) + (this.ty * matrix.m22)) + matrix.ty;
+                newM11 = (this.m11 * matrix.m11) + (this.m12 * matrix.m21);
+                newM12 = (this.m11 * matrix.m12) + (this.m12 * matrix.m22);
+                newM21 = (this.m21 * matrix.m11) + (this.m22 * matrix.m21);
+                newM22 = (this.m21 * matrix.m12) + (this.m22 * matrix.m22);
+                newTx = ((this.tx * matrix.m11) + (this.ty * matrix.m21)) + matrix.tx;
+                newTy = ((this.tx * matrix.m12) + (this.ty * matrix.m22)) + matrix.ty;
             }
-            this.m11 = num;
-            this.m12 = num2;
-            this.m21 = num3;
-            this.m22 = num4;
-            this.tx = num5;
-            this.ty = num6;
+            this.m11 = newM11;
+            this.m12 = newM12;
+            this.m21 = newM21;
+            this.m22 = newM22;
+            this.tx = newTx;
+            this.ty = newTy;
         }
 
         public void Translate(double offsetX, double offsetY)
