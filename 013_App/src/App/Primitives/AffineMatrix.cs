@@ -248,8 +248,8 @@ namespace App.Primitives
 
         public void Translate(double offsetX, double offsetY)
         {
-            AffineMatrix class2 = new AffineMatrix(1.0, 0.0, 0.0, 1.0, offsetX, offsetY);
-            this.Multiply(class2);
+            AffineMatrix translation = new AffineMatrix(1.0, 0.0, 0.0, 1.0, offsetX, offsetY);
+            this.Multiply(translation);
         }
 
         public void Rotate(double angle)
