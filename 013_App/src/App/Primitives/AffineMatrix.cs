@@ -254,10 +254,10 @@ namespace App.Primitives
 
         public void Rotate(double angle)
         {
-            double num = Math.Cos((3.1415926535897931 * angle) / 180.0);
-            double num2 = Math.Sin((3.1415926535897931 * angle) / 180.0);
-            AffineMatrix class2 = new AffineMatrix(num, num2, -num2, num, 0.0, 0.0);
-            this.Multiply(class2);
+            double cos = Math.Cos((3.1415926535897931 * angle) / 180.0);
+            double sin = Math.Sin((3.1415926535897931 * angle) / 180.0);
+            AffineMatrix rotation = new AffineMatrix(cos, sin, -sin, cos, 0.0, 0.0);
+            this.Multiply(rotation);
         }
 
         public void Scale(double scaleX, double scaleY)
