@@ -262,8 +262,8 @@ namespace App.Primitives
 
         public void Scale(double scaleX, double scaleY)
         {
-            AffineMatrix class2 = new AffineMatrix(scaleX, 0.0, 0.0, scaleY, 0.0, 0.0);
-            this.Multiply(class2);
+            AffineMatrix scaling = new AffineMatrix(scaleX, 0.0, 0.0, scaleY, 0.0, 0.0);
+            this.Multiply(scaling);
         }
 
         internal Matrix ToGdiMatrix()
