@@ -268,16 +268,16 @@ namespace App.Primitives
 
         internal Matrix ToGdiMatrix()
         {
-            float num = (float)this.m11;
-            float num2 = (float)this.m12;
-            float num3 = (float)this.m21;
-            float num4 = (float)this.m22;
-            if (((num == 0f) && (num2 == 0f)) && ((num3 == 0f) && (num4 == 0f)))
+            float m11 = (float)this.m11;
+            float m12 = (float)this.m12;
+            float m21 = (float)this.m21;
+            float m22 = (float)this.m22;
+            if (((m11 == 0f) && (m12 == 0f)) && ((m21 == 0f) && (m22 == 0f)))
             {
-                num = 1f;
-                num4 = 1f;
+                m11 = 1f;
+                m22 = 1f;
             }
-            return new Matrix(num, num2, num3, num4, (float)this.tx, (float)this.ty);
+            return new Matrix(m11, m12, m21, m22, (float)this.tx, (float)this.ty);
         }
 
         public void TransformPoints(PdfPoint[] points)
