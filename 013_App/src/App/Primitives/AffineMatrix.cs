@@ -395,9 +395,9 @@ namespace App.Primitives
 
         public static AffineMatrix CreateRotation(double angle)
         {
-            double num = Math.Cos((3.1415926535897931 * angle) / 180.0);
-            double num2 = Math.Sin((3.1415926535897931 * angle) / 180.0);
-            return new AffineMatrix(num, num2, -num2, num, 0.0, 0.0);
+            double cos = Math.Cos((3.1415926535897931 * angle) / 180.0);
+            double sin = Math.Sin((3.1415926535897931 * angle) / 180.0);
+            return new AffineMatrix(cos, sin, -sin, cos, 0.0, 0.0);
         }
 
         public static AffineMatrix CreateScale(double scaleX, double scaleY)
