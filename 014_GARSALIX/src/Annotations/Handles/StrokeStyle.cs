@@ -119,25 +119,21 @@ namespace Annotations.Handles
         /// </summary>
         internal void ApplyStrokeSettings(MemoryStream stream, StrokePen pen, PDFGraphicsContainer container)
         {
-            bool flag = pen != null && pen.Color != null;
-            if (flag)
+            if (pen != null && pen.Color != null)
             {
                 string text = null;
                 // The colour space is registered with the container before any comparison, so a
                 // resource name it returns is on the colour before the colour operators write it.
                 pen.Color.GetColorSpace().SetPdfObject(container.GetColorSpaceObject(pen.Color.GetColorSpace(), out text));
-                bool flag2 = text != null;
-                if (flag2)
+                if (text != null)
                 {
                     pen.Color.GetColorSpace().Name = text;
                 }
-                bool flag3 = !pen.Color.Equals(this.GetStrokeColor());
-                if (flag3)
+                if (!pen.Color.Equals(this.GetStrokeColor()))
                 {
                     // The colour space operator goes out only when the space itself changes, and
                     // always before the colour value that depends on it.
-                    bool flag4 = !pen.Color.GetColorSpace().Equals(this.GetStrokeColor().GetColorSpace());
-                    if (flag4)
+                    if (!pen.Color.GetColorSpace().Equals(this.GetStrokeColor().GetColorSpace()))
                     {
                         ContentOperators.SetStrokeColorSpace(stream, pen.Color);
                     }
@@ -146,28 +142,24 @@ namespace Annotations.Handles
                     this.SetStrokeColor((PDFColor)pen.Color.Clone());
                     ContentOperators.SetStrokeColor(stream, this.GetStrokeColor());
                 }
-                bool flag5 = pen.Width != this.LineWidth;
-                if (flag5)
+                if (pen.Width != this.LineWidth)
                 {
                     this.LineWidth = pen.Width;
                     ContentOperators.SetLineWidth(stream, this.LineWidth);
                 }
-                bool flag6 = pen.GetLineCap() != this.GetLineCap();
-                if (flag6)
+                if (pen.GetLineCap() != this.GetLineCap())
                 {
                     this.SetLineCap(pen.GetLineCap());
                     ContentOperators.SetLineCap(stream, this.GetLineCap());
                 }
-                bool flag7 = pen.GetLineJoin() != this.GetLineJoin();
-                if (flag7)
+                if (pen.GetLineJoin() != this.GetLineJoin())
                 {
                     this.SetLineJoin(pen.GetLineJoin());
                     ContentOperators.SetLineJoin(stream, this.GetLineJoin());
                 }
                 // The dash pattern comes from the style with phase 0. Solid writes an empty array,
                 // which gives a continuous line.
-                bool flag8 = pen.GetDashStyle() != this.GetDashStyle();
-                if (flag8)
+                if (pen.GetDashStyle() != this.GetDashStyle())
                 {
                     this.SetDashStyle(pen.GetDashStyle());
                     double[] array = null;
@@ -214,8 +206,7 @@ namespace Annotations.Handles
                 }
                 // The array test compares references, so an array with equal contents but a
                 // different instance still writes the operator again.
-                bool flag9 = pen.GetDashPhase() != this.GetDashPhase() || pen.GetDashArray() != this.GetDashArray();
-                if (flag9)
+                if (pen.GetDashPhase() != this.GetDashPhase() || pen.GetDashArray() != this.GetDashArray())
                 {
                     this.SetDashPhase(pen.GetDashPhase());
                     // The stored array is a clone, so later changes to the pen's array are not
@@ -237,18 +228,15 @@ namespace Annotations.Handles
             {
                 string text = null;
                 holder.Color.GetColorSpace().SetPdfObject(container.GetColorSpaceObject(holder.Color.GetColorSpace(), out text));
-                bool flag2 = text != null;
-                if (flag2)
+                if (text != null)
                 {
                     holder.Color.GetColorSpace().Name = text;
                 }
-                bool flag3 = !holder.Color.Equals(this.GetFillColor());
-                if (flag3)
+                if (!holder.Color.Equals(this.GetFillColor()))
                 {
                     // This compares the colour space with the tracked space's Type, not with the
                     // space object as the stroke path does.
-                    bool flag4 = !holder.Color.GetColorSpace().Equals(this.GetFillColor().GetColorSpace().Type);
-                    if (flag4)
+                    if (!holder.Color.GetColorSpace().Equals(this.GetFillColor().GetColorSpace().Type))
                     {
                         ContentOperators.SetFillColorSpace(stream, holder.Color);
                     }
