@@ -145,8 +145,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             {
                 if (SelectedIndex != -1)
                 {
-                    string val = ((PDFCheckWidget)Widgets[SelectedIndex]).ExportValue;
-                    return val;
+                    return ((PDFCheckWidget)Widgets[SelectedIndex]).ExportValue;
                 }
                 else
                     return null;
