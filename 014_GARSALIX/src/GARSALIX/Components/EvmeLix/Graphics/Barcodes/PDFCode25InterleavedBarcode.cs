@@ -192,8 +192,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			}
 			// Check digits are appended before pairing, so they are padded and paired together
 			// with the data. For example, data "1234" with check digit '5' becomes "012345".
-			string symbols = startSymbolString + this.GetDataToEncode(data+checkSumSymbolsString) + stopSymbolString;
-			return symbols;
+			return startSymbolString + this.GetDataToEncode(data+checkSumSymbolsString) + stopSymbolString;
 		}
 
 		/// <summary>
