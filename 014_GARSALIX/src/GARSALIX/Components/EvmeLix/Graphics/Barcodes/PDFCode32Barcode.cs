@@ -169,8 +169,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 
 			// The check digit is joined to the data before conversion, so it becomes part of the
 			// base-32 number and not a separate bar symbol.
-			string retVal = startString + GetDataToEncode(data + checkSum) + stopString;
-			return retVal;
+			return startString + GetDataToEncode(data + checkSum) + stopString;
 		}
 
 		#endregion
