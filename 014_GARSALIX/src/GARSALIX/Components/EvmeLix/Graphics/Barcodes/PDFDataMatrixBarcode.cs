@@ -266,8 +266,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				this.ChooseEncoding();
 			IByteTransform dataMatrixEncoder = this.
 				CreateDataMatrixEncoder(chosenEncoding);
-			byte[] encoded = dataMatrixEncoder.Transform(this.GetData());
-			return encoded;
+			return dataMatrixEncoder.Transform(this.GetData());
 		}
 
 		private SymbolInfo FindSuitableSymbol(byte[] data)
