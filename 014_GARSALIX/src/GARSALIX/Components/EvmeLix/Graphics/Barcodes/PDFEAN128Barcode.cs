@@ -247,8 +247,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
             // The checksum character is appended to the data before GetDataToEncode adds its
             // prefix. The result is start, then \x00F0, then the identifier, then the data, then
             // the checksum, then stop.
-            String symbols = startSymbolStr + GetDataToEncode(data + checkSum) + stopSymbolStr;
-            return symbols;
+            return startSymbolStr + GetDataToEncode(data + checkSum) + stopSymbolStr;
         }
     }
 }
