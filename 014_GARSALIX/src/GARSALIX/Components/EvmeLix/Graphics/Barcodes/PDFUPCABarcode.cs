@@ -69,8 +69,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes {
             string barcodeData = GetBarcodeText();
             // The leading "0" turns the 11 or 12 UPC-A digits into the 12 or 13 that EAN-13
             // encoding expects, so the bars match the EAN-13 symbol for the same product.
-            string barcodeSymbols = startSym + GetDataToEncode("0" + barcodeData) + stopSym;
-            return barcodeSymbols;
+            return startSym + GetDataToEncode("0" + barcodeData) + stopSym;
         }
     }
 }
