@@ -75,8 +75,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics
 
         public override object Clone()
         {
-            PDFRgbColor color = new PDFRgbColor(this.R, this.G, this.B);
-            return color;
+            return new PDFRgbColor(this.R, this.G, this.B);
         }
 
         internal override double[] GetComponents()
