@@ -431,8 +431,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			height = Math.Abs(y2 - y1);
 			break;
 		}
-		DisplayRectangle result = new DisplayRectangle(left, top, width, height);
-		return result;
+		return new DisplayRectangle(left, top, width, height);
 	}
 
 	internal PDFPoint ToPdfPoint(PDFPoint point)
@@ -491,8 +490,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			urx = llx + displayRectangle.Height;
 			ury = lly + displayRectangle.Width;
 		}
-		PDFRectangle result = new PDFRectangle(llx, lly, urx, ury);
-		return result;
+		return new PDFRectangle(llx, lly, urx, ury);
 	}
 
 	internal void RefreshAnnotations()
@@ -566,8 +564,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			top = Math.Max(x1, x2) - boxLeft;
 			top = boxWidth - top;
 		}
-		DisplayRectangle result = new DisplayRectangle(left, top, width, height);
-		return result;
+		return new DisplayRectangle(left, top, width, height);
 	}
 
 	internal static PDFRectangle DisplayToPdfRectangle(DisplayRectangle displayRectangle, PDFPage page)
@@ -621,8 +618,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			urx = llx + displayRectangle.Height;
 			ury = lly + displayRectangle.Width;
 		}
-		PDFRectangle result = new PDFRectangle(llx + pageLeft, lly + pageBottom, urx + pageLeft, ury + pageBottom);
-		return result;
+		return new PDFRectangle(llx + pageLeft, lly + pageBottom, urx + pageLeft, ury + pageBottom);
 	}
 
 	public event PropertyChangedEventHandler PropertyChanged
