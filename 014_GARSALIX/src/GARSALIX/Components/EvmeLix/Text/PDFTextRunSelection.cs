@@ -111,8 +111,7 @@ namespace GARSALIX.Components.EvmeLix.Text
                 double dRotate = AnnotationAppearance.MatrixMath.GetRotationAngle(this.TextRun.TextMatrix);
                 // Keeps only the rotation of the run's text matrix and moves the origin to the
                 // lower-left corner of the first selected glyph.
-                PDFMatrix textMatrix = new PDFMatrix(Math.Cos(dRotate), Math.Sin(dRotate), -Math.Sin(dRotate), Math.Cos(dRotate), _textRun.GlyphBounds[_selectionStart].LLX, _textRun.GlyphBounds[_selectionStart].LLY);
-                return textMatrix;
+                return new PDFMatrix(Math.Cos(dRotate), Math.Sin(dRotate), -Math.Sin(dRotate), Math.Cos(dRotate), _textRun.GlyphBounds[_selectionStart].LLX, _textRun.GlyphBounds[_selectionStart].LLY);
             }
         }
 
