@@ -1107,8 +1107,7 @@ namespace PdfCore
 			int objectNumber = PdfLexer.ParseInt(data);
 			string key = objectNumber.ToString(CultureInfo.InvariantCulture);
 			object[] entry = (object[])table[key];
-			PDFObject result = (entry == null) ? null : (entry[2] as PDFObject);
-			return result;
+			return (entry == null) ? null : (entry[2] as PDFObject);
 		}
 		private void CacheObject(byte[] data, PDFObject value, Hashtable table)
 		{
