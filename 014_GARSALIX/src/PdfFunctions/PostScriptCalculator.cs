@@ -16,8 +16,7 @@ namespace PdfFunctions
 		{
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject pDFStream = pdfObject as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
 			byte[] array = FilterHelpers.ApplyFilters(pDFStream.Stream, pDFStream.Dictionary.GetText("/Filter", ""));
-			PostScriptCalculator result = new PostScriptCalculator(array);
-			return result;
+			return new PostScriptCalculator(array);
 		}
 
 		internal override double[] Evaluate(double[] inputs)
