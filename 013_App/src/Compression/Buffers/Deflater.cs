@@ -1,9 +1,8 @@
 using System;
 using System.IO;
 using System.IO.Compression;
-using Compression.Symbols;
 
-namespace Compression.Buffers
+namespace Compression.Zlib
 {
 	/// <summary>
 	/// The zlib (RFC 1950) stream for the FlateDecode filter, handing on to

@@ -1,4 +1,4 @@
-namespace Compression.Buffers
+namespace Compression.Zlib
 {
     /// <summary>
     /// Compress is zero, so the default.

@@ -1,4 +1,4 @@
-namespace Compression.Symbols
+namespace Compression.Zlib
 {
     /// <summary>
     /// Several names share a value, so converting a number back to a name returns only one of them.

@@ -12,8 +12,7 @@ using GARSALIX.Components.PDFEngine.PDFObjects;
 
 using App.Rendering;
 using App.PdfUtilities;
-using Compression.Buffers;
-using Compression.Symbols;
+using Compression.Zlib;
 using CMapMapping;
 using ColorCore;
 using PdfEncryption;
