@@ -119,7 +119,7 @@ namespace PdfFonts
 				ushort[] widths = trueType.HmtxTable.scaledAdvanceWidths;
 				return widths.Length == 0 ? 0.0 : widths[Math.Min(glyphId, widths.Length - 1)];
 			}
-			Compression.Buffers.CffFont cff = this.program as Compression.Buffers.CffFont;
+			Fonts.Parsing.CffFont cff = this.program as Fonts.Parsing.CffFont;
 			return cff != null && glyphId > 0 ? cff.GetAdvanceWidth(glyphId) : 0.0;
 		}
 

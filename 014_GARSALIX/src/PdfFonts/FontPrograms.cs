@@ -96,7 +96,7 @@ namespace PdfFonts
 		/// <summary>Whether the outlines are CFF (an OpenType font rather than a TrueType one).</summary>
 		internal bool HasCffOutlines()
 		{
-			return this.Program is Compression.Buffers.CffFont;
+			return this.Program is Fonts.Parsing.CffFont;
 		}
 
 		internal CffParser CreateCffParser()

@@ -6,7 +6,7 @@ using App.Primitives;
 using Compression.Filters;
 using PathOperations;
 
-namespace Compression.Buffers
+namespace Fonts.Parsing
 {
 	/// <summary>
 	/// A CFF font program as a font face: the CFF parser reads it and the Type 2 charstring

@@ -388,7 +388,7 @@ namespace Compression.Constants
                             type = Compression.Filters.FilterKind.Horizontal;
                         }
                     }
-                    else if (!(fontFace is PdfAppearance.TrueTypeFace) && !(fontFace is Compression.Buffers.CffFont))
+                    else if (!(fontFace is PdfAppearance.TrueTypeFace) && !(fontFace is Fonts.Parsing.CffFont))
                     {
                         type = Compression.Filters.FilterKind.None;
                     }

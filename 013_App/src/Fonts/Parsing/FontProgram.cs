@@ -1,7 +1,6 @@
 using App.Graphics;
 using App.Primitives;
 using App.Rendering;
-using Compression.Buffers;
 using Compression.Filters;
 using Compression.Levels;
 using PageModel;
