@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 
-namespace Compression.Levels
+namespace Fonts.Parsing
 {
 	/// <summary>
 	/// A Type 1 font program (PFA or PFB) as a font face: its charstrings and subroutines, read by

@@ -6,7 +6,7 @@ using CMapCodespace;
 using ColorModels;
 using Compression.Levels;
 using PageModel;
-using Type1Font = Compression.Levels.Type1Font;
+using Type1Font = Fonts.Parsing.Type1Font;
 
 namespace Compression.Options
 {

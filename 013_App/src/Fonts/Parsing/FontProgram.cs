@@ -7,7 +7,6 @@ using PageModel;
 using PathOperations;
 using PdfAppearance;
 using PdfGrayColors;
-using Type1Font = Compression.Levels.Type1Font;
 using Mivoza.Pdf.Core.Encodings;
 using System;
 using System.Collections.Generic;
