@@ -102,7 +102,7 @@ namespace PdfAppearance
 						case "/Separation":
 							return new App.Resources.SeparationColorSpace("/Separation", definition);
 						case "/Lab":
-							return new Compression.Options.LabColorSpace("/Lab", definition);
+							return new ColorSpaces.LabColorSpace("/Lab", definition);
 						case "/CalGray":
 							return new CMapCodespace.CalGrayColorSpace("/CalGray", definition);
 						case "/CalRGB":

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using App.Primitives;
 
-namespace Compression.Options
+namespace ColorSpaces
 {
     class LabColorSpace : PdfAppearance.ColorSpace
     {
