@@ -3,7 +3,7 @@ using GARSALIX.Components.PDFEngine.PDFObjects;
 using CMapCodespace;
 using App.Primitives;
 
-namespace CMapCodespace
+namespace ColorSpaces
 {
 	/// <summary>
 	/// Calibrated grey colour space; colours are handed on as device RGB.

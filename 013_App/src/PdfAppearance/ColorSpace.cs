@@ -104,7 +104,7 @@ namespace PdfAppearance
 						case "/Lab":
 							return new ColorSpaces.LabColorSpace("/Lab", definition);
 						case "/CalGray":
-							return new CMapCodespace.CalGrayColorSpace("/CalGray", definition);
+							return new ColorSpaces.CalGrayColorSpace("/CalGray", definition);
 						case "/CalRGB":
 							return new App.Rendering.CalRgbColorSpace("/CalRGB", definition);
 						case "/DeviceN":
