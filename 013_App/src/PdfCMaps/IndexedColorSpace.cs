@@ -5,7 +5,7 @@ using PdfAppearance;
 using App.Primitives;
 using ColorModels;
 using PdfGrayColors;
-using Compression.Strategies;
+using ColorSpaces;
 
 namespace PdfCMaps
 {

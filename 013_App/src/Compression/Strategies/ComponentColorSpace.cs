@@ -6,7 +6,7 @@ using App.Primitives;
 using ColorModels;
 using PdfGrayColors;
 
-namespace Compression.Strategies
+namespace ColorSpaces
 {
     class ComponentColorSpace : PdfAppearance.ColorSpace
     {
