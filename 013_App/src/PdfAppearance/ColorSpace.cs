@@ -98,7 +98,7 @@ namespace PdfAppearance
 							return new ColorSpaces.ComponentColorSpace("/ICCBased", definition);
 						case "/Indexed":
 						case "/I":
-							return new PdfCMaps.IndexedColorSpace("/Indexed", definition);
+							return new ColorSpaces.IndexedColorSpace("/Indexed", definition);
 						case "/Separation":
 							return new App.Resources.SeparationColorSpace("/Separation", definition);
 						case "/Lab":

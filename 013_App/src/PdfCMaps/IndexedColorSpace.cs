@@ -7,7 +7,7 @@ using ColorModels;
 using PdfGrayColors;
 using ColorSpaces;
 
-namespace PdfCMaps
+namespace ColorSpaces
 {
     class IndexedColorSpace: PdfAppearance.ColorSpace
     {

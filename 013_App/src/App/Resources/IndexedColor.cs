@@ -1,4 +1,4 @@
-using PdfCMaps;
+using ColorSpaces;
 using ColorCore;
 using System.Drawing;
 using System.Globalization;
