@@ -100,7 +100,7 @@ namespace PdfAppearance
 						case "/I":
 							return new ColorSpaces.IndexedColorSpace("/Indexed", definition);
 						case "/Separation":
-							return new App.Resources.SeparationColorSpace("/Separation", definition);
+							return new ColorSpaces.SeparationColorSpace("/Separation", definition);
 						case "/Lab":
 							return new ColorSpaces.LabColorSpace("/Lab", definition);
 						case "/CalGray":

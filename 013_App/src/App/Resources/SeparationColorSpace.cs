@@ -4,13 +4,12 @@ using PdfGrayColors;
 using App.Primitives;
 using ColorModels;
 using ColorCore;
-using ColorSpaces;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 
-namespace App.Resources
+namespace ColorSpaces
 {
     internal class SeparationColorSpace : PdfAppearance.ColorSpace
     {
