@@ -106,7 +106,7 @@ namespace PdfAppearance
 						case "/CalGray":
 							return new ColorSpaces.CalGrayColorSpace("/CalGray", definition);
 						case "/CalRGB":
-							return new App.Rendering.CalRgbColorSpace("/CalRGB", definition);
+							return new ColorSpaces.CalRgbColorSpace("/CalRGB", definition);
 						case "/DeviceN":
 							return new DeviceNColorSpace("/DeviceN", definition);
 						case "/Pattern":

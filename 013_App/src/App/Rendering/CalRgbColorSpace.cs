@@ -4,7 +4,7 @@ using GARSALIX.Components.PDFEngine.PDFObjects;
 using App.Primitives;
 using ColorCore;
 
-namespace App.Rendering
+namespace ColorSpaces
 {
 	/// <summary>
 	/// Calibrated RGB colour space; each colour is converted through XYZ to clamped device RGB.
