@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 
-namespace CMapCodespace
+namespace PdfEncryption
 {
 	/// <summary>
 	/// The character tables of SASLprep (RFC 4013, over the stringprep tables of RFC 3454) that

@@ -5,7 +5,7 @@ using System;
 using GARSALIX.Components.PDFRender4NET.Exceptions;
 using System.Text;
 
-namespace CMapCodespace
+namespace PdfEncryption
 {
 	/// <summary>
 	/// Prepares a password by checking, mapping, normalizing and validating it under fixed

@@ -1,6 +1,6 @@
 using System.Text;
 
-namespace CMapCodespace
+namespace PdfEncryption
 {
 	/// <summary>
 	/// Unicode normalization form KC, the normalization step of SASLprep (RFC 4013) for AESV3
