@@ -1,4 +1,4 @@
-namespace ClipAndBlendOperations
+namespace PdfEncryption
 {
     /// <summary>
     /// Aes is zero and so the default cipher.

@@ -8,7 +8,6 @@ using System.Text;
 using App.Graphics;
 using App.Pdf.PageMerging;
 using App.Streams;
-using ClipAndBlendOperations;
 using CMapCodespace;
 using CMapMapping;
 using Compression.Constants;

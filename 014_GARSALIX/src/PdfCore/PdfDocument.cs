@@ -2054,11 +2054,11 @@ namespace PdfCore
 						string method = cryptFilter.GetText("/CFM", "");
 						if (method == "/AESV2" || method == "/AESV3")
 						{
-							handler.EncryptionAlgorithm = ClipAndBlendOperations.CipherKind.Aes;
+							handler.EncryptionAlgorithm = PdfEncryption.CipherKind.Aes;
 						}
 						else
 						{
-							handler.EncryptionAlgorithm = ClipAndBlendOperations.CipherKind.Rc4;
+							handler.EncryptionAlgorithm = PdfEncryption.CipherKind.Rc4;
 						}
 					}
 				}

@@ -50,8 +50,8 @@ namespace GARSALIX.Components.EvmeLix
 		/// </summary>
 		public EncryptionAlgorithm EncryptionAlgorithm
 		{
-			get { return this.securityHandler.EncryptionAlgorithm == ClipAndBlendOperations.CipherKind.Rc4 ? EncryptionAlgorithm.RC4 : EncryptionAlgorithm.Aes; }
-			set { this.securityHandler.EncryptionAlgorithm = value == EncryptionAlgorithm.RC4 ? ClipAndBlendOperations.CipherKind.Rc4 : ClipAndBlendOperations.CipherKind.Aes; }
+			get { return this.securityHandler.EncryptionAlgorithm == PdfEncryption.CipherKind.Rc4 ? EncryptionAlgorithm.RC4 : EncryptionAlgorithm.Aes; }
+			set { this.securityHandler.EncryptionAlgorithm = value == EncryptionAlgorithm.RC4 ? PdfEncryption.CipherKind.Rc4 : PdfEncryption.CipherKind.Aes; }
 		}
 
 		/// <summary>
