@@ -1,9 +1,8 @@
 using ColorSpaces;
-using ColorCore;
 using System.Drawing;
 using System.Globalization;
 
-namespace App.Resources
+namespace ColorCore
 {
 	/// <summary>
 	/// A colour given as an index into an indexed colour space. The index is turned into a real
