@@ -8,11 +8,11 @@ using PdfGrayColors;
 
 namespace ColorSpaces
 {
-    class ComponentColorSpace : PdfAppearance.ColorSpace
+    class IccBasedColorSpace : PdfAppearance.ColorSpace
     {
         PdfAppearance.ColorSpace _alternate;
 
-        public ComponentColorSpace(string name)
+        public IccBasedColorSpace(string name)
             : this(name, null)
         {
 
@@ -22,7 +22,7 @@ namespace ColorSpaces
         /// The object must be an array whose second element is the profile stream; its dictionary
         /// supplies /Alternate or /N.
         /// </summary>
-        public ComponentColorSpace(string name, PDFObject obj)
+        public IccBasedColorSpace(string name, PDFObject obj)
             : base(name, obj)
         {
             PDFArray Colorarray = obj as PDFArray;

@@ -159,7 +159,7 @@ namespace ColorSpaces
                     {
                         // An ICC-based base space is looked up by the device space of its
                         // alternate.
-                        type = (_baseColorSpace as ComponentColorSpace).DeviceColorSpace;
+                        type = (_baseColorSpace as IccBasedColorSpace).DeviceColorSpace;
                     }
 
                     if (type == "/DeviceN")

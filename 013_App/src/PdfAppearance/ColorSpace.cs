@@ -95,7 +95,7 @@ namespace PdfAppearance
 						case "/G":
 							return new ColorSpaces.DeviceColorSpace(family.Value, definition);
 						case "/ICCBased":
-							return new ColorSpaces.ComponentColorSpace("/ICCBased", definition);
+							return new ColorSpaces.IccBasedColorSpace("/ICCBased", definition);
 						case "/Indexed":
 						case "/I":
 							return new ColorSpaces.IndexedColorSpace("/Indexed", definition);

@@ -143,8 +143,8 @@ namespace PdfAppearance
                                             {
                                                 isCmyk = true;
                                             }
-                                            ComponentColorSpace componentSpace;
-                                            if ((componentSpace = colorSpace as ComponentColorSpace) != null && componentSpace.ColorComponentCount == 4)
+                                            IccBasedColorSpace componentSpace;
+                                            if ((componentSpace = colorSpace as IccBasedColorSpace) != null && componentSpace.ColorComponentCount == 4)
                                             {
                                                 isCmyk = true;
                                             }
@@ -156,7 +156,7 @@ namespace PdfAppearance
                                             }
                                             if ((deviceNSpace = colorSpace as DeviceNColorSpace) != null &&
                                                 deviceNSpace.DeviceColorSpace == "/ICCBased" &&
-                                                (componentSpace = deviceNSpace.AlternateColorSpace as ComponentColorSpace) != null &&
+                                                (componentSpace = deviceNSpace.AlternateColorSpace as IccBasedColorSpace) != null &&
                                                 componentSpace.ColorComponentCount == 4)
                                             {
                                                 isCmyk = true;

@@ -125,7 +125,7 @@ namespace App.Forms
 					else if (colorSpace.Type == "/ICCBased" || colorSpace.Type == "/DeviceRGB")
 					{
 						bool isRgb = true;
-						ComponentColorSpace iccColorSpace = colorSpace as ComponentColorSpace;
+						IccBasedColorSpace iccColorSpace = colorSpace as IccBasedColorSpace;
 						if (iccColorSpace != null)
 						{
 							isRgb = (iccColorSpace.AlternateColorSpace.Type == "/DeviceRGB");
@@ -406,7 +406,7 @@ namespace App.Forms
 			string type = colorSpace.Type;
 			while (type == "/ICCBased")
 			{
-				colorSpace = (colorSpace as ComponentColorSpace).AlternateColorSpace;
+				colorSpace = (colorSpace as IccBasedColorSpace).AlternateColorSpace;
 				type = colorSpace.Type;
 			}
 			switch (type)

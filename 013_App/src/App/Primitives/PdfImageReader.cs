@@ -596,7 +596,7 @@ namespace App.Primitives
                                 }
                                 else if (baseName == "/ICCBased")
                                 {
-                                    ComponentColorSpace icc = baseColorSpace as ComponentColorSpace;
+                                    IccBasedColorSpace icc = baseColorSpace as IccBasedColorSpace;
                                     int offset = index * icc.ColorComponentCount;
                                     byte[] components = new byte[icc.ColorComponentCount];
                                     Array.Copy(lookup, offset, components, 0, icc.ColorComponentCount);
@@ -793,8 +793,8 @@ namespace App.Primitives
                     }
                     if (baseName == "/ICCBased")
                     {
-                        ComponentColorSpace icc = baseColorSpace as ComponentColorSpace;
-                        if ((baseColorSpace as ComponentColorSpace).ColorComponentCount == 3)
+                        IccBasedColorSpace icc = baseColorSpace as IccBasedColorSpace;
+                        if ((baseColorSpace as IccBasedColorSpace).ColorComponentCount == 3)
                         {
                             rgbLookup = lookup;
                             converted = true;
@@ -1657,7 +1657,7 @@ namespace App.Primitives
                 {
                     useDctDecoder = true;
                 }
-                ComponentColorSpace iccColorSpace = colorSpace as ComponentColorSpace;
+                IccBasedColorSpace iccColorSpace = colorSpace as IccBasedColorSpace;
                 if (iccColorSpace != null && iccColorSpace.ColorComponentCount == 4)
                 {
                     useDctDecoder = true;
@@ -1671,7 +1671,7 @@ namespace App.Primitives
                     }
                     if (deviceNColorSpace.DeviceColorSpace == "/ICCBased")
                     {
-                        iccColorSpace = deviceNColorSpace.AlternateColorSpace as ComponentColorSpace;
+                        iccColorSpace = deviceNColorSpace.AlternateColorSpace as IccBasedColorSpace;
                         if (iccColorSpace.ColorComponentCount == 4)
                         {
                             useDctDecoder = true;
