@@ -1,5 +1,6 @@
 using App.Rendering;
 using Imaging.Tiff;
+using App.Functions;
 using PdfAppearance;
 using CMapMapping;
 using PathOperations;

@@ -8,7 +8,7 @@ using Signing;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using Imaging.Tiff;
 
-namespace ColorModels
+namespace App.Functions
 {
     internal class PostScriptFunction : TransferFunction
     {

@@ -1,4 +1,4 @@
-using Imaging.Tiff;
+using App.Functions;
 using PdfAppearance;
 using PdfGrayColors;
 using App.Primitives;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Imaging.Tiff;
+using App.Functions;
 using PdfGrayColors;
 using App.Primitives;
 using ColorModels;

@@ -7,7 +7,7 @@ namespace App.Forms
 	using App.Streams;
 	using CMapCodespace;
 	using GARSALIX.Components.PDFEngine.PDFObjects;
-	using Imaging.Tiff;
+	using App.Functions;
 
 	/// <summary>
 	/// Paints a shading (types 1 to 5) into an ARGB pixel buffer for GdiPageRenderer, written from

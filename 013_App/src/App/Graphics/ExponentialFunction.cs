@@ -2,7 +2,7 @@ using Imaging.Tiff;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using System;
 
-namespace App.Graphics
+namespace App.Functions
 {
     internal class ExponentialFunction : TransferFunction
     {

@@ -4,6 +4,7 @@ using Compression.Modes;
 using Compression.Strategies;
 using Compression.Symbols;
 using Imaging.Tiff;
+using App.Functions;
 using ColorSpaces;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using PathOperations;

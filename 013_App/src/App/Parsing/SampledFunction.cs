@@ -5,7 +5,7 @@ using GARSALIX.Components.PDFEngine.PDFObjects;
 using System;
 using System.IO;
 
-namespace App.Parsing
+namespace App.Functions
 {
     internal class SampledFunction : TransferFunction
     {

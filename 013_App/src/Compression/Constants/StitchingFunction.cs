@@ -2,7 +2,7 @@ using Imaging.Tiff;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using System.Collections.Generic;
 
-namespace Compression.Constants
+namespace App.Functions
 {
     internal class StitchingFunction : TransferFunction
     {

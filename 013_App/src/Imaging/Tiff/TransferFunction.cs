@@ -1,7 +1,7 @@
 using System;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 
-namespace Imaging.Tiff
+namespace App.Functions
 {
 	internal abstract class TransferFunction {
         private double[] domain;
@@ -60,19 +60,19 @@ namespace Imaging.Tiff
                 int functionType = dictionary.GetInt("/FunctionType", -1);
                 if (functionType == 0)
                 {
-                    result = App.Parsing.SampledFunction.Create(obj);
+                    result = App.Functions.SampledFunction.Create(obj);
                 }
                 if (functionType == 2)
                 {
-                    result = App.Graphics.ExponentialFunction.Create(obj);
+                    result = App.Functions.ExponentialFunction.Create(obj);
                 }
                 if (functionType == 3)
                 {
-                    result = Compression.Constants.StitchingFunction.Create(obj);
+                    result = App.Functions.StitchingFunction.Create(obj);
                 }
                 if (functionType == 4)
                 {
-                    result = ColorModels.PostScriptFunction.Create(obj);
+                    result = App.Functions.PostScriptFunction.Create(obj);
                 }
             }
             if (result != null)
