@@ -95,18 +95,18 @@ namespace PdfAppearance
 						case "/G":
 							return new ColorSpaces.DeviceColorSpace(family.Value, definition);
 						case "/ICCBased":
-							return new Compression.Strategies.ComponentColorSpace("/ICCBased", definition);
+							return new ColorSpaces.IccBasedColorSpace("/ICCBased", definition);
 						case "/Indexed":
 						case "/I":
-							return new PdfCMaps.IndexedColorSpace("/Indexed", definition);
+							return new ColorSpaces.IndexedColorSpace("/Indexed", definition);
 						case "/Separation":
-							return new App.Resources.SeparationColorSpace("/Separation", definition);
+							return new ColorSpaces.SeparationColorSpace("/Separation", definition);
 						case "/Lab":
-							return new Compression.Options.LabColorSpace("/Lab", definition);
+							return new ColorSpaces.LabColorSpace("/Lab", definition);
 						case "/CalGray":
-							return new CMapCodespace.CalGrayColorSpace("/CalGray", definition);
+							return new ColorSpaces.CalGrayColorSpace("/CalGray", definition);
 						case "/CalRGB":
-							return new App.Rendering.CalRgbColorSpace("/CalRGB", definition);
+							return new ColorSpaces.CalRgbColorSpace("/CalRGB", definition);
 						case "/DeviceN":
 							return new DeviceNColorSpace("/DeviceN", definition);
 						case "/Pattern":

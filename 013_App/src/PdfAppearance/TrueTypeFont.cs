@@ -43,7 +43,7 @@ namespace PdfAppearance
 
 		private Os2Table os2Table;
 
-		private Dictionary<SignatureTag, TableRecord> tableRecords;
+		private Dictionary<FontTableTag, TableRecord> tableRecords;
 
 		private int[] glyphOffsets;
 
@@ -148,21 +148,21 @@ namespace PdfAppearance
 			ReadTableRecords(stream);
 			NumberOfFaces = tableDirectory.Offsets.Length;
 			FaceIndex = faceIndex;
-			Dictionary<SignatureTag, byte[]> tables = ReadTables(stream);
-			if (tables.ContainsKey(SignatureTag.Tag14) && !readCffFaceTables)
+			Dictionary<FontTableTag, byte[]> tables = ReadTables(stream);
+			if (tables.ContainsKey(FontTableTag.Cff) && !readCffFaceTables)
 			{
-				return tables[SignatureTag.Tag14];
+				return tables[FontTableTag.Cff];
 			}
 			ParseTables(tables);
 			InitializeMetrics();
-			return tables.ContainsKey(SignatureTag.Tag14) ? tables[SignatureTag.Tag14] : null;
+			return tables.ContainsKey(FontTableTag.Cff) ? tables[FontTableTag.Cff] : null;
 		}
 
-		internal byte[] LoadFromTables(Dictionary<SignatureTag, byte[]> tables)
+		internal byte[] LoadFromTables(Dictionary<FontTableTag, byte[]> tables)
 		{
-			if (tables.ContainsKey(SignatureTag.Tag14))
+			if (tables.ContainsKey(FontTableTag.Cff))
 			{
-				return tables[SignatureTag.Tag14];
+				return tables[FontTableTag.Cff];
 			}
 			ParseTables(tables);
 			InitializeMetrics();
@@ -171,11 +171,11 @@ namespace PdfAppearance
 
 		private void InitializeMetrics()
 		{
-			NumberOfGlyphs = (int)maxpTable.glyphCount;
+			NumberOfGlyphs = maxpTable.glyphCount;
 			boundingBox = new BoundingBox(headTable.fontBox[0], headTable.fontBox[1], headTable.fontBox[2], headTable.fontBox[3]);
 			emUnits = headTable.unitsPerEm;
-			fontAscender = (short)hheaTable.ascender;
-			fontDescender = (short)hheaTable.descender;
+			fontAscender = hheaTable.ascender;
+			fontDescender = hheaTable.descender;
 			Height = (short)(fontAscender - fontDescender + hheaTable.lineGap);
 			if (fontAscender == 0 && fontDescender == 0 && os2Table != null)
 			{
@@ -197,7 +197,7 @@ namespace PdfAppearance
 			if (postTable != null)
 			{
 				fontUnderlinePosition = (short)(postTable.underlinePosition - postTable.underlineThickness / 2);
-				fontUnderlineThickness = (short)postTable.underlineThickness;
+				fontUnderlineThickness = postTable.underlineThickness;
 			}
 			transformMatrix = new App.Primitives.AffineMatrix();
 			SelectBestCharMap();
@@ -213,7 +213,7 @@ namespace PdfAppearance
 			{
 				CidGidReader.ReadUInt32(stream, readBuffer);
 				uint faceCount = CidGidReader.ReadUInt32(stream, readBuffer);
-				if ((long)faceCount * 4L > stream.Length - stream.Position)
+				if (faceCount * 4L > stream.Length - stream.Position)
 				{
 					throw new InvalidOperationException("Invalid TrueType collection. Face count exceeds font data.");
 				}
@@ -240,7 +240,7 @@ namespace PdfAppearance
 
 		private void ReadTableRecords(Stream stream)
 		{
-			tableRecords = new Dictionary<SignatureTag, TableRecord>();
+			tableRecords = new Dictionary<FontTableTag, TableRecord>();
 			for (int i = 0; i < tableHeader.tableCount; i++)
 			{
 				TableRecord record = new TableRecord();
@@ -250,68 +250,68 @@ namespace PdfAppearance
 				record.length = CidGidReader.ReadUInt32(stream, readBuffer);
 				if ((long)record.offset + (long)record.length <= stream.Length)
 				{
-					tableRecords[(SignatureTag)record.tag] = record;
+					tableRecords[(FontTableTag)record.tag] = record;
 				}
 			}
 		}
 
-		private Dictionary<SignatureTag, byte[]> ReadTables(Stream stream)
+		private Dictionary<FontTableTag, byte[]> ReadTables(Stream stream)
 		{
-			Dictionary<SignatureTag, byte[]> tables = new Dictionary<SignatureTag, byte[]>();
-			byte[] tableData = ReadTable(stream, SignatureTag.Tag4);
+			Dictionary<FontTableTag, byte[]> tables = new Dictionary<FontTableTag, byte[]>();
+			byte[] tableData = ReadTable(stream, FontTableTag.Head);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag4] = tableData;
+				tables[FontTableTag.Head] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag5);
+			tableData = ReadTable(stream, FontTableTag.Maxp);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag5] = tableData;
+				tables[FontTableTag.Maxp] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag6);
+			tableData = ReadTable(stream, FontTableTag.Cmap);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag6] = tableData;
+				tables[FontTableTag.Cmap] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag8);
+			tableData = ReadTable(stream, FontTableTag.Post);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag8] = tableData;
+				tables[FontTableTag.Post] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag9);
+			tableData = ReadTable(stream, FontTableTag.Hhea);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag9] = tableData;
+				tables[FontTableTag.Hhea] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag10);
+			tableData = ReadTable(stream, FontTableTag.Hmtx);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag10] = tableData;
+				tables[FontTableTag.Hmtx] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag11);
+			tableData = ReadTable(stream, FontTableTag.Os2);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag11] = tableData;
+				tables[FontTableTag.Os2] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag12);
+			tableData = ReadTable(stream, FontTableTag.Loca);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag12] = tableData;
+				tables[FontTableTag.Loca] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag13);
+			tableData = ReadTable(stream, FontTableTag.Glyf);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag13] = tableData;
+				tables[FontTableTag.Glyf] = tableData;
 			}
-			tableData = ReadTable(stream, SignatureTag.Tag14);
+			tableData = ReadTable(stream, FontTableTag.Cff);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag14] = tableData;
+				tables[FontTableTag.Cff] = tableData;
 			}
 			return tables;
 		}
 
-		private byte[] ReadTable(Stream stream, SignatureTag tag)
+		private byte[] ReadTable(Stream stream, FontTableTag tag)
 		{
 			if (tableRecords.ContainsKey(tag))
 			{
@@ -324,41 +324,41 @@ namespace PdfAppearance
 			return null;
 		}
 
-		private void ParseTables(Dictionary<SignatureTag, byte[]> tables)
+		private void ParseTables(Dictionary<FontTableTag, byte[]> tables)
 		{
-			if (tables.ContainsKey(SignatureTag.Tag4))
+			if (tables.ContainsKey(FontTableTag.Head))
 			{
-				ParseHead(new MemoryStream(tables[SignatureTag.Tag4]));
-				if (tables.ContainsKey(SignatureTag.Tag5))
+				ParseHead(new MemoryStream(tables[FontTableTag.Head]));
+				if (tables.ContainsKey(FontTableTag.Maxp))
 				{
-					ParseMaxp(new MemoryStream(tables[SignatureTag.Tag5]));
+					ParseMaxp(new MemoryStream(tables[FontTableTag.Maxp]));
 				}
-				if (tables.ContainsKey(SignatureTag.Tag6))
+				if (tables.ContainsKey(FontTableTag.Cmap))
 				{
-					ParseCmap(new MemoryStream(tables[SignatureTag.Tag6]));
+					ParseCmap(new MemoryStream(tables[FontTableTag.Cmap]));
 				}
-				if (tables.ContainsKey(SignatureTag.Tag8))
+				if (tables.ContainsKey(FontTableTag.Post))
 				{
-					ParsePost(new MemoryStream(tables[SignatureTag.Tag8]));
+					ParsePost(new MemoryStream(tables[FontTableTag.Post]));
 				}
-				if (tables.ContainsKey(SignatureTag.Tag9))
+				if (tables.ContainsKey(FontTableTag.Hhea))
 				{
-					ParseHhea(new MemoryStream(tables[SignatureTag.Tag9]));
-					if (tables.ContainsKey(SignatureTag.Tag10))
+					ParseHhea(new MemoryStream(tables[FontTableTag.Hhea]));
+					if (tables.ContainsKey(FontTableTag.Hmtx))
 					{
-						ParseHmtx(new MemoryStream(tables[SignatureTag.Tag10]));
+						ParseHmtx(new MemoryStream(tables[FontTableTag.Hmtx]));
 					}
-					if (tables.ContainsKey(SignatureTag.Tag11))
+					if (tables.ContainsKey(FontTableTag.Os2))
 					{
-						ParseOs2(new MemoryStream(tables[SignatureTag.Tag11]));
+						ParseOs2(new MemoryStream(tables[FontTableTag.Os2]));
 					}
-					if (tables.ContainsKey(SignatureTag.Tag12))
+					if (tables.ContainsKey(FontTableTag.Loca))
 					{
-						ParseLoca(new MemoryStream(tables[SignatureTag.Tag12]));
+						ParseLoca(new MemoryStream(tables[FontTableTag.Loca]));
 					}
-					if (tables.ContainsKey(SignatureTag.Tag13))
+					if (tables.ContainsKey(FontTableTag.Glyf))
 					{
-						SetGlyphData(new MemoryStream(tables[SignatureTag.Tag13]));
+						SetGlyphData(new MemoryStream(tables[FontTableTag.Glyf]));
 					}
 				}
 				else
@@ -476,7 +476,7 @@ namespace PdfAppearance
 							{
 								int charCode = (highByte << 8) + (firstCode + entry);
 								int glyphId = CidGidReader.ReadUInt16(stream, readBuffer);
-								glyphId += (int)((long)idDeltas[subHeader] % 65536L);
+								glyphId += (int)(idDeltas[subHeader] % 65536L);
 								cmapTable.charMaps[j].glyphMap[(ushort)charCode] = glyphId;
 							}
 						}
@@ -585,7 +585,7 @@ namespace PdfAppearance
 						CidGidReader.ReadUInt32(stream, readBuffer);
 						uint groupCount = CidGidReader.ReadUInt32(stream, readBuffer);
 						long availableGroups = (stream.Length - stream.Position) / 12L;
-						if ((long)groupCount > availableGroups)
+						if (groupCount > availableGroups)
 						{
 							groupCount = (uint)Math.Max(0L, availableGroups);
 						}
@@ -754,7 +754,7 @@ namespace PdfAppearance
 			for (int i = 0; i < hmtxTable.scaledAdvanceWidths.Length; i++)
 			{
 				ushort advanceWidth = CidGidReader.ReadUInt16(stream, readBuffer);
-				hmtxTable.scaledAdvanceWidths[i] = (ushort)((double)(int)advanceWidth * 1000.0 / (double)(int)headTable.unitsPerEm + 0.5);
+				hmtxTable.scaledAdvanceWidths[i] = (ushort)((int)advanceWidth * 1000.0 / (int)headTable.unitsPerEm + 0.5);
 				hmtxTable.advanceWidths[i] = advanceWidth;
 				hmtxTable.leftSideBearings[i] = CidGidReader.ReadInt16(stream, readBuffer);
 			}
@@ -807,13 +807,13 @@ namespace PdfAppearance
 			}
 			else
 			{
-				os2Table.capHeight = (int)(0.7 * (double)(int)headTable.unitsPerEm);
+				os2Table.capHeight = (int)(0.7 * (int)headTable.unitsPerEm);
 			}
 		}
 
 		private void ParseLoca(Stream stream)
 		{
-			glyphOffsets = new int[(int)maxpTable.glyphCount + 1];
+			glyphOffsets = new int[maxpTable.glyphCount + 1];
 			if (headTable.indexToLocFormat == 0)
 			{
 				for (int i = 0; i < glyphOffsets.Length; i++)
@@ -838,9 +838,9 @@ namespace PdfAppearance
 		private byte[] ReadCffTable(Stream stream)
 		{
 			byte[] tableData = null;
-			if (tableRecords.ContainsKey(SignatureTag.Tag14))
+			if (tableRecords.ContainsKey(FontTableTag.Cff))
 			{
-				TableRecord record = tableRecords[SignatureTag.Tag14];
+				TableRecord record = tableRecords[FontTableTag.Cff];
 				tableData = new byte[record.length];
 				stream.Seek(record.offset, SeekOrigin.Begin);
 				stream.Read(tableData, 0, tableData.Length);
@@ -1040,56 +1040,56 @@ namespace PdfAppearance
 			IntPtr deviceContext = CreateDC("DISPLAY", null, null, IntPtr.Zero);
 			IntPtr fontHandle = font.ToHfont();
 			IntPtr previousFont = SelectObject(deviceContext, fontHandle);
-			Dictionary<SignatureTag, byte[]> tables = new Dictionary<SignatureTag, byte[]>();
+			Dictionary<FontTableTag, byte[]> tables = new Dictionary<FontTableTag, byte[]>();
 			byte[] tableData = GetFontTable(deviceContext, 1684104552u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag4] = tableData;
+				tables[FontTableTag.Head] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1886937453u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag5] = tableData;
+				tables[FontTableTag.Maxp] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1885433187u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag6] = tableData;
+				tables[FontTableTag.Cmap] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1953722224u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag8] = tableData;
+				tables[FontTableTag.Post] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1634035816u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag9] = tableData;
+				tables[FontTableTag.Hhea] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 2020896104u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag10] = tableData;
+				tables[FontTableTag.Hmtx] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 540177263u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag11] = tableData;
+				tables[FontTableTag.Os2] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1633906540u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag12] = tableData;
+				tables[FontTableTag.Loca] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 1719233639u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag13] = tableData;
+				tables[FontTableTag.Glyf] = tableData;
 			}
 			tableData = GetFontTable(deviceContext, 543581795u);
 			if (tableData != null)
 			{
-				tables[SignatureTag.Tag14] = tableData;
+				tables[FontTableTag.Cff] = tableData;
 			}
 			SelectObject(deviceContext, previousFont);
 			DeleteObject(fontHandle);

@@ -14,7 +14,7 @@ namespace Pens
 		internal BlockStream()
 		{
 			this.blocks = new List<byte[]>();
-			this.blocks.Add(new byte[1024]);
+			this.blocks.Add(new byte[BlockSize]);
 			this.position = 0L;
 			this.length = 0L;
 		}
@@ -93,32 +93,32 @@ namespace Pens
 			{
 				if (this.position != this.length)
 				{
-					int num = (int)(this.position / 1024L);
-					int num2 = (int)(this.position - (long)num * 1024L);
+					int blockIndex = (int)(this.position / BlockSize);
+					int blockOffset = (int)(this.position - blockIndex * 1024L);
 					// Reads never go past Length. At position 1000 with count 100, 24 bytes come
 					// from the current block and 76 from the next.
-					int num3 = (int)Math.Min(this.length - this.position, (long)count);
-					if (num3 <= 1024 - num2)
+					int bytesToRead = (int)Math.Min(this.length - this.position, count);
+					if (bytesToRead <= BlockSize - blockOffset)
 					{
-						Array.Copy(this.blocks[num], num2, buffer, offset, num3);
+						Array.Copy(this.blocks[blockIndex], blockOffset, buffer, offset, bytesToRead);
 					}
 					else
 					{
-						Array.Copy(this.blocks[num], num2, buffer, offset, 1024 - num2);
-						offset += 1024 - num2;
-						num++;
-						int num4 = num3 - (1024 - num2);
-						while (num4 > 0)
+						Array.Copy(this.blocks[blockIndex], blockOffset, buffer, offset, BlockSize - blockOffset);
+						offset += BlockSize - blockOffset;
+						blockIndex++;
+						int remaining = bytesToRead - (BlockSize - blockOffset);
+						while (remaining > 0)
 						{
-							int num5 = Math.Min(num4, 1024);
-							Array.Copy(this.blocks[num], 0, buffer, offset, num5);
-							offset += num5;
-							num++;
-							num4 -= num5;
+							int chunk = Math.Min(remaining, BlockSize);
+							Array.Copy(this.blocks[blockIndex], 0, buffer, offset, chunk);
+							offset += chunk;
+							blockIndex++;
+							remaining -= chunk;
 						}
 					}
-					this.position += (long)num3;
-					return num3;
+					this.position += bytesToRead;
+					return bytesToRead;
 				}
 			}
 			return 0;
@@ -130,10 +130,10 @@ namespace Pens
 			{
 				return -1;
 			}
-			int num = (int)(this.position / 1024L);
-			int num2 = (int)(this.position - (long)num * 1024L);
+			int blockIndex = (int)(this.position / BlockSize);
+			int blockOffset = (int)(this.position - blockIndex * 1024L);
 			this.position += 1L;
-			return (int)this.blocks[num][num2];
+			return this.blocks[blockIndex][blockOffset];
 		}
 
 		public override void Write(byte[] buffer, int offset, int count)
@@ -144,41 +144,41 @@ namespace Pens
 			}
 			// Adds blocks only for the bytes beyond current capacity. Writing 100 bytes at 1000
 			// into one block overflows by 76, so one block is added.
-			if (this.position + (long)count > (long)this.blocks.Count * 1024L)
+			if (this.position + count > this.blocks.Count * 1024L)
 			{
-				long val = this.position + (long)count - (long)this.blocks.Count * 1024L;
-				if (val > (long)count)
+				long val = this.position + count - this.blocks.Count * 1024L;
+				if (val > count)
 				{
-					val = (long)count;
+					val = count;
 				}
-				long num = (val + 1024L - 1L) / 1024L;
-				for (int i = 0; i < (int)num; i++)
+				long blocksToAdd = (val + BlockSize - 1L) / BlockSize;
+				for (int i = 0; i < (int)blocksToAdd; i++)
 				{
-					this.blocks.Add(new byte[1024]);
+					this.blocks.Add(new byte[BlockSize]);
 				}
 			}
-			int num2 = (int)(this.position / 1024L);
-			int num3 = (int)(this.position - (long)num2 * 1024L);
-			if (count <= 1024 - num3)
+			int blockIndex = (int)(this.position / BlockSize);
+			int blockOffset = (int)(this.position - blockIndex * 1024L);
+			if (count <= BlockSize - blockOffset)
 			{
-				Array.Copy(buffer, offset, this.blocks[num2], num3, count);
+				Array.Copy(buffer, offset, this.blocks[blockIndex], blockOffset, count);
 			}
 			else
 			{
-				Array.Copy(buffer, offset, this.blocks[num2], num3, 1024 - num3);
-				offset += 1024 - num3;
-				num2++;
-				int num4 = count - (1024 - num3);
-				while (num4 > 0)
+				Array.Copy(buffer, offset, this.blocks[blockIndex], blockOffset, BlockSize - blockOffset);
+				offset += BlockSize - blockOffset;
+				blockIndex++;
+				int remaining = count - (BlockSize - blockOffset);
+				while (remaining > 0)
 				{
-					int num5 = Math.Min(num4, 1024);
-					Array.Copy(buffer, offset, this.blocks[num2], 0, num5);
-					offset += num5;
-					num2++;
-					num4 -= num5;
+					int chunk = Math.Min(remaining, BlockSize);
+					Array.Copy(buffer, offset, this.blocks[blockIndex], 0, chunk);
+					offset += chunk;
+					blockIndex++;
+					remaining -= chunk;
 				}
 			}
-			this.position += (long)count;
+			this.position += count;
 			if (this.position > this.length)
 			{
 				this.length = this.position;
@@ -189,17 +189,17 @@ namespace Pens
 		{
 			// At a block boundary past the last block, a new block is appended with the byte in
 			// slot 0. On a fresh stream this happens at position 1024.
-			if (this.position == (long)this.blocks.Count * 1024L)
+			if (this.position == this.blocks.Count * 1024L)
 			{
-				byte[] array = new byte[1024];
-				array[0] = value;
-				this.blocks.Add(array);
+				byte[] block = new byte[BlockSize];
+				block[0] = value;
+				this.blocks.Add(block);
 			}
 			else
 			{
-				int num = (int)(this.position / 1024L);
-				int num2 = (int)(this.position - (long)num * 1024L);
-				this.blocks[num][num2] = value;
+				int blockIndex = (int)(this.position / BlockSize);
+				int blockOffset = (int)(this.position - blockIndex * 1024L);
+				this.blocks[blockIndex][blockOffset] = value;
 			}
 			this.position += 1L;
 			if (this.position > this.length)
@@ -212,18 +212,18 @@ namespace Pens
 		{
 			// Rounds up to whole blocks, so 1025 bytes needs 2. A value of 0 removes every block,
 			// and the write methods re-add blocks as needed.
-			long num = (value + 1024L - 1L) / 1024L;
-			if (num >= (long)this.blocks.Count)
+			long blockCount = (value + BlockSize - 1L) / BlockSize;
+			if (blockCount >= this.blocks.Count)
 			{
-				num -= (long)this.blocks.Count;
-				for (int i = 0; i < (int)num; i++)
+				blockCount -= this.blocks.Count;
+				for (int i = 0; i < (int)blockCount; i++)
 				{
-					this.blocks.Add(new byte[1024]);
+					this.blocks.Add(new byte[BlockSize]);
 				}
 			}
 			else
 			{
-				for (int j = this.blocks.Count - 1; j >= (int)num; j--)
+				for (int j = this.blocks.Count - 1; j >= (int)blockCount; j--)
 				{
 					this.blocks.RemoveAt(j);
 				}
@@ -290,21 +290,21 @@ namespace Pens
 			{
 				return -1;
 			}
-			int num = (int)(this.position / 1024L);
-			int num2 = (int)(this.position - (long)num * 1024L);
-			return (int)this.blocks[num][num2];
+			int blockIndex = (int)(this.position / BlockSize);
+			int blockOffset = (int)(this.position - blockIndex * 1024L);
+			return this.blocks[blockIndex][blockOffset];
 		}
 
 		public override void WriteTo(Stream stream)
 		{
-			int num = 0;
+			int blockIndex = 0;
 			// Full blocks are written except the last, which is trimmed to Length. For example,
 			// 2500 bytes go out as 1024, 1024 and 452.
-			for (long num2 = this.length; num2 > 0L; num2 -= (long)Math.Min(num2, 1024L))
+			for (long remaining = this.length; remaining > 0L; remaining -= Math.Min(remaining, BlockSize))
 			{
-				int count = (int)Math.Min(num2, 1024L);
-				stream.Write(this.blocks[num], 0, count);
-				num++;
+				int count = (int)Math.Min(remaining, BlockSize);
+				stream.Write(this.blocks[blockIndex], 0, count);
+				blockIndex++;
 			}
 		}
 
@@ -323,41 +323,41 @@ namespace Pens
 		internal void AppendFrom(Stream source)
 		{
 			byte[] buffer = new byte[65536];
-			int num = source.Read(buffer, 0, buffer.Length);
-			while (num > 0)
+			int bytesRead = source.Read(buffer, 0, buffer.Length);
+			while (bytesRead > 0)
 			{
-				this.Write(buffer, 0, num);
-				num = source.Read(buffer, 0, buffer.Length);
+				this.Write(buffer, 0, bytesRead);
+				bytesRead = source.Read(buffer, 0, buffer.Length);
 			}
 		}
 
 		public override byte[] ToArray()
 		{
-			byte[] array = new byte[this.length];
-			int num = 0;
-			int num2 = 0;
-			for (long num3 = this.length; num3 > 0L; num3 -= (long)Math.Min(num3, 1024L))
+			byte[] result = new byte[this.length];
+			int offset = 0;
+			int blockIndex = 0;
+			for (long remaining = this.length; remaining > 0L; remaining -= Math.Min(remaining, BlockSize))
 			{
-				int num4 = (int)Math.Min(num3, 1024L);
-				Array.Copy(this.blocks[num2], 0, array, num, num4);
-				num += num4;
-				num2++;
+				int chunk = (int)Math.Min(remaining, BlockSize);
+				Array.Copy(this.blocks[blockIndex], 0, result, offset, chunk);
+				offset += chunk;
+				blockIndex++;
 			}
-			return array;
+			return result;
 		}
 
 		internal void CopyContentsTo(byte[] destination)
 		{
-			int num = 0;
-			int num2 = 0;
+			int offset = 0;
+			int blockIndex = 0;
 			// Copies at most destination.Length bytes, starting from the beginning of the stream,
 			// whatever the current position.
-			for (long num3 = Math.Min(this.length, (long)destination.Length); num3 > 0L; num3 -= (long)Math.Min(num3, 1024L))
+			for (long remaining = Math.Min(this.length, destination.Length); remaining > 0L; remaining -= Math.Min(remaining, BlockSize))
 			{
-				int num4 = (int)Math.Min(num3, 1024L);
-				Array.Copy(this.blocks[num2], 0, destination, num, num4);
-				num += num4;
-				num2++;
+				int chunk = (int)Math.Min(remaining, BlockSize);
+				Array.Copy(this.blocks[blockIndex], 0, destination, offset, chunk);
+				offset += chunk;
+				blockIndex++;
 			}
 		}
 
@@ -368,27 +368,27 @@ namespace Pens
 		/// </summary>
 		internal int ReadLine(byte[] lineBuffer)
 		{
-			int num = 0;
-			for (int num2 = this.ReadByte(); num2 != -1; num2 = this.ReadByte())
+			int count = 0;
+			for (int value = this.ReadByte(); value != -1; value = this.ReadByte())
 			{
-				lineBuffer[num++] = (byte)num2;
-				if (num2 == 13)
+				lineBuffer[count++] = (byte)value;
+				if (value == 13)
 				{
-					num2 = this.Peek();
-					if (num2 == 10)
+					value = this.Peek();
+					if (value == 10)
 					{
-						num2 = this.ReadByte();
-						lineBuffer[num++] = (byte)num2;
+						value = this.ReadByte();
+						lineBuffer[count++] = (byte)value;
 					}
 					// Setting 10 here makes a lone CR end the line as well.
-					num2 = 10;
+					value = 10;
 				}
-				if (num2 == 10)
+				if (value == 10)
 				{
 					break;
 				}
 			}
-			return num;
+			return count;
 		}
 
 		internal const int BlockSize = 1024;

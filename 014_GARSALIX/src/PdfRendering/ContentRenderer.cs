@@ -149,10 +149,10 @@ namespace PdfRendering
 					if (tokenKind == App.Rendering.PdfObjectKind.Operator)
 					{
 						GraphicOperator graphicOperator = OperatorToken.ClassifyOperator(token);
-						if (graphicOperator != GraphicOperator.const_2)
+						if (graphicOperator != GraphicOperator.Operand)
 						{
 							this.ProcessOperator(graphicOperator);
-							if (graphicOperator == GraphicOperator.const_35)
+							if (graphicOperator == GraphicOperator.InlineImageData)
 							{
 								PDFDictionary imageDictionary = (PDFDictionary)this.operands.Peek();
 								this.ReadInlineImageData(imageDictionary, this.content, ref position);
@@ -176,7 +176,7 @@ namespace PdfRendering
 			}
 			if (this.appendEndToken)
 			{
-				OperatorToken endToken = new OperatorToken(GraphicOperator.const_0);
+				OperatorToken endToken = new OperatorToken(GraphicOperator.EndOfContent);
 				this.renderObjects.Add(endToken);
 			}
 			this.isRunning = false;
@@ -194,187 +194,187 @@ namespace PdfRendering
 		{
 			switch (graphicOperator)
 			{
-				case GraphicOperator.const_3:
+				case GraphicOperator.ResetPath:
 					this.ResetPath();
 					break;
-				case GraphicOperator.const_4:
+				case GraphicOperator.SaveState:
 					this.SaveState();
 					break;
-				case GraphicOperator.const_5:
+				case GraphicOperator.RestoreState:
 					this.RestoreState();
 					break;
-				case GraphicOperator.const_6:
+				case GraphicOperator.ConcatMatrix:
 					this.ConcatMatrix();
 					break;
-				case GraphicOperator.const_7:
+				case GraphicOperator.SetExtGState:
 					this.ApplyExtGState();
 					break;
-				case GraphicOperator.const_8:
+				case GraphicOperator.SetLineWidth:
 					this.ApplyLineWidth();
 					break;
-				case GraphicOperator.const_9:
+				case GraphicOperator.SetMiterLimit:
 					this.ApplyMiterLimit();
 					break;
-				case GraphicOperator.const_10:
+				case GraphicOperator.SetLineCap:
 					this.ApplyLineCap();
 					break;
-				case GraphicOperator.const_11:
+				case GraphicOperator.SetLineJoin:
 					this.ApplyLineJoin();
 					break;
-				case GraphicOperator.const_12:
+				case GraphicOperator.SetDash:
 					this.ApplyDash();
 					break;
-				case GraphicOperator.const_13:
+				case GraphicOperator.SetStrokeColorSpace:
 					this.SelectStrokeColorSpace();
 					break;
-				case GraphicOperator.const_14:
+				case GraphicOperator.SetFillColorSpace:
 					this.SelectFillColorSpace();
 					break;
-				case GraphicOperator.const_15:
+				case GraphicOperator.SetStrokeRgb:
 					this.operands.Push(Encoding.ASCII.GetBytes("/DeviceRGB"));
 					this.SelectStrokeColorSpace();
 					this.ApplyStrokeColor();
 					break;
-				case GraphicOperator.const_16:
+				case GraphicOperator.SetFillRgb:
 					this.operands.Push(Encoding.ASCII.GetBytes("/DeviceRGB"));
 					this.SelectFillColorSpace();
 					this.ApplyFillColor();
 					break;
-				case GraphicOperator.const_17:
+				case GraphicOperator.SetStrokeCmyk:
 					this.operands.Push(Encoding.ASCII.GetBytes("/DeviceCMYK"));
 					this.SelectStrokeColorSpace();
 					this.ApplyStrokeColor();
 					break;
-				case GraphicOperator.const_18:
+				case GraphicOperator.SetFillCmyk:
 					this.operands.Push(Encoding.ASCII.GetBytes("/DeviceCMYK"));
 					this.SelectFillColorSpace();
 					this.ApplyFillColor();
 					break;
-				case GraphicOperator.const_19:
+				case GraphicOperator.SetStrokeGray:
 					this.operands.Push(Encoding.ASCII.GetBytes("/DeviceGray"));
 					this.SelectStrokeColorSpace();
 					this.ApplyStrokeColor();
 					break;
-				case GraphicOperator.const_20:
+				case GraphicOperator.SetFillGray:
 					this.operands.Push(Encoding.ASCII.GetBytes("/DeviceGray"));
 					this.SelectFillColorSpace();
 					this.ApplyFillColor();
 					break;
-				case GraphicOperator.const_21:
+				case GraphicOperator.SetStrokeColor:
 					this.ApplyStrokeColor();
 					break;
-				case GraphicOperator.const_22:
+				case GraphicOperator.SetStrokeColorN:
 					this.ApplyStrokeColorN();
 					break;
-				case GraphicOperator.const_23:
+				case GraphicOperator.SetFillColor:
 					this.ApplyFillColor();
 					break;
-				case GraphicOperator.const_24:
+				case GraphicOperator.SetFillColorN:
 					this.ApplyFillColorN();
 					break;
-				case GraphicOperator.const_25:
+				case GraphicOperator.PaintShading:
 					this.PaintShading();
 					break;
-				case GraphicOperator.const_26:
+				case GraphicOperator.MoveTo:
 					this.MoveTo();
 					break;
-				case GraphicOperator.const_27:
+				case GraphicOperator.LineTo:
 					this.LineTo();
 					break;
-				case GraphicOperator.const_28:
+				case GraphicOperator.CurveTo:
 					this.CurveTo();
 					break;
-				case GraphicOperator.const_29:
+				case GraphicOperator.CurveToV:
 					this.CurveToV();
 					break;
-				case GraphicOperator.const_30:
+				case GraphicOperator.CurveToY:
 					this.CurveToY();
 					break;
-				case GraphicOperator.const_31:
+				case GraphicOperator.ClosePath:
 					this.ClosePath();
 					break;
-				case GraphicOperator.const_32:
+				case GraphicOperator.AppendRectangle:
 					this.AppendRectangle();
 					break;
-				case GraphicOperator.const_33:
+				case GraphicOperator.Image:
 					this.PaintXObject();
 					break;
-				case GraphicOperator.const_34:
+				case GraphicOperator.BeginInlineImage:
 					this.IgnoreOperator();
 					break;
-				case GraphicOperator.const_35:
+				case GraphicOperator.InlineImageData:
 					this.BeginInlineImage();
 					break;
-				case GraphicOperator.const_36:
+				case GraphicOperator.EndInlineImage:
 					this.EndInlineImage();
 					break;
-				case GraphicOperator.const_37:
+				case GraphicOperator.Stroke:
 					this.StrokePath();
 					break;
-				case GraphicOperator.const_38:
+				case GraphicOperator.CloseAndStroke:
 					this.CloseAndStrokePath();
 					break;
-				case GraphicOperator.const_39:
+				case GraphicOperator.Fill:
 					this.FillPathNonZero();
 					break;
-				case GraphicOperator.const_40:
+				case GraphicOperator.FillEvenOdd:
 					this.FillPathEvenOdd();
 					break;
-				case GraphicOperator.const_41:
+				case GraphicOperator.FillAndStroke:
 					this.FillStrokeNonZero();
 					break;
-				case GraphicOperator.const_42:
+				case GraphicOperator.CloseFillAndStroke:
 					this.CloseFillStrokeNonZero();
 					break;
-				case GraphicOperator.const_43:
+				case GraphicOperator.FillAndStrokeEvenOdd:
 					this.FillStrokeEvenOdd();
 					break;
-				case GraphicOperator.const_44:
+				case GraphicOperator.CloseFillAndStrokeEvenOdd:
 					this.CloseFillStrokeEvenOdd();
 					break;
-				case GraphicOperator.const_45:
+				case GraphicOperator.Clip:
 					this.ClipPath();
 					break;
-				case GraphicOperator.const_46:
+				case GraphicOperator.ClipEvenOdd:
 					this.ClipPathEvenOdd();
 					break;
-				case GraphicOperator.const_47:
+				case GraphicOperator.BeginText:
 					this.BeginText();
 					break;
-				case GraphicOperator.const_48:
+				case GraphicOperator.EndText:
 					this.EndText();
 					break;
-				case GraphicOperator.const_49:
+				case GraphicOperator.SetTextMatrix:
 					this.ApplyTextMatrix();
 					break;
-				case GraphicOperator.const_50:
+				case GraphicOperator.SetCharacterSpacing:
 					this.ApplyCharacterSpacing();
 					break;
-				case GraphicOperator.const_51:
+				case GraphicOperator.SetWordSpacing:
 					this.ApplyWordSpacing();
 					break;
-				case GraphicOperator.const_52:
+				case GraphicOperator.SetHorizontalScaling:
 					this.ApplyHorizontalScaling();
 					break;
-				case GraphicOperator.const_53:
+				case GraphicOperator.SetTextLeading:
 					this.ApplyTextLeading();
 					break;
-				case GraphicOperator.const_54:
+				case GraphicOperator.SetTextRenderingMode:
 					this.ApplyRenderMode();
 					break;
-				case GraphicOperator.const_55:
+				case GraphicOperator.SetTextRise:
 					this.ApplyTextRise();
 					break;
-				case GraphicOperator.const_56:
+				case GraphicOperator.SetFont:
 					this.ApplyFont();
 					break;
-				case GraphicOperator.const_57:
+				case GraphicOperator.MoveTextPosition:
 					this.MoveTextPosition();
 					break;
-				case GraphicOperator.const_58:
+				case GraphicOperator.MoveTextPositionSetLeading:
 					this.MoveTextPositionSetLeading();
 					break;
-				case GraphicOperator.const_59:
+				case GraphicOperator.NextLine:
 					this.NextLine();
 					break;
 				case GraphicOperator.const_60:
@@ -383,14 +383,14 @@ namespace PdfRendering
 				case GraphicOperator.const_61:
 					this.ShowText();
 					break;
-				case GraphicOperator.const_62:
+				case GraphicOperator.NextLineShowText:
 					this.NextLineShowText();
 					break;
-				case GraphicOperator.const_63:
+				case GraphicOperator.NextLineShowTextWithSpacing:
 					this.NextLineShowTextWithSpacing();
 					break;
 			}
-			if (graphicOperator != GraphicOperator.const_35)
+			if (graphicOperator != GraphicOperator.InlineImageData)
 			{
 				this.operands.Clear();
 			}
@@ -400,8 +400,8 @@ namespace PdfRendering
 		{
 			PdfGraphicsState state = new PdfGraphicsState(this.CurrentState);
 			this.stateStack.Push(state);
-			StateChangeObject saveObject = new StateChangeObject(GraphicOperator.const_4);
-			this.renderObjects.Add((OperatorToken)saveObject);
+			StateChangeObject saveObject = new StateChangeObject(GraphicOperator.SaveState);
+			this.renderObjects.Add(saveObject);
 		}
 
 		private void RestoreState()
@@ -413,7 +413,7 @@ namespace PdfRendering
 			PdfGraphicsState state = this.stateStack.Pop();
 			state.Dispose();
 			this.CurrentState.SetDirty(true);
-			StateChangeObject restoreObject = new StateChangeObject(GraphicOperator.const_5);
+			StateChangeObject restoreObject = new StateChangeObject(GraphicOperator.RestoreState);
 			this.renderObjects.Add(restoreObject);
 		}
 
@@ -765,13 +765,13 @@ namespace PdfRendering
 		private void ApplyLineCap()
 		{
 			int value = (int)PdfUtilities.PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-			this.CurrentState.SetLineCapStyle((Mode)value);
+			this.CurrentState.SetLineCapStyle((PdfLineCap)value);
 		}
 
 		private void ApplyLineJoin()
 		{
 			int value = (int)PdfUtilities.PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-			this.CurrentState.SetLineJoinStyle((Choice)value);
+			this.CurrentState.SetLineJoinStyle((PdfLineJoin)value);
 		}
 
 		private void ApplyDash()
@@ -798,42 +798,42 @@ namespace PdfRendering
 
 		private void StrokePath()
 		{
-			this.AddPathObject(GraphicOperator.const_37, this.currentPath);
+			this.AddPathObject(GraphicOperator.Stroke, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 
 		private void CloseAndStrokePath()
 		{
 			this.currentPath.CloseFigure();
-			this.AddPathObject(GraphicOperator.const_38, this.currentPath);
+			this.AddPathObject(GraphicOperator.CloseAndStroke, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 
 		private void FillPathNonZero()
 		{
 			this.currentPath.FillMode = FillMode.Winding;
-			this.AddPathObject(GraphicOperator.const_39, this.currentPath);
+			this.AddPathObject(GraphicOperator.Fill, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 
 		private void FillPathEvenOdd()
 		{
 			this.currentPath.FillMode = FillMode.Alternate;
-			this.AddPathObject(GraphicOperator.const_40, this.currentPath);
+			this.AddPathObject(GraphicOperator.FillEvenOdd, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 
 		private void FillStrokeNonZero()
 		{
 			this.currentPath.FillMode = FillMode.Winding;
-			this.AddPathObject(GraphicOperator.const_41, this.currentPath);
+			this.AddPathObject(GraphicOperator.FillAndStroke, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 
 		private void FillStrokeEvenOdd()
 		{
 			this.currentPath.FillMode = FillMode.Alternate;
-			this.AddPathObject(GraphicOperator.const_43, this.currentPath);
+			this.AddPathObject(GraphicOperator.FillAndStrokeEvenOdd, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 
@@ -841,7 +841,7 @@ namespace PdfRendering
 		{
 			this.currentPath.CloseFigure();
 			this.currentPath.FillMode = FillMode.Winding;
-			this.AddPathObject(GraphicOperator.const_42, this.currentPath);
+			this.AddPathObject(GraphicOperator.CloseFillAndStroke, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 
@@ -849,7 +849,7 @@ namespace PdfRendering
 		{
 			this.currentPath.CloseFigure();
 			this.currentPath.FillMode = FillMode.Alternate;
-			this.AddPathObject(GraphicOperator.const_44, this.currentPath);
+			this.AddPathObject(GraphicOperator.CloseFillAndStrokeEvenOdd, this.currentPath);
 			this.currentPath = new GraphicsPath();
 		}
 
@@ -863,13 +863,13 @@ namespace PdfRendering
 				this.currentPath.AddLine(x + 0.1f, y, x + 0.1f, y + 0.1f);
 				this.currentPath.CloseFigure();
 			}
-			this.AddPathObject(GraphicOperator.const_45, this.currentPath);
+			this.AddPathObject(GraphicOperator.Clip, this.currentPath);
 		}
 
 		private void ClipPathEvenOdd()
 		{
 			this.currentPath.FillMode = FillMode.Alternate;
-			this.AddPathObject(GraphicOperator.const_46, this.currentPath);
+			this.AddPathObject(GraphicOperator.ClipEvenOdd, this.currentPath);
 		}
 
 		private void AddPathObject(GraphicOperator graphicOperator, GraphicsPath path)
@@ -888,7 +888,7 @@ namespace PdfRendering
 					state = this.lastSnapshotState;
 				}
 				PathObject pathObject = new PathObject(graphicOperator, path, state);
-				this.renderObjects.Add((OperatorToken)pathObject);
+				this.renderObjects.Add(pathObject);
 			}
 		}
 
@@ -1032,7 +1032,7 @@ namespace PdfRendering
 				clipPath.AddLine((float)bbox[2], (float)bbox[1], (float)bbox[2], (float)bbox[3]);
 				clipPath.AddLine((float)bbox[2], (float)bbox[3], (float)bbox[0], (float)bbox[3]);
 				clipPath.AddLine((float)bbox[0], (float)bbox[3], (float)bbox[0], (float)bbox[1]);
-				this.AddPathObject(GraphicOperator.const_45, clipPath);
+				this.AddPathObject(GraphicOperator.Clip, clipPath);
 			}
 			PdfGraphicsState formState = new PdfGraphicsState(this.CurrentState);
 			ContentRenderer formRenderer = new ContentRenderer(formContent, false, formResources, this.sharedCache, this.localCache, formState, this.renderObjects);
@@ -1085,7 +1085,7 @@ namespace PdfRendering
 					state = this.lastSnapshotState;
 				}
 				ImageObject image = new ImageObject(imageObject.Dictionary, bitmap, isMask, state);
-				this.renderObjects.Add((OperatorToken)image);
+				this.renderObjects.Add(image);
 			}
 			else
 			{
@@ -1379,13 +1379,13 @@ namespace PdfRendering
 
 		private void BeginText()
 		{
-			OperatorToken beginToken = new OperatorToken(GraphicOperator.const_47);
+			OperatorToken beginToken = new OperatorToken(GraphicOperator.BeginText);
 			this.CurrentState.SetTextMatrix(new PDFMatrix(this.CurrentState.GetLineMatrix()));
 		}
 
 		private void EndText()
 		{
-			OperatorToken endToken = new OperatorToken(GraphicOperator.const_48);
+			OperatorToken endToken = new OperatorToken(GraphicOperator.EndText);
 		}
 
 		private void ApplyTextMatrix()
@@ -1438,7 +1438,7 @@ namespace PdfRendering
 		private void ApplyRenderMode()
 		{
 			double value = PdfUtilities.PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-			this.CurrentState.SetBlendMode((TextRenderingMode)((int)value));
+			this.CurrentState.SetTextRenderingMode((TextRenderingMode)((int)value));
 		}
 
 		private void ApplyTextRise()
@@ -1616,7 +1616,7 @@ namespace PdfRendering
 			PdfFonts.PdfFont font = fontState.GetFont();
 			if (font != null && fontState.FontSize != 0.0)
 			{
-				if (fontState.GetBlendMode() != TextRenderingMode.Invisible)
+				if (fontState.GetTextRenderingMode() != TextRenderingMode.Invisible)
 				{
 					if (font.FontProgram is PdfFonts.Type3Font)
 					{
@@ -1708,17 +1708,17 @@ namespace PdfRendering
 					{
 						if (font.IsOneByteIdentity)
 						{
-							code = (int)text[j];
+							code = text[j];
 						}
 						else
 						{
-							code = (int)(text[j] * 256 + text[j + 1]);
+							code = text[j] * 256 + text[j + 1];
 						}
 						if (font.CidToGidMap != null && font.CidToGidMap.Length != 0)
 						{
 							if (code * 2 < font.CidToGidMap.Length)
 							{
-								int glyphId = (int)(font.CidToGidMap[code * 2] * 256 + font.CidToGidMap[code * 2 + 1]);
+								int glyphId = font.CidToGidMap[code * 2] * 256 + font.CidToGidMap[code * 2 + 1];
 								glyphKey = "CID2GID:" + glyphId.ToString(CultureInfo.InvariantCulture);
 							}
 						}
@@ -1783,7 +1783,7 @@ namespace PdfRendering
 				{
 					for (int k = 1; k < text.Length; k++)
 					{
-						advance = font.Widths[(int)text[k]] / font.FontProgram.GetFontUnitsPerThousand();
+						advance = font.Widths[text[k]] / font.FontProgram.GetFontUnitsPerThousand();
 						if (advance == -1.0)
 						{
 							advance = font.MissingWidth;
@@ -1795,14 +1795,14 @@ namespace PdfRendering
 						}
 						if (font.FontEncoding == Compression.Levels.EncodingKind.Standard && !font.HasDifferences)
 						{
-							AnnotationAppearance.FontGlyph glyph = font.FontProgram.GetGlyphByKey(font.Encoding[(int)text[k]]);
+							AnnotationAppearance.FontGlyph glyph = font.FontProgram.GetGlyphByKey(font.Encoding[text[k]]);
 							this.AppendGlyph(textPath, glyph, x / font.FontProgram.GetGlyphSpaceScale(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.GetGlyphSpaceScale() + y / font.FontProgram.GetGlyphSpaceScale());
 						}
 						else
 						{
-							if (font.Encoding[(int)text[k]] != "space")
+							if (font.Encoding[text[k]] != "space")
 							{
-								AnnotationAppearance.FontGlyph glyph = font.FontProgram.GetGlyphByKey(font.Encoding[(int)text[k]]);
+								AnnotationAppearance.FontGlyph glyph = font.FontProgram.GetGlyphByKey(font.Encoding[text[k]]);
 								this.AppendGlyph(textPath, glyph, x / font.FontProgram.GetGlyphSpaceScale(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.GetGlyphSpaceScale() + y / font.FontProgram.GetGlyphSpaceScale());
 							}
 						}
@@ -1891,13 +1891,13 @@ namespace PdfRendering
 				}
 				for (int j = 1; j < text.Length; j++)
 				{
-					advance = font.Widths[(int)text[j]] / font.FontProgram.GetFontUnitsPerThousand();
+					advance = font.Widths[text[j]] / font.FontProgram.GetFontUnitsPerThousand();
 					advance += state.GetCharacterSpacing() * scale / state.FontSize;
 					if (text[j] == 32)
 					{
 						advance += state.GetWordSpacing() * scale / state.FontSize;
 					}
-					PDFCosObject glyphProcedure = type3Font.GetCharProc(font.Encoding[(int)text[j]]);
+					PDFCosObject glyphProcedure = type3Font.GetCharProc(font.Encoding[text[j]]);
 					if (glyphProcedure != null)
 					{
 						this.RenderForm(glyphProcedure);

@@ -40,8 +40,8 @@ namespace PdfRendering
 
         /// <summary>
         /// Looks at length first and then the exact bytes, so a byte match is only tried for tokens
-        /// of the same length. Null or empty input gives const_1. An unmatched token of length 1 to
-        /// 3 gives const_3, and any token longer than 3 bytes gives const_2 whatever it contains.
+        /// of the same length. Null or empty input gives EmptyToken. An unmatched token of length 1 to
+        /// 3 gives ResetPath, and any token longer than 3 bytes gives Operand whatever it contains.
         /// </summary>
         internal static GraphicOperator ClassifyOperator(byte[] token)
         {
@@ -53,114 +53,114 @@ namespace PdfRendering
                 {
                     if (token[0] == 0x71)
                     {
-                        return GraphicOperator.const_4;
+                        return GraphicOperator.SaveState;
                     }
                     if (token[0] == 0x51)
                     {
-                        return GraphicOperator.const_5;
+                        return GraphicOperator.RestoreState;
                     }
                     if (token[0] == 0x77)
                     {
-                        return GraphicOperator.const_8;
+                        return GraphicOperator.SetLineWidth;
                     }
                     if (token[0] == 0x4d)
                     {
-                        return GraphicOperator.const_9;
+                        return GraphicOperator.SetMiterLimit;
                     }
                     if (token[0] == 0x4a)
                     {
-                        return GraphicOperator.const_10;
+                        return GraphicOperator.SetLineCap;
                     }
                     if (token[0] == 0x6a)
                     {
-                        return GraphicOperator.const_11;
+                        return GraphicOperator.SetLineJoin;
                     }
                     if (token[0] == 100)
                     {
-                        return GraphicOperator.const_12;
+                        return GraphicOperator.SetDash;
                     }
                     if (token[0] == 0x4b)
                     {
-                        return GraphicOperator.const_17;
+                        return GraphicOperator.SetStrokeCmyk;
                     }
                     if (token[0] == 0x6b)
                     {
-                        return GraphicOperator.const_18;
+                        return GraphicOperator.SetFillCmyk;
                     }
                     if (token[0] == 0x47)
                     {
-                        return GraphicOperator.const_19;
+                        return GraphicOperator.SetStrokeGray;
                     }
                     if (token[0] == 0x67)
                     {
-                        return GraphicOperator.const_20;
+                        return GraphicOperator.SetFillGray;
                     }
                     if (token[0] == 0x53)
                     {
-                        return GraphicOperator.const_37;
+                        return GraphicOperator.Stroke;
                     }
                     if (token[0] == 0x73)
                     {
-                        return GraphicOperator.const_38;
+                        return GraphicOperator.CloseAndStroke;
                     }
-                    // Two different single bytes both map to const_39.
+                    // Two different single bytes both map to Fill.
                     if (token[0] == 0x66)
                     {
-                        return GraphicOperator.const_39;
+                        return GraphicOperator.Fill;
                     }
                     if (token[0] == 0x46)
                     {
-                        return GraphicOperator.const_39;
+                        return GraphicOperator.Fill;
                     }
                     if (token[0] == 0x42)
                     {
-                        return GraphicOperator.const_41;
+                        return GraphicOperator.FillAndStroke;
                     }
                     if (token[0] == 0x62)
                     {
-                        return GraphicOperator.const_42;
+                        return GraphicOperator.CloseFillAndStroke;
                     }
                     if (token[0] == 0x57)
                     {
-                        return GraphicOperator.const_45;
+                        return GraphicOperator.Clip;
                     }
-                    // This byte maps to const_3, the same kind that is returned for an unmatched
+                    // This byte maps to ResetPath, the same kind that is returned for an unmatched
                     // short token.
                     if (token[0] == 110)
                     {
-                        return GraphicOperator.const_3;
+                        return GraphicOperator.ResetPath;
                     }
                     if (token[0] == 0x6d)
                     {
-                        return GraphicOperator.const_26;
+                        return GraphicOperator.MoveTo;
                     }
                     if (token[0] == 0x6c)
                     {
-                        return GraphicOperator.const_27;
+                        return GraphicOperator.LineTo;
                     }
                     if (token[0] == 0x63)
                     {
-                        return GraphicOperator.const_28;
+                        return GraphicOperator.CurveTo;
                     }
                     if (token[0] == 0x76)
                     {
-                        return GraphicOperator.const_29;
+                        return GraphicOperator.CurveToV;
                     }
                     if (token[0] == 0x79)
                     {
-                        return GraphicOperator.const_30;
+                        return GraphicOperator.CurveToY;
                     }
                     if (token[0] == 0x68)
                     {
-                        return GraphicOperator.const_31;
+                        return GraphicOperator.ClosePath;
                     }
                     if (token[0] == 0x27)
                     {
-                        return GraphicOperator.const_62;
+                        return GraphicOperator.NextLineShowText;
                     }
                     if (token[0] == 0x22)
                     {
-                        return GraphicOperator.const_63;
+                        return GraphicOperator.NextLineShowTextWithSpacing;
                     }
                 }
                 // Two-byte keywords are checked by both bytes. A two-byte token that shares a
@@ -170,127 +170,127 @@ namespace PdfRendering
                 {
                     if ((token[0] == 0x67) && (token[1] == 0x73))
                     {
-                        return GraphicOperator.const_7;
+                        return GraphicOperator.SetExtGState;
                     }
                     if ((token[0] == 0x66) && (token[1] == 0x2a))
                     {
-                        return GraphicOperator.const_40;
+                        return GraphicOperator.FillEvenOdd;
                     }
                     if ((token[0] == 0x42) && (token[1] == 0x2a))
                     {
-                        return GraphicOperator.const_43;
+                        return GraphicOperator.FillAndStrokeEvenOdd;
                     }
                     if ((token[0] == 0x62) && (token[1] == 0x2a))
                     {
-                        return GraphicOperator.const_44;
+                        return GraphicOperator.CloseFillAndStrokeEvenOdd;
                     }
                     if ((token[0] == 0x57) && (token[1] == 0x2a))
                     {
-                        return GraphicOperator.const_46;
+                        return GraphicOperator.ClipEvenOdd;
                     }
                     if ((token[0] == 0x63) && (token[1] == 0x6d))
                     {
-                        return GraphicOperator.const_6;
+                        return GraphicOperator.ConcatMatrix;
                     }
                     if ((token[0] == 0x53) && (token[1] == 0x43))
                     {
-                        return GraphicOperator.const_21;
+                        return GraphicOperator.SetStrokeColor;
                     }
                     if ((token[0] == 0x73) && (token[1] == 0x63))
                     {
-                        return GraphicOperator.const_23;
+                        return GraphicOperator.SetFillColor;
                     }
                     if ((token[0] == 0x73) && (token[1] == 0x68))
                     {
-                        return GraphicOperator.const_25;
+                        return GraphicOperator.PaintShading;
                     }
                     if ((token[0] == 0x43) && (token[1] == 0x53))
                     {
-                        return GraphicOperator.const_13;
+                        return GraphicOperator.SetStrokeColorSpace;
                     }
                     if ((token[0] == 0x63) && (token[1] == 0x73))
                     {
-                        return GraphicOperator.const_14;
+                        return GraphicOperator.SetFillColorSpace;
                     }
                     if ((token[0] == 0x52) && (token[1] == 0x47))
                     {
-                        return GraphicOperator.const_15;
+                        return GraphicOperator.SetStrokeRgb;
                     }
                     if ((token[0] == 0x72) && (token[1] == 0x67))
                     {
-                        return GraphicOperator.const_16;
+                        return GraphicOperator.SetFillRgb;
                     }
                     if ((token[0] == 0x72) && (token[1] == 0x65))
                     {
-                        return GraphicOperator.const_32;
+                        return GraphicOperator.AppendRectangle;
                     }
                     if ((token[0] == 0x44) && (token[1] == 0x6f))
                     {
-                        return GraphicOperator.const_33;
+                        return GraphicOperator.Image;
                     }
                     if ((token[0] == 0x42) && (token[1] == 0x49))
                     {
-                        return GraphicOperator.const_34;
+                        return GraphicOperator.BeginInlineImage;
                     }
                     if ((token[0] == 0x49) && (token[1] == 0x44))
                     {
-                        return GraphicOperator.const_35;
+                        return GraphicOperator.InlineImageData;
                     }
                     if ((token[0] == 0x45) && (token[1] == 0x49))
                     {
-                        return GraphicOperator.const_36;
+                        return GraphicOperator.EndInlineImage;
                     }
                     if ((token[0] == 0x42) && (token[1] == 0x54))
                     {
-                        return GraphicOperator.const_47;
+                        return GraphicOperator.BeginText;
                     }
                     if ((token[0] == 0x45) && (token[1] == 0x54))
                     {
-                        return GraphicOperator.const_48;
+                        return GraphicOperator.EndText;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x6d))
                     {
-                        return GraphicOperator.const_49;
+                        return GraphicOperator.SetTextMatrix;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x63))
                     {
-                        return GraphicOperator.const_50;
+                        return GraphicOperator.SetCharacterSpacing;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x77))
                     {
-                        return GraphicOperator.const_51;
+                        return GraphicOperator.SetWordSpacing;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x7a))
                     {
-                        return GraphicOperator.const_52;
+                        return GraphicOperator.SetHorizontalScaling;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x4c))
                     {
-                        return GraphicOperator.const_53;
+                        return GraphicOperator.SetTextLeading;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x72))
                     {
-                        return GraphicOperator.const_54;
+                        return GraphicOperator.SetTextRenderingMode;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x73))
                     {
-                        return GraphicOperator.const_55;
+                        return GraphicOperator.SetTextRise;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x66))
                     {
-                        return GraphicOperator.const_56;
+                        return GraphicOperator.SetFont;
                     }
                     if ((token[0] == 0x54) && (token[1] == 100))
                     {
-                        return GraphicOperator.const_57;
+                        return GraphicOperator.MoveTextPosition;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x44))
                     {
-                        return GraphicOperator.const_58;
+                        return GraphicOperator.MoveTextPositionSetLeading;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x2a))
                     {
-                        return GraphicOperator.const_59;
+                        return GraphicOperator.NextLine;
                     }
                     if ((token[0] == 0x54) && (token[1] == 0x6a))
                     {
@@ -300,35 +300,35 @@ namespace PdfRendering
                     {
                         return GraphicOperator.const_61;
                     }
-                    // This pair returns const_2, the same kind that is returned for every token
+                    // This pair returns Operand, the same kind that is returned for every token
                     // longer than three bytes.
                     if ((token[0] == 0x62) && (token[1] == 0x79))
                     {
-                        return GraphicOperator.const_2;
+                        return GraphicOperator.Operand;
                     }
                 }
                 // Only two three-byte keywords are recognised. Every other three-byte token falls
-                // through to const_3.
+                // through to ResetPath.
                 if (token.Length == 3)
                 {
                     if (((token[0] == 0x73) && (token[1] == 0x63)) && (token[2] == 0x6e))
                     {
-                        return GraphicOperator.const_24;
+                        return GraphicOperator.SetFillColorN;
                     }
                     if (((token[0] == 0x53) && (token[1] == 0x43)) && (token[2] == 0x4e))
                     {
-                        return GraphicOperator.const_22;
+                        return GraphicOperator.SetStrokeColorN;
                     }
                 }
                 // Tokens longer than three bytes are not compared at all and are always given
-                // const_2.
+                // Operand.
                 if (token.Length > 3)
                 {
-                    return GraphicOperator.const_2;
+                    return GraphicOperator.Operand;
                 }
-                return GraphicOperator.const_3;
+                return GraphicOperator.ResetPath;
             }
-            return GraphicOperator.const_1;
+            return GraphicOperator.EmptyToken;
         }
 
         /// <summary>

@@ -42,11 +42,11 @@ namespace PdfRendering
 		private double miterLimit;
 		private double lineWidth;
 
-		private Mode lineCapStyle;
-		private Choice lineJoinStyle;
+		private PdfLineCap lineCapStyle;
+		private PdfLineJoin lineJoinStyle;
 		double[] dashPattern;
 		double dashPhase;
-		private TextRenderingMode blendMode;
+		private TextRenderingMode textRenderingMode;
 		private double characterSpacing;
 		private double wordSpacing;
 		private double textRise;
@@ -78,12 +78,12 @@ namespace PdfRendering
 			this.fillAlpha = 1;
 			this.brushAlphaChanged = true;
 			this.lineWidth = 1;
-			this.lineCapStyle = Mode.Default;
-			this.lineJoinStyle = Choice.Primary;
+			this.lineCapStyle = PdfLineCap.Butt;
+			this.lineJoinStyle = PdfLineJoin.Miter;
 			this.dashPhase = 0;
 			this.dashPattern = null;
 			this.graphicsState = null;
-			this.blendMode = TextRenderingMode.Fill;
+			this.textRenderingMode = TextRenderingMode.Fill;
 			this.font = null;
 			this.fontSize = 0;
 			this.fontName = "";
@@ -146,7 +146,7 @@ namespace PdfRendering
 			}
 			this.strokeColorSpace = source.GetStrokeColorSpace();
 			this.fillColorSpace = source.GetFillColorSpace();
-			this.blendMode = source.GetBlendMode();
+			this.textRenderingMode = source.GetTextRenderingMode();
 			this.font = source.GetFont();
 
 			//character state
@@ -375,12 +375,12 @@ namespace PdfRendering
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		internal Mode GetLineCapStyle()
+		internal PdfLineCap GetLineCapStyle()
 		{
 			return this.lineCapStyle;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal void SetLineCapStyle(Mode value)
+		internal void SetLineCapStyle(PdfLineCap value)
 		{
 			if(this.lineCapStyle != value)
 			{
@@ -389,12 +389,12 @@ namespace PdfRendering
 			}
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal Choice GetLineJoinStyle()
+		internal PdfLineJoin GetLineJoinStyle()
 		{
 			return this.lineJoinStyle;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal void SetLineJoinStyle(Choice value)
+		internal void SetLineJoinStyle(PdfLineJoin value)
 		{
 			if(this.lineJoinStyle != value)
 			{
@@ -435,16 +435,16 @@ namespace PdfRendering
 			}
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal TextRenderingMode GetBlendMode()
+		internal TextRenderingMode GetTextRenderingMode()
 		{
-			return this.blendMode;
+			return this.textRenderingMode;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal void SetBlendMode(TextRenderingMode value)
+		internal void SetTextRenderingMode(TextRenderingMode value)
 		{
-			if(this.blendMode != value)
+			if(this.textRenderingMode != value)
 			{
-				this.blendMode = value;
+				this.textRenderingMode = value;
 				this.dirty = true;
 			}
 		}
@@ -640,13 +640,13 @@ namespace PdfRendering
 			LineJoin lineJoint = LineJoin.Miter;
 			switch(this.lineJoinStyle)
 			{
-				case Choice.Primary:
+				case PdfLineJoin.Miter:
 					lineJoint = LineJoin.Miter;
 					break;
-				case Choice.Secondary:
+				case PdfLineJoin.Round:
 					lineJoint = LineJoin.Round;
 					break;
-				case Choice.Tertiary:
+				case PdfLineJoin.Bevel:
 					lineJoint = LineJoin.Bevel;
 					break;
 			}
@@ -661,13 +661,13 @@ namespace PdfRendering
 			LineCap	lineCap = LineCap.Flat;
 			switch(this.lineCapStyle)
 			{
-				case Mode.Default:
+				case PdfLineCap.Butt:
 					lineCap = LineCap.Flat;
 					break;
-				case Mode.Alternate:
+				case PdfLineCap.Round:
 					lineCap = LineCap.Round;
 					break;
-				case Mode.Extended:
+				case PdfLineCap.ProjectingSquare:
 					lineCap = LineCap.Square;
 					break;
 			}

@@ -4,6 +4,7 @@ using Compression.Modes;
 using Compression.Strategies;
 using Compression.Symbols;
 using Imaging.Tiff;
+using App.Functions;
 using ColorSpaces;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using PathOperations;
@@ -952,7 +953,7 @@ namespace App.Graphics
 							// becomes 0.5.
 							if (pen.Width / array[i] > 100f)
 							{
-								array[i] = (float)((double)array[i] * 100.0);
+								array[i] = (float)(array[i] * 100.0);
 							}
 						}
 					}

@@ -81,19 +81,19 @@ namespace App.Primitives
 
         public void Invert()
         {
-            double num = 1.0 / ((this.m11 * this.m22) - (this.m12 * this.m21));
-            double num2 = this.m22 * num;
-            double num3 = -this.m12 * num;
-            double num4 = -this.m21 * num;
-            double num5 = this.m11 * num;
-            double num6 = (-this.tx * num2) - (this.ty * num4);
-            double num7 = (-this.tx * num3) - (this.ty * num5);
-            this.m11 = num2;
-            this.m12 = num3;
-            this.m21 = num4;
-            this.m22 = num5;
-            this.tx = num6;
-            this.ty = num7;
+            double inverseDeterminant = 1.0 / ((this.m11 * this.m22) - (this.m12 * this.m21));
+            double newM11 = this.m22 * inverseDeterminant;
+            double newM12 = -this.m12 * inverseDeterminant;
+            double newM21 = -this.m21 * inverseDeterminant;
+            double newM22 = this.m11 * inverseDeterminant;
+            double newTx = (-this.tx * newM11) - (this.ty * newM21);
+            double newTy = (-this.tx * newM12) - (this.ty * newM22);
+            this.m11 = newM11;
+            this.m12 = newM12;
+            this.m21 = newM21;
+            this.m22 = newM22;
+            this.tx = newTx;
+            this.ty = newTy;
         }
 
         public void Multiply(AffineMatrix matrix)
@@ -116,10 +116,10 @@ namespace App.Primitives
 
         public void TransformPoint(ref double x, ref double y)
         {
-            double num = (this.m11 * x) + (this.m21 * y) + this.tx;
-            double num2 = (this.m12 * x) + (this.m22 * y) + this.ty;
-            x = num;
-            y = num2;
+            double newX = (this.m11 * x) + (this.m21 * y) + this.tx;
+            double newY = (this.m12 * x) + (this.m22 * y) + this.ty;
+            x = newX;
+            y = newY;
         }
 
         public PdfPoint TransformVector(double x, double y)
@@ -142,64 +142,64 @@ namespace App.Primitives
 
         internal double[] GetBoundingBox(double x1, double y1, double x2, double y2)
         {
-            double[] numArray = new double[] { x1, y1, x2, y2 };
+            double[] bounds = new double[] { x1, y1, x2, y2 };
             if (x1 > x2)
             {
-                return numArray;
+                return bounds;
             }
             PdfPoint p1 = this.TransformPoint(x1, y1);
             PdfPoint p2 = this.TransformPoint(x1, y2);
             PdfPoint p3 = this.TransformPoint(x2, y2);
             PdfPoint p4 = this.TransformPoint(x2, y1);
-            numArray[0] = Math.Min(Math.Min(p1.X, p2.X), Math.Min(p3.X, p4.X));
-            numArray[1] = Math.Min(Math.Min(p1.Y, p2.Y), Math.Min(p3.Y, p4.Y));
-            numArray[2] = Math.Max(Math.Max(p1.X, p2.X), Math.Max(p3.X, p4.X));
-            numArray[3] = Math.Max(Math.Max(p1.Y, p2.Y), Math.Max(p3.Y, p4.Y));
-            return numArray;
+            bounds[0] = Math.Min(Math.Min(p1.X, p2.X), Math.Min(p3.X, p4.X));
+            bounds[1] = Math.Min(Math.Min(p1.Y, p2.Y), Math.Min(p3.Y, p4.Y));
+            bounds[2] = Math.Max(Math.Max(p1.X, p2.X), Math.Max(p3.X, p4.X));
+            bounds[3] = Math.Max(Math.Max(p1.Y, p2.Y), Math.Max(p3.Y, p4.Y));
+            return bounds;
         }
 
         internal double GetRotationAngle()
         {
-            double num = 0.0;
+            double angle = 0.0;
             PdfPoint point = this.TransformPoint(10.0, 0.0);
             if ((point.X >= this.tx) && (point.Y > this.ty))
             {
-                num = Math.Atan((point.Y - this.ty) / (point.X - this.tx));
+                angle = Math.Atan((point.Y - this.ty) / (point.X - this.tx));
             }
             if ((point.X < this.tx) && (point.Y >= this.ty))
             {
                 if (point.Y > this.ty)
                 {
-                    num = 1.5707963267948966 + Math.Atan((this.tx - point.X) / (point.Y - this.ty));
+                    angle = 1.5707963267948966 + Math.Atan((this.tx - point.X) / (point.Y - this.ty));
                 }
                 else
                 {
-                    num = 3.1415926535897931;
+                    angle = 3.1415926535897931;
                 }
             }
             if ((point.X < this.tx) && (point.Y < this.ty))
             {
-                num = 3.1415926535897931 + Math.Atan((this.ty - point.Y) / (this.tx - point.X));
+                angle = 3.1415926535897931 + Math.Atan((this.ty - point.Y) / (this.tx - point.X));
             }
             if ((point.X >= this.tx) && (point.Y < this.ty))
             {
-                num = 4.7123889803846897 + Math.Atan((point.X - this.tx) / (this.ty - point.Y));
+                angle = 4.7123889803846897 + Math.Atan((point.X - this.tx) / (this.ty - point.Y));
             }
-            return num;
+            return angle;
         }
 
         internal PdfPoint GetScaleFactors()
         {
-            PdfPoint[] class2 = new PdfPoint[] { new PdfPoint(1.0, 0.0) };
-            this.TransformVectors(class2);
-            double x = Math.Sqrt(class2[0].X * class2[0].X + class2[0].Y * class2[0].Y);
+            PdfPoint[] unitX = new PdfPoint[] { new PdfPoint(1.0, 0.0) };
+            this.TransformVectors(unitX);
+            double x = Math.Sqrt(unitX[0].X * unitX[0].X + unitX[0].Y * unitX[0].Y);
             if (Math.Abs(1 - x) < 1E-07)
             {
                 x = 1.0;
             }
-            PdfPoint[] class3 = new PdfPoint[] { new PdfPoint(0.0, 1.0) };
-            this.TransformVectors(class3);
-            double y = Math.Sqrt(class3[0].X * class3[0].X + class3[0].Y * class3[0].Y);
+            PdfPoint[] unitY = new PdfPoint[] { new PdfPoint(0.0, 1.0) };
+            this.TransformVectors(unitY);
+            double y = Math.Sqrt(unitY[0].X * unitY[0].X + unitY[0].Y * unitY[0].Y);
             if (Math.Abs(1 - y) < 1E-07)
             {
                 y = 1.0;
@@ -214,70 +214,70 @@ namespace App.Primitives
 
         public void Multiply(AffineMatrix matrix, bool prepend)
         {
-            double num;
-            double num2;
-            double num3;
-            double num4;
-            double num5;
-            double num6;
+            double newM11;
+            double newM12;
+            double newM21;
+            double newM22;
+            double newTx;
+            double newTy;
             if (!prepend)
             {
-                num = (this.m11 * matrix.m11) + (this.m21 * matrix.m12);
-                num2 = (this.m12 * matrix.m11) + (this.m22 * matrix.m12);
-                num5 = ((this.m11 * matrix.tx) + (this.m21 * matrix.ty)) + this.tx;
-                num3 = (this.m11 * matrix.m21) + (this.m21 * matrix.m22);
-                num4 = (this.m12 * matrix.m21) + (this.m22 * matrix.m22);
-                num6 = ((this.m12 * matrix.tx) + (this.m22 * matrix.ty)) + this.ty;
+                newM11 = (this.m11 * matrix.m11) + (this.m21 * matrix.m12);
+                newM12 = (this.m12 * matrix.m11) + (this.m22 * matrix.m12);
+                newTx = ((this.m11 * matrix.tx) + (this.m21 * matrix.ty)) + this.tx;
+                newM21 = (this.m11 * matrix.m21) + (this.m21 * matrix.m22);
+                newM22 = (this.m12 * matrix.m21) + (this.m22 * matrix.m22);
+                newTy = ((this.m12 * matrix.tx) + (this.m22 * matrix.ty)) + this.ty;
             }
             else
             {
-                num = (this.m11 * matrix.m11) + (this.m12 * matrix.m21);
-                num2 = (this.m11 * matrix.m12) + (this.m12 * matrix.m22);
-                num3 = (this.m21 * matrix.m11) + (this.m22 * matrix.m21);
-                num4 = (this.m21 * matrix.m12) + (this.m22 * matrix.m22);
-                num5 = ((this.tx * matrix.m11) + (this.ty * matrix.m21)) + matrix.tx;
-                num6 = ((this.tx * matrix.m12) + (this.ty * matrix.m22)) + matrix.ty;
+                newM11 = (this.m11 * matrix.m11) + (this.m12 * matrix.m21);
+                newM12 = (this.m11 * matrix.m12) + (this.m12 * matrix.m22);
+                newM21 = (this.m21 * matrix.m11) + (this.m22 * matrix.m21);
+                newM22 = (this.m21 * matrix.m12) + (this.m22 * matrix.m22);
+                newTx = ((this.tx * matrix.m11) + (this.ty * matrix.m21)) + matrix.tx;
+                newTy = ((this.tx * matrix.m12) + (this.ty * matrix.m22)) + matrix.ty;
             }
-            this.m11 = num;
-            this.m12 = num2;
-            this.m21 = num3;
-            this.m22 = num4;
-            this.tx = num5;
-            this.ty = num6;
+            this.m11 = newM11;
+            this.m12 = newM12;
+            this.m21 = newM21;
+            this.m22 = newM22;
+            this.tx = newTx;
+            this.ty = newTy;
         }
 
         public void Translate(double offsetX, double offsetY)
         {
-            AffineMatrix class2 = new AffineMatrix(1.0, 0.0, 0.0, 1.0, offsetX, offsetY);
-            this.Multiply(class2);
+            AffineMatrix translation = new AffineMatrix(1.0, 0.0, 0.0, 1.0, offsetX, offsetY);
+            this.Multiply(translation);
         }
 
         public void Rotate(double angle)
         {
-            double num = Math.Cos((3.1415926535897931 * angle) / 180.0);
-            double num2 = Math.Sin((3.1415926535897931 * angle) / 180.0);
-            AffineMatrix class2 = new AffineMatrix(num, num2, -num2, num, 0.0, 0.0);
-            this.Multiply(class2);
+            double cos = Math.Cos((3.1415926535897931 * angle) / 180.0);
+            double sin = Math.Sin((3.1415926535897931 * angle) / 180.0);
+            AffineMatrix rotation = new AffineMatrix(cos, sin, -sin, cos, 0.0, 0.0);
+            this.Multiply(rotation);
         }
 
         public void Scale(double scaleX, double scaleY)
         {
-            AffineMatrix class2 = new AffineMatrix(scaleX, 0.0, 0.0, scaleY, 0.0, 0.0);
-            this.Multiply(class2);
+            AffineMatrix scaling = new AffineMatrix(scaleX, 0.0, 0.0, scaleY, 0.0, 0.0);
+            this.Multiply(scaling);
         }
 
         internal Matrix ToGdiMatrix()
         {
-            float num = (float)this.m11;
-            float num2 = (float)this.m12;
-            float num3 = (float)this.m21;
-            float num4 = (float)this.m22;
-            if (((num == 0f) && (num2 == 0f)) && ((num3 == 0f) && (num4 == 0f)))
+            float m11 = (float)this.m11;
+            float m12 = (float)this.m12;
+            float m21 = (float)this.m21;
+            float m22 = (float)this.m22;
+            if (((m11 == 0f) && (m12 == 0f)) && ((m21 == 0f) && (m22 == 0f)))
             {
-                num = 1f;
-                num4 = 1f;
+                m11 = 1f;
+                m22 = 1f;
             }
-            return new Matrix(num, num2, num3, num4, (float)this.tx, (float)this.ty);
+            return new Matrix(m11, m12, m21, m22, (float)this.tx, (float)this.ty);
         }
 
         public void TransformPoints(PdfPoint[] points)
@@ -395,9 +395,9 @@ namespace App.Primitives
 
         public static AffineMatrix CreateRotation(double angle)
         {
-            double num = Math.Cos((3.1415926535897931 * angle) / 180.0);
-            double num2 = Math.Sin((3.1415926535897931 * angle) / 180.0);
-            return new AffineMatrix(num, num2, -num2, num, 0.0, 0.0);
+            double cos = Math.Cos((3.1415926535897931 * angle) / 180.0);
+            double sin = Math.Sin((3.1415926535897931 * angle) / 180.0);
+            return new AffineMatrix(cos, sin, -sin, cos, 0.0, 0.0);
         }
 
         public static AffineMatrix CreateScale(double scaleX, double scaleY)

@@ -94,7 +94,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			// Pair values 32 to 99 are keyed by the character with that code. Each character must
 			// match its numeric value, because GetDataToEncode casts the pair value straight to
 			// char.
-			barcodeSymbols[(char)' '] = new BarcodeSymbol(' ', 32, new byte[] { 2, 1, 2, 2, 1, 1, 1, 1, 1, 2 });
+			barcodeSymbols[' '] = new BarcodeSymbol(' ', 32, new byte[] { 2, 1, 2, 2, 1, 1, 1, 1, 1, 2 });
 			barcodeSymbols['!'] = new BarcodeSymbol('!', 33, new byte[] { 2, 2, 2, 2, 1, 1, 1, 1, 1, 1 });
 			barcodeSymbols['"'] = new BarcodeSymbol('"', 34, new byte[] { 2, 1, 2, 1, 1, 2, 1, 1, 1, 2 });
 			barcodeSymbols['#'] = new BarcodeSymbol('#', 35, new byte[] { 2, 2, 2, 1, 1, 2, 1, 1, 1, 1 });
@@ -192,8 +192,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			}
 			// Check digits are appended before pairing, so they are padded and paired together
 			// with the data. For example, data "1234" with check digit '5' becomes "012345".
-			string symbols = startSymbolString + this.GetDataToEncode(data+checkSumSymbolsString) + stopSymbolString;
-			return symbols;
+			return startSymbolString + this.GetDataToEncode(data+checkSumSymbolsString) + stopSymbolString;
 		}
 
 		/// <summary>

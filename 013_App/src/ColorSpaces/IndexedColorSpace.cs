@@ -5,9 +5,9 @@ using PdfAppearance;
 using App.Primitives;
 using ColorModels;
 using PdfGrayColors;
-using Compression.Strategies;
+using ColorSpaces;
 
-namespace PdfCMaps
+namespace ColorSpaces
 {
     class IndexedColorSpace: PdfAppearance.ColorSpace
     {
@@ -159,7 +159,7 @@ namespace PdfCMaps
                     {
                         // An ICC-based base space is looked up by the device space of its
                         // alternate.
-                        type = (_baseColorSpace as ComponentColorSpace).DeviceColorSpace;
+                        type = (_baseColorSpace as IccBasedColorSpace).DeviceColorSpace;
                     }
 
                     if (type == "/DeviceN")

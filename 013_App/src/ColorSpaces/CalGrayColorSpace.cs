@@ -3,7 +3,7 @@ using GARSALIX.Components.PDFEngine.PDFObjects;
 using CMapCodespace;
 using App.Primitives;
 
-namespace CMapCodespace
+namespace ColorSpaces
 {
 	/// <summary>
 	/// Calibrated grey colour space; colours are handed on as device RGB.
@@ -53,7 +53,7 @@ namespace CMapCodespace
 					}
 					// Gamma is read as an integer, so a fractional value loses its fraction; it is
 					// 1 when absent.
-					this.gamma = (double)dictionary.GetInt("/Gamma", 1);
+					this.gamma = dictionary.GetInt("/Gamma", 1);
 				}
 			}
 			if (this.whitePoint == null)

@@ -1,0 +1,12 @@
+namespace PdfRendering
+{
+    /// <summary>
+    /// Butt is 0.
+    /// </summary>
+    internal enum PdfLineCap
+    {
+        Butt,
+        Round,
+        ProjectingSquare
+    }
+}
