@@ -283,11 +283,11 @@ namespace GARSALIX.Applications.PDFXplorer
             ReferenceManager Tasks = null;
             PdfObject loaded = OrderTreeNode(RefNameSymbol, firstCategory, false, "");
 
-            if (loaded == null || loaded.ToggleXmlFile == SymbolEditor.keywordsID || loaded.ToggleXmlFile == SymbolEditor.previousLock)
+            if (loaded == null || loaded.Kind == SymbolEditor.keywordsID || loaded.Kind == SymbolEditor.previousLock)
             {
                 throw new ServerDictionary(LineManager.ExtractControl(496463));
             }
-            if (loaded.ToggleXmlFile == SymbolEditor.lastHandler)
+            if (loaded.Kind == SymbolEditor.lastHandler)
             {
                 Tasks = new ReferenceManager(loaded as PdfDictionary);
                 Tasks.BatchBuildPciture = RefNameSymbol.BatchBuildEditor;
@@ -302,7 +302,7 @@ namespace GARSALIX.Applications.PDFXplorer
             firstPropStore[AspectSettings.versionInstance] = Tasks;
 
             // can be lazy loaded
-            if (Tasks[AspectSettings.urlToken] != null && Tasks[AspectSettings.urlToken].ToggleXmlFile == SymbolEditor.keywordsID)
+            if (Tasks[AspectSettings.urlToken] != null && Tasks[AspectSettings.urlToken].Kind == SymbolEditor.keywordsID)
             {
                 PdfObject child = OrderTreeNode(Tasks[AspectSettings.urlToken] as ObjectReference, firstCategory, false, "");
                 Tasks[AspectSettings.urlToken] = child;
@@ -848,7 +848,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            if (OBJREF != null && OBJREF.ToggleXmlFile == SymbolEditor.keywordsID)
+            if (OBJREF != null && OBJREF.Kind == SymbolEditor.keywordsID)
             {
                 // probably lazy loaded; go get it
                 OBJREF = OrderTreeNode(OBJREF as ObjectReference, firstCategory, false, "");
@@ -860,7 +860,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // replace with the real object
                 STORE[keywordsID] = OBJREF;
 
-                if (OBJREF.ToggleXmlFile == SymbolEditor.previousLock || OBJREF.ToggleXmlFile == SymbolEditor.keywordsID || OBJREF.ToggleXmlFile == SymbolEditor.lastHandler)
+                if (OBJREF.Kind == SymbolEditor.previousLock || OBJREF.Kind == SymbolEditor.keywordsID || OBJREF.Kind == SymbolEditor.lastHandler)
                 {
                     EditPage(OBJREF, false, false);
                 }
@@ -1022,14 +1022,14 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (allowExtra)
                     {
                         PdfObject RESOURCE = TASK[AspectSettings.timerToken];
-                        if (RESOURCE.ToggleXmlFile == SymbolEditor.keywordsID)
+                        if (RESOURCE.Kind == SymbolEditor.keywordsID)
                         {
                             ObjectReference OBJREF = RESOURCE as ObjectReference;
                             long ORDER = OBJREF.BatchBuildEditor;
 
                             RESOURCE = OrderTreeNode(OBJREF, this.firstCategory, false, "");
 
-                            if (RESOURCE.ToggleXmlFile == SymbolEditor.previousLock)
+                            if (RESOURCE.Kind == SymbolEditor.previousLock)
                             {
                                 this.nextUrl[ORDER].DeleteDomain = null;
                                 PdfArray NEW_RESOURCE = new PdfArray();
@@ -1037,7 +1037,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                                 TASK[AspectSettings.timerToken] = NEW_RESOURCE;
                             }
-                            else if (RESOURCE.ToggleXmlFile == SymbolEditor.keywordsID)
+                            else if (RESOURCE.Kind == SymbolEditor.keywordsID)
                             {
                                 this.nextUrl[ORDER].DeleteDomain = null;
                                 TASK[AspectSettings.timerToken] = RESOURCE;
@@ -1048,7 +1048,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 else if (tag == LineManager.ExtractControl(496630))
                 {
                     PdfObject baseTask = TASK[AspectSettings.captionHeader];
-                    if (baseTask.ToggleXmlFile == SymbolEditor.keywordsID)
+                    if (baseTask.Kind == SymbolEditor.keywordsID)
                     {
                         baseTask = OrderTreeNode(baseTask as ObjectReference, this.firstCategory, false, "");
                     }
@@ -1094,7 +1094,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 else
                 {
                     PdfObject child = TASK[tag];
-                    if (child.ToggleXmlFile == SymbolEditor.keywordsID)
+                    if (child.Kind == SymbolEditor.keywordsID)
                     {
                         child = OrderTreeNode(child as ObjectReference, this.firstCategory, false, "");
                         TASK[tag] = child;
@@ -1426,7 +1426,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (copy != null)
             {
-                if (copy.ToggleXmlFile == SymbolEditor.keywordsID)
+                if (copy.Kind == SymbolEditor.keywordsID)
                 {
                     copy = new PdfDictionary(copy.QuoteCondition);
                 }
@@ -2005,7 +2005,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (nextUrl[index] != null && nextUrl[index].DeleteDomain != null)
                 {
-                    switch (nextUrl[index].DeleteDomain.ToggleXmlFile)
+                    switch (nextUrl[index].DeleteDomain.Kind)
                     {
                         case SymbolEditor.lastHandler:
                         case SymbolEditor.frameDirectory:
@@ -2033,7 +2033,7 @@ namespace GARSALIX.Applications.PDFXplorer
             string[] tags = TASK.HideNode;
             foreach (string tag in tags)
             {
-                switch (TASK[tag].ToggleXmlFile)
+                switch (TASK[tag].Kind)
                 {
                     case SymbolEditor.keywordsID:
                         {
@@ -2062,7 +2062,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             for (int index = 0; index < items.JoinTextFile; index++)
             {
-                switch (items[index].ToggleXmlFile)
+                switch (items[index].Kind)
                 {
                     case SymbolEditor.keywordsID:
                         {

@@ -82,11 +82,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 // Check value type
-                if ((int)value.ToggleXmlFile == QueueHelper.SearchFile(1653257)
+                if ((int)value.Kind == QueueHelper.SearchFile(1653257)
                     ? QueueHelper.SearchFile(1653269) != 0
-                    : ((int)value.ToggleXmlFile == QueueHelper.SearchFile(1653261) ? 1 : 0) == QueueHelper.SearchFile(1653265))
+                    : ((int)value.Kind == QueueHelper.SearchFile(1653261) ? 1 : 0) == QueueHelper.SearchFile(1653265))
                 {
-                    // Thrown when ToggleXmlFile fails the type test built from the lookup values.
+                    // Thrown when Kind fails the type test built from the lookup values.
                     // Such a value is never stored.
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(423433), LineManager.ExtractControl(423454));
                 }

@@ -444,16 +444,16 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             fileReaderFilter.ChangeResource = new List<PathDictionary>();
-            if ((int)windowId.ToggleXmlFile == QueueHelper.SearchFile(67121))
+            if ((int)windowId.Kind == QueueHelper.SearchFile(67121))
             {
                 PdfArray textElements = windowId as PdfArray;
                 for (int i = QueueHelper.SearchFile(67125); i < textElements.JoinTextFile; i += QueueHelper.SearchFile(67145))
                 {
-                    if ((int)textElements[i].ToggleXmlFile == QueueHelper.SearchFile(67129))
+                    if ((int)textElements[i].Kind == QueueHelper.SearchFile(67129))
                     {
                         this.FormatControl(fileReaderFilter, (SolutionService)textElements[i]);
                     }
-                    else if ((int)textElements[i].ToggleXmlFile == QueueHelper.SearchFile(67133))
+                    else if ((int)textElements[i].Kind == QueueHelper.SearchFile(67133))
                     {
                         // A numeric element in an array operand becomes an adjustment. It is
                         // negated and scaled by ClearFile and a constant factor before
@@ -462,7 +462,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
             }
-            else if ((int)windowId.ToggleXmlFile == QueueHelper.SearchFile(67149))
+            else if ((int)windowId.Kind == QueueHelper.SearchFile(67149))
             {
                 SolutionService showLicenseWindow = windowId as SolutionService;
                 this.FormatControl(fileReaderFilter, showLicenseWindow);

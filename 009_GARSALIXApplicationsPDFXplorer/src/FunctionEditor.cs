@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			string suffix = "";
 			// Only one explorer type gets the prefix and suffix around the loader text. Other
 			// types show the caption, a separator and the plain loader text.
-			if(this.loader.ToggleXmlFile == (SymbolEditor)QueueHelper.SearchFile(2671503))
+			if(this.loader.Kind == (SymbolEditor)QueueHelper.SearchFile(2671503))
 				{
 				prefix = LineManager.ExtractControl(370314);
 				suffix = LineManager.ExtractControl(350156);

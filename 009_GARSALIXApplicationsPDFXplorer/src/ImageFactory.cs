@@ -116,7 +116,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 string XmlFile = "";
-                int kind = (int)lastHandler.ToggleXmlFile;
+                int kind = (int)lastHandler.Kind;
                 if (kind == QueueHelper.SearchFile(47833))
                 {
                     XmlFile = (lastHandler as SolutionService).EditPage;
@@ -136,7 +136,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentNullException(LineManager.ExtractControl(2379));
                 }
 
-                int kind = (int)lastHandler.ToggleXmlFile;
+                int kind = (int)lastHandler.Kind;
                 if (kind == QueueHelper.SearchFile(47841))
                 {
                     (lastHandler as SolutionService).EditPage = value;

@@ -228,7 +228,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (type == FileStream.ProcessOutline(2441720))
 			{
 				MenuItemLayout site = (MenuItemLayout)serializer;
-				if ((int)serializer.Data.ToggleXmlFile == FileStream.ProcessOutline(2441724))
+				if ((int)serializer.Data.Kind == FileStream.ProcessOutline(2441724))
 				{
 					// Array items take the entry key plus an index suffix, one node per element
 					// from 0 to GeneratePlugin - 1. An empty array adds nothing.
@@ -254,7 +254,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else if (type == FileStream.ProcessOutline(2441716))
 			{
-				if ((int)serializer.Data.ToggleXmlFile == FileStream.ProcessOutline(2441744))
+				if ((int)serializer.Data.Kind == FileStream.ProcessOutline(2441744))
 				{
 					// The prefix is the parent's displayed caption cut just before a marker
 					// string. If the marker is missing, IndexOf returns -1 and Substring throws,
@@ -317,7 +317,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			bool hasChildren = FileStream.ProcessOutline(2441796) != 0;
 			int imageIndex = FileStream.ProcessOutline(2441800);
-			switch (childCaption.Data.ToggleXmlFile)
+			switch (childCaption.Data.Kind)
 			{
 				case SymbolEditor.BITDLG:
 				{

@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				PdfObject elem = todo.Pop();
 
 				// Only four kinds are followed. Objects of any other kind are popped and ignored.
-				switch (elem.ToggleXmlFile)
+				switch (elem.Kind)
 				{
 					// An indirect object is recorded but its wrapped value is not pushed. The walk
 					// does not go through the wrapper into its content.
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							foreach (string kid in key.HideNode)
 							{
 								elem = key[kid];
-								switch (elem.ToggleXmlFile)
+								switch (elem.Kind)
 								{
 									case SymbolEditor.DICTIONARY:
 									case SymbolEditor.MAINSETTING:
@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						foreach (string kid in key.HideNode)
 						{
 							elem = key[kid];
-							switch (elem.ToggleXmlFile)
+							switch (elem.Kind)
 							{
 								case SymbolEditor.DICTIONARY:
 								case SymbolEditor.MAINSETTING:
@@ -142,7 +142,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						for (int i = 0; i < key.JoinTextFile; i++)
 						{
 							elem = key[i];
-							switch (elem.ToggleXmlFile)
+							switch (elem.Kind)
 							{
 								case SymbolEditor.DICTIONARY:
 								case SymbolEditor.MAINSETTING:
@@ -185,7 +185,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				PdfObject elem = todo.Pop();
 
-				switch (elem.ToggleXmlFile)
+				switch (elem.Kind)
 				{
 					case SymbolEditor.DICTIONARY:
 					{
@@ -212,7 +212,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							foreach (string kid in key.HideNode)
 							{
 								elem = key[kid];
-								switch (elem.ToggleXmlFile)
+								switch (elem.Kind)
 								{
 									case SymbolEditor.DICTIONARY:
 									case SymbolEditor.MAINSETTING:
@@ -239,7 +239,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						foreach (string kid in key.HideNode)
 						{
 							elem = key[kid];
-							switch (elem.ToggleXmlFile)
+							switch (elem.Kind)
 							{
 								case SymbolEditor.DICTIONARY:
 								case SymbolEditor.MAINSETTING:
@@ -265,7 +265,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						for (int i = 0; i < key.JoinTextFile; i++)
 						{
 							elem = key[i];
-							switch (elem.ToggleXmlFile)
+							switch (elem.Kind)
 							{
 								case SymbolEditor.DICTIONARY:
 								case SymbolEditor.MAINSETTING:
@@ -836,7 +836,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Gets the kind of the object.
 		/// </summary>
-		public SymbolEditor ToggleXmlFile
+		public SymbolEditor Kind
 		{
 			get
 			{

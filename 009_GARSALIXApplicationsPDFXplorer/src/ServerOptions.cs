@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			// The second argument's mode is validated before the writer is built. The same
 			// argument name is reported as for the null check, so callers see one parameter for
 			// both failures.
-			if ((int)windowAvailable.ToggleXmlFile == QueueHelper.SearchFile(1272525) ? QueueHelper.SearchFile(1272537) != 0 : ((int)windowAvailable.ToggleXmlFile == QueueHelper.SearchFile(1272529) ? 1 : 0) == QueueHelper.SearchFile(1272533)) { throw new ArgumentOutOfRangeException(LineManager.ExtractControl(366440), LineManager.ExtractControl(366461)); }
+			if ((int)windowAvailable.Kind == QueueHelper.SearchFile(1272525) ? QueueHelper.SearchFile(1272537) != 0 : ((int)windowAvailable.Kind == QueueHelper.SearchFile(1272529) ? 1 : 0) == QueueHelper.SearchFile(1272533)) { throw new ArgumentOutOfRangeException(LineManager.ExtractControl(366440), LineManager.ExtractControl(366461)); }
 			// A fresh writer is built for each call, over the same output stream. The settings of
 			// one call therefore never leak into the next.
 			MethodStream firstCategory = new MethodStream(QueueHelper.SearchFile(1272541), this.keywordsID.OpenNetwork.UnregisterActivator, new NodeType(), QueueHelper.SearchFile(1272545) != 0);
@@ -223,7 +223,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			if (windowAvailable == null) { throw new ArgumentNullException(LineManager.ExtractControl(366440)); }
 			// This mode check must stay identical to the one in LoadOutline, or the two methods
 			// will accept different inputs.
-			if ((int)windowAvailable.ToggleXmlFile == QueueHelper.SearchFile(1272633) ? QueueHelper.SearchFile(1272645) != 0 : ((int)windowAvailable.ToggleXmlFile == QueueHelper.SearchFile(1272637) ? 1 : 0) == QueueHelper.SearchFile(1272641)) { throw new ArgumentOutOfRangeException(LineManager.ExtractControl(366440), LineManager.ExtractControl(366461)); }
+			if ((int)windowAvailable.Kind == QueueHelper.SearchFile(1272633) ? QueueHelper.SearchFile(1272645) != 0 : ((int)windowAvailable.Kind == QueueHelper.SearchFile(1272637) ? 1 : 0) == QueueHelper.SearchFile(1272641)) { throw new ArgumentOutOfRangeException(LineManager.ExtractControl(366440), LineManager.ExtractControl(366461)); }
 			MethodStream firstCategory = new MethodStream(QueueHelper.SearchFile(1272649), this.keywordsID.OpenNetwork.UnregisterActivator, new NodeType(), QueueHelper.SearchFile(1272653) != 0);
 			keywordsID.NavigateTextFile(firstCategory, QueueHelper.SearchFile(1272657));
 			windowAvailable.NavigateTextFile(firstCategory, QueueHelper.SearchFile(1272661));

@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PdfObject pdfxObject = parent.Tag as PdfObject;
 			ReferenceManager pdfxReferenceTable;
 			PdfDictionary pdfxTable;
-			switch (pdfxObject.ToggleXmlFile)
+			switch (pdfxObject.Kind)
 			{
 				case SymbolEditor.Reference:
 				case SymbolEditor.Dictionary:
@@ -131,7 +131,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			String value = availableNode.ToString().Replace(Environment.NewLine, "\r\n");
 			// Cell values map to columns by position: name goes to Name, typeName to the "Value"
 			// column and value to the editable "Length" column, index 2.
-			switch (availableNode.ToggleXmlFile)
+			switch (availableNode.Kind)
 			{
 				case SymbolEditor.Reference:
 					ReferenceManager pagesTable = availableNode as ReferenceManager;
@@ -191,7 +191,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				PdfObject pdfxObject = e.Node.Tag as PdfObject;
 				if (pdfxObject != null)
 				{
-					switch (pdfxObject.ToggleXmlFile)
+					switch (pdfxObject.Kind)
 					{
 						case SymbolEditor.Boolean:
 							e.RepositoryItem = this.repositoryItemCheckEdit;
@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PdfObject currentDetail = e.Node.Tag as PdfObject;
 			if (currentDetail != null)
 			{
-				switch (currentDetail.ToggleXmlFile)
+				switch (currentDetail.Kind)
 				{
 					case SymbolEditor.Boolean:
 						PdfBoolean pdfxBoolean = currentDetail as PdfBoolean;
@@ -258,7 +258,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					currentDetail = node.Tag as PdfObject;
 					if (currentDetail != null)
 					{
-						if (currentDetail.ToggleXmlFile == SymbolEditor.Dictionary)
+						if (currentDetail.Kind == SymbolEditor.Dictionary)
 							break;
 
 						string value = currentDetail.ToString().Replace(Environment.NewLine, "\r\n");
@@ -286,7 +286,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				e.Cache.FillRectangle(bkBrush, e.Bounds);
 
 				PdfObject pdfxObject = e.Node.Tag as PdfObject;
-				int imageIndex = PartitionOptions.DiskService.UncheckTextFile(pdfxObject.ToggleXmlFile);
+				int imageIndex = PartitionOptions.DiskService.UncheckTextFile(pdfxObject.Kind);
 				Image image = PackageContext.ExtractControl.ChangeResource.ImageSource.Images[imageIndex];
 				Rectangle rectangle = e.Bounds;
 				e.Cache.DrawImage(image, rectangle.X + 2, rectangle.Y + (rectangle.Height - image.Height) / 2);

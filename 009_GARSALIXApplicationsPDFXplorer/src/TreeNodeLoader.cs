@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw (new ArgumentNullException(LineManager.ExtractControl(423433)));
                 // Besides null, values whose ToggleXmlFile falls in a rejected kind raise
                 // ArgumentOutOfRangeException, so only the accepted kinds can be stored.
-                if ((byte)((int)value.ToggleXmlFile == QueueHelper.SearchFile(1653737) ? QueueHelper.SearchFile(1653749) : (((int)value.ToggleXmlFile == QueueHelper.SearchFile(1653741) ? 1 : 0) == QueueHelper.SearchFile(1653745) ? 1 : 0)) != 0)
+                if ((byte)((int)value.Kind == QueueHelper.SearchFile(1653737) ? QueueHelper.SearchFile(1653749) : (((int)value.Kind == QueueHelper.SearchFile(1653741) ? 1 : 0) == QueueHelper.SearchFile(1653745) ? 1 : 0)) != 0)
                     throw (new ArgumentOutOfRangeException(LineManager.ExtractControl(423433), LineManager.ExtractControl(423454)));
                 urlLength = value;
             }

@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
       char type = settings.Type;
       if (type == QueueHelper.SearchFile(2659571))
       {
-        if ((int)settings.Data.ToggleXmlFile == QueueHelper.SearchFile(2659599))
+        if ((int)settings.Data.Kind == QueueHelper.SearchFile(2659599))
         {
           // For array children of a direct element, the label prefix is the parent's display text
           // cut at the first marker. Each element then gets the prefix plus its formatted index.
@@ -139,7 +139,7 @@ namespace GARSALIX.Applications.PDFXplorer
       else if (type == QueueHelper.SearchFile(2659575))
       {
         MenuItemLayout item = (MenuItemLayout)settings;
-        if ((int)settings.Data.ToggleXmlFile == QueueHelper.SearchFile(2659579))
+        if ((int)settings.Data.Kind == QueueHelper.SearchFile(2659579))
         {
           string prefix = item.Key.ToString();
           PdfArray array = settings.Data as PdfArray;
@@ -204,7 +204,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       bool hasChildren = QueueHelper.SearchFile(2659651) != 0;
       int imageIndex = QueueHelper.SearchFile(2659655);
-      switch ((int)settings.Data.ToggleXmlFile - QueueHelper.SearchFile(2659659))
+      switch ((int)settings.Data.Kind - QueueHelper.SearchFile(2659659))
       {
         case 0:
           ReferenceManager dictionary = settings.Data as ReferenceManager;
@@ -846,9 +846,9 @@ namespace GARSALIX.Applications.PDFXplorer
       bool canShowContent = QueueHelper.SearchFile(2660115) != 0;
       bool canAddEntry = settings.Owner == null;
       bool canDeleteEntry = QueueHelper.SearchFile(2660119) != 0;
-      bool isDictionary = (int)settings.Data.ToggleXmlFile == QueueHelper.SearchFile(2660123);
+      bool isDictionary = (int)settings.Data.Kind == QueueHelper.SearchFile(2660123);
       string key = "";
-      bool isArray = (int)settings.Data.ToggleXmlFile == QueueHelper.SearchFile(2660131);
+      bool isArray = (int)settings.Data.Kind == QueueHelper.SearchFile(2660131);
       PdfDictionary owner = null;
       MenuItemLayout item = settings as MenuItemLayout;
       if (item != null)
@@ -862,7 +862,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
           owner = item.Owner as PdfDictionary;
           isImage = AspectSettings.lastData.Equals(owner[AspectSettings.dataCount]);
-          canCompress = isImage && (int)item.Data.ToggleXmlFile == QueueHelper.SearchFile(2660143);
+          canCompress = isImage && (int)item.Data.Kind == QueueHelper.SearchFile(2660143);
           canShowContent = AspectSettings.parentTimer.Equals(owner[AspectSettings.dataCount]);
         }
       }
@@ -1424,7 +1424,7 @@ namespace GARSALIX.Applications.PDFXplorer
         parent.SetValue((object)QueueHelper.SearchFile(2660843), parentItem.Key.ToString() + string.Format(LineManager.ExtractControl(656671), array.JoinTextFile));
         for (int i = QueueHelper.SearchFile(2660847); i < parent.Nodes.Count; i += QueueHelper.SearchFile(2660863))
         {
-          if ((int)array[i].ToggleXmlFile == QueueHelper.SearchFile(2660851))
+          if ((int)array[i].Kind == QueueHelper.SearchFile(2660851))
           {
             ReferenceManager dictionary = array[i] as ReferenceManager;
             parent.Nodes[i].SetValue((object)QueueHelper.SearchFile(2660855), string.Format(LineManager.ExtractControl(658235), parentItem.Key, i, dictionary.ProcessActivity));
