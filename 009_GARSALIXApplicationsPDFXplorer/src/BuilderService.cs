@@ -113,7 +113,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The new section is written before the update section. Both share one writer, so
                 // their order in the stream follows the order of these blocks.
-                urlCollection.NavigateTextFile(writer, QueueHelper.SearchFile(1653281));
+                urlCollection.WriteTo(writer, QueueHelper.SearchFile(1653281));
 
                 // Write EOL
                 keywordsID.WriteByte((byte)QueueHelper.SearchFile(1653285));
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Skipped when no update handler is set. An EOL byte follows only the parts
                 // actually written.
-                urlLength.NavigateTextFile(writer, QueueHelper.SearchFile(1653289));
+                urlLength.WriteTo(writer, QueueHelper.SearchFile(1653289));
 
                 // Write EOL
                 keywordsID.WriteByte((byte)QueueHelper.SearchFile(1653293));

@@ -1224,7 +1224,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // written here.
             MethodStream o_2 = new MethodStream(QueueHelper.SearchFile(64457), o, new NodeType(), QueueHelper.SearchFile(64461) != 0);
 
-            _c.NavigateTextFile(o_2, QueueHelper.SearchFile(64465));
+            _c.WriteTo(o_2, QueueHelper.SearchFile(64465));
 
             PaneSerializer.SearchFile(o, LineManager.ExtractControl(347873));
         }

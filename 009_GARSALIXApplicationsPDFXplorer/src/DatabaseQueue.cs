@@ -1126,7 +1126,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ret.IncreaseXmlFile = new long[conEntry-ret.OpenNetwork+QueueHelper.SearchFile(1670008)];
 			if(this.lastHandler!=null)
 			{
-				this.lastHandler.NavigateTextFile(ret,this.lastHandler.BatchBuildEditor);
+				this.lastHandler.WriteTo(ret,this.lastHandler.BatchBuildEditor);
 				if(previousLock) 
 					this.lastHandler.ProcessActivity
 						= this.lastHandler.BatchBuildEditor;
@@ -1137,7 +1137,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// then restored, so only this object is written under the replacement.
 				rd = ret.ToggleBitmap;
 				ret.ToggleBitmap = new NodeType();
-				this.previousLock.NavigateTextFile(ret,this.previousLock.BatchBuildEditor); 
+				this.previousLock.WriteTo(ret,this.previousLock.BatchBuildEditor); 
 				ret.ToggleBitmap = rd;
                 if(previousLock) 
 					this.previousLock.ProcessActivity
@@ -1275,7 +1275,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     rret[AspectSettings.idAvailable] 
                         = new PdfNumber((double)(Math.Abs(firstCategory)));
                 rret[AspectSettings.nextOutput] = ids;
-                rret.NavigateTextFile(keywordsID, QueueHelper.SearchFile(1670108));
+                rret.WriteTo(keywordsID, QueueHelper.SearchFile(1670108));
             }
 			else
 			{
@@ -1300,7 +1300,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The stream dictionary is written with a fresh scope object assigned to the
 				// output stream.
 				keywordsID.ToggleBitmap = new NodeType();
-                rop.NavigateTextFile(keywordsID, QueueHelper.SearchFile(1670116));
+                rop.WriteTo(keywordsID, QueueHelper.SearchFile(1670116));
             }
 			PaneSerializer.SearchFile(keywordsID.LoadOutline, LineManager.ExtractControl(345188)); 
 			if(this.linePosition!=null) 
@@ -1378,12 +1378,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The value passed to the output is one step below the next free number.
 			keywordsID.AttachView(conTable-QueueHelper.SearchFile(1670152));
 			if(this.lastHandler!=null)
-				this.lastHandler.NavigateTextFile(keywordsID,this.lastHandler.BatchBuildEditor);
+				this.lastHandler.WriteTo(keywordsID,this.lastHandler.BatchBuildEditor);
 			if(this.previousLock!=null)
 			{
 				CipherBase swap = keywordsID.ToggleBitmap;
 				keywordsID.ToggleBitmap = new NodeType();
-				this.previousLock.NavigateTextFile(keywordsID,this.previousLock.BatchBuildEditor); 
+				this.previousLock.WriteTo(keywordsID,this.previousLock.BatchBuildEditor); 
 				keywordsID.ToggleBitmap = swap;
 			}
 			foreach(KeyValuePair<TreeNodeStream, bool> next in streams)
@@ -1443,7 +1443,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				firstCategory+=QueueHelper.SearchFile(1670196);
 			ret.IncreaseXmlFile = new long[firstCategory];
 			if(this.lastHandler!=null)
-				this.lastHandler.NavigateTextFile(ret,this.lastHandler.BatchBuildEditor);
+				this.lastHandler.WriteTo(ret,this.lastHandler.BatchBuildEditor);
             
             foreach (KeyValuePair<TreeNodeStream, bool> next in streams)
 				next.Key.AttachProcess(ret,next.Key.OpenStream);

@@ -201,7 +201,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // All other values go through the one writer created above, so every entry
                         // shares the same write settings.
-                        pair.Value.NavigateTextFile(writer, QueueHelper.SearchFile(1653221));
+                        pair.Value.WriteTo(writer, QueueHelper.SearchFile(1653221));
                     }
 
                     // Terminator byte after each entry, written for both value kinds.

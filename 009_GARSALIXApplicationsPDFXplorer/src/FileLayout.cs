@@ -1382,7 +1382,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ViewEditor timerDocument = timerDocuments[i] as ViewEditor;
                 if (timerDocument != null && timerDocument[AspectSettings.outputInitialized] != null)
                 {
-                    timerDocument.NavigateTextFile(this.uriSet.JoinEmulator, timerDocument.BatchBuildEditor);
+                    timerDocument.WriteTo(this.uriSet.JoinEmulator, timerDocument.BatchBuildEditor);
                     timerDocument.UnregisterActivator = null;
                 }
             }

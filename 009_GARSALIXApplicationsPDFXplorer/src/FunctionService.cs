@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return LineManager.ExtractControl(527605);
 		}
 
-		internal override void NavigateTextFile(MethodStream keywordsID, long windowAvailable)
+		internal override void WriteTo(MethodStream keywordsID, long windowAvailable)
 		{
 		}
 	}

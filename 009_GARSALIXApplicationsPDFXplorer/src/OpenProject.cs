@@ -184,12 +184,12 @@ namespace GARSALIX.Applications.PDFXplorer
 							base.ToString());
 		}
 
-		internal override void NavigateTextFile(MethodStream keywordsID, long windowAvailable)
+		internal override void WriteTo(MethodStream keywordsID, long windowAvailable)
 		{
 			bool compiler;
 
 			// The object is written only when the chosen condition holds; otherwise
-			// NavigateTextFile writes nothing for it.
+			// WriteTo writes nothing for it.
 			if (this.NavigateStub || keywordsID.ListActivity == false || this.BatchBuildPciture != BatchBuildEditor)
 			{
 				compiler = ((keywordsID.DeployEditor == this.activePropStore) ? 1 : 0) == QueueHelper.SearchFile(1872018);
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			MethodStream compiler = keywordsID as MethodStream;
 
-			// The MethodStream's DeployEditor value is recorded first, so NavigateTextFile can
+			// The MethodStream's DeployEditor value is recorded first, so WriteTo can
 			// compare against it on later calls.
 			activePropStore = compiler.DeployEditor;
 
@@ -361,7 +361,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return lastHandler;
 		}
 
-		internal override void NavigateTextFile(MethodStream keywordsID, long windowAvailable)
+		internal override void WriteTo(MethodStream keywordsID, long windowAvailable)
 		{
 			// Stored bytes take priority over the text; the text is converted only when no bytes
 			// are stored.

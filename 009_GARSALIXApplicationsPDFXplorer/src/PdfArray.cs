@@ -219,7 +219,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Writes the array; an indirect item is written as its reference.</summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			PdfDictionary.WriteText(src, "[");
 			for (int i = 0; i < items.Count; i++)

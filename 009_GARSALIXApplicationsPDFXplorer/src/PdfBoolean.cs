@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return value ? "true" : "false";
 		}
 
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			PdfDictionary.WriteText(src, ToString());
 		}

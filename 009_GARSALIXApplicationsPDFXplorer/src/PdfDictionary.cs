@@ -249,7 +249,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the dictionary; an indirect value is written as its reference.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			DeleteIcon(src, nextPropStore);
 		}
@@ -263,7 +263,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PdfDictionary.WriteText(src, "<<");
 			foreach (KeyValuePair<GroupEditor, PdfObject> entry in entries)
 			{
-				entry.Key.NavigateTextFile(src, nextPropStore);
+				entry.Key.WriteTo(src, nextPropStore);
 				PdfDictionary.WriteText(src, " ");
 				PdfDictionary.WriteValue(src, entry.Value, nextPropStore);
 				PdfDictionary.WriteText(src, "\n");
@@ -288,7 +288,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else
 			{
-				value.NavigateTextFile(src, nextPropStore);
+				value.WriteTo(src, nextPropStore);
 			}
 		}
 	}

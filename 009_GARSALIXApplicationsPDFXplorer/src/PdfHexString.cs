@@ -42,7 +42,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return LineManager.ExtractControl(24597) + htmlStringBuilder.ToString() + LineManager.ExtractControl(24600);
 		}
 
-		internal override void NavigateTextFile(MethodStream keywordsID, long windowAvailable)
+		internal override void WriteTo(MethodStream keywordsID, long windowAvailable)
 		{
 			// Each nibble indexes this digit table, so the table must hold at least sixteen
 			// characters.

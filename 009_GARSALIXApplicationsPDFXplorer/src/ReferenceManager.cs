@@ -194,7 +194,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return windowAvailable += QueueHelper.SearchFile(1871330);
 		}
 			
-		internal override void NavigateTextFile(MethodStream keywordsID, long windowAvailable)
+		internal override void WriteTo(MethodStream keywordsID, long windowAvailable)
 		{
 			bool write;
 			// Writing is skipped when this pass already wrote the object, so one reference written
@@ -212,7 +212,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		public void AttachProcess(object keywordsID, long windowAvailable)
 		{
-			NavigateTextFile(keywordsID as MethodStream, windowAvailable);
+			WriteTo(keywordsID as MethodStream, windowAvailable);
 		}
 			
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
@@ -229,7 +229,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID_.LoadOutline.Write(PdfObject.categoryCount, QueueHelper.SearchFile(1871350), PdfObject.cancelAvailable);
 			// The body is written between the header and trailer bytes, using the object number
 			// and not the caller's offset.
-			base.NavigateTextFile(keywordsID_, urlLength);
+			base.WriteTo(keywordsID_, urlLength);
 			keywordsID_.LoadOutline.Write(PdfObject.windowMap, QueueHelper.SearchFile(1871354), PdfObject.rootReason);
 		}
 

@@ -356,7 +356,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			// Writes the id and the generation, then the reference marker.
 			PaneSerializer.ToggleDialog(src.LoadOutline, urlLength, logCount);
@@ -443,7 +443,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			// The stored name is converted before it is written. DirectoryResolver writes it
 			// without conversion.
@@ -516,7 +516,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			// The name is written exactly as stored, with no conversion.
 			PaneSerializer.SearchFile(src.LoadOutline, lastHandler);
@@ -539,7 +539,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="message">message</param>
 		/// <param name="offset">offset</param>
-		internal override void NavigateTextFile(MethodStream message, long offset)
+		internal override void WriteTo(MethodStream message, long offset)
 		{
 		}
 	}
@@ -589,7 +589,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			PaneSerializer.SearchFile(src.LoadOutline, LineManager.ExtractControl(527605));
 		}
@@ -637,7 +637,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="message">message</param>
 		/// <param name="offset">offset</param>
-		internal override void NavigateTextFile(MethodStream message, long offset)
+		internal override void WriteTo(MethodStream message, long offset)
 		{
 		}
 	}
@@ -697,7 +697,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			PaneSerializer.RebuildToolbar(src.LoadOutline, lastHandler);
 		}
@@ -768,7 +768,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="message">message</param>
 		/// <param name="offset">offset</param>
-		internal override void NavigateTextFile(MethodStream message, long offset)
+		internal override void WriteTo(MethodStream message, long offset)
 		{
 		}
 	}
@@ -900,7 +900,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal virtual void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal virtual void WriteTo(MethodStream src, long nextPropStore)
 		{
 		}
 
@@ -1098,7 +1098,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="src">message</param>
 		/// <param name="nextPropStore">offset</param>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			// Written at most once per pass, however many containers refer to it.
 			if (src.DeployEditor != activePropStore)
@@ -1114,7 +1114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// The wrapped value is written between the header separator and the end marker. It
 				// receives this object's id.
-				InsertPath.NavigateTextFile(src, urlLength);
+				InsertPath.WriteTo(src, urlLength);
 
 				src.LoadOutline.Write(windowMap, 0, rootReason);
 			}
@@ -1128,7 +1128,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void AttachProcess(object message, long offset)
 		{
-			NavigateTextFile(message as MethodStream, offset);
+			WriteTo(message as MethodStream, offset);
 		}
 
 		/// <summary>
@@ -1139,7 +1139,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void JoinEmulator(object message, long offset)
 		{
-			NavigateTextFile(message as MethodStream, offset);
+			WriteTo(message as MethodStream, offset);
 		}
 	}
 	/// <summary>
@@ -1200,7 +1200,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			// && binds tighter than ||, so the stream is written when NavigateStub is false and
 			// ListActivity is set, or when it has not yet been written in the current pass. The
@@ -1322,7 +1322,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			// The stored text is written as it is, without conversion.
 			PaneSerializer.SearchFile(src.LoadOutline, ToString());

@@ -92,8 +92,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 			MethodStream firstCategory = new MethodStream(QueueHelper.SearchFile(1272541), this.keywordsID.OpenNetwork.UnregisterActivator, new NodeType(), QueueHelper.SearchFile(1272545) != 0);
 			// The first object is serialized before the second. Swapping these two calls changes
 			// the operand order in the output.
-			keywordsID.NavigateTextFile(firstCategory, QueueHelper.SearchFile(1272549));
-			windowAvailable.NavigateTextFile(firstCategory, QueueHelper.SearchFile(1272553));
+			keywordsID.WriteTo(firstCategory, QueueHelper.SearchFile(1272549));
+			windowAvailable.WriteTo(firstCategory, QueueHelper.SearchFile(1272553));
 			// The operator token follows both serialized operands.
 			PaneSerializer.SearchFile(this.keywordsID.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(366574));
 		}
@@ -225,8 +225,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 			// will accept different inputs.
 			if ((int)windowAvailable.Kind == QueueHelper.SearchFile(1272633) ? QueueHelper.SearchFile(1272645) != 0 : ((int)windowAvailable.Kind == QueueHelper.SearchFile(1272637) ? 1 : 0) == QueueHelper.SearchFile(1272641)) { throw new ArgumentOutOfRangeException(LineManager.ExtractControl(366440), LineManager.ExtractControl(366461)); }
 			MethodStream firstCategory = new MethodStream(QueueHelper.SearchFile(1272649), this.keywordsID.OpenNetwork.UnregisterActivator, new NodeType(), QueueHelper.SearchFile(1272653) != 0);
-			keywordsID.NavigateTextFile(firstCategory, QueueHelper.SearchFile(1272657));
-			windowAvailable.NavigateTextFile(firstCategory, QueueHelper.SearchFile(1272661));
+			keywordsID.WriteTo(firstCategory, QueueHelper.SearchFile(1272657));
+			windowAvailable.WriteTo(firstCategory, QueueHelper.SearchFile(1272661));
 			PaneSerializer.SearchFile(this.keywordsID.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(366685));
 		}
 
@@ -575,7 +575,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		public void CheckDeployment(PdfHexString keywordsID) {
 			if (keywordsID == null) { throw new ArgumentNullException(LineManager.ExtractControl(366947)); }
 			MethodStream windowAvailable = new MethodStream(QueueHelper.SearchFile(1272973), this.keywordsID.OpenNetwork.UnregisterActivator, new NodeType(), QueueHelper.SearchFile(1272977) != 0);
-			keywordsID.NavigateTextFile(windowAvailable, QueueHelper.SearchFile(1272981));
+			keywordsID.WriteTo(windowAvailable, QueueHelper.SearchFile(1272981));
 			PaneSerializer.SearchFile(this.keywordsID.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(366956));
 		}
 
@@ -585,7 +585,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		public void ChangeResource(PdfArray keywordsID) {
 			if (keywordsID == null) { throw new ArgumentNullException(LineManager.ExtractControl(366963)); }
 			MethodStream windowAvailable = new MethodStream(QueueHelper.SearchFile(1272985), this.keywordsID.OpenNetwork.UnregisterActivator, new NodeType(), QueueHelper.SearchFile(1272989) != 0);
-			keywordsID.NavigateTextFile(windowAvailable, QueueHelper.SearchFile(1272993));
+			keywordsID.WriteTo(windowAvailable, QueueHelper.SearchFile(1272993));
 			PaneSerializer.SearchFile(this.keywordsID.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(366982));
 		}
 

@@ -21,13 +21,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal long ReplaceFile { get; private set; }
 
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			CheckPlugin = src.LoadOutline.Position;
 			PdfDictionary.WriteText(src, "<<");
 			foreach (KeyValuePair<GroupEditor, PdfObject> entry in QuoteCondition)
 			{
-				entry.Key.NavigateTextFile(src, nextPropStore);
+				entry.Key.WriteTo(src, nextPropStore);
 				PdfDictionary.WriteText(src, " ");
 				if (entry.Key == AspectSettings.lastLock)
 				{

@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		public override string ToString() {
 			return idInstance;
 		}
-		internal override void NavigateTextFile(MethodStream wrapperSet, long colorInitialized) {
+		internal override void WriteTo(MethodStream wrapperSet, long colorInitialized) {
 			GARSALIX.Applications.PDFXplorer.PaneSerializer.SearchFile(wrapperSet.LoadOutline, this.ToString());
 		}
 		protected internal override bool ExitTemplate(PdfObject wrapperSet) {

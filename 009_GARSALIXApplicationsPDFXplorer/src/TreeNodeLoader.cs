@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // A fresh writer is built per call over the same output stream, so the operand
                 // bytes land in place between the surrounding separators.
                 MethodStream buttonInitialized = new MethodStream(QueueHelper.SearchFile(1653757), keywordsID, new NodeType(), QueueHelper.SearchFile(1653761) != 0);
-                urlLength.NavigateTextFile(buttonInitialized, QueueHelper.SearchFile(1653765));
+                urlLength.WriteTo(buttonInitialized, QueueHelper.SearchFile(1653765));
                 keywordsID.WriteByte((byte)QueueHelper.SearchFile(1653769));
             }
             base.PublishSolution(keywordsID);
