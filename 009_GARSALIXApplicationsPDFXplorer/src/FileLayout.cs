@@ -140,7 +140,7 @@ namespace GARSALIX.Applications.PDFXplorer
             : base(null)
         {
             // Copy constructor. Every value in the source dictionary is duplicated through
-            // RegisterConfig. After that, edits to the copy do not reach the source's entries.
+            // DeepCopy. After that, edits to the copy do not reach the source's entries.
             if (elementWidth == null)
                 throw new ArgumentNullException(LineManager.ExtractControl(15607));
 
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 while (enumerator.MoveNext())
                 {
                     KeyValuePair<GroupEditor, PdfObject> entry = enumerator.Current;
-                    this.firstCategory[entry.Key] = entry.Value.RegisterConfig();
+                    this.firstCategory[entry.Key] = entry.Value.DeepCopy();
                 }
             }
             finally

@@ -464,7 +464,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Returns a copy of the current object
 		/// </summary>
 		/// <returns>A copy of the current object</returns>
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			// The copy takes both the text and any bytes set through AttachDirectory.
 			SolutionService copy = new SolutionService(this.lastHandler);

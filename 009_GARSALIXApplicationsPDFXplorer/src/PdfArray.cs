@@ -183,12 +183,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			return values;
 		}
 
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			PdfArray copy = new PdfArray();
 			foreach (PdfObject value in items)
 			{
-				copy.items.Add(value is TreeNodeStream ? value : value.RegisterConfig());
+				copy.items.Add(value is TreeNodeStream ? value : value.DeepCopy());
 			}
 			return copy;
 		}

@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return other != null && other.value == value;
 		}
 
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			return new PdfBoolean(value);
 		}

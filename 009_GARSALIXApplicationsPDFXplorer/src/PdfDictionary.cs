@@ -210,12 +210,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			return new PdfDictionary(entries);
 		}
 
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			PdfDictionary copy = new PdfDictionary();
 			foreach (KeyValuePair<GroupEditor, PdfObject> entry in entries)
 			{
-				copy[entry.Key] = entry.Value is TreeNodeStream ? entry.Value : entry.Value.RegisterConfig();
+				copy[entry.Key] = entry.Value is TreeNodeStream ? entry.Value : entry.Value.DeepCopy();
 			}
 			return copy;
 		}

@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return QueueHelper.SearchFile(1871122) != 0;
 		}
 			
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			// The clone shares the same byte array; changes to its contents show in both.
 			return new PdfHexString(lastHandler);

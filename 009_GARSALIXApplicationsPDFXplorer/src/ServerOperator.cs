@@ -467,7 +467,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Creates a copy of the object.
 		/// </summary>
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			return new GroupEditor(lastHandler);
 		}
@@ -719,7 +719,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Creates a copy of the object.
 		/// </summary>
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			return new PdfNumber(lastHandler);
 		}
@@ -915,7 +915,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Method for deep copy serialObjs.
 		/// </summary>
 		/// <returns>this</returns>
-		internal virtual PdfObject RegisterConfig()
+		internal virtual PdfObject DeepCopy()
 		{
 			// By default the same instance is returned, so types that do not override this share
 			// one object between copies.
