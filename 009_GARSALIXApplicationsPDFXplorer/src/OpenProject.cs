@@ -255,7 +255,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			compiler.LoadOutline.Write(PdfObject.windowMap, QueueHelper.SearchFile(1872054), PdfObject.rootReason);
 		}
 
-		protected internal override bool ExitTemplate(PdfObject keywordsID)
+		protected internal override bool IsEqualTo(PdfObject keywordsID)
 		{
 			// Compares equal only to another ViewEditor; any other PdfObject, including
 			// null, gets the constant answer.
@@ -288,7 +288,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// Contents with matching lengths are not compared byte for byte; the result comes from
 			// the base comparison.
-			return base.ExitTemplate(keywordsID);
+			return base.IsEqualTo(keywordsID);
 		}
 
 		#endregion Methods
@@ -445,7 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.WriteByte((byte)QueueHelper.SearchFile(1872190));
 		}
 
-		protected internal override bool ExitTemplate(PdfObject keywordsID)
+		protected internal override bool IsEqualTo(PdfObject keywordsID)
 		{
 			SolutionService docType = keywordsID as SolutionService;
 

@@ -201,7 +201,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			PdfArray other = src as PdfArray;
 			if (other == null || other.items.Count != items.Count)
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			for (int i = 0; i < items.Count; i++)
 			{
-				if (!(ReferenceEquals(items[i], other.items[i]) || items[i].ExitTemplate(other.items[i])))
+				if (!(ReferenceEquals(items[i], other.items[i]) || items[i].IsEqualTo(other.items[i])))
 				{
 					return false;
 				}

@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PdfDictionary.WriteText(src, ToString());
 		}
 
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			PdfBoolean other = src as PdfBoolean;
 			return other != null && other.value == value;

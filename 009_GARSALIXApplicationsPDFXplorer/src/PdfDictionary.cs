@@ -228,7 +228,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			PdfDictionary other = src as PdfDictionary;
 			if (other == null || other.entries.Count != entries.Count)
@@ -238,7 +238,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			foreach (KeyValuePair<GroupEditor, PdfObject> entry in entries)
 			{
 				PdfObject value = other[entry.Key];
-				if (value == null || !(ReferenceEquals(value, entry.Value) || entry.Value.ExitTemplate(value)))
+				if (value == null || !(ReferenceEquals(value, entry.Value) || entry.Value.IsEqualTo(value)))
 				{
 					return false;
 				}

@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.LoadOutline.WriteByte((byte)QueueHelper.SearchFile(1871118));
 		}
 
-		protected internal override bool ExitTemplate(PdfObject keywordsID)
+		protected internal override bool IsEqualTo(PdfObject keywordsID)
 		{
 			return QueueHelper.SearchFile(1871122) != 0;
 		}

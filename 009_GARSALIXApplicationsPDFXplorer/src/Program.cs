@@ -184,7 +184,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     private static bool RebuildToolbar(PdfObject keywordsID, PdfObject windowAvailable)
     {
-      return keywordsID.ExitTemplate(windowAvailable);
+      return keywordsID.IsEqualTo(windowAvailable);
     }
   }
 }

@@ -233,7 +233,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID_.LoadOutline.Write(PdfObject.windowMap, QueueHelper.SearchFile(1871354), PdfObject.rootReason);
 		}
 
-		protected internal override bool ExitTemplate(PdfObject keywordsID)
+		protected internal override bool IsEqualTo(PdfObject keywordsID)
 		{
 			ReferenceManager enumerationBase = keywordsID as ReferenceManager;
 			// Non-references always compare by the fixed result; only two references reach the
@@ -242,7 +242,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				return QueueHelper.SearchFile(1871358) != 0;
 			}
-			return base.ExitTemplate(keywordsID);
+			return base.IsEqualTo(keywordsID);
 		}
 	}
 }

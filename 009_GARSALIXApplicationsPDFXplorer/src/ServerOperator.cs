@@ -366,7 +366,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			var num = src as ObjectReference;
 			if (num == null)
@@ -453,7 +453,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			var num = src as GroupEditor;
 
@@ -597,7 +597,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			var num = src as PdfNull;
 			// Any null object matches any other null object, including the unwritten subclass.
@@ -705,7 +705,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			var num = src as PdfNumber;
 			if (num == null)
@@ -925,7 +925,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal virtual bool ExitTemplate(PdfObject src)
+		protected internal virtual bool IsEqualTo(PdfObject src)
 		{
 			// By default an object never matches another. Types that support comparison override
 			// this.
@@ -1331,7 +1331,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			var num = src as PdfString;
 			if (num == null)

@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		internal override void WriteTo(MethodStream wrapperSet, long colorInitialized) {
 			GARSALIX.Applications.PDFXplorer.PaneSerializer.SearchFile(wrapperSet.LoadOutline, this.ToString());
 		}
-		protected internal override bool ExitTemplate(PdfObject wrapperSet) {
+		protected internal override bool IsEqualTo(PdfObject wrapperSet) {
 			SymbolTable serverCollection = wrapperSet as SymbolTable;
 			// A value of any other type is never equal to a name, so the result is the constant in
 			// place of a cast failure.

@@ -121,6 +121,6 @@ public class ToolboxCollection
 
 	private static bool RebuildToolbar(PdfObject keywordsID, PdfObject windowAvailable)
 	{
-		return keywordsID.ExitTemplate(windowAvailable);
+		return keywordsID.IsEqualTo(windowAvailable);
 	}
 }
