@@ -284,7 +284,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			while (read > QueueHelper.SearchFile(1836441))
 			{
-				windowAvailable.OpenNetwork(firstCategory, QueueHelper.SearchFile(1836433), read);
+				windowAvailable.Write(firstCategory, QueueHelper.SearchFile(1836433), read);
 
 				read = keywordsID.Read(firstCategory, QueueHelper.SearchFile(1836437), firstCategory.Length);
 			}
@@ -293,7 +293,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal void RebuildToolbar(byte[] keywordsID, int windowAvailable, int firstCategory)
 		{
 			// The result of OpenNetwork is not used by this overload.
-			int decodeBit = this.windowAvailable.OpenNetwork(keywordsID, windowAvailable, firstCategory);
+			int decodeBit = this.windowAvailable.Write(keywordsID, windowAvailable, firstCategory);
 		}
 
 		/// <summary>

@@ -191,7 +191,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 int count = input.Read( buffer, 0, bufferSize );
 
                 while( count > 0 ) {
-                    int check = encoder.OpenNetwork( buffer, 0, count );
+                    int check = encoder.Write( buffer, 0, count );
                     count = input.Read( buffer, 0, bufferSize );
                 }
 
@@ -228,7 +228,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             int count = input.Read( buffer, 0, bufferSize );
 
             while( count > 0 ) {
-                check = encoder.OpenNetwork( buffer, 0, count );
+                check = encoder.Write( buffer, 0, count );
                 if( check > 0 ) // This is the amount of the length of the next block
                 {
                     input.Position = input.Position - check;

@@ -547,13 +547,13 @@ namespace GARSALIX.Applications.PDFXplorer
                                         rowLength += QueueHelper.SearchFile(1271473);
                                     }
                                     outputStream.Position = QueueHelper.SearchFile(1271485);
-                                    writer.OpenNetwork(rowBuffer, QueueHelper.SearchFile(1271489), rowLength);
+                                    writer.Write(rowBuffer, QueueHelper.SearchFile(1271489), rowLength);
                                     target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271493), (int)outputStream.Position, target.LoadOutline);
                                 }
                                 else
                                 {
                                     outputStream.Position = QueueHelper.SearchFile(1271497);
-                                    writer.OpenNetwork(readBuffer, QueueHelper.SearchFile(1271501), readCount);
+                                    writer.Write(readBuffer, QueueHelper.SearchFile(1271501), readCount);
                                     target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271505), (int)outputStream.Position, target.LoadOutline);
                                 }
                                 readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1271509), readBuffer.Length);
@@ -647,13 +647,13 @@ namespace GARSALIX.Applications.PDFXplorer
                                         }
                                     }
                                     outputStream.Position = QueueHelper.SearchFile(1271917);
-                                    writer.OpenNetwork(rowBuffer, QueueHelper.SearchFile(1271921), rowLength);
+                                    writer.Write(rowBuffer, QueueHelper.SearchFile(1271921), rowLength);
                                     target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271925), (int)outputStream.Position, target.LoadOutline);
                                 }
                                 else
                                 {
                                     outputStream.Position = QueueHelper.SearchFile(1271929);
-                                    writer.OpenNetwork(data, QueueHelper.SearchFile(1271933), (int)length);
+                                    writer.Write(data, QueueHelper.SearchFile(1271933), (int)length);
                                     target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271937), (int)outputStream.Position, target.LoadOutline);
                                 }
                                 readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1271941), readBuffer.Length);
@@ -776,7 +776,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             while (readCount > QueueHelper.SearchFile(1271637))
                             {
                                 inflated.Position = QueueHelper.SearchFile(1271561);
-                                inflater.OpenNetwork(readBuffer, QueueHelper.SearchFile(1271565), readCount);
+                                inflater.Write(readBuffer, QueueHelper.SearchFile(1271565), readCount);
                                 data = inflated.CopyProcess;
                                 length = inflated.Position;
                                 if (edgesCountsReadOrderInverse != null)
@@ -798,13 +798,13 @@ namespace GARSALIX.Applications.PDFXplorer
                                         }
                                     }
                                     outputStream.Position = QueueHelper.SearchFile(1271609);
-                                    writer.OpenNetwork(rowBuffer, QueueHelper.SearchFile(1271613), rowLength);
+                                    writer.Write(rowBuffer, QueueHelper.SearchFile(1271613), rowLength);
                                     target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271617), (int)outputStream.Position, target.LoadOutline);
                                 }
                                 else
                                 {
                                     outputStream.Position = QueueHelper.SearchFile(1271621);
-                                    writer.OpenNetwork(data, QueueHelper.SearchFile(1271625), (int)length);
+                                    writer.Write(data, QueueHelper.SearchFile(1271625), (int)length);
                                     target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271629), (int)outputStream.Position, target.LoadOutline);
                                 }
                                 readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1271633), readBuffer.Length);
@@ -836,13 +836,13 @@ namespace GARSALIX.Applications.PDFXplorer
                                         }
                                     }
                                     outputStream.Position = QueueHelper.SearchFile(1271689);
-                                    writer.OpenNetwork(rowBuffer, QueueHelper.SearchFile(1271693), rowLength);
+                                    writer.Write(rowBuffer, QueueHelper.SearchFile(1271693), rowLength);
                                     target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271697), (int)outputStream.Position, target.LoadOutline);
                                 }
                                 else
                                 {
                                     outputStream.Position = QueueHelper.SearchFile(1271701);
-                                    writer.OpenNetwork(data, QueueHelper.SearchFile(1271705), (int)length);
+                                    writer.Write(data, QueueHelper.SearchFile(1271705), (int)length);
                                     target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271709), (int)outputStream.Position, target.LoadOutline);
                                 }
                             }
@@ -906,7 +906,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                     channelLength += QueueHelper.SearchFile(1272137);
                                 }
                                 outputStream.Position = QueueHelper.SearchFile(1272149);
-                                writer.OpenNetwork(channelBuffer, QueueHelper.SearchFile(1272153), channelLength);
+                                writer.Write(channelBuffer, QueueHelper.SearchFile(1272153), channelLength);
                                 target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1272157), (int)outputStream.Position, target.LoadOutline);
                                 readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1272161), readBuffer.Length);
                             }
@@ -981,7 +981,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                     }
                                 }
                                 outputStream.Position = QueueHelper.SearchFile(1272481);
-                                writer.OpenNetwork(channelBuffer, QueueHelper.SearchFile(1272485), channelLength);
+                                writer.Write(channelBuffer, QueueHelper.SearchFile(1272485), channelLength);
                                 target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1272489), (int)outputStream.Position, target.LoadOutline);
                                 readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1272493), readBuffer.Length);
                             }
@@ -1015,7 +1015,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             while (readCount > QueueHelper.SearchFile(1272261))
                             {
                                 inflated.Position = QueueHelper.SearchFile(1272213);
-                                inflater.OpenNetwork(readBuffer, QueueHelper.SearchFile(1272217), readCount);
+                                inflater.Write(readBuffer, QueueHelper.SearchFile(1272217), readCount);
                                 data = inflated.CopyProcess;
                                 length = inflated.Position;
                                 channelLength = QueueHelper.SearchFile(1272221);
@@ -1028,7 +1028,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                     }
                                 }
                                 outputStream.Position = QueueHelper.SearchFile(1272245);
-                                writer.OpenNetwork(channelBuffer, QueueHelper.SearchFile(1272249), channelLength);
+                                writer.Write(channelBuffer, QueueHelper.SearchFile(1272249), channelLength);
                                 target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1272253), (int)outputStream.Position, target.LoadOutline);
                                 readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1272257), readBuffer.Length);
                             }
@@ -1050,7 +1050,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                     }
                                 }
                                 outputStream.Position = QueueHelper.SearchFile(1272297);
-                                writer.OpenNetwork(channelBuffer, QueueHelper.SearchFile(1272301), channelLength);
+                                writer.Write(channelBuffer, QueueHelper.SearchFile(1272301), channelLength);
                                 target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1272305), (int)outputStream.Position, target.LoadOutline);
                             }
                         }

@@ -483,7 +483,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             for (; segment != null; segment = segment.Next)
             {
-                writer.OpenNetwork(segment.Data, AspectSettings.DisposeTreeNode(1452053), segment.Count);
+                writer.Write(segment.Data, AspectSettings.DisposeTreeNode(1452053), segment.Count);
             }
             writer.AttachView();
             return result;

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 	/// <summary>
 	/// The zlib stream (RFC 1950) that the Flate filter and the image writers push data through:
-	/// bytes given to OpenNetwork are inflated or deflated into the output stream. Written from
+	/// bytes given to Write are inflated or deflated into the output stream. Written from
 	/// TemplateResolver, ToolboxOptions and BookmarkDictionary, on the framework's DeflateStream.
 	/// Inflated data reaches the output when ListActivity finishes the stream.
 	/// </summary>
@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>Takes count bytes; returns the number of input bytes left after the end of
 		/// the compressed data (always 0 here: the whole input is taken).</summary>
-		internal int OpenNetwork(byte[] keywordsID, int windowAvailable, int firstCategory)
+		internal int Write(byte[] keywordsID, int windowAvailable, int firstCategory)
 		{
 			if (this.windowAvailable == ZlibDirection.Inflate)
 			{
