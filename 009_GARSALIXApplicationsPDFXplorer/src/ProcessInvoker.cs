@@ -302,7 +302,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal void ToggleDialog()
 		{
-			windowAvailable.ListActivity();
+			windowAvailable.Finish();
 			windowAvailable.AttachView();
 			keywordsID.Position = QueueHelper.SearchFile(1836445);
 		}

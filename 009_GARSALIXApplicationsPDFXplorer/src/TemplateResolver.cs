@@ -195,7 +195,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                     count = input.Read( buffer, 0, bufferSize );
                 }
 
-                encoder.ListActivity();
+                encoder.Finish();
                 encoder.AttachView();
             } catch { }
 
@@ -237,7 +237,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 count = input.Read( buffer, 0, bufferSize );
             }
 
-            encoder.ListActivity();
+            encoder.Finish();
             encoder.AttachView();
 
             output.Position = 0;

@@ -560,7 +560,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             }
                         }
                         outputStream.Position = QueueHelper.SearchFile(1271521);
-                        writer.ListActivity();
+                        writer.Finish();
                         writer.AttachView();
                         target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271525), (int)outputStream.Position, target.LoadOutline);
                         target.ToggleBitmap.CheckDialog(target.LoadOutline);
@@ -660,7 +660,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             }
                         }
                         outputStream.Position = QueueHelper.SearchFile(1271953);
-                        writer.ListActivity();
+                        writer.Finish();
                         writer.AttachView();
                         target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271957), (int)outputStream.Position, target.LoadOutline);
                         target.ToggleBitmap.CheckDialog(target.LoadOutline);
@@ -811,7 +811,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             }
 
                             inflated.Position = QueueHelper.SearchFile(1271641);
-                            inflater.ListActivity();
+                            inflater.Finish();
                             inflater.AttachView();
                             data = inflated.CopyProcess;
                             length = inflated.Position;
@@ -848,7 +848,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             }
                         }
                         outputStream.Position = QueueHelper.SearchFile(1271717);
-                        writer.ListActivity();
+                        writer.Finish();
                         writer.AttachView();
                         target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271721), (int)outputStream.Position, target.LoadOutline);
                         target.ToggleBitmap.CheckDialog(target.LoadOutline);
@@ -912,7 +912,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             }
                         }
                         outputStream.Position = QueueHelper.SearchFile(1272173);
-                        writer.ListActivity();
+                        writer.Finish();
                         writer.AttachView();
                         target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1272177), (int)outputStream.Position, target.LoadOutline);
                         target.ToggleBitmap.CheckDialog(target.LoadOutline);
@@ -987,7 +987,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             }
                         }
                         outputStream.Position = QueueHelper.SearchFile(1272505);
-                        writer.ListActivity();
+                        writer.Finish();
                         writer.AttachView();
                         target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1272509), (int)outputStream.Position, target.LoadOutline);
                         target.ToggleBitmap.CheckDialog(target.LoadOutline);
@@ -1034,7 +1034,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             }
 
                             inflated.Position = QueueHelper.SearchFile(1272265);
-                            inflater.ListActivity();
+                            inflater.Finish();
                             inflater.AttachView();
                             data = inflated.CopyProcess;
                             length = inflated.Position;
@@ -1055,7 +1055,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             }
                         }
                         outputStream.Position = QueueHelper.SearchFile(1272313);
-                        writer.ListActivity();
+                        writer.Finish();
                         writer.AttachView();
                         target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1272317), (int)outputStream.Position, target.LoadOutline);
                         target.ToggleBitmap.CheckDialog(target.LoadOutline);

@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>Finishes the stream: inflates what was given, or ends the deflate data and
 		/// writes the checksum.</summary>
-		internal void ListActivity()
+		internal void Finish()
 		{
 			if (uriSet)
 			{
@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>Ends the stream; the output stream stays open.</summary>
 		internal void AttachView()
 		{
-			ListActivity();
+			Finish();
 			keywordsID.Flush();
 		}
 	}
