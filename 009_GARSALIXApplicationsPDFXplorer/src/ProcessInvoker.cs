@@ -303,7 +303,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal void ToggleDialog()
 		{
 			windowAvailable.Finish();
-			windowAvailable.AttachView();
+			windowAvailable.Close();
 			keywordsID.Position = QueueHelper.SearchFile(1836445);
 		}
 	}

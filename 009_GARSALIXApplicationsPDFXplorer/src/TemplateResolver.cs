@@ -196,7 +196,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 }
 
                 encoder.Finish();
-                encoder.AttachView();
+                encoder.Close();
             } catch { }
 
             inputLength = output.Position;
@@ -238,7 +238,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             }
 
             encoder.Finish();
-            encoder.AttachView();
+            encoder.Close();
 
             output.Position = 0;
         }

@@ -561,7 +561,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         outputStream.Position = QueueHelper.SearchFile(1271521);
                         writer.Finish();
-                        writer.AttachView();
+                        writer.Close();
                         target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271525), (int)outputStream.Position, target.LoadOutline);
                         target.ToggleBitmap.CheckDialog(target.LoadOutline);
                         return;
@@ -661,7 +661,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         outputStream.Position = QueueHelper.SearchFile(1271953);
                         writer.Finish();
-                        writer.AttachView();
+                        writer.Close();
                         target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271957), (int)outputStream.Position, target.LoadOutline);
                         target.ToggleBitmap.CheckDialog(target.LoadOutline);
                         return;
@@ -812,7 +812,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                             inflated.Position = QueueHelper.SearchFile(1271641);
                             inflater.Finish();
-                            inflater.AttachView();
+                            inflater.Close();
                             data = inflated.CopyProcess;
                             length = inflated.Position;
                             if (length > QueueHelper.SearchFile(1271645))
@@ -849,7 +849,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         outputStream.Position = QueueHelper.SearchFile(1271717);
                         writer.Finish();
-                        writer.AttachView();
+                        writer.Close();
                         target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1271721), (int)outputStream.Position, target.LoadOutline);
                         target.ToggleBitmap.CheckDialog(target.LoadOutline);
                         return;
@@ -913,7 +913,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         outputStream.Position = QueueHelper.SearchFile(1272173);
                         writer.Finish();
-                        writer.AttachView();
+                        writer.Close();
                         target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1272177), (int)outputStream.Position, target.LoadOutline);
                         target.ToggleBitmap.CheckDialog(target.LoadOutline);
                         return;
@@ -988,7 +988,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         outputStream.Position = QueueHelper.SearchFile(1272505);
                         writer.Finish();
-                        writer.AttachView();
+                        writer.Close();
                         target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1272509), (int)outputStream.Position, target.LoadOutline);
                         target.ToggleBitmap.CheckDialog(target.LoadOutline);
                         return;
@@ -1035,7 +1035,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                             inflated.Position = QueueHelper.SearchFile(1272265);
                             inflater.Finish();
-                            inflater.AttachView();
+                            inflater.Close();
                             data = inflated.CopyProcess;
                             length = inflated.Position;
                             if (length > QueueHelper.SearchFile(1272269))
@@ -1056,7 +1056,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         outputStream.Position = QueueHelper.SearchFile(1272313);
                         writer.Finish();
-                        writer.AttachView();
+                        writer.Close();
                         target.ToggleBitmap.DisconnectBitmap(outputBuffer, QueueHelper.SearchFile(1272317), (int)outputStream.Position, target.LoadOutline);
                         target.ToggleBitmap.CheckDialog(target.LoadOutline);
                         return;

@@ -485,7 +485,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 writer.Write(segment.Data, AspectSettings.DisposeTreeNode(1452053), segment.Count);
             }
-            writer.AttachView();
+            writer.Close();
             return result;
         }
 

@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// The zlib stream (RFC 1950) that the Flate filter and the image writers push data through:
 	/// bytes given to Write are inflated or deflated into the output stream. Written from
 	/// TemplateResolver, ToolboxOptions and BookmarkDictionary, on the framework's DeflateStream.
-	/// Inflated data reaches the output when ListActivity finishes the stream.
+	/// Inflated data reaches the output when Finish finishes the stream.
 	/// </summary>
 	internal class ZlibStream
 	{
@@ -108,7 +108,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Ends the stream; the output stream stays open.</summary>
-		internal void AttachView()
+		internal void Close()
 		{
 			Finish();
 			keywordsID.Flush();
