@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	internal class ZlibStream
 	{
-		private Stream keywordsID;
+		private Stream output;
 		private ZlibDirection windowAvailable;
 		private MemoryStream firstCategory;
 		private DeflateStream lastHandler;
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal ZlibStream(Stream keywordsID, ZlibDirection windowAvailable, GroupContext firstCategory)
 		{
-			this.keywordsID = keywordsID;
+			this.output = keywordsID;
 			this.windowAvailable = windowAvailable;
 			if (windowAvailable == ZlibDirection.Inflate)
 			{
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						int read;
 						while ((read = inflater.Read(buffer, 0, buffer.Length)) > 0)
 						{
-							keywordsID.Write(buffer, 0, read);
+							output.Write(buffer, 0, read);
 						}
 					}
 					catch (InvalidDataException)
@@ -101,17 +101,17 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			lastHandler.Dispose();
-			keywordsID.WriteByte((byte)(previousLock >> 24));
-			keywordsID.WriteByte((byte)(previousLock >> 16));
-			keywordsID.WriteByte((byte)(previousLock >> 8));
-			keywordsID.WriteByte((byte)previousLock);
+			output.WriteByte((byte)(previousLock >> 24));
+			output.WriteByte((byte)(previousLock >> 16));
+			output.WriteByte((byte)(previousLock >> 8));
+			output.WriteByte((byte)previousLock);
 		}
 
 		/// <summary>Ends the stream; the output stream stays open.</summary>
 		internal void Close()
 		{
 			Finish();
-			keywordsID.Flush();
+			output.Flush();
 		}
 	}
 }
