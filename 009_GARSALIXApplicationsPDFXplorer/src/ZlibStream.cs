@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	internal class ZlibStream
 	{
 		private Stream output;
-		private ZlibDirection windowAvailable;
+		private ZlibDirection direction;
 		private MemoryStream firstCategory;
 		private DeflateStream lastHandler;
 		private uint previousLock = 1;
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal ZlibStream(Stream keywordsID, ZlibDirection windowAvailable, GroupContext firstCategory)
 		{
 			this.output = keywordsID;
-			this.windowAvailable = windowAvailable;
+			this.direction = windowAvailable;
 			if (windowAvailable == ZlibDirection.Inflate)
 			{
 				this.firstCategory = new MemoryStream();
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// the compressed data (always 0 here: the whole input is taken).</summary>
 		internal int Write(byte[] keywordsID, int windowAvailable, int firstCategory)
 		{
-			if (this.windowAvailable == ZlibDirection.Inflate)
+			if (this.direction == ZlibDirection.Inflate)
 			{
 				this.firstCategory.Write(keywordsID, windowAvailable, firstCategory);
 				return 0;
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			uriSet = true;
-			if (windowAvailable == ZlibDirection.Inflate)
+			if (direction == ZlibDirection.Inflate)
 			{
 				byte[] data = firstCategory.ToArray();
 				// a zlib header (CMF 8, check bits) is skipped; gzip data (the compressed SVG documents
