@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		private Stream output;
 		private ZlibDirection direction;
-		private MemoryStream firstCategory;
+		private MemoryStream compressedInput;
 		private DeflateStream lastHandler;
 		private uint previousLock = 1;
 		private bool uriSet;
@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.direction = windowAvailable;
 			if (windowAvailable == ZlibDirection.Inflate)
 			{
-				this.firstCategory = new MemoryStream();
+				this.compressedInput = new MemoryStream();
 				return;
 			}
 			// zlib header: deflate with a 32K window, check bits making it a multiple of 31
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			if (this.direction == ZlibDirection.Inflate)
 			{
-				this.firstCategory.Write(keywordsID, windowAvailable, firstCategory);
+				this.compressedInput.Write(keywordsID, windowAvailable, firstCategory);
 				return 0;
 			}
 			lastHandler.Write(keywordsID, windowAvailable, firstCategory);
@@ -76,7 +76,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			uriSet = true;
 			if (direction == ZlibDirection.Inflate)
 			{
-				byte[] data = firstCategory.ToArray();
+				byte[] data = compressedInput.ToArray();
 				// a zlib header (CMF 8, check bits) is skipped; gzip data (the compressed SVG documents
 				// DomainStream reads) goes through its own reader; raw deflate data is taken as it is
 				int start = data.Length >= 2 && (data[0] & 0x0F) == 8 && ((data[0] << 8) | data[1]) % 31 == 0 ? 2 : 0;
