@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private Stream output;
 		private ZlibDirection direction;
 		private MemoryStream compressedInput;
-		private DeflateStream lastHandler;
+		private DeflateStream deflater;
 		private uint previousLock = 1;
 		private bool uriSet;
 
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.WriteByte(0x9C);
 			CompressionLevel level = firstCategory == GroupContext.keywordsID ? CompressionLevel.NoCompression
 				: (int)firstCategory < 6 ? CompressionLevel.Fastest : CompressionLevel.Optimal;
-			lastHandler = new DeflateStream(keywordsID, level, true);
+			deflater = new DeflateStream(keywordsID, level, true);
 		}
 
 		/// <summary>Takes count bytes; returns the number of input bytes left after the end of
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				this.compressedInput.Write(keywordsID, windowAvailable, firstCategory);
 				return 0;
 			}
-			lastHandler.Write(keywordsID, windowAvailable, firstCategory);
+			deflater.Write(keywordsID, windowAvailable, firstCategory);
 			// Adler-32 of the uncompressed data, written after the deflate data
 			uint a = previousLock & 0xFFFF, b = previousLock >> 16;
 			for (int i = windowAvailable; i < windowAvailable + firstCategory; i++)
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				return;
 			}
-			lastHandler.Dispose();
+			deflater.Dispose();
 			output.WriteByte((byte)(previousLock >> 24));
 			output.WriteByte((byte)(previousLock >> 16));
 			output.WriteByte((byte)(previousLock >> 8));
