@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private ZlibDirection direction;
 		private MemoryStream compressedInput;
 		private DeflateStream deflater;
-		private uint previousLock = 1;
+		private uint adler = 1;
 		private bool uriSet;
 
 		internal ZlibStream(Stream keywordsID, ZlibDirection windowAvailable, GroupContext firstCategory)
@@ -55,13 +55,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			deflater.Write(keywordsID, windowAvailable, firstCategory);
 			// Adler-32 of the uncompressed data, written after the deflate data
-			uint a = previousLock & 0xFFFF, b = previousLock >> 16;
+			uint a = adler & 0xFFFF, b = adler >> 16;
 			for (int i = windowAvailable; i < windowAvailable + firstCategory; i++)
 			{
 				a = (a + keywordsID[i]) % 65521;
 				b = (b + a) % 65521;
 			}
-			previousLock = (b << 16) | a;
+			adler = (b << 16) | a;
 			return 0;
 		}
 
@@ -101,10 +101,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			deflater.Dispose();
-			output.WriteByte((byte)(previousLock >> 24));
-			output.WriteByte((byte)(previousLock >> 16));
-			output.WriteByte((byte)(previousLock >> 8));
-			output.WriteByte((byte)previousLock);
+			output.WriteByte((byte)(adler >> 24));
+			output.WriteByte((byte)(adler >> 16));
+			output.WriteByte((byte)(adler >> 8));
+			output.WriteByte((byte)adler);
 		}
 
 		/// <summary>Ends the stream; the output stream stays open.</summary>
