@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private MemoryStream compressedInput;
 		private DeflateStream deflater;
 		private uint adler = 1;
-		private bool uriSet;
+		private bool finished;
 
 		internal ZlibStream(Stream keywordsID, ZlibDirection windowAvailable, GroupContext firstCategory)
 		{
@@ -69,11 +69,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// writes the checksum.</summary>
 		internal void Finish()
 		{
-			if (uriSet)
+			if (finished)
 			{
 				return;
 			}
-			uriSet = true;
+			finished = true;
 			if (direction == ZlibDirection.Inflate)
 			{
 				byte[] data = compressedInput.ToArray();
