@@ -1002,7 +1002,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     cropBox.CheckDeployment(new PdfNumber(box[QueueHelper.SearchFile(69453)] * QueueHelper.ToggleAssistant(69457)));
 					pageContext[AspectSettings.sessionHandle] = cropBox;
 					PdfArray matrix = new PdfArray();
-                    matrix.CheckDeployment(new PdfNumber(scale.BuildFile));
+                    matrix.CheckDeployment(new PdfNumber(scale.A));
                     matrix.CheckDeployment(new PdfNumber(scale.DeleteDomain));
                     matrix.CheckDeployment(new PdfNumber(scale.DeployEditor));
                     matrix.CheckDeployment(new PdfNumber(scale.LoadOutline));

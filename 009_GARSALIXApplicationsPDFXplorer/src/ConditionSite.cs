@@ -355,7 +355,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                                                captionPosition.GetName("Font"));
             if (font != null)
             {
-                keywordsID.OpenStream(font.BuildFile,
+                keywordsID.OpenStream(font.A,
                               font.DeleteDomain,
                               font.DeployEditor,
                               font.LoadOutline,
@@ -1302,7 +1302,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (sharpCSSFontLine != null)
             {
                 keywordsID.UncheckDevice();
-                keywordsID.OpenStream(sharpCSSFontLine.BuildFile,
+                keywordsID.OpenStream(sharpCSSFontLine.A,
                               sharpCSSFontLine.DeleteDomain,
                               sharpCSSFontLine.DeployEditor,
                               sharpCSSFontLine.LoadOutline,
@@ -1492,7 +1492,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (childNode1 != null)
             {
-                keywordsID.OpenStream(childNode1.BuildFile,
+                keywordsID.OpenStream(childNode1.A,
                               childNode1.DeleteDomain,
                               childNode1.DeployEditor,
                               childNode1.LoadOutline,

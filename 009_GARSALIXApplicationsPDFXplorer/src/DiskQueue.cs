@@ -374,7 +374,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ReferenceInfo outputRect;
             if (strokePath != null)
             {
-                double maskRenderWidth = this.clipRect.BuildFile;
+                double maskRenderWidth = this.clipRect.A;
                 // A stroke width below the minimum falls back to the alternative width from
                 // clipRect.
                 if (maskRenderWidth < QueueHelper.ToggleAssistant(93026))

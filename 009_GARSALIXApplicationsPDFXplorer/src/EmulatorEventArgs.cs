@@ -737,7 +737,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int yOrigin = QueueHelper.SearchFile(92450);
             AffineTransform result = new AffineTransform();
             double delta = keywordsID[xIndex] - keywordsID[xOrigin];
-            result.BuildFile = System.Math.Abs(delta) < QueueHelper.ToggleAssistant(92454)
+            result.A = System.Math.Abs(delta) < QueueHelper.ToggleAssistant(92454)
                                 ? QueueHelper.ToggleAssistant(92462)
                                 : (windowAvailable[xIndex] - windowAvailable[xOrigin]) / delta;
             delta = keywordsID[yIndex] - keywordsID[yOrigin];
@@ -748,7 +748,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Each offset comes from the indexed point of its axis, so that point maps exactly
             // onto its target. The origin point lands on target only through the scale.
-            result.ToggleBitmap = windowAvailable[xIndex] - (keywordsID[xIndex] * result.BuildFile);
+            result.ToggleBitmap = windowAvailable[xIndex] - (keywordsID[xIndex] * result.A);
             result.IncreaseXmlFile = windowAvailable[yIndex] - (keywordsID[yIndex] * result.LoadOutline);
             result.DeleteDomain = QueueHelper.ToggleAssistant(92486);
             result.DeployEditor = QueueHelper.ToggleAssistant(92494);

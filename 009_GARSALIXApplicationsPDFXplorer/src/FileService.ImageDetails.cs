@@ -207,7 +207,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			toolsdemo.Expanded = QueueHelper.SearchFile(2666531) != 0;
 
 			object[] explorerArgs = new object[QueueHelper.SearchFile(2666535)];
-			explorerArgs[QueueHelper.SearchFile(2666539)] = keywordsID.CheckDeployment.BuildFile;
+			explorerArgs[QueueHelper.SearchFile(2666539)] = keywordsID.CheckDeployment.A;
 			explorerArgs[QueueHelper.SearchFile(2666543)] = keywordsID.CheckDeployment.DeleteDomain;
 			explorerArgs[QueueHelper.SearchFile(2666547)] = keywordsID.CheckDeployment.DeployEditor;
 			explorerArgs[QueueHelper.SearchFile(2666551)] = keywordsID.CheckDeployment.LoadOutline;
@@ -225,7 +225,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 			object[] dialog1 = new object[QueueHelper.SearchFile(2666575)];
 			dialog1[QueueHelper.SearchFile(2666579)] = LineManager.ExtractControl(351658);
-			dialog1[QueueHelper.SearchFile(2666583)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.BuildFile);
+			dialog1[QueueHelper.SearchFile(2666583)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.A);
 			rootVariable.AppendNode(dialog1, dialog, null);
 
 			object[] dialog2 = new object[QueueHelper.SearchFile(2666587)];

@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		// in this format string.
 		string format = LineManager.ExtractControl(667040);
 		object[] formatArgs = new object[6];
-		formatArgs[0] = keywordsID.CheckDeployment.BuildFile;
+		formatArgs[0] = keywordsID.CheckDeployment.A;
 		formatArgs[1] = keywordsID.CheckDeployment.DeleteDomain;
 		formatArgs[2] = keywordsID.CheckDeployment.DeployEditor;
 		formatArgs[3] = keywordsID.CheckDeployment.LoadOutline;
@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		TreeListNode buildFileNode = rootVariable.AppendNode(new object[2]
 		{
 			LineManager.ExtractControl(351658),
-			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.BuildFile)
+			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.A)
 		}, matrixNode, null);
 		TreeListNode deleteDomainNode = rootVariable.AppendNode(new object[2]
 		{

@@ -664,7 +664,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								AffineTransform arrowBase = AffineTransform.EnableWindow(angle);
 
 								double[] rotation = new double[QueueHelper.SearchFile(2655423)];
-								rotation[QueueHelper.SearchFile(2655427)] = arrowBase.BuildFile;
+								rotation[QueueHelper.SearchFile(2655427)] = arrowBase.A;
 								rotation[QueueHelper.SearchFile(2655431)] = arrowBase.DeleteDomain;
 								rotation[QueueHelper.SearchFile(2655435)] = arrowBase.DeployEditor;
 								rotation[QueueHelper.SearchFile(2655439)] = arrowBase.LoadOutline;

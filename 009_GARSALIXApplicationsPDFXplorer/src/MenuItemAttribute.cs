@@ -150,7 +150,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value != null)
                 {
                     double[] buses = new double[QueueHelper.SearchFile(1430150)];
-                    buses[QueueHelper.SearchFile(1430154)] = value.BuildFile;
+                    buses[QueueHelper.SearchFile(1430154)] = value.A;
                     buses[QueueHelper.SearchFile(1430158)] = value.DeleteDomain;
                     buses[QueueHelper.SearchFile(1430162)] = value.DeployEditor;
                     buses[QueueHelper.SearchFile(1430166)] = value.LoadOutline;
@@ -294,7 +294,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value != null)
                 {
                     double[] buses = new double[QueueHelper.SearchFile(1430202)];
-                    buses[QueueHelper.SearchFile(1430206)] = value.BuildFile;
+                    buses[QueueHelper.SearchFile(1430206)] = value.A;
                     buses[QueueHelper.SearchFile(1430210)] = value.DeleteDomain;
                     buses[QueueHelper.SearchFile(1430214)] = value.DeployEditor;
                     buses[QueueHelper.SearchFile(1430218)] = value.LoadOutline;

@@ -179,7 +179,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (mScreenConfidenceSettings == null)
                 this.dataMap = (ushort)QueueHelper.SearchFile(1091335);
             else
-                this.dataMap = (ushort)(QueueHelper.ToggleAssistant(1091339) / mScreenConfidenceSettings.BuildFile + QueueHelper.ToggleAssistant(1091347));
+                this.dataMap = (ushort)(QueueHelper.ToggleAssistant(1091339) / mScreenConfidenceSettings.A + QueueHelper.ToggleAssistant(1091347));
 
             mConnectionHeaders = new ConnectionInfo[QueueHelper.SearchFile(1091355)];
             ConnectionInfo header = new ConnectionInfo();

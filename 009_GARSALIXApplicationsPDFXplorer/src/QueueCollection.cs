@@ -442,10 +442,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			int num4 = QueueHelper.SearchFile(70317);
 			AffineTransform storeScope = new AffineTransform();
 			double num5 = Orig[num] - Orig[num3];
-			storeScope.BuildFile = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70321)) ? QueueHelper.ToggleAssistant(70329) : ((Dest[num] - Dest[num3]) / num5));
+			storeScope.A = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70321)) ? QueueHelper.ToggleAssistant(70329) : ((Dest[num] - Dest[num3]) / num5));
 			num5 = Orig[num2] - Orig[num4];
 			storeScope.LoadOutline = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70337)) ? QueueHelper.ToggleAssistant(70345) : ((Dest[num2] - Dest[num4]) / num5));
-			storeScope.ToggleBitmap = Dest[num] - Orig[num] * storeScope.BuildFile;
+			storeScope.ToggleBitmap = Dest[num] - Orig[num] * storeScope.A;
 			storeScope.IncreaseXmlFile = Dest[num2] - Orig[num2] * storeScope.LoadOutline;
 			// No skew or rotation terms are set; the result only scales and translates.
 			storeScope.DeleteDomain = QueueHelper.ToggleAssistant(70353);
@@ -657,7 +657,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			return string.Format(System.Globalization.CultureInfo.InvariantCulture, LineManager.ExtractControl(350428), new object[]
 			{
-				Rsrc.BuildFile,
+				Rsrc.A,
 				Rsrc.DeleteDomain,
 				Rsrc.DeployEditor,
 				Rsrc.LoadOutline,

@@ -349,7 +349,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (value != null)
 				{
 					double[] numberArray = new double[QueueHelper.SearchFile(1429358)];
-					numberArray[QueueHelper.SearchFile(1429362)] = value.BuildFile;
+					numberArray[QueueHelper.SearchFile(1429362)] = value.A;
 					numberArray[QueueHelper.SearchFile(1429366)] = value.DeleteDomain;
 					numberArray[QueueHelper.SearchFile(1429370)] = value.DeployEditor;
 					numberArray[QueueHelper.SearchFile(1429374)] = value.LoadOutline;

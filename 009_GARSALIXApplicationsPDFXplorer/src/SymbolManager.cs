@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static double ExtractControl(AffineTransform keywordsID)
         {
-            return Math.Sqrt(Math.Abs(keywordsID.BuildFile * keywordsID.LoadOutline - keywordsID.DeleteDomain * keywordsID.DeployEditor));
+            return Math.Sqrt(Math.Abs(keywordsID.A * keywordsID.LoadOutline - keywordsID.DeleteDomain * keywordsID.DeployEditor));
         }
 
         /// <summary>
@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static bool SearchFile(AffineTransform keywordsID)
         {
-            return (Math.Abs(keywordsID.DeleteDomain) < 1e-5) && (Math.Abs(keywordsID.DeployEditor) < 1e-5) || (Math.Abs(keywordsID.BuildFile) < 1e-5) && (Math.Abs(keywordsID.LoadOutline) < 1e-5);
+            return (Math.Abs(keywordsID.DeleteDomain) < 1e-5) && (Math.Abs(keywordsID.DeployEditor) < 1e-5) || (Math.Abs(keywordsID.A) < 1e-5) && (Math.Abs(keywordsID.LoadOutline) < 1e-5);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if ((Math.Abs(keywordsID.DeleteDomain) < 1e-5) && (Math.Abs(keywordsID.DeployEditor) < 1e-5))
             {
-                if (keywordsID.BuildFile < 0)
+                if (keywordsID.A < 0)
                 {
                     double tmp1 = windowAvailable[0];
                     windowAvailable[0] = windowAvailable[2];

@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
 									}
 									else
 									{
-										storeScope.BuildFile = storeScope.BuildFile * width / (double)tableWidth;
+										storeScope.A = storeScope.A * width / (double)tableWidth;
 									}
 								}
 							}
