@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (keywordsID != null)
             {
                 this.keywordsID = keywordsID.A;
-                this.windowAvailable = keywordsID.DeleteDomain;
+                this.windowAvailable = keywordsID.B;
                 this.firstCategory = keywordsID.DeployEditor;
                 this.lastHandler = keywordsID.LoadOutline;
                 this.previousLock = keywordsID.ToggleBitmap;
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public double DeleteDomain
+        public double B
         {
             get
             {
@@ -398,7 +398,7 @@ namespace GARSALIX.Applications.PDFXplorer
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public bool BuildDevice()
         {
-            return (Math.Abs(this.DeleteDomain * 1e2) < Math.Abs(this.A)) && (Math.Abs(this.DeployEditor * 1e2) < Math.Abs(this.LoadOutline));
+            return (Math.Abs(this.B * 1e2) < Math.Abs(this.A)) && (Math.Abs(this.DeployEditor * 1e2) < Math.Abs(this.LoadOutline));
         }
 
         /// <summary>
@@ -408,7 +408,7 @@ namespace GARSALIX.Applications.PDFXplorer
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public bool IncreaseForm()
         {
-            return (Math.Abs(this.A * 1e2) < Math.Abs(this.DeleteDomain)) && (Math.Abs(this.LoadOutline * 1e2) < Math.Abs(this.DeployEditor));
+            return (Math.Abs(this.A * 1e2) < Math.Abs(this.B)) && (Math.Abs(this.LoadOutline * 1e2) < Math.Abs(this.DeployEditor));
         }
 
         public PartitionCollection BatchBuildToolbar(PartitionCollection keywordsID)

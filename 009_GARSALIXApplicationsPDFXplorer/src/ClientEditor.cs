@@ -1003,7 +1003,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					pageContext[AspectSettings.sessionHandle] = cropBox;
 					PdfArray matrix = new PdfArray();
                     matrix.CheckDeployment(new PdfNumber(scale.A));
-                    matrix.CheckDeployment(new PdfNumber(scale.DeleteDomain));
+                    matrix.CheckDeployment(new PdfNumber(scale.B));
                     matrix.CheckDeployment(new PdfNumber(scale.DeployEditor));
                     matrix.CheckDeployment(new PdfNumber(scale.LoadOutline));
                     matrix.CheckDeployment(new PdfNumber(scale.ToggleBitmap));

@@ -356,7 +356,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (font != null)
             {
                 keywordsID.OpenStream(font.A,
-                              font.DeleteDomain,
+                              font.B,
                               font.DeployEditor,
                               font.LoadOutline,
                               font.ToggleBitmap,
@@ -1303,7 +1303,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 keywordsID.UncheckDevice();
                 keywordsID.OpenStream(sharpCSSFontLine.A,
-                              sharpCSSFontLine.DeleteDomain,
+                              sharpCSSFontLine.B,
                               sharpCSSFontLine.DeployEditor,
                               sharpCSSFontLine.LoadOutline,
                               sharpCSSFontLine.ToggleBitmap,
@@ -1493,7 +1493,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (childNode1 != null)
             {
                 keywordsID.OpenStream(childNode1.A,
-                              childNode1.DeleteDomain,
+                              childNode1.B,
                               childNode1.DeployEditor,
                               childNode1.LoadOutline,
                               childNode1.ToggleBitmap,

@@ -379,7 +379,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // clipRect.
                 if (maskRenderWidth < QueueHelper.ToggleAssistant(93026))
                 {
-                    maskRenderWidth = this.clipRect.DeleteDomain;
+                    maskRenderWidth = this.clipRect.B;
                 }
                 this.dictionaryObject.DeleteEditor(this.qualityLevel, strokePath, this.clipRect, maskRenderWidth, QueueHelper.SearchFile(93034) != 0, QueueHelper.SearchFile(93038) != 0);
             }

@@ -750,7 +750,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // onto its target. The origin point lands on target only through the scale.
             result.ToggleBitmap = windowAvailable[xIndex] - (keywordsID[xIndex] * result.A);
             result.IncreaseXmlFile = windowAvailable[yIndex] - (keywordsID[yIndex] * result.LoadOutline);
-            result.DeleteDomain = QueueHelper.ToggleAssistant(92486);
+            result.B = QueueHelper.ToggleAssistant(92486);
             result.DeployEditor = QueueHelper.ToggleAssistant(92494);
             return result;
         }

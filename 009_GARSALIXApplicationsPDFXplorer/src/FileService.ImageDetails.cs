@@ -208,7 +208,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 			object[] explorerArgs = new object[QueueHelper.SearchFile(2666535)];
 			explorerArgs[QueueHelper.SearchFile(2666539)] = keywordsID.CheckDeployment.A;
-			explorerArgs[QueueHelper.SearchFile(2666543)] = keywordsID.CheckDeployment.DeleteDomain;
+			explorerArgs[QueueHelper.SearchFile(2666543)] = keywordsID.CheckDeployment.B;
 			explorerArgs[QueueHelper.SearchFile(2666547)] = keywordsID.CheckDeployment.DeployEditor;
 			explorerArgs[QueueHelper.SearchFile(2666551)] = keywordsID.CheckDeployment.LoadOutline;
 			explorerArgs[QueueHelper.SearchFile(2666555)] = keywordsID.CheckDeployment.ToggleBitmap;
@@ -230,7 +230,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 			object[] dialog2 = new object[QueueHelper.SearchFile(2666587)];
 			dialog2[QueueHelper.SearchFile(2666591)] = LineManager.ExtractControl(351661);
-			dialog2[QueueHelper.SearchFile(2666595)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.DeleteDomain);
+			dialog2[QueueHelper.SearchFile(2666595)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.B);
 			rootVariable.AppendNode(dialog2, dialog, null);
 
 			object[] dialog3 = new object[QueueHelper.SearchFile(2666599)];

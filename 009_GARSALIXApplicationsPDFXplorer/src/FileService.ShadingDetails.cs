@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		string format = LineManager.ExtractControl(667040);
 		object[] formatArgs = new object[6];
 		formatArgs[0] = keywordsID.CheckDeployment.A;
-		formatArgs[1] = keywordsID.CheckDeployment.DeleteDomain;
+		formatArgs[1] = keywordsID.CheckDeployment.B;
 		formatArgs[2] = keywordsID.CheckDeployment.DeployEditor;
 		formatArgs[3] = keywordsID.CheckDeployment.LoadOutline;
 		formatArgs[4] = keywordsID.CheckDeployment.ToggleBitmap;
@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		TreeListNode deleteDomainNode = rootVariable.AppendNode(new object[2]
 		{
 			LineManager.ExtractControl(351661),
-			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.DeleteDomain)
+			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.B)
 		}, matrixNode, null);
 		TreeListNode deployEditorNode = rootVariable.AppendNode(new object[2]
 		{

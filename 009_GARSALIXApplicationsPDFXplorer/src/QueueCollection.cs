@@ -448,7 +448,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			storeScope.ToggleBitmap = Dest[num] - Orig[num] * storeScope.A;
 			storeScope.IncreaseXmlFile = Dest[num2] - Orig[num2] * storeScope.LoadOutline;
 			// No skew or rotation terms are set; the result only scales and translates.
-			storeScope.DeleteDomain = QueueHelper.ToggleAssistant(70353);
+			storeScope.B = QueueHelper.ToggleAssistant(70353);
 			storeScope.DeployEditor = QueueHelper.ToggleAssistant(70361);
 			return storeScope;
 		}
@@ -658,7 +658,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return string.Format(System.Globalization.CultureInfo.InvariantCulture, LineManager.ExtractControl(350428), new object[]
 			{
 				Rsrc.A,
-				Rsrc.DeleteDomain,
+				Rsrc.B,
 				Rsrc.DeployEditor,
 				Rsrc.LoadOutline,
 				Rsrc.ToggleBitmap,
