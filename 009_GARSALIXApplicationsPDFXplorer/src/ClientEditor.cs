@@ -1004,7 +1004,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					PdfArray matrix = new PdfArray();
                     matrix.CheckDeployment(new PdfNumber(scale.A));
                     matrix.CheckDeployment(new PdfNumber(scale.B));
-                    matrix.CheckDeployment(new PdfNumber(scale.DeployEditor));
+                    matrix.CheckDeployment(new PdfNumber(scale.C));
                     matrix.CheckDeployment(new PdfNumber(scale.LoadOutline));
                     matrix.CheckDeployment(new PdfNumber(scale.ToggleBitmap));
                     matrix.CheckDeployment(new PdfNumber(scale.IncreaseXmlFile));

@@ -357,7 +357,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 keywordsID.OpenStream(font.A,
                               font.B,
-                              font.DeployEditor,
+                              font.C,
                               font.LoadOutline,
                               font.ToggleBitmap,
                               font.IncreaseXmlFile);
@@ -1304,7 +1304,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 keywordsID.UncheckDevice();
                 keywordsID.OpenStream(sharpCSSFontLine.A,
                               sharpCSSFontLine.B,
-                              sharpCSSFontLine.DeployEditor,
+                              sharpCSSFontLine.C,
                               sharpCSSFontLine.LoadOutline,
                               sharpCSSFontLine.ToggleBitmap,
                               sharpCSSFontLine.IncreaseXmlFile);
@@ -1494,7 +1494,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 keywordsID.OpenStream(childNode1.A,
                               childNode1.B,
-                              childNode1.DeployEditor,
+                              childNode1.C,
                               childNode1.LoadOutline,
                               childNode1.ToggleBitmap,
                               childNode1.IncreaseXmlFile);

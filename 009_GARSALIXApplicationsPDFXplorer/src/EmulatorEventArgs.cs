@@ -751,7 +751,7 @@ namespace GARSALIX.Applications.PDFXplorer
             result.ToggleBitmap = windowAvailable[xIndex] - (keywordsID[xIndex] * result.A);
             result.IncreaseXmlFile = windowAvailable[yIndex] - (keywordsID[yIndex] * result.LoadOutline);
             result.B = QueueHelper.ToggleAssistant(92486);
-            result.DeployEditor = QueueHelper.ToggleAssistant(92494);
+            result.C = QueueHelper.ToggleAssistant(92494);
             return result;
         }
 

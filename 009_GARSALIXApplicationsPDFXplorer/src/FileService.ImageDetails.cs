@@ -209,7 +209,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			object[] explorerArgs = new object[QueueHelper.SearchFile(2666535)];
 			explorerArgs[QueueHelper.SearchFile(2666539)] = keywordsID.CheckDeployment.A;
 			explorerArgs[QueueHelper.SearchFile(2666543)] = keywordsID.CheckDeployment.B;
-			explorerArgs[QueueHelper.SearchFile(2666547)] = keywordsID.CheckDeployment.DeployEditor;
+			explorerArgs[QueueHelper.SearchFile(2666547)] = keywordsID.CheckDeployment.C;
 			explorerArgs[QueueHelper.SearchFile(2666551)] = keywordsID.CheckDeployment.LoadOutline;
 			explorerArgs[QueueHelper.SearchFile(2666555)] = keywordsID.CheckDeployment.ToggleBitmap;
 			explorerArgs[QueueHelper.SearchFile(2666559)] = keywordsID.CheckDeployment.IncreaseXmlFile;
@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 			object[] dialog3 = new object[QueueHelper.SearchFile(2666599)];
 			dialog3[QueueHelper.SearchFile(2666603)] = LineManager.ExtractControl(351664);
-			dialog3[QueueHelper.SearchFile(2666607)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.DeployEditor);
+			dialog3[QueueHelper.SearchFile(2666607)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.C);
 			rootVariable.AppendNode(dialog3, dialog, null);
 
 			object[] dialog4 = new object[QueueHelper.SearchFile(2666611)];

@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		object[] formatArgs = new object[6];
 		formatArgs[0] = keywordsID.CheckDeployment.A;
 		formatArgs[1] = keywordsID.CheckDeployment.B;
-		formatArgs[2] = keywordsID.CheckDeployment.DeployEditor;
+		formatArgs[2] = keywordsID.CheckDeployment.C;
 		formatArgs[3] = keywordsID.CheckDeployment.LoadOutline;
 		formatArgs[4] = keywordsID.CheckDeployment.ToggleBitmap;
 		formatArgs[5] = keywordsID.CheckDeployment.IncreaseXmlFile;
@@ -42,7 +42,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		TreeListNode deployEditorNode = rootVariable.AppendNode(new object[2]
 		{
 			LineManager.ExtractControl(351664),
-			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.DeployEditor)
+			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.C)
 		}, matrixNode, null);
 		TreeListNode loadOutlineNode = rootVariable.AppendNode(new object[2]
 		{

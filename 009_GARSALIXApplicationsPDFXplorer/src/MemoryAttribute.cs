@@ -666,7 +666,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								double[] rotation = new double[QueueHelper.SearchFile(2655423)];
 								rotation[QueueHelper.SearchFile(2655427)] = arrowBase.A;
 								rotation[QueueHelper.SearchFile(2655431)] = arrowBase.B;
-								rotation[QueueHelper.SearchFile(2655435)] = arrowBase.DeployEditor;
+								rotation[QueueHelper.SearchFile(2655435)] = arrowBase.C;
 								rotation[QueueHelper.SearchFile(2655439)] = arrowBase.LoadOutline;
 								rotation[QueueHelper.SearchFile(2655443)] = arrowBase.ToggleBitmap;
 								rotation[QueueHelper.SearchFile(2655447)] = arrowBase.IncreaseXmlFile;

@@ -152,7 +152,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     double[] buses = new double[QueueHelper.SearchFile(1430150)];
                     buses[QueueHelper.SearchFile(1430154)] = value.A;
                     buses[QueueHelper.SearchFile(1430158)] = value.B;
-                    buses[QueueHelper.SearchFile(1430162)] = value.DeployEditor;
+                    buses[QueueHelper.SearchFile(1430162)] = value.C;
                     buses[QueueHelper.SearchFile(1430166)] = value.LoadOutline;
                     buses[QueueHelper.SearchFile(1430170)] = value.ToggleBitmap;
                     buses[QueueHelper.SearchFile(1430174)] = value.IncreaseXmlFile;
@@ -296,7 +296,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     double[] buses = new double[QueueHelper.SearchFile(1430202)];
                     buses[QueueHelper.SearchFile(1430206)] = value.A;
                     buses[QueueHelper.SearchFile(1430210)] = value.B;
-                    buses[QueueHelper.SearchFile(1430214)] = value.DeployEditor;
+                    buses[QueueHelper.SearchFile(1430214)] = value.C;
                     buses[QueueHelper.SearchFile(1430218)] = value.LoadOutline;
                     buses[QueueHelper.SearchFile(1430222)] = value.ToggleBitmap;
                     buses[QueueHelper.SearchFile(1430226)] = value.IncreaseXmlFile;

@@ -449,7 +449,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			storeScope.IncreaseXmlFile = Dest[num2] - Orig[num2] * storeScope.LoadOutline;
 			// No skew or rotation terms are set; the result only scales and translates.
 			storeScope.B = QueueHelper.ToggleAssistant(70353);
-			storeScope.DeployEditor = QueueHelper.ToggleAssistant(70361);
+			storeScope.C = QueueHelper.ToggleAssistant(70361);
 			return storeScope;
 		}
 
@@ -659,7 +659,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				Rsrc.A,
 				Rsrc.B,
-				Rsrc.DeployEditor,
+				Rsrc.C,
 				Rsrc.LoadOutline,
 				Rsrc.ToggleBitmap,
 				Rsrc.IncreaseXmlFile

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static double ExtractControl(AffineTransform keywordsID)
         {
-            return Math.Sqrt(Math.Abs(keywordsID.A * keywordsID.LoadOutline - keywordsID.B * keywordsID.DeployEditor));
+            return Math.Sqrt(Math.Abs(keywordsID.A * keywordsID.LoadOutline - keywordsID.B * keywordsID.C));
         }
 
         /// <summary>
@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static bool SearchFile(AffineTransform keywordsID)
         {
-            return (Math.Abs(keywordsID.B) < 1e-5) && (Math.Abs(keywordsID.DeployEditor) < 1e-5) || (Math.Abs(keywordsID.A) < 1e-5) && (Math.Abs(keywordsID.LoadOutline) < 1e-5);
+            return (Math.Abs(keywordsID.B) < 1e-5) && (Math.Abs(keywordsID.C) < 1e-5) || (Math.Abs(keywordsID.A) < 1e-5) && (Math.Abs(keywordsID.LoadOutline) < 1e-5);
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static void ToggleDialog(AffineTransform keywordsID, double[] windowAvailable)
         {
-            if ((Math.Abs(keywordsID.B) < 1e-5) && (Math.Abs(keywordsID.DeployEditor) < 1e-5))
+            if ((Math.Abs(keywordsID.B) < 1e-5) && (Math.Abs(keywordsID.C) < 1e-5))
             {
                 if (keywordsID.A < 0)
                 {
