@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.keywordsID = keywordsID.A;
                 this.windowAvailable = keywordsID.B;
                 this.firstCategory = keywordsID.C;
-                this.lastHandler = keywordsID.LoadOutline;
+                this.lastHandler = keywordsID.D;
                 this.previousLock = keywordsID.ToggleBitmap;
                 this.uriSet = keywordsID.IncreaseXmlFile;
             }
@@ -103,7 +103,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public double LoadOutline
+        public double D
         {
             get
             {
@@ -398,7 +398,7 @@ namespace GARSALIX.Applications.PDFXplorer
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public bool BuildDevice()
         {
-            return (Math.Abs(this.B * 1e2) < Math.Abs(this.A)) && (Math.Abs(this.C * 1e2) < Math.Abs(this.LoadOutline));
+            return (Math.Abs(this.B * 1e2) < Math.Abs(this.A)) && (Math.Abs(this.C * 1e2) < Math.Abs(this.D));
         }
 
         /// <summary>
@@ -408,7 +408,7 @@ namespace GARSALIX.Applications.PDFXplorer
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public bool IncreaseForm()
         {
-            return (Math.Abs(this.A * 1e2) < Math.Abs(this.B)) && (Math.Abs(this.LoadOutline * 1e2) < Math.Abs(this.C));
+            return (Math.Abs(this.A * 1e2) < Math.Abs(this.B)) && (Math.Abs(this.D * 1e2) < Math.Abs(this.C));
         }
 
         public PartitionCollection BatchBuildToolbar(PartitionCollection keywordsID)

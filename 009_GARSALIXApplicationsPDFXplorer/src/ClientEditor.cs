@@ -1005,7 +1005,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     matrix.CheckDeployment(new PdfNumber(scale.A));
                     matrix.CheckDeployment(new PdfNumber(scale.B));
                     matrix.CheckDeployment(new PdfNumber(scale.C));
-                    matrix.CheckDeployment(new PdfNumber(scale.LoadOutline));
+                    matrix.CheckDeployment(new PdfNumber(scale.D));
                     matrix.CheckDeployment(new PdfNumber(scale.ToggleBitmap));
                     matrix.CheckDeployment(new PdfNumber(scale.IncreaseXmlFile));
 					pageContext[AspectSettings.lineList] = matrix;

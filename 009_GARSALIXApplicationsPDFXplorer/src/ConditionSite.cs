@@ -358,7 +358,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 keywordsID.OpenStream(font.A,
                               font.B,
                               font.C,
-                              font.LoadOutline,
+                              font.D,
                               font.ToggleBitmap,
                               font.IncreaseXmlFile);
             }
@@ -1305,7 +1305,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 keywordsID.OpenStream(sharpCSSFontLine.A,
                               sharpCSSFontLine.B,
                               sharpCSSFontLine.C,
-                              sharpCSSFontLine.LoadOutline,
+                              sharpCSSFontLine.D,
                               sharpCSSFontLine.ToggleBitmap,
                               sharpCSSFontLine.IncreaseXmlFile);
             }
@@ -1495,7 +1495,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 keywordsID.OpenStream(childNode1.A,
                               childNode1.B,
                               childNode1.C,
-                              childNode1.LoadOutline,
+                              childNode1.D,
                               childNode1.ToggleBitmap,
                               childNode1.IncreaseXmlFile);
             }

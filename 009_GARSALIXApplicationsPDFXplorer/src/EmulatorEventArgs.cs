@@ -742,14 +742,14 @@ namespace GARSALIX.Applications.PDFXplorer
                                 : (windowAvailable[xIndex] - windowAvailable[xOrigin]) / delta;
             delta = keywordsID[yIndex] - keywordsID[yOrigin];
 
-            result.LoadOutline = System.Math.Abs(delta) < QueueHelper.ToggleAssistant(92470)
+            result.D = System.Math.Abs(delta) < QueueHelper.ToggleAssistant(92470)
                                 ? QueueHelper.ToggleAssistant(92478)
                                 : (windowAvailable[yIndex] - windowAvailable[yOrigin]) / delta;
 
             // Each offset comes from the indexed point of its axis, so that point maps exactly
             // onto its target. The origin point lands on target only through the scale.
             result.ToggleBitmap = windowAvailable[xIndex] - (keywordsID[xIndex] * result.A);
-            result.IncreaseXmlFile = windowAvailable[yIndex] - (keywordsID[yIndex] * result.LoadOutline);
+            result.IncreaseXmlFile = windowAvailable[yIndex] - (keywordsID[yIndex] * result.D);
             result.B = QueueHelper.ToggleAssistant(92486);
             result.C = QueueHelper.ToggleAssistant(92494);
             return result;

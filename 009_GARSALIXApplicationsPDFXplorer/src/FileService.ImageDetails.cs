@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			explorerArgs[QueueHelper.SearchFile(2666539)] = keywordsID.CheckDeployment.A;
 			explorerArgs[QueueHelper.SearchFile(2666543)] = keywordsID.CheckDeployment.B;
 			explorerArgs[QueueHelper.SearchFile(2666547)] = keywordsID.CheckDeployment.C;
-			explorerArgs[QueueHelper.SearchFile(2666551)] = keywordsID.CheckDeployment.LoadOutline;
+			explorerArgs[QueueHelper.SearchFile(2666551)] = keywordsID.CheckDeployment.D;
 			explorerArgs[QueueHelper.SearchFile(2666555)] = keywordsID.CheckDeployment.ToggleBitmap;
 			explorerArgs[QueueHelper.SearchFile(2666559)] = keywordsID.CheckDeployment.IncreaseXmlFile;
 			// The six deployment values fill format 667040. Their order must match the order of
@@ -240,7 +240,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 			object[] dialog4 = new object[QueueHelper.SearchFile(2666611)];
 			dialog4[QueueHelper.SearchFile(2666615)] = LineManager.ExtractControl(349728);
-			dialog4[QueueHelper.SearchFile(2666619)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.LoadOutline);
+			dialog4[QueueHelper.SearchFile(2666619)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.D);
 			rootVariable.AppendNode(dialog4, dialog, null);
 
 			object[] dialog5 = new object[QueueHelper.SearchFile(2666623)];

@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		formatArgs[0] = keywordsID.CheckDeployment.A;
 		formatArgs[1] = keywordsID.CheckDeployment.B;
 		formatArgs[2] = keywordsID.CheckDeployment.C;
-		formatArgs[3] = keywordsID.CheckDeployment.LoadOutline;
+		formatArgs[3] = keywordsID.CheckDeployment.D;
 		formatArgs[4] = keywordsID.CheckDeployment.ToggleBitmap;
 		formatArgs[5] = keywordsID.CheckDeployment.IncreaseXmlFile;
 		string text = string.Format(format, formatArgs);
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		TreeListNode loadOutlineNode = rootVariable.AppendNode(new object[2]
 		{
 			LineManager.ExtractControl(349728),
-			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.LoadOutline)
+			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.D)
 		}, matrixNode, null);
 		TreeListNode toggleBitmapNode = rootVariable.AppendNode(new object[2]
 		{

@@ -444,9 +444,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			double num5 = Orig[num] - Orig[num3];
 			storeScope.A = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70321)) ? QueueHelper.ToggleAssistant(70329) : ((Dest[num] - Dest[num3]) / num5));
 			num5 = Orig[num2] - Orig[num4];
-			storeScope.LoadOutline = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70337)) ? QueueHelper.ToggleAssistant(70345) : ((Dest[num2] - Dest[num4]) / num5));
+			storeScope.D = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70337)) ? QueueHelper.ToggleAssistant(70345) : ((Dest[num2] - Dest[num4]) / num5));
 			storeScope.ToggleBitmap = Dest[num] - Orig[num] * storeScope.A;
-			storeScope.IncreaseXmlFile = Dest[num2] - Orig[num2] * storeScope.LoadOutline;
+			storeScope.IncreaseXmlFile = Dest[num2] - Orig[num2] * storeScope.D;
 			// No skew or rotation terms are set; the result only scales and translates.
 			storeScope.B = QueueHelper.ToggleAssistant(70353);
 			storeScope.C = QueueHelper.ToggleAssistant(70361);
@@ -660,7 +660,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				Rsrc.A,
 				Rsrc.B,
 				Rsrc.C,
-				Rsrc.LoadOutline,
+				Rsrc.D,
 				Rsrc.ToggleBitmap,
 				Rsrc.IncreaseXmlFile
 			});

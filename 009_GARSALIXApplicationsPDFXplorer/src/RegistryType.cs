@@ -352,7 +352,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					numberArray[QueueHelper.SearchFile(1429362)] = value.A;
 					numberArray[QueueHelper.SearchFile(1429366)] = value.B;
 					numberArray[QueueHelper.SearchFile(1429370)] = value.C;
-					numberArray[QueueHelper.SearchFile(1429374)] = value.LoadOutline;
+					numberArray[QueueHelper.SearchFile(1429374)] = value.D;
 					numberArray[QueueHelper.SearchFile(1429378)] = value.ToggleBitmap;
 					numberArray[QueueHelper.SearchFile(1429382)] = value.IncreaseXmlFile;
 					firstCategory[AspectSettings.lineList] = new PdfArray(numberArray);

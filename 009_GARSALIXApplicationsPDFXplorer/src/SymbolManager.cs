@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static double ExtractControl(AffineTransform keywordsID)
         {
-            return Math.Sqrt(Math.Abs(keywordsID.A * keywordsID.LoadOutline - keywordsID.B * keywordsID.C));
+            return Math.Sqrt(Math.Abs(keywordsID.A * keywordsID.D - keywordsID.B * keywordsID.C));
         }
 
         /// <summary>
@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static bool SearchFile(AffineTransform keywordsID)
         {
-            return (Math.Abs(keywordsID.B) < 1e-5) && (Math.Abs(keywordsID.C) < 1e-5) || (Math.Abs(keywordsID.A) < 1e-5) && (Math.Abs(keywordsID.LoadOutline) < 1e-5);
+            return (Math.Abs(keywordsID.B) < 1e-5) && (Math.Abs(keywordsID.C) < 1e-5) || (Math.Abs(keywordsID.A) < 1e-5) && (Math.Abs(keywordsID.D) < 1e-5);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     windowAvailable[2] = tmp1;
                 }
 
-                if (keywordsID.LoadOutline < 0)
+                if (keywordsID.D < 0)
                 {
                     double tmp2 = windowAvailable[1];
                     windowAvailable[1] = windowAvailable[3];
