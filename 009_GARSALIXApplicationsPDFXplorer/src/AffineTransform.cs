@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.windowAvailable = keywordsID.B;
                 this.firstCategory = keywordsID.C;
                 this.lastHandler = keywordsID.D;
-                this.previousLock = keywordsID.ToggleBitmap;
+                this.previousLock = keywordsID.E;
                 this.uriSet = keywordsID.IncreaseXmlFile;
             }
         }
@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public double ToggleBitmap
+        public double E
         {
             get
             {

@@ -873,14 +873,14 @@ namespace GARSALIX.Applications.PDFXplorer
 					// Every resource starts from the same base matrix with only its offset
 					// changed, so offsets do not add up across resources.
 					_ExitToolStripMenuItem = new AffineTransform(processContext.SearchNode);
-					_ExitToolStripMenuItem.ToggleBitmap = processContext.ChangeResource[i].DeleteDomain;
+					_ExitToolStripMenuItem.E = processContext.ChangeResource[i].DeleteDomain;
 					_ExitToolStripMenuItem.IncreaseXmlFile = processContext.ChangeResource[i].DeployEditor;
 
 					if (processContext.ChangeResource[i].ToggleAssistant != null)
 					{
 						for (int j = QueueHelper.SearchFile(69277); j < processContext.ChangeResource[i].ToggleAssistant.ExtractControl.Count; j += QueueHelper.SearchFile(69281))
 						{
-							menu.SaveComponent(_ExitToolStripMenuItem.ToggleBitmap,
+							menu.SaveComponent(_ExitToolStripMenuItem.E,
 								_ExitToolStripMenuItem.IncreaseXmlFile);
 							_RenderingIntent = menu.LoadConnection;
 							menu.ResolvePane(processContext.ChangeResource[i].ToggleAssistant.ExtractControl[j]);
@@ -972,7 +972,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			for (int i = QueueHelper.SearchFile(69381); i < childContext.ChangeResource.Count; i += QueueHelper.SearchFile(69469))
 			{
 				rect = new AffineTransform(childContext.SearchNode);
-				rect.ToggleBitmap = childContext.ChangeResource[i].DeleteDomain;
+				rect.E = childContext.ChangeResource[i].DeleteDomain;
 				rect.IncreaseXmlFile = childContext.ChangeResource[i].DeployEditor;
 				childContext.FormatRegistry.GenerateRegistry(processContext.FormatRegistry);
 				childContext.FormatRegistry.OpenOutline(rect);
@@ -1006,7 +1006,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     matrix.CheckDeployment(new PdfNumber(scale.B));
                     matrix.CheckDeployment(new PdfNumber(scale.C));
                     matrix.CheckDeployment(new PdfNumber(scale.D));
-                    matrix.CheckDeployment(new PdfNumber(scale.ToggleBitmap));
+                    matrix.CheckDeployment(new PdfNumber(scale.E));
                     matrix.CheckDeployment(new PdfNumber(scale.IncreaseXmlFile));
 					pageContext[AspectSettings.lineList] = matrix;
 

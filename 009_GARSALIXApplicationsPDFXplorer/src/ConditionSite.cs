@@ -359,7 +359,7 @@ namespace GARSALIX.Applications.PDFXplorer
                               font.B,
                               font.C,
                               font.D,
-                              font.ToggleBitmap,
+                              font.E,
                               font.IncreaseXmlFile);
             }
 
@@ -1306,7 +1306,7 @@ namespace GARSALIX.Applications.PDFXplorer
                               sharpCSSFontLine.B,
                               sharpCSSFontLine.C,
                               sharpCSSFontLine.D,
-                              sharpCSSFontLine.ToggleBitmap,
+                              sharpCSSFontLine.E,
                               sharpCSSFontLine.IncreaseXmlFile);
             }
 
@@ -1496,7 +1496,7 @@ namespace GARSALIX.Applications.PDFXplorer
                               childNode1.B,
                               childNode1.C,
                               childNode1.D,
-                              childNode1.ToggleBitmap,
+                              childNode1.E,
                               childNode1.IncreaseXmlFile);
             }
 

@@ -748,7 +748,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Each offset comes from the indexed point of its axis, so that point maps exactly
             // onto its target. The origin point lands on target only through the scale.
-            result.ToggleBitmap = windowAvailable[xIndex] - (keywordsID[xIndex] * result.A);
+            result.E = windowAvailable[xIndex] - (keywordsID[xIndex] * result.A);
             result.IncreaseXmlFile = windowAvailable[yIndex] - (keywordsID[yIndex] * result.D);
             result.B = QueueHelper.ToggleAssistant(92486);
             result.C = QueueHelper.ToggleAssistant(92494);
@@ -856,7 +856,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The region surface starts at the area's lower-left corner. Subtracting that
                 // corner from the translation keeps content at the same device position relative
                 // to the smaller surface.
-                nextUrl.ToggleBitmap -= area.keywordsID;
+                nextUrl.E -= area.keywordsID;
                 nextUrl.IncreaseXmlFile -= area.windowAvailable;
                 firstPropStore.BatchBuildToolbar(nextUrl);
                 firstPropStore.BuildDevice(nextUrl);
@@ -988,7 +988,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 linePosition = linePosition.DeleteEditor(area.keywordsID, area.windowAvailable, area.ToggleDialog, area.ToggleAssistant, bookmark.ToggleAssistant ? QueueHelper.SearchFile(92706) != 0 : (int)firstPropStore.AllocateNode() == QueueHelper.SearchFile(92702));
                 linePosition.ClearDomain(QueueHelper.SearchFile(92710), QueueHelper.SearchFile(92714));
                 firstPropStore = new DiskQueue(linePosition, this.firstCategory, lastHandler, this.windowAvailable);
-                nextUrl.ToggleBitmap -= area.keywordsID;
+                nextUrl.E -= area.keywordsID;
                 nextUrl.IncreaseXmlFile -= area.windowAvailable;
                 firstPropStore.BatchBuildToolbar(nextUrl);
                 firstPropStore.BuildDevice(activePropStore);

@@ -211,7 +211,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			explorerArgs[QueueHelper.SearchFile(2666543)] = keywordsID.CheckDeployment.B;
 			explorerArgs[QueueHelper.SearchFile(2666547)] = keywordsID.CheckDeployment.C;
 			explorerArgs[QueueHelper.SearchFile(2666551)] = keywordsID.CheckDeployment.D;
-			explorerArgs[QueueHelper.SearchFile(2666555)] = keywordsID.CheckDeployment.ToggleBitmap;
+			explorerArgs[QueueHelper.SearchFile(2666555)] = keywordsID.CheckDeployment.E;
 			explorerArgs[QueueHelper.SearchFile(2666559)] = keywordsID.CheckDeployment.IncreaseXmlFile;
 			// The six deployment values fill format 667040. Their order must match the order of
 			// the six detail rows below.
@@ -245,7 +245,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 			object[] dialog5 = new object[QueueHelper.SearchFile(2666623)];
 			dialog5[QueueHelper.SearchFile(2666627)] = LineManager.ExtractControl(351667);
-			dialog5[QueueHelper.SearchFile(2666631)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.ToggleBitmap);
+			dialog5[QueueHelper.SearchFile(2666631)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.E);
 			rootVariable.AppendNode(dialog5, dialog, null);
 
 			object[] dialog0 = new object[QueueHelper.SearchFile(2666635)];

@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		formatArgs[1] = keywordsID.CheckDeployment.B;
 		formatArgs[2] = keywordsID.CheckDeployment.C;
 		formatArgs[3] = keywordsID.CheckDeployment.D;
-		formatArgs[4] = keywordsID.CheckDeployment.ToggleBitmap;
+		formatArgs[4] = keywordsID.CheckDeployment.E;
 		formatArgs[5] = keywordsID.CheckDeployment.IncreaseXmlFile;
 		string text = string.Format(format, formatArgs);
 		// Root node for the transform summary. Its six children below show each value on its own,
@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		TreeListNode toggleBitmapNode = rootVariable.AppendNode(new object[2]
 		{
 			LineManager.ExtractControl(351667),
-			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.ToggleBitmap)
+			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.E)
 		}, matrixNode, null);
 		TreeListNode increaseXmlFileNode = rootVariable.AppendNode(new object[2]
 		{

@@ -154,7 +154,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     buses[QueueHelper.SearchFile(1430158)] = value.B;
                     buses[QueueHelper.SearchFile(1430162)] = value.C;
                     buses[QueueHelper.SearchFile(1430166)] = value.D;
-                    buses[QueueHelper.SearchFile(1430170)] = value.ToggleBitmap;
+                    buses[QueueHelper.SearchFile(1430170)] = value.E;
                     buses[QueueHelper.SearchFile(1430174)] = value.IncreaseXmlFile;
                     renderRepository = new PdfArray(buses);
                 }
@@ -298,7 +298,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     buses[QueueHelper.SearchFile(1430210)] = value.B;
                     buses[QueueHelper.SearchFile(1430214)] = value.C;
                     buses[QueueHelper.SearchFile(1430218)] = value.D;
-                    buses[QueueHelper.SearchFile(1430222)] = value.ToggleBitmap;
+                    buses[QueueHelper.SearchFile(1430222)] = value.E;
                     buses[QueueHelper.SearchFile(1430226)] = value.IncreaseXmlFile;
                     renderRepository = new PdfArray(buses);
                 }

@@ -445,7 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			storeScope.A = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70321)) ? QueueHelper.ToggleAssistant(70329) : ((Dest[num] - Dest[num3]) / num5));
 			num5 = Orig[num2] - Orig[num4];
 			storeScope.D = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70337)) ? QueueHelper.ToggleAssistant(70345) : ((Dest[num2] - Dest[num4]) / num5));
-			storeScope.ToggleBitmap = Dest[num] - Orig[num] * storeScope.A;
+			storeScope.E = Dest[num] - Orig[num] * storeScope.A;
 			storeScope.IncreaseXmlFile = Dest[num2] - Orig[num2] * storeScope.D;
 			// No skew or rotation terms are set; the result only scales and translates.
 			storeScope.B = QueueHelper.ToggleAssistant(70353);
@@ -510,7 +510,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					// Rsrc is copied before the shift, so earlier holders of the old instance keep
 					// their transform.
 					this.Rsrc = new AffineTransform(this.Rsrc);
-					this.Rsrc.ToggleBitmap = this.Rsrc.ToggleBitmap - (double)referenceInfo.keywordsID;
+					this.Rsrc.E = this.Rsrc.E - (double)referenceInfo.keywordsID;
 					this.Rsrc.IncreaseXmlFile = this.Rsrc.IncreaseXmlFile - (double)referenceInfo.windowAvailable;
 					this.RsrcCurr = new AffineTransform(this.Rsrc);
 				}
@@ -661,7 +661,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				Rsrc.B,
 				Rsrc.C,
 				Rsrc.D,
-				Rsrc.ToggleBitmap,
+				Rsrc.E,
 				Rsrc.IncreaseXmlFile
 			});
 		}

@@ -353,7 +353,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					numberArray[QueueHelper.SearchFile(1429366)] = value.B;
 					numberArray[QueueHelper.SearchFile(1429370)] = value.C;
 					numberArray[QueueHelper.SearchFile(1429374)] = value.D;
-					numberArray[QueueHelper.SearchFile(1429378)] = value.ToggleBitmap;
+					numberArray[QueueHelper.SearchFile(1429378)] = value.E;
 					numberArray[QueueHelper.SearchFile(1429382)] = value.IncreaseXmlFile;
 					firstCategory[AspectSettings.lineList] = new PdfArray(numberArray);
 				}

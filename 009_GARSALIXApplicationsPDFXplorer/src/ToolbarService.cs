@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
 									// stored width of 600 scales x by 500/600.
 									if ((double)tableWidth < width)
 									{
-										storeScope.ToggleBitmap = (width - (double)tableWidth) / 2.0 / (double)windowAvailable.ReduceDrive;
+										storeScope.E = (width - (double)tableWidth) / 2.0 / (double)windowAvailable.ReduceDrive;
 									}
 									else
 									{
