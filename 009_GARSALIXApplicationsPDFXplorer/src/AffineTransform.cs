@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.firstCategory = keywordsID.C;
                 this.lastHandler = keywordsID.D;
                 this.previousLock = keywordsID.E;
-                this.uriSet = keywordsID.IncreaseXmlFile;
+                this.uriSet = keywordsID.F;
             }
         }
 
@@ -127,7 +127,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public double IncreaseXmlFile
+        public double F
         {
             get
             {

@@ -874,14 +874,14 @@ namespace GARSALIX.Applications.PDFXplorer
 					// changed, so offsets do not add up across resources.
 					_ExitToolStripMenuItem = new AffineTransform(processContext.SearchNode);
 					_ExitToolStripMenuItem.E = processContext.ChangeResource[i].DeleteDomain;
-					_ExitToolStripMenuItem.IncreaseXmlFile = processContext.ChangeResource[i].DeployEditor;
+					_ExitToolStripMenuItem.F = processContext.ChangeResource[i].DeployEditor;
 
 					if (processContext.ChangeResource[i].ToggleAssistant != null)
 					{
 						for (int j = QueueHelper.SearchFile(69277); j < processContext.ChangeResource[i].ToggleAssistant.ExtractControl.Count; j += QueueHelper.SearchFile(69281))
 						{
 							menu.SaveComponent(_ExitToolStripMenuItem.E,
-								_ExitToolStripMenuItem.IncreaseXmlFile);
+								_ExitToolStripMenuItem.F);
 							_RenderingIntent = menu.LoadConnection;
 							menu.ResolvePane(processContext.ChangeResource[i].ToggleAssistant.ExtractControl[j]);
 							menu.GenerateView(_ExitToolStripMenuItem, _RenderingIntent);
@@ -973,7 +973,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				rect = new AffineTransform(childContext.SearchNode);
 				rect.E = childContext.ChangeResource[i].DeleteDomain;
-				rect.IncreaseXmlFile = childContext.ChangeResource[i].DeployEditor;
+				rect.F = childContext.ChangeResource[i].DeployEditor;
 				childContext.FormatRegistry.GenerateRegistry(processContext.FormatRegistry);
 				childContext.FormatRegistry.OpenOutline(rect);
 				AffineTransform scale = toggleScalingMatrix.DeployComponent;
@@ -1007,7 +1007,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     matrix.CheckDeployment(new PdfNumber(scale.C));
                     matrix.CheckDeployment(new PdfNumber(scale.D));
                     matrix.CheckDeployment(new PdfNumber(scale.E));
-                    matrix.CheckDeployment(new PdfNumber(scale.IncreaseXmlFile));
+                    matrix.CheckDeployment(new PdfNumber(scale.F));
 					pageContext[AspectSettings.lineList] = matrix;
 
 					pageContext[AspectSettings.captionHeader] = childContext.CheckServer[AspectSettings.captionHeader];

@@ -760,7 +760,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if (lpsx2.CheckBookmark)
                     {
-                        PaneSerializer.RebuildToolbar(firstCategory, lpsx2.A, lpsx2.B, lpsx2.C, lpsx2.D, lpsx2.E, lpsx2.IncreaseXmlFile);
+                        PaneSerializer.RebuildToolbar(firstCategory, lpsx2.A, lpsx2.B, lpsx2.C, lpsx2.D, lpsx2.E, lpsx2.F);
                         PaneSerializer.SearchFile(firstCategory, LineManager.ExtractControl(31891));
                     }
                     rect.Enable.WriteTo(firstCategory);

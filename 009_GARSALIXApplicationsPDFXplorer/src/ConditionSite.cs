@@ -360,7 +360,7 @@ namespace GARSALIX.Applications.PDFXplorer
                               font.C,
                               font.D,
                               font.E,
-                              font.IncreaseXmlFile);
+                              font.F);
             }
 
             XmlNode shadingType = ToolboxSerializer.RebuildToolbar(windowAvailable,
@@ -1307,7 +1307,7 @@ namespace GARSALIX.Applications.PDFXplorer
                               sharpCSSFontLine.C,
                               sharpCSSFontLine.D,
                               sharpCSSFontLine.E,
-                              sharpCSSFontLine.IncreaseXmlFile);
+                              sharpCSSFontLine.F);
             }
 
             AssistantEditor hints = new AssistantEditor(0, 0);
@@ -1497,7 +1497,7 @@ namespace GARSALIX.Applications.PDFXplorer
                               childNode1.C,
                               childNode1.D,
                               childNode1.E,
-                              childNode1.IncreaseXmlFile);
+                              childNode1.F);
             }
 
             if (bBoxChildNode != null)

@@ -1233,7 +1233,7 @@ namespace GARSALIX.Applications.PDFXplorer
             transform.FormatTextFile(uriSet);
             // The block transform is followed by a second matrix that shifts by the first line's
             // offset. Both must be written before any line is drawn.
-            ClientHelper.DisableOutline(this.previousLock.UnregisterActivator, transform.A, transform.B, transform.C, transform.D, transform.E, transform.IncreaseXmlFile);
+            ClientHelper.DisableOutline(this.previousLock.UnregisterActivator, transform.A, transform.B, transform.C, transform.D, transform.E, transform.F);
             ClientHelper.DisableOutline(this.previousLock.UnregisterActivator, QueueHelper.ToggleAssistant(1431790), QueueHelper.ToggleAssistant(1431798), QueueHelper.ToggleAssistant(1431806), QueueHelper.ToggleAssistant(1431814), QueueHelper.ToggleAssistant(1431822), firstLineOffset);
             var lineCount = keywordsID.JoinStub(previousLock);
             AllocateView();

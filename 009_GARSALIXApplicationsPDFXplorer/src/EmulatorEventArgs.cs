@@ -749,7 +749,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Each offset comes from the indexed point of its axis, so that point maps exactly
             // onto its target. The origin point lands on target only through the scale.
             result.E = windowAvailable[xIndex] - (keywordsID[xIndex] * result.A);
-            result.IncreaseXmlFile = windowAvailable[yIndex] - (keywordsID[yIndex] * result.D);
+            result.F = windowAvailable[yIndex] - (keywordsID[yIndex] * result.D);
             result.B = QueueHelper.ToggleAssistant(92486);
             result.C = QueueHelper.ToggleAssistant(92494);
             return result;
@@ -857,7 +857,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // corner from the translation keeps content at the same device position relative
                 // to the smaller surface.
                 nextUrl.E -= area.keywordsID;
-                nextUrl.IncreaseXmlFile -= area.windowAvailable;
+                nextUrl.F -= area.windowAvailable;
                 firstPropStore.BatchBuildToolbar(nextUrl);
                 firstPropStore.BuildDevice(nextUrl);
                 firstPropStore.DisconnectBitmap(QueueHelper.SearchFile(92594), QueueHelper.SearchFile(92598), area.ToggleDialog, area.ToggleAssistant);
@@ -989,7 +989,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 linePosition.ClearDomain(QueueHelper.SearchFile(92710), QueueHelper.SearchFile(92714));
                 firstPropStore = new DiskQueue(linePosition, this.firstCategory, lastHandler, this.windowAvailable);
                 nextUrl.E -= area.keywordsID;
-                nextUrl.IncreaseXmlFile -= area.windowAvailable;
+                nextUrl.F -= area.windowAvailable;
                 firstPropStore.BatchBuildToolbar(nextUrl);
                 firstPropStore.BuildDevice(activePropStore);
                 firstPropStore.DisconnectBitmap(QueueHelper.SearchFile(92718), QueueHelper.SearchFile(92722), area.ToggleDialog, area.ToggleAssistant);

@@ -212,7 +212,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			explorerArgs[QueueHelper.SearchFile(2666547)] = keywordsID.CheckDeployment.C;
 			explorerArgs[QueueHelper.SearchFile(2666551)] = keywordsID.CheckDeployment.D;
 			explorerArgs[QueueHelper.SearchFile(2666555)] = keywordsID.CheckDeployment.E;
-			explorerArgs[QueueHelper.SearchFile(2666559)] = keywordsID.CheckDeployment.IncreaseXmlFile;
+			explorerArgs[QueueHelper.SearchFile(2666559)] = keywordsID.CheckDeployment.F;
 			// The six deployment values fill format 667040. Their order must match the order of
 			// the six detail rows below.
 			string explorer = string.Format(LineManager.ExtractControl(667040), explorerArgs);
@@ -250,7 +250,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 			object[] dialog0 = new object[QueueHelper.SearchFile(2666635)];
 			dialog0[QueueHelper.SearchFile(2666639)] = LineManager.ExtractControl(31272);
-			dialog0[QueueHelper.SearchFile(2666643)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.IncreaseXmlFile);
+			dialog0[QueueHelper.SearchFile(2666643)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.F);
 			rootVariable.AppendNode(dialog0, dialog, null);
 
 			// These three nodes are declared here but are assigned only after the optional server

@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		formatArgs[2] = keywordsID.CheckDeployment.C;
 		formatArgs[3] = keywordsID.CheckDeployment.D;
 		formatArgs[4] = keywordsID.CheckDeployment.E;
-		formatArgs[5] = keywordsID.CheckDeployment.IncreaseXmlFile;
+		formatArgs[5] = keywordsID.CheckDeployment.F;
 		string text = string.Format(format, formatArgs);
 		// Root node for the transform summary. Its six children below show each value on its own,
 		// in the same order as the summary.
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		TreeListNode increaseXmlFileNode = rootVariable.AppendNode(new object[2]
 		{
 			LineManager.ExtractControl(31272),
-			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.IncreaseXmlFile)
+			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.F)
 		}, matrixNode, null);
 		// The name row is added only when ListActivity differs from the empty string. Its third
 		// argument is the node tag; the matrix nodes pass null.

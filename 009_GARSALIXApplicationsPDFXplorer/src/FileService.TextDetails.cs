@@ -92,13 +92,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			
 			displayNode.Expanded = false;
 
-            TreeListNode modifyNode = rootVariable.AppendNode(new object[] { LineManager.ExtractControl(667200), string.Format(LineManager.ExtractControl(667040), keywordsID.CheckDeployment.A, keywordsID.CheckDeployment.B, keywordsID.CheckDeployment.C, keywordsID.CheckDeployment.D, keywordsID.CheckDeployment.E, keywordsID.CheckDeployment.IncreaseXmlFile) }, null);
+            TreeListNode modifyNode = rootVariable.AppendNode(new object[] { LineManager.ExtractControl(667200), string.Format(LineManager.ExtractControl(667040), keywordsID.CheckDeployment.A, keywordsID.CheckDeployment.B, keywordsID.CheckDeployment.C, keywordsID.CheckDeployment.D, keywordsID.CheckDeployment.E, keywordsID.CheckDeployment.F) }, null);
 			rootVariable.AppendNode(new object[] { LineManager.ExtractControl(351658), string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.A) }, modifyNode);
 			rootVariable.AppendNode(new object[] { LineManager.ExtractControl(351661), string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.B) }, modifyNode);
 			rootVariable.AppendNode(new object[] { LineManager.ExtractControl(351664), string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.C) }, modifyNode);
 			rootVariable.AppendNode(new object[] { LineManager.ExtractControl(349728), string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.D) }, modifyNode);
 			rootVariable.AppendNode(new object[] { LineManager.ExtractControl(351667), string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.E) }, modifyNode);
-			rootVariable.AppendNode(new object[] { LineManager.ExtractControl(31272), string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.IncreaseXmlFile) }, modifyNode);
+			rootVariable.AppendNode(new object[] { LineManager.ExtractControl(31272), string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.F) }, modifyNode);
 
 			
             // The node is added only when ListActivity differs from the empty string. A null

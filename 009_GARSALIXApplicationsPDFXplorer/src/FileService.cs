@@ -146,14 +146,14 @@ namespace GARSALIX.Applications.PDFXplorer
             // The specification subtree starts collapsed and the source subtree starts expanded.
             // The destination and domain subtrees also start collapsed.
             rootNode.Expanded = false;
-            string searchClause = String.Format("{0}, {1}, {2}, {3}, {4}, {5}", keywordsID.CheckDeployment.A, keywordsID.CheckDeployment.B, keywordsID.CheckDeployment.C, keywordsID.CheckDeployment.D, keywordsID.CheckDeployment.E, keywordsID.CheckDeployment.IncreaseXmlFile);
+            string searchClause = String.Format("{0}, {1}, {2}, {3}, {4}, {5}", keywordsID.CheckDeployment.A, keywordsID.CheckDeployment.B, keywordsID.CheckDeployment.C, keywordsID.CheckDeployment.D, keywordsID.CheckDeployment.E, keywordsID.CheckDeployment.F);
             TreeListNode searchNode = this.rootVariable.AppendNode(new object[] { "Recherche", searchClause }, null);
             TreeListNode searchWhereNode = this.rootVariable.AppendNode(new object[] { "Conditions de recherche", String.Format("'{0}'", keywordsID.CheckDeployment.A) }, searchNode);
             TreeListNode searchColumnNode = this.rootVariable.AppendNode(new object[] { "Champs affichés", String.Format("'{0}'", keywordsID.CheckDeployment.B) }, searchNode);
             TreeListNode searchUpdateNode = this.rootVariable.AppendNode(new object[] { "The労求s削勅優", String.Format("'{0}'", keywordsID.CheckDeployment.C) }, searchNode);
             TreeListNode searchModeNode = this.rootVariable.AppendNode(new object[] { "Mode d'exécution", String.Format("'{0}'", keywordsID.CheckDeployment.D) }, searchNode);
             TreeListNode searchExpressionNode = this.rootVariable.AppendNode(new object[] { "検索表現枚挙", String.Format("'{0}'", keywordsID.CheckDeployment.E) }, searchNode);
-            TreeListNode searchExpressionGroupingNode = this.rootVariable.AppendNode(new object[] { "Regroupements", String.Format("'{0}'", keywordsID.CheckDeployment.IncreaseXmlFile) }, searchNode);
+            TreeListNode searchExpressionGroupingNode = this.rootVariable.AppendNode(new object[] { "Regroupements", String.Format("'{0}'", keywordsID.CheckDeployment.F) }, searchNode);
 
             // The ROWID row is added only when the description is non-empty. Passing "" as the tag
             // distinguishes it from the untagged rows.

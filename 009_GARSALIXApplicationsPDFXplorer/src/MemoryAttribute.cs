@@ -669,7 +669,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								rotation[QueueHelper.SearchFile(2655435)] = arrowBase.C;
 								rotation[QueueHelper.SearchFile(2655439)] = arrowBase.D;
 								rotation[QueueHelper.SearchFile(2655443)] = arrowBase.E;
-								rotation[QueueHelper.SearchFile(2655447)] = arrowBase.IncreaseXmlFile;
+								rotation[QueueHelper.SearchFile(2655447)] = arrowBase.F;
 								PaneSerializer.RebuildToolbar(serializationInfo.UnregisterActivator, rotation);
 								PaneSerializer.SearchFile(serializationInfo.UnregisterActivator, LineManager.ExtractControl(31891));
 

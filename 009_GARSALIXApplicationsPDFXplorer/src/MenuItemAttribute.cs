@@ -155,7 +155,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     buses[QueueHelper.SearchFile(1430162)] = value.C;
                     buses[QueueHelper.SearchFile(1430166)] = value.D;
                     buses[QueueHelper.SearchFile(1430170)] = value.E;
-                    buses[QueueHelper.SearchFile(1430174)] = value.IncreaseXmlFile;
+                    buses[QueueHelper.SearchFile(1430174)] = value.F;
                     renderRepository = new PdfArray(buses);
                 }
                 windowMin[AspectSettings.lineList] = renderRepository;
@@ -299,7 +299,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     buses[QueueHelper.SearchFile(1430214)] = value.C;
                     buses[QueueHelper.SearchFile(1430218)] = value.D;
                     buses[QueueHelper.SearchFile(1430222)] = value.E;
-                    buses[QueueHelper.SearchFile(1430226)] = value.IncreaseXmlFile;
+                    buses[QueueHelper.SearchFile(1430226)] = value.F;
                     renderRepository = new PdfArray(buses);
                 }
                 pageContext.GenerateView[AspectSettings.lineList] = renderRepository;

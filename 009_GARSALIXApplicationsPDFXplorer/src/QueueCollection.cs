@@ -446,7 +446,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			num5 = Orig[num2] - Orig[num4];
 			storeScope.D = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70337)) ? QueueHelper.ToggleAssistant(70345) : ((Dest[num2] - Dest[num4]) / num5));
 			storeScope.E = Dest[num] - Orig[num] * storeScope.A;
-			storeScope.IncreaseXmlFile = Dest[num2] - Orig[num2] * storeScope.D;
+			storeScope.F = Dest[num2] - Orig[num2] * storeScope.D;
 			// No skew or rotation terms are set; the result only scales and translates.
 			storeScope.B = QueueHelper.ToggleAssistant(70353);
 			storeScope.C = QueueHelper.ToggleAssistant(70361);
@@ -511,7 +511,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					// their transform.
 					this.Rsrc = new AffineTransform(this.Rsrc);
 					this.Rsrc.E = this.Rsrc.E - (double)referenceInfo.keywordsID;
-					this.Rsrc.IncreaseXmlFile = this.Rsrc.IncreaseXmlFile - (double)referenceInfo.windowAvailable;
+					this.Rsrc.F = this.Rsrc.F - (double)referenceInfo.windowAvailable;
 					this.RsrcCurr = new AffineTransform(this.Rsrc);
 				}
 				if (template.IncreaseXmlFile && template.ExitProject != null)
@@ -662,7 +662,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				Rsrc.C,
 				Rsrc.D,
 				Rsrc.E,
-				Rsrc.IncreaseXmlFile
+				Rsrc.F
 			});
 		}
 

@@ -435,7 +435,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private void HideWindow(System.IO.Stream keywordsID, MethodConverter windowAvailable)
         {
             ClientHelper.DisableOutline(
-                keywordsID, windowAvailable.FormatRegistry.A, windowAvailable.FormatRegistry.B, windowAvailable.FormatRegistry.C, windowAvailable.FormatRegistry.D, windowAvailable.FormatRegistry.E, windowAvailable.FormatRegistry.IncreaseXmlFile);
+                keywordsID, windowAvailable.FormatRegistry.A, windowAvailable.FormatRegistry.B, windowAvailable.FormatRegistry.C, windowAvailable.FormatRegistry.D, windowAvailable.FormatRegistry.E, windowAvailable.FormatRegistry.F);
 
             ClientHelper.OpenOutline(keywordsID, (int)windowAvailable.SaveConnection);
             ClientHelper.JoinStub(keywordsID, (int)windowAvailable.ClearDomain);
@@ -511,7 +511,7 @@ namespace GARSALIX.Applications.PDFXplorer
             referenceValues[QueueHelper.SearchFile(2633016)] = windowAvailable.LoadReference.C;
             referenceValues[QueueHelper.SearchFile(2633020)] = windowAvailable.LoadReference.D;
             referenceValues[QueueHelper.SearchFile(2633024)] = windowAvailable.LoadReference.E;
-            referenceValues[QueueHelper.SearchFile(2633028)] = windowAvailable.LoadReference.IncreaseXmlFile;
+            referenceValues[QueueHelper.SearchFile(2633028)] = windowAvailable.LoadReference.F;
             PaneSerializer.RebuildToolbar(keywordsID, referenceValues);
             PaneSerializer.SearchFile(keywordsID, LineManager.ExtractControl(347800));
             PaneSerializer.SearchFile(keywordsID, LineManager.ExtractControl(31879));

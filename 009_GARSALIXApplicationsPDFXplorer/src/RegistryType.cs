@@ -354,7 +354,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					numberArray[QueueHelper.SearchFile(1429370)] = value.C;
 					numberArray[QueueHelper.SearchFile(1429374)] = value.D;
 					numberArray[QueueHelper.SearchFile(1429378)] = value.E;
-					numberArray[QueueHelper.SearchFile(1429382)] = value.IncreaseXmlFile;
+					numberArray[QueueHelper.SearchFile(1429382)] = value.F;
 					firstCategory[AspectSettings.lineList] = new PdfArray(numberArray);
 				}
 				else

@@ -53,7 +53,7 @@ public class RuleTests
         ctm.OpenOutline(new AffineTransform(0, 1, -1, 0, 0, 0));
         ctm.JoinStub(10, 20);
         Assert.Equal(new double[] { 0, 2, -2, 0, 110, 70 },
-            new[] { ctm.A, ctm.B, ctm.C, ctm.D, ctm.E, ctm.IncreaseXmlFile });
+            new[] { ctm.A, ctm.B, ctm.C, ctm.D, ctm.E, ctm.F });
 
         double[] points = { 1, 0, 3, 4 };
         ctm.SortEmulator(points);
@@ -63,6 +63,6 @@ public class RuleTests
         AffineTransform inverse = new AffineTransform(ctm);
         inverse.ResolvePane();
         Assert.Equal(new double[] { 0, -0.5, 0.5, 0, -35, 55 },
-            new[] { inverse.A, inverse.B, inverse.C, inverse.D, inverse.E, inverse.IncreaseXmlFile });
+            new[] { inverse.A, inverse.B, inverse.C, inverse.D, inverse.E, inverse.F });
     }
 }
