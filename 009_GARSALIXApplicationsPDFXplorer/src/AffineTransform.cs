@@ -212,7 +212,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// This is an exact comparison with no tolerance, so a rotation by 360 degrees, for
         /// example, is not reported as identity.
         /// </summary>
-        internal bool CheckBookmark
+        internal bool IsIdentity
         {
             get
             {

@@ -758,7 +758,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // first only when CheckBookmark is set.
                 if (previousLock && rect[(GroupEditor)FunctionToken.urlLength] != null)
                 {
-                    if (lpsx2.CheckBookmark)
+                    if (lpsx2.IsIdentity)
                     {
                         PaneSerializer.RebuildToolbar(firstCategory, lpsx2.A, lpsx2.B, lpsx2.C, lpsx2.D, lpsx2.E, lpsx2.F);
                         PaneSerializer.SearchFile(firstCategory, LineManager.ExtractControl(31891));
