@@ -228,7 +228,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// the new linear part, so the inverse linear values must be ready before the last two
         /// assignments.
         /// </summary>
-        public void ResolvePane()
+        public void Invert()
         {
             double backPath = 1 / (this.keywordsID * this.lastHandler - this.windowAvailable * this.firstCategory);
 

@@ -486,13 +486,13 @@ namespace GARSALIX.Applications.PDFXplorer
             // Dividing by the image dimensions maps pixel coordinates onto the unit square before
             // the clip transform is applied.
             rm.OpenOutline(AffineTransform.SearchLine(QueueHelper.ToggleAssistant(93082) / image.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93090) / image.ExitDevice.SaveComponent));
-            rm.ResolvePane();
+            rm.Invert();
             image.CheckDialog = new PaneInvoker(rm);
             if (imageMask != null)
             {
                 AffineTransform bm = new AffineTransform(this.clipRect);
                 bm.OpenOutline(AffineTransform.SearchLine(QueueHelper.ToggleAssistant(93098) / imageMask.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93106) / imageMask.ExitDevice.SaveComponent));
-                bm.ResolvePane();
+                bm.Invert();
                 imageMask.CheckDialog = new PaneInvoker(bm);
                 // The mask is prepared before the shared helpers are reset for the main image.
                 imageMask.DisconnectBitmap();

@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			toDevice = new AffineTransform(device);
 			toDevice.OpenOutline(pattern.CheckBookmark);
 			toPattern = new AffineTransform(toDevice);
-			toPattern.ResolvePane();
+			toPattern.Invert();
 			double[] box = pattern.LoadOutline;
 			boxX = Math.Min(box[0], box[2]);
 			boxY = Math.Min(box[1], box[3]);

@@ -67,12 +67,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			bool extendEnd = extend != null && extend.JoinTextFile > 1 && extend.AttachToolbox(1);
 
 			AffineTransform toShading = new AffineTransform(matrix);
-			toShading.ResolvePane();
+			toShading.Invert();
 			double[] functionMatrix = type == 1 ? Numbers(dictionary, AspectSettings.lineList) : null;
 			if (functionMatrix != null && functionMatrix.Length >= 6)
 			{
 				AffineTransform toDomain = new AffineTransform(functionMatrix[0], functionMatrix[1], functionMatrix[2], functionMatrix[3], functionMatrix[4], functionMatrix[5]);
-				toDomain.ResolvePane();
+				toDomain.Invert();
 				toShading.OpenOutline(toDomain, false);
 			}
 

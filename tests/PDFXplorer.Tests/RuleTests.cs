@@ -61,7 +61,7 @@ public class RuleTests
         Assert.Equal(new double[] { 100, 70, 110, 90 }, ctm.SelectResource(0, 0, 10, 5));
 
         AffineTransform inverse = new AffineTransform(ctm);
-        inverse.ResolvePane();
+        inverse.Invert();
         Assert.Equal(new double[] { 0, -0.5, 0.5, 0, -35, 55 },
             new[] { inverse.A, inverse.B, inverse.C, inverse.D, inverse.E, inverse.F });
     }
