@@ -293,7 +293,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Appends a translation, so it moves points after the existing mapping.
         /// </summary>
-        public void JoinStub(double keywordsID, double windowAvailable)
+        public void Translate(double keywordsID, double windowAvailable)
         {
             AffineTransform g = new AffineTransform(1, 0, 0, 1, keywordsID, windowAvailable);
             this.OpenOutline(g, false);

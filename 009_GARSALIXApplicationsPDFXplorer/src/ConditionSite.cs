@@ -1191,7 +1191,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // Reordering them changes the result.
                         curveBuilder = new AffineTransform();
 
-                        curveBuilder.JoinStub(-curveBuffer[6], -curveBuffer[7]);
+                        curveBuilder.Translate(-curveBuffer[6], -curveBuffer[7]);
 
                         curveBuilder.SortEmulator(p);
 
@@ -1202,7 +1202,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         curveBuilder.SortEmulator(p);
 
                         curveBuilder = new AffineTransform();
-                        curveBuilder.JoinStub(curveBuffer[6], curveBuffer[7]);
+                        curveBuilder.Translate(curveBuffer[6], curveBuffer[7]);
 
 
                         curveBuilder.SortEmulator(p);

@@ -804,7 +804,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Moves LoadReference by the two operands, then resets EnableSelection to a copy of
 			// the result.
-			keywordsID.LoadReference.JoinStub(windowAvailable[0], windowAvailable[1]);
+			keywordsID.LoadReference.Translate(windowAvailable[0], windowAvailable[1]);
 			keywordsID.EnableSelection = new AffineTransform(keywordsID.LoadReference);
 		}
 
@@ -819,7 +819,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		protected void ExtractToolbox(MethodConverter keywordsID)
 		{
 			// Moves by 0 horizontally and by the negated BuildEmulator vertically.
-			keywordsID.LoadReference.JoinStub(0.0d, -keywordsID.BuildEmulator);
+			keywordsID.LoadReference.Translate(0.0d, -keywordsID.BuildEmulator);
 			keywordsID.EnableSelection = new AffineTransform(keywordsID.LoadReference);
 		}
 

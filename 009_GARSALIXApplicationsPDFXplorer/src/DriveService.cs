@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			AffineTransform transform = new AffineTransform();
 			double scaleX = resolutionX / QueueHelper.ToggleAssistant(67537);
 			double scaleY = resolutionY / QueueHelper.ToggleAssistant(67545);
-			transform.JoinStub(-box.SearchFile, -box.BuildFile);
+			transform.Translate(-box.SearchFile, -box.BuildFile);
 			transform.OpenOutline(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67553) != 0);
 			transform.OpenOutline(AffineTransform.EnableWindow(rotation), QueueHelper.SearchFile(67557) != 0);
 
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// so the same resolution gives larger bounds when that factor is larger.
 			double scaleX = (scale * resolutionX) / QueueHelper.ToggleAssistant(67597);
 			double scaleY = (scale * resolutionY) / QueueHelper.ToggleAssistant(67605);
-			this.transform.JoinStub(-pageBox.SearchFile, -pageBox.BuildFile);
+			this.transform.Translate(-pageBox.SearchFile, -pageBox.BuildFile);
 			this.transform.OpenOutline(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67613) != 0);
 			this.transform.OpenOutline(AffineTransform.EnableWindow(this.page.OpenStream), QueueHelper.SearchFile(67617) != 0);
 

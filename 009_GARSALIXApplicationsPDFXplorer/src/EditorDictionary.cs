@@ -516,11 +516,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (windowId.CheckDeployment.NavigateAssembly)
             {
-                windowId.DisposeDockingPane.JoinStub(lastState * windowId.Detach, QueueHelper.ToggleAssistant(67189));
+                windowId.DisposeDockingPane.Translate(lastState * windowId.Detach, QueueHelper.ToggleAssistant(67189));
             }
             else
             {
-                windowId.DisposeDockingPane.JoinStub(QueueHelper.ToggleAssistant(67197), lastState);
+                windowId.DisposeDockingPane.Translate(QueueHelper.ToggleAssistant(67197), lastState);
             }
         }
         #endregion

@@ -91,25 +91,25 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Quadrant 0 only translates and flips; it applies no rotation. The other
                 // quadrants rotate first, then shift by a different pair of box edges.
-                result.JoinStub(-keywordsID, -lastHandler);
+                result.Translate(-keywordsID, -lastHandler);
                 result.OpenOutline(AffineTransform.SearchLine(horizontal, -vertical), QueueHelper.SearchFile(91298) != 0);
             }
             else if (quadrant == 1)
             {
                 result.FormatTextFile(QueueHelper.ToggleAssistant(91302));
                 result.DisableOutline(horizontal, -vertical);
-                result.JoinStub(-keywordsID, -windowAvailable);
+                result.Translate(-keywordsID, -windowAvailable);
             }
             else if (quadrant == 2)
             {
                 result.DisableOutline(-horizontal, vertical);
-                result.JoinStub(-firstCategory, -windowAvailable);
+                result.Translate(-firstCategory, -windowAvailable);
             }
             else if (quadrant == 3)
             {
                 result.FormatTextFile(QueueHelper.ToggleAssistant(91310));
                 result.DisableOutline(horizontal, -vertical);
-                result.JoinStub(-firstCategory, -lastHandler);
+                result.Translate(-firstCategory, -lastHandler);
             }
 
             return result;

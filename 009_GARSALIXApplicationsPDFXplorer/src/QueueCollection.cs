@@ -81,25 +81,25 @@ namespace GARSALIX.Applications.PDFXplorer
 			AffineTransform storeScope = new AffineTransform();
 			if (reverse == 0)
 			{
-				storeScope.JoinStub(-minX, minY);
+				storeScope.Translate(-minX, minY);
 				storeScope.DisableOutline(num, -num2);
 			}
 			else if (reverse == QueueHelper.SearchFile(69673) || reverse == QueueHelper.SearchFile(69689))
 			{
 				storeScope.FormatTextFile(QueueHelper.ToggleAssistant(69701));
 				storeScope.DisableOutline(num, -num2);
-				storeScope.JoinStub(-minX, -maxY);
+				storeScope.Translate(-minX, -maxY);
 			}
 			else if (reverse == QueueHelper.SearchFile(69677) || reverse == QueueHelper.SearchFile(69693))
 			{
 				storeScope.DisableOutline(-num, num2);
-				storeScope.JoinStub(-maxX, -maxY);
+				storeScope.Translate(-maxX, -maxY);
 			}
 			else if (reverse == QueueHelper.SearchFile(69681) || reverse == QueueHelper.SearchFile(69697))
 			{
 				storeScope.FormatTextFile(QueueHelper.ToggleAssistant(69709));
 				storeScope.DisableOutline(num, -num2);
-				storeScope.JoinStub(-maxX, -minY);
+				storeScope.Translate(-maxX, -minY);
 			}
 			return storeScope;
 		}

@@ -51,7 +51,7 @@ public class RuleTests
         AffineTransform ctm = new AffineTransform();
         ctm.OpenOutline(new AffineTransform(2, 0, 0, 2, 100, 50));
         ctm.OpenOutline(new AffineTransform(0, 1, -1, 0, 0, 0));
-        ctm.JoinStub(10, 20);
+        ctm.Translate(10, 20);
         Assert.Equal(new double[] { 0, 2, -2, 0, 110, 70 },
             new[] { ctm.A, ctm.B, ctm.C, ctm.D, ctm.E, ctm.F });
 
