@@ -303,7 +303,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The angle is in degrees and the rotation is appended. For example, 90 gives c = 0 and s
         /// = 1, which maps (1, 0) to (0, 1).
         /// </summary>
-        public void FormatTextFile(double keywordsID)
+        public void Rotate(double keywordsID)
         {
             double c = Math.Cos(Math.PI * keywordsID / 180);
             double s = Math.Sin(Math.PI * keywordsID / 180);
@@ -574,7 +574,7 @@ namespace GARSALIX.Applications.PDFXplorer
             AffineTransform m = new AffineTransform();
 
             // The float cast drops precision from the angle before the rotation is rebuilt.
-            m.FormatTextFile((float)c);
+            m.Rotate((float)c);
             m.PublishReference(pq);
 
             this.PublishReference(vw);

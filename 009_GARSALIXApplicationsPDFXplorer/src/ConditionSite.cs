@@ -1196,7 +1196,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         curveBuilder.SortEmulator(p);
 
                         curveBuilder = new AffineTransform();
-                        curveBuilder.FormatTextFile(xCurrentPoint);
+                        curveBuilder.Rotate(xCurrentPoint);
 
 
                         curveBuilder.SortEmulator(p);

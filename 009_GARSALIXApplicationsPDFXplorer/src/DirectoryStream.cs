@@ -1230,7 +1230,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.uriSet.Push(state);
             ClientHelper.PublishReference(this.previousLock.UnregisterActivator);
             var transform = new AffineTransform(QueueHelper.ToggleAssistant(1431758), QueueHelper.ToggleAssistant(1431766), QueueHelper.ToggleAssistant(1431774), QueueHelper.ToggleAssistant(1431782), windowAvailable, firstCategory);
-            transform.FormatTextFile(uriSet);
+            transform.Rotate(uriSet);
             // The block transform is followed by a second matrix that shifts by the first line's
             // offset. Both must be written before any line is drawn.
             ClientHelper.DisableOutline(this.previousLock.UnregisterActivator, transform.A, transform.B, transform.C, transform.D, transform.E, transform.F);

@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if (quadrant == 1)
             {
-                result.FormatTextFile(QueueHelper.ToggleAssistant(91302));
+                result.Rotate(QueueHelper.ToggleAssistant(91302));
                 result.DisableOutline(horizontal, -vertical);
                 result.Translate(-keywordsID, -windowAvailable);
             }
@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if (quadrant == 3)
             {
-                result.FormatTextFile(QueueHelper.ToggleAssistant(91310));
+                result.Rotate(QueueHelper.ToggleAssistant(91310));
                 result.DisableOutline(horizontal, -vertical);
                 result.Translate(-firstCategory, -lastHandler);
             }

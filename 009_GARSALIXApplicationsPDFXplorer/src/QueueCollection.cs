@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else if (reverse == QueueHelper.SearchFile(69673) || reverse == QueueHelper.SearchFile(69689))
 			{
-				storeScope.FormatTextFile(QueueHelper.ToggleAssistant(69701));
+				storeScope.Rotate(QueueHelper.ToggleAssistant(69701));
 				storeScope.DisableOutline(num, -num2);
 				storeScope.Translate(-minX, -maxY);
 			}
@@ -97,7 +97,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else if (reverse == QueueHelper.SearchFile(69681) || reverse == QueueHelper.SearchFile(69697))
 			{
-				storeScope.FormatTextFile(QueueHelper.ToggleAssistant(69709));
+				storeScope.Rotate(QueueHelper.ToggleAssistant(69709));
 				storeScope.DisableOutline(num, -num2);
 				storeScope.Translate(-maxX, -minY);
 			}
