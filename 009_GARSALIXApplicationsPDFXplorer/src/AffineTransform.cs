@@ -314,7 +314,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Appends a per-axis scale applied after the existing mapping.
         /// </summary>
-        public void DisableOutline(double keywordsID, double windowAvailable)
+        public void Scale(double keywordsID, double windowAvailable)
         {
             AffineTransform g = new AffineTransform(keywordsID, 0, 0, windowAvailable, 0, 0);
             this.OpenOutline(g, false);

@@ -97,18 +97,18 @@ namespace GARSALIX.Applications.PDFXplorer
             else if (quadrant == 1)
             {
                 result.Rotate(QueueHelper.ToggleAssistant(91302));
-                result.DisableOutline(horizontal, -vertical);
+                result.Scale(horizontal, -vertical);
                 result.Translate(-keywordsID, -windowAvailable);
             }
             else if (quadrant == 2)
             {
-                result.DisableOutline(-horizontal, vertical);
+                result.Scale(-horizontal, vertical);
                 result.Translate(-firstCategory, -windowAvailable);
             }
             else if (quadrant == 3)
             {
                 result.Rotate(QueueHelper.ToggleAssistant(91310));
-                result.DisableOutline(horizontal, -vertical);
+                result.Scale(horizontal, -vertical);
                 result.Translate(-firstCategory, -lastHandler);
             }
 

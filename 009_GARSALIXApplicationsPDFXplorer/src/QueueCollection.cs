@@ -82,23 +82,23 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (reverse == 0)
 			{
 				storeScope.Translate(-minX, minY);
-				storeScope.DisableOutline(num, -num2);
+				storeScope.Scale(num, -num2);
 			}
 			else if (reverse == QueueHelper.SearchFile(69673) || reverse == QueueHelper.SearchFile(69689))
 			{
 				storeScope.Rotate(QueueHelper.ToggleAssistant(69701));
-				storeScope.DisableOutline(num, -num2);
+				storeScope.Scale(num, -num2);
 				storeScope.Translate(-minX, -maxY);
 			}
 			else if (reverse == QueueHelper.SearchFile(69677) || reverse == QueueHelper.SearchFile(69693))
 			{
-				storeScope.DisableOutline(-num, num2);
+				storeScope.Scale(-num, num2);
 				storeScope.Translate(-maxX, -maxY);
 			}
 			else if (reverse == QueueHelper.SearchFile(69681) || reverse == QueueHelper.SearchFile(69697))
 			{
 				storeScope.Rotate(QueueHelper.ToggleAssistant(69709));
-				storeScope.DisableOutline(num, -num2);
+				storeScope.Scale(num, -num2);
 				storeScope.Translate(-maxX, -minY);
 			}
 			return storeScope;
