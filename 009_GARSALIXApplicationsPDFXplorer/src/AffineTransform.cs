@@ -250,9 +250,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Defaults to prepending, so the argument is applied to points before this transform.
         /// </summary>
-        public void OpenOutline(AffineTransform keywordsID)
+        public void Multiply(AffineTransform keywordsID)
         {
-            this.OpenOutline(keywordsID, true);
+            this.Multiply(keywordsID, true);
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// arg * this, which applies this first. All six results are computed into locals before
         /// any field is overwritten, because every formula reads the old fields.
         /// </summary>
-        public void OpenOutline(AffineTransform keywordsID, bool windowAvailable)
+        public void Multiply(AffineTransform keywordsID, bool windowAvailable)
         {
             double g00b, g01b, g10b, g11b, t0b, t1b;
             if (windowAvailable == true)
@@ -296,7 +296,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public void Translate(double keywordsID, double windowAvailable)
         {
             AffineTransform g = new AffineTransform(1, 0, 0, 1, keywordsID, windowAvailable);
-            this.OpenOutline(g, false);
+            this.Multiply(g, false);
         }
 
         /// <summary>
@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
             double c = Math.Cos(Math.PI * keywordsID / 180);
             double s = Math.Sin(Math.PI * keywordsID / 180);
             AffineTransform g = new AffineTransform(c, s, -s, c, 0, 0);
-            this.OpenOutline(g, false);
+            this.Multiply(g, false);
         }
 
         /// <summary>
@@ -317,7 +317,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public void Scale(double keywordsID, double windowAvailable)
         {
             AffineTransform g = new AffineTransform(keywordsID, 0, 0, windowAvailable, 0, 0);
-            this.OpenOutline(g, false);
+            this.Multiply(g, false);
         }
 
         public void SortEmulator(PartitionCollection[] keywordsID)

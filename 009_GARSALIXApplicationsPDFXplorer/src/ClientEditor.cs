@@ -571,7 +571,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The form matrix is combined with the caller's matrix in a copy, so
 				// processContext.FormatRegistry itself stays the same.
-				realMatrix.OpenOutline(cloned, QueueHelper.SearchFile(68925) != 0);
+				realMatrix.Multiply(cloned, QueueHelper.SearchFile(68925) != 0);
 			}
 			ConditionFactory childContext = new ConditionFactory(processContext);
 			childContext.JoinTextFile = QueueHelper.SearchFile(68929) != 0;
@@ -681,7 +681,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				if (processContext.SaveSymbol.LoadOutline.ConnectMethod != null)
 				{
-					realMatrix.OpenOutline(processContext.SaveSymbol.LoadOutline.ConnectMethod, QueueHelper.SearchFile(69033) != 0);
+					realMatrix.Multiply(processContext.SaveSymbol.LoadOutline.ConnectMethod, QueueHelper.SearchFile(69033) != 0);
 				}
 				// Whether the box is transformed directly, or the combined matrix is installed,
 				// depends on the owner-password flag.
@@ -975,7 +975,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				rect.E = childContext.ChangeResource[i].DeleteDomain;
 				rect.F = childContext.ChangeResource[i].DeployEditor;
 				childContext.FormatRegistry.GenerateRegistry(processContext.FormatRegistry);
-				childContext.FormatRegistry.OpenOutline(rect);
+				childContext.FormatRegistry.Multiply(rect);
 				AffineTransform scale = toggleScalingMatrix.DeployComponent;
 				StreamBuffer temp
 					= toggleScalingMatrix.SelectConnection(childContext.ChangeResource[i].LoadOutline);

@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.ConcatenateMatrix:
 					if (windowAvailable[0] >= 6)
 					{
-						state.FormatRegistry.OpenOutline(new AffineTransform(windowAvailable[1], windowAvailable[2], windowAvailable[3], windowAvailable[4], windowAvailable[5], windowAvailable[6]));
+						state.FormatRegistry.Multiply(new AffineTransform(windowAvailable[1], windowAvailable[2], windowAvailable[3], windowAvailable[4], windowAvailable[5], windowAvailable[6]));
 					}
 					break;
 				case PDFContentStreamOperatorType.MoveTo:

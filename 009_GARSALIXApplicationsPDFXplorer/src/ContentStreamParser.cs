@@ -510,7 +510,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Expects at least six numbers starting at index 0. Here the array holds the values
 			// themselves, not the count-prefixed buffer.
 			AffineTransform elem = new AffineTransform(windowAvailable[0], windowAvailable[1], windowAvailable[2], windowAvailable[3], windowAvailable[4], windowAvailable[5]);
-			keywordsID.FormatRegistry.OpenOutline(elem);
+			keywordsID.FormatRegistry.Multiply(elem);
 		}
 
 		protected void CheckPlugin(MethodConverter keywordsID, PdfDictionary windowAvailable, GroupEditor firstCategory)

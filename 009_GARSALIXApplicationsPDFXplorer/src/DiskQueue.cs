@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void PublishReference(AffineTransform transformationMatrix)
         {
             this.clipRect.GenerateRegistry(clipBox);
-            this.clipRect.OpenOutline(transformationMatrix);
+            this.clipRect.Multiply(transformationMatrix);
         }
 
         /// <summary>
@@ -485,13 +485,13 @@ namespace GARSALIX.Applications.PDFXplorer
             AffineTransform rm = new AffineTransform(this.clipRect);
             // Dividing by the image dimensions maps pixel coordinates onto the unit square before
             // the clip transform is applied.
-            rm.OpenOutline(AffineTransform.SearchLine(QueueHelper.ToggleAssistant(93082) / image.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93090) / image.ExitDevice.SaveComponent));
+            rm.Multiply(AffineTransform.SearchLine(QueueHelper.ToggleAssistant(93082) / image.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93090) / image.ExitDevice.SaveComponent));
             rm.Invert();
             image.CheckDialog = new PaneInvoker(rm);
             if (imageMask != null)
             {
                 AffineTransform bm = new AffineTransform(this.clipRect);
-                bm.OpenOutline(AffineTransform.SearchLine(QueueHelper.ToggleAssistant(93098) / imageMask.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93106) / imageMask.ExitDevice.SaveComponent));
+                bm.Multiply(AffineTransform.SearchLine(QueueHelper.ToggleAssistant(93098) / imageMask.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93106) / imageMask.ExitDevice.SaveComponent));
                 bm.Invert();
                 imageMask.CheckDialog = new PaneInvoker(bm);
                 // The mask is prepared before the shared helpers are reset for the main image.

@@ -82,8 +82,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			double scaleX = resolutionX / QueueHelper.ToggleAssistant(67537);
 			double scaleY = resolutionY / QueueHelper.ToggleAssistant(67545);
 			transform.Translate(-box.SearchFile, -box.BuildFile);
-			transform.OpenOutline(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67553) != 0);
-			transform.OpenOutline(AffineTransform.EnableWindow(rotation), QueueHelper.SearchFile(67557) != 0);
+			transform.Multiply(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67553) != 0);
+			transform.Multiply(AffineTransform.EnableWindow(rotation), QueueHelper.SearchFile(67557) != 0);
 
 			double[] rectangle = transform.SelectResource(box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile);
 			int[] coordinates = new int[QueueHelper.SearchFile(67561)];
@@ -113,8 +113,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			double scaleX = (scale * resolutionX) / QueueHelper.ToggleAssistant(67597);
 			double scaleY = (scale * resolutionY) / QueueHelper.ToggleAssistant(67605);
 			this.transform.Translate(-pageBox.SearchFile, -pageBox.BuildFile);
-			this.transform.OpenOutline(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67613) != 0);
-			this.transform.OpenOutline(AffineTransform.EnableWindow(this.page.OpenStream), QueueHelper.SearchFile(67617) != 0);
+			this.transform.Multiply(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67613) != 0);
+			this.transform.Multiply(AffineTransform.EnableWindow(this.page.OpenStream), QueueHelper.SearchFile(67617) != 0);
 
 			double[] rectangle = this.transform.SelectResource(pageBox.SearchFile, pageBox.RebuildToolbar, pageBox.ToggleAssistant, pageBox.BuildFile);
 			ReferenceInfo bounds = new ReferenceInfo(rectangle[QueueHelper.SearchFile(67621)], rectangle[QueueHelper.SearchFile(67625)], rectangle[QueueHelper.SearchFile(67629)], rectangle[QueueHelper.SearchFile(67633)]);

@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Quadrant 0 only translates and flips; it applies no rotation. The other
                 // quadrants rotate first, then shift by a different pair of box edges.
                 result.Translate(-keywordsID, -lastHandler);
-                result.OpenOutline(AffineTransform.SearchLine(horizontal, -vertical), QueueHelper.SearchFile(91298) != 0);
+                result.Multiply(AffineTransform.SearchLine(horizontal, -vertical), QueueHelper.SearchFile(91298) != 0);
             }
             else if (quadrant == 1)
             {
@@ -144,7 +144,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             nextUrl = new AffineTransform(windowAvailable);
-            nextUrl.OpenOutline(AffineTransform.SearchLine(urlCollection, urlLength), QueueHelper.SearchFile(91318) != 0);
+            nextUrl.Multiply(AffineTransform.SearchLine(urlCollection, urlLength), QueueHelper.SearchFile(91318) != 0);
             activePropStore = new AffineTransform(nextUrl);
             this.firstPropStore.BatchBuildToolbar(nextUrl);
             this.firstPropStore.BuildDevice(activePropStore);
@@ -244,7 +244,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     right = bounds[QueueHelper.SearchFile(91430)];
                     top = bounds[QueueHelper.SearchFile(91434)];
                     AffineTransform transform = new AffineTransform(nextUrl);
-                    transform.OpenOutline(keywordsID.previousLock);
+                    transform.Multiply(keywordsID.previousLock);
                     double x1;
                     double y1;
                     transform.BatchBuildToolbar(left, bottom, out x1, out y1);
@@ -313,7 +313,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (useBounds)
             {
                 AffineTransform transform = new AffineTransform(nextUrl);
-                transform.OpenOutline(keywordsID.previousLock);
+                transform.Multiply(keywordsID.previousLock);
                 double x1;
                 double y1;
                 transform.BatchBuildToolbar(left, bottom, out x1, out y1);
@@ -393,7 +393,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             AffineTransform transform = new AffineTransform(nextUrl);
-            transform.OpenOutline(server.JoinStub);
+            transform.Multiply(server.JoinStub);
             int clipX = QueueHelper.SearchFile(91614);
             int clipY = QueueHelper.SearchFile(91618);
             int clipWidth = QueueHelper.SearchFile(91622);
@@ -468,7 +468,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            pageTransform.OpenOutline(transform);
+            pageTransform.Multiply(transform);
 
             if (colorValues != null)
             {
@@ -694,7 +694,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             bounds = nextUrl.SelectResource(bounds[QueueHelper.SearchFile(92294)], bounds[QueueHelper.SearchFile(92298)], bounds[QueueHelper.SearchFile(92302)], bounds[QueueHelper.SearchFile(92306)]);
             AffineTransform groupTransform = new AffineTransform(nextUrl);
-            groupTransform.OpenOutline(group.CheckBookmark);
+            groupTransform.Multiply(group.CheckBookmark);
             double[] box = group.LoadOutline;
 
             if (useAlternate)
@@ -711,7 +711,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // device space, onto the fresh surface, whose origin is at the group's transformed
             // corner. Any rotation or skew in nextUrl is not carried into it.
             AffineTransform mapping = LoadConnection(bounds, points);
-            mapping.OpenOutline(nextUrl);
+            mapping.Multiply(nextUrl);
             int width = (int)(points[QueueHelper.SearchFile(92374)] - points[QueueHelper.SearchFile(92378)] + QueueHelper.ToggleAssistant(92382));
             int height = (int)(points[QueueHelper.SearchFile(92390)] - points[QueueHelper.SearchFile(92394)] + QueueHelper.ToggleAssistant(92398));
             linePosition = linePosition.DeleteEditor(QueueHelper.SearchFile(92406), QueueHelper.SearchFile(92410), width, height);

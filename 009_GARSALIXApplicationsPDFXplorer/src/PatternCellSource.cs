@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			cell = pattern.IncreaseXmlFile as ComponentInfo;
 			toDevice = new AffineTransform(device);
-			toDevice.OpenOutline(pattern.CheckBookmark);
+			toDevice.Multiply(pattern.CheckBookmark);
 			toPattern = new AffineTransform(toDevice);
 			toPattern.Invert();
 			double[] box = pattern.LoadOutline;

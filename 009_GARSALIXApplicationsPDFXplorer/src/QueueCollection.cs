@@ -161,7 +161,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			AffineTransform storeScope = new AffineTransform(this.Rsrc);
 			// The element transform is the page transform combined with the current matrix. A copy
 			// of Rsrc is used so the page transform is not changed.
-			storeScope.OpenOutline(this.versionMap.previousLock);
+			storeScope.Multiply(this.versionMap.previousLock);
 			this.Lwriter.WriteStartElement(LineManager.ExtractControl(349719));
 			this.Lwriter.WriteAttributeString(LineManager.ExtractControl(349728), QueueCollection.LoadConnection(path));
 			this.Lwriter.WriteAttributeString(LineManager.ExtractControl(349731), LineManager.ExtractControl(349740));
@@ -225,7 +225,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			base.DisableOutline(path, transf, info, flag);
 			this.versionMap.uriSet.SortEmulator(this.versionMap.urlCollection, QueueHelper.SearchFile(69853), this.cmID, QueueHelper.SearchFile(69857));
 			AffineTransform storeScope = new AffineTransform(this.Rsrc);
-			storeScope.OpenOutline(this.versionMap.previousLock);
+			storeScope.Multiply(this.versionMap.previousLock);
 			this.Lwriter.WriteStartElement(LineManager.ExtractControl(349719));
 			this.Lwriter.WriteAttributeString(LineManager.ExtractControl(349728), QueueCollection.LoadConnection(path));
 			this.Lwriter.WriteAttributeString(LineManager.ExtractControl(349731), string.Format(LineManager.ExtractControl(349762), new object[]
@@ -251,7 +251,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			base.SortEmulator(path, transf, info, flag);
 			AffineTransform storeScope = new AffineTransform(this.Rsrc);
-			storeScope.OpenOutline(this.versionMap.previousLock);
+			storeScope.Multiply(this.versionMap.previousLock);
 			string text = QueueCollection.LoadConnection(path);
 			// For a real clip, the path goes inside a clip element with a fresh id. A group
 			// element that references that id is then opened and deliberately left open. Its
@@ -307,7 +307,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			AffineTransform storeScope = new AffineTransform(this.Rsrc);
-			storeScope.OpenOutline(image.JoinStub);
+			storeScope.Multiply(image.JoinStub);
 			// The visible area starts as the whole state rectangle and is narrowed below to the
 			// transformed image box.
 			ReferenceInfo referenceInfo = new ReferenceInfo((int)this.state.ToggleDialog, (int)this.state.ToggleAssistant, (int)(this.state.ToggleDialog + this.state.BuildFile), (int)(this.state.ToggleAssistant + this.state.DeleteDomain));
@@ -335,7 +335,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			double[] array3 = storeScope2.SelectResource(referenceInfo.keywordsID, referenceInfo.windowAvailable, referenceInfo.firstCategory, referenceInfo.lastHandler);
 			ReferenceInfo referenceInfo3 = new ReferenceInfo(array3[QueueHelper.SearchFile(70001)], array3[QueueHelper.SearchFile(70005)], array3[QueueHelper.SearchFile(70009)], array3[QueueHelper.SearchFile(70013)]);
 			ConditionLoader conditionLoader = new ConditionLoader(referenceInfo3.ToggleDialog, referenceInfo3.ToggleAssistant);
-			storeScope2.OpenOutline(storeScope);
+			storeScope2.Multiply(storeScope);
 			if (array != null)
 			{
 				// The decode colour is packed into one int, starting from a base value and adding
@@ -383,7 +383,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			base.BuildDevice(xObject, transf);
 			AffineTransform storeScope = new AffineTransform(this.Rsrc);
-			storeScope.OpenOutline(this.versionMap.previousLock);
+			storeScope.Multiply(this.versionMap.previousLock);
 			this.versionMap = this.rootVariable;
 		}
 
@@ -396,7 +396,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			base.IncreaseForm(xObject, transf);
 			AffineTransform storeScope = new AffineTransform(this.Rsrc);
-			storeScope.OpenOutline(this.versionMap.previousLock);
+			storeScope.Multiply(this.versionMap.previousLock);
 			this.versionMap.uriSet.SortEmulator(this.versionMap.urlCollection, QueueHelper.SearchFile(70169), this.cmID, QueueHelper.SearchFile(70173));
 			this.versionMap = this.rootVariable;
 		}
@@ -409,7 +409,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// origin-anchored box. Its far corner becomes width and height, and the near corner is
 			// set to a fixed value.
 			AffineTransform storeScope = new AffineTransform(group.CheckBookmark);
-			storeScope.OpenOutline(this.Rsrc);
+			storeScope.Multiply(this.Rsrc);
 			double[] selectSourceRect = group.LoadOutline;
 			double[] array = storeScope.SelectResource(selectSourceRect[QueueHelper.SearchFile(70177)], selectSourceRect[QueueHelper.SearchFile(70181)], selectSourceRect[QueueHelper.SearchFile(70185)], selectSourceRect[QueueHelper.SearchFile(70189)]);
 			array[QueueHelper.SearchFile(70193)] = array[QueueHelper.SearchFile(70197)] - array[QueueHelper.SearchFile(70201)];
@@ -423,7 +423,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// followed by the old page transform. Content inside the group is placed relative to
 			// the group's own origin.
 			AffineTransform storeScope2 = this.ToggleMenu(bounds, array);
-			storeScope2.OpenOutline(this.Rsrc);
+			storeScope2.Multiply(this.Rsrc);
 			this.Rsrc = storeScope2;
 			this.versionMap = this.rootVariable;
 		}

@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             windowAvailable[QueueHelper.SearchFile(2631892)], windowAvailable[QueueHelper.SearchFile(2631896)], windowAvailable[QueueHelper.SearchFile(2631900)],
                             windowAvailable[QueueHelper.SearchFile(2631904)], windowAvailable[QueueHelper.SearchFile(2631908)], windowAvailable[QueueHelper.SearchFile(2631912)]);
                         MethodConverter loaderData = captionDisposed.Peek();
-                        loaderData.FormatRegistry.OpenOutline(matchInfo);
+                        loaderData.FormatRegistry.Multiply(matchInfo);
                     }
                     else
                     {
@@ -203,7 +203,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                             // caller's state.
                                             AffineTransform matchInfo = new AffineTransform(contexts.IncreaseDomain());
                                             loaderData = MethodConverter.ExitIcon(loaderData);
-                                            loaderData.FormatRegistry.OpenOutline(matchInfo);
+                                            loaderData.FormatRegistry.Multiply(matchInfo);
                                         }
                                         // A fresh walker with the copied state handles the group,
                                         // inheriting the same reading flag so nested pictures are

@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				AffineTransform toDomain = new AffineTransform(functionMatrix[0], functionMatrix[1], functionMatrix[2], functionMatrix[3], functionMatrix[4], functionMatrix[5]);
 				toDomain.Invert();
-				toShading.OpenOutline(toDomain, false);
+				toShading.Multiply(toDomain, false);
 			}
 
 			if (target.uriSet == null || target.uriSet.Length <= slot)

@@ -344,7 +344,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					// The component transform is combined with the enclosing scope, so nested
 					// composites build up their transforms.
-					storeScope.OpenOutline(scope);
+					storeScope.Multiply(scope);
 				}
 				// The component index is checked against the offset table before use, so a record
 				// with a bad index is skipped.

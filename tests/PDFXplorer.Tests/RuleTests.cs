@@ -49,8 +49,8 @@ public class RuleTests
     public void TheTransformationMatrixConcatenatesInvertsAndMapsPointsAndBoxes()
     {
         AffineTransform ctm = new AffineTransform();
-        ctm.OpenOutline(new AffineTransform(2, 0, 0, 2, 100, 50));
-        ctm.OpenOutline(new AffineTransform(0, 1, -1, 0, 0, 0));
+        ctm.Multiply(new AffineTransform(2, 0, 0, 2, 100, 50));
+        ctm.Multiply(new AffineTransform(0, 1, -1, 0, 0, 0));
         ctm.Translate(10, 20);
         Assert.Equal(new double[] { 0, 2, -2, 0, 110, 70 },
             new[] { ctm.A, ctm.B, ctm.C, ctm.D, ctm.E, ctm.F });
