@@ -320,7 +320,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.Multiply(g, false);
         }
 
-        public void SortEmulator(PartitionCollection[] keywordsID)
+        public void TransformPoints(PartitionCollection[] keywordsID)
         {
             for (int i = 0; i < keywordsID.Length; i++)
             {
@@ -328,9 +328,9 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public void SortEmulator(double[] keywordsID)
+        public void TransformPoints(double[] keywordsID)
         {
-            this.SortEmulator(keywordsID, 0, keywordsID.Length);
+            this.TransformPoints(keywordsID, 0, keywordsID.Length);
         }
 
         /// <summary>
@@ -338,7 +338,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// firstCategory values. An odd trailing value is left untouched. Both new coordinates are
         /// computed before either is written, because y depends on the old x.
         /// </summary>
-        public void SortEmulator(double[] keywordsID, int windowAvailable, int firstCategory)
+        public void TransformPoints(double[] keywordsID, int windowAvailable, int firstCategory)
         {
             double x, y;
             int c = windowAvailable;

@@ -1193,19 +1193,19 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         curveBuilder.Translate(-curveBuffer[6], -curveBuffer[7]);
 
-                        curveBuilder.SortEmulator(p);
+                        curveBuilder.TransformPoints(p);
 
                         curveBuilder = new AffineTransform();
                         curveBuilder.Rotate(xCurrentPoint);
 
 
-                        curveBuilder.SortEmulator(p);
+                        curveBuilder.TransformPoints(p);
 
                         curveBuilder = new AffineTransform();
                         curveBuilder.Translate(curveBuffer[6], curveBuffer[7]);
 
 
-                        curveBuilder.SortEmulator(p);
+                        curveBuilder.TransformPoints(p);
 
 
 

@@ -152,7 +152,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                     PartitionCollection[] pageCleanup = undoesCount;
                                     // The corners are transformed in place, so the same array then
                                     // stored on the record already holds page coordinates.
-                                    loaderData.FormatRegistry.SortEmulator(pageCleanup);
+                                    loaderData.FormatRegistry.TransformPoints(pageCleanup);
                                     cloneEditor.SelectResource = pageCleanup;
                                     cloneEditor.IncreaseForm = dataDestination.ToggleMemory(LineManager.ExtractControl(347902), QueueHelper.SearchFile(2632028));
                                     cloneEditor.SaveComponent = dataDestination.ToggleMemory(LineManager.ExtractControl(347915), QueueHelper.SearchFile(2632032));
@@ -247,7 +247,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 imageTitle[QueueHelper.SearchFile(2632192)] = new PartitionCollection(QueueHelper.ToggleAssistant(2632196), QueueHelper.ToggleAssistant(2632204));
                                 PartitionCollection[] windowTools = imageTitle;
                                 MethodConverter loaderData = captionDisposed.Peek();
-                                loaderData.FormatRegistry.SortEmulator(windowTools);
+                                loaderData.FormatRegistry.TransformPoints(windowTools);
                                 foundChunks.SelectResource = windowTools;
                                 foundChunks.IncreaseForm = formContent.ToggleMemory(LineManager.ExtractControl(347902), QueueHelper.SearchFile(2632212));
                                 // When the long key yields zero, the abbreviated key used by

@@ -852,7 +852,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             if (transform != null)
             {
-                transform.SortEmulator(points);
+                transform.TransformPoints(points);
             }
             // A malformed contour makes the path builder throw or return null; either way this
             // glyph part is skipped and the outline keeps what it already holds.

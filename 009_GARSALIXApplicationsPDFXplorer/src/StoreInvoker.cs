@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal double[] CheckBookmark(int keywordsID, AffineTransform windowAvailable, double[] firstCategory)
         {
             firstCategory = (double[])this.previousLock.Clone();
-            windowAvailable.SortEmulator(firstCategory);
+            windowAvailable.TransformPoints(firstCategory);
 
             return firstCategory;
         }

@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 cbo0[3] = new PartitionCollection(windowAvailable[2], windowAvailable[3]);
 
                 PartitionCollection[] op = cbo0;
-                keywordsID.SortEmulator(op);
+                keywordsID.TransformPoints(op);
 
                 windowAvailable[0] = Math.Min(Math.Min(op[0].SearchFile, op[1].SearchFile), Math.Min(op[2].SearchFile,
                                                                                                   op[3].SearchFile));

@@ -239,7 +239,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			if (scope != null)
 			{
-				scope.SortEmulator(points);
+				scope.TransformPoints(points);
 			}
 			try
 			{

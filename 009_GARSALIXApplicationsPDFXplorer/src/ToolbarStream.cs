@@ -222,7 +222,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void GenerateView(AffineTransform keywordsID, int windowAvailable)
         {
             // Transforms coordinates in place, from the chosen entry to the end of the used range.
-            keywordsID.SortEmulator(rootVariable, versionMap + windowAvailable, pathCollection - windowAvailable);
+            keywordsID.TransformPoints(rootVariable, versionMap + windowAvailable, pathCollection - windowAvailable);
         }
 
         /// <summary>

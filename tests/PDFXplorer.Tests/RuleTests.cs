@@ -56,7 +56,7 @@ public class RuleTests
             new[] { ctm.A, ctm.B, ctm.C, ctm.D, ctm.E, ctm.F });
 
         double[] points = { 1, 0, 3, 4 };
-        ctm.SortEmulator(points);
+        ctm.TransformPoints(points);
         Assert.Equal(new double[] { 110, 72, 102, 76 }, points);
         Assert.Equal(new double[] { 100, 70, 110, 90 }, ctm.SelectResource(0, 0, 10, 5));
 
