@@ -365,7 +365,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public PartitionCollection BatchBuildToolbar(double keywordsID, double windowAvailable)
+        public PartitionCollection TransformPoint(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection(keywordsID, windowAvailable);
             this.DeleteEditor(result);
@@ -373,7 +373,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public void BatchBuildToolbar(ref double keywordsID, ref double windowAvailable)
+        public void TransformPoint(ref double keywordsID, ref double windowAvailable)
         {
             double x, y;
 
@@ -385,7 +385,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public void BatchBuildToolbar(double keywordsID, double windowAvailable, out double firstCategory, out double lastHandler)
+        public void TransformPoint(double keywordsID, double windowAvailable, out double firstCategory, out double lastHandler)
         {
             firstCategory = this.keywordsID * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
             lastHandler = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
@@ -411,9 +411,9 @@ namespace GARSALIX.Applications.PDFXplorer
             return (Math.Abs(this.A * 1e2) < Math.Abs(this.B)) && (Math.Abs(this.D * 1e2) < Math.Abs(this.C));
         }
 
-        public PartitionCollection BatchBuildToolbar(PartitionCollection keywordsID)
+        public PartitionCollection TransformPoint(PartitionCollection keywordsID)
         {
-            return this.BatchBuildToolbar(keywordsID.keywordsID, keywordsID.windowAvailable);
+            return this.TransformPoint(keywordsID.keywordsID, keywordsID.windowAvailable);
         }
 
         /// <summary>
@@ -503,10 +503,10 @@ namespace GARSALIX.Applications.PDFXplorer
             double x3min, y3min;
             double x4min, y4min;
 
-            this.BatchBuildToolbar(keywordsID, windowAvailable, out x1min, out y1min);
-            this.BatchBuildToolbar(keywordsID, lastHandler, out x2min, out y2min);
-            this.BatchBuildToolbar(firstCategory, lastHandler, out x3min, out y3min);
-            this.BatchBuildToolbar(firstCategory, windowAvailable, out x4min, out y4min);
+            this.TransformPoint(keywordsID, windowAvailable, out x1min, out y1min);
+            this.TransformPoint(keywordsID, lastHandler, out x2min, out y2min);
+            this.TransformPoint(firstCategory, lastHandler, out x3min, out y3min);
+            this.TransformPoint(firstCategory, windowAvailable, out x4min, out y4min);
 
             xy[0] = Math.Min(Math.Min(x1min, x2min), Math.Min(x3min, x4min));
             xy[1] = Math.Min(Math.Min(y1min, y2min), Math.Min(y3min, y4min));

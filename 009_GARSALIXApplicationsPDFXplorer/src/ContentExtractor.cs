@@ -81,8 +81,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					CloseSubpath();
 					double x = windowAvailable[1], y = windowAvailable[2];
 					this.windowAvailable.Add(new MemoryDictionary(ViewGuard.keywordsID, new PartitionCollection[] {
-						state.FormatRegistry.BatchBuildToolbar(x, y),
-						state.FormatRegistry.BatchBuildToolbar(x + windowAvailable[3], y + windowAvailable[4]) }));
+						state.FormatRegistry.TransformPoint(x, y),
+						state.FormatRegistry.TransformPoint(x + windowAvailable[3], y + windowAvailable[4]) }));
 					break;
 				case PDFContentStreamOperatorType.DisplayXObject:
 					GroupEditor name = firstCategory.Count > 0 ? firstCategory[0] as GroupEditor : null;
@@ -96,8 +96,8 @@ namespace GARSALIX.Applications.PDFXplorer
 						layout.IncreaseForm = image.ToggleMemory("Width");
 						layout.SaveComponent = image.ToggleMemory("Height");
 						layout.SelectResource = new PartitionCollection[] {
-							state.FormatRegistry.BatchBuildToolbar(0, 0), state.FormatRegistry.BatchBuildToolbar(1, 0),
-							state.FormatRegistry.BatchBuildToolbar(1, 1), state.FormatRegistry.BatchBuildToolbar(0, 1) };
+							state.FormatRegistry.TransformPoint(0, 0), state.FormatRegistry.TransformPoint(1, 0),
+							state.FormatRegistry.TransformPoint(1, 1), state.FormatRegistry.TransformPoint(0, 1) };
 						this.keywordsID.Add(new ActionSet(layout, new AffineTransform(state.FormatRegistry)));
 					}
 					break;
@@ -123,7 +123,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			firstCategory = new List<PartitionCollection>();
 			lastHandler = kind;
 			previousLock = new PartitionCollection(x, y);
-			firstCategory.Add(state.FormatRegistry.BatchBuildToolbar(x, y));
+			firstCategory.Add(state.FormatRegistry.TransformPoint(x, y));
 		}
 
 		/// <summary>A straight piece; a polyline and a curve are not mixed in one subpath.</summary>
@@ -136,7 +136,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				StartSubpath(kind, state, start == null ? x : start.SearchFile, start == null ? y : start.RebuildToolbar);
 			}
 			previousLock = new PartitionCollection(x, y);
-			firstCategory.Add(state.FormatRegistry.BatchBuildToolbar(x, y));
+			firstCategory.Add(state.FormatRegistry.TransformPoint(x, y));
 		}
 
 		/// <summary>Adds a cubic piece; for v the first control point is the current point.</summary>

@@ -563,13 +563,13 @@ namespace GARSALIX.Applications.PDFXplorer
         void DeleteEditor(out int imageWidth, out int imageHeight)
         {
             double cx, cy;
-            this.clipRect.BatchBuildToolbar(QueueHelper.ToggleAssistant(93238), QueueHelper.ToggleAssistant(93246), out cx, out cy);
+            this.clipRect.TransformPoint(QueueHelper.ToggleAssistant(93238), QueueHelper.ToggleAssistant(93246), out cx, out cy);
 
             double tr_x, tr_y;
-            this.clipRect.BatchBuildToolbar(QueueHelper.ToggleAssistant(93254), QueueHelper.ToggleAssistant(93262), out tr_x, out tr_y);
+            this.clipRect.TransformPoint(QueueHelper.ToggleAssistant(93254), QueueHelper.ToggleAssistant(93262), out tr_x, out tr_y);
 
             double br_x, br_y;
-            this.clipRect.BatchBuildToolbar(QueueHelper.ToggleAssistant(93270), QueueHelper.ToggleAssistant(93278), out br_x, out br_y);
+            this.clipRect.TransformPoint(QueueHelper.ToggleAssistant(93270), QueueHelper.ToggleAssistant(93278), out br_x, out br_y);
             imageWidth = (int)(Math.Sqrt((tr_x - cx) * (tr_x - cx) + (tr_y - cy) * (tr_y - cy)) + QueueHelper.ToggleAssistant(93286));
             imageHeight = (int)(Math.Sqrt((br_x - tr_x) * (br_x - tr_x) + (br_y - tr_y) * (br_y - tr_y)) + QueueHelper.ToggleAssistant(93294));
         }

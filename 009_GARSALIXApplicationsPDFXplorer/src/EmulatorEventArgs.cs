@@ -247,16 +247,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     transform.Multiply(keywordsID.previousLock);
                     double x1;
                     double y1;
-                    transform.BatchBuildToolbar(left, bottom, out x1, out y1);
+                    transform.TransformPoint(left, bottom, out x1, out y1);
                     double x2;
                     double y2;
-                    transform.BatchBuildToolbar(left, top, out x2, out y2);
+                    transform.TransformPoint(left, top, out x2, out y2);
                     double x3;
                     double y3;
-                    transform.BatchBuildToolbar(right, top, out x3, out y3);
+                    transform.TransformPoint(right, top, out x3, out y3);
                     double x4;
                     double y4;
-                    transform.BatchBuildToolbar(right, bottom, out x4, out y4);
+                    transform.TransformPoint(right, bottom, out x4, out y4);
                     // The first test checks whether the left and top edges stay horizontal and
                     // vertical. Failing that, the x of the left edge's ends decides whether to
                     // fall back to comparing the y values of the top edge, which covers a
@@ -316,16 +316,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 transform.Multiply(keywordsID.previousLock);
                 double x1;
                 double y1;
-                transform.BatchBuildToolbar(left, bottom, out x1, out y1);
+                transform.TransformPoint(left, bottom, out x1, out y1);
                 double x2;
                 double y2;
-                transform.BatchBuildToolbar(left, top, out x2, out y2);
+                transform.TransformPoint(left, top, out x2, out y2);
                 double x3;
                 double y3;
-                transform.BatchBuildToolbar(right, top, out x3, out y3);
+                transform.TransformPoint(right, top, out x3, out y3);
                 double x4;
                 double y4;
-                transform.BatchBuildToolbar(right, bottom, out x4, out y4);
+                transform.TransformPoint(right, bottom, out x4, out y4);
                 // Uses a tolerance rather than exact equality, unlike AllocateNode, so that small
                 // rounding in the transform still counts as aligned.
                 useBounds = System.Math.Abs(x1 - x2) < QueueHelper.ToggleAssistant(91526)
@@ -812,14 +812,14 @@ namespace GARSALIX.Applications.PDFXplorer
             PartitionCollection p2 = new PartitionCollection(maxX, minY);
             PartitionCollection p3 = new PartitionCollection(minX, maxY);
             PartitionCollection p4 = new PartitionCollection(maxX, maxY);
-            p1 = keywordsID.previousLock.BatchBuildToolbar(p1);
-            p2 = keywordsID.previousLock.BatchBuildToolbar(p2);
-            p3 = keywordsID.previousLock.BatchBuildToolbar(p3);
-            p4 = keywordsID.previousLock.BatchBuildToolbar(p4);
-            p1 = nextUrl.BatchBuildToolbar(p1);
-            p2 = nextUrl.BatchBuildToolbar(p2);
-            p3 = nextUrl.BatchBuildToolbar(p3);
-            p4 = nextUrl.BatchBuildToolbar(p4);
+            p1 = keywordsID.previousLock.TransformPoint(p1);
+            p2 = keywordsID.previousLock.TransformPoint(p2);
+            p3 = keywordsID.previousLock.TransformPoint(p3);
+            p4 = keywordsID.previousLock.TransformPoint(p4);
+            p1 = nextUrl.TransformPoint(p1);
+            p2 = nextUrl.TransformPoint(p2);
+            p3 = nextUrl.TransformPoint(p3);
+            p4 = nextUrl.TransformPoint(p4);
             double left = System.Math.Min(System.Math.Min(p1.SearchFile, p2.SearchFile), System.Math.Min(p3.SearchFile, p4.SearchFile));
             double bottom = System.Math.Min(System.Math.Min(p1.RebuildToolbar, p2.RebuildToolbar), System.Math.Min(p3.RebuildToolbar, p4.RebuildToolbar));
             double right = System.Math.Max(System.Math.Max(p1.SearchFile, p2.SearchFile), System.Math.Max(p3.SearchFile, p4.SearchFile));
@@ -954,14 +954,14 @@ namespace GARSALIX.Applications.PDFXplorer
             PartitionCollection p2 = new PartitionCollection(maxX, minY);
             PartitionCollection p3 = new PartitionCollection(minX, maxY);
             PartitionCollection p4 = new PartitionCollection(maxX, maxY);
-            p1 = keywordsID.previousLock.BatchBuildToolbar(p1);
-            p2 = keywordsID.previousLock.BatchBuildToolbar(p2);
-            p3 = keywordsID.previousLock.BatchBuildToolbar(p3);
-            p4 = keywordsID.previousLock.BatchBuildToolbar(p4);
-            p1 = nextUrl.BatchBuildToolbar(p1);
-            p2 = nextUrl.BatchBuildToolbar(p2);
-            p3 = nextUrl.BatchBuildToolbar(p3);
-            p4 = nextUrl.BatchBuildToolbar(p4);
+            p1 = keywordsID.previousLock.TransformPoint(p1);
+            p2 = keywordsID.previousLock.TransformPoint(p2);
+            p3 = keywordsID.previousLock.TransformPoint(p3);
+            p4 = keywordsID.previousLock.TransformPoint(p4);
+            p1 = nextUrl.TransformPoint(p1);
+            p2 = nextUrl.TransformPoint(p2);
+            p3 = nextUrl.TransformPoint(p3);
+            p4 = nextUrl.TransformPoint(p4);
             double left = System.Math.Min(System.Math.Min(p1.SearchFile, p2.SearchFile), System.Math.Min(p3.SearchFile, p4.SearchFile));
             double bottom = System.Math.Min(System.Math.Min(p1.RebuildToolbar, p2.RebuildToolbar), System.Math.Min(p3.RebuildToolbar, p4.RebuildToolbar));
             double right = System.Math.Max(System.Math.Max(p1.SearchFile, p2.SearchFile), System.Math.Max(p3.SearchFile, p4.SearchFile));

@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// patternMask is the point in page units. CloseAssistant maps it into display
 				// units. The layout tag built from the display point goes on each point node, so
 				// both coordinate forms carry the same tag.
-				PartitionCollection patternMask = keywordsID.CheckDeployment.BatchBuildToolbar(dockingPaneSet.DeleteDomain);
+				PartitionCollection patternMask = keywordsID.CheckDeployment.TransformPoint(dockingPaneSet.DeleteDomain);
 				PartitionCollection expression = this.keywordsID.CloseAssistant(patternMask);
 				DockingPaneLayout layout = new DockingPaneLayout(expression);
 				TreeListNode groupNode = rootVariable.AppendNode(new object[2]
@@ -193,7 +193,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// Same page-to-display layout as the DeleteDomain group, built for DeployEditor
 				// under its own group label.
-				PartitionCollection patternMask = keywordsID.CheckDeployment.BatchBuildToolbar(dockingPaneSet.DeployEditor);
+				PartitionCollection patternMask = keywordsID.CheckDeployment.TransformPoint(dockingPaneSet.DeployEditor);
 				PartitionCollection expression = this.keywordsID.CloseAssistant(patternMask);
 				DockingPaneLayout layout = new DockingPaneLayout(expression);
 				TreeListNode groupNode = rootVariable.AppendNode(new object[2]
@@ -281,7 +281,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// ExitProject is set.
 			if (viewLoader.ExitProject != null)
 			{
-				PartitionCollection patternMask = keywordsID.CheckDeployment.BatchBuildToolbar(viewLoader.ExitProject);
+				PartitionCollection patternMask = keywordsID.CheckDeployment.TransformPoint(viewLoader.ExitProject);
 				PartitionCollection expression = this.keywordsID.CloseAssistant(patternMask);
 				DockingPaneLayout layout = new DockingPaneLayout(expression);
 				TreeListNode groupNode = rootVariable.AppendNode(new object[2]
@@ -331,7 +331,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// depends on ExitProject.
 			if (viewLoader.ResolvePane != null)
 			{
-				PartitionCollection patternMask = keywordsID.CheckDeployment.BatchBuildToolbar(viewLoader.ResolvePane);
+				PartitionCollection patternMask = keywordsID.CheckDeployment.TransformPoint(viewLoader.ResolvePane);
 				PartitionCollection expression = this.keywordsID.CloseAssistant(patternMask);
 				DockingPaneLayout layout = new DockingPaneLayout(expression);
 				TreeListNode groupNode = rootVariable.AppendNode(new object[2]

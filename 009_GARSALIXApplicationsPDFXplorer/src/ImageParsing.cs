@@ -198,7 +198,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             coordIndex += QueueHelper.SearchFile(89617);
                             // The current point is kept in transformed space, because later curves
                             // start from it.
-                            transform.BatchBuildToolbar(ref currentX, ref currentY);
+                            transform.TransformPoint(ref currentX, ref currentY);
                             this.JoinStub(currentX, currentY);
                         }
                         break;
@@ -209,7 +209,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             coordIndex += QueueHelper.SearchFile(89621);
                             currentY = path.UncheckDevice[coordIndex];
                             coordIndex += QueueHelper.SearchFile(89625);
-                            transform.BatchBuildToolbar(ref currentX, ref currentY);
+                            transform.TransformPoint(ref currentX, ref currentY);
                             this.FormatTextFile(currentX, currentY);
                         }
                         break;
@@ -228,9 +228,9 @@ namespace GARSALIX.Applications.PDFXplorer
                             coordIndex += QueueHelper.SearchFile(89645);
                             endY = path.UncheckDevice[coordIndex];
                             coordIndex += QueueHelper.SearchFile(89649);
-                            transform.BatchBuildToolbar(ref ctrl1X, ref ctrl1Y);
-                            transform.BatchBuildToolbar(ref ctrl2X, ref ctrl2Y);
-                            transform.BatchBuildToolbar(ref endX, ref endY);
+                            transform.TransformPoint(ref ctrl1X, ref ctrl1Y);
+                            transform.TransformPoint(ref ctrl2X, ref ctrl2Y);
+                            transform.TransformPoint(ref endX, ref endY);
                             // The curve starts at the already transformed current point, so only
                             // the control points and end point need transforming here.
                             CurveFlattener curve = new CurveFlattener(currentX, currentY, ctrl1X, ctrl1Y, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
@@ -252,8 +252,8 @@ namespace GARSALIX.Applications.PDFXplorer
                             coordIndex += QueueHelper.SearchFile(89669);
                             endY = path.UncheckDevice[coordIndex];
                             coordIndex += QueueHelper.SearchFile(89673);
-                            transform.BatchBuildToolbar(ref ctrl2X, ref ctrl2Y);
-                            transform.BatchBuildToolbar(ref endX, ref endY);
+                            transform.TransformPoint(ref ctrl2X, ref ctrl2Y);
+                            transform.TransformPoint(ref endX, ref endY);
                             // Here the first control point is the current point itself, so only
                             // the second control point and the end are read. That is four
                             // coordinates in total.
@@ -275,8 +275,8 @@ namespace GARSALIX.Applications.PDFXplorer
                             coordIndex += QueueHelper.SearchFile(89693);
                             endY = path.UncheckDevice[coordIndex];
                             coordIndex += QueueHelper.SearchFile(89697);
-                            transform.BatchBuildToolbar(ref ctrl1X, ref ctrl1Y);
-                            transform.BatchBuildToolbar(ref endX, ref endY);
+                            transform.TransformPoint(ref ctrl1X, ref ctrl1Y);
+                            transform.TransformPoint(ref endX, ref endY);
                             // Here the second control point equals the end point, so only the
                             // first control point and the end are read.
                             CurveFlattener curve = new CurveFlattener(currentX, currentY, ctrl1X, ctrl1Y, endX, endY, endX, endY, tolerance, curvePool);

@@ -99,9 +99,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Both opposite corners are mapped through the current transform, and min/max are
 			// taken afterwards because a flip or rotation can swap which corner ends up
 			// lower-left.
-			windowAvailable.FormatRegistry.BatchBuildToolbar(a.activePropStore, a.rootVariable, out e, out m);
+			windowAvailable.FormatRegistry.TransformPoint(a.activePropStore, a.rootVariable, out e, out m);
 			double x, y;
-			windowAvailable.FormatRegistry.BatchBuildToolbar(a.versionMap, a.pathCollection, out x, out y);
+			windowAvailable.FormatRegistry.TransformPoint(a.versionMap, a.pathCollection, out x, out y);
 			// The transformed corners are reordered here so that activePropStore/rootVariable
 			// always hold the smaller coordinates and versionMap/pathCollection the larger.
 			a.activePropStore = Math.Min(e, x);
@@ -154,9 +154,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.OpenStream(ref a.activePropStore, ref a.rootVariable, ref a.versionMap,
 				ref a.pathCollection);
 			double b, e;
-			windowAvailable.FormatRegistry.BatchBuildToolbar(a.activePropStore, a.rootVariable, out b, out e);
+			windowAvailable.FormatRegistry.TransformPoint(a.activePropStore, a.rootVariable, out b, out e);
 			double m, x;
-			windowAvailable.FormatRegistry.BatchBuildToolbar(a.versionMap, a.pathCollection, out m, out x);
+			windowAvailable.FormatRegistry.TransformPoint(a.versionMap, a.pathCollection, out m, out x);
 			a.activePropStore = Math.Min(b, m);
 			a.rootVariable = Math.Min(e, x);
 			a.versionMap = Math.Max(b, m);

@@ -107,8 +107,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Both opposite corners are transformed separately and then re-ordered with Min and
 			// Max below, because a rotation or flip in the matrix can swap which corner ends up
 			// lowest; the stored box stays normalised with the minimum in the first pair.
-			windowAvailable.FormatRegistry.BatchBuildToolbar(rootVariable.activePropStore, rootVariable.rootVariable, out x1, out y1);
-			windowAvailable.FormatRegistry.BatchBuildToolbar(rootVariable.versionMap, rootVariable.pathCollection, out x2, out y2);
+			windowAvailable.FormatRegistry.TransformPoint(rootVariable.activePropStore, rootVariable.rootVariable, out x1, out y1);
+			windowAvailable.FormatRegistry.TransformPoint(rootVariable.versionMap, rootVariable.pathCollection, out x2, out y2);
 			// The first two coordinates must hold the minimum and the last two the maximum after
 			// this block; consumers of the entry rely on that ordering regardless of the
 			// transform.
@@ -159,8 +159,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			// the path geometry only.
 			keywordsID.OpenStream(ref rootVariable.activePropStore, ref rootVariable.rootVariable, ref rootVariable.versionMap, ref rootVariable.pathCollection);
 			double x1, y1, x2, y2;
-			windowAvailable.FormatRegistry.BatchBuildToolbar(rootVariable.activePropStore, rootVariable.rootVariable, out x1, out y1);
-			windowAvailable.FormatRegistry.BatchBuildToolbar(rootVariable.versionMap, rootVariable.pathCollection, out x2, out y2);
+			windowAvailable.FormatRegistry.TransformPoint(rootVariable.activePropStore, rootVariable.rootVariable, out x1, out y1);
+			windowAvailable.FormatRegistry.TransformPoint(rootVariable.versionMap, rootVariable.pathCollection, out x2, out y2);
 			rootVariable.activePropStore = Math.Min(x1, x2);
 			rootVariable.rootVariable = Math.Min(y1, y2);
 			rootVariable.versionMap = Math.Max(x1, x2);

@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			double tmpDouble;
 			tmpDouble = keywordsID;
 			double tmpWidth = windowAvailable;
-			this.firstCategory.BatchBuildToolbar(ref tmpDouble, ref tmpWidth);
+			this.firstCategory.TransformPoint(ref tmpDouble, ref tmpWidth);
 
 			// Endpoints are converted to fixed point with 8 fractional bits. For example, 3.5
 			// becomes 896.
@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// through BatchBuildToolbar the same way as the start.
 			tmpDouble = keywordsID + firstCategory;
 			tmpWidth = windowAvailable;
-			this.firstCategory.BatchBuildToolbar(ref tmpDouble, ref tmpWidth);
+			this.firstCategory.TransformPoint(ref tmpDouble, ref tmpWidth);
 
 			int destinationX = (int)(tmpDouble * 256.0+ 0.5);
 			int destinationY = (int)(tmpWidth * 256.0 +0.5);
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="firstCategory">rectangle around one image </param>
 		internal void DeleteDomain(double keywordsID, double windowAvailable, int firstCategory)
 		{
-			this.firstCategory.BatchBuildToolbar(ref keywordsID, ref windowAvailable);
+			this.firstCategory.TransformPoint(ref keywordsID, ref windowAvailable);
 
 			// Keeps the current position as the start and replaces only the end point.
 			lastHandler = new SegmentAxisStepper(lastHandler.DeployEditor, (int)(keywordsID * 256.0+0.5), firstCategory);

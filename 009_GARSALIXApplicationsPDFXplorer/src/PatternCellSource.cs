@@ -45,12 +45,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			for (int i = 0; i < previousLock; i++)
 			{
 				double x, y;
-				toPattern.BatchBuildToolbar(firstCategory + i + pathCollection, lastHandler + reasonList, out x, out y);
+				toPattern.TransformPoint(firstCategory + i + pathCollection, lastHandler + reasonList, out x, out y);
 				if (stepX > 0)
 					x = boxX + (x - boxX) - Math.Floor((x - boxX) / stepX) * stepX;
 				if (stepY > 0)
 					y = boxY + (y - boxY) - Math.Floor((y - boxY) / stepY) * stepY;
-				toDevice.BatchBuildToolbar(x, y, out x, out y);
+				toDevice.TransformPoint(x, y, out x, out y);
 				int color = 0;
 				if (cell != null)
 				{

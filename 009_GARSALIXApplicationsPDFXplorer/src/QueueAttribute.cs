@@ -293,7 +293,7 @@ namespace GARSALIX.Applications.PDFXplorer
       source.ToggleBitmap(pathId);
       int command;
       while ((PathCommands.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87913)) {
-        transform.BatchBuildToolbar(ref x, ref y);
+        transform.TransformPoint(ref x, ref y);
         PublishReference(x, y, command);
       }
     }

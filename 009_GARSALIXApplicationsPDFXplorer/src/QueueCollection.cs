@@ -482,14 +482,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				// All four corners are mapped, not just two, because rotation can swap which
 				// corner ends up at min or max. The output box is the bounding box of the mapped
 				// corners.
-				partitionCollection = this.versionMap.previousLock.BatchBuildToolbar(partitionCollection);
-				partitionCollection2 = this.versionMap.previousLock.BatchBuildToolbar(partitionCollection2);
-				partitionCollection3 = this.versionMap.previousLock.BatchBuildToolbar(partitionCollection3);
-				partitionCollection4 = this.versionMap.previousLock.BatchBuildToolbar(partitionCollection4);
-				partitionCollection = this.Rsrc.BatchBuildToolbar(partitionCollection);
-				partitionCollection2 = this.Rsrc.BatchBuildToolbar(partitionCollection2);
-				partitionCollection3 = this.Rsrc.BatchBuildToolbar(partitionCollection3);
-				partitionCollection4 = this.Rsrc.BatchBuildToolbar(partitionCollection4);
+				partitionCollection = this.versionMap.previousLock.TransformPoint(partitionCollection);
+				partitionCollection2 = this.versionMap.previousLock.TransformPoint(partitionCollection2);
+				partitionCollection3 = this.versionMap.previousLock.TransformPoint(partitionCollection3);
+				partitionCollection4 = this.versionMap.previousLock.TransformPoint(partitionCollection4);
+				partitionCollection = this.Rsrc.TransformPoint(partitionCollection);
+				partitionCollection2 = this.Rsrc.TransformPoint(partitionCollection2);
+				partitionCollection3 = this.Rsrc.TransformPoint(partitionCollection3);
+				partitionCollection4 = this.Rsrc.TransformPoint(partitionCollection4);
 				double num5 = Math.Min(Math.Min(partitionCollection.SearchFile, partitionCollection2.SearchFile), Math.Min(partitionCollection3.SearchFile, partitionCollection4.SearchFile));
 				double num6 = Math.Min(Math.Min(partitionCollection.RebuildToolbar, partitionCollection2.RebuildToolbar), Math.Min(partitionCollection3.RebuildToolbar, partitionCollection4.RebuildToolbar));
 				double num7 = Math.Max(Math.Max(partitionCollection.SearchFile, partitionCollection2.SearchFile), Math.Max(partitionCollection3.SearchFile, partitionCollection4.SearchFile));

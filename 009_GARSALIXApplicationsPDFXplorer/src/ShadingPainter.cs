@@ -95,7 +95,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				for (int i = 0; i < width; i++)
 				{
 					double x, y;
-					toShading.BatchBuildToolbar(left + i + 0.5, row + 0.5, out x, out y);
+					toShading.TransformPoint(left + i + 0.5, row + 0.5, out x, out y);
 					bool inside;
 					if (type == 1)
 					{

@@ -64,8 +64,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // The out parameters alias the inputs, which is valid because BatchBuildToolbar
                 // reads both inputs before assigning either output.
-                keywordsID.BatchBuildToolbar(windowAvailable[0], windowAvailable[1], out windowAvailable[0], out windowAvailable[1]);
-                keywordsID.BatchBuildToolbar(windowAvailable[2], windowAvailable[3], out windowAvailable[2], out windowAvailable[3]);
+                keywordsID.TransformPoint(windowAvailable[0], windowAvailable[1], out windowAvailable[0], out windowAvailable[1]);
+                keywordsID.TransformPoint(windowAvailable[2], windowAvailable[3], out windowAvailable[2], out windowAvailable[3]);
             }
             else
             {
