@@ -488,7 +488,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// box is returned unchanged, without transforming it.
         /// </summary>
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public double[] SelectResource(double keywordsID, double windowAvailable, double firstCategory, double lastHandler)
+        public double[] TransformBox(double keywordsID, double windowAvailable, double firstCategory, double lastHandler)
         {
             double[] bp = { keywordsID, windowAvailable, firstCategory, lastHandler };
             double[] xy = bp;

@@ -582,7 +582,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 double[] orig_proportionals = orig_proportionals_prop.IncreaseDomain();
                 // The stored proportional box is mapped through the item's six-value matrix before
                 // scaling, so the scale factors use the transformed box.
-                orig_proportionals = lpsx2.SelectResource(orig_proportionals[0], orig_proportionals[1], orig_proportionals[2], orig_proportionals[3]);
+                orig_proportionals = lpsx2.TransformBox(orig_proportionals[0], orig_proportionals[1], orig_proportionals[2], orig_proportionals[3]);
                 // A box with zero width falls back to the constant and avoids dividing by zero.
                 // Otherwise the scale is the target width over the box width: w = 100 with corners
                 // 0 and 50 gives prop_x = 2.
@@ -744,7 +744,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     rect[AspectSettings.sessionHandle] = orig_proportionals_prop;
                 }
                 double[] orig_proportionals = orig_proportionals_prop.IncreaseDomain();
-                orig_proportionals = lpsx2.SelectResource(orig_proportionals[0], orig_proportionals[1], orig_proportionals[2], orig_proportionals[3]);
+                orig_proportionals = lpsx2.TransformBox(orig_proportionals[0], orig_proportionals[1], orig_proportionals[2], orig_proportionals[3]);
                 double prop_x = orig_proportionals[0] == orig_proportionals[2] ? QueueHelper.ToggleAssistant(62309) : w / (orig_proportionals[2] - orig_proportionals[0]);
                 double prop_y = orig_proportionals[1] == orig_proportionals[3] ? QueueHelper.ToggleAssistant(62333) : h / (orig_proportionals[3] - orig_proportionals[1]);
                 double prop_orig_x = x - orig_proportionals[0] * prop_x;

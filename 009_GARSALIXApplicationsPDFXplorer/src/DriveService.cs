@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			transform.Multiply(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67553) != 0);
 			transform.Multiply(AffineTransform.EnableWindow(rotation), QueueHelper.SearchFile(67557) != 0);
 
-			double[] rectangle = transform.SelectResource(box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile);
+			double[] rectangle = transform.TransformBox(box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile);
 			int[] coordinates = new int[QueueHelper.SearchFile(67561)];
 			ReferenceInfo.BuildFile(rectangle[QueueHelper.SearchFile(67565)], rectangle[QueueHelper.SearchFile(67569)], rectangle[QueueHelper.SearchFile(67573)], rectangle[QueueHelper.SearchFile(67577)], out coordinates[QueueHelper.SearchFile(67581)], out coordinates[QueueHelper.SearchFile(67585)], out coordinates[QueueHelper.SearchFile(67589)], out coordinates[QueueHelper.SearchFile(67593)]);
 			return coordinates;
@@ -116,7 +116,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.transform.Multiply(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67613) != 0);
 			this.transform.Multiply(AffineTransform.EnableWindow(this.page.OpenStream), QueueHelper.SearchFile(67617) != 0);
 
-			double[] rectangle = this.transform.SelectResource(pageBox.SearchFile, pageBox.RebuildToolbar, pageBox.ToggleAssistant, pageBox.BuildFile);
+			double[] rectangle = this.transform.TransformBox(pageBox.SearchFile, pageBox.RebuildToolbar, pageBox.ToggleAssistant, pageBox.BuildFile);
 			ReferenceInfo bounds = new ReferenceInfo(rectangle[QueueHelper.SearchFile(67621)], rectangle[QueueHelper.SearchFile(67625)], rectangle[QueueHelper.SearchFile(67629)], rectangle[QueueHelper.SearchFile(67633)]);
 			return bounds;
 		}

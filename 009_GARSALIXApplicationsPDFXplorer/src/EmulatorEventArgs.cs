@@ -423,7 +423,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ? QueueHelper.SearchFile(91666) != 0
                 : server.CheckBookmark[QueueHelper.SearchFile(91658)] < server.CheckBookmark[QueueHelper.SearchFile(91662)])
             {
-                double[] corners = transform.SelectResource(server.CheckBookmark[QueueHelper.SearchFile(91670)], server.CheckBookmark[QueueHelper.SearchFile(91674)], server.CheckBookmark[QueueHelper.SearchFile(91678)], server.CheckBookmark[QueueHelper.SearchFile(91682)]);
+                double[] corners = transform.TransformBox(server.CheckBookmark[QueueHelper.SearchFile(91670)], server.CheckBookmark[QueueHelper.SearchFile(91674)], server.CheckBookmark[QueueHelper.SearchFile(91678)], server.CheckBookmark[QueueHelper.SearchFile(91682)]);
                 ReferenceInfo boxArea = new ReferenceInfo(corners[QueueHelper.SearchFile(91686)], corners[QueueHelper.SearchFile(91690)], corners[QueueHelper.SearchFile(91694)], corners[QueueHelper.SearchFile(91698)]);
                 area = ReferenceInfo.ListActivity(area, boxArea);
 
@@ -439,7 +439,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Combining it with the shading transform at 445 happens after the device area has
             // been measured, because the area must be measured in untranslated device space.
             AffineTransform pageTransform = AffineTransform.AllocateNode(-area.keywordsID, -area.windowAvailable);
-            double[] points = pageTransform.SelectResource(area.keywordsID, area.windowAvailable, area.firstCategory, area.lastHandler);
+            double[] points = pageTransform.TransformBox(area.keywordsID, area.windowAvailable, area.firstCategory, area.lastHandler);
             ReferenceInfo deviceArea = new ReferenceInfo(points[QueueHelper.SearchFile(91710)], points[QueueHelper.SearchFile(91714)], points[QueueHelper.SearchFile(91718)], points[QueueHelper.SearchFile(91722)]);
             ActivatorFactory target = null;
             bool convert = QueueHelper.SearchFile(91726) != 0;
@@ -681,18 +681,18 @@ namespace GARSALIX.Applications.PDFXplorer
             GroupStack group = keywordsID.lastHandler as GroupStack;
             bool useAlternate = QueueHelper.SearchFile(92226) != 0;
             double[] bounds = group.LoadOutline;
-            bounds = group.CheckBookmark.SelectResource(bounds[QueueHelper.SearchFile(92230)], bounds[QueueHelper.SearchFile(92234)], bounds[QueueHelper.SearchFile(92238)], bounds[QueueHelper.SearchFile(92242)]);
+            bounds = group.CheckBookmark.TransformBox(bounds[QueueHelper.SearchFile(92230)], bounds[QueueHelper.SearchFile(92234)], bounds[QueueHelper.SearchFile(92238)], bounds[QueueHelper.SearchFile(92242)]);
 
             if (bounds[QueueHelper.SearchFile(92246)] > (QueueHelper.ToggleAssistant(92250) * urlLength.ToggleAssistant)
                 ? QueueHelper.SearchFile(92270) != 0
                 : bounds[QueueHelper.SearchFile(92258)] > (QueueHelper.ToggleAssistant(92262) * urlLength.BuildFile))
             {
                 bounds = group.OpenOutline(urlLength);
-                bounds = group.CheckBookmark.SelectResource(bounds[QueueHelper.SearchFile(92274)], bounds[QueueHelper.SearchFile(92278)], bounds[QueueHelper.SearchFile(92282)], bounds[QueueHelper.SearchFile(92286)]);
+                bounds = group.CheckBookmark.TransformBox(bounds[QueueHelper.SearchFile(92274)], bounds[QueueHelper.SearchFile(92278)], bounds[QueueHelper.SearchFile(92282)], bounds[QueueHelper.SearchFile(92286)]);
                 useAlternate = QueueHelper.SearchFile(92290) != 0;
             }
 
-            bounds = nextUrl.SelectResource(bounds[QueueHelper.SearchFile(92294)], bounds[QueueHelper.SearchFile(92298)], bounds[QueueHelper.SearchFile(92302)], bounds[QueueHelper.SearchFile(92306)]);
+            bounds = nextUrl.TransformBox(bounds[QueueHelper.SearchFile(92294)], bounds[QueueHelper.SearchFile(92298)], bounds[QueueHelper.SearchFile(92302)], bounds[QueueHelper.SearchFile(92306)]);
             AffineTransform groupTransform = new AffineTransform(nextUrl);
             groupTransform.Multiply(group.CheckBookmark);
             double[] box = group.LoadOutline;
@@ -702,7 +702,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 box = group.OpenOutline(urlLength);
             }
 
-            double[] points = groupTransform.SelectResource(box[QueueHelper.SearchFile(92310)], box[QueueHelper.SearchFile(92314)], box[QueueHelper.SearchFile(92318)], box[QueueHelper.SearchFile(92322)]);
+            double[] points = groupTransform.TransformBox(box[QueueHelper.SearchFile(92310)], box[QueueHelper.SearchFile(92314)], box[QueueHelper.SearchFile(92318)], box[QueueHelper.SearchFile(92322)]);
             points[QueueHelper.SearchFile(92326)] = points[QueueHelper.SearchFile(92330)] - points[QueueHelper.SearchFile(92334)];
             points[QueueHelper.SearchFile(92338)] = QueueHelper.ToggleAssistant(92342);
             points[QueueHelper.SearchFile(92350)] = points[QueueHelper.SearchFile(92354)] - points[QueueHelper.SearchFile(92358)];

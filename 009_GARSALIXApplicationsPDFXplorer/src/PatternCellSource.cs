@@ -30,9 +30,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			boxY = Math.Min(box[1], box[3]);
 			stepX = Math.Abs(pattern.AttachView);
 			stepY = Math.Abs(pattern.ExitProject);
-			double[] bounds = pattern.CheckBookmark.SelectResource(boxX, boxY, Math.Max(box[0], box[2]), Math.Max(box[1], box[3]));
-			bounds = device.SelectResource(bounds[0], bounds[1], bounds[2], bounds[3]);
-			double[] points = toDevice.SelectResource(boxX, boxY, Math.Max(box[0], box[2]), Math.Max(box[1], box[3]));
+			double[] bounds = pattern.CheckBookmark.TransformBox(boxX, boxY, Math.Max(box[0], box[2]), Math.Max(box[1], box[3]));
+			bounds = device.TransformBox(bounds[0], bounds[1], bounds[2], bounds[3]);
+			double[] points = toDevice.TransformBox(boxX, boxY, Math.Max(box[0], box[2]), Math.Max(box[1], box[3]));
 			scaleX = bounds[2] == bounds[0] ? 1 : (points[2] - points[0]) / (bounds[2] - bounds[0]);
 			scaleY = bounds[3] == bounds[1] ? 1 : (points[3] - points[1]) / (bounds[3] - bounds[1]);
 			originX = bounds[0];

@@ -321,7 +321,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// intersection is empty in either dimension, nothing is drawn.
 			if (image.CheckBookmark[QueueHelper.SearchFile(69941)] < image.CheckBookmark[QueueHelper.SearchFile(69945)] && image.CheckBookmark[QueueHelper.SearchFile(69949)] < image.CheckBookmark[QueueHelper.SearchFile(69953)])
 			{
-				double[] array2 = storeScope.SelectResource(image.CheckBookmark[QueueHelper.SearchFile(69961)], image.CheckBookmark[QueueHelper.SearchFile(69965)], image.CheckBookmark[QueueHelper.SearchFile(69969)], image.CheckBookmark[QueueHelper.SearchFile(69973)]);
+				double[] array2 = storeScope.TransformBox(image.CheckBookmark[QueueHelper.SearchFile(69961)], image.CheckBookmark[QueueHelper.SearchFile(69965)], image.CheckBookmark[QueueHelper.SearchFile(69969)], image.CheckBookmark[QueueHelper.SearchFile(69973)]);
 				ReferenceInfo referenceInfo2 = new ReferenceInfo(array2[QueueHelper.SearchFile(69977)], array2[QueueHelper.SearchFile(69981)], array2[QueueHelper.SearchFile(69985)], array2[QueueHelper.SearchFile(69989)]);
 				referenceInfo = ReferenceInfo.ListActivity(referenceInfo, referenceInfo2);
 				if (referenceInfo.ToggleDialog == 0 || referenceInfo.ToggleAssistant == QueueHelper.SearchFile(69993))
@@ -332,7 +332,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Translates the output so the visible area's corner becomes the origin. The loader is
 			// then sized to that area alone.
 			AffineTransform storeScope2 = AffineTransform.AllocateNode(-referenceInfo.keywordsID, -referenceInfo.windowAvailable);
-			double[] array3 = storeScope2.SelectResource(referenceInfo.keywordsID, referenceInfo.windowAvailable, referenceInfo.firstCategory, referenceInfo.lastHandler);
+			double[] array3 = storeScope2.TransformBox(referenceInfo.keywordsID, referenceInfo.windowAvailable, referenceInfo.firstCategory, referenceInfo.lastHandler);
 			ReferenceInfo referenceInfo3 = new ReferenceInfo(array3[QueueHelper.SearchFile(70001)], array3[QueueHelper.SearchFile(70005)], array3[QueueHelper.SearchFile(70009)], array3[QueueHelper.SearchFile(70013)]);
 			ConditionLoader conditionLoader = new ConditionLoader(referenceInfo3.ToggleDialog, referenceInfo3.ToggleAssistant);
 			storeScope2.Multiply(storeScope);
@@ -411,14 +411,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			AffineTransform storeScope = new AffineTransform(group.CheckBookmark);
 			storeScope.Multiply(this.Rsrc);
 			double[] selectSourceRect = group.LoadOutline;
-			double[] array = storeScope.SelectResource(selectSourceRect[QueueHelper.SearchFile(70177)], selectSourceRect[QueueHelper.SearchFile(70181)], selectSourceRect[QueueHelper.SearchFile(70185)], selectSourceRect[QueueHelper.SearchFile(70189)]);
+			double[] array = storeScope.TransformBox(selectSourceRect[QueueHelper.SearchFile(70177)], selectSourceRect[QueueHelper.SearchFile(70181)], selectSourceRect[QueueHelper.SearchFile(70185)], selectSourceRect[QueueHelper.SearchFile(70189)]);
 			array[QueueHelper.SearchFile(70193)] = array[QueueHelper.SearchFile(70197)] - array[QueueHelper.SearchFile(70201)];
 			array[QueueHelper.SearchFile(70205)] = QueueHelper.ToggleAssistant(70209);
 			array[QueueHelper.SearchFile(70217)] = array[QueueHelper.SearchFile(70221)] - array[QueueHelper.SearchFile(70225)];
 			array[QueueHelper.SearchFile(70229)] = QueueHelper.ToggleAssistant(70233);
 			selectSourceRect = group.LoadOutline;
-			selectSourceRect = group.CheckBookmark.SelectResource(selectSourceRect[QueueHelper.SearchFile(70241)], selectSourceRect[QueueHelper.SearchFile(70245)], selectSourceRect[QueueHelper.SearchFile(70249)], selectSourceRect[QueueHelper.SearchFile(70253)]);
-			double[] bounds = this.Rsrc.SelectResource(selectSourceRect[QueueHelper.SearchFile(70257)], selectSourceRect[QueueHelper.SearchFile(70261)], selectSourceRect[QueueHelper.SearchFile(70265)], selectSourceRect[QueueHelper.SearchFile(70269)]);
+			selectSourceRect = group.CheckBookmark.TransformBox(selectSourceRect[QueueHelper.SearchFile(70241)], selectSourceRect[QueueHelper.SearchFile(70245)], selectSourceRect[QueueHelper.SearchFile(70249)], selectSourceRect[QueueHelper.SearchFile(70253)]);
+			double[] bounds = this.Rsrc.TransformBox(selectSourceRect[QueueHelper.SearchFile(70257)], selectSourceRect[QueueHelper.SearchFile(70261)], selectSourceRect[QueueHelper.SearchFile(70265)], selectSourceRect[QueueHelper.SearchFile(70269)]);
 			// Replaces Rsrc with a mapping from the group's page-space bounds onto that box,
 			// followed by the old page transform. Content inside the group is placed relative to
 			// the group's own origin.

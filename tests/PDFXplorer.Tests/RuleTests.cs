@@ -58,7 +58,7 @@ public class RuleTests
         double[] points = { 1, 0, 3, 4 };
         ctm.TransformPoints(points);
         Assert.Equal(new double[] { 110, 72, 102, 76 }, points);
-        Assert.Equal(new double[] { 100, 70, 110, 90 }, ctm.SelectResource(0, 0, 10, 5));
+        Assert.Equal(new double[] { 100, 70, 110, 90 }, ctm.TransformBox(0, 0, 10, 5));
 
         AffineTransform inverse = new AffineTransform(ctm);
         inverse.Invert();
