@@ -144,7 +144,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The single-axis branches skip the square root, so a = -3, b = 0 gives 3 exactly.
         /// </summary>
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public double OpenNetwork
+        public double ScaleX
         {
             get
             {

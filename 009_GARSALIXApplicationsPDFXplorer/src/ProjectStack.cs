@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal override void DisconnectBitmap()
 		{
-			double x = nextUrl.ToggleAssistant.OpenNetwork; // copy of the image width
+			double x = nextUrl.ToggleAssistant.ScaleX; // copy of the image width
 			double y = nextUrl.ToggleAssistant.ListActivity; // copy of the image height
 			// If the area exceeds keywordsList, both sides are scaled toward that area by one
 			// factor, taken from the original area.
