@@ -166,7 +166,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// 3 gives 5.
         /// </summary>
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public double ListActivity
+        public double ScaleY
         {
             get
             {

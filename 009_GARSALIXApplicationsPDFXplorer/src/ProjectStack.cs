@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override void DisconnectBitmap()
 		{
 			double x = nextUrl.ToggleAssistant.ScaleX; // copy of the image width
-			double y = nextUrl.ToggleAssistant.ListActivity; // copy of the image height
+			double y = nextUrl.ToggleAssistant.ScaleY; // copy of the image height
 			// If the area exceeds keywordsList, both sides are scaled toward that area by one
 			// factor, taken from the original area.
 			if (x*y > keywordsList)  // calculate new dimensions, too big dimensions
