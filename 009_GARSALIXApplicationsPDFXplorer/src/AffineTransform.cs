@@ -188,7 +188,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// = c = 0 gives 4.
         /// </summary>
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public double AttachView
+        public double MeanScale
         {
             get
             {

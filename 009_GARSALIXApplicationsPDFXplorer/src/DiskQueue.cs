@@ -268,7 +268,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.internalState.RebuildToolbar();
             this.activeMethod.RebuildToolbar();
             this.dictionaryObject.DisableOutline();
-            double lineWidth = this.clipRect.AttachView;
+            double lineWidth = this.clipRect.MeanScale;
             // Line widths below a minimum are raised, so very thin lines still produce visible
             // pixels.
             if (lineWidth < QueueHelper.ToggleAssistant(92854))
