@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class AffineTransform
     {
-        private double keywordsID;
+        private double a;
         private double windowAvailable;
         private double firstCategory;
         private double lastHandler;
@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         public AffineTransform()
         {
-            this.keywordsID = 1;
+            this.a = 1;
             this.windowAvailable = 0;
             this.firstCategory = 0;
             this.lastHandler = 1;
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public AffineTransform(double keywordsID, double windowAvailable, double firstCategory, double lastHandler,
                           double previousLock, double uriSet)
         {
-            this.keywordsID = keywordsID;
+            this.a = keywordsID;
             this.windowAvailable = windowAvailable;
             this.firstCategory = firstCategory;
             this.lastHandler = lastHandler;
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal AffineTransform(double[] keywordsID)
         {
-            this.keywordsID = keywordsID[0];
+            this.a = keywordsID[0];
             this.windowAvailable = keywordsID[1];
             this.firstCategory = keywordsID[2];
             this.lastHandler = keywordsID[3];
@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (keywordsID != null)
             {
-                this.keywordsID = keywordsID.A;
+                this.a = keywordsID.A;
                 this.windowAvailable = keywordsID.B;
                 this.firstCategory = keywordsID.C;
                 this.lastHandler = keywordsID.D;
@@ -71,11 +71,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.keywordsID;
+                return this.a;
             }
             set
             {
-                this.keywordsID = value;
+                this.a = value;
             }
         }
 
@@ -150,14 +150,14 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (this.windowAvailable == 0)
                 {
-                    return this.keywordsID > 0? this.keywordsID : -this.keywordsID;
+                    return this.a > 0? this.a : -this.a;
                 }
-                else if (this.keywordsID == 0)
+                else if (this.a == 0)
                 {
                     return this.windowAvailable > 0? this.windowAvailable : -this.windowAvailable;
                 }
                 else
-                    return Math.Sqrt(this.keywordsID * this.keywordsID + this.windowAvailable * this.windowAvailable);
+                    return Math.Sqrt(this.a * this.a + this.windowAvailable * this.windowAvailable);
             }
         }
 
@@ -192,7 +192,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return Math.Sqrt(Math.Abs(this.keywordsID * this.lastHandler - this.windowAvailable * this.firstCategory));
+                return Math.Sqrt(Math.Abs(this.a * this.lastHandler - this.windowAvailable * this.firstCategory));
             }
         }
 
@@ -204,7 +204,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return (Math.Abs(this.windowAvailable) < 1e-5 && Math.Abs(this.firstCategory) < 1e-5) || (Math.Abs(this.keywordsID) < 1e-5 && Math.Abs(this.lastHandler) < 1e-5);
+                return (Math.Abs(this.windowAvailable) < 1e-5 && Math.Abs(this.firstCategory) < 1e-5) || (Math.Abs(this.a) < 1e-5 && Math.Abs(this.lastHandler) < 1e-5);
             }
         }
 
@@ -216,7 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return ((this.keywordsID == 1) && (this.windowAvailable == 0) && (this.firstCategory == 0) && (this.lastHandler == 1) && (this.previousLock == 0)) && (this.uriSet == 0)
+                return ((this.a == 1) && (this.windowAvailable == 0) && (this.firstCategory == 0) && (this.lastHandler == 1) && (this.previousLock == 0)) && (this.uriSet == 0)
                     ? true
                     : false;
             }
@@ -230,16 +230,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public void Invert()
         {
-            double backPath = 1 / (this.keywordsID * this.lastHandler - this.windowAvailable * this.firstCategory);
+            double backPath = 1 / (this.a * this.lastHandler - this.windowAvailable * this.firstCategory);
 
             double g00b = backPath * this.lastHandler;
             double g01b = -backPath * this.windowAvailable;
             double g10b = -backPath * this.firstCategory;
-            double g11b = backPath * this.keywordsID;
+            double g11b = backPath * this.a;
             double t0b = -this.previousLock * g00b - this.uriSet * g10b;
             double t1b = -this.previousLock * g01b - this.uriSet * g11b;
 
-            this.keywordsID = g00b;
+            this.a = g00b;
             this.windowAvailable = g01b;
             this.firstCategory = g10b;
             this.lastHandler = g11b;
@@ -265,24 +265,24 @@ namespace GARSALIX.Applications.PDFXplorer
             double g00b, g01b, g10b, g11b, t0b, t1b;
             if (windowAvailable == true)
             {
-                g00b = this.keywordsID * keywordsID.keywordsID + this.firstCategory * keywordsID.windowAvailable;
-                g01b = this.windowAvailable * keywordsID.keywordsID + this.lastHandler * keywordsID.windowAvailable;
-                t0b = this.keywordsID * keywordsID.previousLock + this.firstCategory * keywordsID.uriSet + this.previousLock;
-                g10b = this.keywordsID * keywordsID.firstCategory + this.firstCategory * keywordsID.lastHandler;
+                g00b = this.a * keywordsID.a + this.firstCategory * keywordsID.windowAvailable;
+                g01b = this.windowAvailable * keywordsID.a + this.lastHandler * keywordsID.windowAvailable;
+                t0b = this.a * keywordsID.previousLock + this.firstCategory * keywordsID.uriSet + this.previousLock;
+                g10b = this.a * keywordsID.firstCategory + this.firstCategory * keywordsID.lastHandler;
                 g11b = this.windowAvailable * keywordsID.firstCategory + this.lastHandler * keywordsID.lastHandler;
                 t1b = this.windowAvailable * keywordsID.previousLock + this.lastHandler * keywordsID.uriSet + this.uriSet;
             }
             else
             {
-                g00b = this.keywordsID * keywordsID.keywordsID + this.windowAvailable * keywordsID.firstCategory;
-                g01b = this.keywordsID * keywordsID.windowAvailable + this.windowAvailable * keywordsID.lastHandler;
-                g10b = this.firstCategory * keywordsID.keywordsID + this.lastHandler * keywordsID.firstCategory;
+                g00b = this.a * keywordsID.a + this.windowAvailable * keywordsID.firstCategory;
+                g01b = this.a * keywordsID.windowAvailable + this.windowAvailable * keywordsID.lastHandler;
+                g10b = this.firstCategory * keywordsID.a + this.lastHandler * keywordsID.firstCategory;
                 g11b = this.firstCategory * keywordsID.windowAvailable + this.lastHandler * keywordsID.lastHandler;
-                t0b = this.previousLock * keywordsID.keywordsID + this.uriSet * keywordsID.firstCategory + keywordsID.previousLock;
+                t0b = this.previousLock * keywordsID.a + this.uriSet * keywordsID.firstCategory + keywordsID.previousLock;
                 t1b = this.previousLock * keywordsID.windowAvailable + this.uriSet * keywordsID.lastHandler + keywordsID.uriSet;
             }
 
-            this.keywordsID = g00b;
+            this.a = g00b;
             this.windowAvailable = g01b;
             this.firstCategory = g10b;
             this.lastHandler = g11b;
@@ -344,7 +344,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int c = windowAvailable;
             while (c < windowAvailable + firstCategory - 1)
             {
-                x = this.keywordsID * keywordsID[c] + this.firstCategory * keywordsID[(c + 1)] + this.previousLock;
+                x = this.a * keywordsID[c] + this.firstCategory * keywordsID[(c + 1)] + this.previousLock;
                 y = this.windowAvailable * keywordsID[c] + this.lastHandler * keywordsID[(c + 1)] + this.uriSet;
 
                 keywordsID[c] = x;
@@ -377,7 +377,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             double x, y;
 
-            x = this.keywordsID * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
+            x = this.a * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
             y = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
 
             keywordsID = x;
@@ -387,7 +387,7 @@ namespace GARSALIX.Applications.PDFXplorer
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public void TransformPoint(double keywordsID, double windowAvailable, out double firstCategory, out double lastHandler)
         {
-            firstCategory = this.keywordsID * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
+            firstCategory = this.a * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
             lastHandler = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
         }
 
@@ -422,7 +422,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public PartitionCollection SaveComponent(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection();
-            result.SearchFile = this.keywordsID * keywordsID + this.firstCategory * windowAvailable;
+            result.SearchFile = this.a * keywordsID + this.firstCategory * windowAvailable;
             result.RebuildToolbar = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable;
             return result;
         }
@@ -445,10 +445,10 @@ namespace GARSALIX.Applications.PDFXplorer
         public PartitionCollection NavigateAssembly(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection();
-            result.SearchFile = (this.lastHandler * (keywordsID - this.previousLock) - this.firstCategory * (windowAvailable - this.uriSet)) / (this.lastHandler * this.keywordsID - this.firstCategory * this.windowAvailable);
+            result.SearchFile = (this.lastHandler * (keywordsID - this.previousLock) - this.firstCategory * (windowAvailable - this.uriSet)) / (this.lastHandler * this.a - this.firstCategory * this.windowAvailable);
             if (this.firstCategory != 0)
             {
-                result.RebuildToolbar = (keywordsID - this.previousLock - this.keywordsID * result.SearchFile) / this.firstCategory;
+                result.RebuildToolbar = (keywordsID - this.previousLock - this.a * result.SearchFile) / this.firstCategory;
             }
             else
             {
@@ -524,7 +524,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (keywordsID != null)
             {
-                this.keywordsID = keywordsID.keywordsID;
+                this.a = keywordsID.a;
                 this.windowAvailable = keywordsID.windowAvailable;
                 this.firstCategory = keywordsID.firstCategory;
                 this.lastHandler = keywordsID.lastHandler;
@@ -533,7 +533,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                this.keywordsID = 1;
+                this.a = 1;
                 this.windowAvailable = 0;
                 this.firstCategory = 0;
                 this.lastHandler = 1;
@@ -548,7 +548,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal double DisconnectBitmap()
         {
-            double theta = Math.Atan2(this.windowAvailable, this.keywordsID);
+            double theta = Math.Atan2(this.windowAvailable, this.a);
             return theta;
         }
 
@@ -631,7 +631,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void DeleteEditor(PartitionCollection keywordsID)
         {
-            double x = this.keywordsID * keywordsID.keywordsID + this.firstCategory * keywordsID.windowAvailable + this.previousLock;
+            double x = this.a * keywordsID.keywordsID + this.firstCategory * keywordsID.windowAvailable + this.previousLock;
             double y = this.windowAvailable * keywordsID.keywordsID + this.lastHandler * keywordsID.windowAvailable + this.uriSet;
 
             keywordsID.keywordsID = x;
