@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class AffineTransform
     {
         private double a;
-        private double windowAvailable;
+        private double b;
         private double firstCategory;
         private double lastHandler;
         private double previousLock;
@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public AffineTransform()
         {
             this.a = 1;
-            this.windowAvailable = 0;
+            this.b = 0;
             this.firstCategory = 0;
             this.lastHandler = 1;
             this.previousLock = 0;
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
                           double previousLock, double uriSet)
         {
             this.a = keywordsID;
-            this.windowAvailable = windowAvailable;
+            this.b = windowAvailable;
             this.firstCategory = firstCategory;
             this.lastHandler = lastHandler;
             this.previousLock = previousLock;
@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal AffineTransform(double[] keywordsID)
         {
             this.a = keywordsID[0];
-            this.windowAvailable = keywordsID[1];
+            this.b = keywordsID[1];
             this.firstCategory = keywordsID[2];
             this.lastHandler = keywordsID[3];
             this.previousLock = keywordsID[4];
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (keywordsID != null)
             {
                 this.a = keywordsID.A;
-                this.windowAvailable = keywordsID.B;
+                this.b = keywordsID.B;
                 this.firstCategory = keywordsID.C;
                 this.lastHandler = keywordsID.D;
                 this.previousLock = keywordsID.E;
@@ -83,11 +83,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.windowAvailable;
+                return this.b;
             }
             set
             {
-                this.windowAvailable = value;
+                this.b = value;
             }
         }
 
@@ -148,16 +148,16 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                if (this.windowAvailable == 0)
+                if (this.b == 0)
                 {
                     return this.a > 0? this.a : -this.a;
                 }
                 else if (this.a == 0)
                 {
-                    return this.windowAvailable > 0? this.windowAvailable : -this.windowAvailable;
+                    return this.b > 0? this.b : -this.b;
                 }
                 else
-                    return Math.Sqrt(this.a * this.a + this.windowAvailable * this.windowAvailable);
+                    return Math.Sqrt(this.a * this.a + this.b * this.b);
             }
         }
 
@@ -192,7 +192,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return Math.Sqrt(Math.Abs(this.a * this.lastHandler - this.windowAvailable * this.firstCategory));
+                return Math.Sqrt(Math.Abs(this.a * this.lastHandler - this.b * this.firstCategory));
             }
         }
 
@@ -204,7 +204,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return (Math.Abs(this.windowAvailable) < 1e-5 && Math.Abs(this.firstCategory) < 1e-5) || (Math.Abs(this.a) < 1e-5 && Math.Abs(this.lastHandler) < 1e-5);
+                return (Math.Abs(this.b) < 1e-5 && Math.Abs(this.firstCategory) < 1e-5) || (Math.Abs(this.a) < 1e-5 && Math.Abs(this.lastHandler) < 1e-5);
             }
         }
 
@@ -216,7 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return ((this.a == 1) && (this.windowAvailable == 0) && (this.firstCategory == 0) && (this.lastHandler == 1) && (this.previousLock == 0)) && (this.uriSet == 0)
+                return ((this.a == 1) && (this.b == 0) && (this.firstCategory == 0) && (this.lastHandler == 1) && (this.previousLock == 0)) && (this.uriSet == 0)
                     ? true
                     : false;
             }
@@ -230,17 +230,17 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public void Invert()
         {
-            double backPath = 1 / (this.a * this.lastHandler - this.windowAvailable * this.firstCategory);
+            double backPath = 1 / (this.a * this.lastHandler - this.b * this.firstCategory);
 
             double g00b = backPath * this.lastHandler;
-            double g01b = -backPath * this.windowAvailable;
+            double g01b = -backPath * this.b;
             double g10b = -backPath * this.firstCategory;
             double g11b = backPath * this.a;
             double t0b = -this.previousLock * g00b - this.uriSet * g10b;
             double t1b = -this.previousLock * g01b - this.uriSet * g11b;
 
             this.a = g00b;
-            this.windowAvailable = g01b;
+            this.b = g01b;
             this.firstCategory = g10b;
             this.lastHandler = g11b;
             this.previousLock = t0b;
@@ -265,25 +265,25 @@ namespace GARSALIX.Applications.PDFXplorer
             double g00b, g01b, g10b, g11b, t0b, t1b;
             if (windowAvailable == true)
             {
-                g00b = this.a * keywordsID.a + this.firstCategory * keywordsID.windowAvailable;
-                g01b = this.windowAvailable * keywordsID.a + this.lastHandler * keywordsID.windowAvailable;
+                g00b = this.a * keywordsID.a + this.firstCategory * keywordsID.b;
+                g01b = this.b * keywordsID.a + this.lastHandler * keywordsID.b;
                 t0b = this.a * keywordsID.previousLock + this.firstCategory * keywordsID.uriSet + this.previousLock;
                 g10b = this.a * keywordsID.firstCategory + this.firstCategory * keywordsID.lastHandler;
-                g11b = this.windowAvailable * keywordsID.firstCategory + this.lastHandler * keywordsID.lastHandler;
-                t1b = this.windowAvailable * keywordsID.previousLock + this.lastHandler * keywordsID.uriSet + this.uriSet;
+                g11b = this.b * keywordsID.firstCategory + this.lastHandler * keywordsID.lastHandler;
+                t1b = this.b * keywordsID.previousLock + this.lastHandler * keywordsID.uriSet + this.uriSet;
             }
             else
             {
-                g00b = this.a * keywordsID.a + this.windowAvailable * keywordsID.firstCategory;
-                g01b = this.a * keywordsID.windowAvailable + this.windowAvailable * keywordsID.lastHandler;
+                g00b = this.a * keywordsID.a + this.b * keywordsID.firstCategory;
+                g01b = this.a * keywordsID.b + this.b * keywordsID.lastHandler;
                 g10b = this.firstCategory * keywordsID.a + this.lastHandler * keywordsID.firstCategory;
-                g11b = this.firstCategory * keywordsID.windowAvailable + this.lastHandler * keywordsID.lastHandler;
+                g11b = this.firstCategory * keywordsID.b + this.lastHandler * keywordsID.lastHandler;
                 t0b = this.previousLock * keywordsID.a + this.uriSet * keywordsID.firstCategory + keywordsID.previousLock;
-                t1b = this.previousLock * keywordsID.windowAvailable + this.uriSet * keywordsID.lastHandler + keywordsID.uriSet;
+                t1b = this.previousLock * keywordsID.b + this.uriSet * keywordsID.lastHandler + keywordsID.uriSet;
             }
 
             this.a = g00b;
-            this.windowAvailable = g01b;
+            this.b = g01b;
             this.firstCategory = g10b;
             this.lastHandler = g11b;
             this.previousLock = t0b;
@@ -345,7 +345,7 @@ namespace GARSALIX.Applications.PDFXplorer
             while (c < windowAvailable + firstCategory - 1)
             {
                 x = this.a * keywordsID[c] + this.firstCategory * keywordsID[(c + 1)] + this.previousLock;
-                y = this.windowAvailable * keywordsID[c] + this.lastHandler * keywordsID[(c + 1)] + this.uriSet;
+                y = this.b * keywordsID[c] + this.lastHandler * keywordsID[(c + 1)] + this.uriSet;
 
                 keywordsID[c] = x;
                 keywordsID[(c + 1)] = y;
@@ -378,7 +378,7 @@ namespace GARSALIX.Applications.PDFXplorer
             double x, y;
 
             x = this.a * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
-            y = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
+            y = this.b * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
 
             keywordsID = x;
             windowAvailable = y;
@@ -388,7 +388,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public void TransformPoint(double keywordsID, double windowAvailable, out double firstCategory, out double lastHandler)
         {
             firstCategory = this.a * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
-            lastHandler = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
+            lastHandler = this.b * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
         }
 
         /// <summary>
@@ -423,7 +423,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             PartitionCollection result = new PartitionCollection();
             result.SearchFile = this.a * keywordsID + this.firstCategory * windowAvailable;
-            result.RebuildToolbar = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable;
+            result.RebuildToolbar = this.b * keywordsID + this.lastHandler * windowAvailable;
             return result;
         }
 
@@ -445,14 +445,14 @@ namespace GARSALIX.Applications.PDFXplorer
         public PartitionCollection NavigateAssembly(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection();
-            result.SearchFile = (this.lastHandler * (keywordsID - this.previousLock) - this.firstCategory * (windowAvailable - this.uriSet)) / (this.lastHandler * this.a - this.firstCategory * this.windowAvailable);
+            result.SearchFile = (this.lastHandler * (keywordsID - this.previousLock) - this.firstCategory * (windowAvailable - this.uriSet)) / (this.lastHandler * this.a - this.firstCategory * this.b);
             if (this.firstCategory != 0)
             {
                 result.RebuildToolbar = (keywordsID - this.previousLock - this.a * result.SearchFile) / this.firstCategory;
             }
             else
             {
-                result.RebuildToolbar = (windowAvailable - this.uriSet - this.windowAvailable * result.SearchFile) / this.lastHandler;
+                result.RebuildToolbar = (windowAvailable - this.uriSet - this.b * result.SearchFile) / this.lastHandler;
             }
             return result;
         }
@@ -525,7 +525,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (keywordsID != null)
             {
                 this.a = keywordsID.a;
-                this.windowAvailable = keywordsID.windowAvailable;
+                this.b = keywordsID.b;
                 this.firstCategory = keywordsID.firstCategory;
                 this.lastHandler = keywordsID.lastHandler;
                 this.previousLock = keywordsID.previousLock;
@@ -534,7 +534,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else
             {
                 this.a = 1;
-                this.windowAvailable = 0;
+                this.b = 0;
                 this.firstCategory = 0;
                 this.lastHandler = 1;
                 this.previousLock = 0;
@@ -548,7 +548,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal double DisconnectBitmap()
         {
-            double theta = Math.Atan2(this.windowAvailable, this.a);
+            double theta = Math.Atan2(this.b, this.a);
             return theta;
         }
 
@@ -632,7 +632,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void DeleteEditor(PartitionCollection keywordsID)
         {
             double x = this.a * keywordsID.keywordsID + this.firstCategory * keywordsID.windowAvailable + this.previousLock;
-            double y = this.windowAvailable * keywordsID.keywordsID + this.lastHandler * keywordsID.windowAvailable + this.uriSet;
+            double y = this.b * keywordsID.keywordsID + this.lastHandler * keywordsID.windowAvailable + this.uriSet;
 
             keywordsID.keywordsID = x;
             keywordsID.windowAvailable = y;
