@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         private double a;
         private double b;
-        private double firstCategory;
+        private double c;
         private double lastHandler;
         private double previousLock;
         private double uriSet;
@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             this.a = 1;
             this.b = 0;
-            this.firstCategory = 0;
+            this.c = 0;
             this.lastHandler = 1;
             this.previousLock = 0;
             this.uriSet = 0;
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             this.a = keywordsID;
             this.b = windowAvailable;
-            this.firstCategory = firstCategory;
+            this.c = firstCategory;
             this.lastHandler = lastHandler;
             this.previousLock = previousLock;
             this.uriSet = uriSet;
@@ -45,7 +45,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             this.a = keywordsID[0];
             this.b = keywordsID[1];
-            this.firstCategory = keywordsID[2];
+            this.c = keywordsID[2];
             this.lastHandler = keywordsID[3];
             this.previousLock = keywordsID[4];
             this.uriSet = keywordsID[5];
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 this.a = keywordsID.A;
                 this.b = keywordsID.B;
-                this.firstCategory = keywordsID.C;
+                this.c = keywordsID.C;
                 this.lastHandler = keywordsID.D;
                 this.previousLock = keywordsID.E;
                 this.uriSet = keywordsID.F;
@@ -95,11 +95,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.firstCategory;
+                return this.c;
             }
             set
             {
-                this.firstCategory = value;
+                this.c = value;
             }
         }
 
@@ -170,16 +170,16 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                if (this.firstCategory == 0)
+                if (this.c == 0)
                 {
                     return this.lastHandler > 0? this.lastHandler : -this.lastHandler;
                 }
                 else if (this.lastHandler == 0)
                 {
-                    return this.firstCategory > 0? this.firstCategory : -this.firstCategory;
+                    return this.c > 0? this.c : -this.c;
                 }
                 else
-                    return Math.Sqrt(this.firstCategory * this.firstCategory + this.lastHandler * this.lastHandler);
+                    return Math.Sqrt(this.c * this.c + this.lastHandler * this.lastHandler);
             }
         }
 
@@ -192,7 +192,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return Math.Sqrt(Math.Abs(this.a * this.lastHandler - this.b * this.firstCategory));
+                return Math.Sqrt(Math.Abs(this.a * this.lastHandler - this.b * this.c));
             }
         }
 
@@ -204,7 +204,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return (Math.Abs(this.b) < 1e-5 && Math.Abs(this.firstCategory) < 1e-5) || (Math.Abs(this.a) < 1e-5 && Math.Abs(this.lastHandler) < 1e-5);
+                return (Math.Abs(this.b) < 1e-5 && Math.Abs(this.c) < 1e-5) || (Math.Abs(this.a) < 1e-5 && Math.Abs(this.lastHandler) < 1e-5);
             }
         }
 
@@ -216,7 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return ((this.a == 1) && (this.b == 0) && (this.firstCategory == 0) && (this.lastHandler == 1) && (this.previousLock == 0)) && (this.uriSet == 0)
+                return ((this.a == 1) && (this.b == 0) && (this.c == 0) && (this.lastHandler == 1) && (this.previousLock == 0)) && (this.uriSet == 0)
                     ? true
                     : false;
             }
@@ -230,18 +230,18 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public void Invert()
         {
-            double backPath = 1 / (this.a * this.lastHandler - this.b * this.firstCategory);
+            double backPath = 1 / (this.a * this.lastHandler - this.b * this.c);
 
             double g00b = backPath * this.lastHandler;
             double g01b = -backPath * this.b;
-            double g10b = -backPath * this.firstCategory;
+            double g10b = -backPath * this.c;
             double g11b = backPath * this.a;
             double t0b = -this.previousLock * g00b - this.uriSet * g10b;
             double t1b = -this.previousLock * g01b - this.uriSet * g11b;
 
             this.a = g00b;
             this.b = g01b;
-            this.firstCategory = g10b;
+            this.c = g10b;
             this.lastHandler = g11b;
             this.previousLock = t0b;
             this.uriSet = t1b;
@@ -265,26 +265,26 @@ namespace GARSALIX.Applications.PDFXplorer
             double g00b, g01b, g10b, g11b, t0b, t1b;
             if (windowAvailable == true)
             {
-                g00b = this.a * keywordsID.a + this.firstCategory * keywordsID.b;
+                g00b = this.a * keywordsID.a + this.c * keywordsID.b;
                 g01b = this.b * keywordsID.a + this.lastHandler * keywordsID.b;
-                t0b = this.a * keywordsID.previousLock + this.firstCategory * keywordsID.uriSet + this.previousLock;
-                g10b = this.a * keywordsID.firstCategory + this.firstCategory * keywordsID.lastHandler;
-                g11b = this.b * keywordsID.firstCategory + this.lastHandler * keywordsID.lastHandler;
+                t0b = this.a * keywordsID.previousLock + this.c * keywordsID.uriSet + this.previousLock;
+                g10b = this.a * keywordsID.c + this.c * keywordsID.lastHandler;
+                g11b = this.b * keywordsID.c + this.lastHandler * keywordsID.lastHandler;
                 t1b = this.b * keywordsID.previousLock + this.lastHandler * keywordsID.uriSet + this.uriSet;
             }
             else
             {
-                g00b = this.a * keywordsID.a + this.b * keywordsID.firstCategory;
+                g00b = this.a * keywordsID.a + this.b * keywordsID.c;
                 g01b = this.a * keywordsID.b + this.b * keywordsID.lastHandler;
-                g10b = this.firstCategory * keywordsID.a + this.lastHandler * keywordsID.firstCategory;
-                g11b = this.firstCategory * keywordsID.b + this.lastHandler * keywordsID.lastHandler;
-                t0b = this.previousLock * keywordsID.a + this.uriSet * keywordsID.firstCategory + keywordsID.previousLock;
+                g10b = this.c * keywordsID.a + this.lastHandler * keywordsID.c;
+                g11b = this.c * keywordsID.b + this.lastHandler * keywordsID.lastHandler;
+                t0b = this.previousLock * keywordsID.a + this.uriSet * keywordsID.c + keywordsID.previousLock;
                 t1b = this.previousLock * keywordsID.b + this.uriSet * keywordsID.lastHandler + keywordsID.uriSet;
             }
 
             this.a = g00b;
             this.b = g01b;
-            this.firstCategory = g10b;
+            this.c = g10b;
             this.lastHandler = g11b;
             this.previousLock = t0b;
             this.uriSet = t1b;
@@ -344,7 +344,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int c = windowAvailable;
             while (c < windowAvailable + firstCategory - 1)
             {
-                x = this.a * keywordsID[c] + this.firstCategory * keywordsID[(c + 1)] + this.previousLock;
+                x = this.a * keywordsID[c] + this.c * keywordsID[(c + 1)] + this.previousLock;
                 y = this.b * keywordsID[c] + this.lastHandler * keywordsID[(c + 1)] + this.uriSet;
 
                 keywordsID[c] = x;
@@ -377,7 +377,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             double x, y;
 
-            x = this.a * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
+            x = this.a * keywordsID + this.c * windowAvailable + this.previousLock;
             y = this.b * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
 
             keywordsID = x;
@@ -387,7 +387,7 @@ namespace GARSALIX.Applications.PDFXplorer
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public void TransformPoint(double keywordsID, double windowAvailable, out double firstCategory, out double lastHandler)
         {
-            firstCategory = this.a * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
+            firstCategory = this.a * keywordsID + this.c * windowAvailable + this.previousLock;
             lastHandler = this.b * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
         }
 
@@ -422,7 +422,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public PartitionCollection SaveComponent(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection();
-            result.SearchFile = this.a * keywordsID + this.firstCategory * windowAvailable;
+            result.SearchFile = this.a * keywordsID + this.c * windowAvailable;
             result.RebuildToolbar = this.b * keywordsID + this.lastHandler * windowAvailable;
             return result;
         }
@@ -445,10 +445,10 @@ namespace GARSALIX.Applications.PDFXplorer
         public PartitionCollection NavigateAssembly(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection();
-            result.SearchFile = (this.lastHandler * (keywordsID - this.previousLock) - this.firstCategory * (windowAvailable - this.uriSet)) / (this.lastHandler * this.a - this.firstCategory * this.b);
-            if (this.firstCategory != 0)
+            result.SearchFile = (this.lastHandler * (keywordsID - this.previousLock) - this.c * (windowAvailable - this.uriSet)) / (this.lastHandler * this.a - this.c * this.b);
+            if (this.c != 0)
             {
-                result.RebuildToolbar = (keywordsID - this.previousLock - this.a * result.SearchFile) / this.firstCategory;
+                result.RebuildToolbar = (keywordsID - this.previousLock - this.a * result.SearchFile) / this.c;
             }
             else
             {
@@ -526,7 +526,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 this.a = keywordsID.a;
                 this.b = keywordsID.b;
-                this.firstCategory = keywordsID.firstCategory;
+                this.c = keywordsID.c;
                 this.lastHandler = keywordsID.lastHandler;
                 this.previousLock = keywordsID.previousLock;
                 this.uriSet = keywordsID.uriSet;
@@ -535,7 +535,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 this.a = 1;
                 this.b = 0;
-                this.firstCategory = 0;
+                this.c = 0;
                 this.lastHandler = 1;
                 this.previousLock = 0;
                 this.uriSet = 0;
@@ -631,7 +631,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void DeleteEditor(PartitionCollection keywordsID)
         {
-            double x = this.a * keywordsID.keywordsID + this.firstCategory * keywordsID.windowAvailable + this.previousLock;
+            double x = this.a * keywordsID.keywordsID + this.c * keywordsID.windowAvailable + this.previousLock;
             double y = this.b * keywordsID.keywordsID + this.lastHandler * keywordsID.windowAvailable + this.uriSet;
 
             keywordsID.keywordsID = x;
