@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private double a;
         private double b;
         private double c;
-        private double lastHandler;
+        private double d;
         private double previousLock;
         private double uriSet;
 
@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.a = 1;
             this.b = 0;
             this.c = 0;
-            this.lastHandler = 1;
+            this.d = 1;
             this.previousLock = 0;
             this.uriSet = 0;
         }
@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.a = keywordsID;
             this.b = windowAvailable;
             this.c = firstCategory;
-            this.lastHandler = lastHandler;
+            this.d = lastHandler;
             this.previousLock = previousLock;
             this.uriSet = uriSet;
         }
@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.a = keywordsID[0];
             this.b = keywordsID[1];
             this.c = keywordsID[2];
-            this.lastHandler = keywordsID[3];
+            this.d = keywordsID[3];
             this.previousLock = keywordsID[4];
             this.uriSet = keywordsID[5];
         }
@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.a = keywordsID.A;
                 this.b = keywordsID.B;
                 this.c = keywordsID.C;
-                this.lastHandler = keywordsID.D;
+                this.d = keywordsID.D;
                 this.previousLock = keywordsID.E;
                 this.uriSet = keywordsID.F;
             }
@@ -107,11 +107,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.lastHandler;
+                return this.d;
             }
             set
             {
-                this.lastHandler = value;
+                this.d = value;
             }
         }
 
@@ -172,14 +172,14 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (this.c == 0)
                 {
-                    return this.lastHandler > 0? this.lastHandler : -this.lastHandler;
+                    return this.d > 0? this.d : -this.d;
                 }
-                else if (this.lastHandler == 0)
+                else if (this.d == 0)
                 {
                     return this.c > 0? this.c : -this.c;
                 }
                 else
-                    return Math.Sqrt(this.c * this.c + this.lastHandler * this.lastHandler);
+                    return Math.Sqrt(this.c * this.c + this.d * this.d);
             }
         }
 
@@ -192,7 +192,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return Math.Sqrt(Math.Abs(this.a * this.lastHandler - this.b * this.c));
+                return Math.Sqrt(Math.Abs(this.a * this.d - this.b * this.c));
             }
         }
 
@@ -204,7 +204,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return (Math.Abs(this.b) < 1e-5 && Math.Abs(this.c) < 1e-5) || (Math.Abs(this.a) < 1e-5 && Math.Abs(this.lastHandler) < 1e-5);
+                return (Math.Abs(this.b) < 1e-5 && Math.Abs(this.c) < 1e-5) || (Math.Abs(this.a) < 1e-5 && Math.Abs(this.d) < 1e-5);
             }
         }
 
@@ -216,7 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return ((this.a == 1) && (this.b == 0) && (this.c == 0) && (this.lastHandler == 1) && (this.previousLock == 0)) && (this.uriSet == 0)
+                return ((this.a == 1) && (this.b == 0) && (this.c == 0) && (this.d == 1) && (this.previousLock == 0)) && (this.uriSet == 0)
                     ? true
                     : false;
             }
@@ -230,9 +230,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public void Invert()
         {
-            double backPath = 1 / (this.a * this.lastHandler - this.b * this.c);
+            double backPath = 1 / (this.a * this.d - this.b * this.c);
 
-            double g00b = backPath * this.lastHandler;
+            double g00b = backPath * this.d;
             double g01b = -backPath * this.b;
             double g10b = -backPath * this.c;
             double g11b = backPath * this.a;
@@ -242,7 +242,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.a = g00b;
             this.b = g01b;
             this.c = g10b;
-            this.lastHandler = g11b;
+            this.d = g11b;
             this.previousLock = t0b;
             this.uriSet = t1b;
         }
@@ -266,26 +266,26 @@ namespace GARSALIX.Applications.PDFXplorer
             if (windowAvailable == true)
             {
                 g00b = this.a * keywordsID.a + this.c * keywordsID.b;
-                g01b = this.b * keywordsID.a + this.lastHandler * keywordsID.b;
+                g01b = this.b * keywordsID.a + this.d * keywordsID.b;
                 t0b = this.a * keywordsID.previousLock + this.c * keywordsID.uriSet + this.previousLock;
-                g10b = this.a * keywordsID.c + this.c * keywordsID.lastHandler;
-                g11b = this.b * keywordsID.c + this.lastHandler * keywordsID.lastHandler;
-                t1b = this.b * keywordsID.previousLock + this.lastHandler * keywordsID.uriSet + this.uriSet;
+                g10b = this.a * keywordsID.c + this.c * keywordsID.d;
+                g11b = this.b * keywordsID.c + this.d * keywordsID.d;
+                t1b = this.b * keywordsID.previousLock + this.d * keywordsID.uriSet + this.uriSet;
             }
             else
             {
                 g00b = this.a * keywordsID.a + this.b * keywordsID.c;
-                g01b = this.a * keywordsID.b + this.b * keywordsID.lastHandler;
-                g10b = this.c * keywordsID.a + this.lastHandler * keywordsID.c;
-                g11b = this.c * keywordsID.b + this.lastHandler * keywordsID.lastHandler;
+                g01b = this.a * keywordsID.b + this.b * keywordsID.d;
+                g10b = this.c * keywordsID.a + this.d * keywordsID.c;
+                g11b = this.c * keywordsID.b + this.d * keywordsID.d;
                 t0b = this.previousLock * keywordsID.a + this.uriSet * keywordsID.c + keywordsID.previousLock;
-                t1b = this.previousLock * keywordsID.b + this.uriSet * keywordsID.lastHandler + keywordsID.uriSet;
+                t1b = this.previousLock * keywordsID.b + this.uriSet * keywordsID.d + keywordsID.uriSet;
             }
 
             this.a = g00b;
             this.b = g01b;
             this.c = g10b;
-            this.lastHandler = g11b;
+            this.d = g11b;
             this.previousLock = t0b;
             this.uriSet = t1b;
         }
@@ -345,7 +345,7 @@ namespace GARSALIX.Applications.PDFXplorer
             while (c < windowAvailable + firstCategory - 1)
             {
                 x = this.a * keywordsID[c] + this.c * keywordsID[(c + 1)] + this.previousLock;
-                y = this.b * keywordsID[c] + this.lastHandler * keywordsID[(c + 1)] + this.uriSet;
+                y = this.b * keywordsID[c] + this.d * keywordsID[(c + 1)] + this.uriSet;
 
                 keywordsID[c] = x;
                 keywordsID[(c + 1)] = y;
@@ -378,7 +378,7 @@ namespace GARSALIX.Applications.PDFXplorer
             double x, y;
 
             x = this.a * keywordsID + this.c * windowAvailable + this.previousLock;
-            y = this.b * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
+            y = this.b * keywordsID + this.d * windowAvailable + this.uriSet;
 
             keywordsID = x;
             windowAvailable = y;
@@ -388,7 +388,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public void TransformPoint(double keywordsID, double windowAvailable, out double firstCategory, out double lastHandler)
         {
             firstCategory = this.a * keywordsID + this.c * windowAvailable + this.previousLock;
-            lastHandler = this.b * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
+            lastHandler = this.b * keywordsID + this.d * windowAvailable + this.uriSet;
         }
 
         /// <summary>
@@ -423,7 +423,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             PartitionCollection result = new PartitionCollection();
             result.SearchFile = this.a * keywordsID + this.c * windowAvailable;
-            result.RebuildToolbar = this.b * keywordsID + this.lastHandler * windowAvailable;
+            result.RebuildToolbar = this.b * keywordsID + this.d * windowAvailable;
             return result;
         }
 
@@ -445,14 +445,14 @@ namespace GARSALIX.Applications.PDFXplorer
         public PartitionCollection NavigateAssembly(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection();
-            result.SearchFile = (this.lastHandler * (keywordsID - this.previousLock) - this.c * (windowAvailable - this.uriSet)) / (this.lastHandler * this.a - this.c * this.b);
+            result.SearchFile = (this.d * (keywordsID - this.previousLock) - this.c * (windowAvailable - this.uriSet)) / (this.d * this.a - this.c * this.b);
             if (this.c != 0)
             {
                 result.RebuildToolbar = (keywordsID - this.previousLock - this.a * result.SearchFile) / this.c;
             }
             else
             {
-                result.RebuildToolbar = (windowAvailable - this.uriSet - this.b * result.SearchFile) / this.lastHandler;
+                result.RebuildToolbar = (windowAvailable - this.uriSet - this.b * result.SearchFile) / this.d;
             }
             return result;
         }
@@ -527,7 +527,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.a = keywordsID.a;
                 this.b = keywordsID.b;
                 this.c = keywordsID.c;
-                this.lastHandler = keywordsID.lastHandler;
+                this.d = keywordsID.d;
                 this.previousLock = keywordsID.previousLock;
                 this.uriSet = keywordsID.uriSet;
             }
@@ -536,7 +536,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.a = 1;
                 this.b = 0;
                 this.c = 0;
-                this.lastHandler = 1;
+                this.d = 1;
                 this.previousLock = 0;
                 this.uriSet = 0;
             }
@@ -632,7 +632,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void DeleteEditor(PartitionCollection keywordsID)
         {
             double x = this.a * keywordsID.keywordsID + this.c * keywordsID.windowAvailable + this.previousLock;
-            double y = this.b * keywordsID.keywordsID + this.lastHandler * keywordsID.windowAvailable + this.uriSet;
+            double y = this.b * keywordsID.keywordsID + this.d * keywordsID.windowAvailable + this.uriSet;
 
             keywordsID.keywordsID = x;
             keywordsID.windowAvailable = y;
