@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private double b;
         private double c;
         private double d;
-        private double previousLock;
+        private double e;
         private double uriSet;
 
         public AffineTransform()
@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.b = 0;
             this.c = 0;
             this.d = 1;
-            this.previousLock = 0;
+            this.e = 0;
             this.uriSet = 0;
         }
 
@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.b = windowAvailable;
             this.c = firstCategory;
             this.d = lastHandler;
-            this.previousLock = previousLock;
+            this.e = previousLock;
             this.uriSet = uriSet;
         }
 
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.b = keywordsID[1];
             this.c = keywordsID[2];
             this.d = keywordsID[3];
-            this.previousLock = keywordsID[4];
+            this.e = keywordsID[4];
             this.uriSet = keywordsID[5];
         }
 
@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.b = keywordsID.B;
                 this.c = keywordsID.C;
                 this.d = keywordsID.D;
-                this.previousLock = keywordsID.E;
+                this.e = keywordsID.E;
                 this.uriSet = keywordsID.F;
             }
         }
@@ -119,11 +119,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.previousLock;
+                return this.e;
             }
             set
             {
-                this.previousLock = value;
+                this.e = value;
             }
         }
 
@@ -216,7 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return ((this.a == 1) && (this.b == 0) && (this.c == 0) && (this.d == 1) && (this.previousLock == 0)) && (this.uriSet == 0)
+                return ((this.a == 1) && (this.b == 0) && (this.c == 0) && (this.d == 1) && (this.e == 0)) && (this.uriSet == 0)
                     ? true
                     : false;
             }
@@ -236,14 +236,14 @@ namespace GARSALIX.Applications.PDFXplorer
             double g01b = -backPath * this.b;
             double g10b = -backPath * this.c;
             double g11b = backPath * this.a;
-            double t0b = -this.previousLock * g00b - this.uriSet * g10b;
-            double t1b = -this.previousLock * g01b - this.uriSet * g11b;
+            double t0b = -this.e * g00b - this.uriSet * g10b;
+            double t1b = -this.e * g01b - this.uriSet * g11b;
 
             this.a = g00b;
             this.b = g01b;
             this.c = g10b;
             this.d = g11b;
-            this.previousLock = t0b;
+            this.e = t0b;
             this.uriSet = t1b;
         }
 
@@ -267,10 +267,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 g00b = this.a * keywordsID.a + this.c * keywordsID.b;
                 g01b = this.b * keywordsID.a + this.d * keywordsID.b;
-                t0b = this.a * keywordsID.previousLock + this.c * keywordsID.uriSet + this.previousLock;
+                t0b = this.a * keywordsID.e + this.c * keywordsID.uriSet + this.e;
                 g10b = this.a * keywordsID.c + this.c * keywordsID.d;
                 g11b = this.b * keywordsID.c + this.d * keywordsID.d;
-                t1b = this.b * keywordsID.previousLock + this.d * keywordsID.uriSet + this.uriSet;
+                t1b = this.b * keywordsID.e + this.d * keywordsID.uriSet + this.uriSet;
             }
             else
             {
@@ -278,15 +278,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 g01b = this.a * keywordsID.b + this.b * keywordsID.d;
                 g10b = this.c * keywordsID.a + this.d * keywordsID.c;
                 g11b = this.c * keywordsID.b + this.d * keywordsID.d;
-                t0b = this.previousLock * keywordsID.a + this.uriSet * keywordsID.c + keywordsID.previousLock;
-                t1b = this.previousLock * keywordsID.b + this.uriSet * keywordsID.d + keywordsID.uriSet;
+                t0b = this.e * keywordsID.a + this.uriSet * keywordsID.c + keywordsID.e;
+                t1b = this.e * keywordsID.b + this.uriSet * keywordsID.d + keywordsID.uriSet;
             }
 
             this.a = g00b;
             this.b = g01b;
             this.c = g10b;
             this.d = g11b;
-            this.previousLock = t0b;
+            this.e = t0b;
             this.uriSet = t1b;
         }
 
@@ -344,7 +344,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int c = windowAvailable;
             while (c < windowAvailable + firstCategory - 1)
             {
-                x = this.a * keywordsID[c] + this.c * keywordsID[(c + 1)] + this.previousLock;
+                x = this.a * keywordsID[c] + this.c * keywordsID[(c + 1)] + this.e;
                 y = this.b * keywordsID[c] + this.d * keywordsID[(c + 1)] + this.uriSet;
 
                 keywordsID[c] = x;
@@ -377,7 +377,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             double x, y;
 
-            x = this.a * keywordsID + this.c * windowAvailable + this.previousLock;
+            x = this.a * keywordsID + this.c * windowAvailable + this.e;
             y = this.b * keywordsID + this.d * windowAvailable + this.uriSet;
 
             keywordsID = x;
@@ -387,7 +387,7 @@ namespace GARSALIX.Applications.PDFXplorer
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public void TransformPoint(double keywordsID, double windowAvailable, out double firstCategory, out double lastHandler)
         {
-            firstCategory = this.a * keywordsID + this.c * windowAvailable + this.previousLock;
+            firstCategory = this.a * keywordsID + this.c * windowAvailable + this.e;
             lastHandler = this.b * keywordsID + this.d * windowAvailable + this.uriSet;
         }
 
@@ -445,10 +445,10 @@ namespace GARSALIX.Applications.PDFXplorer
         public PartitionCollection NavigateAssembly(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection();
-            result.SearchFile = (this.d * (keywordsID - this.previousLock) - this.c * (windowAvailable - this.uriSet)) / (this.d * this.a - this.c * this.b);
+            result.SearchFile = (this.d * (keywordsID - this.e) - this.c * (windowAvailable - this.uriSet)) / (this.d * this.a - this.c * this.b);
             if (this.c != 0)
             {
-                result.RebuildToolbar = (keywordsID - this.previousLock - this.a * result.SearchFile) / this.c;
+                result.RebuildToolbar = (keywordsID - this.e - this.a * result.SearchFile) / this.c;
             }
             else
             {
@@ -528,7 +528,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.b = keywordsID.b;
                 this.c = keywordsID.c;
                 this.d = keywordsID.d;
-                this.previousLock = keywordsID.previousLock;
+                this.e = keywordsID.e;
                 this.uriSet = keywordsID.uriSet;
             }
             else
@@ -537,7 +537,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.b = 0;
                 this.c = 0;
                 this.d = 1;
-                this.previousLock = 0;
+                this.e = 0;
                 this.uriSet = 0;
             }
         }
@@ -631,7 +631,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void DeleteEditor(PartitionCollection keywordsID)
         {
-            double x = this.a * keywordsID.keywordsID + this.c * keywordsID.windowAvailable + this.previousLock;
+            double x = this.a * keywordsID.keywordsID + this.c * keywordsID.windowAvailable + this.e;
             double y = this.b * keywordsID.keywordsID + this.d * keywordsID.windowAvailable + this.uriSet;
 
             keywordsID.keywordsID = x;
