@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private double c;
         private double d;
         private double e;
-        private double uriSet;
+        private double f;
 
         public AffineTransform()
         {
@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.c = 0;
             this.d = 1;
             this.e = 0;
-            this.uriSet = 0;
+            this.f = 0;
         }
 
         public AffineTransform(double keywordsID, double windowAvailable, double firstCategory, double lastHandler,
@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.c = firstCategory;
             this.d = lastHandler;
             this.e = previousLock;
-            this.uriSet = uriSet;
+            this.f = uriSet;
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.c = keywordsID[2];
             this.d = keywordsID[3];
             this.e = keywordsID[4];
-            this.uriSet = keywordsID[5];
+            this.f = keywordsID[5];
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.c = keywordsID.C;
                 this.d = keywordsID.D;
                 this.e = keywordsID.E;
-                this.uriSet = keywordsID.F;
+                this.f = keywordsID.F;
             }
         }
 
@@ -131,11 +131,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.uriSet;
+                return this.f;
             }
             set
             {
-                this.uriSet = value;
+                this.f = value;
             }
         }
 
@@ -216,7 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return ((this.a == 1) && (this.b == 0) && (this.c == 0) && (this.d == 1) && (this.e == 0)) && (this.uriSet == 0)
+                return ((this.a == 1) && (this.b == 0) && (this.c == 0) && (this.d == 1) && (this.e == 0)) && (this.f == 0)
                     ? true
                     : false;
             }
@@ -236,15 +236,15 @@ namespace GARSALIX.Applications.PDFXplorer
             double g01b = -backPath * this.b;
             double g10b = -backPath * this.c;
             double g11b = backPath * this.a;
-            double t0b = -this.e * g00b - this.uriSet * g10b;
-            double t1b = -this.e * g01b - this.uriSet * g11b;
+            double t0b = -this.e * g00b - this.f * g10b;
+            double t1b = -this.e * g01b - this.f * g11b;
 
             this.a = g00b;
             this.b = g01b;
             this.c = g10b;
             this.d = g11b;
             this.e = t0b;
-            this.uriSet = t1b;
+            this.f = t1b;
         }
 
         /// <summary>
@@ -267,10 +267,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 g00b = this.a * keywordsID.a + this.c * keywordsID.b;
                 g01b = this.b * keywordsID.a + this.d * keywordsID.b;
-                t0b = this.a * keywordsID.e + this.c * keywordsID.uriSet + this.e;
+                t0b = this.a * keywordsID.e + this.c * keywordsID.f + this.e;
                 g10b = this.a * keywordsID.c + this.c * keywordsID.d;
                 g11b = this.b * keywordsID.c + this.d * keywordsID.d;
-                t1b = this.b * keywordsID.e + this.d * keywordsID.uriSet + this.uriSet;
+                t1b = this.b * keywordsID.e + this.d * keywordsID.f + this.f;
             }
             else
             {
@@ -278,8 +278,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 g01b = this.a * keywordsID.b + this.b * keywordsID.d;
                 g10b = this.c * keywordsID.a + this.d * keywordsID.c;
                 g11b = this.c * keywordsID.b + this.d * keywordsID.d;
-                t0b = this.e * keywordsID.a + this.uriSet * keywordsID.c + keywordsID.e;
-                t1b = this.e * keywordsID.b + this.uriSet * keywordsID.d + keywordsID.uriSet;
+                t0b = this.e * keywordsID.a + this.f * keywordsID.c + keywordsID.e;
+                t1b = this.e * keywordsID.b + this.f * keywordsID.d + keywordsID.f;
             }
 
             this.a = g00b;
@@ -287,7 +287,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.c = g10b;
             this.d = g11b;
             this.e = t0b;
-            this.uriSet = t1b;
+            this.f = t1b;
         }
 
         /// <summary>
@@ -345,7 +345,7 @@ namespace GARSALIX.Applications.PDFXplorer
             while (c < windowAvailable + firstCategory - 1)
             {
                 x = this.a * keywordsID[c] + this.c * keywordsID[(c + 1)] + this.e;
-                y = this.b * keywordsID[c] + this.d * keywordsID[(c + 1)] + this.uriSet;
+                y = this.b * keywordsID[c] + this.d * keywordsID[(c + 1)] + this.f;
 
                 keywordsID[c] = x;
                 keywordsID[(c + 1)] = y;
@@ -378,7 +378,7 @@ namespace GARSALIX.Applications.PDFXplorer
             double x, y;
 
             x = this.a * keywordsID + this.c * windowAvailable + this.e;
-            y = this.b * keywordsID + this.d * windowAvailable + this.uriSet;
+            y = this.b * keywordsID + this.d * windowAvailable + this.f;
 
             keywordsID = x;
             windowAvailable = y;
@@ -388,7 +388,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public void TransformPoint(double keywordsID, double windowAvailable, out double firstCategory, out double lastHandler)
         {
             firstCategory = this.a * keywordsID + this.c * windowAvailable + this.e;
-            lastHandler = this.b * keywordsID + this.d * windowAvailable + this.uriSet;
+            lastHandler = this.b * keywordsID + this.d * windowAvailable + this.f;
         }
 
         /// <summary>
@@ -445,14 +445,14 @@ namespace GARSALIX.Applications.PDFXplorer
         public PartitionCollection NavigateAssembly(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection();
-            result.SearchFile = (this.d * (keywordsID - this.e) - this.c * (windowAvailable - this.uriSet)) / (this.d * this.a - this.c * this.b);
+            result.SearchFile = (this.d * (keywordsID - this.e) - this.c * (windowAvailable - this.f)) / (this.d * this.a - this.c * this.b);
             if (this.c != 0)
             {
                 result.RebuildToolbar = (keywordsID - this.e - this.a * result.SearchFile) / this.c;
             }
             else
             {
-                result.RebuildToolbar = (windowAvailable - this.uriSet - this.b * result.SearchFile) / this.d;
+                result.RebuildToolbar = (windowAvailable - this.f - this.b * result.SearchFile) / this.d;
             }
             return result;
         }
@@ -529,7 +529,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.c = keywordsID.c;
                 this.d = keywordsID.d;
                 this.e = keywordsID.e;
-                this.uriSet = keywordsID.uriSet;
+                this.f = keywordsID.f;
             }
             else
             {
@@ -538,7 +538,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.c = 0;
                 this.d = 1;
                 this.e = 0;
-                this.uriSet = 0;
+                this.f = 0;
             }
         }
 
@@ -632,7 +632,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void DeleteEditor(PartitionCollection keywordsID)
         {
             double x = this.a * keywordsID.keywordsID + this.c * keywordsID.windowAvailable + this.e;
-            double y = this.b * keywordsID.keywordsID + this.d * keywordsID.windowAvailable + this.uriSet;
+            double y = this.b * keywordsID.keywordsID + this.d * keywordsID.windowAvailable + this.f;
 
             keywordsID.keywordsID = x;
             keywordsID.windowAvailable = y;
