@@ -10,16 +10,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private bool keywordsID = false;
 
-        public override int AllocateNode 
+        public override int KeyLengthInBits 
         {
-            get { return base.AllocateNode; }
+            get { return base.KeyLengthInBits; }
             set 
             {
                 if (value == QueueHelper.SearchFile(1686578) ? QueueHelper.SearchFile(1686590) != 0 : (value == QueueHelper.SearchFile(1686582) ? 1 : 0) == QueueHelper.SearchFile(1686586)) 
                 {
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(507341), LineManager.ExtractControl(507356));
                 }
-                base.AllocateNode = value;
+                base.KeyLengthInBits = value;
             }
         }
 
@@ -42,7 +42,7 @@ namespace GARSALIX.Applications.PDFXplorer
             byte[] b = new byte[QueueHelper.SearchFile(1687882)];
             QueueHelper.BuildFile(b, 1687886);
             lastHandler = b;
-            base.AllocateNode = QueueHelper.SearchFile(1687891);
+            base.KeyLengthInBits = QueueHelper.SearchFile(1687891);
             windowAvailable = new MethodLoader();
         }
 
@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal override void EnableWindow(byte[] keywordsID)
         {
-            if (AllocateNode == QueueHelper.SearchFile(1686594))
+            if (KeyLengthInBits == QueueHelper.SearchFile(1686594))
             {                
                 base.EnableWindow(keywordsID);
             }
@@ -284,7 +284,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             tmpK24 = cancelAvailable.GenerateView(tmpK24);
 
-            byte[] bPassphrase  = AllocateNode == QueueHelper.SearchFile(1687158)?QuoteAssembly(windowAvailable, firstCategory, lastHandler):this.firstCategory;
+            byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687158)?QuoteAssembly(windowAvailable, firstCategory, lastHandler):this.firstCategory;
             DeploymentHelper bLSupport = new DeploymentHelper(QueueHelper.SearchFile(1687162) != 0, bPassphrase, tmpK24);
             byte[] bXXX = bLSupport.RebuildToolbar(keywordsID);
 
@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 byte[] bXXX = new byte[keywordsID.Length - tmpK24.Length];
                 System.Array.Copy(keywordsID, tmpK24.Length, bXXX, QueueHelper.SearchFile(1687182), bXXX.Length);
 
-                byte[] bPassphrase  = AllocateNode == QueueHelper.SearchFile(1687186)?QuoteAssembly(windowAvailable, firstCategory, lastHandler):this.firstCategory;
+                byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687186)?QuoteAssembly(windowAvailable, firstCategory, lastHandler):this.firstCategory;
                 DeploymentHelper bLSupport = new DeploymentHelper(QueueHelper.SearchFile(1687190) != 0, bPassphrase, tmpK24);
                 try
                 {
@@ -348,7 +348,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             tmpK24 = cancelAvailable.GenerateView(tmpK24);
 
-            byte[] bPassphrase  = AllocateNode == QueueHelper.SearchFile(1687386)?QuoteAssembly(keywordsID, windowAvailable, lastHandler):firstCategory;
+            byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687386)?QuoteAssembly(keywordsID, windowAvailable, lastHandler):firstCategory;
             urlLength = new DeploymentHelper(QueueHelper.SearchFile(1687390) != 0, bPassphrase, tmpK24);
         }
                 
@@ -412,7 +412,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			tmpK24 = cancelAvailable.GenerateView(tmpK24);
 
-            byte[] bPassphrase  = AllocateNode == QueueHelper.SearchFile(1687594)?QuoteAssembly(firstCategory, lastHandler, this.lastHandler):this.firstCategory;  
+            byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687594)?QuoteAssembly(firstCategory, lastHandler, this.lastHandler):this.firstCategory;  
             DeploymentHelper bLSupport = new DeploymentHelper(QueueHelper.SearchFile(1687598) != 0, bPassphrase, tmpK24);
 
             byte[] bInData = new byte[QueueHelper.SearchFile(1687602)];
@@ -467,7 +467,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 byte[] tmpK24 = new byte[QueueHelper.SearchFile(1687638)];
                 int bb = keywordsID.Read(tmpK24, QueueHelper.SearchFile(1687642), tmpK24.Length);
 
-                byte[] bPassphrase  = AllocateNode == QueueHelper.SearchFile(1687646)?QuoteAssembly(windowAvailable, firstCategory, lastHandler):this.firstCategory;
+                byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687646)?QuoteAssembly(windowAvailable, firstCategory, lastHandler):this.firstCategory;
                 DeploymentHelper bLSupport = new DeploymentHelper(QueueHelper.SearchFile(1687650) != 0, bPassphrase, tmpK24);
 
                 byte[] bInData = new byte[QueueHelper.SearchFile(1687654)];
@@ -583,7 +583,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int iconTypeKey;
             int iconValueKey;
             string groupPathString;
-            if(base.AllocateNode == QueueHelper.SearchFile(1687850))
+            if(base.KeyLengthInBits == QueueHelper.SearchFile(1687850))
             {
                 iconTypeKey=QueueHelper.SearchFile(1687854);
                 iconValueKey = keywordsID?QueueHelper.SearchFile(1687862):QueueHelper.SearchFile(1687858);
@@ -620,7 +620,7 @@ namespace GARSALIX.Applications.PDFXplorer
             PdfDictionary bi = new PdfDictionary();
             bi[LineManager.ExtractControl(499931)]=new GroupEditor(groupPathString);
             bi[LineManager.ExtractControl(499399)]=new GroupEditor(LineManager.ExtractControl(500886));
-            bi[LineManager.ExtractControl(496860)]=new PdfNumber(base.AllocateNode);
+            bi[LineManager.ExtractControl(496860)]=new PdfNumber(base.KeyLengthInBits);
 
             PdfDictionary bl = new PdfDictionary();
             bl[LineManager.ExtractControl(504678)]=bi;

@@ -106,12 +106,12 @@ namespace GARSALIX.Applications.PDFXplorer
 				else if(pdfParser.GenerateView is Rc4SecurityHandler)
 				{
 					ret = (ToolbarStack)QueueHelper.SearchFile(1669340);
-					windowAvailable = (pdfParser.GenerateView as Rc4SecurityHandler).AllocateNode;
+					windowAvailable = (pdfParser.GenerateView as Rc4SecurityHandler).KeyLengthInBits;
 				}
 				else if(pdfParser.GenerateView is ActivatorTree)
 				{
 					ret = (ToolbarStack)QueueHelper.SearchFile(1669344);
-					windowAvailable = (pdfParser.GenerateView as ActivatorTree).AllocateNode;
+					windowAvailable = (pdfParser.GenerateView as ActivatorTree).KeyLengthInBits;
 				}
 				else
 					ret = (ToolbarStack)QueueHelper.SearchFile(1669348);

@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public Rc4SecurityHandler(): base()
         {
             // Default key length is 8; the setter below enforces the allowed values.
-            base.AllocateNode = 8;
+            base.KeyLengthInBits = 8;
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Allowable values are 8,24 and 40.
         /// 
         /// </summary>
-        public override int AllocateNode
+        public override int KeyLengthInBits
         {
             set
             {
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (AttachProcess == false && value == 40)
                         throw new ArgumentOutOfRangeException("EncryptionBits / DecryptionBits", "You cannot use full encryption with this OCX");
                     else
-                        base.AllocateNode = value;
+                        base.KeyLengthInBits = value;
                 }
                 else
                     throw new ArgumentOutOfRangeException("EncryptionBits / DecryptionBits", "Allowed values are 8, 24 and 40");
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             get
             {
-                return base.AllocateNode;
+                return base.KeyLengthInBits;
             }
 
         }
@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int intPrint;
             int temp;
             // Kept before the branches because it is written as the crypt filter bit length.
-            int intCopyFlag = base.AllocateNode;
+            int intCopyFlag = base.KeyLengthInBits;
 
             // AttachProcess takes precedence over the 40 check, so the 40 branch only runs when
             // AttachProcess is false.
@@ -224,7 +224,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 intPrint = unchecked((int)4294963196);
                 temp = 3904;
             }
-            else if (base.AllocateNode == 40)
+            else if (base.KeyLengthInBits == 40)
             {
                 intPrint = unchecked((int)4294951424);
                 temp = 192;

@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private byte[] ownerKey, userKey, permissions;
 
 		/// <summary>Key length in bits.</summary>
-		public virtual int AllocateNode
+		public virtual int KeyLengthInBits
 		{
 			get { return keyBits; }
 			set { keyBits = value; }
@@ -165,7 +165,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal virtual void EnableWindow(byte[] documentId)
 		{
 			this.documentId = documentId ?? new byte[0];
-			CheckDeployment = AllocateNode > 40 ? 3 : 2;
+			CheckDeployment = KeyLengthInBits > 40 ? 3 : 2;
 			byte[] user = Password(JoinEmulator);
 			byte[] owner = string.IsNullOrEmpty(NavigateTextFile) ? user : Password(NavigateTextFile);
 			byte[] key = OwnerKey(owner);
