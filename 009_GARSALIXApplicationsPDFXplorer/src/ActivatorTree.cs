@@ -237,7 +237,7 @@ namespace GARSALIX.Applications.PDFXplorer
             long lDate = TestCondition;
 
             for (int i = QueueHelper.SearchFile(1686874); i < QueueHelper.SearchFile(1686894); i += QueueHelper.SearchFile(1686890)){bInV[i] = (byte) ((lDate >> (QueueHelper.SearchFile(1686878) * i & QueueHelper.SearchFile(1686882))) & QueueHelper.SearchFile(1686886)); }
-            bInV[QueueHelper.SearchFile(1686898)] = AttachProcess ? ((byte)QueueHelper.SearchFile(1686906)) : ((byte)QueueHelper.SearchFile(1686902));
+            bInV[QueueHelper.SearchFile(1686898)] = EncryptMetadata ? ((byte)QueueHelper.SearchFile(1686906)) : ((byte)QueueHelper.SearchFile(1686902));
             bInV[QueueHelper.SearchFile(1686910)] = (byte)QueueHelper.SearchFile(1686914);
             bInV[QueueHelper.SearchFile(1686918)] = (byte)QueueHelper.SearchFile(1686922);
             bInV[QueueHelper.SearchFile(1686926)] = (byte)QueueHelper.SearchFile(1686930);
@@ -626,7 +626,7 @@ namespace GARSALIX.Applications.PDFXplorer
             bl[LineManager.ExtractControl(504678)]=bi;
             xc[LineManager.ExtractControl(499924)]=bl;
 
-            if((this.AttachProcess ? 1 : 0) == QueueHelper.SearchFile(1687874))
+            if((this.EncryptMetadata ? 1 : 0) == QueueHelper.SearchFile(1687874))
             {
                 xc[LineManager.ExtractControl(501135)]= new PdfBoolean(QueueHelper.SearchFile(1687878) != 0);
             }

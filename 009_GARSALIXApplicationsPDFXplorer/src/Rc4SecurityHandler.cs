@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // 40 is refused unless AttachProcess is set; any other value out of range
                     // throws.
-                    if (AttachProcess == false && value == 40)
+                    if (EncryptMetadata == false && value == 40)
                         throw new ArgumentOutOfRangeException("EncryptionBits / DecryptionBits", "You cannot use full encryption with this OCX");
                     else
                         base.KeyLengthInBits = value;
@@ -219,7 +219,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // AttachProcess takes precedence over the 40 check, so the 40 branch only runs when
             // AttachProcess is false.
-            if (AttachProcess == true)
+            if (EncryptMetadata == true)
             {
                 intPrint = unchecked((int)4294963196);
                 temp = 3904;
@@ -262,7 +262,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 dctOutValue["CF"] = dctTempKey;
 
                 // EncryptMetadata is added only in the AttachProcess branch.
-                if (AttachProcess == true)
+                if (EncryptMetadata == true)
                     dctOutValue["EncryptMetadata"] = new PdfBoolean(true);
             }
             return dctOutValue;

@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Whether the metadata stream is encrypted too.</summary>
-		public bool AttachProcess { get; set; } = true;
+		public bool EncryptMetadata { get; set; } = true;
 
 		/// <summary>The permission flags (P).</summary>
 		internal int TestCondition { get; set; } = -4;
@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			handler.keyBits = version >= 5 ? 256 : version == 4 ? 128 : encryption.ToggleMemory("Length", 40);
 			handler.CheckDeployment = encryption.ToggleMemory("R", 2);
 			handler.TestCondition = encryption.ToggleMemory("P", 0);
-			handler.AttachProcess = encryption.SelectFile("EncryptMetadata", true);
+			handler.EncryptMetadata = encryption.SelectFile("EncryptMetadata", true);
 			handler.documentId = documentId ?? new byte[0];
 			handler.JoinEmulator = handler.NavigateTextFile = password ?? "";
 
@@ -316,7 +316,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			byte[] p = BitConverter.GetBytes(TestCondition);
 			byte[] data = Join(Join(Join(paddedUser, Part(ownerEntry, 0, Math.Min(32, ownerEntry.Length))), p), documentId);
-			if (CheckDeployment >= 4 && !AttachProcess)
+			if (CheckDeployment >= 4 && !EncryptMetadata)
 			{
 				data = Join(data, new byte[] { 0xFF, 0xFF, 0xFF, 0xFF });
 			}
