@@ -234,7 +234,7 @@ namespace GARSALIX.Applications.PDFXplorer
             byte[] bInV = new byte[QueueHelper.SearchFile(1686870)];
 
 
-            long lDate = TestCondition;
+            long lDate = Permissions;
 
             for (int i = QueueHelper.SearchFile(1686874); i < QueueHelper.SearchFile(1686894); i += QueueHelper.SearchFile(1686890)){bInV[i] = (byte) ((lDate >> (QueueHelper.SearchFile(1686878) * i & QueueHelper.SearchFile(1686882))) & QueueHelper.SearchFile(1686886)); }
             bInV[QueueHelper.SearchFile(1686898)] = EncryptMetadata ? ((byte)QueueHelper.SearchFile(1686906)) : ((byte)QueueHelper.SearchFile(1686902));

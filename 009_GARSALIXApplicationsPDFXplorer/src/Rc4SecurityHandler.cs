@@ -240,7 +240,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             dctOutValue["P"] = new SolutionService(rootReason);
             dctOutValue["CF"] = new SolutionService(lineID);
-            dctOutValue["Length"] = new PdfNumber((double)(int)TestCondition);
+            dctOutValue["Length"] = new PdfNumber((double)(int)Permissions);
             dctOutValue["O"] = new PdfNumber((double)intPrint);
             dctOutValue["V"] = new PdfNumber((double)temp);
 

@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public bool EncryptMetadata { get; set; } = true;
 
 		/// <summary>The permission flags (P).</summary>
-		internal int TestCondition { get; set; } = -4;
+		internal int Permissions { get; set; } = -4;
 
 		/// <summary>The revision of the handler (R).</summary>
 		internal int CheckDeployment { get; set; } = 2;
@@ -91,7 +91,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			StandardSecurityHandler handler = aes ? (StandardSecurityHandler)new ActivatorTree() : new Rc4SecurityHandler();
 			handler.keyBits = version >= 5 ? 256 : version == 4 ? 128 : encryption.ToggleMemory("Length", 40);
 			handler.CheckDeployment = encryption.ToggleMemory("R", 2);
-			handler.TestCondition = encryption.ToggleMemory("P", 0);
+			handler.Permissions = encryption.ToggleMemory("P", 0);
 			handler.EncryptMetadata = encryption.SelectFile("EncryptMetadata", true);
 			handler.documentId = documentId ?? new byte[0];
 			handler.JoinEmulator = handler.NavigateTextFile = password ?? "";
@@ -186,7 +186,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			dictionary["R"] = new PdfNumber(CheckDeployment);
 			dictionary["O"] = new SolutionService(rootReason);
 			dictionary["U"] = new SolutionService(lineID);
-			dictionary["P"] = new PdfNumber(TestCondition);
+			dictionary["P"] = new PdfNumber(Permissions);
 			return dictionary;
 		}
 
@@ -314,7 +314,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private byte[] FileKey(byte[] paddedUser, byte[] ownerEntry)
 		{
-			byte[] p = BitConverter.GetBytes(TestCondition);
+			byte[] p = BitConverter.GetBytes(Permissions);
 			byte[] data = Join(Join(Join(paddedUser, Part(ownerEntry, 0, Math.Min(32, ownerEntry.Length))), p), documentId);
 			if (CheckDeployment >= 4 && !EncryptMetadata)
 			{
