@@ -552,7 +552,7 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Security.Cryptography.SHA256 cRijndael = System.Security.Cryptography.SHA256.Create();
             byte[] bCipher = cRijndael.ComputeHash(KeyCounter);
 
-            if(CheckDeployment == QueueHelper.SearchFile(1687806))
+            if(Revision == QueueHelper.SearchFile(1687806))
             {
                 if(keywordsID)
                 {

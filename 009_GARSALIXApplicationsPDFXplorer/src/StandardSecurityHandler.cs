@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal int Permissions { get; set; } = -4;
 
 		/// <summary>The revision of the handler (R).</summary>
-		internal int CheckDeployment { get; set; } = 2;
+		internal int Revision { get; set; } = 2;
 
 		/// <summary>The user password.</summary>
 		public string JoinEmulator { get; set; }
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			StandardSecurityHandler handler = aes ? (StandardSecurityHandler)new ActivatorTree() : new Rc4SecurityHandler();
 			handler.keyBits = version >= 5 ? 256 : version == 4 ? 128 : encryption.ToggleMemory("Length", 40);
-			handler.CheckDeployment = encryption.ToggleMemory("R", 2);
+			handler.Revision = encryption.ToggleMemory("R", 2);
 			handler.Permissions = encryption.ToggleMemory("P", 0);
 			handler.EncryptMetadata = encryption.SelectFile("EncryptMetadata", true);
 			handler.documentId = documentId ?? new byte[0];
@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal bool SplitActivator(byte[] ownerEntry, byte[] userEntry)
 		{
 			byte[] password = Password(JoinEmulator);
-			if (CheckDeployment >= 5)
+			if (Revision >= 5)
 			{
 				if (userEntry.Length < 48 || !Same(Hash(password, Part(userEntry, 32, 8), null), userEntry, 32))
 				{
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return true;
 			}
 			byte[] key = FileKey(password, ownerEntry);
-			if (!Same(UserEntry(key), userEntry, CheckDeployment >= 3 ? 16 : 32))
+			if (!Same(UserEntry(key), userEntry, Revision >= 3 ? 16 : 32))
 			{
 				return false;
 			}
@@ -136,7 +136,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal bool SaveConfig(byte[] ownerEntry, byte[] userEntry)
 		{
 			byte[] password = Password(NavigateTextFile);
-			if (CheckDeployment >= 5)
+			if (Revision >= 5)
 			{
 				if (ownerEntry.Length < 48 || userEntry.Length < 48 || !Same(Hash(password, Part(ownerEntry, 32, 8), Part(userEntry, 0, 48)), ownerEntry, 32))
 				{
@@ -148,12 +148,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The owner key decrypts O back to the padded user password.
 			byte[] user = (byte[])ownerEntry.Clone();
 			byte[] key = OwnerKey(password);
-			for (int round = CheckDeployment >= 3 ? 19 : 0; round >= 0; round--)
+			for (int round = Revision >= 3 ? 19 : 0; round >= 0; round--)
 			{
 				user = Rc4(Xor(key, round), user);
 			}
 			byte[] fileKeyCandidate = FileKey(user, ownerEntry);
-			if (!Same(UserEntry(fileKeyCandidate), userEntry, CheckDeployment >= 3 ? 16 : 32))
+			if (!Same(UserEntry(fileKeyCandidate), userEntry, Revision >= 3 ? 16 : 32))
 			{
 				return false;
 			}
@@ -165,12 +165,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal virtual void EnableWindow(byte[] documentId)
 		{
 			this.documentId = documentId ?? new byte[0];
-			CheckDeployment = KeyLengthInBits > 40 ? 3 : 2;
+			Revision = KeyLengthInBits > 40 ? 3 : 2;
 			byte[] user = Password(JoinEmulator);
 			byte[] owner = string.IsNullOrEmpty(NavigateTextFile) ? user : Password(NavigateTextFile);
 			byte[] key = OwnerKey(owner);
 			rootReason = user;
-			for (int round = 0; round <= (CheckDeployment >= 3 ? 19 : 0); round++)
+			for (int round = 0; round <= (Revision >= 3 ? 19 : 0); round++)
 			{
 				rootReason = Rc4(Xor(key, round), rootReason);
 			}
@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			ReferenceManager dictionary = new ReferenceManager();
 			dictionary["Filter"] = new GroupEditor("Standard");
-			dictionary["R"] = new PdfNumber(CheckDeployment);
+			dictionary["R"] = new PdfNumber(Revision);
 			dictionary["O"] = new SolutionService(rootReason);
 			dictionary["U"] = new SolutionService(lineID);
 			dictionary["P"] = new PdfNumber(Permissions);
@@ -290,13 +290,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				hash = sha.ComputeHash(data);
 			}
-			return CheckDeployment >= 6 ? AttachToolbox(password, hash, userEntry) : hash;
+			return Revision >= 6 ? AttachToolbox(password, hash, userEntry) : hash;
 		}
 
 		private byte[] Password(string text)
 		{
 			byte[] bytes = Encoding.UTF8.GetBytes(text ?? "");
-			if (CheckDeployment >= 5)
+			if (Revision >= 5)
 			{
 				return bytes.Length > 127 ? Part(bytes, 0, 127) : bytes;
 			}
@@ -309,19 +309,19 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private int KeyLength
 		{
-			get { return CheckDeployment == 2 ? 5 : Math.Max(5, Math.Min(16, keyBits / 8)); }
+			get { return Revision == 2 ? 5 : Math.Max(5, Math.Min(16, keyBits / 8)); }
 		}
 
 		private byte[] FileKey(byte[] paddedUser, byte[] ownerEntry)
 		{
 			byte[] p = BitConverter.GetBytes(Permissions);
 			byte[] data = Join(Join(Join(paddedUser, Part(ownerEntry, 0, Math.Min(32, ownerEntry.Length))), p), documentId);
-			if (CheckDeployment >= 4 && !EncryptMetadata)
+			if (Revision >= 4 && !EncryptMetadata)
 			{
 				data = Join(data, new byte[] { 0xFF, 0xFF, 0xFF, 0xFF });
 			}
 			byte[] key = Md5(data);
-			for (int round = 0; CheckDeployment >= 3 && round < 50; round++)
+			for (int round = 0; Revision >= 3 && round < 50; round++)
 			{
 				key = Md5(Part(key, 0, KeyLength));
 			}
@@ -331,7 +331,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private byte[] OwnerKey(byte[] paddedOwner)
 		{
 			byte[] key = Md5(paddedOwner);
-			for (int round = 0; CheckDeployment >= 3 && round < 50; round++)
+			for (int round = 0; Revision >= 3 && round < 50; round++)
 			{
 				key = Md5(key);
 			}
@@ -340,7 +340,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private byte[] UserEntry(byte[] key)
 		{
-			if (CheckDeployment == 2)
+			if (Revision == 2)
 			{
 				return Rc4(key, padding);
 			}
