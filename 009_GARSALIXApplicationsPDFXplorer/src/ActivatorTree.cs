@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // First sub area
         private void ToggleMenu(byte[] keywordsID)
         {
-            string jj = JoinEmulator;
+            string jj = UserPassword;
 
 
             string m = (jj == null? "": jj);
@@ -504,7 +504,7 @@ namespace GARSALIX.Applications.PDFXplorer
             byte[] KeyCounter       = null;
             byte[] KeyCounter2      = null;
 
-            string jj = keywordsID?JoinEmulator: NavigateTextFile;
+            string jj = keywordsID?UserPassword: NavigateTextFile;
 
 
             string m = (jj == null? "": jj);            

@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal int Revision { get; set; } = 2;
 
 		/// <summary>The user password.</summary>
-		public string JoinEmulator { get; set; }
+		public string UserPassword { get; set; }
 
 		/// <summary>The owner password.</summary>
 		public string NavigateTextFile { get; set; }
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			handler.Permissions = encryption.ToggleMemory("P", 0);
 			handler.EncryptMetadata = encryption.SelectFile("EncryptMetadata", true);
 			handler.documentId = documentId ?? new byte[0];
-			handler.JoinEmulator = handler.NavigateTextFile = password ?? "";
+			handler.UserPassword = handler.NavigateTextFile = password ?? "";
 
 			ownerEntry = handler.rootReason = Bytes(encryption["O"]);
 			userEntry = handler.lineID = Bytes(encryption["U"]);
@@ -113,7 +113,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>Checks the password as user password; on success the file key is set.</summary>
 		internal bool SplitActivator(byte[] ownerEntry, byte[] userEntry)
 		{
-			byte[] password = Password(JoinEmulator);
+			byte[] password = Password(UserPassword);
 			if (Revision >= 5)
 			{
 				if (userEntry.Length < 48 || !Same(Hash(password, Part(userEntry, 32, 8), null), userEntry, 32))
@@ -166,7 +166,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			this.documentId = documentId ?? new byte[0];
 			Revision = KeyLengthInBits > 40 ? 3 : 2;
-			byte[] user = Password(JoinEmulator);
+			byte[] user = Password(UserPassword);
 			byte[] owner = string.IsNullOrEmpty(NavigateTextFile) ? user : Password(NavigateTextFile);
 			byte[] key = OwnerKey(owner);
 			rootReason = user;
