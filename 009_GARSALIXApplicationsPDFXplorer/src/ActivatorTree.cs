@@ -163,7 +163,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // Second area
         private void LoadConnection(byte[] keywordsID)
         {
-            string nt = NavigateTextFile;
+            string nt = OwnerPassword;
 
 
             string m = (nt == null? "": nt);
@@ -504,7 +504,7 @@ namespace GARSALIX.Applications.PDFXplorer
             byte[] KeyCounter       = null;
             byte[] KeyCounter2      = null;
 
-            string jj = keywordsID?UserPassword: NavigateTextFile;
+            string jj = keywordsID?UserPassword: OwnerPassword;
 
 
             string m = (jj == null? "": jj);            

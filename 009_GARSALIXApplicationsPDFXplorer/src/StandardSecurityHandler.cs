@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public string UserPassword { get; set; }
 
 		/// <summary>The owner password.</summary>
-		public string NavigateTextFile { get; set; }
+		public string OwnerPassword { get; set; }
 
 		/// <summary>
 		/// The handler for an encryption dictionary, opened with the given password as user or
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			handler.Permissions = encryption.ToggleMemory("P", 0);
 			handler.EncryptMetadata = encryption.SelectFile("EncryptMetadata", true);
 			handler.documentId = documentId ?? new byte[0];
-			handler.UserPassword = handler.NavigateTextFile = password ?? "";
+			handler.UserPassword = handler.OwnerPassword = password ?? "";
 
 			ownerEntry = handler.rootReason = Bytes(encryption["O"]);
 			userEntry = handler.lineID = Bytes(encryption["U"]);
@@ -135,7 +135,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>Checks the password as owner password; on success the file key is set.</summary>
 		internal bool SaveConfig(byte[] ownerEntry, byte[] userEntry)
 		{
-			byte[] password = Password(NavigateTextFile);
+			byte[] password = Password(OwnerPassword);
 			if (Revision >= 5)
 			{
 				if (ownerEntry.Length < 48 || userEntry.Length < 48 || !Same(Hash(password, Part(ownerEntry, 32, 8), Part(userEntry, 0, 48)), ownerEntry, 32))
@@ -167,7 +167,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.documentId = documentId ?? new byte[0];
 			Revision = KeyLengthInBits > 40 ? 3 : 2;
 			byte[] user = Password(UserPassword);
-			byte[] owner = string.IsNullOrEmpty(NavigateTextFile) ? user : Password(NavigateTextFile);
+			byte[] owner = string.IsNullOrEmpty(OwnerPassword) ? user : Password(OwnerPassword);
 			byte[] key = OwnerKey(owner);
 			rootReason = user;
 			for (int round = 0; round <= (Revision >= 3 ? 19 : 0); round++)
