@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     switch (windowAvailable)
                     {
                         case 0:
-                            valid = deployConfig.SplitActivator(assemblyImage, commonImage);
+                            valid = deployConfig.CheckUserPassword(assemblyImage, commonImage);
                             break;
 
                         case 1:

@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			byte[] o, u, oe, ue, perms;
 			StandardSecurityHandler handler = TestNetwork(encryption, documentId, password, out o, out u, out oe, out ue, out perms);
-			if (!handler.SplitActivator(o, u))
+			if (!handler.CheckUserPassword(o, u))
 			{
 				handler.SaveConfig(o, u);
 			}
@@ -111,7 +111,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Checks the password as user password; on success the file key is set.</summary>
-		internal bool SplitActivator(byte[] ownerEntry, byte[] userEntry)
+		internal bool CheckUserPassword(byte[] ownerEntry, byte[] userEntry)
 		{
 			byte[] password = Password(UserPassword);
 			if (Revision >= 5)
