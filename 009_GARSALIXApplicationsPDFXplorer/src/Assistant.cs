@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             break;
 
                         case 1:
-                            valid = deployConfig.SaveConfig(assemblyImage, commonImage);
+                            valid = deployConfig.CheckOwnerPassword(assemblyImage, commonImage);
                             break;
                     }
                 }

@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			StandardSecurityHandler handler = TestNetwork(encryption, documentId, password, out o, out u, out oe, out ue, out perms);
 			if (!handler.CheckUserPassword(o, u))
 			{
-				handler.SaveConfig(o, u);
+				handler.CheckOwnerPassword(o, u);
 			}
 			return handler;
 		}
@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Checks the password as owner password; on success the file key is set.</summary>
-		internal bool SaveConfig(byte[] ownerEntry, byte[] userEntry)
+		internal bool CheckOwnerPassword(byte[] ownerEntry, byte[] userEntry)
 		{
 			byte[] password = Password(OwnerPassword);
 			if (Revision >= 5)
