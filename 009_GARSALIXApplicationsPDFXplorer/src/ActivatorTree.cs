@@ -284,7 +284,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             tmpK24 = cancelAvailable.GenerateView(tmpK24);
 
-            byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687158)?QuoteAssembly(windowAvailable, firstCategory, lastHandler):this.firstCategory;
+            byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687158)?ObjectKey(windowAvailable, firstCategory, lastHandler):this.firstCategory;
             DeploymentHelper bLSupport = new DeploymentHelper(QueueHelper.SearchFile(1687162) != 0, bPassphrase, tmpK24);
             byte[] bXXX = bLSupport.RebuildToolbar(keywordsID);
 
@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 byte[] bXXX = new byte[keywordsID.Length - tmpK24.Length];
                 System.Array.Copy(keywordsID, tmpK24.Length, bXXX, QueueHelper.SearchFile(1687182), bXXX.Length);
 
-                byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687186)?QuoteAssembly(windowAvailable, firstCategory, lastHandler):this.firstCategory;
+                byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687186)?ObjectKey(windowAvailable, firstCategory, lastHandler):this.firstCategory;
                 DeploymentHelper bLSupport = new DeploymentHelper(QueueHelper.SearchFile(1687190) != 0, bPassphrase, tmpK24);
                 try
                 {
@@ -348,7 +348,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             tmpK24 = cancelAvailable.GenerateView(tmpK24);
 
-            byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687386)?QuoteAssembly(keywordsID, windowAvailable, lastHandler):firstCategory;
+            byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687386)?ObjectKey(keywordsID, windowAvailable, lastHandler):firstCategory;
             urlLength = new DeploymentHelper(QueueHelper.SearchFile(1687390) != 0, bPassphrase, tmpK24);
         }
                 
@@ -412,7 +412,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			tmpK24 = cancelAvailable.GenerateView(tmpK24);
 
-            byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687594)?QuoteAssembly(firstCategory, lastHandler, this.lastHandler):this.firstCategory;  
+            byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687594)?ObjectKey(firstCategory, lastHandler, this.lastHandler):this.firstCategory;  
             DeploymentHelper bLSupport = new DeploymentHelper(QueueHelper.SearchFile(1687598) != 0, bPassphrase, tmpK24);
 
             byte[] bInData = new byte[QueueHelper.SearchFile(1687602)];
@@ -467,7 +467,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 byte[] tmpK24 = new byte[QueueHelper.SearchFile(1687638)];
                 int bb = keywordsID.Read(tmpK24, QueueHelper.SearchFile(1687642), tmpK24.Length);
 
-                byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687646)?QuoteAssembly(windowAvailable, firstCategory, lastHandler):this.firstCategory;
+                byte[] bPassphrase  = KeyLengthInBits == QueueHelper.SearchFile(1687646)?ObjectKey(windowAvailable, firstCategory, lastHandler):this.firstCategory;
                 DeploymentHelper bLSupport = new DeploymentHelper(QueueHelper.SearchFile(1687650) != 0, bPassphrase, tmpK24);
 
                 byte[] bInData = new byte[QueueHelper.SearchFile(1687654)];

@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The key is rebuilt and scheduled on each call, so every string starts its keystream
             // at the beginning; encryption and decryption are the same XOR.
-            byte[] context = QuoteAssembly(windowAvailable, firstCategory, null);
+            byte[] context = ObjectKey(windowAvailable, firstCategory, null);
             OrderTreeNode(context, 0, context.Length);
             byte[] data_seq = new byte[keywordsID.Length];
             AllocateTemplate(keywordsID, 0, keywordsID.Length, data_seq);
@@ -125,7 +125,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns></returns>
         internal override byte[] SelectResource(byte[] keywordsID, int windowAvailable, int firstCategory)
         {
-            byte[] context = QuoteAssembly(windowAvailable, firstCategory, null);
+            byte[] context = ObjectKey(windowAvailable, firstCategory, null);
             OrderTreeNode(context, 0, context.Length);
             byte[] data_seq = new byte[keywordsID.Length];
             AllocateTemplate(keywordsID, 0, keywordsID.Length, data_seq);
@@ -137,7 +137,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal override void GenerateRegistry(int keywordsID, int windowAvailable)
         {
-            byte[] context = QuoteAssembly(keywordsID, windowAvailable, null);
+            byte[] context = ObjectKey(keywordsID, windowAvailable, null);
             OrderTreeNode(context, 0, context.Length);
             // Resets the indices so the next DisconnectBitmap starts at keystream byte 0 of the
             // new key.
@@ -191,21 +191,21 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // Schedules the key first, because AllocateTemplate reads nodeInitialized as the
             // initial RC4 state.
-            byte[] context = QuoteAssembly(firstCategory, lastHandler, null);
+            byte[] context = ObjectKey(firstCategory, lastHandler, null);
             OrderTreeNode(context, 0, context.Length);
             AllocateTemplate(keywordsID, windowAvailable);
         }
 
         internal override Stream SearchLine(Stream keywordsID, int windowAvailable, int firstCategory)
         {
-            byte[] context = QuoteAssembly(windowAvailable, firstCategory, null);
+            byte[] context = ObjectKey(windowAvailable, firstCategory, null);
             OrderTreeNode(context, 0, context.Length);
             return AllocateTemplate(keywordsID);
         }
 
         internal override Stream SelectResource(Stream keywordsID, int windowAvailable, int firstCategory)
         {
-            byte[] context = QuoteAssembly(windowAvailable, firstCategory, null);
+            byte[] context = ObjectKey(windowAvailable, firstCategory, null);
             OrderTreeNode(context, 0, context.Length);
             return AllocateTemplate(keywordsID);
         }

@@ -194,7 +194,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The key of one object: the file key with the object's number and generation (and the
 		/// extra bytes the cipher asks for) hashed and cut to the key length plus 5, at most 16.
 		/// </summary>
-		internal byte[] QuoteAssembly(int number, int generation, byte[] extra)
+		internal byte[] ObjectKey(int number, int generation, byte[] extra)
 		{
 			byte[] key = fileKey ?? new byte[0];
 			byte[] data = new byte[key.Length + 5 + (extra == null ? 0 : extra.Length)];
