@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // 8, 24 and 40.
                 if (value >= 8 && value <= 40 && value % 8 == 0)
                 {
-                    // 40 is refused unless AttachProcess is set; any other value out of range
+                    // 40 is refused unless EncryptMetadata is set; any other value out of range
                     // throws.
                     if (EncryptMetadata == false && value == 40)
                         throw new ArgumentOutOfRangeException("EncryptionBits / DecryptionBits", "You cannot use full encryption with this OCX");
@@ -217,8 +217,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // Kept before the branches because it is written as the crypt filter bit length.
             int intCopyFlag = base.KeyLengthInBits;
 
-            // AttachProcess takes precedence over the 40 check, so the 40 branch only runs when
-            // AttachProcess is false.
+            // EncryptMetadata takes precedence over the 40 check, so the 40 branch only runs when
+            // EncryptMetadata is false.
             if (EncryptMetadata == true)
             {
                 intPrint = unchecked((int)4294963196);
@@ -244,7 +244,7 @@ namespace GARSALIX.Applications.PDFXplorer
             dctOutValue["O"] = new PdfNumber((double)intPrint);
             dctOutValue["V"] = new PdfNumber((double)temp);
 
-            // True for the AttachProcess branch and for 40; only the remaining case skips the
+            // True for the EncryptMetadata branch and for 40; only the remaining case skips the
             // crypt filter entries.
             if (intPrint != unchecked((int)4294951424) || temp == 192)
             {
@@ -261,7 +261,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Replaces the CF value set a few lines above with the nested filter dictionary.
                 dctOutValue["CF"] = dctTempKey;
 
-                // EncryptMetadata is added only in the AttachProcess branch.
+                // EncryptMetadata is added only in the EncryptMetadata branch.
                 if (EncryptMetadata == true)
                     dctOutValue["EncryptMetadata"] = new PdfBoolean(true);
             }

@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>
 		/// The handler for an encryption dictionary, holding its entries and the password; the
-		/// password is checked by SplitActivator (as user) or SaveConfig (as owner).
+		/// password is checked by CheckUserPassword (as user) or CheckOwnerPassword (as owner).
 		/// </summary>
 		internal static StandardSecurityHandler TestNetwork(PdfDictionary encryption, byte[] documentId, string password, out byte[] ownerEntry, out byte[] userEntry, out byte[] ownerKeyEntry, out byte[] userKeyEntry, out byte[] permsEntry)
 		{
