@@ -216,9 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return ((this.a == 1) && (this.b == 0) && (this.c == 0) && (this.d == 1) && (this.e == 0)) && (this.f == 0)
-                    ? true
-                    : false;
+                return ((this.a == 1) && (this.b == 0) && (this.c == 0) && (this.d == 1) && (this.e == 0)) && (this.f == 0);
             }
         }
 
