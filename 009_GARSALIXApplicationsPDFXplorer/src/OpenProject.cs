@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				this.lastHandler = value;
 				this.childLog = null;
-				LoadGroup();
+				RaiseChanged();
 			}
 		}
 

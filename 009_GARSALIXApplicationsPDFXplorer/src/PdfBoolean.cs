@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				this.value = value;
-				LoadGroup();
+				RaiseChanged();
 			}
 		}
 

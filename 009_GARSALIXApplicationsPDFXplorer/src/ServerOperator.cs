@@ -427,7 +427,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				lastHandler = value;
 				// Subscribers are notified only after the new value is stored.
-				LoadGroup();
+				RaiseChanged();
 			}
 		}
 		
@@ -679,7 +679,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				lastHandler = value;
 				// Subscribers are notified after each assignment, even when the value does not
 				// change.
-				LoadGroup();
+				RaiseChanged();
 			}
 		}
 		
@@ -886,7 +886,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Occurs whenever a object is changed.
 		/// </summary>
-		internal void LoadGroup()
+		internal void RaiseChanged()
 		{
 			// A local copy is taken so that a concurrent unsubscribe cannot make the delegate null
 			// between the check and the call.
