@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal FunctionEditor(PdfObject loader, TreeListNode node, string caption)
 		{
 			this.loader = loader;
-			this.loader.activeLog += new EventHandler<EventArgs>(ToggleAssistant);
+			this.loader.Changed += new EventHandler<EventArgs>(ToggleAssistant);
 			this.node = node;
 			this.caption = caption;
 		}
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 				if(disposing)
 					{
-					this.loader.activeLog -= new EventHandler<EventArgs>(ToggleAssistant);
+					this.loader.Changed -= new EventHandler<EventArgs>(ToggleAssistant);
 				}
 				disposed = QueueHelper.SearchFile(2671539) != 0;
 			}

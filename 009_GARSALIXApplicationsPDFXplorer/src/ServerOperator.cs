@@ -852,7 +852,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Event notifying whenever a object is to be changed.
 		/// </summary>
-		public event EventHandler<EventArgs> activeLog
+		public event EventHandler<EventArgs> Changed
 		{
 			add
 			{
