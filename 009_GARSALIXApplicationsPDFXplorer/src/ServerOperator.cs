@@ -848,7 +848,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Event notifying whenever a object is to be changed.
 		/// </summary>
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-		private EventHandler<EventArgs> bl;
+		private EventHandler<EventArgs> changedHandlers;
 		/// <summary>
 		/// Event notifying whenever a object is to be changed.
 		/// </summary>
@@ -859,25 +859,25 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Lock-free subscription. If another thread changes the delegate between the read
 				// and the CompareExchange, the loop retries with the new value, so no handler is
 				// lost.
-				EventHandler<EventArgs> d = this.bl;
+				EventHandler<EventArgs> d = this.changedHandlers;
 				EventHandler<EventArgs> a;
 				do
 				{
 					a = d;
 					EventHandler<EventArgs> value2 = (EventHandler<EventArgs>)Delegate.Combine(a, value);
-					d = System.Threading.Interlocked.CompareExchange<EventHandler<EventArgs>>(ref this.bl, value2, a);
+					d = System.Threading.Interlocked.CompareExchange<EventHandler<EventArgs>>(ref this.changedHandlers, value2, a);
 				}
 				while ((object)d != (object)a);
 			}
 			remove
 			{
-				EventHandler<EventArgs> d = this.bl;
+				EventHandler<EventArgs> d = this.changedHandlers;
 				EventHandler<EventArgs> a;
 				do
 				{
 					a = d;
 					EventHandler<EventArgs> value2 = (EventHandler<EventArgs>)Delegate.Remove(a, value);
-					d = System.Threading.Interlocked.CompareExchange<EventHandler<EventArgs>>(ref this.bl, value2, a);
+					d = System.Threading.Interlocked.CompareExchange<EventHandler<EventArgs>>(ref this.changedHandlers, value2, a);
 				}
 				while ((object)d != (object)a);
 			}
@@ -890,7 +890,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// A local copy is taken so that a concurrent unsubscribe cannot make the delegate null
 			// between the check and the call.
-			EventHandler<EventArgs> handler = this.bl;
+			EventHandler<EventArgs> handler = this.changedHandlers;
 			if (handler != null)
 			{
 				handler(this, EventArgs.Empty);
