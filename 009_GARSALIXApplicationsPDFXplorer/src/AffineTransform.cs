@@ -9,32 +9,32 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class AffineTransform
     {
-        private double keywordsID;
-        private double windowAvailable;
-        private double firstCategory;
-        private double lastHandler;
-        private double previousLock;
-        private double uriSet;
+        private double a;
+        private double b;
+        private double c;
+        private double d;
+        private double e;
+        private double f;
 
         public AffineTransform()
         {
-            this.keywordsID = 1;
-            this.windowAvailable = 0;
-            this.firstCategory = 0;
-            this.lastHandler = 1;
-            this.previousLock = 0;
-            this.uriSet = 0;
+            this.a = 1;
+            this.b = 0;
+            this.c = 0;
+            this.d = 1;
+            this.e = 0;
+            this.f = 0;
         }
 
         public AffineTransform(double keywordsID, double windowAvailable, double firstCategory, double lastHandler,
                           double previousLock, double uriSet)
         {
-            this.keywordsID = keywordsID;
-            this.windowAvailable = windowAvailable;
-            this.firstCategory = firstCategory;
-            this.lastHandler = lastHandler;
-            this.previousLock = previousLock;
-            this.uriSet = uriSet;
+            this.a = keywordsID;
+            this.b = windowAvailable;
+            this.c = firstCategory;
+            this.d = lastHandler;
+            this.e = previousLock;
+            this.f = uriSet;
         }
 
         /// <summary>
@@ -43,12 +43,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal AffineTransform(double[] keywordsID)
         {
-            this.keywordsID = keywordsID[0];
-            this.windowAvailable = keywordsID[1];
-            this.firstCategory = keywordsID[2];
-            this.lastHandler = keywordsID[3];
-            this.previousLock = keywordsID[4];
-            this.uriSet = keywordsID[5];
+            this.a = keywordsID[0];
+            this.b = keywordsID[1];
+            this.c = keywordsID[2];
+            this.d = keywordsID[3];
+            this.e = keywordsID[4];
+            this.f = keywordsID[5];
         }
 
         /// <summary>
@@ -58,84 +58,84 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (keywordsID != null)
             {
-                this.keywordsID = keywordsID.BuildFile;
-                this.windowAvailable = keywordsID.DeleteDomain;
-                this.firstCategory = keywordsID.DeployEditor;
-                this.lastHandler = keywordsID.LoadOutline;
-                this.previousLock = keywordsID.ToggleBitmap;
-                this.uriSet = keywordsID.IncreaseXmlFile;
+                this.a = keywordsID.A;
+                this.b = keywordsID.B;
+                this.c = keywordsID.C;
+                this.d = keywordsID.D;
+                this.e = keywordsID.E;
+                this.f = keywordsID.F;
             }
         }
 
-        public double BuildFile
+        public double A
         {
             get
             {
-                return this.keywordsID;
+                return this.a;
             }
             set
             {
-                this.keywordsID = value;
+                this.a = value;
             }
         }
 
-        public double DeleteDomain
+        public double B
         {
             get
             {
-                return this.windowAvailable;
+                return this.b;
             }
             set
             {
-                this.windowAvailable = value;
+                this.b = value;
             }
         }
 
-        public double DeployEditor
+        public double C
         {
             get
             {
-                return this.firstCategory;
+                return this.c;
             }
             set
             {
-                this.firstCategory = value;
+                this.c = value;
             }
         }
 
-        public double LoadOutline
+        public double D
         {
             get
             {
-                return this.lastHandler;
+                return this.d;
             }
             set
             {
-                this.lastHandler = value;
+                this.d = value;
             }
         }
 
-        public double ToggleBitmap
+        public double E
         {
             get
             {
-                return this.previousLock;
+                return this.e;
             }
             set
             {
-                this.previousLock = value;
+                this.e = value;
             }
         }
 
-        public double IncreaseXmlFile
+        public double F
         {
             get
             {
-                return this.uriSet;
+                return this.f;
             }
             set
             {
-                this.uriSet = value;
+                this.f = value;
             }
         }
 
@@ -144,20 +144,20 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The single-axis branches skip the square root, so a = -3, b = 0 gives 3 exactly.
         /// </summary>
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public double OpenNetwork
+        public double ScaleX
         {
             get
             {
-                if (this.windowAvailable == 0)
+                if (this.b == 0)
                 {
-                    return this.keywordsID > 0? this.keywordsID : -this.keywordsID;
+                    return this.a > 0? this.a : -this.a;
                 }
-                else if (this.keywordsID == 0)
+                else if (this.a == 0)
                 {
-                    return this.windowAvailable > 0? this.windowAvailable : -this.windowAvailable;
+                    return this.b > 0? this.b : -this.b;
                 }
                 else
-                    return Math.Sqrt(this.keywordsID * this.keywordsID + this.windowAvailable * this.windowAvailable);
+                    return Math.Sqrt(this.a * this.a + this.b * this.b);
             }
         }
 
@@ -166,20 +166,20 @@ namespace GARSALIX.Applications.PDFXplorer
         /// 3 gives 5.
         /// </summary>
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public double ListActivity
+        public double ScaleY
         {
             get
             {
-                if (this.firstCategory == 0)
+                if (this.c == 0)
                 {
-                    return this.lastHandler > 0? this.lastHandler : -this.lastHandler;
+                    return this.d > 0? this.d : -this.d;
                 }
-                else if (this.lastHandler == 0)
+                else if (this.d == 0)
                 {
-                    return this.firstCategory > 0? this.firstCategory : -this.firstCategory;
+                    return this.c > 0? this.c : -this.c;
                 }
                 else
-                    return Math.Sqrt(this.firstCategory * this.firstCategory + this.lastHandler * this.lastHandler);
+                    return Math.Sqrt(this.c * this.c + this.d * this.d);
             }
         }
 
@@ -188,11 +188,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// = c = 0 gives 4.
         /// </summary>
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public double AttachView
+        public double MeanScale
         {
             get
             {
-                return Math.Sqrt(Math.Abs(this.keywordsID * this.lastHandler - this.windowAvailable * this.firstCategory));
+                return Math.Sqrt(Math.Abs(this.a * this.d - this.b * this.c));
             }
         }
 
@@ -204,7 +204,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return (Math.Abs(this.windowAvailable) < 1e-5 && Math.Abs(this.firstCategory) < 1e-5) || (Math.Abs(this.keywordsID) < 1e-5 && Math.Abs(this.lastHandler) < 1e-5);
+                return (Math.Abs(this.b) < 1e-5 && Math.Abs(this.c) < 1e-5) || (Math.Abs(this.a) < 1e-5 && Math.Abs(this.d) < 1e-5);
             }
         }
 
@@ -212,13 +212,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// This is an exact comparison with no tolerance, so a rotation by 360 degrees, for
         /// example, is not reported as identity.
         /// </summary>
-        internal bool CheckBookmark
+        internal bool IsIdentity
         {
             get
             {
-                return ((this.keywordsID == 1) && (this.windowAvailable == 0) && (this.firstCategory == 0) && (this.lastHandler == 1) && (this.previousLock == 0)) && (this.uriSet == 0)
-                    ? true
-                    : false;
+                return ((this.a == 1) && (this.b == 0) && (this.c == 0) && (this.d == 1) && (this.e == 0)) && (this.f == 0);
             }
         }
 
@@ -228,31 +226,31 @@ namespace GARSALIX.Applications.PDFXplorer
         /// the new linear part, so the inverse linear values must be ready before the last two
         /// assignments.
         /// </summary>
-        public void ResolvePane()
+        public void Invert()
         {
-            double backPath = 1 / (this.keywordsID * this.lastHandler - this.windowAvailable * this.firstCategory);
+            double backPath = 1 / (this.a * this.d - this.b * this.c);
 
-            double g00b = backPath * this.lastHandler;
-            double g01b = -backPath * this.windowAvailable;
-            double g10b = -backPath * this.firstCategory;
-            double g11b = backPath * this.keywordsID;
-            double t0b = -this.previousLock * g00b - this.uriSet * g10b;
-            double t1b = -this.previousLock * g01b - this.uriSet * g11b;
+            double g00b = backPath * this.d;
+            double g01b = -backPath * this.b;
+            double g10b = -backPath * this.c;
+            double g11b = backPath * this.a;
+            double t0b = -this.e * g00b - this.f * g10b;
+            double t1b = -this.e * g01b - this.f * g11b;
 
-            this.keywordsID = g00b;
-            this.windowAvailable = g01b;
-            this.firstCategory = g10b;
-            this.lastHandler = g11b;
-            this.previousLock = t0b;
-            this.uriSet = t1b;
+            this.a = g00b;
+            this.b = g01b;
+            this.c = g10b;
+            this.d = g11b;
+            this.e = t0b;
+            this.f = t1b;
         }
 
         /// <summary>
         /// Defaults to prepending, so the argument is applied to points before this transform.
         /// </summary>
-        public void OpenOutline(AffineTransform keywordsID)
+        public void Multiply(AffineTransform keywordsID)
         {
-            this.OpenOutline(keywordsID, true);
+            this.Multiply(keywordsID, true);
         }
 
         /// <summary>
@@ -260,67 +258,67 @@ namespace GARSALIX.Applications.PDFXplorer
         /// arg * this, which applies this first. All six results are computed into locals before
         /// any field is overwritten, because every formula reads the old fields.
         /// </summary>
-        public void OpenOutline(AffineTransform keywordsID, bool windowAvailable)
+        public void Multiply(AffineTransform keywordsID, bool windowAvailable)
         {
             double g00b, g01b, g10b, g11b, t0b, t1b;
             if (windowAvailable == true)
             {
-                g00b = this.keywordsID * keywordsID.keywordsID + this.firstCategory * keywordsID.windowAvailable;
-                g01b = this.windowAvailable * keywordsID.keywordsID + this.lastHandler * keywordsID.windowAvailable;
-                t0b = this.keywordsID * keywordsID.previousLock + this.firstCategory * keywordsID.uriSet + this.previousLock;
-                g10b = this.keywordsID * keywordsID.firstCategory + this.firstCategory * keywordsID.lastHandler;
-                g11b = this.windowAvailable * keywordsID.firstCategory + this.lastHandler * keywordsID.lastHandler;
-                t1b = this.windowAvailable * keywordsID.previousLock + this.lastHandler * keywordsID.uriSet + this.uriSet;
+                g00b = this.a * keywordsID.a + this.c * keywordsID.b;
+                g01b = this.b * keywordsID.a + this.d * keywordsID.b;
+                t0b = this.a * keywordsID.e + this.c * keywordsID.f + this.e;
+                g10b = this.a * keywordsID.c + this.c * keywordsID.d;
+                g11b = this.b * keywordsID.c + this.d * keywordsID.d;
+                t1b = this.b * keywordsID.e + this.d * keywordsID.f + this.f;
             }
             else
             {
-                g00b = this.keywordsID * keywordsID.keywordsID + this.windowAvailable * keywordsID.firstCategory;
-                g01b = this.keywordsID * keywordsID.windowAvailable + this.windowAvailable * keywordsID.lastHandler;
-                g10b = this.firstCategory * keywordsID.keywordsID + this.lastHandler * keywordsID.firstCategory;
-                g11b = this.firstCategory * keywordsID.windowAvailable + this.lastHandler * keywordsID.lastHandler;
-                t0b = this.previousLock * keywordsID.keywordsID + this.uriSet * keywordsID.firstCategory + keywordsID.previousLock;
-                t1b = this.previousLock * keywordsID.windowAvailable + this.uriSet * keywordsID.lastHandler + keywordsID.uriSet;
+                g00b = this.a * keywordsID.a + this.b * keywordsID.c;
+                g01b = this.a * keywordsID.b + this.b * keywordsID.d;
+                g10b = this.c * keywordsID.a + this.d * keywordsID.c;
+                g11b = this.c * keywordsID.b + this.d * keywordsID.d;
+                t0b = this.e * keywordsID.a + this.f * keywordsID.c + keywordsID.e;
+                t1b = this.e * keywordsID.b + this.f * keywordsID.d + keywordsID.f;
             }
 
-            this.keywordsID = g00b;
-            this.windowAvailable = g01b;
-            this.firstCategory = g10b;
-            this.lastHandler = g11b;
-            this.previousLock = t0b;
-            this.uriSet = t1b;
+            this.a = g00b;
+            this.b = g01b;
+            this.c = g10b;
+            this.d = g11b;
+            this.e = t0b;
+            this.f = t1b;
         }
 
         /// <summary>
         /// Appends a translation, so it moves points after the existing mapping.
         /// </summary>
-        public void JoinStub(double keywordsID, double windowAvailable)
+        public void Translate(double keywordsID, double windowAvailable)
         {
             AffineTransform g = new AffineTransform(1, 0, 0, 1, keywordsID, windowAvailable);
-            this.OpenOutline(g, false);
+            this.Multiply(g, false);
         }
 
         /// <summary>
         /// The angle is in degrees and the rotation is appended. For example, 90 gives c = 0 and s
         /// = 1, which maps (1, 0) to (0, 1).
         /// </summary>
-        public void FormatTextFile(double keywordsID)
+        public void Rotate(double keywordsID)
         {
             double c = Math.Cos(Math.PI * keywordsID / 180);
             double s = Math.Sin(Math.PI * keywordsID / 180);
             AffineTransform g = new AffineTransform(c, s, -s, c, 0, 0);
-            this.OpenOutline(g, false);
+            this.Multiply(g, false);
         }
 
         /// <summary>
         /// Appends a per-axis scale applied after the existing mapping.
         /// </summary>
-        public void DisableOutline(double keywordsID, double windowAvailable)
+        public void Scale(double keywordsID, double windowAvailable)
         {
             AffineTransform g = new AffineTransform(keywordsID, 0, 0, windowAvailable, 0, 0);
-            this.OpenOutline(g, false);
+            this.Multiply(g, false);
         }
 
-        public void SortEmulator(PartitionCollection[] keywordsID)
+        public void TransformPoints(PartitionCollection[] keywordsID)
         {
             for (int i = 0; i < keywordsID.Length; i++)
             {
@@ -328,9 +326,9 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public void SortEmulator(double[] keywordsID)
+        public void TransformPoints(double[] keywordsID)
         {
-            this.SortEmulator(keywordsID, 0, keywordsID.Length);
+            this.TransformPoints(keywordsID, 0, keywordsID.Length);
         }
 
         /// <summary>
@@ -338,14 +336,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// firstCategory values. An odd trailing value is left untouched. Both new coordinates are
         /// computed before either is written, because y depends on the old x.
         /// </summary>
-        public void SortEmulator(double[] keywordsID, int windowAvailable, int firstCategory)
+        public void TransformPoints(double[] keywordsID, int windowAvailable, int firstCategory)
         {
             double x, y;
             int c = windowAvailable;
             while (c < windowAvailable + firstCategory - 1)
             {
-                x = this.keywordsID * keywordsID[c] + this.firstCategory * keywordsID[(c + 1)] + this.previousLock;
-                y = this.windowAvailable * keywordsID[c] + this.lastHandler * keywordsID[(c + 1)] + this.uriSet;
+                x = this.a * keywordsID[c] + this.c * keywordsID[(c + 1)] + this.e;
+                y = this.b * keywordsID[c] + this.d * keywordsID[(c + 1)] + this.f;
 
                 keywordsID[c] = x;
                 keywordsID[(c + 1)] = y;
@@ -365,7 +363,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public PartitionCollection BatchBuildToolbar(double keywordsID, double windowAvailable)
+        public PartitionCollection TransformPoint(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection(keywordsID, windowAvailable);
             this.DeleteEditor(result);
@@ -373,22 +371,22 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public void BatchBuildToolbar(ref double keywordsID, ref double windowAvailable)
+        public void TransformPoint(ref double keywordsID, ref double windowAvailable)
         {
             double x, y;
 
-            x = this.keywordsID * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
-            y = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
+            x = this.a * keywordsID + this.c * windowAvailable + this.e;
+            y = this.b * keywordsID + this.d * windowAvailable + this.f;
 
             keywordsID = x;
             windowAvailable = y;
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public void BatchBuildToolbar(double keywordsID, double windowAvailable, out double firstCategory, out double lastHandler)
+        public void TransformPoint(double keywordsID, double windowAvailable, out double firstCategory, out double lastHandler)
         {
-            firstCategory = this.keywordsID * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
-            lastHandler = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
+            firstCategory = this.a * keywordsID + this.c * windowAvailable + this.e;
+            lastHandler = this.b * keywordsID + this.d * windowAvailable + this.f;
         }
 
         /// <summary>
@@ -398,7 +396,7 @@ namespace GARSALIX.Applications.PDFXplorer
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public bool BuildDevice()
         {
-            return (Math.Abs(this.DeleteDomain * 1e2) < Math.Abs(this.BuildFile)) && (Math.Abs(this.DeployEditor * 1e2) < Math.Abs(this.LoadOutline));
+            return (Math.Abs(this.B * 1e2) < Math.Abs(this.A)) && (Math.Abs(this.C * 1e2) < Math.Abs(this.D));
         }
 
         /// <summary>
@@ -408,12 +406,12 @@ namespace GARSALIX.Applications.PDFXplorer
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public bool IncreaseForm()
         {
-            return (Math.Abs(this.BuildFile * 1e2) < Math.Abs(this.DeleteDomain)) && (Math.Abs(this.LoadOutline * 1e2) < Math.Abs(this.DeployEditor));
+            return (Math.Abs(this.A * 1e2) < Math.Abs(this.B)) && (Math.Abs(this.D * 1e2) < Math.Abs(this.C));
         }
 
-        public PartitionCollection BatchBuildToolbar(PartitionCollection keywordsID)
+        public PartitionCollection TransformPoint(PartitionCollection keywordsID)
         {
-            return this.BatchBuildToolbar(keywordsID.keywordsID, keywordsID.windowAvailable);
+            return this.TransformPoint(keywordsID.keywordsID, keywordsID.windowAvailable);
         }
 
         /// <summary>
@@ -422,8 +420,8 @@ namespace GARSALIX.Applications.PDFXplorer
         public PartitionCollection SaveComponent(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection();
-            result.SearchFile = this.keywordsID * keywordsID + this.firstCategory * windowAvailable;
-            result.RebuildToolbar = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable;
+            result.SearchFile = this.a * keywordsID + this.c * windowAvailable;
+            result.RebuildToolbar = this.b * keywordsID + this.d * windowAvailable;
             return result;
         }
 
@@ -445,14 +443,14 @@ namespace GARSALIX.Applications.PDFXplorer
         public PartitionCollection NavigateAssembly(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection();
-            result.SearchFile = (this.lastHandler * (keywordsID - this.previousLock) - this.firstCategory * (windowAvailable - this.uriSet)) / (this.lastHandler * this.keywordsID - this.firstCategory * this.windowAvailable);
-            if (this.firstCategory != 0)
+            result.SearchFile = (this.d * (keywordsID - this.e) - this.c * (windowAvailable - this.f)) / (this.d * this.a - this.c * this.b);
+            if (this.c != 0)
             {
-                result.RebuildToolbar = (keywordsID - this.previousLock - this.keywordsID * result.SearchFile) / this.firstCategory;
+                result.RebuildToolbar = (keywordsID - this.e - this.a * result.SearchFile) / this.c;
             }
             else
             {
-                result.RebuildToolbar = (windowAvailable - this.uriSet - this.windowAvailable * result.SearchFile) / this.lastHandler;
+                result.RebuildToolbar = (windowAvailable - this.f - this.b * result.SearchFile) / this.d;
             }
             return result;
         }
@@ -488,7 +486,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// box is returned unchanged, without transforming it.
         /// </summary>
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public double[] SelectResource(double keywordsID, double windowAvailable, double firstCategory, double lastHandler)
+        public double[] TransformBox(double keywordsID, double windowAvailable, double firstCategory, double lastHandler)
         {
             double[] bp = { keywordsID, windowAvailable, firstCategory, lastHandler };
             double[] xy = bp;
@@ -503,10 +501,10 @@ namespace GARSALIX.Applications.PDFXplorer
             double x3min, y3min;
             double x4min, y4min;
 
-            this.BatchBuildToolbar(keywordsID, windowAvailable, out x1min, out y1min);
-            this.BatchBuildToolbar(keywordsID, lastHandler, out x2min, out y2min);
-            this.BatchBuildToolbar(firstCategory, lastHandler, out x3min, out y3min);
-            this.BatchBuildToolbar(firstCategory, windowAvailable, out x4min, out y4min);
+            this.TransformPoint(keywordsID, windowAvailable, out x1min, out y1min);
+            this.TransformPoint(keywordsID, lastHandler, out x2min, out y2min);
+            this.TransformPoint(firstCategory, lastHandler, out x3min, out y3min);
+            this.TransformPoint(firstCategory, windowAvailable, out x4min, out y4min);
 
             xy[0] = Math.Min(Math.Min(x1min, x2min), Math.Min(x3min, x4min));
             xy[1] = Math.Min(Math.Min(y1min, y2min), Math.Min(y3min, y4min));
@@ -524,21 +522,21 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (keywordsID != null)
             {
-                this.keywordsID = keywordsID.keywordsID;
-                this.windowAvailable = keywordsID.windowAvailable;
-                this.firstCategory = keywordsID.firstCategory;
-                this.lastHandler = keywordsID.lastHandler;
-                this.previousLock = keywordsID.previousLock;
-                this.uriSet = keywordsID.uriSet;
+                this.a = keywordsID.a;
+                this.b = keywordsID.b;
+                this.c = keywordsID.c;
+                this.d = keywordsID.d;
+                this.e = keywordsID.e;
+                this.f = keywordsID.f;
             }
             else
             {
-                this.keywordsID = 1;
-                this.windowAvailable = 0;
-                this.firstCategory = 0;
-                this.lastHandler = 1;
-                this.previousLock = 0;
-                this.uriSet = 0;
+                this.a = 1;
+                this.b = 0;
+                this.c = 0;
+                this.d = 1;
+                this.e = 0;
+                this.f = 0;
             }
         }
 
@@ -548,7 +546,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal double DisconnectBitmap()
         {
-            double theta = Math.Atan2(this.windowAvailable, this.keywordsID);
+            double theta = Math.Atan2(this.b, this.a);
             return theta;
         }
 
@@ -574,7 +572,7 @@ namespace GARSALIX.Applications.PDFXplorer
             AffineTransform m = new AffineTransform();
 
             // The float cast drops precision from the angle before the rotation is rebuilt.
-            m.FormatTextFile((float)c);
+            m.Rotate((float)c);
             m.PublishReference(pq);
 
             this.PublishReference(vw);
@@ -631,8 +629,8 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void DeleteEditor(PartitionCollection keywordsID)
         {
-            double x = this.keywordsID * keywordsID.keywordsID + this.firstCategory * keywordsID.windowAvailable + this.previousLock;
-            double y = this.windowAvailable * keywordsID.keywordsID + this.lastHandler * keywordsID.windowAvailable + this.uriSet;
+            double x = this.a * keywordsID.keywordsID + this.c * keywordsID.windowAvailable + this.e;
+            double y = this.b * keywordsID.keywordsID + this.d * keywordsID.windowAvailable + this.f;
 
             keywordsID.keywordsID = x;
             keywordsID.windowAvailable = y;

@@ -82,11 +82,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 // Check value type
-                if ((int)value.ToggleXmlFile == QueueHelper.SearchFile(1653257)
+                if ((int)value.Kind == QueueHelper.SearchFile(1653257)
                     ? QueueHelper.SearchFile(1653269) != 0
-                    : ((int)value.ToggleXmlFile == QueueHelper.SearchFile(1653261) ? 1 : 0) == QueueHelper.SearchFile(1653265))
+                    : ((int)value.Kind == QueueHelper.SearchFile(1653261) ? 1 : 0) == QueueHelper.SearchFile(1653265))
                 {
-                    // Thrown when ToggleXmlFile fails the type test built from the lookup values.
+                    // Thrown when Kind fails the type test built from the lookup values.
                     // Such a value is never stored.
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(423433), LineManager.ExtractControl(423454));
                 }
@@ -113,7 +113,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The new section is written before the update section. Both share one writer, so
                 // their order in the stream follows the order of these blocks.
-                urlCollection.NavigateTextFile(writer, QueueHelper.SearchFile(1653281));
+                urlCollection.WriteTo(writer, QueueHelper.SearchFile(1653281));
 
                 // Write EOL
                 keywordsID.WriteByte((byte)QueueHelper.SearchFile(1653285));
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Skipped when no update handler is set. An EOL byte follows only the parts
                 // actually written.
-                urlLength.NavigateTextFile(writer, QueueHelper.SearchFile(1653289));
+                urlLength.WriteTo(writer, QueueHelper.SearchFile(1653289));
 
                 // Write EOL
                 keywordsID.WriteByte((byte)QueueHelper.SearchFile(1653293));

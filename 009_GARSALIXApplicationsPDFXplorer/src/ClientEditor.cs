@@ -571,7 +571,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The form matrix is combined with the caller's matrix in a copy, so
 				// processContext.FormatRegistry itself stays the same.
-				realMatrix.OpenOutline(cloned, QueueHelper.SearchFile(68925) != 0);
+				realMatrix.Multiply(cloned, QueueHelper.SearchFile(68925) != 0);
 			}
 			ConditionFactory childContext = new ConditionFactory(processContext);
 			childContext.JoinTextFile = QueueHelper.SearchFile(68929) != 0;
@@ -681,7 +681,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				if (processContext.SaveSymbol.LoadOutline.ConnectMethod != null)
 				{
-					realMatrix.OpenOutline(processContext.SaveSymbol.LoadOutline.ConnectMethod, QueueHelper.SearchFile(69033) != 0);
+					realMatrix.Multiply(processContext.SaveSymbol.LoadOutline.ConnectMethod, QueueHelper.SearchFile(69033) != 0);
 				}
 				// Whether the box is transformed directly, or the combined matrix is installed,
 				// depends on the owner-password flag.
@@ -873,15 +873,15 @@ namespace GARSALIX.Applications.PDFXplorer
 					// Every resource starts from the same base matrix with only its offset
 					// changed, so offsets do not add up across resources.
 					_ExitToolStripMenuItem = new AffineTransform(processContext.SearchNode);
-					_ExitToolStripMenuItem.ToggleBitmap = processContext.ChangeResource[i].DeleteDomain;
-					_ExitToolStripMenuItem.IncreaseXmlFile = processContext.ChangeResource[i].DeployEditor;
+					_ExitToolStripMenuItem.E = processContext.ChangeResource[i].DeleteDomain;
+					_ExitToolStripMenuItem.F = processContext.ChangeResource[i].DeployEditor;
 
 					if (processContext.ChangeResource[i].ToggleAssistant != null)
 					{
 						for (int j = QueueHelper.SearchFile(69277); j < processContext.ChangeResource[i].ToggleAssistant.ExtractControl.Count; j += QueueHelper.SearchFile(69281))
 						{
-							menu.SaveComponent(_ExitToolStripMenuItem.ToggleBitmap,
-								_ExitToolStripMenuItem.IncreaseXmlFile);
+							menu.SaveComponent(_ExitToolStripMenuItem.E,
+								_ExitToolStripMenuItem.F);
 							_RenderingIntent = menu.LoadConnection;
 							menu.ResolvePane(processContext.ChangeResource[i].ToggleAssistant.ExtractControl[j]);
 							menu.GenerateView(_ExitToolStripMenuItem, _RenderingIntent);
@@ -972,10 +972,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			for (int i = QueueHelper.SearchFile(69381); i < childContext.ChangeResource.Count; i += QueueHelper.SearchFile(69469))
 			{
 				rect = new AffineTransform(childContext.SearchNode);
-				rect.ToggleBitmap = childContext.ChangeResource[i].DeleteDomain;
-				rect.IncreaseXmlFile = childContext.ChangeResource[i].DeployEditor;
+				rect.E = childContext.ChangeResource[i].DeleteDomain;
+				rect.F = childContext.ChangeResource[i].DeployEditor;
 				childContext.FormatRegistry.GenerateRegistry(processContext.FormatRegistry);
-				childContext.FormatRegistry.OpenOutline(rect);
+				childContext.FormatRegistry.Multiply(rect);
 				AffineTransform scale = toggleScalingMatrix.DeployComponent;
 				StreamBuffer temp
 					= toggleScalingMatrix.SelectConnection(childContext.ChangeResource[i].LoadOutline);
@@ -1002,12 +1002,12 @@ namespace GARSALIX.Applications.PDFXplorer
                     cropBox.CheckDeployment(new PdfNumber(box[QueueHelper.SearchFile(69453)] * QueueHelper.ToggleAssistant(69457)));
 					pageContext[AspectSettings.sessionHandle] = cropBox;
 					PdfArray matrix = new PdfArray();
-                    matrix.CheckDeployment(new PdfNumber(scale.BuildFile));
-                    matrix.CheckDeployment(new PdfNumber(scale.DeleteDomain));
-                    matrix.CheckDeployment(new PdfNumber(scale.DeployEditor));
-                    matrix.CheckDeployment(new PdfNumber(scale.LoadOutline));
-                    matrix.CheckDeployment(new PdfNumber(scale.ToggleBitmap));
-                    matrix.CheckDeployment(new PdfNumber(scale.IncreaseXmlFile));
+                    matrix.CheckDeployment(new PdfNumber(scale.A));
+                    matrix.CheckDeployment(new PdfNumber(scale.B));
+                    matrix.CheckDeployment(new PdfNumber(scale.C));
+                    matrix.CheckDeployment(new PdfNumber(scale.D));
+                    matrix.CheckDeployment(new PdfNumber(scale.E));
+                    matrix.CheckDeployment(new PdfNumber(scale.F));
 					pageContext[AspectSettings.lineList] = matrix;
 
 					pageContext[AspectSettings.captionHeader] = childContext.CheckServer[AspectSettings.captionHeader];

@@ -355,12 +355,12 @@ namespace GARSALIX.Applications.PDFXplorer
                                                                captionPosition.GetName("Font"));
             if (font != null)
             {
-                keywordsID.OpenStream(font.BuildFile,
-                              font.DeleteDomain,
-                              font.DeployEditor,
-                              font.LoadOutline,
-                              font.ToggleBitmap,
-                              font.IncreaseXmlFile);
+                keywordsID.OpenStream(font.A,
+                              font.B,
+                              font.C,
+                              font.D,
+                              font.E,
+                              font.F);
             }
 
             XmlNode shadingType = ToolboxSerializer.RebuildToolbar(windowAvailable,
@@ -1191,21 +1191,21 @@ namespace GARSALIX.Applications.PDFXplorer
                         // Reordering them changes the result.
                         curveBuilder = new AffineTransform();
 
-                        curveBuilder.JoinStub(-curveBuffer[6], -curveBuffer[7]);
+                        curveBuilder.Translate(-curveBuffer[6], -curveBuffer[7]);
 
-                        curveBuilder.SortEmulator(p);
-
-                        curveBuilder = new AffineTransform();
-                        curveBuilder.FormatTextFile(xCurrentPoint);
-
-
-                        curveBuilder.SortEmulator(p);
+                        curveBuilder.TransformPoints(p);
 
                         curveBuilder = new AffineTransform();
-                        curveBuilder.JoinStub(curveBuffer[6], curveBuffer[7]);
+                        curveBuilder.Rotate(xCurrentPoint);
 
 
-                        curveBuilder.SortEmulator(p);
+                        curveBuilder.TransformPoints(p);
+
+                        curveBuilder = new AffineTransform();
+                        curveBuilder.Translate(curveBuffer[6], curveBuffer[7]);
+
+
+                        curveBuilder.TransformPoints(p);
 
 
 
@@ -1302,12 +1302,12 @@ namespace GARSALIX.Applications.PDFXplorer
             if (sharpCSSFontLine != null)
             {
                 keywordsID.UncheckDevice();
-                keywordsID.OpenStream(sharpCSSFontLine.BuildFile,
-                              sharpCSSFontLine.DeleteDomain,
-                              sharpCSSFontLine.DeployEditor,
-                              sharpCSSFontLine.LoadOutline,
-                              sharpCSSFontLine.ToggleBitmap,
-                              sharpCSSFontLine.IncreaseXmlFile);
+                keywordsID.OpenStream(sharpCSSFontLine.A,
+                              sharpCSSFontLine.B,
+                              sharpCSSFontLine.C,
+                              sharpCSSFontLine.D,
+                              sharpCSSFontLine.E,
+                              sharpCSSFontLine.F);
             }
 
             AssistantEditor hints = new AssistantEditor(0, 0);
@@ -1492,12 +1492,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (childNode1 != null)
             {
-                keywordsID.OpenStream(childNode1.BuildFile,
-                              childNode1.DeleteDomain,
-                              childNode1.DeployEditor,
-                              childNode1.LoadOutline,
-                              childNode1.ToggleBitmap,
-                              childNode1.IncreaseXmlFile);
+                keywordsID.OpenStream(childNode1.A,
+                              childNode1.B,
+                              childNode1.C,
+                              childNode1.D,
+                              childNode1.E,
+                              childNode1.F);
             }
 
             if (bBoxChildNode != null)

@@ -1230,10 +1230,10 @@ namespace GARSALIX.Applications.PDFXplorer
             this.uriSet.Push(state);
             ClientHelper.PublishReference(this.previousLock.UnregisterActivator);
             var transform = new AffineTransform(QueueHelper.ToggleAssistant(1431758), QueueHelper.ToggleAssistant(1431766), QueueHelper.ToggleAssistant(1431774), QueueHelper.ToggleAssistant(1431782), windowAvailable, firstCategory);
-            transform.FormatTextFile(uriSet);
+            transform.Rotate(uriSet);
             // The block transform is followed by a second matrix that shifts by the first line's
             // offset. Both must be written before any line is drawn.
-            ClientHelper.DisableOutline(this.previousLock.UnregisterActivator, transform.BuildFile, transform.DeleteDomain, transform.DeployEditor, transform.LoadOutline, transform.ToggleBitmap, transform.IncreaseXmlFile);
+            ClientHelper.DisableOutline(this.previousLock.UnregisterActivator, transform.A, transform.B, transform.C, transform.D, transform.E, transform.F);
             ClientHelper.DisableOutline(this.previousLock.UnregisterActivator, QueueHelper.ToggleAssistant(1431790), QueueHelper.ToggleAssistant(1431798), QueueHelper.ToggleAssistant(1431806), QueueHelper.ToggleAssistant(1431814), QueueHelper.ToggleAssistant(1431822), firstLineOffset);
             var lineCount = keywordsID.JoinStub(previousLock);
             AllocateView();

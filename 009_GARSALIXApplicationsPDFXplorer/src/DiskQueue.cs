@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void PublishReference(AffineTransform transformationMatrix)
         {
             this.clipRect.GenerateRegistry(clipBox);
-            this.clipRect.OpenOutline(transformationMatrix);
+            this.clipRect.Multiply(transformationMatrix);
         }
 
         /// <summary>
@@ -268,7 +268,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.internalState.RebuildToolbar();
             this.activeMethod.RebuildToolbar();
             this.dictionaryObject.DisableOutline();
-            double lineWidth = this.clipRect.AttachView;
+            double lineWidth = this.clipRect.MeanScale;
             // Line widths below a minimum are raised, so very thin lines still produce visible
             // pixels.
             if (lineWidth < QueueHelper.ToggleAssistant(92854))
@@ -374,12 +374,12 @@ namespace GARSALIX.Applications.PDFXplorer
             ReferenceInfo outputRect;
             if (strokePath != null)
             {
-                double maskRenderWidth = this.clipRect.BuildFile;
+                double maskRenderWidth = this.clipRect.A;
                 // A stroke width below the minimum falls back to the alternative width from
                 // clipRect.
                 if (maskRenderWidth < QueueHelper.ToggleAssistant(93026))
                 {
-                    maskRenderWidth = this.clipRect.DeleteDomain;
+                    maskRenderWidth = this.clipRect.B;
                 }
                 this.dictionaryObject.DeleteEditor(this.qualityLevel, strokePath, this.clipRect, maskRenderWidth, QueueHelper.SearchFile(93034) != 0, QueueHelper.SearchFile(93038) != 0);
             }
@@ -485,14 +485,14 @@ namespace GARSALIX.Applications.PDFXplorer
             AffineTransform rm = new AffineTransform(this.clipRect);
             // Dividing by the image dimensions maps pixel coordinates onto the unit square before
             // the clip transform is applied.
-            rm.OpenOutline(AffineTransform.SearchLine(QueueHelper.ToggleAssistant(93082) / image.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93090) / image.ExitDevice.SaveComponent));
-            rm.ResolvePane();
+            rm.Multiply(AffineTransform.SearchLine(QueueHelper.ToggleAssistant(93082) / image.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93090) / image.ExitDevice.SaveComponent));
+            rm.Invert();
             image.CheckDialog = new PaneInvoker(rm);
             if (imageMask != null)
             {
                 AffineTransform bm = new AffineTransform(this.clipRect);
-                bm.OpenOutline(AffineTransform.SearchLine(QueueHelper.ToggleAssistant(93098) / imageMask.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93106) / imageMask.ExitDevice.SaveComponent));
-                bm.ResolvePane();
+                bm.Multiply(AffineTransform.SearchLine(QueueHelper.ToggleAssistant(93098) / imageMask.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93106) / imageMask.ExitDevice.SaveComponent));
+                bm.Invert();
                 imageMask.CheckDialog = new PaneInvoker(bm);
                 // The mask is prepared before the shared helpers are reset for the main image.
                 imageMask.DisconnectBitmap();
@@ -563,13 +563,13 @@ namespace GARSALIX.Applications.PDFXplorer
         void DeleteEditor(out int imageWidth, out int imageHeight)
         {
             double cx, cy;
-            this.clipRect.BatchBuildToolbar(QueueHelper.ToggleAssistant(93238), QueueHelper.ToggleAssistant(93246), out cx, out cy);
+            this.clipRect.TransformPoint(QueueHelper.ToggleAssistant(93238), QueueHelper.ToggleAssistant(93246), out cx, out cy);
 
             double tr_x, tr_y;
-            this.clipRect.BatchBuildToolbar(QueueHelper.ToggleAssistant(93254), QueueHelper.ToggleAssistant(93262), out tr_x, out tr_y);
+            this.clipRect.TransformPoint(QueueHelper.ToggleAssistant(93254), QueueHelper.ToggleAssistant(93262), out tr_x, out tr_y);
 
             double br_x, br_y;
-            this.clipRect.BatchBuildToolbar(QueueHelper.ToggleAssistant(93270), QueueHelper.ToggleAssistant(93278), out br_x, out br_y);
+            this.clipRect.TransformPoint(QueueHelper.ToggleAssistant(93270), QueueHelper.ToggleAssistant(93278), out br_x, out br_y);
             imageWidth = (int)(Math.Sqrt((tr_x - cx) * (tr_x - cx) + (tr_y - cy) * (tr_y - cy)) + QueueHelper.ToggleAssistant(93286));
             imageHeight = (int)(Math.Sqrt((br_x - tr_x) * (br_x - tr_x) + (br_y - tr_y) * (br_y - tr_y)) + QueueHelper.ToggleAssistant(93294));
         }

@@ -81,11 +81,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			AffineTransform transform = new AffineTransform();
 			double scaleX = resolutionX / QueueHelper.ToggleAssistant(67537);
 			double scaleY = resolutionY / QueueHelper.ToggleAssistant(67545);
-			transform.JoinStub(-box.SearchFile, -box.BuildFile);
-			transform.OpenOutline(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67553) != 0);
-			transform.OpenOutline(AffineTransform.EnableWindow(rotation), QueueHelper.SearchFile(67557) != 0);
+			transform.Translate(-box.SearchFile, -box.BuildFile);
+			transform.Multiply(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67553) != 0);
+			transform.Multiply(AffineTransform.EnableWindow(rotation), QueueHelper.SearchFile(67557) != 0);
 
-			double[] rectangle = transform.SelectResource(box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile);
+			double[] rectangle = transform.TransformBox(box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile);
 			int[] coordinates = new int[QueueHelper.SearchFile(67561)];
 			ReferenceInfo.BuildFile(rectangle[QueueHelper.SearchFile(67565)], rectangle[QueueHelper.SearchFile(67569)], rectangle[QueueHelper.SearchFile(67573)], rectangle[QueueHelper.SearchFile(67577)], out coordinates[QueueHelper.SearchFile(67581)], out coordinates[QueueHelper.SearchFile(67585)], out coordinates[QueueHelper.SearchFile(67589)], out coordinates[QueueHelper.SearchFile(67593)]);
 			return coordinates;
@@ -112,11 +112,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			// so the same resolution gives larger bounds when that factor is larger.
 			double scaleX = (scale * resolutionX) / QueueHelper.ToggleAssistant(67597);
 			double scaleY = (scale * resolutionY) / QueueHelper.ToggleAssistant(67605);
-			this.transform.JoinStub(-pageBox.SearchFile, -pageBox.BuildFile);
-			this.transform.OpenOutline(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67613) != 0);
-			this.transform.OpenOutline(AffineTransform.EnableWindow(this.page.OpenStream), QueueHelper.SearchFile(67617) != 0);
+			this.transform.Translate(-pageBox.SearchFile, -pageBox.BuildFile);
+			this.transform.Multiply(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67613) != 0);
+			this.transform.Multiply(AffineTransform.EnableWindow(this.page.OpenStream), QueueHelper.SearchFile(67617) != 0);
 
-			double[] rectangle = this.transform.SelectResource(pageBox.SearchFile, pageBox.RebuildToolbar, pageBox.ToggleAssistant, pageBox.BuildFile);
+			double[] rectangle = this.transform.TransformBox(pageBox.SearchFile, pageBox.RebuildToolbar, pageBox.ToggleAssistant, pageBox.BuildFile);
 			ReferenceInfo bounds = new ReferenceInfo(rectangle[QueueHelper.SearchFile(67621)], rectangle[QueueHelper.SearchFile(67625)], rectangle[QueueHelper.SearchFile(67629)], rectangle[QueueHelper.SearchFile(67633)]);
 			return bounds;
 		}

@@ -91,25 +91,25 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Quadrant 0 only translates and flips; it applies no rotation. The other
                 // quadrants rotate first, then shift by a different pair of box edges.
-                result.JoinStub(-keywordsID, -lastHandler);
-                result.OpenOutline(AffineTransform.SearchLine(horizontal, -vertical), QueueHelper.SearchFile(91298) != 0);
+                result.Translate(-keywordsID, -lastHandler);
+                result.Multiply(AffineTransform.SearchLine(horizontal, -vertical), QueueHelper.SearchFile(91298) != 0);
             }
             else if (quadrant == 1)
             {
-                result.FormatTextFile(QueueHelper.ToggleAssistant(91302));
-                result.DisableOutline(horizontal, -vertical);
-                result.JoinStub(-keywordsID, -windowAvailable);
+                result.Rotate(QueueHelper.ToggleAssistant(91302));
+                result.Scale(horizontal, -vertical);
+                result.Translate(-keywordsID, -windowAvailable);
             }
             else if (quadrant == 2)
             {
-                result.DisableOutline(-horizontal, vertical);
-                result.JoinStub(-firstCategory, -windowAvailable);
+                result.Scale(-horizontal, vertical);
+                result.Translate(-firstCategory, -windowAvailable);
             }
             else if (quadrant == 3)
             {
-                result.FormatTextFile(QueueHelper.ToggleAssistant(91310));
-                result.DisableOutline(horizontal, -vertical);
-                result.JoinStub(-firstCategory, -lastHandler);
+                result.Rotate(QueueHelper.ToggleAssistant(91310));
+                result.Scale(horizontal, -vertical);
+                result.Translate(-firstCategory, -lastHandler);
             }
 
             return result;
@@ -144,7 +144,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             nextUrl = new AffineTransform(windowAvailable);
-            nextUrl.OpenOutline(AffineTransform.SearchLine(urlCollection, urlLength), QueueHelper.SearchFile(91318) != 0);
+            nextUrl.Multiply(AffineTransform.SearchLine(urlCollection, urlLength), QueueHelper.SearchFile(91318) != 0);
             activePropStore = new AffineTransform(nextUrl);
             this.firstPropStore.BatchBuildToolbar(nextUrl);
             this.firstPropStore.BuildDevice(activePropStore);
@@ -244,19 +244,19 @@ namespace GARSALIX.Applications.PDFXplorer
                     right = bounds[QueueHelper.SearchFile(91430)];
                     top = bounds[QueueHelper.SearchFile(91434)];
                     AffineTransform transform = new AffineTransform(nextUrl);
-                    transform.OpenOutline(keywordsID.previousLock);
+                    transform.Multiply(keywordsID.previousLock);
                     double x1;
                     double y1;
-                    transform.BatchBuildToolbar(left, bottom, out x1, out y1);
+                    transform.TransformPoint(left, bottom, out x1, out y1);
                     double x2;
                     double y2;
-                    transform.BatchBuildToolbar(left, top, out x2, out y2);
+                    transform.TransformPoint(left, top, out x2, out y2);
                     double x3;
                     double y3;
-                    transform.BatchBuildToolbar(right, top, out x3, out y3);
+                    transform.TransformPoint(right, top, out x3, out y3);
                     double x4;
                     double y4;
-                    transform.BatchBuildToolbar(right, bottom, out x4, out y4);
+                    transform.TransformPoint(right, bottom, out x4, out y4);
                     // The first test checks whether the left and top edges stay horizontal and
                     // vertical. Failing that, the x of the left edge's ends decides whether to
                     // fall back to comparing the y values of the top edge, which covers a
@@ -313,19 +313,19 @@ namespace GARSALIX.Applications.PDFXplorer
             if (useBounds)
             {
                 AffineTransform transform = new AffineTransform(nextUrl);
-                transform.OpenOutline(keywordsID.previousLock);
+                transform.Multiply(keywordsID.previousLock);
                 double x1;
                 double y1;
-                transform.BatchBuildToolbar(left, bottom, out x1, out y1);
+                transform.TransformPoint(left, bottom, out x1, out y1);
                 double x2;
                 double y2;
-                transform.BatchBuildToolbar(left, top, out x2, out y2);
+                transform.TransformPoint(left, top, out x2, out y2);
                 double x3;
                 double y3;
-                transform.BatchBuildToolbar(right, top, out x3, out y3);
+                transform.TransformPoint(right, top, out x3, out y3);
                 double x4;
                 double y4;
-                transform.BatchBuildToolbar(right, bottom, out x4, out y4);
+                transform.TransformPoint(right, bottom, out x4, out y4);
                 // Uses a tolerance rather than exact equality, unlike AllocateNode, so that small
                 // rounding in the transform still counts as aligned.
                 useBounds = System.Math.Abs(x1 - x2) < QueueHelper.ToggleAssistant(91526)
@@ -393,7 +393,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             AffineTransform transform = new AffineTransform(nextUrl);
-            transform.OpenOutline(server.JoinStub);
+            transform.Multiply(server.JoinStub);
             int clipX = QueueHelper.SearchFile(91614);
             int clipY = QueueHelper.SearchFile(91618);
             int clipWidth = QueueHelper.SearchFile(91622);
@@ -423,7 +423,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ? QueueHelper.SearchFile(91666) != 0
                 : server.CheckBookmark[QueueHelper.SearchFile(91658)] < server.CheckBookmark[QueueHelper.SearchFile(91662)])
             {
-                double[] corners = transform.SelectResource(server.CheckBookmark[QueueHelper.SearchFile(91670)], server.CheckBookmark[QueueHelper.SearchFile(91674)], server.CheckBookmark[QueueHelper.SearchFile(91678)], server.CheckBookmark[QueueHelper.SearchFile(91682)]);
+                double[] corners = transform.TransformBox(server.CheckBookmark[QueueHelper.SearchFile(91670)], server.CheckBookmark[QueueHelper.SearchFile(91674)], server.CheckBookmark[QueueHelper.SearchFile(91678)], server.CheckBookmark[QueueHelper.SearchFile(91682)]);
                 ReferenceInfo boxArea = new ReferenceInfo(corners[QueueHelper.SearchFile(91686)], corners[QueueHelper.SearchFile(91690)], corners[QueueHelper.SearchFile(91694)], corners[QueueHelper.SearchFile(91698)]);
                 area = ReferenceInfo.ListActivity(area, boxArea);
 
@@ -439,7 +439,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Combining it with the shading transform at 445 happens after the device area has
             // been measured, because the area must be measured in untranslated device space.
             AffineTransform pageTransform = AffineTransform.AllocateNode(-area.keywordsID, -area.windowAvailable);
-            double[] points = pageTransform.SelectResource(area.keywordsID, area.windowAvailable, area.firstCategory, area.lastHandler);
+            double[] points = pageTransform.TransformBox(area.keywordsID, area.windowAvailable, area.firstCategory, area.lastHandler);
             ReferenceInfo deviceArea = new ReferenceInfo(points[QueueHelper.SearchFile(91710)], points[QueueHelper.SearchFile(91714)], points[QueueHelper.SearchFile(91718)], points[QueueHelper.SearchFile(91722)]);
             ActivatorFactory target = null;
             bool convert = QueueHelper.SearchFile(91726) != 0;
@@ -468,7 +468,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            pageTransform.OpenOutline(transform);
+            pageTransform.Multiply(transform);
 
             if (colorValues != null)
             {
@@ -681,20 +681,20 @@ namespace GARSALIX.Applications.PDFXplorer
             GroupStack group = keywordsID.lastHandler as GroupStack;
             bool useAlternate = QueueHelper.SearchFile(92226) != 0;
             double[] bounds = group.LoadOutline;
-            bounds = group.CheckBookmark.SelectResource(bounds[QueueHelper.SearchFile(92230)], bounds[QueueHelper.SearchFile(92234)], bounds[QueueHelper.SearchFile(92238)], bounds[QueueHelper.SearchFile(92242)]);
+            bounds = group.CheckBookmark.TransformBox(bounds[QueueHelper.SearchFile(92230)], bounds[QueueHelper.SearchFile(92234)], bounds[QueueHelper.SearchFile(92238)], bounds[QueueHelper.SearchFile(92242)]);
 
             if (bounds[QueueHelper.SearchFile(92246)] > (QueueHelper.ToggleAssistant(92250) * urlLength.ToggleAssistant)
                 ? QueueHelper.SearchFile(92270) != 0
                 : bounds[QueueHelper.SearchFile(92258)] > (QueueHelper.ToggleAssistant(92262) * urlLength.BuildFile))
             {
                 bounds = group.OpenOutline(urlLength);
-                bounds = group.CheckBookmark.SelectResource(bounds[QueueHelper.SearchFile(92274)], bounds[QueueHelper.SearchFile(92278)], bounds[QueueHelper.SearchFile(92282)], bounds[QueueHelper.SearchFile(92286)]);
+                bounds = group.CheckBookmark.TransformBox(bounds[QueueHelper.SearchFile(92274)], bounds[QueueHelper.SearchFile(92278)], bounds[QueueHelper.SearchFile(92282)], bounds[QueueHelper.SearchFile(92286)]);
                 useAlternate = QueueHelper.SearchFile(92290) != 0;
             }
 
-            bounds = nextUrl.SelectResource(bounds[QueueHelper.SearchFile(92294)], bounds[QueueHelper.SearchFile(92298)], bounds[QueueHelper.SearchFile(92302)], bounds[QueueHelper.SearchFile(92306)]);
+            bounds = nextUrl.TransformBox(bounds[QueueHelper.SearchFile(92294)], bounds[QueueHelper.SearchFile(92298)], bounds[QueueHelper.SearchFile(92302)], bounds[QueueHelper.SearchFile(92306)]);
             AffineTransform groupTransform = new AffineTransform(nextUrl);
-            groupTransform.OpenOutline(group.CheckBookmark);
+            groupTransform.Multiply(group.CheckBookmark);
             double[] box = group.LoadOutline;
 
             if (useAlternate)
@@ -702,7 +702,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 box = group.OpenOutline(urlLength);
             }
 
-            double[] points = groupTransform.SelectResource(box[QueueHelper.SearchFile(92310)], box[QueueHelper.SearchFile(92314)], box[QueueHelper.SearchFile(92318)], box[QueueHelper.SearchFile(92322)]);
+            double[] points = groupTransform.TransformBox(box[QueueHelper.SearchFile(92310)], box[QueueHelper.SearchFile(92314)], box[QueueHelper.SearchFile(92318)], box[QueueHelper.SearchFile(92322)]);
             points[QueueHelper.SearchFile(92326)] = points[QueueHelper.SearchFile(92330)] - points[QueueHelper.SearchFile(92334)];
             points[QueueHelper.SearchFile(92338)] = QueueHelper.ToggleAssistant(92342);
             points[QueueHelper.SearchFile(92350)] = points[QueueHelper.SearchFile(92354)] - points[QueueHelper.SearchFile(92358)];
@@ -711,7 +711,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // device space, onto the fresh surface, whose origin is at the group's transformed
             // corner. Any rotation or skew in nextUrl is not carried into it.
             AffineTransform mapping = LoadConnection(bounds, points);
-            mapping.OpenOutline(nextUrl);
+            mapping.Multiply(nextUrl);
             int width = (int)(points[QueueHelper.SearchFile(92374)] - points[QueueHelper.SearchFile(92378)] + QueueHelper.ToggleAssistant(92382));
             int height = (int)(points[QueueHelper.SearchFile(92390)] - points[QueueHelper.SearchFile(92394)] + QueueHelper.ToggleAssistant(92398));
             linePosition = linePosition.DeleteEditor(QueueHelper.SearchFile(92406), QueueHelper.SearchFile(92410), width, height);
@@ -737,21 +737,21 @@ namespace GARSALIX.Applications.PDFXplorer
             int yOrigin = QueueHelper.SearchFile(92450);
             AffineTransform result = new AffineTransform();
             double delta = keywordsID[xIndex] - keywordsID[xOrigin];
-            result.BuildFile = System.Math.Abs(delta) < QueueHelper.ToggleAssistant(92454)
+            result.A = System.Math.Abs(delta) < QueueHelper.ToggleAssistant(92454)
                                 ? QueueHelper.ToggleAssistant(92462)
                                 : (windowAvailable[xIndex] - windowAvailable[xOrigin]) / delta;
             delta = keywordsID[yIndex] - keywordsID[yOrigin];
 
-            result.LoadOutline = System.Math.Abs(delta) < QueueHelper.ToggleAssistant(92470)
+            result.D = System.Math.Abs(delta) < QueueHelper.ToggleAssistant(92470)
                                 ? QueueHelper.ToggleAssistant(92478)
                                 : (windowAvailable[yIndex] - windowAvailable[yOrigin]) / delta;
 
             // Each offset comes from the indexed point of its axis, so that point maps exactly
             // onto its target. The origin point lands on target only through the scale.
-            result.ToggleBitmap = windowAvailable[xIndex] - (keywordsID[xIndex] * result.BuildFile);
-            result.IncreaseXmlFile = windowAvailable[yIndex] - (keywordsID[yIndex] * result.LoadOutline);
-            result.DeleteDomain = QueueHelper.ToggleAssistant(92486);
-            result.DeployEditor = QueueHelper.ToggleAssistant(92494);
+            result.E = windowAvailable[xIndex] - (keywordsID[xIndex] * result.A);
+            result.F = windowAvailable[yIndex] - (keywordsID[yIndex] * result.D);
+            result.B = QueueHelper.ToggleAssistant(92486);
+            result.C = QueueHelper.ToggleAssistant(92494);
             return result;
         }
 
@@ -812,14 +812,14 @@ namespace GARSALIX.Applications.PDFXplorer
             PartitionCollection p2 = new PartitionCollection(maxX, minY);
             PartitionCollection p3 = new PartitionCollection(minX, maxY);
             PartitionCollection p4 = new PartitionCollection(maxX, maxY);
-            p1 = keywordsID.previousLock.BatchBuildToolbar(p1);
-            p2 = keywordsID.previousLock.BatchBuildToolbar(p2);
-            p3 = keywordsID.previousLock.BatchBuildToolbar(p3);
-            p4 = keywordsID.previousLock.BatchBuildToolbar(p4);
-            p1 = nextUrl.BatchBuildToolbar(p1);
-            p2 = nextUrl.BatchBuildToolbar(p2);
-            p3 = nextUrl.BatchBuildToolbar(p3);
-            p4 = nextUrl.BatchBuildToolbar(p4);
+            p1 = keywordsID.previousLock.TransformPoint(p1);
+            p2 = keywordsID.previousLock.TransformPoint(p2);
+            p3 = keywordsID.previousLock.TransformPoint(p3);
+            p4 = keywordsID.previousLock.TransformPoint(p4);
+            p1 = nextUrl.TransformPoint(p1);
+            p2 = nextUrl.TransformPoint(p2);
+            p3 = nextUrl.TransformPoint(p3);
+            p4 = nextUrl.TransformPoint(p4);
             double left = System.Math.Min(System.Math.Min(p1.SearchFile, p2.SearchFile), System.Math.Min(p3.SearchFile, p4.SearchFile));
             double bottom = System.Math.Min(System.Math.Min(p1.RebuildToolbar, p2.RebuildToolbar), System.Math.Min(p3.RebuildToolbar, p4.RebuildToolbar));
             double right = System.Math.Max(System.Math.Max(p1.SearchFile, p2.SearchFile), System.Math.Max(p3.SearchFile, p4.SearchFile));
@@ -856,8 +856,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The region surface starts at the area's lower-left corner. Subtracting that
                 // corner from the translation keeps content at the same device position relative
                 // to the smaller surface.
-                nextUrl.ToggleBitmap -= area.keywordsID;
-                nextUrl.IncreaseXmlFile -= area.windowAvailable;
+                nextUrl.E -= area.keywordsID;
+                nextUrl.F -= area.windowAvailable;
                 firstPropStore.BatchBuildToolbar(nextUrl);
                 firstPropStore.BuildDevice(nextUrl);
                 firstPropStore.DisconnectBitmap(QueueHelper.SearchFile(92594), QueueHelper.SearchFile(92598), area.ToggleDialog, area.ToggleAssistant);
@@ -954,14 +954,14 @@ namespace GARSALIX.Applications.PDFXplorer
             PartitionCollection p2 = new PartitionCollection(maxX, minY);
             PartitionCollection p3 = new PartitionCollection(minX, maxY);
             PartitionCollection p4 = new PartitionCollection(maxX, maxY);
-            p1 = keywordsID.previousLock.BatchBuildToolbar(p1);
-            p2 = keywordsID.previousLock.BatchBuildToolbar(p2);
-            p3 = keywordsID.previousLock.BatchBuildToolbar(p3);
-            p4 = keywordsID.previousLock.BatchBuildToolbar(p4);
-            p1 = nextUrl.BatchBuildToolbar(p1);
-            p2 = nextUrl.BatchBuildToolbar(p2);
-            p3 = nextUrl.BatchBuildToolbar(p3);
-            p4 = nextUrl.BatchBuildToolbar(p4);
+            p1 = keywordsID.previousLock.TransformPoint(p1);
+            p2 = keywordsID.previousLock.TransformPoint(p2);
+            p3 = keywordsID.previousLock.TransformPoint(p3);
+            p4 = keywordsID.previousLock.TransformPoint(p4);
+            p1 = nextUrl.TransformPoint(p1);
+            p2 = nextUrl.TransformPoint(p2);
+            p3 = nextUrl.TransformPoint(p3);
+            p4 = nextUrl.TransformPoint(p4);
             double left = System.Math.Min(System.Math.Min(p1.SearchFile, p2.SearchFile), System.Math.Min(p3.SearchFile, p4.SearchFile));
             double bottom = System.Math.Min(System.Math.Min(p1.RebuildToolbar, p2.RebuildToolbar), System.Math.Min(p3.RebuildToolbar, p4.RebuildToolbar));
             double right = System.Math.Max(System.Math.Max(p1.SearchFile, p2.SearchFile), System.Math.Max(p3.SearchFile, p4.SearchFile));
@@ -988,8 +988,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 linePosition = linePosition.DeleteEditor(area.keywordsID, area.windowAvailable, area.ToggleDialog, area.ToggleAssistant, bookmark.ToggleAssistant ? QueueHelper.SearchFile(92706) != 0 : (int)firstPropStore.AllocateNode() == QueueHelper.SearchFile(92702));
                 linePosition.ClearDomain(QueueHelper.SearchFile(92710), QueueHelper.SearchFile(92714));
                 firstPropStore = new DiskQueue(linePosition, this.firstCategory, lastHandler, this.windowAvailable);
-                nextUrl.ToggleBitmap -= area.keywordsID;
-                nextUrl.IncreaseXmlFile -= area.windowAvailable;
+                nextUrl.E -= area.keywordsID;
+                nextUrl.F -= area.windowAvailable;
                 firstPropStore.BatchBuildToolbar(nextUrl);
                 firstPropStore.BuildDevice(activePropStore);
                 firstPropStore.DisconnectBitmap(QueueHelper.SearchFile(92718), QueueHelper.SearchFile(92722), area.ToggleDialog, area.ToggleAssistant);

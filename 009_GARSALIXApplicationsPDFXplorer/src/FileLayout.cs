@@ -140,7 +140,7 @@ namespace GARSALIX.Applications.PDFXplorer
             : base(null)
         {
             // Copy constructor. Every value in the source dictionary is duplicated through
-            // RegisterConfig. After that, edits to the copy do not reach the source's entries.
+            // DeepCopy. After that, edits to the copy do not reach the source's entries.
             if (elementWidth == null)
                 throw new ArgumentNullException(LineManager.ExtractControl(15607));
 
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 while (enumerator.MoveNext())
                 {
                     KeyValuePair<GroupEditor, PdfObject> entry = enumerator.Current;
-                    this.firstCategory[entry.Key] = entry.Value.RegisterConfig();
+                    this.firstCategory[entry.Key] = entry.Value.DeepCopy();
                 }
             }
             finally
@@ -1382,7 +1382,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ViewEditor timerDocument = timerDocuments[i] as ViewEditor;
                 if (timerDocument != null && timerDocument[AspectSettings.outputInitialized] != null)
                 {
-                    timerDocument.NavigateTextFile(this.uriSet.JoinEmulator, timerDocument.BatchBuildEditor);
+                    timerDocument.WriteTo(this.uriSet.JoinEmulator, timerDocument.BatchBuildEditor);
                     timerDocument.UnregisterActivator = null;
                 }
             }

@@ -207,12 +207,12 @@ namespace GARSALIX.Applications.PDFXplorer {
 			toolsdemo.Expanded = QueueHelper.SearchFile(2666531) != 0;
 
 			object[] explorerArgs = new object[QueueHelper.SearchFile(2666535)];
-			explorerArgs[QueueHelper.SearchFile(2666539)] = keywordsID.CheckDeployment.BuildFile;
-			explorerArgs[QueueHelper.SearchFile(2666543)] = keywordsID.CheckDeployment.DeleteDomain;
-			explorerArgs[QueueHelper.SearchFile(2666547)] = keywordsID.CheckDeployment.DeployEditor;
-			explorerArgs[QueueHelper.SearchFile(2666551)] = keywordsID.CheckDeployment.LoadOutline;
-			explorerArgs[QueueHelper.SearchFile(2666555)] = keywordsID.CheckDeployment.ToggleBitmap;
-			explorerArgs[QueueHelper.SearchFile(2666559)] = keywordsID.CheckDeployment.IncreaseXmlFile;
+			explorerArgs[QueueHelper.SearchFile(2666539)] = keywordsID.CheckDeployment.A;
+			explorerArgs[QueueHelper.SearchFile(2666543)] = keywordsID.CheckDeployment.B;
+			explorerArgs[QueueHelper.SearchFile(2666547)] = keywordsID.CheckDeployment.C;
+			explorerArgs[QueueHelper.SearchFile(2666551)] = keywordsID.CheckDeployment.D;
+			explorerArgs[QueueHelper.SearchFile(2666555)] = keywordsID.CheckDeployment.E;
+			explorerArgs[QueueHelper.SearchFile(2666559)] = keywordsID.CheckDeployment.F;
 			// The six deployment values fill format 667040. Their order must match the order of
 			// the six detail rows below.
 			string explorer = string.Format(LineManager.ExtractControl(667040), explorerArgs);
@@ -225,32 +225,32 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 			object[] dialog1 = new object[QueueHelper.SearchFile(2666575)];
 			dialog1[QueueHelper.SearchFile(2666579)] = LineManager.ExtractControl(351658);
-			dialog1[QueueHelper.SearchFile(2666583)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.BuildFile);
+			dialog1[QueueHelper.SearchFile(2666583)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.A);
 			rootVariable.AppendNode(dialog1, dialog, null);
 
 			object[] dialog2 = new object[QueueHelper.SearchFile(2666587)];
 			dialog2[QueueHelper.SearchFile(2666591)] = LineManager.ExtractControl(351661);
-			dialog2[QueueHelper.SearchFile(2666595)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.DeleteDomain);
+			dialog2[QueueHelper.SearchFile(2666595)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.B);
 			rootVariable.AppendNode(dialog2, dialog, null);
 
 			object[] dialog3 = new object[QueueHelper.SearchFile(2666599)];
 			dialog3[QueueHelper.SearchFile(2666603)] = LineManager.ExtractControl(351664);
-			dialog3[QueueHelper.SearchFile(2666607)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.DeployEditor);
+			dialog3[QueueHelper.SearchFile(2666607)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.C);
 			rootVariable.AppendNode(dialog3, dialog, null);
 
 			object[] dialog4 = new object[QueueHelper.SearchFile(2666611)];
 			dialog4[QueueHelper.SearchFile(2666615)] = LineManager.ExtractControl(349728);
-			dialog4[QueueHelper.SearchFile(2666619)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.LoadOutline);
+			dialog4[QueueHelper.SearchFile(2666619)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.D);
 			rootVariable.AppendNode(dialog4, dialog, null);
 
 			object[] dialog5 = new object[QueueHelper.SearchFile(2666623)];
 			dialog5[QueueHelper.SearchFile(2666627)] = LineManager.ExtractControl(351667);
-			dialog5[QueueHelper.SearchFile(2666631)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.ToggleBitmap);
+			dialog5[QueueHelper.SearchFile(2666631)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.E);
 			rootVariable.AppendNode(dialog5, dialog, null);
 
 			object[] dialog0 = new object[QueueHelper.SearchFile(2666635)];
 			dialog0[QueueHelper.SearchFile(2666639)] = LineManager.ExtractControl(31272);
-			dialog0[QueueHelper.SearchFile(2666643)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.IncreaseXmlFile);
+			dialog0[QueueHelper.SearchFile(2666643)] = string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.F);
 			rootVariable.AppendNode(dialog0, dialog, null);
 
 			// These three nodes are declared here but are assigned only after the optional server

@@ -15,12 +15,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		// in this format string.
 		string format = LineManager.ExtractControl(667040);
 		object[] formatArgs = new object[6];
-		formatArgs[0] = keywordsID.CheckDeployment.BuildFile;
-		formatArgs[1] = keywordsID.CheckDeployment.DeleteDomain;
-		formatArgs[2] = keywordsID.CheckDeployment.DeployEditor;
-		formatArgs[3] = keywordsID.CheckDeployment.LoadOutline;
-		formatArgs[4] = keywordsID.CheckDeployment.ToggleBitmap;
-		formatArgs[5] = keywordsID.CheckDeployment.IncreaseXmlFile;
+		formatArgs[0] = keywordsID.CheckDeployment.A;
+		formatArgs[1] = keywordsID.CheckDeployment.B;
+		formatArgs[2] = keywordsID.CheckDeployment.C;
+		formatArgs[3] = keywordsID.CheckDeployment.D;
+		formatArgs[4] = keywordsID.CheckDeployment.E;
+		formatArgs[5] = keywordsID.CheckDeployment.F;
 		string text = string.Format(format, formatArgs);
 		// Root node for the transform summary. Its six children below show each value on its own,
 		// in the same order as the summary.
@@ -32,32 +32,32 @@ namespace GARSALIX.Applications.PDFXplorer
 		TreeListNode buildFileNode = rootVariable.AppendNode(new object[2]
 		{
 			LineManager.ExtractControl(351658),
-			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.BuildFile)
+			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.A)
 		}, matrixNode, null);
 		TreeListNode deleteDomainNode = rootVariable.AppendNode(new object[2]
 		{
 			LineManager.ExtractControl(351661),
-			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.DeleteDomain)
+			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.B)
 		}, matrixNode, null);
 		TreeListNode deployEditorNode = rootVariable.AppendNode(new object[2]
 		{
 			LineManager.ExtractControl(351664),
-			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.DeployEditor)
+			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.C)
 		}, matrixNode, null);
 		TreeListNode loadOutlineNode = rootVariable.AppendNode(new object[2]
 		{
 			LineManager.ExtractControl(349728),
-			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.LoadOutline)
+			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.D)
 		}, matrixNode, null);
 		TreeListNode toggleBitmapNode = rootVariable.AppendNode(new object[2]
 		{
 			LineManager.ExtractControl(351667),
-			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.ToggleBitmap)
+			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.E)
 		}, matrixNode, null);
 		TreeListNode increaseXmlFileNode = rootVariable.AppendNode(new object[2]
 		{
 			LineManager.ExtractControl(31272),
-			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.IncreaseXmlFile)
+			string.Format(LineManager.ExtractControl(349836), keywordsID.CheckDeployment.F)
 		}, matrixNode, null);
 		// The name row is added only when ListActivity differs from the empty string. Its third
 		// argument is the node tag; the matrix nodes pass null.
@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// patternMask is the point in page units. CloseAssistant maps it into display
 				// units. The layout tag built from the display point goes on each point node, so
 				// both coordinate forms carry the same tag.
-				PartitionCollection patternMask = keywordsID.CheckDeployment.BatchBuildToolbar(dockingPaneSet.DeleteDomain);
+				PartitionCollection patternMask = keywordsID.CheckDeployment.TransformPoint(dockingPaneSet.DeleteDomain);
 				PartitionCollection expression = this.keywordsID.CloseAssistant(patternMask);
 				DockingPaneLayout layout = new DockingPaneLayout(expression);
 				TreeListNode groupNode = rootVariable.AppendNode(new object[2]
@@ -193,7 +193,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// Same page-to-display layout as the DeleteDomain group, built for DeployEditor
 				// under its own group label.
-				PartitionCollection patternMask = keywordsID.CheckDeployment.BatchBuildToolbar(dockingPaneSet.DeployEditor);
+				PartitionCollection patternMask = keywordsID.CheckDeployment.TransformPoint(dockingPaneSet.DeployEditor);
 				PartitionCollection expression = this.keywordsID.CloseAssistant(patternMask);
 				DockingPaneLayout layout = new DockingPaneLayout(expression);
 				TreeListNode groupNode = rootVariable.AppendNode(new object[2]
@@ -281,7 +281,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// ExitProject is set.
 			if (viewLoader.ExitProject != null)
 			{
-				PartitionCollection patternMask = keywordsID.CheckDeployment.BatchBuildToolbar(viewLoader.ExitProject);
+				PartitionCollection patternMask = keywordsID.CheckDeployment.TransformPoint(viewLoader.ExitProject);
 				PartitionCollection expression = this.keywordsID.CloseAssistant(patternMask);
 				DockingPaneLayout layout = new DockingPaneLayout(expression);
 				TreeListNode groupNode = rootVariable.AppendNode(new object[2]
@@ -331,7 +331,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// depends on ExitProject.
 			if (viewLoader.ResolvePane != null)
 			{
-				PartitionCollection patternMask = keywordsID.CheckDeployment.BatchBuildToolbar(viewLoader.ResolvePane);
+				PartitionCollection patternMask = keywordsID.CheckDeployment.TransformPoint(viewLoader.ResolvePane);
 				PartitionCollection expression = this.keywordsID.CloseAssistant(patternMask);
 				DockingPaneLayout layout = new DockingPaneLayout(expression);
 				TreeListNode groupNode = rootVariable.AppendNode(new object[2]

@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal FunctionEditor(PdfObject loader, TreeListNode node, string caption)
 		{
 			this.loader = loader;
-			this.loader.activeLog += new EventHandler<EventArgs>(ToggleAssistant);
+			this.loader.Changed += new EventHandler<EventArgs>(ToggleAssistant);
 			this.node = node;
 			this.caption = caption;
 		}
@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			string suffix = "";
 			// Only one explorer type gets the prefix and suffix around the loader text. Other
 			// types show the caption, a separator and the plain loader text.
-			if(this.loader.ToggleXmlFile == (SymbolEditor)QueueHelper.SearchFile(2671503))
+			if(this.loader.Kind == (SymbolEditor)QueueHelper.SearchFile(2671503))
 				{
 				prefix = LineManager.ExtractControl(370314);
 				suffix = LineManager.ExtractControl(350156);
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 				if(disposing)
 					{
-					this.loader.activeLog -= new EventHandler<EventArgs>(ToggleAssistant);
+					this.loader.Changed -= new EventHandler<EventArgs>(ToggleAssistant);
 				}
 				disposed = QueueHelper.SearchFile(2671539) != 0;
 			}

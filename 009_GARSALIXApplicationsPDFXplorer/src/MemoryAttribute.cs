@@ -664,12 +664,12 @@ namespace GARSALIX.Applications.PDFXplorer
 								AffineTransform arrowBase = AffineTransform.EnableWindow(angle);
 
 								double[] rotation = new double[QueueHelper.SearchFile(2655423)];
-								rotation[QueueHelper.SearchFile(2655427)] = arrowBase.BuildFile;
-								rotation[QueueHelper.SearchFile(2655431)] = arrowBase.DeleteDomain;
-								rotation[QueueHelper.SearchFile(2655435)] = arrowBase.DeployEditor;
-								rotation[QueueHelper.SearchFile(2655439)] = arrowBase.LoadOutline;
-								rotation[QueueHelper.SearchFile(2655443)] = arrowBase.ToggleBitmap;
-								rotation[QueueHelper.SearchFile(2655447)] = arrowBase.IncreaseXmlFile;
+								rotation[QueueHelper.SearchFile(2655427)] = arrowBase.A;
+								rotation[QueueHelper.SearchFile(2655431)] = arrowBase.B;
+								rotation[QueueHelper.SearchFile(2655435)] = arrowBase.C;
+								rotation[QueueHelper.SearchFile(2655439)] = arrowBase.D;
+								rotation[QueueHelper.SearchFile(2655443)] = arrowBase.E;
+								rotation[QueueHelper.SearchFile(2655447)] = arrowBase.F;
 								PaneSerializer.RebuildToolbar(serializationInfo.UnregisterActivator, rotation);
 								PaneSerializer.SearchFile(serializationInfo.UnregisterActivator, LineManager.ExtractControl(31891));
 

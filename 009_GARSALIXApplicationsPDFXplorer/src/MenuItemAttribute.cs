@@ -150,12 +150,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value != null)
                 {
                     double[] buses = new double[QueueHelper.SearchFile(1430150)];
-                    buses[QueueHelper.SearchFile(1430154)] = value.BuildFile;
-                    buses[QueueHelper.SearchFile(1430158)] = value.DeleteDomain;
-                    buses[QueueHelper.SearchFile(1430162)] = value.DeployEditor;
-                    buses[QueueHelper.SearchFile(1430166)] = value.LoadOutline;
-                    buses[QueueHelper.SearchFile(1430170)] = value.ToggleBitmap;
-                    buses[QueueHelper.SearchFile(1430174)] = value.IncreaseXmlFile;
+                    buses[QueueHelper.SearchFile(1430154)] = value.A;
+                    buses[QueueHelper.SearchFile(1430158)] = value.B;
+                    buses[QueueHelper.SearchFile(1430162)] = value.C;
+                    buses[QueueHelper.SearchFile(1430166)] = value.D;
+                    buses[QueueHelper.SearchFile(1430170)] = value.E;
+                    buses[QueueHelper.SearchFile(1430174)] = value.F;
                     renderRepository = new PdfArray(buses);
                 }
                 windowMin[AspectSettings.lineList] = renderRepository;
@@ -294,12 +294,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value != null)
                 {
                     double[] buses = new double[QueueHelper.SearchFile(1430202)];
-                    buses[QueueHelper.SearchFile(1430206)] = value.BuildFile;
-                    buses[QueueHelper.SearchFile(1430210)] = value.DeleteDomain;
-                    buses[QueueHelper.SearchFile(1430214)] = value.DeployEditor;
-                    buses[QueueHelper.SearchFile(1430218)] = value.LoadOutline;
-                    buses[QueueHelper.SearchFile(1430222)] = value.ToggleBitmap;
-                    buses[QueueHelper.SearchFile(1430226)] = value.IncreaseXmlFile;
+                    buses[QueueHelper.SearchFile(1430206)] = value.A;
+                    buses[QueueHelper.SearchFile(1430210)] = value.B;
+                    buses[QueueHelper.SearchFile(1430214)] = value.C;
+                    buses[QueueHelper.SearchFile(1430218)] = value.D;
+                    buses[QueueHelper.SearchFile(1430222)] = value.E;
+                    buses[QueueHelper.SearchFile(1430226)] = value.F;
                     renderRepository = new PdfArray(buses);
                 }
                 pageContext.GenerateView[AspectSettings.lineList] = renderRepository;

@@ -184,12 +184,12 @@ namespace GARSALIX.Applications.PDFXplorer
 							base.ToString());
 		}
 
-		internal override void NavigateTextFile(MethodStream keywordsID, long windowAvailable)
+		internal override void WriteTo(MethodStream keywordsID, long windowAvailable)
 		{
 			bool compiler;
 
 			// The object is written only when the chosen condition holds; otherwise
-			// NavigateTextFile writes nothing for it.
+			// WriteTo writes nothing for it.
 			if (this.NavigateStub || keywordsID.ListActivity == false || this.BatchBuildPciture != BatchBuildEditor)
 			{
 				compiler = ((keywordsID.DeployEditor == this.activePropStore) ? 1 : 0) == QueueHelper.SearchFile(1872018);
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			MethodStream compiler = keywordsID as MethodStream;
 
-			// The MethodStream's DeployEditor value is recorded first, so NavigateTextFile can
+			// The MethodStream's DeployEditor value is recorded first, so WriteTo can
 			// compare against it on later calls.
 			activePropStore = compiler.DeployEditor;
 
@@ -255,7 +255,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			compiler.LoadOutline.Write(PdfObject.windowMap, QueueHelper.SearchFile(1872054), PdfObject.rootReason);
 		}
 
-		protected internal override bool ExitTemplate(PdfObject keywordsID)
+		protected internal override bool IsEqualTo(PdfObject keywordsID)
 		{
 			// Compares equal only to another ViewEditor; any other PdfObject, including
 			// null, gets the constant answer.
@@ -288,7 +288,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// Contents with matching lengths are not compared byte for byte; the result comes from
 			// the base comparison.
-			return base.ExitTemplate(keywordsID);
+			return base.IsEqualTo(keywordsID);
 		}
 
 		#endregion Methods
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				this.lastHandler = value;
 				this.childLog = null;
-				LoadGroup();
+				RaiseChanged();
 			}
 		}
 
@@ -361,7 +361,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return lastHandler;
 		}
 
-		internal override void NavigateTextFile(MethodStream keywordsID, long windowAvailable)
+		internal override void WriteTo(MethodStream keywordsID, long windowAvailable)
 		{
 			// Stored bytes take priority over the text; the text is converted only when no bytes
 			// are stored.
@@ -445,7 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.WriteByte((byte)QueueHelper.SearchFile(1872190));
 		}
 
-		protected internal override bool ExitTemplate(PdfObject keywordsID)
+		protected internal override bool IsEqualTo(PdfObject keywordsID)
 		{
 			SolutionService docType = keywordsID as SolutionService;
 
@@ -464,7 +464,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Returns a copy of the current object
 		/// </summary>
 		/// <returns>A copy of the current object</returns>
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			// The copy takes both the text and any bytes set through AttachDirectory.
 			SolutionService copy = new SolutionService(this.lastHandler);

@@ -22,17 +22,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			cell = pattern.IncreaseXmlFile as ComponentInfo;
 			toDevice = new AffineTransform(device);
-			toDevice.OpenOutline(pattern.CheckBookmark);
+			toDevice.Multiply(pattern.CheckBookmark);
 			toPattern = new AffineTransform(toDevice);
-			toPattern.ResolvePane();
+			toPattern.Invert();
 			double[] box = pattern.LoadOutline;
 			boxX = Math.Min(box[0], box[2]);
 			boxY = Math.Min(box[1], box[3]);
 			stepX = Math.Abs(pattern.AttachView);
 			stepY = Math.Abs(pattern.ExitProject);
-			double[] bounds = pattern.CheckBookmark.SelectResource(boxX, boxY, Math.Max(box[0], box[2]), Math.Max(box[1], box[3]));
-			bounds = device.SelectResource(bounds[0], bounds[1], bounds[2], bounds[3]);
-			double[] points = toDevice.SelectResource(boxX, boxY, Math.Max(box[0], box[2]), Math.Max(box[1], box[3]));
+			double[] bounds = pattern.CheckBookmark.TransformBox(boxX, boxY, Math.Max(box[0], box[2]), Math.Max(box[1], box[3]));
+			bounds = device.TransformBox(bounds[0], bounds[1], bounds[2], bounds[3]);
+			double[] points = toDevice.TransformBox(boxX, boxY, Math.Max(box[0], box[2]), Math.Max(box[1], box[3]));
 			scaleX = bounds[2] == bounds[0] ? 1 : (points[2] - points[0]) / (bounds[2] - bounds[0]);
 			scaleY = bounds[3] == bounds[1] ? 1 : (points[3] - points[1]) / (bounds[3] - bounds[1]);
 			originX = bounds[0];
@@ -45,12 +45,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			for (int i = 0; i < previousLock; i++)
 			{
 				double x, y;
-				toPattern.BatchBuildToolbar(firstCategory + i + pathCollection, lastHandler + reasonList, out x, out y);
+				toPattern.TransformPoint(firstCategory + i + pathCollection, lastHandler + reasonList, out x, out y);
 				if (stepX > 0)
 					x = boxX + (x - boxX) - Math.Floor((x - boxX) / stepX) * stepX;
 				if (stepY > 0)
 					y = boxY + (y - boxY) - Math.Floor((y - boxY) / stepY) * stepY;
-				toDevice.BatchBuildToolbar(x, y, out x, out y);
+				toDevice.TransformPoint(x, y, out x, out y);
 				int color = 0;
 				if (cell != null)
 				{

@@ -183,12 +183,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			return values;
 		}
 
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			PdfArray copy = new PdfArray();
 			foreach (PdfObject value in items)
 			{
-				copy.items.Add(value is TreeNodeStream ? value : value.RegisterConfig());
+				copy.items.Add(value is TreeNodeStream ? value : value.DeepCopy());
 			}
 			return copy;
 		}
@@ -201,7 +201,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			PdfArray other = src as PdfArray;
 			if (other == null || other.items.Count != items.Count)
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			for (int i = 0; i < items.Count; i++)
 			{
-				if (!(ReferenceEquals(items[i], other.items[i]) || items[i].ExitTemplate(other.items[i])))
+				if (!(ReferenceEquals(items[i], other.items[i]) || items[i].IsEqualTo(other.items[i])))
 				{
 					return false;
 				}
@@ -219,7 +219,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Writes the array; an indirect item is written as its reference.</summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			PdfDictionary.WriteText(src, "[");
 			for (int i = 0; i < items.Count; i++)

@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				this.value = value;
-				LoadGroup();
+				RaiseChanged();
 			}
 		}
 
@@ -46,18 +46,18 @@ namespace GARSALIX.Applications.PDFXplorer
 			return value ? "true" : "false";
 		}
 
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			PdfDictionary.WriteText(src, ToString());
 		}
 
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			PdfBoolean other = src as PdfBoolean;
 			return other != null && other.value == value;
 		}
 
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			return new PdfBoolean(value);
 		}

@@ -210,12 +210,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			return new PdfDictionary(entries);
 		}
 
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			PdfDictionary copy = new PdfDictionary();
 			foreach (KeyValuePair<GroupEditor, PdfObject> entry in entries)
 			{
-				copy[entry.Key] = entry.Value is TreeNodeStream ? entry.Value : entry.Value.RegisterConfig();
+				copy[entry.Key] = entry.Value is TreeNodeStream ? entry.Value : entry.Value.DeepCopy();
 			}
 			return copy;
 		}
@@ -228,7 +228,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			PdfDictionary other = src as PdfDictionary;
 			if (other == null || other.entries.Count != entries.Count)
@@ -238,7 +238,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			foreach (KeyValuePair<GroupEditor, PdfObject> entry in entries)
 			{
 				PdfObject value = other[entry.Key];
-				if (value == null || !(ReferenceEquals(value, entry.Value) || entry.Value.ExitTemplate(value)))
+				if (value == null || !(ReferenceEquals(value, entry.Value) || entry.Value.IsEqualTo(value)))
 				{
 					return false;
 				}
@@ -249,7 +249,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the dictionary; an indirect value is written as its reference.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			DeleteIcon(src, nextPropStore);
 		}
@@ -263,7 +263,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PdfDictionary.WriteText(src, "<<");
 			foreach (KeyValuePair<GroupEditor, PdfObject> entry in entries)
 			{
-				entry.Key.NavigateTextFile(src, nextPropStore);
+				entry.Key.WriteTo(src, nextPropStore);
 				PdfDictionary.WriteText(src, " ");
 				PdfDictionary.WriteValue(src, entry.Value, nextPropStore);
 				PdfDictionary.WriteText(src, "\n");
@@ -288,7 +288,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else
 			{
-				value.NavigateTextFile(src, nextPropStore);
+				value.WriteTo(src, nextPropStore);
 			}
 		}
 	}

@@ -42,7 +42,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return LineManager.ExtractControl(24597) + htmlStringBuilder.ToString() + LineManager.ExtractControl(24600);
 		}
 
-		internal override void NavigateTextFile(MethodStream keywordsID, long windowAvailable)
+		internal override void WriteTo(MethodStream keywordsID, long windowAvailable)
 		{
 			// Each nibble indexes this digit table, so the table must hold at least sixteen
 			// characters.
@@ -66,12 +66,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.LoadOutline.WriteByte((byte)QueueHelper.SearchFile(1871118));
 		}
 
-		protected internal override bool ExitTemplate(PdfObject keywordsID)
+		protected internal override bool IsEqualTo(PdfObject keywordsID)
 		{
 			return QueueHelper.SearchFile(1871122) != 0;
 		}
 			
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			// The clone shares the same byte array; changes to its contents show in both.
 			return new PdfHexString(lastHandler);

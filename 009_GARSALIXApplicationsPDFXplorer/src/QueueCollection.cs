@@ -81,25 +81,25 @@ namespace GARSALIX.Applications.PDFXplorer
 			AffineTransform storeScope = new AffineTransform();
 			if (reverse == 0)
 			{
-				storeScope.JoinStub(-minX, minY);
-				storeScope.DisableOutline(num, -num2);
+				storeScope.Translate(-minX, minY);
+				storeScope.Scale(num, -num2);
 			}
 			else if (reverse == QueueHelper.SearchFile(69673) || reverse == QueueHelper.SearchFile(69689))
 			{
-				storeScope.FormatTextFile(QueueHelper.ToggleAssistant(69701));
-				storeScope.DisableOutline(num, -num2);
-				storeScope.JoinStub(-minX, -maxY);
+				storeScope.Rotate(QueueHelper.ToggleAssistant(69701));
+				storeScope.Scale(num, -num2);
+				storeScope.Translate(-minX, -maxY);
 			}
 			else if (reverse == QueueHelper.SearchFile(69677) || reverse == QueueHelper.SearchFile(69693))
 			{
-				storeScope.DisableOutline(-num, num2);
-				storeScope.JoinStub(-maxX, -maxY);
+				storeScope.Scale(-num, num2);
+				storeScope.Translate(-maxX, -maxY);
 			}
 			else if (reverse == QueueHelper.SearchFile(69681) || reverse == QueueHelper.SearchFile(69697))
 			{
-				storeScope.FormatTextFile(QueueHelper.ToggleAssistant(69709));
-				storeScope.DisableOutline(num, -num2);
-				storeScope.JoinStub(-maxX, -minY);
+				storeScope.Rotate(QueueHelper.ToggleAssistant(69709));
+				storeScope.Scale(num, -num2);
+				storeScope.Translate(-maxX, -minY);
 			}
 			return storeScope;
 		}
@@ -161,7 +161,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			AffineTransform storeScope = new AffineTransform(this.Rsrc);
 			// The element transform is the page transform combined with the current matrix. A copy
 			// of Rsrc is used so the page transform is not changed.
-			storeScope.OpenOutline(this.versionMap.previousLock);
+			storeScope.Multiply(this.versionMap.previousLock);
 			this.Lwriter.WriteStartElement(LineManager.ExtractControl(349719));
 			this.Lwriter.WriteAttributeString(LineManager.ExtractControl(349728), QueueCollection.LoadConnection(path));
 			this.Lwriter.WriteAttributeString(LineManager.ExtractControl(349731), LineManager.ExtractControl(349740));
@@ -225,7 +225,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			base.DisableOutline(path, transf, info, flag);
 			this.versionMap.uriSet.SortEmulator(this.versionMap.urlCollection, QueueHelper.SearchFile(69853), this.cmID, QueueHelper.SearchFile(69857));
 			AffineTransform storeScope = new AffineTransform(this.Rsrc);
-			storeScope.OpenOutline(this.versionMap.previousLock);
+			storeScope.Multiply(this.versionMap.previousLock);
 			this.Lwriter.WriteStartElement(LineManager.ExtractControl(349719));
 			this.Lwriter.WriteAttributeString(LineManager.ExtractControl(349728), QueueCollection.LoadConnection(path));
 			this.Lwriter.WriteAttributeString(LineManager.ExtractControl(349731), string.Format(LineManager.ExtractControl(349762), new object[]
@@ -251,7 +251,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			base.SortEmulator(path, transf, info, flag);
 			AffineTransform storeScope = new AffineTransform(this.Rsrc);
-			storeScope.OpenOutline(this.versionMap.previousLock);
+			storeScope.Multiply(this.versionMap.previousLock);
 			string text = QueueCollection.LoadConnection(path);
 			// For a real clip, the path goes inside a clip element with a fresh id. A group
 			// element that references that id is then opened and deliberately left open. Its
@@ -307,7 +307,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			AffineTransform storeScope = new AffineTransform(this.Rsrc);
-			storeScope.OpenOutline(image.JoinStub);
+			storeScope.Multiply(image.JoinStub);
 			// The visible area starts as the whole state rectangle and is narrowed below to the
 			// transformed image box.
 			ReferenceInfo referenceInfo = new ReferenceInfo((int)this.state.ToggleDialog, (int)this.state.ToggleAssistant, (int)(this.state.ToggleDialog + this.state.BuildFile), (int)(this.state.ToggleAssistant + this.state.DeleteDomain));
@@ -321,7 +321,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// intersection is empty in either dimension, nothing is drawn.
 			if (image.CheckBookmark[QueueHelper.SearchFile(69941)] < image.CheckBookmark[QueueHelper.SearchFile(69945)] && image.CheckBookmark[QueueHelper.SearchFile(69949)] < image.CheckBookmark[QueueHelper.SearchFile(69953)])
 			{
-				double[] array2 = storeScope.SelectResource(image.CheckBookmark[QueueHelper.SearchFile(69961)], image.CheckBookmark[QueueHelper.SearchFile(69965)], image.CheckBookmark[QueueHelper.SearchFile(69969)], image.CheckBookmark[QueueHelper.SearchFile(69973)]);
+				double[] array2 = storeScope.TransformBox(image.CheckBookmark[QueueHelper.SearchFile(69961)], image.CheckBookmark[QueueHelper.SearchFile(69965)], image.CheckBookmark[QueueHelper.SearchFile(69969)], image.CheckBookmark[QueueHelper.SearchFile(69973)]);
 				ReferenceInfo referenceInfo2 = new ReferenceInfo(array2[QueueHelper.SearchFile(69977)], array2[QueueHelper.SearchFile(69981)], array2[QueueHelper.SearchFile(69985)], array2[QueueHelper.SearchFile(69989)]);
 				referenceInfo = ReferenceInfo.ListActivity(referenceInfo, referenceInfo2);
 				if (referenceInfo.ToggleDialog == 0 || referenceInfo.ToggleAssistant == QueueHelper.SearchFile(69993))
@@ -332,10 +332,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Translates the output so the visible area's corner becomes the origin. The loader is
 			// then sized to that area alone.
 			AffineTransform storeScope2 = AffineTransform.AllocateNode(-referenceInfo.keywordsID, -referenceInfo.windowAvailable);
-			double[] array3 = storeScope2.SelectResource(referenceInfo.keywordsID, referenceInfo.windowAvailable, referenceInfo.firstCategory, referenceInfo.lastHandler);
+			double[] array3 = storeScope2.TransformBox(referenceInfo.keywordsID, referenceInfo.windowAvailable, referenceInfo.firstCategory, referenceInfo.lastHandler);
 			ReferenceInfo referenceInfo3 = new ReferenceInfo(array3[QueueHelper.SearchFile(70001)], array3[QueueHelper.SearchFile(70005)], array3[QueueHelper.SearchFile(70009)], array3[QueueHelper.SearchFile(70013)]);
 			ConditionLoader conditionLoader = new ConditionLoader(referenceInfo3.ToggleDialog, referenceInfo3.ToggleAssistant);
-			storeScope2.OpenOutline(storeScope);
+			storeScope2.Multiply(storeScope);
 			if (array != null)
 			{
 				// The decode colour is packed into one int, starting from a base value and adding
@@ -383,7 +383,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			base.BuildDevice(xObject, transf);
 			AffineTransform storeScope = new AffineTransform(this.Rsrc);
-			storeScope.OpenOutline(this.versionMap.previousLock);
+			storeScope.Multiply(this.versionMap.previousLock);
 			this.versionMap = this.rootVariable;
 		}
 
@@ -396,7 +396,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			base.IncreaseForm(xObject, transf);
 			AffineTransform storeScope = new AffineTransform(this.Rsrc);
-			storeScope.OpenOutline(this.versionMap.previousLock);
+			storeScope.Multiply(this.versionMap.previousLock);
 			this.versionMap.uriSet.SortEmulator(this.versionMap.urlCollection, QueueHelper.SearchFile(70169), this.cmID, QueueHelper.SearchFile(70173));
 			this.versionMap = this.rootVariable;
 		}
@@ -409,21 +409,21 @@ namespace GARSALIX.Applications.PDFXplorer
 			// origin-anchored box. Its far corner becomes width and height, and the near corner is
 			// set to a fixed value.
 			AffineTransform storeScope = new AffineTransform(group.CheckBookmark);
-			storeScope.OpenOutline(this.Rsrc);
+			storeScope.Multiply(this.Rsrc);
 			double[] selectSourceRect = group.LoadOutline;
-			double[] array = storeScope.SelectResource(selectSourceRect[QueueHelper.SearchFile(70177)], selectSourceRect[QueueHelper.SearchFile(70181)], selectSourceRect[QueueHelper.SearchFile(70185)], selectSourceRect[QueueHelper.SearchFile(70189)]);
+			double[] array = storeScope.TransformBox(selectSourceRect[QueueHelper.SearchFile(70177)], selectSourceRect[QueueHelper.SearchFile(70181)], selectSourceRect[QueueHelper.SearchFile(70185)], selectSourceRect[QueueHelper.SearchFile(70189)]);
 			array[QueueHelper.SearchFile(70193)] = array[QueueHelper.SearchFile(70197)] - array[QueueHelper.SearchFile(70201)];
 			array[QueueHelper.SearchFile(70205)] = QueueHelper.ToggleAssistant(70209);
 			array[QueueHelper.SearchFile(70217)] = array[QueueHelper.SearchFile(70221)] - array[QueueHelper.SearchFile(70225)];
 			array[QueueHelper.SearchFile(70229)] = QueueHelper.ToggleAssistant(70233);
 			selectSourceRect = group.LoadOutline;
-			selectSourceRect = group.CheckBookmark.SelectResource(selectSourceRect[QueueHelper.SearchFile(70241)], selectSourceRect[QueueHelper.SearchFile(70245)], selectSourceRect[QueueHelper.SearchFile(70249)], selectSourceRect[QueueHelper.SearchFile(70253)]);
-			double[] bounds = this.Rsrc.SelectResource(selectSourceRect[QueueHelper.SearchFile(70257)], selectSourceRect[QueueHelper.SearchFile(70261)], selectSourceRect[QueueHelper.SearchFile(70265)], selectSourceRect[QueueHelper.SearchFile(70269)]);
+			selectSourceRect = group.CheckBookmark.TransformBox(selectSourceRect[QueueHelper.SearchFile(70241)], selectSourceRect[QueueHelper.SearchFile(70245)], selectSourceRect[QueueHelper.SearchFile(70249)], selectSourceRect[QueueHelper.SearchFile(70253)]);
+			double[] bounds = this.Rsrc.TransformBox(selectSourceRect[QueueHelper.SearchFile(70257)], selectSourceRect[QueueHelper.SearchFile(70261)], selectSourceRect[QueueHelper.SearchFile(70265)], selectSourceRect[QueueHelper.SearchFile(70269)]);
 			// Replaces Rsrc with a mapping from the group's page-space bounds onto that box,
 			// followed by the old page transform. Content inside the group is placed relative to
 			// the group's own origin.
 			AffineTransform storeScope2 = this.ToggleMenu(bounds, array);
-			storeScope2.OpenOutline(this.Rsrc);
+			storeScope2.Multiply(this.Rsrc);
 			this.Rsrc = storeScope2;
 			this.versionMap = this.rootVariable;
 		}
@@ -442,14 +442,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			int num4 = QueueHelper.SearchFile(70317);
 			AffineTransform storeScope = new AffineTransform();
 			double num5 = Orig[num] - Orig[num3];
-			storeScope.BuildFile = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70321)) ? QueueHelper.ToggleAssistant(70329) : ((Dest[num] - Dest[num3]) / num5));
+			storeScope.A = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70321)) ? QueueHelper.ToggleAssistant(70329) : ((Dest[num] - Dest[num3]) / num5));
 			num5 = Orig[num2] - Orig[num4];
-			storeScope.LoadOutline = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70337)) ? QueueHelper.ToggleAssistant(70345) : ((Dest[num2] - Dest[num4]) / num5));
-			storeScope.ToggleBitmap = Dest[num] - Orig[num] * storeScope.BuildFile;
-			storeScope.IncreaseXmlFile = Dest[num2] - Orig[num2] * storeScope.LoadOutline;
+			storeScope.D = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70337)) ? QueueHelper.ToggleAssistant(70345) : ((Dest[num2] - Dest[num4]) / num5));
+			storeScope.E = Dest[num] - Orig[num] * storeScope.A;
+			storeScope.F = Dest[num2] - Orig[num2] * storeScope.D;
 			// No skew or rotation terms are set; the result only scales and translates.
-			storeScope.DeleteDomain = QueueHelper.ToggleAssistant(70353);
-			storeScope.DeployEditor = QueueHelper.ToggleAssistant(70361);
+			storeScope.B = QueueHelper.ToggleAssistant(70353);
+			storeScope.C = QueueHelper.ToggleAssistant(70361);
 			return storeScope;
 		}
 
@@ -482,14 +482,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				// All four corners are mapped, not just two, because rotation can swap which
 				// corner ends up at min or max. The output box is the bounding box of the mapped
 				// corners.
-				partitionCollection = this.versionMap.previousLock.BatchBuildToolbar(partitionCollection);
-				partitionCollection2 = this.versionMap.previousLock.BatchBuildToolbar(partitionCollection2);
-				partitionCollection3 = this.versionMap.previousLock.BatchBuildToolbar(partitionCollection3);
-				partitionCollection4 = this.versionMap.previousLock.BatchBuildToolbar(partitionCollection4);
-				partitionCollection = this.Rsrc.BatchBuildToolbar(partitionCollection);
-				partitionCollection2 = this.Rsrc.BatchBuildToolbar(partitionCollection2);
-				partitionCollection3 = this.Rsrc.BatchBuildToolbar(partitionCollection3);
-				partitionCollection4 = this.Rsrc.BatchBuildToolbar(partitionCollection4);
+				partitionCollection = this.versionMap.previousLock.TransformPoint(partitionCollection);
+				partitionCollection2 = this.versionMap.previousLock.TransformPoint(partitionCollection2);
+				partitionCollection3 = this.versionMap.previousLock.TransformPoint(partitionCollection3);
+				partitionCollection4 = this.versionMap.previousLock.TransformPoint(partitionCollection4);
+				partitionCollection = this.Rsrc.TransformPoint(partitionCollection);
+				partitionCollection2 = this.Rsrc.TransformPoint(partitionCollection2);
+				partitionCollection3 = this.Rsrc.TransformPoint(partitionCollection3);
+				partitionCollection4 = this.Rsrc.TransformPoint(partitionCollection4);
 				double num5 = Math.Min(Math.Min(partitionCollection.SearchFile, partitionCollection2.SearchFile), Math.Min(partitionCollection3.SearchFile, partitionCollection4.SearchFile));
 				double num6 = Math.Min(Math.Min(partitionCollection.RebuildToolbar, partitionCollection2.RebuildToolbar), Math.Min(partitionCollection3.RebuildToolbar, partitionCollection4.RebuildToolbar));
 				double num7 = Math.Max(Math.Max(partitionCollection.SearchFile, partitionCollection2.SearchFile), Math.Max(partitionCollection3.SearchFile, partitionCollection4.SearchFile));
@@ -510,8 +510,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					// Rsrc is copied before the shift, so earlier holders of the old instance keep
 					// their transform.
 					this.Rsrc = new AffineTransform(this.Rsrc);
-					this.Rsrc.ToggleBitmap = this.Rsrc.ToggleBitmap - (double)referenceInfo.keywordsID;
-					this.Rsrc.IncreaseXmlFile = this.Rsrc.IncreaseXmlFile - (double)referenceInfo.windowAvailable;
+					this.Rsrc.E = this.Rsrc.E - (double)referenceInfo.keywordsID;
+					this.Rsrc.F = this.Rsrc.F - (double)referenceInfo.windowAvailable;
 					this.RsrcCurr = new AffineTransform(this.Rsrc);
 				}
 				if (template.IncreaseXmlFile && template.ExitProject != null)
@@ -657,12 +657,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			return string.Format(System.Globalization.CultureInfo.InvariantCulture, LineManager.ExtractControl(350428), new object[]
 			{
-				Rsrc.BuildFile,
-				Rsrc.DeleteDomain,
-				Rsrc.DeployEditor,
-				Rsrc.LoadOutline,
-				Rsrc.ToggleBitmap,
-				Rsrc.IncreaseXmlFile
+				Rsrc.A,
+				Rsrc.B,
+				Rsrc.C,
+				Rsrc.D,
+				Rsrc.E,
+				Rsrc.F
 			});
 		}
 

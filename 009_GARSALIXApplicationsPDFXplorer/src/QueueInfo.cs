@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             windowAvailable[QueueHelper.SearchFile(2631892)], windowAvailable[QueueHelper.SearchFile(2631896)], windowAvailable[QueueHelper.SearchFile(2631900)],
                             windowAvailable[QueueHelper.SearchFile(2631904)], windowAvailable[QueueHelper.SearchFile(2631908)], windowAvailable[QueueHelper.SearchFile(2631912)]);
                         MethodConverter loaderData = captionDisposed.Peek();
-                        loaderData.FormatRegistry.OpenOutline(matchInfo);
+                        loaderData.FormatRegistry.Multiply(matchInfo);
                     }
                     else
                     {
@@ -152,7 +152,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                     PartitionCollection[] pageCleanup = undoesCount;
                                     // The corners are transformed in place, so the same array then
                                     // stored on the record already holds page coordinates.
-                                    loaderData.FormatRegistry.SortEmulator(pageCleanup);
+                                    loaderData.FormatRegistry.TransformPoints(pageCleanup);
                                     cloneEditor.SelectResource = pageCleanup;
                                     cloneEditor.IncreaseForm = dataDestination.ToggleMemory(LineManager.ExtractControl(347902), QueueHelper.SearchFile(2632028));
                                     cloneEditor.SaveComponent = dataDestination.ToggleMemory(LineManager.ExtractControl(347915), QueueHelper.SearchFile(2632032));
@@ -203,7 +203,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                             // caller's state.
                                             AffineTransform matchInfo = new AffineTransform(contexts.IncreaseDomain());
                                             loaderData = MethodConverter.ExitIcon(loaderData);
-                                            loaderData.FormatRegistry.OpenOutline(matchInfo);
+                                            loaderData.FormatRegistry.Multiply(matchInfo);
                                         }
                                         // A fresh walker with the copied state handles the group,
                                         // inheriting the same reading flag so nested pictures are
@@ -247,7 +247,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 imageTitle[QueueHelper.SearchFile(2632192)] = new PartitionCollection(QueueHelper.ToggleAssistant(2632196), QueueHelper.ToggleAssistant(2632204));
                                 PartitionCollection[] windowTools = imageTitle;
                                 MethodConverter loaderData = captionDisposed.Peek();
-                                loaderData.FormatRegistry.SortEmulator(windowTools);
+                                loaderData.FormatRegistry.TransformPoints(windowTools);
                                 foundChunks.SelectResource = windowTools;
                                 foundChunks.IncreaseForm = formContent.ToggleMemory(LineManager.ExtractControl(347902), QueueHelper.SearchFile(2632212));
                                 // When the long key yields zero, the abbreviated key used by
@@ -435,7 +435,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private void HideWindow(System.IO.Stream keywordsID, MethodConverter windowAvailable)
         {
             ClientHelper.DisableOutline(
-                keywordsID, windowAvailable.FormatRegistry.BuildFile, windowAvailable.FormatRegistry.DeleteDomain, windowAvailable.FormatRegistry.DeployEditor, windowAvailable.FormatRegistry.LoadOutline, windowAvailable.FormatRegistry.ToggleBitmap, windowAvailable.FormatRegistry.IncreaseXmlFile);
+                keywordsID, windowAvailable.FormatRegistry.A, windowAvailable.FormatRegistry.B, windowAvailable.FormatRegistry.C, windowAvailable.FormatRegistry.D, windowAvailable.FormatRegistry.E, windowAvailable.FormatRegistry.F);
 
             ClientHelper.OpenOutline(keywordsID, (int)windowAvailable.SaveConnection);
             ClientHelper.JoinStub(keywordsID, (int)windowAvailable.ClearDomain);
@@ -506,12 +506,12 @@ namespace GARSALIX.Applications.PDFXplorer
             PaneSerializer.SearchFile(keywordsID, LineManager.ExtractControl(347816));
             // The six matrix entries are written in their fixed order, as the operator expects.
             double[] referenceValues = new double[QueueHelper.SearchFile(2633004)];
-            referenceValues[QueueHelper.SearchFile(2633008)] = windowAvailable.LoadReference.BuildFile;
-            referenceValues[QueueHelper.SearchFile(2633012)] = windowAvailable.LoadReference.DeleteDomain;
-            referenceValues[QueueHelper.SearchFile(2633016)] = windowAvailable.LoadReference.DeployEditor;
-            referenceValues[QueueHelper.SearchFile(2633020)] = windowAvailable.LoadReference.LoadOutline;
-            referenceValues[QueueHelper.SearchFile(2633024)] = windowAvailable.LoadReference.ToggleBitmap;
-            referenceValues[QueueHelper.SearchFile(2633028)] = windowAvailable.LoadReference.IncreaseXmlFile;
+            referenceValues[QueueHelper.SearchFile(2633008)] = windowAvailable.LoadReference.A;
+            referenceValues[QueueHelper.SearchFile(2633012)] = windowAvailable.LoadReference.B;
+            referenceValues[QueueHelper.SearchFile(2633016)] = windowAvailable.LoadReference.C;
+            referenceValues[QueueHelper.SearchFile(2633020)] = windowAvailable.LoadReference.D;
+            referenceValues[QueueHelper.SearchFile(2633024)] = windowAvailable.LoadReference.E;
+            referenceValues[QueueHelper.SearchFile(2633028)] = windowAvailable.LoadReference.F;
             PaneSerializer.RebuildToolbar(keywordsID, referenceValues);
             PaneSerializer.SearchFile(keywordsID, LineManager.ExtractControl(347800));
             PaneSerializer.SearchFile(keywordsID, LineManager.ExtractControl(31879));

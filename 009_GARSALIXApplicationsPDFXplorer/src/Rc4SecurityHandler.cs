@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public Rc4SecurityHandler(): base()
         {
             // Default key length is 8; the setter below enforces the allowed values.
-            base.AllocateNode = 8;
+            base.KeyLengthInBits = 8;
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Allowable values are 8,24 and 40.
         /// 
         /// </summary>
-        public override int AllocateNode
+        public override int KeyLengthInBits
         {
             set
             {
@@ -38,12 +38,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 // 8, 24 and 40.
                 if (value >= 8 && value <= 40 && value % 8 == 0)
                 {
-                    // 40 is refused unless AttachProcess is set; any other value out of range
+                    // 40 is refused unless EncryptMetadata is set; any other value out of range
                     // throws.
-                    if (AttachProcess == false && value == 40)
+                    if (EncryptMetadata == false && value == 40)
                         throw new ArgumentOutOfRangeException("EncryptionBits / DecryptionBits", "You cannot use full encryption with this OCX");
                     else
-                        base.AllocateNode = value;
+                        base.KeyLengthInBits = value;
                 }
                 else
                     throw new ArgumentOutOfRangeException("EncryptionBits / DecryptionBits", "Allowed values are 8, 24 and 40");
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             get
             {
-                return base.AllocateNode;
+                return base.KeyLengthInBits;
             }
 
         }
@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The key is rebuilt and scheduled on each call, so every string starts its keystream
             // at the beginning; encryption and decryption are the same XOR.
-            byte[] context = QuoteAssembly(windowAvailable, firstCategory, null);
+            byte[] context = ObjectKey(windowAvailable, firstCategory, null);
             OrderTreeNode(context, 0, context.Length);
             byte[] data_seq = new byte[keywordsID.Length];
             AllocateTemplate(keywordsID, 0, keywordsID.Length, data_seq);
@@ -125,7 +125,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns></returns>
         internal override byte[] SelectResource(byte[] keywordsID, int windowAvailable, int firstCategory)
         {
-            byte[] context = QuoteAssembly(windowAvailable, firstCategory, null);
+            byte[] context = ObjectKey(windowAvailable, firstCategory, null);
             OrderTreeNode(context, 0, context.Length);
             byte[] data_seq = new byte[keywordsID.Length];
             AllocateTemplate(keywordsID, 0, keywordsID.Length, data_seq);
@@ -137,7 +137,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal override void GenerateRegistry(int keywordsID, int windowAvailable)
         {
-            byte[] context = QuoteAssembly(keywordsID, windowAvailable, null);
+            byte[] context = ObjectKey(keywordsID, windowAvailable, null);
             OrderTreeNode(context, 0, context.Length);
             // Resets the indices so the next DisconnectBitmap starts at keystream byte 0 of the
             // new key.
@@ -191,21 +191,21 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // Schedules the key first, because AllocateTemplate reads nodeInitialized as the
             // initial RC4 state.
-            byte[] context = QuoteAssembly(firstCategory, lastHandler, null);
+            byte[] context = ObjectKey(firstCategory, lastHandler, null);
             OrderTreeNode(context, 0, context.Length);
             AllocateTemplate(keywordsID, windowAvailable);
         }
 
         internal override Stream SearchLine(Stream keywordsID, int windowAvailable, int firstCategory)
         {
-            byte[] context = QuoteAssembly(windowAvailable, firstCategory, null);
+            byte[] context = ObjectKey(windowAvailable, firstCategory, null);
             OrderTreeNode(context, 0, context.Length);
             return AllocateTemplate(keywordsID);
         }
 
         internal override Stream SelectResource(Stream keywordsID, int windowAvailable, int firstCategory)
         {
-            byte[] context = QuoteAssembly(windowAvailable, firstCategory, null);
+            byte[] context = ObjectKey(windowAvailable, firstCategory, null);
             OrderTreeNode(context, 0, context.Length);
             return AllocateTemplate(keywordsID);
         }
@@ -215,16 +215,16 @@ namespace GARSALIX.Applications.PDFXplorer
             int intPrint;
             int temp;
             // Kept before the branches because it is written as the crypt filter bit length.
-            int intCopyFlag = base.AllocateNode;
+            int intCopyFlag = base.KeyLengthInBits;
 
-            // AttachProcess takes precedence over the 40 check, so the 40 branch only runs when
-            // AttachProcess is false.
-            if (AttachProcess == true)
+            // EncryptMetadata takes precedence over the 40 check, so the 40 branch only runs when
+            // EncryptMetadata is false.
+            if (EncryptMetadata == true)
             {
                 intPrint = unchecked((int)4294963196);
                 temp = 3904;
             }
-            else if (base.AllocateNode == 40)
+            else if (base.KeyLengthInBits == 40)
             {
                 intPrint = unchecked((int)4294951424);
                 temp = 192;
@@ -240,11 +240,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
             dctOutValue["P"] = new SolutionService(rootReason);
             dctOutValue["CF"] = new SolutionService(lineID);
-            dctOutValue["Length"] = new PdfNumber((double)(int)TestCondition);
+            dctOutValue["Length"] = new PdfNumber((double)(int)Permissions);
             dctOutValue["O"] = new PdfNumber((double)intPrint);
             dctOutValue["V"] = new PdfNumber((double)temp);
 
-            // True for the AttachProcess branch and for 40; only the remaining case skips the
+            // True for the EncryptMetadata branch and for 40; only the remaining case skips the
             // crypt filter entries.
             if (intPrint != unchecked((int)4294951424) || temp == 192)
             {
@@ -261,8 +261,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Replaces the CF value set a few lines above with the nested filter dictionary.
                 dctOutValue["CF"] = dctTempKey;
 
-                // EncryptMetadata is added only in the AttachProcess branch.
-                if (AttachProcess == true)
+                // EncryptMetadata is added only in the EncryptMetadata branch.
+                if (EncryptMetadata == true)
                     dctOutValue["EncryptMetadata"] = new PdfBoolean(true);
             }
             return dctOutValue;

@@ -349,12 +349,12 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (value != null)
 				{
 					double[] numberArray = new double[QueueHelper.SearchFile(1429358)];
-					numberArray[QueueHelper.SearchFile(1429362)] = value.BuildFile;
-					numberArray[QueueHelper.SearchFile(1429366)] = value.DeleteDomain;
-					numberArray[QueueHelper.SearchFile(1429370)] = value.DeployEditor;
-					numberArray[QueueHelper.SearchFile(1429374)] = value.LoadOutline;
-					numberArray[QueueHelper.SearchFile(1429378)] = value.ToggleBitmap;
-					numberArray[QueueHelper.SearchFile(1429382)] = value.IncreaseXmlFile;
+					numberArray[QueueHelper.SearchFile(1429362)] = value.A;
+					numberArray[QueueHelper.SearchFile(1429366)] = value.B;
+					numberArray[QueueHelper.SearchFile(1429370)] = value.C;
+					numberArray[QueueHelper.SearchFile(1429374)] = value.D;
+					numberArray[QueueHelper.SearchFile(1429378)] = value.E;
+					numberArray[QueueHelper.SearchFile(1429382)] = value.F;
 					firstCategory[AspectSettings.lineList] = new PdfArray(numberArray);
 				}
 				else

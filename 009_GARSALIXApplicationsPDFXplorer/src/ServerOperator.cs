@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				PdfObject elem = todo.Pop();
 
 				// Only four kinds are followed. Objects of any other kind are popped and ignored.
-				switch (elem.ToggleXmlFile)
+				switch (elem.Kind)
 				{
 					// An indirect object is recorded but its wrapped value is not pushed. The walk
 					// does not go through the wrapper into its content.
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							foreach (string kid in key.HideNode)
 							{
 								elem = key[kid];
-								switch (elem.ToggleXmlFile)
+								switch (elem.Kind)
 								{
 									case SymbolEditor.DICTIONARY:
 									case SymbolEditor.MAINSETTING:
@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						foreach (string kid in key.HideNode)
 						{
 							elem = key[kid];
-							switch (elem.ToggleXmlFile)
+							switch (elem.Kind)
 							{
 								case SymbolEditor.DICTIONARY:
 								case SymbolEditor.MAINSETTING:
@@ -142,7 +142,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						for (int i = 0; i < key.JoinTextFile; i++)
 						{
 							elem = key[i];
-							switch (elem.ToggleXmlFile)
+							switch (elem.Kind)
 							{
 								case SymbolEditor.DICTIONARY:
 								case SymbolEditor.MAINSETTING:
@@ -185,7 +185,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				PdfObject elem = todo.Pop();
 
-				switch (elem.ToggleXmlFile)
+				switch (elem.Kind)
 				{
 					case SymbolEditor.DICTIONARY:
 					{
@@ -212,7 +212,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							foreach (string kid in key.HideNode)
 							{
 								elem = key[kid];
-								switch (elem.ToggleXmlFile)
+								switch (elem.Kind)
 								{
 									case SymbolEditor.DICTIONARY:
 									case SymbolEditor.MAINSETTING:
@@ -239,7 +239,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						foreach (string kid in key.HideNode)
 						{
 							elem = key[kid];
-							switch (elem.ToggleXmlFile)
+							switch (elem.Kind)
 							{
 								case SymbolEditor.DICTIONARY:
 								case SymbolEditor.MAINSETTING:
@@ -265,7 +265,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						for (int i = 0; i < key.JoinTextFile; i++)
 						{
 							elem = key[i];
-							switch (elem.ToggleXmlFile)
+							switch (elem.Kind)
 							{
 								case SymbolEditor.DICTIONARY:
 								case SymbolEditor.MAINSETTING:
@@ -356,7 +356,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			// Writes the id and the generation, then the reference marker.
 			PaneSerializer.ToggleDialog(src.LoadOutline, urlLength, logCount);
@@ -366,7 +366,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			var num = src as ObjectReference;
 			if (num == null)
@@ -427,7 +427,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				lastHandler = value;
 				// Subscribers are notified only after the new value is stored.
-				LoadGroup();
+				RaiseChanged();
 			}
 		}
 		
@@ -443,7 +443,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			// The stored name is converted before it is written. DirectoryResolver writes it
 			// without conversion.
@@ -453,7 +453,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			var num = src as GroupEditor;
 
@@ -467,7 +467,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Creates a copy of the object.
 		/// </summary>
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			return new GroupEditor(lastHandler);
 		}
@@ -516,7 +516,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			// The name is written exactly as stored, with no conversion.
 			PaneSerializer.SearchFile(src.LoadOutline, lastHandler);
@@ -539,7 +539,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="message">message</param>
 		/// <param name="offset">offset</param>
-		internal override void NavigateTextFile(MethodStream message, long offset)
+		internal override void WriteTo(MethodStream message, long offset)
 		{
 		}
 	}
@@ -589,7 +589,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			PaneSerializer.SearchFile(src.LoadOutline, LineManager.ExtractControl(527605));
 		}
@@ -597,7 +597,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			var num = src as PdfNull;
 			// Any null object matches any other null object, including the unwritten subclass.
@@ -637,7 +637,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="message">message</param>
 		/// <param name="offset">offset</param>
-		internal override void NavigateTextFile(MethodStream message, long offset)
+		internal override void WriteTo(MethodStream message, long offset)
 		{
 		}
 	}
@@ -679,7 +679,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				lastHandler = value;
 				// Subscribers are notified after each assignment, even when the value does not
 				// change.
-				LoadGroup();
+				RaiseChanged();
 			}
 		}
 		
@@ -697,7 +697,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			PaneSerializer.RebuildToolbar(src.LoadOutline, lastHandler);
 		}
@@ -705,7 +705,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			var num = src as PdfNumber;
 			if (num == null)
@@ -719,7 +719,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Creates a copy of the object.
 		/// </summary>
-		internal override PdfObject RegisterConfig()
+		internal override PdfObject DeepCopy()
 		{
 			return new PdfNumber(lastHandler);
 		}
@@ -768,7 +768,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="message">message</param>
 		/// <param name="offset">offset</param>
-		internal override void NavigateTextFile(MethodStream message, long offset)
+		internal override void WriteTo(MethodStream message, long offset)
 		{
 		}
 	}
@@ -836,7 +836,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Gets the kind of the object.
 		/// </summary>
-		public SymbolEditor ToggleXmlFile
+		public SymbolEditor Kind
 		{
 			get
 			{
@@ -848,36 +848,36 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Event notifying whenever a object is to be changed.
 		/// </summary>
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-		private EventHandler<EventArgs> bl;
+		private EventHandler<EventArgs> changedHandlers;
 		/// <summary>
 		/// Event notifying whenever a object is to be changed.
 		/// </summary>
-		public event EventHandler<EventArgs> activeLog
+		public event EventHandler<EventArgs> Changed
 		{
 			add
 			{
 				// Lock-free subscription. If another thread changes the delegate between the read
 				// and the CompareExchange, the loop retries with the new value, so no handler is
 				// lost.
-				EventHandler<EventArgs> d = this.bl;
+				EventHandler<EventArgs> d = this.changedHandlers;
 				EventHandler<EventArgs> a;
 				do
 				{
 					a = d;
 					EventHandler<EventArgs> value2 = (EventHandler<EventArgs>)Delegate.Combine(a, value);
-					d = System.Threading.Interlocked.CompareExchange<EventHandler<EventArgs>>(ref this.bl, value2, a);
+					d = System.Threading.Interlocked.CompareExchange<EventHandler<EventArgs>>(ref this.changedHandlers, value2, a);
 				}
 				while ((object)d != (object)a);
 			}
 			remove
 			{
-				EventHandler<EventArgs> d = this.bl;
+				EventHandler<EventArgs> d = this.changedHandlers;
 				EventHandler<EventArgs> a;
 				do
 				{
 					a = d;
 					EventHandler<EventArgs> value2 = (EventHandler<EventArgs>)Delegate.Remove(a, value);
-					d = System.Threading.Interlocked.CompareExchange<EventHandler<EventArgs>>(ref this.bl, value2, a);
+					d = System.Threading.Interlocked.CompareExchange<EventHandler<EventArgs>>(ref this.changedHandlers, value2, a);
 				}
 				while ((object)d != (object)a);
 			}
@@ -886,11 +886,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Occurs whenever a object is changed.
 		/// </summary>
-		internal void LoadGroup()
+		internal void RaiseChanged()
 		{
 			// A local copy is taken so that a concurrent unsubscribe cannot make the delegate null
 			// between the check and the call.
-			EventHandler<EventArgs> handler = this.bl;
+			EventHandler<EventArgs> handler = this.changedHandlers;
 			if (handler != null)
 			{
 				handler(this, EventArgs.Empty);
@@ -900,7 +900,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal virtual void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal virtual void WriteTo(MethodStream src, long nextPropStore)
 		{
 		}
 
@@ -915,7 +915,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Method for deep copy serialObjs.
 		/// </summary>
 		/// <returns>this</returns>
-		internal virtual PdfObject RegisterConfig()
+		internal virtual PdfObject DeepCopy()
 		{
 			// By default the same instance is returned, so types that do not override this share
 			// one object between copies.
@@ -925,7 +925,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal virtual bool ExitTemplate(PdfObject src)
+		protected internal virtual bool IsEqualTo(PdfObject src)
 		{
 			// By default an object never matches another. Types that support comparison override
 			// this.
@@ -1098,7 +1098,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="src">message</param>
 		/// <param name="nextPropStore">offset</param>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			// Written at most once per pass, however many containers refer to it.
 			if (src.DeployEditor != activePropStore)
@@ -1114,7 +1114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// The wrapped value is written between the header separator and the end marker. It
 				// receives this object's id.
-				InsertPath.NavigateTextFile(src, urlLength);
+				InsertPath.WriteTo(src, urlLength);
 
 				src.LoadOutline.Write(windowMap, 0, rootReason);
 			}
@@ -1128,7 +1128,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void AttachProcess(object message, long offset)
 		{
-			NavigateTextFile(message as MethodStream, offset);
+			WriteTo(message as MethodStream, offset);
 		}
 
 		/// <summary>
@@ -1139,7 +1139,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void JoinEmulator(object message, long offset)
 		{
-			NavigateTextFile(message as MethodStream, offset);
+			WriteTo(message as MethodStream, offset);
 		}
 	}
 	/// <summary>
@@ -1200,7 +1200,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			// && binds tighter than ||, so the stream is written when NavigateStub is false and
 			// ListActivity is set, or when it has not yet been written in the current pass. The
@@ -1322,7 +1322,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Writes the object to the output.
 		/// </summary>
-		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		internal override void WriteTo(MethodStream src, long nextPropStore)
 		{
 			// The stored text is written as it is, without conversion.
 			PaneSerializer.SearchFile(src.LoadOutline, ToString());
@@ -1331,7 +1331,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(PdfObject src)
+		protected internal override bool IsEqualTo(PdfObject src)
 		{
 			var num = src as PdfString;
 			if (num == null)

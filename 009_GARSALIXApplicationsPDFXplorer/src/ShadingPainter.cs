@@ -67,13 +67,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			bool extendEnd = extend != null && extend.JoinTextFile > 1 && extend.AttachToolbox(1);
 
 			AffineTransform toShading = new AffineTransform(matrix);
-			toShading.ResolvePane();
+			toShading.Invert();
 			double[] functionMatrix = type == 1 ? Numbers(dictionary, AspectSettings.lineList) : null;
 			if (functionMatrix != null && functionMatrix.Length >= 6)
 			{
 				AffineTransform toDomain = new AffineTransform(functionMatrix[0], functionMatrix[1], functionMatrix[2], functionMatrix[3], functionMatrix[4], functionMatrix[5]);
-				toDomain.ResolvePane();
-				toShading.OpenOutline(toDomain, false);
+				toDomain.Invert();
+				toShading.Multiply(toDomain, false);
 			}
 
 			if (target.uriSet == null || target.uriSet.Length <= slot)
@@ -95,7 +95,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				for (int i = 0; i < width; i++)
 				{
 					double x, y;
-					toShading.BatchBuildToolbar(left + i + 0.5, row + 0.5, out x, out y);
+					toShading.TransformPoint(left + i + 0.5, row + 0.5, out x, out y);
 					bool inside;
 					if (type == 1)
 					{

@@ -40,26 +40,26 @@ namespace GARSALIX.Applications.PDFXplorer
 		private byte[] ownerKey, userKey, permissions;
 
 		/// <summary>Key length in bits.</summary>
-		public virtual int AllocateNode
+		public virtual int KeyLengthInBits
 		{
 			get { return keyBits; }
 			set { keyBits = value; }
 		}
 
 		/// <summary>Whether the metadata stream is encrypted too.</summary>
-		public bool AttachProcess { get; set; } = true;
+		public bool EncryptMetadata { get; set; } = true;
 
 		/// <summary>The permission flags (P).</summary>
-		internal int TestCondition { get; set; } = -4;
+		internal int Permissions { get; set; } = -4;
 
 		/// <summary>The revision of the handler (R).</summary>
-		internal int CheckDeployment { get; set; } = 2;
+		internal int Revision { get; set; } = 2;
 
 		/// <summary>The user password.</summary>
-		public string JoinEmulator { get; set; }
+		public string UserPassword { get; set; }
 
 		/// <summary>The owner password.</summary>
-		public string NavigateTextFile { get; set; }
+		public string OwnerPassword { get; set; }
 
 		/// <summary>
 		/// The handler for an encryption dictionary, opened with the given password as user or
@@ -69,16 +69,16 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			byte[] o, u, oe, ue, perms;
 			StandardSecurityHandler handler = TestNetwork(encryption, documentId, password, out o, out u, out oe, out ue, out perms);
-			if (!handler.SplitActivator(o, u))
+			if (!handler.CheckUserPassword(o, u))
 			{
-				handler.SaveConfig(o, u);
+				handler.CheckOwnerPassword(o, u);
 			}
 			return handler;
 		}
 
 		/// <summary>
 		/// The handler for an encryption dictionary, holding its entries and the password; the
-		/// password is checked by SplitActivator (as user) or SaveConfig (as owner).
+		/// password is checked by CheckUserPassword (as user) or CheckOwnerPassword (as owner).
 		/// </summary>
 		internal static StandardSecurityHandler TestNetwork(PdfDictionary encryption, byte[] documentId, string password, out byte[] ownerEntry, out byte[] userEntry, out byte[] ownerKeyEntry, out byte[] userKeyEntry, out byte[] permsEntry)
 		{
@@ -90,11 +90,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			StandardSecurityHandler handler = aes ? (StandardSecurityHandler)new ActivatorTree() : new Rc4SecurityHandler();
 			handler.keyBits = version >= 5 ? 256 : version == 4 ? 128 : encryption.ToggleMemory("Length", 40);
-			handler.CheckDeployment = encryption.ToggleMemory("R", 2);
-			handler.TestCondition = encryption.ToggleMemory("P", 0);
-			handler.AttachProcess = encryption.SelectFile("EncryptMetadata", true);
+			handler.Revision = encryption.ToggleMemory("R", 2);
+			handler.Permissions = encryption.ToggleMemory("P", 0);
+			handler.EncryptMetadata = encryption.SelectFile("EncryptMetadata", true);
 			handler.documentId = documentId ?? new byte[0];
-			handler.JoinEmulator = handler.NavigateTextFile = password ?? "";
+			handler.UserPassword = handler.OwnerPassword = password ?? "";
 
 			ownerEntry = handler.rootReason = Bytes(encryption["O"]);
 			userEntry = handler.lineID = Bytes(encryption["U"]);
@@ -111,10 +111,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Checks the password as user password; on success the file key is set.</summary>
-		internal bool SplitActivator(byte[] ownerEntry, byte[] userEntry)
+		internal bool CheckUserPassword(byte[] ownerEntry, byte[] userEntry)
 		{
-			byte[] password = Password(JoinEmulator);
-			if (CheckDeployment >= 5)
+			byte[] password = Password(UserPassword);
+			if (Revision >= 5)
 			{
 				if (userEntry.Length < 48 || !Same(Hash(password, Part(userEntry, 32, 8), null), userEntry, 32))
 				{
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return true;
 			}
 			byte[] key = FileKey(password, ownerEntry);
-			if (!Same(UserEntry(key), userEntry, CheckDeployment >= 3 ? 16 : 32))
+			if (!Same(UserEntry(key), userEntry, Revision >= 3 ? 16 : 32))
 			{
 				return false;
 			}
@@ -133,10 +133,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Checks the password as owner password; on success the file key is set.</summary>
-		internal bool SaveConfig(byte[] ownerEntry, byte[] userEntry)
+		internal bool CheckOwnerPassword(byte[] ownerEntry, byte[] userEntry)
 		{
-			byte[] password = Password(NavigateTextFile);
-			if (CheckDeployment >= 5)
+			byte[] password = Password(OwnerPassword);
+			if (Revision >= 5)
 			{
 				if (ownerEntry.Length < 48 || userEntry.Length < 48 || !Same(Hash(password, Part(ownerEntry, 32, 8), Part(userEntry, 0, 48)), ownerEntry, 32))
 				{
@@ -148,12 +148,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The owner key decrypts O back to the padded user password.
 			byte[] user = (byte[])ownerEntry.Clone();
 			byte[] key = OwnerKey(password);
-			for (int round = CheckDeployment >= 3 ? 19 : 0; round >= 0; round--)
+			for (int round = Revision >= 3 ? 19 : 0; round >= 0; round--)
 			{
 				user = Rc4(Xor(key, round), user);
 			}
 			byte[] fileKeyCandidate = FileKey(user, ownerEntry);
-			if (!Same(UserEntry(fileKeyCandidate), userEntry, CheckDeployment >= 3 ? 16 : 32))
+			if (!Same(UserEntry(fileKeyCandidate), userEntry, Revision >= 3 ? 16 : 32))
 			{
 				return false;
 			}
@@ -165,12 +165,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal virtual void EnableWindow(byte[] documentId)
 		{
 			this.documentId = documentId ?? new byte[0];
-			CheckDeployment = AllocateNode > 40 ? 3 : 2;
-			byte[] user = Password(JoinEmulator);
-			byte[] owner = string.IsNullOrEmpty(NavigateTextFile) ? user : Password(NavigateTextFile);
+			Revision = KeyLengthInBits > 40 ? 3 : 2;
+			byte[] user = Password(UserPassword);
+			byte[] owner = string.IsNullOrEmpty(OwnerPassword) ? user : Password(OwnerPassword);
 			byte[] key = OwnerKey(owner);
 			rootReason = user;
-			for (int round = 0; round <= (CheckDeployment >= 3 ? 19 : 0); round++)
+			for (int round = 0; round <= (Revision >= 3 ? 19 : 0); round++)
 			{
 				rootReason = Rc4(Xor(key, round), rootReason);
 			}
@@ -183,10 +183,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			ReferenceManager dictionary = new ReferenceManager();
 			dictionary["Filter"] = new GroupEditor("Standard");
-			dictionary["R"] = new PdfNumber(CheckDeployment);
+			dictionary["R"] = new PdfNumber(Revision);
 			dictionary["O"] = new SolutionService(rootReason);
 			dictionary["U"] = new SolutionService(lineID);
-			dictionary["P"] = new PdfNumber(TestCondition);
+			dictionary["P"] = new PdfNumber(Permissions);
 			return dictionary;
 		}
 
@@ -194,7 +194,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The key of one object: the file key with the object's number and generation (and the
 		/// extra bytes the cipher asks for) hashed and cut to the key length plus 5, at most 16.
 		/// </summary>
-		internal byte[] QuoteAssembly(int number, int generation, byte[] extra)
+		internal byte[] ObjectKey(int number, int generation, byte[] extra)
 		{
 			byte[] key = fileKey ?? new byte[0];
 			byte[] data = new byte[key.Length + 5 + (extra == null ? 0 : extra.Length)];
@@ -290,13 +290,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				hash = sha.ComputeHash(data);
 			}
-			return CheckDeployment >= 6 ? AttachToolbox(password, hash, userEntry) : hash;
+			return Revision >= 6 ? AttachToolbox(password, hash, userEntry) : hash;
 		}
 
 		private byte[] Password(string text)
 		{
 			byte[] bytes = Encoding.UTF8.GetBytes(text ?? "");
-			if (CheckDeployment >= 5)
+			if (Revision >= 5)
 			{
 				return bytes.Length > 127 ? Part(bytes, 0, 127) : bytes;
 			}
@@ -309,19 +309,19 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private int KeyLength
 		{
-			get { return CheckDeployment == 2 ? 5 : Math.Max(5, Math.Min(16, keyBits / 8)); }
+			get { return Revision == 2 ? 5 : Math.Max(5, Math.Min(16, keyBits / 8)); }
 		}
 
 		private byte[] FileKey(byte[] paddedUser, byte[] ownerEntry)
 		{
-			byte[] p = BitConverter.GetBytes(TestCondition);
+			byte[] p = BitConverter.GetBytes(Permissions);
 			byte[] data = Join(Join(Join(paddedUser, Part(ownerEntry, 0, Math.Min(32, ownerEntry.Length))), p), documentId);
-			if (CheckDeployment >= 4 && !AttachProcess)
+			if (Revision >= 4 && !EncryptMetadata)
 			{
 				data = Join(data, new byte[] { 0xFF, 0xFF, 0xFF, 0xFF });
 			}
 			byte[] key = Md5(data);
-			for (int round = 0; CheckDeployment >= 3 && round < 50; round++)
+			for (int round = 0; Revision >= 3 && round < 50; round++)
 			{
 				key = Md5(Part(key, 0, KeyLength));
 			}
@@ -331,7 +331,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private byte[] OwnerKey(byte[] paddedOwner)
 		{
 			byte[] key = Md5(paddedOwner);
-			for (int round = 0; CheckDeployment >= 3 && round < 50; round++)
+			for (int round = 0; Revision >= 3 && round < 50; round++)
 			{
 				key = Md5(key);
 			}
@@ -340,7 +340,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private byte[] UserEntry(byte[] key)
 		{
-			if (CheckDeployment == 2)
+			if (Revision == 2)
 			{
 				return Rc4(key, padding);
 			}

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static double ExtractControl(AffineTransform keywordsID)
         {
-            return Math.Sqrt(Math.Abs(keywordsID.BuildFile * keywordsID.LoadOutline - keywordsID.DeleteDomain * keywordsID.DeployEditor));
+            return Math.Sqrt(Math.Abs(keywordsID.A * keywordsID.D - keywordsID.B * keywordsID.C));
         }
 
         /// <summary>
@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static bool SearchFile(AffineTransform keywordsID)
         {
-            return (Math.Abs(keywordsID.DeleteDomain) < 1e-5) && (Math.Abs(keywordsID.DeployEditor) < 1e-5) || (Math.Abs(keywordsID.BuildFile) < 1e-5) && (Math.Abs(keywordsID.LoadOutline) < 1e-5);
+            return (Math.Abs(keywordsID.B) < 1e-5) && (Math.Abs(keywordsID.C) < 1e-5) || (Math.Abs(keywordsID.A) < 1e-5) && (Math.Abs(keywordsID.D) < 1e-5);
         }
 
         /// <summary>
@@ -46,16 +46,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static void ToggleDialog(AffineTransform keywordsID, double[] windowAvailable)
         {
-            if ((Math.Abs(keywordsID.DeleteDomain) < 1e-5) && (Math.Abs(keywordsID.DeployEditor) < 1e-5))
+            if ((Math.Abs(keywordsID.B) < 1e-5) && (Math.Abs(keywordsID.C) < 1e-5))
             {
-                if (keywordsID.BuildFile < 0)
+                if (keywordsID.A < 0)
                 {
                     double tmp1 = windowAvailable[0];
                     windowAvailable[0] = windowAvailable[2];
                     windowAvailable[2] = tmp1;
                 }
 
-                if (keywordsID.LoadOutline < 0)
+                if (keywordsID.D < 0)
                 {
                     double tmp2 = windowAvailable[1];
                     windowAvailable[1] = windowAvailable[3];
@@ -64,8 +64,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // The out parameters alias the inputs, which is valid because BatchBuildToolbar
                 // reads both inputs before assigning either output.
-                keywordsID.BatchBuildToolbar(windowAvailable[0], windowAvailable[1], out windowAvailable[0], out windowAvailable[1]);
-                keywordsID.BatchBuildToolbar(windowAvailable[2], windowAvailable[3], out windowAvailable[2], out windowAvailable[3]);
+                keywordsID.TransformPoint(windowAvailable[0], windowAvailable[1], out windowAvailable[0], out windowAvailable[1]);
+                keywordsID.TransformPoint(windowAvailable[2], windowAvailable[3], out windowAvailable[2], out windowAvailable[3]);
             }
             else
             {
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 cbo0[3] = new PartitionCollection(windowAvailable[2], windowAvailable[3]);
 
                 PartitionCollection[] op = cbo0;
-                keywordsID.SortEmulator(op);
+                keywordsID.TransformPoints(op);
 
                 windowAvailable[0] = Math.Min(Math.Min(op[0].SearchFile, op[1].SearchFile), Math.Min(op[2].SearchFile,
                                                                                                   op[3].SearchFile));

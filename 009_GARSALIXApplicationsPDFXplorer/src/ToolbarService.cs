@@ -60,11 +60,11 @@ namespace GARSALIX.Applications.PDFXplorer
 									// stored width of 600 scales x by 500/600.
 									if ((double)tableWidth < width)
 									{
-										storeScope.ToggleBitmap = (width - (double)tableWidth) / 2.0 / (double)windowAvailable.ReduceDrive;
+										storeScope.E = (width - (double)tableWidth) / 2.0 / (double)windowAvailable.ReduceDrive;
 									}
 									else
 									{
-										storeScope.BuildFile = storeScope.BuildFile * width / (double)tableWidth;
+										storeScope.A = storeScope.A * width / (double)tableWidth;
 									}
 								}
 							}
@@ -239,7 +239,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			if (scope != null)
 			{
-				scope.SortEmulator(points);
+				scope.TransformPoints(points);
 			}
 			try
 			{
@@ -344,7 +344,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					// The component transform is combined with the enclosing scope, so nested
 					// composites build up their transforms.
-					storeScope.OpenOutline(scope);
+					storeScope.Multiply(scope);
 				}
 				// The component index is checked against the offset table before use, so a record
 				// with a bad index is skipped.

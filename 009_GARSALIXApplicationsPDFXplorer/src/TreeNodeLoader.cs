@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw (new ArgumentNullException(LineManager.ExtractControl(423433)));
                 // Besides null, values whose ToggleXmlFile falls in a rejected kind raise
                 // ArgumentOutOfRangeException, so only the accepted kinds can be stored.
-                if ((byte)((int)value.ToggleXmlFile == QueueHelper.SearchFile(1653737) ? QueueHelper.SearchFile(1653749) : (((int)value.ToggleXmlFile == QueueHelper.SearchFile(1653741) ? 1 : 0) == QueueHelper.SearchFile(1653745) ? 1 : 0)) != 0)
+                if ((byte)((int)value.Kind == QueueHelper.SearchFile(1653737) ? QueueHelper.SearchFile(1653749) : (((int)value.Kind == QueueHelper.SearchFile(1653741) ? 1 : 0) == QueueHelper.SearchFile(1653745) ? 1 : 0)) != 0)
                     throw (new ArgumentOutOfRangeException(LineManager.ExtractControl(423433), LineManager.ExtractControl(423454)));
                 urlLength = value;
             }
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // A fresh writer is built per call over the same output stream, so the operand
                 // bytes land in place between the surrounding separators.
                 MethodStream buttonInitialized = new MethodStream(QueueHelper.SearchFile(1653757), keywordsID, new NodeType(), QueueHelper.SearchFile(1653761) != 0);
-                urlLength.NavigateTextFile(buttonInitialized, QueueHelper.SearchFile(1653765));
+                urlLength.WriteTo(buttonInitialized, QueueHelper.SearchFile(1653765));
                 keywordsID.WriteByte((byte)QueueHelper.SearchFile(1653769));
             }
             base.PublishSolution(keywordsID);

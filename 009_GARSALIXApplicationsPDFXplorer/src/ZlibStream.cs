@@ -14,26 +14,26 @@ namespace GARSALIX.Applications.PDFXplorer
 
 	/// <summary>
 	/// The zlib stream (RFC 1950) that the Flate filter and the image writers push data through:
-	/// bytes given to OpenNetwork are inflated or deflated into the output stream. Written from
+	/// bytes given to Write are inflated or deflated into the output stream. Written from
 	/// TemplateResolver, ToolboxOptions and BookmarkDictionary, on the framework's DeflateStream.
-	/// Inflated data reaches the output when ListActivity finishes the stream.
+	/// Inflated data reaches the output when Finish finishes the stream.
 	/// </summary>
 	internal class ZlibStream
 	{
-		private Stream keywordsID;
-		private ZlibDirection windowAvailable;
-		private MemoryStream firstCategory;
-		private DeflateStream lastHandler;
-		private uint previousLock = 1;
-		private bool uriSet;
+		private Stream output;
+		private ZlibDirection direction;
+		private MemoryStream compressedInput;
+		private DeflateStream deflater;
+		private uint adler = 1;
+		private bool finished;
 
 		internal ZlibStream(Stream keywordsID, ZlibDirection windowAvailable, GroupContext firstCategory)
 		{
-			this.keywordsID = keywordsID;
-			this.windowAvailable = windowAvailable;
+			this.output = keywordsID;
+			this.direction = windowAvailable;
 			if (windowAvailable == ZlibDirection.Inflate)
 			{
-				this.firstCategory = new MemoryStream();
+				this.compressedInput = new MemoryStream();
 				return;
 			}
 			// zlib header: deflate with a 32K window, check bits making it a multiple of 31
@@ -41,42 +41,42 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.WriteByte(0x9C);
 			CompressionLevel level = firstCategory == GroupContext.keywordsID ? CompressionLevel.NoCompression
 				: (int)firstCategory < 6 ? CompressionLevel.Fastest : CompressionLevel.Optimal;
-			lastHandler = new DeflateStream(keywordsID, level, true);
+			deflater = new DeflateStream(keywordsID, level, true);
 		}
 
 		/// <summary>Takes count bytes; returns the number of input bytes left after the end of
 		/// the compressed data (always 0 here: the whole input is taken).</summary>
-		internal int OpenNetwork(byte[] keywordsID, int windowAvailable, int firstCategory)
+		internal int Write(byte[] keywordsID, int windowAvailable, int firstCategory)
 		{
-			if (this.windowAvailable == ZlibDirection.Inflate)
+			if (this.direction == ZlibDirection.Inflate)
 			{
-				this.firstCategory.Write(keywordsID, windowAvailable, firstCategory);
+				this.compressedInput.Write(keywordsID, windowAvailable, firstCategory);
 				return 0;
 			}
-			lastHandler.Write(keywordsID, windowAvailable, firstCategory);
+			deflater.Write(keywordsID, windowAvailable, firstCategory);
 			// Adler-32 of the uncompressed data, written after the deflate data
-			uint a = previousLock & 0xFFFF, b = previousLock >> 16;
+			uint a = adler & 0xFFFF, b = adler >> 16;
 			for (int i = windowAvailable; i < windowAvailable + firstCategory; i++)
 			{
 				a = (a + keywordsID[i]) % 65521;
 				b = (b + a) % 65521;
 			}
-			previousLock = (b << 16) | a;
+			adler = (b << 16) | a;
 			return 0;
 		}
 
 		/// <summary>Finishes the stream: inflates what was given, or ends the deflate data and
 		/// writes the checksum.</summary>
-		internal void ListActivity()
+		internal void Finish()
 		{
-			if (uriSet)
+			if (finished)
 			{
 				return;
 			}
-			uriSet = true;
-			if (windowAvailable == ZlibDirection.Inflate)
+			finished = true;
+			if (direction == ZlibDirection.Inflate)
 			{
-				byte[] data = firstCategory.ToArray();
+				byte[] data = compressedInput.ToArray();
 				// a zlib header (CMF 8, check bits) is skipped; gzip data (the compressed SVG documents
 				// DomainStream reads) goes through its own reader; raw deflate data is taken as it is
 				int start = data.Length >= 2 && (data[0] & 0x0F) == 8 && ((data[0] << 8) | data[1]) % 31 == 0 ? 2 : 0;
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						int read;
 						while ((read = inflater.Read(buffer, 0, buffer.Length)) > 0)
 						{
-							keywordsID.Write(buffer, 0, read);
+							output.Write(buffer, 0, read);
 						}
 					}
 					catch (InvalidDataException)
@@ -100,18 +100,18 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				return;
 			}
-			lastHandler.Dispose();
-			keywordsID.WriteByte((byte)(previousLock >> 24));
-			keywordsID.WriteByte((byte)(previousLock >> 16));
-			keywordsID.WriteByte((byte)(previousLock >> 8));
-			keywordsID.WriteByte((byte)previousLock);
+			deflater.Dispose();
+			output.WriteByte((byte)(adler >> 24));
+			output.WriteByte((byte)(adler >> 16));
+			output.WriteByte((byte)(adler >> 8));
+			output.WriteByte((byte)adler);
 		}
 
 		/// <summary>Ends the stream; the output stream stays open.</summary>
-		internal void AttachView()
+		internal void Close()
 		{
-			ListActivity();
-			keywordsID.Flush();
+			Finish();
+			output.Flush();
 		}
 	}
 }

@@ -49,20 +49,20 @@ public class RuleTests
     public void TheTransformationMatrixConcatenatesInvertsAndMapsPointsAndBoxes()
     {
         AffineTransform ctm = new AffineTransform();
-        ctm.OpenOutline(new AffineTransform(2, 0, 0, 2, 100, 50));
-        ctm.OpenOutline(new AffineTransform(0, 1, -1, 0, 0, 0));
-        ctm.JoinStub(10, 20);
+        ctm.Multiply(new AffineTransform(2, 0, 0, 2, 100, 50));
+        ctm.Multiply(new AffineTransform(0, 1, -1, 0, 0, 0));
+        ctm.Translate(10, 20);
         Assert.Equal(new double[] { 0, 2, -2, 0, 110, 70 },
-            new[] { ctm.BuildFile, ctm.DeleteDomain, ctm.DeployEditor, ctm.LoadOutline, ctm.ToggleBitmap, ctm.IncreaseXmlFile });
+            new[] { ctm.A, ctm.B, ctm.C, ctm.D, ctm.E, ctm.F });
 
         double[] points = { 1, 0, 3, 4 };
-        ctm.SortEmulator(points);
+        ctm.TransformPoints(points);
         Assert.Equal(new double[] { 110, 72, 102, 76 }, points);
-        Assert.Equal(new double[] { 100, 70, 110, 90 }, ctm.SelectResource(0, 0, 10, 5));
+        Assert.Equal(new double[] { 100, 70, 110, 90 }, ctm.TransformBox(0, 0, 10, 5));
 
         AffineTransform inverse = new AffineTransform(ctm);
-        inverse.ResolvePane();
+        inverse.Invert();
         Assert.Equal(new double[] { 0, -0.5, 0.5, 0, -35, 55 },
-            new[] { inverse.BuildFile, inverse.DeleteDomain, inverse.DeployEditor, inverse.LoadOutline, inverse.ToggleBitmap, inverse.IncreaseXmlFile });
+            new[] { inverse.A, inverse.B, inverse.C, inverse.D, inverse.E, inverse.F });
     }
 }
