@@ -23,7 +23,7 @@ namespace PdfRendering
 			this.Kind = GraphicOperator.Image;
 		}
 		/// <summary>
-		/// Chains to the parameterless constructor so the kind is always DrawImage.
+		/// Chains to the parameterless constructor so the kind is always Image.
 		/// </summary>
 		internal ImageObject(PDFDictionary imageDictionary,Bitmap image,bool isMasked,PdfGraphicsState graphicsState) : this()
 		{
