@@ -1,7 +1,7 @@
 namespace PdfEncryption
 {
     /// <summary>
-    /// Aes is zero and so the default cipher.
+    /// The cipher of the standard security handler, which starts with Rc4.
     /// </summary>
     internal enum CipherKind : int
     {
