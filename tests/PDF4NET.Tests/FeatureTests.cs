@@ -306,6 +306,26 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void LoadedStructureAttributesAreListedAndEditedAtTheirIndexes()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.StructureTree = new PDFStructureTree();
+            PDFStructureElement root = new PDFStructureElement(PDFStandardStructureTypes.Document);
+            document.StructureTree.StructureElements = root;
+            root.Attributes = new PDFStructureElementAttributeCollection();
+            root.Attributes.Add(new PDFStandardLayoutAttribute());
+            root.Attributes.Add(new PDFStandardListAttribute());
+            document.Pages.Add();
+
+            PDFStructureElement read = (PDFStructureElement)Reopen(document).StructureTree.StructureElements;
+            Assert.Equal(2, read.Attributes.Count);
+            read.Attributes.RemoveAt(0);
+            read.Attributes.Add(new PDFStandardTableAttribute());
+            PDFCosArray stored = (PDFCosArray)read.CosDictionary["/A"];
+            Assert.Equal(new[] { "/List", "/Table" }, Enumerable.Range(0, stored.Length).Select(i => ((PDFCosDictionary)stored[i])["/O"].ToString()));
+        }
+
+        [Fact]
         public void CmsSignatureVerifiesOverTheSignedByteRange()
         {
             PDFFixedDocument document = new PDFFixedDocument();

@@ -16,6 +16,14 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 		internal PDFStructureElementAttributeCollection(GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray cosArray)
 		{
 			this.cosArray = cosArray;
+			// The loaded entries go in through the base method, so they are not written back into the
+			// array; an entry that is no dictionary (a revision number) gives a null item, so list and
+			// array indexes stay equal.
+			for (int i = 0; i < cosArray.Length; i++)
+			{
+				GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionary attributeDictionary = cosArray[i] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionary;
+				base.InsertItem(i, attributeDictionary != null ? new global::GARSALIX.Components.PDF4NET.LogicalStructure.PDFStructureElementAttribute(attributeDictionary) : null);
+			}
 		}
 
 		/// <summary>
