@@ -326,6 +326,16 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void FunctionShadingKeepsAPageSizedDomain()
+        {
+            double[] domain = { 0, 600, 0, 800 };
+            PDFFunctionShading shading = new PDFFunctionShading();
+            shading.Domain = domain;
+            Assert.Equal(new double[] { 0, 600, 0, 800 }, shading.Domain);
+            Assert.Equal(600, domain[1]);
+        }
+
+        [Fact]
         public void CmsSignatureVerifiesOverTheSignedByteRange()
         {
             PDFFixedDocument document = new PDFFixedDocument();

@@ -68,17 +68,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				if (value != null)
 				{
 					if (value.Length != 4) throw new ArgumentOutOfRangeException("Domain", "Domain array must have 4 elements.");
-					// All four values are clamped into [0 1] in the caller's own array, and the
-					// min/max order is not checked. For example, [0 2 -1 0.5] becomes [0 1 0 0.5].
+					// Any rectangle is a valid domain, e.g. [0 600 0 800] for a page-sized region, so
+					// the four values are written as given, and the min/max order is not checked.
 					// Setting null removes the entry.
-					if (value[0] < 0) value[0] = 0;
-					if (value[0] > 1) value[0] = 1;
-					if (value[1] < 0) value[1] = 0;
-					if (value[1] > 1) value[1] = 1;
-					if (value[2] < 0) value[2] = 0;
-					if (value[2] > 1) value[2] = 1;
-					if (value[3] < 0) value[3] = 0;
-					if (value[3] > 1) value[3] = 1;
 					ClearEditor[PDFNames.Domain] = new PDFCosArray(value);
 				}
 				else ClearEditor[PDFNames.Domain] = null;
