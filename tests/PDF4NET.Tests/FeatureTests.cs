@@ -6,6 +6,7 @@ using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using GARSALIX.Components.PDF4NET;
+using GARSALIX.Components.PDF4NET.Annotations;
 using GARSALIX.Components.PDF4NET.Content;
 using GARSALIX.Components.PDF4NET.Core.Cos;
 using GARSALIX.Components.PDF4NET.DigitalSignatures;
@@ -333,6 +334,25 @@ namespace PDF4NET.Tests
             shading.Domain = domain;
             Assert.Equal(new double[] { 0, 600, 0, 800 }, shading.Domain);
             Assert.Equal(600, domain[1]);
+        }
+
+        [Fact]
+        public void LoadedReplyReadsAndClearsItsInReplyToLink()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFTextAnnotation note = new PDFTextAnnotation();
+            note.Author = "Tester";
+            page.Annotations.Add(note);
+            PDFTextAnnotation reply = new PDFTextAnnotation();
+            page.Annotations.Add(reply);
+            reply.InReplyTo = note;
+
+            PDFTextAnnotation read = (PDFTextAnnotation)Reopen(document).Pages[0].Annotations[1];
+            Assert.Equal("Tester", ((PDFMarkupAnnotation)read.InReplyTo).Author);
+            read.InReplyTo = null;
+            Assert.Null(read.CosDictionary["/IRT"]);
+            Assert.Null(read.CosDictionary["/RT"]);
         }
 
         [Fact]

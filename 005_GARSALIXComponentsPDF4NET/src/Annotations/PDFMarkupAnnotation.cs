@@ -114,6 +114,13 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         {
             get
             {
+                // A loaded reply holds only its /IRT entry, so the annotation it answers is built
+                // from that dictionary on the first read.
+                PDFCosDictionary irt = FindFunction[PDFNames.IRT] as PDFCosDictionary;
+                if (inReplyTo == null && irt != null)
+                {
+                    inReplyTo = CopyActivator(irt);
+                }
                 return inReplyTo;
             }
             set
