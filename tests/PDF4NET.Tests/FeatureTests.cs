@@ -356,6 +356,14 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void CheckBoxAndRadioDefaultValueIsWrittenAsAName()
+        {
+            PDFCheckBoxField box = new PDFCheckBoxField("agree");
+            box.DefaultValue = "Yes";
+            Assert.Equal("/Yes", box.DefaultValue);
+        }
+
+        [Fact]
         public void CmsSignatureVerifiesOverTheSignedByteRange()
         {
             PDFFixedDocument document = new PDFFixedDocument();

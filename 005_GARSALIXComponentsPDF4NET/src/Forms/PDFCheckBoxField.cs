@@ -180,7 +180,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
             {
                 string name = value != null ? value.ToString() : "";
                 // DV is stored as a name object; null becomes an empty name.
-                this.CleanProject[PDFNames.DV] = new PDFCosName(name);
+                this.CleanProject[PDFNames.DV] = new PDFCosName("/" + name);
             }
         }
 

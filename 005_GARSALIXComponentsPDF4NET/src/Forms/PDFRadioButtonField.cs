@@ -222,7 +222,7 @@ namespace GARSALIX.Components.PDF4NET.Forms {
 		protected override void SetFieldDefaultValue(object value) {
 			if (value != this.Value) {
 				string sValue = value != null ? value.ToString() : "";
-				this.CleanProject[PDFNames.DV] = new PDFCosName(sValue);
+				this.CleanProject[PDFNames.DV] = new PDFCosName("/" + sValue);
 			}
 		}
 
