@@ -359,8 +359,15 @@ namespace PDF4NET.Tests
         public void CheckBoxAndRadioDefaultValueIsWrittenAsAName()
         {
             PDFCheckBoxField box = new PDFCheckBoxField("agree");
-            box.DefaultValue = "Yes";
-            Assert.Equal("/Yes", box.DefaultValue);
+            box.Checked = true;
+            box.DefaultValue = box.Value;
+            PDFRadioButtonField radio = new PDFRadioButtonField("size");
+            PDFRadioButtonWidget widget = new PDFRadioButtonWidget();
+            widget.ExportValue = "small";
+            radio.Widgets.Add(widget);
+            radio.Value = "small";
+            radio.DefaultValue = radio.Value;
+            Assert.Equal(new[] { "/Yes", "/small" }, new[] { box.DefaultValue, radio.DefaultValue });
         }
 
         [Fact]

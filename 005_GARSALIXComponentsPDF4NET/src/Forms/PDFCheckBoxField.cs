@@ -175,8 +175,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
 
         protected override void SetFieldDefaultValue(object value)
         {
-            // Compares object references, so an equal value in a different object still writes DV.
-            if (value != this.Value)
+            // Compares object references with the current default value, as the base field does, so
+            // an equal value in a different object still writes DV.
+            if (value != this.DefaultValue)
             {
                 string name = value != null ? value.ToString() : "";
                 // DV is stored as a name object; null becomes an empty name.

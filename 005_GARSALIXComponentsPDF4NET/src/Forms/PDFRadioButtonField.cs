@@ -220,7 +220,7 @@ namespace GARSALIX.Components.PDF4NET.Forms {
 		}
 
 		protected override void SetFieldDefaultValue(object value) {
-			if (value != this.Value) {
+			if (value != this.DefaultValue) {
 				string sValue = value != null ? value.ToString() : "";
 				this.CleanProject[PDFNames.DV] = new PDFCosName("/" + sValue);
 			}
