@@ -371,6 +371,13 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void New3DBackgroundIsWhite()
+        {
+            PDFRgbColor color = new PDF3DBackground().Color;
+            Assert.Equal(new[] { 255, 255, 255 }, new int[] { color.R, color.G, color.B });
+        }
+
+        [Fact]
         public void CmsSignatureVerifiesOverTheSignedByteRange()
         {
             PDFFixedDocument document = new PDFFixedDocument();

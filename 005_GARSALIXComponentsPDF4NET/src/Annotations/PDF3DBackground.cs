@@ -24,11 +24,9 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             this.dictionary[PDFNames.Type] = PDFNames._3DBG;
             this.dictionary[PDFNames.CS] = PDFNames.DeviceRGB;
             this.dictionary[PDFNames.EA] = new PDFCosBoolean(false);
-            // The default colour array is DeviceRGB 1 1 1, which has four elements, so Color reads
-            // null until it is set.
+            // The default colour is white: the three DeviceRGB components 1 1 1, the form Color
+            // reads.
             PDFCosArray clr = new PDFCosArray(new double[] { 1, 1, 1 });
-            // The colour space name goes at index 0, ahead of the three components.
-            clr.Insert(0, PDFNames.DeviceRGB);
             this.dictionary[PDFNames.C] = clr;
         }
 
