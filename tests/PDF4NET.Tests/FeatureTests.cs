@@ -6,6 +6,7 @@ using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using GARSALIX.Components.PDF4NET;
+using GARSALIX.Components.PDF4NET.Annotations;
 using GARSALIX.Components.PDF4NET.Content;
 using GARSALIX.Components.PDF4NET.Core.Cos;
 using GARSALIX.Components.PDF4NET.DigitalSignatures;
@@ -303,6 +304,77 @@ namespace PDF4NET.Tests
 
             PDFVisualObject text = Assert.Single(objects.OfType<PDFTextVisualObject>());
             Assert.Null(text.StructureElement);
+        }
+
+        [Fact]
+        public void LoadedStructureAttributesAreListedAndEditedAtTheirIndexes()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.StructureTree = new PDFStructureTree();
+            PDFStructureElement root = new PDFStructureElement(PDFStandardStructureTypes.Document);
+            document.StructureTree.StructureElements = root;
+            root.Attributes = new PDFStructureElementAttributeCollection();
+            root.Attributes.Add(new PDFStandardLayoutAttribute());
+            root.Attributes.Add(new PDFStandardListAttribute());
+            document.Pages.Add();
+
+            PDFStructureElement read = (PDFStructureElement)Reopen(document).StructureTree.StructureElements;
+            Assert.Equal(2, read.Attributes.Count);
+            read.Attributes.RemoveAt(0);
+            read.Attributes.Add(new PDFStandardTableAttribute());
+            PDFCosArray stored = (PDFCosArray)read.CosDictionary["/A"];
+            Assert.Equal(new[] { "/List", "/Table" }, Enumerable.Range(0, stored.Length).Select(i => ((PDFCosDictionary)stored[i])["/O"].ToString()));
+        }
+
+        [Fact]
+        public void FunctionShadingKeepsAPageSizedDomain()
+        {
+            double[] domain = { 0, 600, 0, 800 };
+            PDFFunctionShading shading = new PDFFunctionShading();
+            shading.Domain = domain;
+            Assert.Equal(new double[] { 0, 600, 0, 800 }, shading.Domain);
+            Assert.Equal(600, domain[1]);
+        }
+
+        [Fact]
+        public void LoadedReplyReadsAndClearsItsInReplyToLink()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFTextAnnotation note = new PDFTextAnnotation();
+            note.Author = "Tester";
+            page.Annotations.Add(note);
+            PDFTextAnnotation reply = new PDFTextAnnotation();
+            page.Annotations.Add(reply);
+            reply.InReplyTo = note;
+
+            PDFTextAnnotation read = (PDFTextAnnotation)Reopen(document).Pages[0].Annotations[1];
+            Assert.Equal("Tester", ((PDFMarkupAnnotation)read.InReplyTo).Author);
+            read.InReplyTo = null;
+            Assert.Null(read.CosDictionary["/IRT"]);
+            Assert.Null(read.CosDictionary["/RT"]);
+        }
+
+        [Fact]
+        public void CheckBoxAndRadioDefaultValueIsWrittenAsAName()
+        {
+            PDFCheckBoxField box = new PDFCheckBoxField("agree");
+            box.Checked = true;
+            box.DefaultValue = box.Value;
+            PDFRadioButtonField radio = new PDFRadioButtonField("size");
+            PDFRadioButtonWidget widget = new PDFRadioButtonWidget();
+            widget.ExportValue = "small";
+            radio.Widgets.Add(widget);
+            radio.Value = "small";
+            radio.DefaultValue = radio.Value;
+            Assert.Equal(new[] { "/Yes", "/small" }, new[] { box.DefaultValue, radio.DefaultValue });
+        }
+
+        [Fact]
+        public void New3DBackgroundIsWhite()
+        {
+            PDFRgbColor color = new PDF3DBackground().Color;
+            Assert.Equal(new[] { 255, 255, 255 }, new int[] { color.R, color.G, color.B });
         }
 
         [Fact]
