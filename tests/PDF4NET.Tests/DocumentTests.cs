@@ -863,6 +863,22 @@ namespace PDF4NET.Tests
             Assert.Equal(16, image.ImageStream.Read(rows, 0, 16));
             for (int i = 0; i < 16; i++) Assert.Equal(i % 2 == 0 ? 0xFF : 0x00, rows[i]);
         }
+
+        [Fact]
+        public void MergeImagesKeepsImagesOfEqualSizeWithOtherPixels()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            byte[] bmp = TestImages.Bmp2x2();
+            document.Pages.Add().Canvas.DrawImage(new PDFBmpImage(new MemoryStream(bmp)), 10, 10, 20, 20);
+            bmp[57] = 1; // the green pixel gets a little blue: same size and data length, other bytes
+            document.Pages.Add().Canvas.DrawImage(new PDFBmpImage(new MemoryStream(bmp)), 10, 10, 20, 20);
+            document = Reopen(document);
+
+            new PDFResourceOptimizer(document).MergeImages();
+
+            PDFCosDictionary[] images = document.Pages.Select(p => (p.CosDictionary[PDFNames.Resources] as PDFCosDictionary)[PDFNames.XObject] as PDFCosDictionary).ToArray();
+            Assert.NotSame(images[0][images[0].Keys[0]], images[1][images[1].Keys[0]]);
+        }
     }
 
     internal static class TestImages

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using GARSALIX.Components.PDF4NET.Core.Cos;
 using GARSALIX.Components.PDF4NET.Core;
 
@@ -122,13 +123,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (mask1 != mask2 || (mask1 == mask2 && mask1 == "false")) return false; // different image
             }
 
-            // Stream data is compared by Length only, so two images with the same size and header
-            // but different pixels count as equal.
+            // Equal Length is not enough: the stream bytes must be equal too.
             int length1 = image1.RegisterWindow(PDFNames.Length, 0);
             int length2 = image2.RegisterWindow(PDFNames.Length, 0);
             if (length1 != length2 || (length1 == length2 && length1 == 0)) return false; // different image
 
-            return true;
+            return image1.InternalStream.ToArray().SequenceEqual(image2.InternalStream.ToArray());
         }
     }
 }
