@@ -50,9 +50,15 @@ namespace GARSALIX.Components.PDF4NET.Spatial {
         /// </summary>
         /// <param name="baseRectilinearMeasure">The associated dictionary.</param>
         internal PDFRectilinearMeasure(PDFCosDictionary baseRectilinearMeasure) {
-            // The collection fields stay null for a parsed measure even when the dictionary holds
-            // the arrays, so X, Y and the other getters return null until they are set.
+            // Each format array the dictionary holds gets its collection; a missing one leaves its
+            // getter null.
             this.cosMeasure = baseRectilinearMeasure;
+            if (baseRectilinearMeasure[PDFNames.X] is PDFCosArray x) this.xCollection = new PDFNumberFormatCollection(x);
+            if (baseRectilinearMeasure[PDFNames.Y] is PDFCosArray y) this.yCollection = new PDFNumberFormatCollection(y);
+            if (baseRectilinearMeasure[PDFNames.D] is PDFCosArray d) this.distanceCollection = new PDFNumberFormatCollection(d);
+            if (baseRectilinearMeasure[PDFNames.A] is PDFCosArray a) this.areaCollection = new PDFNumberFormatCollection(a);
+            if (baseRectilinearMeasure[PDFNames.T] is PDFCosArray t) this.angleCollection = new PDFNumberFormatCollection(t);
+            if (baseRectilinearMeasure[PDFNames.S] is PDFCosArray s) this.slopeCollection = new PDFNumberFormatCollection(s);
         }
         
         /// <summary>
