@@ -33,6 +33,7 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
         internal PDFUserProperties(PDFCosDictionary cosDictionary)
             : base(cosDictionary)
         {
+            properties = new PDFUserPropertyCollection(cosDictionary[PDFNames.P] as PDFCosArray);
         }
 
         #endregion

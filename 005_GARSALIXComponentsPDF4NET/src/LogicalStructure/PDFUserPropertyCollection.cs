@@ -31,9 +31,13 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 		/// <param name="cosArray">The PDF array containing the user properties.</param>
 		internal PDFUserPropertyCollection(PDFCosArray cosArray)
 		{
-			// Items already in the loaded array are not added to the managed list, so Count starts
-			// at 0 while the array may hold entries.
+			// Items already in the loaded array go to the managed list through base.InsertItem, so
+			// they are not added to the array a second time.
 			this.cosArray = cosArray;
+			for (int i = 0; i < cosArray.Length; i++)
+			{
+				base.InsertItem(i, new PDFUserProperty(cosArray[i] as PDFCosDictionary));
+			}
 		}
 
 		#endregion
