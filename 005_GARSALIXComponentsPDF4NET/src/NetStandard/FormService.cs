@@ -94,11 +94,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
 		public FormService(byte activeManager, byte parentSyncObject, byte currentHandler, byte variableInstance, byte parentUri, byte filterMap, byte valuesPosition, byte lastCaption)
 		{
-			// activeManager takes the second argument and parentSyncObject the first, so
-			// AddProcess returns the second constructor value. BuildTextFile is unaffected because
-			// the product does not depend on order.
-			this.activeManager = parentSyncObject;
-			this.parentSyncObject = activeManager;
+			this.activeManager = activeManager;
+			this.parentSyncObject = parentSyncObject;
 			this.currentHandler = currentHandler;
 			this.variableInstance = variableInstance;
 			this.parentUri = parentUri;
