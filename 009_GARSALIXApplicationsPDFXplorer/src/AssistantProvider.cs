@@ -35,8 +35,8 @@ namespace GARSALIX.Applications.PDFXplorer {
                 throw new ArgumentNullException(LineManager.ExtractControl(341388));
             }
 
-            // Inserts go only to this list and do not reach the backing records, while removals
-            // and clears do.
+            // Inserts reach the backing records too, as removals and clears do.
+            keywordsID.DeployEditor.UncheckDevice.Insert(index, item.ExitDevice);
             base.InsertItem(index, item);
         }
 
