@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Only byte and int element types are accepted; any other T0 throws.
             if (typeof(T0) == typeof(byte))
             {
-                this.queryHeader = new ConfigStream(colorInitialized, childCaption, idInstance, currentCategory);
+                this.queryHeader = new ConfigStream(wrapperSet as byte[], colorInitialized, childCaption, idInstance, currentCategory);
                 // The data array is owned by queryHeader; this field only mirrors it and must be
                 // refreshed whenever queryHeader reallocates.
                 this.wrapperSet = (this.queryHeader as ConfigStream).DisableQueue;

@@ -139,9 +139,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // outputHandle is set before queryHeader exists, so nothing here depends on it.
             outputHandle = FileStream.ProcessOutline(62149) != 0;
-            // The byte path creates its own storage and does not use the wrapperSet argument. Only
-            // the int path passes a supplied buffer on.
-            if (typeof(T0) == typeof(byte)) { queryHeader = new OutlineOptions(colorInitialized, childCaption, idInstance, currentCategory); this.wrapperSet = (queryHeader as OutlineOptions).DisableQueue; }
+            // Both paths pass a supplied buffer on.
+            if (typeof(T0) == typeof(byte)) { queryHeader = new OutlineOptions(wrapperSet as byte[], colorInitialized, childCaption, idInstance, currentCategory); this.wrapperSet = (queryHeader as OutlineOptions).DisableQueue; }
             else if (typeof(T0) == typeof(int))
             {
                 int[] temp = wrapperSet as int[];
