@@ -95,5 +95,13 @@ namespace PelviRio.Tests
             // Only a document manifest is signed.
             Assert.Throws<NotSupportedException>(() => CertificateSigning.SignManifestByCertThumbprint(single.Thumbprint, Encoding.UTF8.GetBytes("<Other/>"), null, "", out string oid));
         }
+
+        [Fact]
+        public void AlgorithmLookupReportsAMissingCertificate()
+        {
+            string none = new string('0', 40);
+            Assert.Equal(Strings.ERROR_CERTIFICATE_NOT_FOUND, Assert.Throws<NotSupportedException>(() => CertificateSigning.GetX509CertificateSigningAlgOidByThumbprint(none)).Message);
+            Assert.Equal(Strings.ERROR_CERTIFICATE_NOT_FOUND, Assert.Throws<NotSupportedException>(() => CertificateSigning.GetPrivateKeySigningAlgorithmURIByThumbprint(none)).Message);
+        }
     }
 }

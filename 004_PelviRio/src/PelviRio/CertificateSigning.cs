@@ -162,6 +162,10 @@ namespace PelviRio
             {
                 certificateFound = certificateCollection[0];
             }
+            if (certificateFound == null)
+            {
+                throw new NotSupportedException(Strings.ERROR_CERTIFICATE_NOT_FOUND);
+            }
             return certificateFound.SignatureAlgorithm.Value;   // Value from cert - OID or URI. Historically works for OIDs, and now we include URIs too
         }
 
@@ -178,6 +182,10 @@ namespace PelviRio
             if (certificateCollection.Count == 1)
             {
                 certificateFound = certificateCollection[0];
+            }
+            if (certificateFound == null)
+            {
+                throw new NotSupportedException(Strings.ERROR_CERTIFICATE_NOT_FOUND);
             }
             return certificateFound.PrivateKey.SignatureAlgorithm;  //SignatureAlgorithm is an URI but sometimes not trustworthy
         }
