@@ -558,10 +558,10 @@ namespace Scan
         {
             string[] stringArray;
             string resxString;
-            // The clear-and-return branch applies only while the third tab is selected. On any
-            // other tab, a selection of index 0 falls through to folderarray2[0], which is never
-            // filled, so the fields are cleared.
-            if (TabControl1.SelectedIndex == 2)
+            // The clear-and-return branch applies while the folders tab (the second) is selected.
+            // On any other tab, a selection of index 0 falls through to folderarray2[0], which is
+            // never filled, so the fields are cleared.
+            if (TabControl1.SelectedIndex == 1)
             {
                 if (ComboBox2.SelectedIndex == 0)
                 {
@@ -1014,9 +1014,10 @@ namespace Scan
             string resxString = folderarray2[ComboBox2.SelectedIndex];
             resxString = resxString + ",,,";
             stringArray = resxString.Split(Conversions.ToCharArrayRankOne(","), 3, System.StringSplitOptions.None);
-            // Enables Save only when the text differs from the stored directory; it never disables
-            // it. The padding covers a null or short slot.
-            if (Operators.CompareString(TextBoxFolder.Text, stringArray[1], false) != 0)
+            // Enables Save only when a folder slot, not "[SELECT]", is chosen and the text differs
+            // from the stored directory; it never disables it. The padding covers a null or short
+            // slot.
+            if (ComboBox2.SelectedIndex != 0 & Operators.CompareString(TextBoxFolder.Text, stringArray[1], false) != 0)
                 ButtonSaveSetup.Enabled = true;
         }
 
@@ -1026,7 +1027,7 @@ namespace Scan
             string resxString = folderarray2[ComboBox2.SelectedIndex];
             resxString = resxString + ",,,";
             stringArray = resxString.Split(Conversions.ToCharArrayRankOne(","), 3, System.StringSplitOptions.None);
-            if (Operators.CompareString(TextBoxBucket.Text, stringArray[0], false) != 0)
+            if (ComboBox2.SelectedIndex != 0 & Operators.CompareString(TextBoxBucket.Text, stringArray[0], false) != 0)
                 ButtonSaveSetup.Enabled = true;
         }
         private void CheckBoxAutoFile_CheckedChanged(object sender, EventArgs e)

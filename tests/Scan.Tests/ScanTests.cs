@@ -134,6 +134,20 @@ public class ScanTests : IDisposable
     }
 
     [Fact]
+    public void NoFolderIsSavedWhileThePlaceholderIsChosen()
+    {
+        WithMain(main =>
+        {
+            var setup = OpenSetup(main);
+            setup.TabControl1.SelectedIndex = 1;
+            setup.TextBoxBucket.Text = "Inbox";
+            setup.TextBoxFolder.Text = dir;
+            Assert.False(setup.ButtonSaveSetup.Enabled);
+            setup.ButtonClose.PerformClick();
+        });
+    }
+
+    [Fact]
     public void PresetsKeepTheirSlotsAfterADelete()
     {
         WithMain(main =>
