@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             double           l1_x         = markers.ToggleDialog;
             double           l1_y         = markers.ToggleAssistant;
             double           l2_x         = markers.ToggleDialog         + markers.BuildFile;
-            double           l2_y         = markers.ToggleAssistant + keywordsID.Height;
+            double           l2_y         = markers.ToggleAssistant + markers.DeleteDomain;
 
             PartitionCollection pa = (wrapperInitialized as DriveInfo).ClearFile;
             PartitionCollection pb = (wrapperInitialized as DriveInfo).InsertActivity;
