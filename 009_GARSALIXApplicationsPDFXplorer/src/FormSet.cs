@@ -751,10 +751,12 @@ namespace GARSALIX.Applications.PDFXplorer
                                 }
                             }
 
-                            // The entry is cleared before the object is handed to ClearDomain, so
-                            // the handler never sees the old value.
-                            tempItemRef[AspectSettings.outputInitialized] = null;
-                            this.optionsToken.ClearDomain(tempItemRef, null);
+                            // The decoded bytes become the data of a stream holding the same
+                            // entries; its filter entry is cleared, as the data is no longer encoded.
+                            ViewEditor tempInlineStream = tempItemRef.RemoveFile();
+                            tempInlineStream.UnregisterActivator = new StreamBuffer(tempEncodedPk);
+                            tempInlineStream[AspectSettings.outputInitialized] = null;
+                            this.optionsToken.ClearDomain(tempInlineStream, null);
                             
                         }
                         break;
