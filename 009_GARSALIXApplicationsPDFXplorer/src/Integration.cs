@@ -371,16 +371,16 @@ namespace GARSALIX.Applications.PDFXplorer {
                     urlCollection[2] = urlLength[0].IncreaseXmlFile[1];
                     urlCollection[3] = urlLength[0].IncreaseXmlFile[0];
                 } else {
-                    // Default order: the first line gives the left corners and the last line the
-                    // right-hand ones.
+                    // Default order: the first line gives the top corners and the last line the
+                    // bottom ones.
                     uriSet[0] = urlLength[0].ToggleBitmap[3];
-                    uriSet[1] = urlLength[urlLength.Count - 1].ToggleBitmap[2];
+                    uriSet[1] = urlLength[0].ToggleBitmap[2];
                     uriSet[2] = urlLength[urlLength.Count - 1].ToggleBitmap[1];
-                    uriSet[3] = urlLength[0].ToggleBitmap[0];
+                    uriSet[3] = urlLength[urlLength.Count - 1].ToggleBitmap[0];
                     urlCollection[0] = urlLength[0].IncreaseXmlFile[3];
-                    urlCollection[1] = urlLength[urlLength.Count - 1].IncreaseXmlFile[2];
+                    urlCollection[1] = urlLength[0].IncreaseXmlFile[2];
                     urlCollection[2] = urlLength[urlLength.Count - 1].IncreaseXmlFile[1];
-                    urlCollection[3] = urlLength[0].IncreaseXmlFile[0];
+                    urlCollection[3] = urlLength[urlLength.Count - 1].IncreaseXmlFile[0];
                 }
             }
             else {
