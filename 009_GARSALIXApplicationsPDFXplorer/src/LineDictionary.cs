@@ -309,7 +309,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 return
 
                     this.rootVariable ?
-                    (this.firstPropStore != null ? this.firstPropStore.ToString() : "") :
+                    (this.GenerateView != null ? this.GenerateView.ToString() : "") :
 
                     (this.reasonList == QueueHelper.SearchFile(21305) ?
                     null : this.pathCollection[this.reasonList].ToggleDialog);
@@ -341,6 +341,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         if ((found ? 1 : 0) == QueueHelper.SearchFile(21337))
                         {
+                            // Text that names no item clears the index first, so the null it
+                            // publishes does not overwrite the text stored below; if free text
+                            // is not allowed, the text is dropped as well.
+                            this.ConnectAction = QueueHelper.SearchFile(21345);
                             // If the value is not already in the list, then set the
                             // value directly,
                             // assuming the supportsValue flag is enabled.
@@ -349,9 +353,6 @@ namespace GARSALIX.Applications.PDFXplorer
                                 this.rootVariable = QueueHelper.SearchFile(21341) != 0;
                                 base.PublishReference(value);
                             }
-                            // Text that names no item clears the index; if free text is not
-                            // allowed, the text is dropped as well.
-                            this.ConnectAction = QueueHelper.SearchFile(21345);
                         }
                     }
                 }
