@@ -89,10 +89,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.properties[ConfigDictionary.rootCaption] = (ConfigDictionary.wrapperList);
                         break;
                     case EmulatorStack.keywordsToken:
-                        // The key written here is a field from ConfigDictionary, while the getter
-                        // compares against different string constants, so a value written may not
-                        // read back the same way.
-                        this.properties[ConfigDictionary.rootCaption] = (ConfigDictionary.rootCaption);
+                        // The value is the name the getter compares against for keywordsToken.
+                        this.properties[ConfigDictionary.rootCaption] = new GroupEditor(TextFileSerializer.ShowBuilder(24146));
                         break;
                     case EmulatorStack.addressPosition:
                         this.properties[ConfigDictionary.rootCaption] = (ConfigDictionary.propStoreCount);
