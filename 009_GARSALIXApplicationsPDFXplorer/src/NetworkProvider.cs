@@ -91,6 +91,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         elementWidth.childReason[nodeArea] = MenuItemSerializer.ToggleDirectory(wrapperSet, childCaption, out method);
                         break;
                     case 7:
+                        // This kind is not read; its slot gets an entry with the defaults.
+                        elementWidth.childReason[nodeArea] = new NetworkProvider();
                         break;
                 }
                 // Each entry is tagged with the table's kind, except for one kind where the value
