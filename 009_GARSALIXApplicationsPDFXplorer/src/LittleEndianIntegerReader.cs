@@ -30,9 +30,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns>short</returns>
         internal override short ProcessOutline()
         {
-            // The return value of Read is ignored, so a short read leaves stale bytes from an
-            // earlier call in the buffer.
-            this.baseStream.Read(this.buffer, FileStream.ProcessOutline(1445170), FileStream.ProcessOutline(1445174));
+            // Read may return fewer bytes than asked for, so it is repeated until the value is
+            // complete; a stream that ends first throws rather than leave stale bytes in the buffer.
+            for (int read = 0, n; read < FileStream.ProcessOutline(1445174); read += n)
+            {
+                n = this.baseStream.Read(this.buffer, FileStream.ProcessOutline(1445170) + read, FileStream.ProcessOutline(1445174) - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             // Little-endian order puts the low byte first, so bytes 0x34 and 0x12 give 0x1234. The
             // result is then narrowed to a signed short.
             return (short)(this.buffer[FileStream.ProcessOutline(1445178)] + (this.buffer[FileStream.ProcessOutline(1445182)] * FileStream.ProcessOutline(1445186)));
@@ -44,7 +51,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns>ushort</returns>
         internal override ushort DetachSolution()
         {
-            this.baseStream.Read(this.buffer, FileStream.ProcessOutline(1445190), FileStream.ProcessOutline(1445194));
+            for (int read = 0, n; read < FileStream.ProcessOutline(1445194); read += n)
+            {
+                n = this.baseStream.Read(this.buffer, FileStream.ProcessOutline(1445190) + read, FileStream.ProcessOutline(1445194) - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (ushort)(this.buffer[FileStream.ProcessOutline(1445198)] + (this.buffer[FileStream.ProcessOutline(1445202)] * FileStream.ProcessOutline(1445206)));
         }
 
@@ -54,7 +68,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns>int.</returns>
         internal override int AllocateStub()
         {
-            this.baseStream.Read(this.buffer, FileStream.ProcessOutline(1445210), FileStream.ProcessOutline(1445214));
+            for (int read = 0, n; read < FileStream.ProcessOutline(1445214); read += n)
+            {
+                n = this.baseStream.Read(this.buffer, FileStream.ProcessOutline(1445210) + read, FileStream.ProcessOutline(1445214) - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             // Each following byte is weighted by a higher power of the base, so the first byte is
             // the least significant.
             return this.buffer[FileStream.ProcessOutline(1445218)] + (this.buffer[FileStream.ProcessOutline(1445222)] * FileStream.ProcessOutline(1445226)) +
@@ -68,7 +89,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns>uint.</returns>
         internal override uint AllocateMenu()
         {
-            this.baseStream.Read(this.buffer, FileStream.ProcessOutline(1445258), FileStream.ProcessOutline(1445262));
+            for (int read = 0, n; read < FileStream.ProcessOutline(1445262); read += n)
+            {
+                n = this.baseStream.Read(this.buffer, FileStream.ProcessOutline(1445258) + read, FileStream.ProcessOutline(1445262) - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (uint)(this.buffer[FileStream.ProcessOutline(1445266)] + (this.buffer[FileStream.ProcessOutline(1445270)] * FileStream.ProcessOutline(1445274)) +
                 (this.buffer[FileStream.ProcessOutline(1445278)] * FileStream.ProcessOutline(1445282) * FileStream.ProcessOutline(1445286)) +
                 (this.buffer[FileStream.ProcessOutline(1445290)] * FileStream.ProcessOutline(1445294) * FileStream.ProcessOutline(1445298) * FileStream.ProcessOutline(1445302)));
