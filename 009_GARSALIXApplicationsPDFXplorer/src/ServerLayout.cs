@@ -55,9 +55,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     _category = new RegistryType(category);
                 }
             }
-            // A stored look means isLoading is set, so the next FormatRegistry rebuilds from the
-            // template.
-            if (parentMapping != null)
+            // Without a stored look isLoading is set, so the next FormatRegistry builds it from the
+            // template; a stored look is kept and only its bounds are refreshed.
+            if (parentMapping == null)
             {
                 isLoading = true;
             }
