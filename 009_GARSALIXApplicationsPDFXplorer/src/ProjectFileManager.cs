@@ -401,8 +401,6 @@ namespace GARSALIX.Applications.PDFXplorer
 			ChangeProcess(wrapperSet);
 			ConditionCollection key = ActivitySite.RemoveToolbox(wrapperSet);
 			this[key] = null;
-			// The removal has just set the change flag through the indexer, and this resets it.
-			colorInitialized = false;
 		}
 
 		internal void SaveToolbox(ConditionCollection wrapperSet)
@@ -412,7 +410,6 @@ namespace GARSALIX.Applications.PDFXplorer
 				throw new ArgumentNullException("key");
 			}
 			this[wrapperSet] = null;
-			colorInitialized = false;
 		}
 
 		internal StoreInfo DisconnectDevice()
