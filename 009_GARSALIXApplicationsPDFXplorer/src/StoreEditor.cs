@@ -251,14 +251,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 
 				// Ancestor summaries are rebuilt from their objects so they show the edit. The
-				// walk stops at the first Dictionary ancestor, which is left unchanged.
+				// walk stops at the first Reference ancestor, whose rows show only its number.
 				TreeListNode node = e.Node.ParentNode;
 				while (node != null)
 				{
 					currentDetail = node.Tag as PdfObject;
 					if (currentDetail != null)
 					{
-						if (currentDetail.Kind == SymbolEditor.Dictionary)
+						if (currentDetail.Kind == SymbolEditor.Reference)
 							break;
 
 						string value = currentDetail.ToString().Replace(Environment.NewLine, "\r\n");
