@@ -23,9 +23,9 @@ namespace GARSALIX.Applications.PDFXplorer
             // cannot meet a third type.
             if (typeof(T0) == typeof(byte))
             {
-                // Any supplied byte array is ignored: the byte store is always freshly allocated
-                // at the given size. Int data is passed through to the inner store.
-                valuesDisposed = new XmlFileQueue(x, y, width, height);
+                // A supplied byte array is passed through to the inner store, as int data is
+                // below.
+                valuesDisposed = new XmlFileQueue((object)data as byte[], x, y, width, height);
                 this.data = (valuesDisposed as XmlFileQueue).AllocateDockingPane;
             }
             else if (typeof(T0) == typeof(int))
