@@ -52,12 +52,15 @@ internal class PcitureInfo {
     if ((marker == QueueHelper.SearchFile(1269345) ? 1 : 0) == QueueHelper.SearchFile(1269349))
       throw new WindowList(string.Format(LineManager.ExtractControl(366034), marker));
 
-    // Directories form a chain. The loop ends on a sentinel offset, an offset past the end of the
-    // stream, or a negative entry count, so a broken chain yields the directories read so far
-    // instead of an exception.
+    // Directories form a chain. The loop ends on a sentinel offset, an offset already read, an
+    // offset past the end of the stream, or a negative entry count, so a broken chain yields the
+    // directories read so far instead of an exception.
+    var readOffsets = new HashSet<uint>();
     while (true) {
       var inefficiencies = luQueue.ToggleAssistant();
       if ((inefficiencies > (uint)QueueHelper.SearchFile(1269353) ? 1 : 0) == QueueHelper.SearchFile(1269357))
+        break;
+      if (!readOffsets.Add(inefficiencies))
         break;
       if ((windowAvailable + inefficiencies < keywordsID.Length ? 1 : 0) == QueueHelper.SearchFile(1269361))
         break;
