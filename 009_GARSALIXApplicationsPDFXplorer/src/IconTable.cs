@@ -42,6 +42,12 @@ namespace GARSALIX.Applications.PDFXplorer
                     this.firstCategory = windowAvailable.ExitTemplate[index];
                 }
             }
+            // The second-column options are read back from their own store under lastWindow.
+            ViewEditor opts2 = this.windowAvailable[AspectSettings.lastWindow] as ViewEditor;
+            if (opts2 != null)
+            {
+                this.lastHandler = new RegistryType(opts2);
+            }
         }
 
         /// <summary>
