@@ -134,9 +134,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         opts2 = new PdfDictionary();
                         opts[AspectSettings.generatorSet] = (PdfObject)opts2;
                     }
-                    // This writes under namesCache, while the getter reads ".Visible". Both keys
-                    // belong to the same nested store.
-                    opts2[AspectSettings.namesCache] = (PdfObject)new PdfBoolean(value);
+                    // Written under ".Visible", the key the getter reads.
+                    opts2[".Visible"] = (PdfObject)new PdfBoolean(value);
                 }
             }
         }
