@@ -150,28 +150,28 @@ namespace GARSALIX.Applications.PDFXplorer
                     break;
                 case AspectInfo.Stream:
                     StoreInfo publicationStore = dsObject as StoreInfo;
-                    type = "primitive";
+                    type = "stream";
                     value = string.Format("{0} ({1})", publicationStore.SearchDockingPane, publicationStore.RemoveActivator);
                     hasNestedDs = true;
                     break;
                 case AspectInfo.Dictionary:
-                    type = "Object";
+                    type = "dictionary";
                     hasNestedDs = true;
                     break;
                 case AspectInfo.Boolean:
-                    type = "string";
+                    type = "boolean";
                     break;
                 case AspectInfo.Name:
-                    type = "boolean";
+                    type = "name";
                     break;
                 case AspectInfo.Null:
                     type = "null";
                     break;
                 case AspectInfo.Number:
-                    type = "undefined";
+                    type = "number";
                     break;
                 case AspectInfo.String:
-                    type = "function";
+                    type = "string";
                     break;
             }
 
