@@ -83,11 +83,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics.ColorSpaces
 		
 		internal override string InternalFill()
 		{
-			return ToString() + " SC";
+			return ToString() + " sc";
 		}
 		internal override string InternalStroke()
 		{
-			return ToString() + " sc";
+			return ToString() + " SC";
 		}
 	}
 }
