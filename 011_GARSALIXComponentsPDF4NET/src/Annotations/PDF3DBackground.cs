@@ -22,10 +22,9 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             dictionary[PDFNames.CS] = PDFNames.DeviceRGB;
             dictionary[PDFNames.EA] = new PDFCosBoolean(false);
 
-            // The colour array is built as three ones, and the colour space name is then inserted
-            // at index 0, giving four elements.
+            // The default colour is white: the three DeviceRGB components 1 1 1, the form Color
+            // reads.
             PDFCosArray colorArray = new PDFCosArray(new double[] { 1.0, 1.0, 1.0 });
-            colorArray.Insert(0, PDFNames.DeviceRGB);
 
             dictionary[PDFNames.C] = colorArray;
         }
@@ -56,8 +55,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 PDFCosArray id = dictionary[PDFNames.C] as PDFCosArray;
                 if (id != null)
                 {
-                    // Only a three-component array is read as a colour. The four-element array
-                    // written by the default constructor makes this getter return null.
+                    // Only a three-component array is read as a colour.
                     if (id.Length == 3)
                     {
                         // Components are scaled from 0..1 to 0..255 and rounded half up. For
