@@ -34,6 +34,13 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 		internal PDFRichMediaActivation(PDFCosDictionary dictionary)
 		{
 			this.dictionary = dictionary;
+			// A stored configuration is wrapped so Configuration reads it; its instances are
+			// matched against no assets of the content.
+			PDFCosDictionary cosConfiguration = this.dictionary[PDFNames.Configuration] as PDFCosDictionary;
+			if (cosConfiguration != null)
+			{
+				this.configuration = new PDFRichMediaConfiguration(cosConfiguration, new PDFRichMediaAssetCollection());
+			}
 		}
 
 		internal PDFCosDictionary CosActivation { get { return AddAddin; } }

@@ -28,6 +28,13 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 		internal PDFRichMediaActivation(PDFCosDictionary cosDictionary)
 		{
 			this.cosDictionary = cosDictionary;
+			// A stored configuration is wrapped so Configuration reads it; its instances are
+			// matched against no assets of the content.
+			PDFCosDictionary cosConfiguration = this.cosDictionary[PDFNames.Configuration] as PDFCosDictionary;
+			if (cosConfiguration != null)
+			{
+				this.configuration = new PDFRichMediaConfiguration(cosConfiguration, new PDFRichMediaAssetCollection());
+			}
 		}
 		internal PDFCosDictionary FindProject
 		{
