@@ -99,10 +99,10 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
         if (oldCode == -1)	
           break;
         
+        // The input ends with this code: it is still decoded, and the loop then stops.
         if(stream.Length == stream.Position && bitStream.NoMoreData)
         {
           parametersReader.ConnectResource = true;
-          return;
         }
         // bail on EOF
         if (oldCode == eofCode) 

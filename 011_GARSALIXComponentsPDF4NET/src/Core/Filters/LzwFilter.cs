@@ -137,13 +137,13 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
 				if (m_currentCode == -1)
 					break;
 
-				// Finish only when the input is exhausted and the reader holds no more bits.
+				// When the input is exhausted and the reader holds no more bits, this last code is
+				// still decoded and the loop then stops.
 				if (stream.Length == stream.Position)
 				{
 					if (bitReader.NoMoreData)
 					{
 						lzwDataLocal.CleanProcess = true;
-						return;
 					}
 				}
 
