@@ -133,9 +133,9 @@ namespace GARSALIX.Components.PDF4NET.Core
                      this.m_Position += offset;
                     break;
                 case SeekOrigin.End:
-                    // Offset counts backwards from the end, so a positive offset moves before the
-                    // end, e.g. length 10, offset 3 gives 7.
-                    this.m_Position = m_data.Length - offset;
+                    // Offset is relative to the end, so a negative offset moves before the
+                    // end, e.g. length 10, offset -3 gives 7.
+                    this.m_Position = m_data.Length + offset;
                     break;
             }
 
