@@ -277,10 +277,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                                 0, 0, BuilderType.fontCache[fontIndex],
                                 0, BuilderType.query[fontIndex]);
 
-                            // The table row is assigned by reference, not copied. The loop below
-                            // writes into it, so the shared table row changes for every later user
-                            // of this font index.
-                            fm.ReplaceBuilder = BuilderType.managerHeader[fontIndex];
+                            // The table row is copied, so the loop below does not alter the
+                            // shared table row for later users of this font index.
+                            fm.ReplaceBuilder = (int[])BuilderType.managerHeader[fontIndex].Clone();
 
                             // Only rows 0 to 7 have a per-character width map to remap against.
                             // Rows 8 and above keep the table widths unchanged.
