@@ -77,22 +77,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{
 				if(value != null)
 				{
-					// The domain is xmin, xmax, ymin, ymax, and all four values are clamped in
-					// place into 0..1. For example, { -1, 2, 0.5, 3 } becomes { 0, 1, 0.5, 1 }.
+					// The domain is xmin, xmax, ymin, ymax; any rectangle is valid, e.g.
+					// { 0, 600, 0, 800 }, so the four values are written as given.
 					if(value.Length != 4)
 					{
 						throw new ArgumentOutOfRangeException("value", PDFResources.GetString("ERT_InvalidFunctionDomain"));
 					}
-
-					if(value[0] < 0)value[0] = 0;
-					if(value[0] > 1)value[0] = 1;
-					if(value[1] < 0)value[1] = 0;
-					if(value[1] > 1)value[1] = 1;
-
-					if(value[2] < 0)value[2] = 0;
-					if(value[2] > 1)value[2] = 1;
-					if(value[3] < 0)value[3] = 0;
-					if(value[3] > 1)value[3] = 1;
 
 					CleanMemory[PDFNames.Domain] = new PDFCosArray( value );
 				}
