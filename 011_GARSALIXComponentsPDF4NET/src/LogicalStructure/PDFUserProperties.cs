@@ -18,11 +18,11 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 		}
 
 		/// <summary>
-		/// When loaded from an existing dictionary, the properties collection is not built here, so
-		/// Properties returns null.
+		/// When loaded from an existing dictionary, the properties collection is built from its P array.
 		/// </summary>
 		internal PDFUserProperties(PDFCosDictionary cosDictionary) : base(cosDictionary)
 		{
+			properties = new PDFUserPropertyCollection(cosDictionary[PDFNames.P] as PDFCosArray);
 		}
 
 		public PDFUserPropertyCollection Properties => properties;

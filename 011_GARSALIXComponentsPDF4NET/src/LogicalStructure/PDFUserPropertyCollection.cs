@@ -17,7 +17,13 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 
 		internal PDFUserPropertyCollection(PDFCosArray cosArray)
 		{
+			// Items already in the loaded array go to the managed list through base.InsertItem, so
+			// they are not added to the array a second time.
 			this.cosArray = cosArray;
+			for (int i = 0; i < cosArray.Length; i++)
+			{
+				base.InsertItem(i, new PDFUserProperty(cosArray[i] as PDFCosDictionary));
+			}
 		}
 
 		internal PDFCosObject SortEmulator => cosArray;
