@@ -88,10 +88,10 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
                 certificate = value;
                 if (certificate != null)
                 {
-                    // Setting a certificate overwrites Name with the certificate's email name, so
+                    // Setting a certificate overwrites Name with the certificate's subject name, so
                     // any Name set earlier is lost. Set Name after Certificate to keep a custom
                     // signer name.
-                    Name = certificate.GetNameInfo(X509NameType.EmailName, false);
+                    Name = certificate.GetNameInfo(X509NameType.SimpleName, false);
                 }
             } }
         protected X509Certificate2 certificate;

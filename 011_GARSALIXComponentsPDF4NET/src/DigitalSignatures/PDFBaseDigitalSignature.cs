@@ -159,11 +159,11 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
       {
         this.certificate = value;
 
-        // Assigning a certificate overwrites Name with the certificate's e-mail name, so set Name
+        // Assigning a certificate overwrites Name with the certificate's subject name, so set Name
         // afterwards to keep a custom value.
         if (this.certificate != null)
         {
-          this.Name = this.certificate.GetNameInfo(X509NameType.EmailName, false);
+          this.Name = this.certificate.GetNameInfo(X509NameType.SimpleName, false);
         }
       }
     } // Certificate

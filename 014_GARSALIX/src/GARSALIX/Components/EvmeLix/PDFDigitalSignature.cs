@@ -195,9 +195,9 @@ namespace GARSALIX.Components.EvmeLix
 
                 if (certificate != null)
                 {
-                    // Overwrites Name with the certificate's e-mail name, which can be empty; a
-                    // null certificate leaves Name unchanged.
-                    Name = certificate.GetNameInfo(X509NameType.EmailName, false);
+                    // Overwrites Name with the certificate's subject name; a null certificate
+                    // leaves Name unchanged.
+                    Name = certificate.GetNameInfo(X509NameType.SimpleName, false);
                 }
             }
 		}

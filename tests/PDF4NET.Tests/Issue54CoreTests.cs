@@ -1,0 +1,25 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
+using GARSALIX.Components.PDF4NET;
+using GARSALIX.Components.PDF4NET.DigitalSignatures;
+using GARSALIX.Components.PDF4NET.Graphics;
+using GARSALIX.Components.PDF4NET.LogicalStructure;
+using Xunit;
+
+namespace PDF4NET.Tests
+{
+    public class Issue54CoreTests
+    {
+        [Fact]
+        public void SignerNameIsTheCertificateSubjectName()
+        {
+            // FeatureTests' test certificate, subject "CN=PDF4NET Test" without an e-mail address.
+            string pfx = (string)typeof(FeatureTests).GetField("TestPfx", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            PDFCmsDigitalSignature signature = new PDFCmsDigitalSignature();
+            signature.Certificate = new X509Certificate2(Convert.FromBase64String(pfx), "test");
+            Assert.Equal("PDF4NET Test", signature.Name);
+        }
+    }
+}
