@@ -21,5 +21,16 @@ namespace PDF4NET.Tests
             signature.Certificate = new X509Certificate2(Convert.FromBase64String(pfx), "test");
             Assert.Equal("PDF4NET Test", signature.Name);
         }
+
+        [Fact]
+        public void PatternPenIsCopied()
+        {
+            PDFPatternColor color = new PDFPatternColor(new PDFPatternColorSpace(new PDFUncoloredTilingPattern(10, 10)));
+            PDFPatternPen pen = new PDFPatternPen(color, 2) { UncoloredPatternPaintColor = new PDFRgbColor(255, 0, 0) };
+            PDFPatternPen copy = new PDFPatternPen(pen);
+            Assert.Equal(color, copy.Color);
+            Assert.Equal(2, copy.Width);
+            Assert.Equal(pen.UncoloredPatternPaintColor, copy.UncoloredPatternPaintColor);
+        }
     }
 }

@@ -51,12 +51,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		}
 
 		/// <summary>
-		/// Passing a PDFPatternPen here reaches the base copy constructor, which throws on a
-		/// pattern pen.
+		/// Copies the given pattern pen, its uncolored pattern paint color included.
 		/// </summary>
 		public PDFPatternPen(PDFPatternPen pen)
 			: base(pen)
 		{
+			uncoloredPatternPaintColor = pen.UncoloredPatternPaintColor != null ? pen.UncoloredPatternPaintColor.Copy() : null;
 		}
 	}
 }

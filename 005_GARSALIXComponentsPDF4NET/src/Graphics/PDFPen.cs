@@ -126,7 +126,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{
 				throw new ArgumentNullException("pen");
 			}
-			if (pen is PDFPatternPen)
+			if (pen is PDFPatternPen && !(this is PDFPatternPen))
 			{
 				throw new ArgumentException("A pen cannot created from a pattern pen.");
 			}

@@ -29,6 +29,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		public PDFPatternPen(PDFPatternPen pen)
             : base (pen)
 		{
+			uncolored_pattern_paint_color = (pen.UncoloredPatternPaintColor != null) ? pen.UncoloredPatternPaintColor.Copy() : null;
 		}
 		#endregion // Constructors
 

@@ -49,8 +49,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		      throw new System.ArgumentNullException("pen");
 	      }
 
-	      // Pattern pens are refused because the plain Color rule would reject their color.
-	      if (pen is PDFPatternPen)
+	      // Pattern pens are refused for a plain pen because the plain Color rule would reject their color.
+	      if (pen is PDFPatternPen && !(this is PDFPatternPen))
 	      {
 			throw new System.ArgumentException("Can't create standard pen from pattern pen");
 	      }
