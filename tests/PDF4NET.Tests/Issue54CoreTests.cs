@@ -32,5 +32,22 @@ namespace PDF4NET.Tests
             Assert.Equal(2, copy.Width);
             Assert.Equal(pen.UncoloredPatternPaintColor, copy.UncoloredPatternPaintColor);
         }
+
+        [Fact]
+        public void LoadedIdMapFindsTheStoredElements()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.StructureTree = new PDFStructureTree();
+            PDFStructureElement root = new PDFStructureElement(PDFStandardStructureTypes.Document);
+            document.StructureTree.StructureElements = root;
+            document.StructureTree.IdentifierMap = new PDFIdMap();
+            document.StructureTree.IdentifierMap["root"] = root;
+            document.Pages.Add();
+            MemoryStream ms = new MemoryStream();
+            document.Save(ms);
+
+            PDFStructureTree read = new PDFFixedDocument(new MemoryStream(ms.ToArray())).StructureTree;
+            Assert.Same(read.StructureElements, read.IdentifierMap["root"]);
+        }
     }
 }

@@ -20,6 +20,10 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
         /// indexer.
         /// </summary>
         private StoreResolver parentSyncObject;
+        /// <summary>
+        /// The loaded document whose elements answer ids found only in the stored tree; null for a new map.
+        /// </summary>
+        private PDFFixedDocument document;
 
         public PDFIdMap()
         {
@@ -27,10 +31,11 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
             activeManager = new Dictionary<string, PDFStructureElement>();
         }
 
-        internal PDFIdMap(PDFCosDictionary activeManager)
+        internal PDFIdMap(PDFCosDictionary activeManager, PDFFixedDocument document)
         {
             this.parentSyncObject = new StoreResolver(activeManager);
             this.activeManager = new Dictionary<string, PDFStructureElement>();
+            this.document = document;
         }
 
         internal PDFCosObject AddAddin
@@ -59,6 +64,15 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
                 if (activeManager!.ContainsKey(identifier))
                 {
                     value = activeManager[identifier];
+                }
+                else if (document != null)
+                {
+                    // An id found only in the stored tree gets the element loaded for its dictionary.
+                    PDFCosDictionary elementDictionary = parentSyncObject.OpenIcon(identifier) as PDFCosDictionary;
+                    if (elementDictionary != null && !document.UpdateTemplate.TryGetValue(elementDictionary, out value))
+                    {
+                        value = new PDFStructureElement(elementDictionary, document);
+                    }
                 }
 
                 return value;

@@ -102,7 +102,7 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 			PDFCosDictionary idMapCos = cosDictionary[PDFNames.IDTree] as PDFCosDictionary;
 			if (idMapCos != null)
 			{
-				this.idMap = new PDFIdMap(idMapCos);
+				this.idMap = new PDFIdMap(idMapCos, document);
 			}
 			PDFCosDictionary roleMapCos = cosDictionary[PDFNames.RoleMap] as PDFCosDictionary;
 			if (roleMapCos != null)

@@ -12,11 +12,12 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
     public class PDFIdMap
     {
         /// <summary>
-        /// This cache is filled only by the setter, so lookups miss elements that exist only in a
-        /// tree loaded from a document.
+        /// This cache is filled only by the setter; elements that exist only in a tree loaded from
+        /// a document are looked up in the tree through the document.
         /// </summary>
         private Dictionary<string, PDFStructureElement> structureElements;
         private PDFNumberTree idTree = null;
+        private PDFFixedDocument document = null;
 
 		/// <summary>
 		/// Creates a new id to SE map.
@@ -28,12 +29,13 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
             structureElements = new Dictionary<string, PDFStructureElement>();            
 		}
 
-        internal PDFIdMap(PDFCosDictionary treeDictionary)
+        internal PDFIdMap(PDFCosDictionary treeDictionary, PDFFixedDocument document)
             : base()
         {
             // The tree wraps the given dictionary, so changes made through the indexer are written
             // into the document's structure.
             idTree = new PDFNumberTree(treeDictionary);
+            this.document = document;
 
             structureElements = new Dictionary<string, PDFStructureElement>();
         }
@@ -63,6 +65,13 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
                 // throwing.
                 if (structureElements.ContainsKey(identifier))
                     structureElement = structureElements[identifier];
+                else if (document != null)
+                {
+                    // An id found only in the loaded tree gets the element loaded for its dictionary.
+                    PDFCosDictionary elementDictionary = idTree.GetValue(identifier) as PDFCosDictionary;
+                    if (elementDictionary != null && !document.PublishDomain.TryGetValue(elementDictionary, out structureElement))
+                        structureElement = new PDFStructureElement(elementDictionary, document);
+                }
                 
                 return structureElement;
             }

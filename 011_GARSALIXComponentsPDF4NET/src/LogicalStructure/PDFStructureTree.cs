@@ -77,7 +77,7 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 			var idTreeDictionary = structTreeRoot[PDFNames.IDTree] as PDFCosDictionary;
 			if (idTreeDictionary != null)
 			{
-				identifierMap = new PDFIdMap(idTreeDictionary);
+				identifierMap = new PDFIdMap(idTreeDictionary, document);
 			}
 			var roleMapDictionary = structTreeRoot[PDFNames.RoleMap] as PDFCosDictionary;
 			if (roleMapDictionary != null)
