@@ -42,9 +42,21 @@ namespace GARSALIX.Components.PDF4NET.Spatial
 		/// <param name="cosMeasure">Dictionary to use as the rectilinear measure dictionary.</param>
 		internal PDFRectilinearMeasure(PDFCosDictionary cosMeasure)
 		{
-      // The format collections are not built from the dictionary, so X, Y, Distance, Area, Angle
-      // and Slope read null until they are set.
+      // Each format array the dictionary holds gets its collection; a missing one leaves its
+      // getter null.
       this.cosMeasure = cosMeasure;
+      PDFCosArray cosFormats = cosMeasure[PDFNames.X] as PDFCosArray;
+      if (cosFormats != null) xFormats = new PDFNumberFormatCollection(cosFormats);
+      cosFormats = cosMeasure[PDFNames.Y] as PDFCosArray;
+      if (cosFormats != null) yFormats = new PDFNumberFormatCollection(cosFormats);
+      cosFormats = cosMeasure[PDFNames.D] as PDFCosArray;
+      if (cosFormats != null) distanceFormats = new PDFNumberFormatCollection(cosFormats);
+      cosFormats = cosMeasure[PDFNames.A] as PDFCosArray;
+      if (cosFormats != null) areaFormats = new PDFNumberFormatCollection(cosFormats);
+      cosFormats = cosMeasure[PDFNames.T] as PDFCosArray;
+      if (cosFormats != null) angleFormats = new PDFNumberFormatCollection(cosFormats);
+      cosFormats = cosMeasure[PDFNames.S] as PDFCosArray;
+      if (cosFormats != null) slopeFormats = new PDFNumberFormatCollection(cosFormats);
 		}
 
 		#endregion -Constructors-
