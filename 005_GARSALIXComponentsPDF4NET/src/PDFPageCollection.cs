@@ -433,7 +433,7 @@ namespace GARSALIX.Components.PDF4NET
         }
         
         /// <summary>
-        /// Only top-level bookmarks are checked. A GoTo action's destination takes priority over
+        /// Bookmarks at every level are checked. A GoTo action's destination takes priority over
         /// the item's own destination.
         /// </summary>
         private void ReleaseOutlineDestinations(PDFOutlineItemCollection
@@ -463,6 +463,7 @@ namespace GARSALIX.Components.PDF4NET
                 {
                     destination.Page = null;
                 }
+                ReleaseOutlineDestinations(outline[num].Items, page);
 
                 num++;
             }

@@ -269,6 +269,7 @@ namespace GARSALIX.Components.PDF4NET
 				{
 					pDFPageDirectDestination.Page = null;
 				}
+				this.ClearOutlineDestinations(items[i].Items, page);
 			}
 		}
 	}
