@@ -198,11 +198,10 @@ namespace GARSALIX.Components.PDF4NET.Transforms
         }
 
         /// <summary>
-        /// Shared static scratch buffer: it must hold componentCount bytes and at least three RGB
-        /// bytes, and because it is shared, concurrent transforms would overwrite each other's
-        /// data.
+        /// Scratch buffer of this transform: it must hold componentCount bytes and at least three
+        /// RGB bytes.
         /// </summary>
-        private static byte[] workBuffer = new byte[64];
+        private byte[] workBuffer = new byte[64];
         private PDFCosStream ConvertOtherToGray(PDFVisualImage visualImage)
         {
             PDFBlockStream ms = new PDFBlockStream();
