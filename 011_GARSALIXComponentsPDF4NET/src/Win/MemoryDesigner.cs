@@ -136,6 +136,15 @@ namespace GARSALIX.Components.PDF4NET.Win
 			PDFCosArray result = RedactText(gs, resources, text, 0.0);
 			if (result != null)
 			{
+				// A TJ array does not move to the next line as ' and " do, nor set the spacings as " does.
+				ToolboxService.SortEmulator(_output, "\n");
+				if (op == PDFContentStreamOperatorType.ShowText4)
+				{
+					PageHelper.RegisterView(_output, gs.WordSpacing);
+					PageHelper.PrintSolution(_output, gs.CharacterSpacing);
+				}
+				if (op != PDFContentStreamOperatorType.ShowText)
+					ToolboxService.SortEmulator(_output, "T*\n");
 				result.SaveDirectory(new MethodSite(0, _output,
 					new BookmarkQueue(), false), 0);
 				ToolboxService.SortEmulator(_output, TreeNodeStack.SortEmulator(22928));

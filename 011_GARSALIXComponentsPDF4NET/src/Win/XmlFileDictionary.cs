@@ -201,8 +201,8 @@ namespace GARSALIX.Components.PDF4NET.Win
             }
             else if (op == PDFContentStreamOperatorType.ShowText4)
             {	// Set word and character spacing, move to the next line and show a text string
-                state.WordSpacing = doubleOperands[0];
-                state.CharacterSpacing = doubleOperands[1];
+                state.WordSpacing = doubleOperands[1];
+                state.CharacterSpacing = doubleOperands[2];
                 HandleMoveStartNextTextLine(state);
                 PDFCosString text = objectOperands[0] as PDFCosString;
                 HideNode(state, context as FunctionTable, text, op, markedContentId);
