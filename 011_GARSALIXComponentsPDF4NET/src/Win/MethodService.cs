@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GARSALIX.Components.PDF4NET.Core;
 using GARSALIX.Components.PDF4NET.Core.Cos;
 
@@ -111,7 +112,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         /// <summary>
         /// Images match on width, height, bits per component, color space (or image mask) and
-        /// stream Length; the stream bytes themselves are not compared.
+        /// stream Length and bytes.
         /// </summary>
         private static bool AreImagesEqual(PDFCosStream source, PDFCosStream target)
         {
@@ -164,7 +165,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 return false;
             }
-            return true;
+            return source.InternalStream.ToArray().SequenceEqual(target.InternalStream.ToArray());
         }
     }
 }
