@@ -40,9 +40,9 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 if (value != this.Position)
                 {
-                    // Targets at or beyond streamLength are ignored, and Position keeps its old
+                    // Targets beyond streamLength are ignored, and Position keeps its old
                     // value.
-                    if (value < streamLength)
+                    if (value <= streamLength)
                     {
                         currentPosition = value;
 
@@ -129,8 +129,8 @@ namespace GARSALIX.Components.PDF4NET.Win
                     Position = Position + offset;
                     break;
                 case SeekOrigin.End:
-                    // End subtracts offset, so a positive offset counts back from streamLength.
-                    Position = streamLength - offset;
+                    // An End offset is relative to streamLength.
+                    Position = streamLength + offset;
                     break;
                 default:
                     break;
