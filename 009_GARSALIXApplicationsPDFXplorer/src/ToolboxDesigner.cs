@@ -237,8 +237,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 case System.IO.SeekOrigin.End:
                     {
-                        // A positive offset counts back from the end.
-                        _position = _length - offset;
+                        // A negative offset counts back from the end.
+                        _position = _length + offset;
                         break;
                     }
             }

@@ -49,5 +49,12 @@ namespace PDF4NET.Tests
             PDFStructureTree read = new PDFFixedDocument(new MemoryStream(ms.ToArray())).StructureTree;
             Assert.Same(read.StructureElements, read.IdentifierMap["root"]);
         }
+
+        [Fact]
+        public void ArgbStreamSeeksBackFromTheEnd()
+        {
+            GARSALIX.Components.PDF4NET.Core.PDFArgbStream stream = new GARSALIX.Components.PDF4NET.Core.PDFArgbStream(new int[] { 1, 2 });
+            Assert.Equal(4, stream.Seek(-4, SeekOrigin.End));
+        }
     }
 }

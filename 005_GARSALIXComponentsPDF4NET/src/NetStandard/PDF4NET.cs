@@ -415,9 +415,8 @@ namespace GARSALIX.Components.PDF4NET.Core
                     position += offset;
                     break;
                 case System.IO.SeekOrigin.End:
-                    // Seeking from End subtracts the offset, so a positive offset moves back from
-                    // the end.
-                    position = buffer.Length * stride - offset;
+                    // An End offset is relative to the end, so a negative offset moves back from it.
+                    position = buffer.Length * stride + offset;
                     break;
             }
 

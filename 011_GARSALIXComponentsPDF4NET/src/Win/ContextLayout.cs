@@ -214,8 +214,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 			{
 				// Word and character spacing are stored before the line move, so they already
 				// apply to this string.
-				cancelCache.WordSpacing = doubleOperands[0];
-				cancelCache.CharacterSpacing = doubleOperands[1];
+				cancelCache.WordSpacing = doubleOperands[1];
+				cancelCache.CharacterSpacing = doubleOperands[2];
 				HandleMoveStartNextTextLine(cancelCache);
 				PDFCosString cosString = objectOperands[0] as PDFCosString;
 				ReplaceVector(cancelCache, context as EmulatorType, cosString, op);

@@ -176,7 +176,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         }
 
         /// <summary>
-        /// SeekOrigin.End subtracts offset, so a positive offset counts back from the end.
+        /// SeekOrigin.End adds offset, so a negative offset counts back from the end.
         /// </summary>
         public override long Seek(long offset, SeekOrigin origin)
         {
@@ -189,7 +189,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     Position = Position + offset;
                     break;
                 case SeekOrigin.End:
-                    Position = baseStream.Length - offset;
+                    Position = baseStream.Length + offset;
                     break;
             }
             return Position;

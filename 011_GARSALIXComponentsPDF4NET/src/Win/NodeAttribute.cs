@@ -41,8 +41,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 			{
 				if (value != this.Position)
 				{
-					// A position at or past the length is ignored, and the current position stays.
-					if (value < _length)
+					// A position past the length is ignored, and the current position stays.
+					if (value <= _length)
 					{
 						this._position = value;
 						long resultPosition = _s.Seek(_shift + _position, SeekOrigin.Begin);
@@ -131,7 +131,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 					Position += offset;
 					break;
 				case SeekOrigin.End:
-					Position = _length - offset;
+					Position = _length + offset;
 					break;
 			}
 			return Position;

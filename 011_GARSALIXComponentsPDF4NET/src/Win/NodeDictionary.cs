@@ -42,9 +42,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 			{
 				if (value != Position)
 				{
-					// Positions at or past the window length are ignored and leave Position
+					// Positions past the window length are ignored and leave Position
 					// unchanged.
-					if (value < length)
+					if (value <= length)
 					{
 						position = value;
 						baseStream.Seek(start + position, SeekOrigin.Begin);
@@ -134,7 +134,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     break;
 				
 				case SeekOrigin.End: 
-					Position = length - offset;
+					Position = length + offset;
 					break;
 				
 			}

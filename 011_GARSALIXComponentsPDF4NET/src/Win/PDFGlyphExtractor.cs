@@ -203,8 +203,8 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 // This operator sets word spacing and character spacing, then moves to the next
                 // line before showing the string.
-                GraphicsState.WordSpacing = doubleOperands[0];
-                GraphicsState.CharacterSpacing = doubleOperands[1];
+                GraphicsState.WordSpacing = doubleOperands[1];
+                GraphicsState.CharacterSpacing = doubleOperands[2];
                 HandleMoveStartNextTextLine(GraphicsState);
                 PDFCosString cosString = objectOperands[0] as PDFCosString;
                 AddTextRun(GraphicsState, context as GlyphExtractionContext, cosString, op);

@@ -37,9 +37,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                 // Setting the current value again does not seek the base stream.
                 if (value != Position)
                 {
-                    // Positions at or past length are silently ignored. The position and the base
+                    // Positions past length are silently ignored. The position and the base
                     // stream are left where they were.
-                    if (value < length)
+                    if (value <= length)
                     {
                         position = value;
                         long result = baseStream.Seek(startOffset + position, SeekOrigin.Begin);
@@ -113,9 +113,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                     Position = Position + offset;
                     break;
                 case SeekOrigin.End:
-                    // Measured back from the window end. For example, with length 100 and offset
-                    // 10, this seeks to 90.
-                    Position = length - offset;
+                    // Relative to the window end. For example, with length 100 and offset
+                    // -10, this seeks to 90.
+                    Position = length + offset;
                     break;
             }
 

@@ -186,9 +186,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                     Position = Position + offset;
                     break;
                 case SeekOrigin.End:
-                    // End subtracts offset, so a positive offset counts back: offset 10 on a
+                    // End adds offset, so a negative offset counts back: offset -10 on a
                     // 100-byte stream gives 90.
-                    Position = dataCache.Length - offset;
+                    Position = dataCache.Length + offset;
                     break;
                 default:
                     break;

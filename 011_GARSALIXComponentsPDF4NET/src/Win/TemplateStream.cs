@@ -442,8 +442,8 @@ namespace GARSALIX.Components.PDF4NET.Win
             }
             else if (op == PDFContentStreamOperatorType.ShowText4)
             {
-                currentSession.WordSpacing = doubleOperands[0];
-                currentSession.CharacterSpacing = doubleOperands[1];
+                currentSession.WordSpacing = doubleOperands[1];
+                currentSession.CharacterSpacing = doubleOperands[2];
                 this.HandleMoveStartNextTextLine(currentSession);
                 PDFCosString cosString = objectOperands[0] as PDFCosString;
                 this.AttachBitmap(currentSession, context as SelectionDictionary, cosString, op);
