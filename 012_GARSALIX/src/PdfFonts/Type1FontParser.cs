@@ -247,7 +247,7 @@ namespace PdfFonts
                         int entry = 0;
                         string entry_name;
                         string tmp = PdfLexer.ParseNameAt(a, ix, out ix);
-                        while (tmp != "readonly")
+                        while (tmp != "readonly" && tmp != "def")
                         {
                             tmp = PdfLexer.ParseNameAt(a, ix, out ix);
                             if (tmp == "dup")
