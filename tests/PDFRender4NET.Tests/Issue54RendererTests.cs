@@ -35,6 +35,34 @@ namespace PDFRender4NET.Tests
 			Assert.True(render.Result > 200);
 		}
 
+		[Fact]
+		public void GetPageImage_DrawsACompositeGlyphComponentWithoutScaleUnscaled()
+		{
+			// DejaVu Sans Mono Bold: glyph 209 (d caron) is a scaled caron, then glyph 71 (d) without
+			// a scale, at the origin. Its lower half, below the caron, is the d as drawn alone.
+			string font = Encoding.GetEncoding("ISO-8859-1").GetString(File.ReadAllBytes("/usr/share/fonts/truetype/dejavu/DejaVuSansMono-Bold.ttf"));
+			using (PDFFile file = OpenPage("/Resources << /Font << /F1 5 0 R >> >>", "BT /F1 400 Tf 50 400 Td <0047> Tj 300 0 Td <00D1> Tj ET",
+				"<< /Type /Font /Subtype /Type0 /BaseFont /DejaVuSansMono-Bold /Encoding /Identity-H /DescendantFonts [6 0 R] >>",
+				"<< /Type /Font /Subtype /CIDFontType2 /BaseFont /DejaVuSansMono-Bold /CIDSystemInfo << /Registry (Adobe) /Ordering (Identity) /Supplement 0 >> /DW 602 /CIDToGIDMap /Identity /FontDescriptor 7 0 R >>",
+				"<< /Type /FontDescriptor /FontName /DejaVuSansMono-Bold /Flags 4 /FontBBox [-446 -394 731 1041] /ItalicAngle 0 /Ascent 760 /Descent -240 /CapHeight 729 /StemV 80 /FontFile2 8 0 R >>",
+				string.Format("<< /Length {0} /Length1 {0} >>\nstream\n{1}\nendstream", font.Length, font)))
+			using (Bitmap image = file.GetPageImage(0, 72))
+			{
+				int dark = 0, differing = 0;
+				for (int y = 792 - 550; y < 792 - 380; y++)
+				{
+					for (int x = 40; x < 300; x++)
+					{
+						bool d = image.GetPixel(x, y).GetBrightness() < 0.5f;
+						dark += d ? 1 : 0;
+						differing += d != image.GetPixel(x + 300, y).GetBrightness() < 0.5f ? 1 : 0;
+					}
+				}
+				Assert.True(dark > 5000);
+				Assert.True(differing < 50, differing.ToString());
+			}
+		}
+
 		/// <summary>A one-page Letter PDF, as PDFFileTests.OpenPage makes it.</summary>
 		private static PDFFile OpenPage(string pageEntries, string content, params string[] objects)
 		{

@@ -341,19 +341,17 @@ namespace PdfAppearance
                 }
             }
             while ((componentFlags & 0x20) != 0);
-            // These values are declared outside the loop, so a component that does not set an
-            // offset or scale reuses the one from the previous component.
-            double scaleX = 1.0;
-            double scale01 = 0.0;
-            double scale10 = 0.0;
-            double scaleY = 1.0;
-            double offsetX = 0.0;
-            double offsetY = 0.0;
             int[] offsets = font.GlyphOffsets;
             for (int i = 0; i < components.Count; i++)
             {
                 component = components[i];
                 int componentGlyph = component.GlyphIndex;
+                double scaleX = 1.0;
+                double scale01 = 0.0;
+                double scale10 = 0.0;
+                double scaleY = 1.0;
+                double offsetX = 0.0;
+                double offsetY = 0.0;
                 if ((component.Flags & 2) == 2)
                 {
                     offsetX = component.OffsetX;
