@@ -36,6 +36,19 @@ namespace PDFRender4NET.Tests
 		}
 
 		[Fact]
+		public void GetPageImage_RaisesTintsToAFractionalExponent()
+		{
+			// White to red with N 0.5: tint 0.25 gives 0.25^0.5 = 0.5, so green and blue are half.
+			using (PDFFile file = OpenPage("/Resources << /ColorSpace << /CS0 [/Separation /Spot /DeviceRGB << /FunctionType 2 /Domain [0 1] /C0 [1 1 1] /C1 [1 0 0] /N 0.5 >>] >> >>",
+				"/CS0 cs 0.25 scn 100 100 200 200 re f"))
+			using (Bitmap image = file.GetPageImage(0, 72))
+			{
+				Color c = image.GetPixel(200, 792 - 200);
+				Assert.InRange(c.G, 110, 145);
+			}
+		}
+
+		[Fact]
 		public void GetPageImage_DrawsACompositeGlyphComponentWithoutScaleUnscaled()
 		{
 			// DejaVu Sans Mono Bold: glyph 209 (d caron) is a scaled caron, then glyph 71 (d) without

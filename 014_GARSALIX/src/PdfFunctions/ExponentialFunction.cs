@@ -9,9 +9,9 @@ namespace PdfFunctions
 
 		private double[] c1;
 
-		private int exponent;
+		private double exponent;
 
-		public ExponentialFunction(double[] c0, double[] c1, int exponent)
+		public ExponentialFunction(double[] c0, double[] c1, double exponent)
 		{
 			this.c0 = c0;
 			this.c1 = c1;
@@ -29,7 +29,7 @@ namespace PdfFunctions
 					dictionary = cosObject.Dictionary;
 				}
 			}
-			int exponent = dictionary.GetInt("/N", 1);
+			double exponent = dictionary.GetNumber("/N", 1);
 			double[] c0;
 			if (dictionary["/C0"] != null)
 			{

@@ -8,9 +8,9 @@ namespace App.Functions
     {
         private double[] c0;
         private double[] c1;
-        private int exponent;
+        private double exponent;
 
-        public ExponentialFunction(double[] c0, double[] c1, int exponent)
+        public ExponentialFunction(double[] c0, double[] c1, double exponent)
         {
             this.c0 = c0;
             this.c1 = c1;
@@ -28,7 +28,7 @@ namespace App.Functions
                     dictionary = cosObject.Dictionary;
                 }
             }
-            int exponent = dictionary.GetInt("/N", 1);
+            double exponent = dictionary.GetNumber("/N", 1);
             double[] c0 = null;
             if (dictionary["/C0"] != null)
             {
