@@ -52,9 +52,9 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 else
                 {
                     this.fields = value;
-                    // The array is refilled only if /Fields already exists as an array; otherwise
-                    // only the in-memory list changes and the dictionary gets no /Fields.
-                    PDFCosArray array = base.CosAction[PDFNames.Fields] as PDFCosArray;
+                    // The array is refilled, or made when the action has no /Fields array yet.
+                    PDFCosArray array = base.CosAction[PDFNames.Fields] as PDFCosArray ?? new PDFCosArray();
+                    base.CosAction[PDFNames.Fields] = array;
                     if (array != null)
                     {
                         array.Clear();

@@ -47,9 +47,9 @@ namespace GARSALIX.Components.EvmeLix.Actions
                 else
                 {
                     this.fields = value;
-                    // The stored array is rewritten only when /Fields already exists; on a new
-                    // action the list is kept in memory but never written to the dictionary.
-                    PDFArray array = base.GetDictionary().GetArray("/Fields", null);
+                    // The stored array is rewritten, or made when the action has no /Fields yet.
+                    PDFArray array = base.GetDictionary().GetArray("/Fields", new PDFArray());
+                    base.GetDictionary().SetArray("/Fields", array);
                     if (array != null)
                     {
                         array.Clear();
