@@ -21,7 +21,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             annotationType = PDFAnnotationType.PolyMeasure;
             // Intent, scale text and unit formats are set together so the measurement code finds a
             // complete /Measure dictionary.
-            InternalDictionary["/IT"] = new PDFName("/LineDimension"); // set the line dimension intent
+            InternalDictionary["/IT"] = new PDFName("/PolyLineDimension"); // set the polyline dimension intent
             PDFDictionary measureDict = new PDFDictionary();
             InternalDictionary["/Measure"] = measureDict; // defines the scaling constant, actively used to calculate or measure the perimeter and area of the polyline annotation
             measureDict["/Type"] = new PDFName("/Measure");
