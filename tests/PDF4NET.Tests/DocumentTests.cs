@@ -584,7 +584,7 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
-        public void SubmitFormFieldNamesOfANewActionAreSaved()
+        public void FieldNamesOfNewFormActionsAreSaved()
         {
             PDFFixedDocument document = new PDFFixedDocument();
             document.Pages.Add();
@@ -594,9 +594,13 @@ namespace PDF4NET.Tests
             item.Title = "Send";
             item.Action = action;
             document.Outline.Add(item);
+            PDFResetFormAction reset = new PDFResetFormAction();
+            reset.Fields = new System.Collections.Generic.List<string> { "city" };
+            document.Outline.Add(new PDFOutlineItem { Title = "Reset", Action = reset });
 
-            PDFSubmitFormAction read = Assert.IsType<PDFSubmitFormAction>(Assert.Single(Reopen(document).Outline).Action);
-            Assert.Equal(new[] { "name", "city" }, read.Fields);
+            PDFOutlineItemCollection outline = Reopen(document).Outline;
+            Assert.Equal(new[] { "name", "city" }, Assert.IsType<PDFSubmitFormAction>(outline[0].Action).Fields);
+            Assert.Equal(new[] { "city" }, Assert.IsType<PDFResetFormAction>(outline[1].Action).Fields);
         }
 
         [Fact]
