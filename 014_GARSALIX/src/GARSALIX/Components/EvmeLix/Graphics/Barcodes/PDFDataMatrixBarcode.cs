@@ -205,8 +205,9 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				byte[] data = GetData();
 				for (int i = 0; i < data.Length; i++)
 				{
-					if ((data[i] >= 48) && (data[i] <= 57))
+					if ((data[i] < 48) || (data[i] > 57))
 					{
+						digitsOnly = false;
 						if (data[i] > 127)
 						{
 							aboveLastAsciiCount++;
@@ -216,10 +217,6 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 								break;
 							}
 						}
-					}
-					else
-					{
-						digitsOnly = false;
 					}
 				}
 				if (digitsOnly)
