@@ -59,9 +59,9 @@ namespace GARSALIX.Components.EvmeLix
 			// points into this chain.
 			oldItem.GetCosObject().Dictionary.RemoveEntry("/Prev");
 			oldItem.GetCosObject().Dictionary.RemoveEntry("/Next");
-			oldItem.Parent = null;
 
 			base.SetItem(index, newItem);
+			oldItem.Parent = null;
 
 			newItem.Parent = this.parent;
 			chapterNextPrevProcess(index, newItem);
