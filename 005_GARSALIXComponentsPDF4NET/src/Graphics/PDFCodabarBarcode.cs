@@ -59,7 +59,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			this.categoryCollection['.'] = new BarcodeSymbol('.', 0, new byte[] {2, 1, 2, 1, 2, 1, 1});
 			this.categoryCollection['+'] = new BarcodeSymbol('+', 0, new byte[] {1, 1, 2, 1, 2, 1, 2});
 			this.categoryCollection['A'] = new BarcodeSymbol('A', 0, new byte[] {1, 1, 2, 2, 1, 2, 1});
-			this.categoryCollection['B'] = new BarcodeSymbol('B', 0, new byte[] {1, 1, 1, 2, 1, 2, 2});
+			this.categoryCollection['B'] = new BarcodeSymbol('B', 0, new byte[] {1, 2, 1, 2, 1, 1, 2});
 		}
 	}
 }

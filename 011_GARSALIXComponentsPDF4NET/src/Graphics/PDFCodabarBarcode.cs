@@ -56,7 +56,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             this.lastContainer['+'] = new VectorResolver('+', 0, new byte[] { 1, 1, 2, 1, 2, 1, 2 });
             // A and B are in the table so they can be drawn as the start and stop symbols.
             this.lastContainer['A'] = new VectorResolver('A', 0, new byte[] { 1, 1, 2, 2, 1, 2, 1 });
-            this.lastContainer['B'] = new VectorResolver('B', 0, new byte[] { 1, 1, 1, 2, 1, 2, 2 });
+            this.lastContainer['B'] = new VectorResolver('B', 0, new byte[] { 1, 2, 1, 2, 1, 1, 2 });
         }
     }
 }
