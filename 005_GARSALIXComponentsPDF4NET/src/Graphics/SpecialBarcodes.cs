@@ -32,11 +32,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             for (int i = 0; i < data.Length; i++)
             {
                 // Weights alternate 4, 9, 4 starting from the leftmost digit. The check digit is
-                // 10 minus the last digit of the weighted sum.
+                // 10 minus the last digit of the weighted sum, or 0 when that digit is 0.
                 sum += (data[i] - 48) * multInd[i % 2];
             }
             sum = sum % 10;
-            sum = 10 - sum;
+            sum = (10 - sum) % 10;
             sym[0] = (char)(48 + sum);
             return sym;
         }
@@ -216,11 +216,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             for (int i = 0; i < data.Length; i++)
             {
                 // Weights alternate 4, 9, 4 starting from the leftmost digit. The check digit is
-                // 10 minus the last digit of the weighted sum.
+                // 10 minus the last digit of the weighted sum, or 0 when that digit is 0.
                 sum += (data[i] - 48) * multInd[i % 2];
             }
             sum = sum % 10;
-            sum = 10 - sum;
+            sum = (10 - sum) % 10;
             sym[0] = (char)(48 + sum);
             return sym;
         }
