@@ -1068,6 +1068,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 
             for (int count = 0; count < reasonSet.Length; count++)
             {
+                if (reasonSet[count] == null)
+                    continue;
                 int glyph = reasonSet[count].RebuildNetwork(result);
                 if (glyph != -1)
                     result = glyph;
@@ -1083,7 +1085,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 
             for (int count = 0; count < reasonSet.Length; count++)
             {
-                result = reasonSet[count].IncreaseSymbol(result);
+                if (reasonSet[count] != null)
+                    result = reasonSet[count].IncreaseSymbol(result);
             }
             return result;
         }
