@@ -24,6 +24,7 @@ namespace GARSALIX.Components.PDF4NET
 	{
 		private QueueOptions saveSession;
 		private PDFDocumentFeatures loadedFeatures;
+		private string loadedFileName;
 		private long documentGeneration;
 		private PDFCosObject[] cosObjects;
 		private Dictionary<PDFCosDictionary, PDFStructureElement> structureElements;
@@ -112,6 +113,7 @@ namespace GARSALIX.Components.PDF4NET
 				this.pdfFile = new PDFFile(stream, password, documentFeatures);
 				
 				this.loadedFeatures = documentFeatures;
+				this.loadedFileName = Path.GetFullPath(fileName);
 
 				this.InitDocument(this.pdfFile);
 
@@ -576,8 +578,13 @@ namespace GARSALIX.Components.PDF4NET
         /// <exception cref="PDFSaveException">Could not save the PDF object data.</exception>
         public override void Save(string fileName, PDFSecurityHandler securityHandler, bool enableObjectCompression)
         {
-			// A loaded document opens the existing file, which must already exist. A new document
-			// creates or truncates the file.
+			// A loaded document opens the existing file, which must already exist. Saved under
+			// another name than the file it was loaded from, that file is first copied there, so
+			// the saved data follows its bytes. A new document creates or truncates the file.
+			if (this.loadedFeatures != null && this.loadedFileName != null && Path.GetFullPath(fileName) != this.loadedFileName)
+			{
+				File.Copy(this.loadedFileName, fileName, true);
+			}
 			FileMode fileMode = (this.loadedFeatures == null) ? FileMode.Create : FileMode.Open;
 			using (FileStream stream = new FileStream(fileName, fileMode, FileAccess.ReadWrite, FileShare.Read))
 			{
