@@ -276,9 +276,13 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                             innerStream.InternalStream.Write(imageDataOperator.ImageData, 0, imageDataOperator.ImageData.Length);
                             PDFCosStream convertedStream = this.ConvertImageStream(innerStream, imageColorSpace, false);
                             imageDataOperator.ImageData = (convertedStream.DecodedStream as PDFBlockStream).ToArray();
-                            // The inline dictionary gets the converted colour space name, so the
-                            // rewritten bytes are read as that space.
+                            // The inline dictionary gets the converted colour space, bit depth and
+                            // decode entries, and loses its filter, so the rewritten bytes are read
+                            // as they are.
                             imageDataOperator.ImageDictionary[PDFNames.ColorSpace] = convertedStream[PDFNames.ColorSpace];
+                            imageDataOperator.ImageDictionary[PDFNames.BitsPerComponent] = convertedStream[PDFNames.BitsPerComponent];
+                            imageDataOperator.ImageDictionary[PDFNames.Decode] = convertedStream[PDFNames.Decode];
+                            imageDataOperator.ImageDictionary[PDFNames.Filter] = null;
                         }
                     }
                 }
