@@ -366,6 +366,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                             // dictionary describes the new samples.
                             beginImageOperator.ImageDictionary[PDFNames.ColorSpace] = newStream[PDFNames.ColorSpace];
                             beginImageOperator.ImageDictionary[PDFNames.BitsPerComponent] = newStream[PDFNames.BitsPerComponent];
+                            beginImageOperator.ImageDictionary[PDFNames.Decode] = newStream[PDFNames.Decode];
                             beginImageOperator.ImageDictionary[PDFNames.Filter] = null;
                         }
                     }

@@ -346,14 +346,17 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                                     cos.InternalStream.Write(op.ImageData, 0, op.ImageData.Length);
 
                                     // Inline images are not compressed here. The raw gray bytes
-                                    // replace ImageData directly, and the image's own filter
-                                    // entries are not rewritten.
+                                    // replace ImageData directly, so the image's own filter entry
+                                    // is dropped.
                                     PDFCosStream cosGray = ConvertImageToGray(cos, colorSpace, false);
                                     op.ImageData = (cosGray.DecodedStream as PDFBlockStream).ToArray();
                                     // The dictionary is updated to the colour space of the
                                     // converted stream. For an indexed image this stays the
                                     // indexed space, now with a gray base.
                                     op.ImageDictionary[PDFNames.ColorSpace] = cosGray[PDFNames.ColorSpace];
+                                    op.ImageDictionary[PDFNames.BitsPerComponent] = cosGray[PDFNames.BitsPerComponent];
+                                    op.ImageDictionary[PDFNames.Decode] = cosGray[PDFNames.Decode];
+                                    op.ImageDictionary[PDFNames.Filter] = null;
                                 }
                             }
                         }
