@@ -52,6 +52,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     invoker.ToggleBitmap();
                 }
+                if (filename != "")
+                {
+                    instrm.Dispose();
+                }
             }
             return invoker;
         }
