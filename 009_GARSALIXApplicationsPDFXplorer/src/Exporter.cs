@@ -721,7 +721,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         /// <summary>
         /// Seek clamps the result to 0..Length instead of throwing. For End, the offset is
-        /// subtracted, so a positive offset moves back from the end.
+        /// added, so a negative offset moves back from the end.
         /// </summary>
         public override long Seek(long offset, System.IO.SeekOrigin origin)
         {
@@ -734,7 +734,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     lastHandler += offset;
                     break;
                 case System.IO.SeekOrigin.End:
-                    lastHandler = firstCategory - offset;
+                    lastHandler = firstCategory + offset;
                     break;
             }
 
