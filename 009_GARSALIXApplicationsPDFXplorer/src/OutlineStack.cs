@@ -48,14 +48,14 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>
 		/// This overload shares the caller's dictionary instead of making a new one, and leaves the
-		/// hidden-content flag and the settings store at their defaults, so the store is null until
-		/// it is set through its property.
+		/// hidden-content flag at its default.
 		/// </summary>
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		public OutlineStack(int keywordsID, int windowAvailable, Dictionary<object, object> firstCategory)
 		{
 			this.previousLock = firstCategory;
 			this.firstCategory = new AffineTransform();
+			this.firstPropStore = new DeploymentDesigner.MenuItemSettings();
 			this.keywordsID = keywordsID;
 			this.windowAvailable = windowAvailable;
 		}
