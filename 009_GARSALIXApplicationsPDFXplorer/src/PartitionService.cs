@@ -27,8 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public PartitionService(BookmarkSerializer wrapperSet, double colorInitialized)
         {
             // Setting these through the properties means the ControlQueue check on ReplaceFunction
-            // applies. Assigning null to AttachControl last also sets DetachEmulator to 1008,
-            // which replaces the 792 assigned just before it.
+            // applies. Assigning null to AttachControl last also sets DetachEmulator to 792 again.
             ReplaceFunction = wrapperSet;
             AddPage = colorInitialized;
             DisableVector = LineLayout.Right;
@@ -144,10 +143,10 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set {
                 outputInitialized = value;
-                // Clearing the array resets DetachEmulator to 1008.
+                // Clearing the array resets DetachEmulator to 792.
                 if (outputInitialized == null)
                 {
-                    containerHandle = 1008;
+                    containerHandle = 792;
                 }
             }
         }
