@@ -562,7 +562,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 for (int rowIndex = (int)FileStream.ProcessOutline(1254585); rowIndex < this.colorInitialized; rowIndex += FileStream.ProcessOutline(1254625))
                 {
-                    int read = this.idInstance.Read(colorInitialized, FileStream.ProcessOutline(1254589), colorInitialized.Length - (int)FileStream.ProcessOutline(1254593));
+                    int read = this.idInstance.Read(colorInitialized, 0, colorInitialized.Length);
                     deflate.Write(colorInitialized, (int)FileStream.ProcessOutline(1254597), colorInitialized.Length);
                     wrapperSet.Write(childCaption, (int)FileStream.ProcessOutline(1254601), (int)idInstance.Position);
                     length += idInstance.Position;

@@ -539,7 +539,7 @@ public class GroupSettings : StoreDictionary {
     long newPos = QueueHelper.SearchFile(1270173);
     using (var msCompressed = new System.IO.Compression.DeflateStream(lastHandler, (System.IO.Compression.CompressionMode)QueueHelper.SearchFile(1270177), QueueHelper.SearchFile(1270181) != 0)) {
       for (var i = QueueHelper.SearchFile(1270185); i < this.y; i += QueueHelper.SearchFile(1270225)) {
-        var j = this.bmp.Read(windowAvailable, QueueHelper.SearchFile(1270189), windowAvailable.Length - QueueHelper.SearchFile(1270193));
+        var j = this.bmp.Read(windowAvailable, 0, windowAvailable.Length);
         msCompressed.Write(windowAvailable, QueueHelper.SearchFile(1270197), windowAvailable.Length);
         // Only what the deflate stream has flushed into the memory stream so far is copied out,
         // and then the memory stream is rewound. This reuses one fixed buffer instead of holding
