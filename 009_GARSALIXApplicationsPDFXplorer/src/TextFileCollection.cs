@@ -858,6 +858,11 @@ namespace GARSALIX.Applications.PDFXplorer
                         JoinTextFile(browserIterator as ProcessContext, lastHandler, handlerMap);
                         break;
                     }
+                case VectorToken.VisualAlbum:
+                    {
+                        UpdateSelection(browserIterator as SelectionQueue, lastHandler, handlerMap);
+                        break;
+                    }
                 case VectorToken.OpenParser:
                     {
                         FindDialog(browserIterator as DeploymentCollection, lastHandler, handlerMap);
@@ -1051,6 +1056,36 @@ namespace GARSALIX.Applications.PDFXplorer
                 case "WindowEmulator":
                     {
                         keywordsID.OpenStream = (string)firstCategory;
+                        break;
+                    }
+            }
+        }
+
+        void UpdateSelection(SelectionQueue keywordsID, string windowAvailable, object firstCategory)
+        {
+            switch (windowAvailable)
+            {
+                case "StrokeWeight":
+                    {
+                        keywordsID.ClearDomain = (int)firstCategory;
+                        break;
+                    }
+                case "ChangeReport":
+                    {
+                        Color lthandler = (Color)firstCategory;
+                        keywordsID.SaveConnection = new ConditionContext(lthandler.R, lthandler.G, lthandler.B);
+                        break;
+                    }
+                case "CopyVideo":
+                    {
+                        Color lthandler = (Color)firstCategory;
+                        keywordsID.DisposeDockingPane = new ConditionContext(lthandler.R, lthandler.G, lthandler.B);
+                        break;
+                    }
+                case "Zaorqgmmi":
+                    {
+                        Color lthandler = (Color)firstCategory;
+                        keywordsID.QuoteCondition = new ConditionContext(lthandler.R, lthandler.G, lthandler.B);
                         break;
                     }
             }
