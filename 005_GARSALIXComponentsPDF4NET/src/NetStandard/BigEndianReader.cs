@@ -19,27 +19,55 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         internal override short ReadInt16()
         {
-            int cnt = parent.Read(cache, 0, 2);
+            for (int read = 0, n; read < 2; read += n)
+            {
+                n = parent.Read(cache, read, 2 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             // The cast is unchecked: 0xFF 0xFE gives 65534, which becomes -2.
             return (short)(cache[1] + cache[0] * 256);
         }
 
         internal override ushort ReadUInt16()
         {
-            int cnt = parent.Read(cache, 0, 2);
+            for (int read = 0, n; read < 2; read += n)
+            {
+                n = parent.Read(cache, read, 2 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (ushort)(cache[1] + cache[0] * 256);
         }
 
         internal override int ReadInt32()
         {
-            int cnt = parent.Read(cache, 0, 4);
+            for (int read = 0, n; read < 4; read += n)
+            {
+                n = parent.Read(cache, read, 4 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             // In an unchecked context the high byte wraps, so 0x80 00 00 00 reads as int.MinValue.
             return cache[3] + cache[2] * 256 + cache[1] * 256 * 256 + cache[0] * 256 * 256 * 256;
         }
 
         internal override uint ReadUInt32()
         {
-            int cnt = parent.Read(cache, 0, 4);
+            for (int read = 0, n; read < 4; read += n)
+            {
+                n = parent.Read(cache, read, 4 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (uint)(cache[3] + cache[2] * 256 + cache[1] * 256 * 256 + cache[0] * 256 * 256 * 256);
         }
     }

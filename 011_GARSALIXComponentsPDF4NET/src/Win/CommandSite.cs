@@ -16,13 +16,27 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         internal override short FreePciture()
 		{
-             int n=  valuesDisposed.Read(_array, 0, 2);
+             for (int read = 0, n; read < 2; read += n)
+             {
+                 n = valuesDisposed.Read(_array, read, 2 - read);
+                 if (n <= 0)
+                 {
+                     throw new EndOfStreamException();
+                 }
+             }
 			return ( short )( (_array[ 0 ]) + (_array[ 1 ])*256)   ; 
 		}
 
         internal override ushort UncheckAssembly()
         {
-            int n = valuesDisposed.Read(_array, 0, 2);
+            for (int read = 0, n; read < 2; read += n)
+            {
+                n = valuesDisposed.Read(_array, read, 2 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (ushort)( (_array[ 0 ]) + (_array[ 1 ])*256); 
         }
 
@@ -32,14 +46,28 @@ namespace GARSALIX.Components.PDF4NET.Win
         /// </summary>
         internal override int HideAssistant()
 		{
-             int n=  valuesDisposed.Read(_array, 0, 4);
+             for (int read = 0, n; read < 4; read += n)
+             {
+                 n = valuesDisposed.Read(_array, read, 4 - read);
+                 if (n <= 0)
+                 {
+                     throw new EndOfStreamException();
+                 }
+             }
 			return	(_array[ 0 ]) + (_array[ 1 ])*256
 				+ (_array[ 2 ])*256*256 + (_array[ 3 ])*256*256*256;
 		}
 
         internal override uint ConnectAssistant()
         {
-            int n = valuesDisposed.Read(_array, 0, 4);
+            for (int read = 0, n; read < 4; read += n)
+            {
+                n = valuesDisposed.Read(_array, read, 4 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (uint)( (_array[ 0 ]) + (_array[ 1 ])*256
                 + (_array[ 2 ])*256*256 + (_array[ 3 ])*256*256*256);
         }

@@ -16,19 +16,40 @@ namespace GARSALIX.Components.PDF4NET.Win
 		/// </summary>
 		internal override short BatchBuildPath()
 		{
-			uriDisposed.Read(eventArray,0, 2);
+			for (int read = 0, n; read < 2; read += n)
+			{
+				n = uriDisposed.Read(eventArray, read, 2 - read);
+				if (n <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+			}
 			return (short)(eventArray[1] + eventArray[0] * 256);
 		}
 
 		internal override ushort DeployMenu()
 		{
-			int bytesRead = uriDisposed.Read(eventArray,0, 2);
+			for (int read = 0, n; read < 2; read += n)
+			{
+				n = uriDisposed.Read(eventArray, read, 2 - read);
+				if (n <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+			}
 			return (ushort)(eventArray[1] + eventArray[0] * 256);
 		}
 
 		internal override int CheckPlugin()
 		{
-			uriDisposed.Read(eventArray,0, 4);
+			for (int read = 0, n; read < 4; read += n)
+			{
+				n = uriDisposed.Read(eventArray, read, 4 - read);
+				if (n <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+			}
 			// When the first byte is 128 or more, the int arithmetic wraps. The result is then the
 			// negative two's-complement value.
 			return (eventArray[3] + eventArray[2] * 256 + eventArray[1] * 256 * 256 + eventArray[0] * 256 * 256 * 256);
@@ -36,7 +57,14 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 		internal override uint SortWindow()
 		{
-			int bytesRead = uriDisposed.Read(eventArray,0, 4);
+			for (int read = 0, n; read < 4; read += n)
+			{
+				n = uriDisposed.Read(eventArray, read, 4 - read);
+				if (n <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+			}
 			// The cast to uint keeps the same 32 bits as an unsigned value.
 			return (uint)(eventArray[3] + eventArray[2] * 256 + eventArray[1] * 256 * 256 + eventArray[0] * 256 * 256 * 256);
 		}

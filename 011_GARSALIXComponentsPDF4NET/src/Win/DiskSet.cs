@@ -19,26 +19,54 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         internal override short ConnectBuilder()
         {
-            dataCache.Read(byteBuffer, 0, 2);
+            for (int read = 0, n; read < 2; read += n)
+            {
+                n = dataCache.Read(byteBuffer, read, 2 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (short)(byteBuffer[1] + byteBuffer[0] * 256);
         }
 
         internal override ushort FindConnection()
         {
-            int nBytes = dataCache.Read(byteBuffer, 0, 2);
+            for (int read = 0, n; read < 2; read += n)
+            {
+                n = dataCache.Read(byteBuffer, read, 2 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (ushort)(byteBuffer[1] + byteBuffer[0] * 256);
         }
 
         internal override int ReduceStore()
         {
-            int nBytes = dataCache.Read(byteBuffer, 0, 4);
+            for (int read = 0, n; read < 4; read += n)
+            {
+                n = dataCache.Read(byteBuffer, read, 4 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             // The first byte carries the weight 256^3, and the last byte the weight 1.
             return (byteBuffer[3] + byteBuffer[2] * 256 + byteBuffer[1] * 256 * 256 + byteBuffer[0] * 256 * 256 * 256);
         }
 
         internal override uint ListBuilder()
         {
-            int nBytes = dataCache.Read(byteBuffer, 0, 4);
+            for (int read = 0, n; read < 4; read += n)
+            {
+                n = dataCache.Read(byteBuffer, read, 4 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (uint)(byteBuffer[3] + byteBuffer[2] * 256 + byteBuffer[1] * 256 * 256 + byteBuffer[0] * 256 * 256 * 256);
         }
     }

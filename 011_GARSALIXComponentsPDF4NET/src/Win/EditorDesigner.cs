@@ -18,26 +18,54 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         internal override short ConnectBuilder()
         {
-            int nBytes = dataCache.Read(byteBuffer, 0, 2);
+            for (int read = 0, n; read < 2; read += n)
+            {
+                n = dataCache.Read(byteBuffer, read, 2 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (short)(byteBuffer[0] + byteBuffer[1] * 256);
         }
 
         internal override ushort FindConnection()
         {
-            int nBytes = dataCache.Read(byteBuffer, 0, 2);
+            for (int read = 0, n; read < 2; read += n)
+            {
+                n = dataCache.Read(byteBuffer, read, 2 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (ushort)(byteBuffer[0] + byteBuffer[1] * 256);
         }
 
         internal override int ReduceStore()
         {
-            int nBytes = dataCache.Read(byteBuffer, 0, 4);
+            for (int read = 0, n; read < 4; read += n)
+            {
+                n = dataCache.Read(byteBuffer, read, 4 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             // The first byte has weight 1, and the fourth has weight 256^3.
             return (byteBuffer[0] + byteBuffer[1] * 256 + byteBuffer[2] * 256 * 256 + byteBuffer[3] * 256 * 256 * 256);
         }
 
         internal override uint ListBuilder()
         {
-            int nBytes = dataCache.Read(byteBuffer, 0, 4);
+            for (int read = 0, n; read < 4; read += n)
+            {
+                n = dataCache.Read(byteBuffer, read, 4 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (uint)(byteBuffer[0] + byteBuffer[1] * 256 + byteBuffer[2] * 256 * 256 + byteBuffer[3] * 256 * 256 * 256);
         }
     }

@@ -3,8 +3,8 @@ using System.IO;
 namespace GARSALIX.Components.PDF4NET.Win
 {
 	/// <summary>
-	/// Little-endian reads: bytes 34 12 give 0x1234. The read count is not checked, so a short read
-	/// leaves bytes from the previous call in the buffer.
+	/// Little-endian reads: bytes 34 12 give 0x1234. A stream that ends before a value is complete
+	/// throws rather than leave bytes from the previous call in the buffer.
 	/// </summary>
 	internal class MethodOptions: MenuSettings
 	{
@@ -16,21 +16,42 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 		internal override short ReadShort()
 		{
-			int i = _baseStream.Read(_buffer, 0, 2);
+			for (int read = 0, n; read < 2; read += n)
+			{
+				n = _baseStream.Read(_buffer, read, 2 - read);
+				if (n <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+			}
 
 			return (short) (_buffer[0] + _buffer[1]*256);
 		}
 
 		internal override ushort ReadUnsignedShort()
 		{
-			int i = _baseStream.Read(_buffer, 0, 2);
+			for (int read = 0, n; read < 2; read += n)
+			{
+				n = _baseStream.Read(_buffer, read, 2 - read);
+				if (n <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+			}
 
 			return (ushort) (_buffer[0] + _buffer[1]*256);
 		}
 
 		internal override int ReadInt()
 		{
-			int i = _baseStream.Read(_buffer, 0, 4);
+			for (int read = 0, n; read < 4; read += n)
+			{
+				n = _baseStream.Read(_buffer, read, 4 - read);
+				if (n <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+			}
 
 			// Depends on unchecked int overflow, so FF FF FF FF gives -1.
 			return _buffer[0] + _buffer[1]*256 + _buffer[2]*256*256+ _buffer[3]*256*256*256;
@@ -38,7 +59,14 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 		internal override uint ReadUnsignedInt()
 		{
-			int i = _baseStream.Read(_buffer, 0, 4);
+			for (int read = 0, n; read < 4; read += n)
+			{
+				n = _baseStream.Read(_buffer, read, 4 - read);
+				if (n <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+			}
 
 			return  _buffer[0] + _buffer[1]*256u + _buffer[2]*256u*256u+ _buffer[3]*256u*256u*256u;
 		}

@@ -17,21 +17,42 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         internal override short DetachIcon()
         {
-            // The number of bytes Read actually returns is not checked; on a short read stale
-            // bytes in buffer are used.
-            dataHeader.Read(buffer, 0, 2);
+            // Read may return fewer bytes than asked for, so it is repeated until the value is
+            // complete; a stream that ends first throws rather than leave stale bytes in buffer.
+            for (int read = 0, n; read < 2; read += n)
+            {
+                n = dataHeader.Read(buffer, read, 2 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (short)(buffer[1] + buffer[0] * 256);
         }
 
         internal override ushort CloneFile()
         {
-            dataHeader.Read(buffer, 0, 2);
+            for (int read = 0, n; read < 2; read += n)
+            {
+                n = dataHeader.Read(buffer, read, 2 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return (ushort)(buffer[1] + buffer[0] * 256);
         }
 
         internal override int PrintPlugin()
         {
-            dataHeader.Read(buffer, 0, 4);
+            for (int read = 0, n; read < 4; read += n)
+            {
+                n = dataHeader.Read(buffer, read, 4 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             // Bytes 00 00 01 02 give 258; a leading byte of 0x80 or more overflows into a negative
             // int.
             return buffer[3] + buffer[2] * 256 + buffer[1] * 256 * 256 + buffer[0] * 256 * 256 * 256;
@@ -39,7 +60,14 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         internal override uint DetachDeployment()
         {
-            dataHeader.Read(buffer, 0, 4);
+            for (int read = 0, n; read < 4; read += n)
+            {
+                n = dataHeader.Read(buffer, read, 4 - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+            }
             return buffer[3] + buffer[2] * 256u + buffer[1] * 256u * 256u + buffer[0] * 256u * 256u * 256u;
         }
     }
