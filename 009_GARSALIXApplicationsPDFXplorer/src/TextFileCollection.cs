@@ -1072,20 +1072,20 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 case "ChangeReport":
                     {
-                        Color lthandler = (Color)firstCategory;
-                        keywordsID.SaveConnection = new ConditionContext(lthandler.R, lthandler.G, lthandler.B);
+                        Color lastHandler = (Color)firstCategory;
+                        keywordsID.SaveConnection = new ConditionContext(lastHandler.R, lastHandler.G, lastHandler.B);
                         break;
                     }
                 case "CopyVideo":
                     {
-                        Color lthandler = (Color)firstCategory;
-                        keywordsID.DisposeDockingPane = new ConditionContext(lthandler.R, lthandler.G, lthandler.B);
+                        Color lastHandler = (Color)firstCategory;
+                        keywordsID.DisposeDockingPane = new ConditionContext(lastHandler.R, lastHandler.G, lastHandler.B);
                         break;
                     }
                 case "Zaorqgmmi":
                     {
-                        Color lthandler = (Color)firstCategory;
-                        keywordsID.QuoteCondition = new ConditionContext(lthandler.R, lthandler.G, lthandler.B);
+                        Color lastHandler = (Color)firstCategory;
+                        keywordsID.QuoteCondition = new ConditionContext(lastHandler.R, lastHandler.G, lastHandler.B);
                         break;
                     }
             }
