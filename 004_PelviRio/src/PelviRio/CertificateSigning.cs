@@ -39,6 +39,10 @@ namespace PelviRio
             }
 
             X509Certificate2 certificate = GetX509CertificateByThumbprint(thumbprint);
+            if (certificate == null)
+            {
+                throw new NotSupportedException(Strings.ERROR_CERTIFICATE_NOT_FOUND);
+            }
             return SignManifestWithCertificate(combinedData, certificate, out hashOid);
         }
 
