@@ -145,11 +145,10 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 					}
 				}
-				catch {}
+				catch { throw; }
 
 				// The length uses the component count from the file, not the possibly reduced
-				// count, so the stream is at least this long even when decoding failed and was
-				// swallowed.
+				// count.
 				if (windowAvailable.Length < lastHandler * previousLock * src.ComponentsInfo.Count)
 				{
 					windowAvailable.SetLength((long)(lastHandler * previousLock * src.ComponentsInfo.Count));

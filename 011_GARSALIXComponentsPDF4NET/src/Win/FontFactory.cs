@@ -1174,6 +1174,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 }
                 catch
                 {
+                    throw;
                 }
 
                 if (valuesDisposed.Length < (messageInitialized * nextNames * image.ComponentsInfo.Count))

@@ -489,6 +489,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 }
                 catch
                 {
+                    throw;
                 }
                 
                 // The length is padded to width x height x all components, alpha included, even

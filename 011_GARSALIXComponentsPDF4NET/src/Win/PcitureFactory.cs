@@ -150,6 +150,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 }
                 catch
                 {
+                    throw;
                 }
 
                 if (image.Length < width * height *

@@ -123,6 +123,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 				}
 				catch
 				{
+					throw;
 				}
 				if (decodedStream.Length < width * height * i.ComponentsInfo.Count)
 				{
