@@ -95,7 +95,7 @@ namespace App.PdfUtilities
 					}
 				}
 				catch
-				{ throw; }
+				{ }
 				if (strips.Length < width * height * j2k.ComponentsInfo.Count)
 				{
 					strips.SetLength(width * height * j2k.ComponentsInfo.Count);
