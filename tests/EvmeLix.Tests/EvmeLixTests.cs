@@ -13,6 +13,10 @@ using GARSALIX.Components.EvmeLix.Forms;
 using GARSALIX.Components.EvmeLix.Graphics.Barcodes;
 using Xunit;
 
+// Under Mono the test host once crashed in native code while two test classes built barcodes at
+// once; the classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EvmeLix.Tests
 {
     public class EvmeLixTests
