@@ -9,6 +9,10 @@ using ClosedXML.Excel;
 using Obnevio.Client.ClientHelper;
 using Xunit;
 
+// As in the other test projects, whose Mono test hosts crashed now and then in native code while
+// several test classes ran at once, the classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ClientHelper.Tests
 {
     /// <summary>

@@ -17,6 +17,10 @@ using GARSALIX.Components.PDF4NET.Destinations;
 using GARSALIX.Components.PDF4NET.Redaction;
 using Xunit;
 
+// Under Mono the test host crashed now and then in native code while several test classes loaded
+// and compiled code at once; the classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PDF4NET.Tests
 {
     public class DocumentTests

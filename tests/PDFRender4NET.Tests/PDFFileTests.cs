@@ -11,6 +11,10 @@ using GARSALIX.Components.PDFRender4NET.Exceptions;
 using GARSALIX.Components.PDFRender4NET.Printing;
 using Xunit;
 
+// As in the other test projects, whose Mono test hosts crashed now and then in native code while
+// several test classes ran at once, the classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PDFRender4NET.Tests
 {
 	public class PDFFileTests
